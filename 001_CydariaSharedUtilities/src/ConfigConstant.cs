@@ -1,0 +1,14 @@
+namespace Cydaria.Shared.Utilities
+{
+    public static class ConfigConstant
+    {
+        #region Constants
+
+        public const string DATABASE_CONNECTION_STRING = "databaseConnectionString";
+        public const string INSTALLATION_PATH = "databaseConnectionString";
+        public const string DOCUMENT_PATH = "";
+
+        #endregion
+
+    }
+}

@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using Cydaria.HolebaseSI.Model.Common;
+using Cydaria.HolebaseSI.Model.Dynamic;
+using System.Collections;
+using Cydaria.HolebaseSI.Manager.Common.Logging;
+using Cydaria.HolebaseSI.Model.Common.FieldTypes;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Field;
+using Cydaria.HolebaseSI.Manager.Persistance;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
+using Cydaria.HolebaseSI.Manager.IOC;
+using Cydaria.HolebaseSI.Model.Common.Security;
+using Cydaria.HolebaseSI.Manager.Export;
+using Cydaria.HolebaseSI.Manager.Common.Json;
+using Cydaria.HolebaseSI.Model.SySadmin.Module;
+using Cydaria.HolebaseSI.Manager.Common;
+using System.Resources;
+using Cydaria.HolebaseSI.Model.SITE;
+using Cydaria.HolebaseSI.Model.Model.Task;
+using Cydaria.HolebaseSI.Model.Model;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Model.Export;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Model.Consistency;
+using Cydaria.HolebaseSI.Model.Model.Consistency;
+using Cydaria.HolebaseSI.Manager.Persistance.Consistency;
+using Cydaria.HolebaseSI.Manager.Tree;
+using System.Collections.Concurrent;
+using Cydaria.HolebaseSI.Model.Tree;
+using Cydaria.HolebaseSI.Manager.LoggingTask;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.View;
+using NHibernate.SqlCommand;
+using Cydaria.HolebaseSI.Manager.Exporting.Excel;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Model.Scenario;
+using Cydaria.HolebaseSI.Model.Common.Json;
+using Cydaria.HolebaseSI.Model.UserClaims;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Grid;
+using Cydaria.HolebaseSI.Model.Common.EntityReferenceTree;
+using Cydaria.HolebaseSI.Model.Common.Searching;
+using Cydaria.HolebaseSI.Model.Common.Validation;
+using Cydaria.HolebaseSI.Model.Common.WellTreatment;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Analysis;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Configuration;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Documents;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Module;
+using Cydaria.HolebaseSI.Model.Model.Scenario;
+using Cydaria.HolebaseSI.Model.Model.SYS_Data;
+using Cydaria.HolebaseSI.Model.Persistance;
+using Cydaria.HolebaseSI.Model.SystemConfiguration;
+using Cydaria.HolebaseSI.Model.Model.Plot;
+
+namespace Cydaria.HolebaseSI.Manager.Model
+{
+    /// <summary>
+    /// Holds the result of a cascade-delete pass: each dynamic model being deleted mapped to the
+    /// child entity types and ids that go with it, plus the validation errors and reference
+    /// properties gathered along the way.
+    /// </summary>
+    public sealed class CascadeDelete
+    {
+        internal CascadeDelete(Dictionary<DynamicModel, IEnumerable<Tuple<EntityDefinition, ICollection<Guid>>>> dynamicModelsAndCascadedChildren)
+        {
+            // The timestamp is taken from the server audit clock once at construction, so every
+            // record in the same cascade shares one deletion time.
+            this.Timestamp = ServiceLocator.Audit.GetServerTimestamp();
+            // The dictionary is kept as passed in, not copied, so changes the caller makes later
+            // show up here.
+            this.DynamicModelsAndCascadedChildren = dynamicModelsAndCascadedChildren;
+            // Starts empty; an empty collection, not null, means the pass found no problems.
+            this.ValidationErrors = new ValidationErrors();
+            // Starts empty so callers can append references to clear without a null check.
+            this.ReferencePropertiesToDelete = new List<CascadeDeleteReference>();
+        }
+
+        public DateTime Timestamp { get; internal set; }
+        public Dictionary<DynamicModel, IEnumerable<Tuple<EntityDefinition, ICollection<Guid>>>> DynamicModelsAndCascadedChildren { get; private set; }
+        public ValidationErrors ValidationErrors { get; set; }
+        public List<CascadeDeleteReference> ReferencePropertiesToDelete { get; set; }
+    }
+}

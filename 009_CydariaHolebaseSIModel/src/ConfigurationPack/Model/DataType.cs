@@ -1,0 +1,23 @@
+namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Model
+{
+    /// <summary>
+    /// Logical data types of model properties; None is zero.
+    /// </summary>
+    public enum DataType
+    {
+        None,
+        String,
+        Integer,
+        Decimal,
+        DateTime,
+        Boolean,
+        Dynamic,
+        PickList,
+        BoreholeCADDefinition,
+        Guid,
+        TimeSpan,
+        QuickList,
+        Image,
+        Geometry
+    }
+}

@@ -1,0 +1,8 @@
+namespace Cydaria.HolebaseSI.Model.Export.BGS.Form.Input
+{
+    public class DynamicFormInputListItem
+    {
+        public string Code { get; set; }
+        public string Description { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+namespace Cydaria.HolebaseSI.Model.Import
+{
+    /// <summary>
+    /// Import states; Success is the zero value.
+    /// </summary>
+    public enum ImportStatus
+    {
+        Success,
+        Referred,
+        Unspecified,
+        Queued,
+        Processed,
+        Processing,
+        Failed
+    }
+}

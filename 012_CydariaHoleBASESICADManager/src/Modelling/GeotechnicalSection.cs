@@ -1,0 +1,9 @@
+namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class GeotechnicalSection
+    {
+    }
+}

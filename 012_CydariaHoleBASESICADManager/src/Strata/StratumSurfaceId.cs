@@ -1,0 +1,24 @@
+using Autodesk.Aec.PropertyData.DatabaseServices;
+using Autodesk.Aec.PropertyData.Services;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.Civil.DatabaseServices;
+using Autodesk.Civil.Land;
+using Cydaria.HolebaseSI.Manager.Common.Tasks;
+using Cydaria.HoleBASESI_CAD.Manager.COGOPoints;
+using Cydaria.HoleBASESI_CAD.Manager.Document;
+using Cydaria.HoleBASESI_CAD.Manager.ExtendedTransactions;
+using Cydaria.HoleBASESI_CAD.Manager.PropertySets;
+using System;
+
+namespace Cydaria.HoleBASESI_CAD.Manager.Strata
+{
+    /// <summary>
+    /// Identifies one face of a stratum surface: the stratum id plus whether it is the top face or
+    /// the bottom face.
+    /// </summary>
+    public class StratumSurfaceId
+    {
+        public Guid StratumId { get; set; }
+        public bool IsTop { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Cydaria.HoleBASESI_CAD.ViewModel.GeotechnicalHatches
+{
+	public interface IGeotechnicalHatchValidation
+	{
+		void Validate();
+	}
+}

@@ -1,0 +1,7 @@
+namespace Cydaria.HoleBASESI_CAD.ViewModel.GeotechnicalStyles
+{
+	public interface IGeotechnicalStyleValidation
+	{
+		void Validate();
+	}
+}

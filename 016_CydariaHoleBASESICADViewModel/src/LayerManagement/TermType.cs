@@ -1,0 +1,8 @@
+namespace Cydaria.HoleBASESI_CAD.ViewModel.LayerManagement
+{
+	public enum TermType
+	{
+		Element,
+		Object
+	}
+}

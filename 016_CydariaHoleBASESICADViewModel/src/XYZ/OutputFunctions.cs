@@ -1,0 +1,7 @@
+namespace Cydaria.HoleBASESI_CAD.ViewModel.XYZ
+{
+	public enum OutputFunctions
+	{
+		All, Average, Count, Max, Min, Sum
+	}
+}
