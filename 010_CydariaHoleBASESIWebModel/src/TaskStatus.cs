@@ -21,6 +21,8 @@ namespace Cydaria.HoleBASESI.Web.Model
 
         TimedOut,
 
-        Failed
+        Failed,
+
+        Cancelling
     }
 }

@@ -116,17 +116,18 @@ namespace Cydaria.HoleBASESI.Web.SDK.Tasks
 
             switch (status)
             {
-                case TaskStatus.Queued:
-                case TaskStatus.Executable:
+                case TaskStatus.Preparing:
+                case TaskStatus.Pending:
+                case TaskStatus.Launched:
                 case TaskStatus.Running:
                 // Cancelling is not terminal, so polling continues until the server reports
                 // Cancelled or another end state.
                 case TaskStatus.Cancelling:
                     continuePolling = true;        // Indicates this task is still running 
                     break;
-                case TaskStatus.Finished:
+                case TaskStatus.Completed:
                 case TaskStatus.Cancelled:
-                case TaskStatus.Error:
+                case TaskStatus.CompletedWithErrors:
                 case TaskStatus.Failed:
                 case TaskStatus.TimedOut:
                     continuePolling = false;        // Indicates server has finished running this task 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Cydaria.HoleBASESI.Web.SDK.Common;
 using Cydaria.HoleBASESI.Web.SDK.Common.Communication;
-using Cydaria.HoleBASESI.Web.Model.AccessModels.Users;
 using Cydaria.HoleBASESI.Web.Model.ConfigurationPack;
 
 namespace Cydaria.HoleBASESI.Web.SDK.Configuration.Templates

@@ -6,8 +6,6 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Cydaria.HoleBASESI.Web.Model;
-using Cydaria.HoleBASESI.Web.Model.Entities;
-using Cydaria.HoleBASESI.Web.SDK.WebApiClients;
 using Newtonsoft.Json;
 
 namespace Cydaria.HoleBASESI.Web.SDK.Data.Entity

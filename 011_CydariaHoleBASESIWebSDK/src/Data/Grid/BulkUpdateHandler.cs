@@ -4,9 +4,7 @@ using Cydaria.HoleBASESI.Web.SDK.Common.JSON;
 using System;
 using System.Threading.Tasks;
 using Cydaria.HoleBASESI.Web.Model;
-using Cydaria.HoleBASESI.Web.Model.Entities;
 using Cydaria.HoleBASESI.Web.Model.Requests.Grid;
-using Cydaria.HoleBASESI.Web.SDK.WebApiClients;
 using Newtonsoft.Json;
 
 namespace Cydaria.HoleBASESI.Web.SDK.Data.Grid
