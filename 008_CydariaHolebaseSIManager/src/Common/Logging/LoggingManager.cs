@@ -1,6 +1,7 @@
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.Shared.Utilities.Diagnostics.Logging;
+using Cydaria.Shared.Utilities.Diagnostics.Logging.Log4Net;
 using System;
 using System.IO;
 using log4net;

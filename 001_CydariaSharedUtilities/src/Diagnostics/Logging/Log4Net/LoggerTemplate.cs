@@ -50,14 +50,14 @@ namespace Cydaria.Shared.Utilities.Diagnostics.Logging.Log4Net
                 {
                     if (!String.IsNullOrEmpty(_repository))
                     {
-                        _logger = LoggingManager.GetLogger(_repository, this);
+                        _logger = Log4NetWrapper.GetLogger(_repository, this);
                         System.IO.FileInfo fileLoc;
                         fileLoc = new FileInfo(_repository);
-                        LoggingManager.ConfigureSimpleFileOutput(_repository, fileLoc, Level.All);
+                        Log4NetWrapper.ConfigureSimpleFileOutput(_repository, fileLoc, Level.All);
                     }
                     else
                     {
-                        _logger = LoggingManager.GetLogger(this);
+                        _logger = Log4NetWrapper.GetLogger(this);
                     }
                 }
                 return _logger;
@@ -116,7 +116,7 @@ namespace Cydaria.Shared.Utilities.Diagnostics.Logging.Log4Net
         {
             try
             {
-                LoggingManager.Close(_repository);
+                Log4NetWrapper.Close(_repository);
             }
             catch (Exception)
             {

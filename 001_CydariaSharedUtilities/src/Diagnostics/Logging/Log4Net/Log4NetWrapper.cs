@@ -10,12 +10,12 @@ using log4net.Layout;
 using log4net.Repository;
 using log4net.Repository.Hierarchy;
 
-namespace Cydaria.HolebaseSI.Manager.Common.Logging
+namespace Cydaria.Shared.Utilities.Diagnostics.Logging.Log4Net
 {
     /// <summary>
     /// Common methods for working with log4net
     /// </summary>
-    internal class Log4NetWrapper
+    public class Log4NetWrapper
     {
         /// <summary>
         /// Default log4net debug pattern
