@@ -97,7 +97,8 @@ namespace Cydaria.HoleBASESI.Web.SDK.Common.Communication
             var method = verb == HttpVerb.Get ? HttpMethod.Get : verb == HttpVerb.Put ? HttpMethod.Put : HttpMethod.Post;
             var uri = GetUri(host, path);
             using (var client = CreateClient(accessCredentials))
-            using (var request = new HttpRequestMessage(method, uri) { Content = content })
+            // A GET carries no body, so an empty one given for it is not sent.
+            using (var request = new HttpRequestMessage(method, uri) { Content = method == HttpMethod.Get ? null : content })
             using (var response = await client.SendAsync(request).ConfigureAwait(false))
             {
                 string body = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
