@@ -48,6 +48,11 @@ namespace Cydaria.HoleBASESI.GDAL.Styles
                     {
                         StylePart part = new StylePart { Name = toolName, ToolParams = LexToolParams() };
                         yield return part;
+                        // Parts are separated by ";", which is stepped over before the next name.
+                        if (_reader.HasCurrent && _reader.Current == ";")
+                        {
+                            _reader.Advance();
+                        }
                         break;
                     }
                 }
