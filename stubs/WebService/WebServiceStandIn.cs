@@ -1,7 +1,7 @@
 // Stand-in for the program's web service (its Web API and its authorisation server), which is not
 // part of this project. It listens on 127.0.0.1 at a free port (Url), keeps everything in memory and
-// answers the routes that part 011, the web SDK, calls: tokens and user info; entities and their
-// counts; documents uploaded in parts and downloaded; queued tasks and their status. A task moves on
+// answers the routes that part 011, the web SDK, calls: tokens and user info; entities, their
+// counts and queries of their properties; documents uploaded in parts and downloaded; queued tasks and their status. A task moves on
 // one step each time its status is read (Pending, Running, Completed); an export task leaves a
 // document holding the project's entities as JSON. Any other GET returns what Store put at that path.
 using System;
@@ -17,6 +17,7 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Cydaria.HoleBASESI.Web.Model;
 using Cydaria.HoleBASESI.Web.Model.Documents;
+using Cydaria.HoleBASESI.Web.Model.Query;
 using Cydaria.HoleBASESI.Web.Model.Query.Searching;
 using Cydaria.HoleBASESI.Web.Model.Security;
 using Cydaria.HoleBASESI.Web.Model.Transfer;
@@ -60,12 +61,18 @@ namespace WebService
         /// </summary>
         public string Url { get; private set; }
 
-        public void AddUser(string userName, string password, string customerId)
+        /// <summary>
+        /// Returns the id that the user is given.
+        /// </summary>
+        public Guid AddUser(string userName, string password, string customerId)
         {
+            var id = Guid.NewGuid();
             lock (_lock)
             {
-                _users[userName] = new[] { password, customerId };
+                _users[userName] = new[] { password, customerId, id.ToString() };
             }
+
+            return id;
         }
 
         /// <summary>
@@ -88,7 +95,7 @@ namespace WebService
         {
             // Authorisation server
             Route("POST", "/connect/token", false, IssueToken);
-            Route("GET", "/connect/userinfo", true, r => Json(new Dictionary<string, string> { { Claims.CLAIM_SUBJECT, r.User }, { Claims.CLAIM_CUSTOMER_ID, _users[r.User][1] } }));
+            Route("GET", "/connect/userinfo", true, r => Json(new Dictionary<string, string> { { Claims.CLAIM_SUBJECT, r.User }, { Claims.CLAIM_CUSTOMER_ID, _users[r.User][1] }, { Claims.CLAIM_USER_ID, _users[r.User][2] } }));
 
             // Entities, system level and project level
             Route("POST", "/api/data(/projects/(?<project>" + ID + "))?/entity", true, CreateEntity);
@@ -97,6 +104,7 @@ namespace WebService
             Route("GET", "/api/statistics/count/projects/(?<project>" + ID + ")/(?<type>[^/]+)", true, r => Json(EntitiesOf(r).Count()));
             Route("POST", "/api/statistics/count/projects/(?<project>" + ID + ")/(?<type>[^/]+)", true,
                 r => Json(EntitiesOf(r).Count(e => Matches(r.Read<SearchDefinition>().FilterGroup, e))));
+            Route("POST", "/api/query/entity", true, QueryEntities);
 
             // Documents: the record and its file sent in numbered parts (MD5 checksums in base64)
             Route("POST", "/api/document(/extended)?", true, r =>
@@ -246,6 +254,29 @@ namespace WebService
             }
 
             return Status(200);
+        }
+
+        /// <summary>
+        /// The query's entity in its projects, each with the projected properties only, keyed
+        /// "Entity.Property" (a uui_ reference property without its prefix).
+        /// </summary>
+        private Reply QueryEntities(Request request)
+        {
+            var query = request.Read<EntityQuery>();
+            return Json(_entities.Values
+                .Where(e => e.Item1.HasValue && query.Projects.Contains(e.Item1.Value) && string.Equals(e.Item2.type, query.Entity, StringComparison.OrdinalIgnoreCase))
+                .Select(e =>
+                {
+                    var result = new WebEntity { Id = e.Item2.Id, type = e.Item2.type };
+                    foreach (var projection in query.Projections)
+                    {
+                        object value;
+                        e.Item2.Properties.TryGetValue(projection.Property, out value);
+                        result.Properties[projection.Entity + "." + Regex.Replace(projection.Property, "^uui_", string.Empty)] = value;
+                    }
+
+                    return result;
+                }).ToList());
         }
 
         private IEnumerable<WebEntity> EntitiesOf(Request request)

@@ -7,14 +7,16 @@ using System.Threading.Tasks;
 using Cydaria.HoleBASESI.Web.Model;
 using Cydaria.HoleBASESI.Web.Model.Documents;
 using Cydaria.HoleBASESI.Web.Model.Export;
+using Cydaria.HoleBASESI.Web.Model.Query;
 using Cydaria.HoleBASESI.Web.Model.Query.Searching;
-using Cydaria.HoleBASESI.Web.Model.Security;
 using Cydaria.HoleBASESI.Web.SDK.Common;
 using Cydaria.HoleBASESI.Web.SDK.Common.Exceptions;
 using Cydaria.HoleBASESI.Web.SDK.Data.Entity;
 using Cydaria.HoleBASESI.Web.SDK.Document;
 using Cydaria.HoleBASESI.Web.SDK.OAuth;
 using Cydaria.HoleBASESI.Web.SDK.OAuth.Client;
+using Cydaria.HoleBASESI.Web.SDK.Query.Handlers;
+using Cydaria.HoleBASESI.Web.SDK.Security;
 using Cydaria.HoleBASESI.Web.SDK.Statistics;
 using Cydaria.HoleBASESI.Web.SDK.Tasks;
 using Cydaria.HoleBASESI.Web.SDK.Transfer.Documents;
@@ -34,10 +36,11 @@ namespace Cydaria.HoleBASESI.Web.SDK.Tests
         private readonly WebServiceStandIn _server = new WebServiceStandIn();
         private readonly OAuthClient _oauth;
         private readonly Guid _project = Guid.NewGuid();
+        private readonly Guid _userId;
 
         public WebSdkTests()
         {
-            _server.AddUser("ada", "secret", "acme");
+            _userId = _server.AddUser("ada", "secret", "acme");
             _oauth = new OAuthClient(_server.Url, "client", "acme");
             CydariaSDK.Initialise(_server.Url, _server.Url, new AccessCredentials(_oauth.GetTokenAsync("ada", "secret").Result));
         }
@@ -48,10 +51,9 @@ namespace Cydaria.HoleBASESI.Web.SDK.Tests
         }
 
         [Fact]
-        public async Task SigningIn_GivesTokensThatReadTheUserInfoAndRefresh()
+        public async Task SigningIn_GivesTokensThatReadTheUserAndRefresh()
         {
-            var info = await new UserInfoClient(new Uri(CydariaSDK.AuthenticationURL + "/connect/userinfo"), CydariaSDK.AccessCredentials.AccessToken).GetAsync();
-            Assert.Contains(Tuple.Create(Claims.CLAIM_SUBJECT, "ada"), info.Claims);
+            Assert.Equal(_userId, (await new Users().CurrentAsync()).Id);
 
             var refreshed = await _oauth.RefreshTokenAsync(CydariaSDK.AccessCredentials.RefreshToken);
             Assert.False(refreshed.IsError);
@@ -83,6 +85,27 @@ namespace Cydaria.HoleBASESI.Web.SDK.Tests
 
             await handler.DeleteProjectLevelEntityAsync(_project, new[] { id }, "Location");
             Assert.Equal(0, await count.GetForEntity(_project, "Location"));
+        }
+
+        [Fact]
+        public async Task EntityQuery_ReturnsTheProjectedPropertiesOfTheProjectsRecords()
+        {
+            var handler = new EntityHandler();
+            var location = new WebEntity { type = "LocationDetails" };
+            location.Properties["LocationID"] = "BH1";
+            location.Properties["uui_LocationType"] = "CP";
+            location.Properties["Remarks"] = "not asked for";
+            Guid id = await handler.CreateProjectLevelEntityAsync(_project, location);
+            await handler.CreateProjectLevelEntityAsync(Guid.NewGuid(), location);
+
+            var query = new EntityQuery { Entity = "LocationDetails", Projects = new List<Guid> { _project } };
+            query.Projections.Add(new Projection { Entity = query.Entity, Property = "LocationID" });
+            query.Projections.Add(new Projection { Entity = query.Entity, Property = "uui_LocationType" });
+            var found = Assert.Single(await new EntityQueryHandler().EntityQueryAsync(query));
+
+            Assert.Equal(id, found.Id);
+            Assert.Equal(new[] { "LocationDetails.LocationID", "LocationDetails.LocationType" }, found.Properties.Keys);
+            Assert.Equal(new object[] { "BH1", "CP" }, found.Properties.Values);
         }
 
         [Fact]
@@ -162,6 +185,7 @@ namespace Cydaria.HoleBASESI.Web.SDK.Tests
             CydariaSDK.Initialise(_server.Url, _server.Url, new AccessCredentials { AccessToken = "never-issued" });
             var refused = await Assert.ThrowsAsync<HttpException>(() => new EntityHandler().CreateProjectLevelEntityAsync(_project, new WebEntity()));
             Assert.Equal(HttpStatusCode.Unauthorized, refused.httpStatusCode);
+            Assert.Equal(HttpStatusCode.Unauthorized, (await Assert.ThrowsAsync<HttpException>(() => new Users().CurrentAsync())).httpStatusCode);
         }
 
         /// <summary>

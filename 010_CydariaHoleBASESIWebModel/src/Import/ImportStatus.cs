@@ -11,6 +11,15 @@ namespace Cydaria.HoleBASESI.Web.Model.Import
         Queued,
         Processed,
         Processing,
-        Failed
+        Failed,
+
+        // The statuses that the manager (part 008) sets on an import entry and converts to this
+        // enum by name.
+        Temporary,
+        Uploaded,
+        Imported,
+        Completed,
+        CompletedWithWarnings,
+        CancelledWithWarnings
     }
 }
