@@ -1,9 +1,9 @@
 // Stand-in for the program's web service (its Web API and its authorisation server), which is not
 // part of this project. It listens on 127.0.0.1 at a free port (Url), keeps everything in memory and
 // answers the routes that part 011, the web SDK, calls: tokens and user info; entities, their
-// counts and queries of their properties; documents uploaded in parts and downloaded; queued tasks and their status. A task moves on
-// one step each time its status is read (Pending, Running, Completed); an export task leaves a
-// document holding the project's entities as JSON. Any other GET returns what Store put at that path.
+// counts and queries of their properties; documents uploaded in parts and downloaded; queued tasks
+// and their status. A task moves on one step each time its status is read (Pending, Running,
+// Completed); an export task leaves a document holding the project's entities as JSON. Any other GET returns what Store put at that path.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
