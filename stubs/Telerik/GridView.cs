@@ -4,8 +4,9 @@
 // column's CreateCellElement (or CreateCellEditElement while the row is edited). Selection,
 // current item, edits and inserts (through the items' IEditableCollectionView), copying (Ctrl+C),
 // MoveDown and the filter and sort descriptors work. No headers, filter popup, grouping or paging
-// are drawn, so the events that only that UI raises (DistinctValuesLoading, FilterOperatorsLoading,
-// GroupRowIsExpandedChanging) are never raised here.
+// are drawn and no columns are generated, so the events that only that UI raises
+// (DistinctValuesLoading, FilterOperatorsLoading, GroupRowIsExpandedChanging) are never raised here,
+// and AutoGenerateColumns and CanUserReorderColumns are only held.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -236,6 +237,7 @@ namespace Telerik.Windows.Controls.GridView
         public static readonly RoutedEvent GroupRowIsExpandedChangingEvent =
             EventManager.RegisterRoutedEvent("GroupRowIsExpandedChanging", RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(GridViewDataControl));
 
+        private List<GridViewColumn> _columns = new List<GridViewColumn>();
         private List<object> _selection = new List<object>();
         private bool _syncingSelection;
         private bool _raisingEditEnded;
@@ -329,8 +331,9 @@ namespace Telerik.Windows.Controls.GridView
 
         private void ColumnsChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            foreach (GridViewColumn column in e.OldItems ?? new GridViewColumn[0])
+            foreach (var column in _columns.Except(Columns))
                 column.DataControl = null;
+            _columns = Columns.ToList();
             foreach (var column in Columns)
             {
                 column.DataControl = this;
@@ -433,17 +436,16 @@ namespace Telerik.Windows.Controls.GridView
 
         internal bool BeginEdit(GridViewRow row)
         {
-            if (IsReadOnly)
+            if (IsEditing(row.Item))
+                return true;
+            if (IsReadOnly || ItemsSource == null)
                 return false;
-            if (!IsEditing(row.Item))
-            {
-                var args = new GridViewBeginningEditRoutedEventArgs(row);
-                BeginningEdit?.Invoke(this, args);
-                if (args.Cancel)
-                    return false;
-                EndEdit(true);
-                EditableItems.EditItem(row.Item);
-            }
+            var args = new GridViewBeginningEditRoutedEventArgs(row);
+            BeginningEdit?.Invoke(this, args);
+            if (args.Cancel)
+                return false;
+            EndEdit(true);
+            EditableItems.EditItem(row.Item);
             row.ShowCells(true);
             return true;
         }
