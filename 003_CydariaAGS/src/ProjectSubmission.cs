@@ -7,8 +7,6 @@ using System.Reflection;
 using System.IO;
 using Cydaria.AGS.dictionary;
 using Cydaria.AGS.file;
-using Cydaria.AGS.column;
-using Cydaria.AGS.group;
 using Cydaria.AGS.excel;
 using System.Text.RegularExpressions;
 

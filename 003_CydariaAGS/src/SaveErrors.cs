@@ -3,7 +3,6 @@ using System.IO;
 using System.Xml;
 using System.Reflection;
 using Cydaria.AGS;
-using Cydaria.AGS.Interface.Mapping;
 
 namespace Cydaria.AGS
 {

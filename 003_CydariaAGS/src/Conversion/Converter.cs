@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using Cydaria.AGS.dictionary;
-using Cydaria.AGS.data;
 using Cydaria.AGS.Conversion.Lookup;
 
 namespace Cydaria.AGS.Conversion

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Cydaria.AGS.Interface.Mapping;
 
 namespace Cydaria.AGS.Utils
 {

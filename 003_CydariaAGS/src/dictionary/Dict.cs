@@ -112,7 +112,13 @@ namespace Cydaria.AGS.dictionary
             v4,
             /// <summary>Represents AGS 3.1 RTA.
             /// </summary>
-            v3_1_RTA
+            v3_1_RTA,
+            /// <summary>Another name for v3_1.
+            /// </summary>
+            AGS31 = v3_1,
+            /// <summary>Another name for v4.
+            /// </summary>
+            AGS4 = v4
         };
 
         private DataSet _dataSet = new DataSet();

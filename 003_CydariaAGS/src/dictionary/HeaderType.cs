@@ -1,5 +1,4 @@
 using System;
-using Cydaria.AGS.Interface.Mapping;
 using System.Runtime.InteropServices;
 
 
