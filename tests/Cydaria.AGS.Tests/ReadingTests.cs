@@ -1,0 +1,63 @@
+using System.Data;
+using System.Linq;
+using Xunit;
+
+namespace Cydaria.AGS.Tests
+{
+    public class ReadingTests
+    {
+        [Fact]
+        public void Ags4FileIsReadIntoGroupsHeadingsUnitsAndData()
+        {
+            AGSAnalyser analyser = AgsText.Store(AgsText.Write(AgsText.SiteFile()));
+
+            Assert.Empty(analyser.ReturnErrors("site"));
+            DataSet data = analyser.GetSubmissionDataset("site");
+            Assert.Equal("AGSv4", data.DataSetName);
+
+            DataAnalysis analysis = analyser.Analysis;
+            analysis.SetProject("site");
+            Assert.Subset(analysis.ReturnGroupNames(true).ToHashSet(), new[] { "PROJ", "LOCA", "GEOL" }.ToHashSet());
+            Assert.Equal(new[] { "LOCA_ID", "GEOL_TOP", "GEOL_BASE", "GEOL_DESC" }, analysis.ReturnGroupHeadersNew(true, true, "GEOL"));
+            Assert.Equal("m", analysis.ReturnUnit("GEOL_TOP"));
+            Assert.Equal("2DP", analysis.ReturnType("GEOL_TOP"));
+            string[,] strata = analysis.ReturnRecords("GEOL");
+            Assert.Equal(3, strata.GetLength(0));
+            Assert.Equal("Sand", strata[1, 3]);
+        }
+
+        [Fact]
+        public void BadlyFormedLineIsReportedAndNotStored()
+        {
+            var lines = AgsText.SiteFile().ToList();
+            int geolData = lines.IndexOf(AgsText.Line("DATA", "BH2,0.00,2.00,Gravel"));
+            lines[geolData] = "\"DATA\",\"BH2\",\"0.00\",\"2.00\",Gravel";
+            var analyser = new AGSAnalyser();
+            analyser.CreateSubmission("site", true);
+            analyser.LoadFiles(new[] { AgsText.Write(lines) }, "site");
+
+            Assert.True(analyser.IsLoadErrors("site"));
+            Information error = Assert.Single(analyser.ReturnLoadErrors("site"));
+            Assert.Equal(46, error.MessageNumber);
+            Assert.Equal(geolData + 1, error.LineNumber);
+            Assert.Equal("GEOL", error.GroupName);
+
+            analyser.StoreFiles("site");
+            Assert.Equal(2, analyser.GetSubmissionDataset("site").Tables["GEOL"].Rows.Count);
+        }
+
+        [Fact]
+        public void FileWithoutTranGroupIsReportedAndStillReadAsVersion4()
+        {
+            string path = AgsText.Write(AgsText.Definitions(withTran: false).Concat(AgsText.Loca("BH1,CP,10.00")));
+            var analyser = new AGSAnalyser();
+            analyser.CreateSubmission("site");
+            analyser.LoadFiles(new[] { path }, "site");
+
+            Information error = Assert.Single(analyser.ReturnLoadErrors("site"));
+            Assert.Equal("No TRAN group was found.", error.Message);
+            analyser.StoreFiles("site");
+            Assert.Equal("AGSv4", analyser.GetSubmissionDataset("site").DataSetName);
+        }
+    }
+}
