@@ -121,6 +121,14 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack
         }
 
         /// <summary>
+        /// The form the key property lists call, without a source; the source is never read.
+        /// </summary>
+        protected string GetPropertyName<TSource, TProperty>(Expression<Func<TSource, TProperty>> propertyLambda)
+        {
+            return GetPropertyName(default(TSource), propertyLambda);
+        }
+
+        /// <summary>
         /// Equality depends only on Id, so two entities with different contents but the same Id
         /// compare equal. GetHashCode is not overridden here.
         /// </summary>

@@ -4,7 +4,7 @@ namespace Cydaria.HolebaseSI.Model.Map
     /// A failed web result whose URI was invalid. It is visitable both as a general result and as a
     /// failure.
     /// </summary>
-    public sealed class InvalidUriFailureWebResult : IFailureWebResult
+    public sealed class InvalidUriFailureWebResult : IFailureWebResult, IWebResult
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="InvalidUriFailureWebResult" /> class.

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Cydaria.HolebaseSI.Model.Common.Exceptions;
 using Cydaria.HolebaseSI.Model.Common.Searching;
 
 namespace Cydaria.HolebaseSI.Model.Common.Searching

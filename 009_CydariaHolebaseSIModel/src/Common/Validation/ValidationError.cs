@@ -1,5 +1,4 @@
 using System;
-using Cydaria.HolebaseSI.Model.Common.Exceptions;
 
 namespace Cydaria.HolebaseSI.Model.Common.Validation
 {

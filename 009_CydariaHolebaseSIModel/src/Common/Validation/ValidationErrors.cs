@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Xml.Schema;
 using Cydaria.HoleBASESI.Web.SDK.Common.Exceptions;
-using Cydaria.HolebaseSI.Model.Common.Exceptions;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 
 namespace Cydaria.HolebaseSI.Model.Common.Validation

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Runtime.Serialization;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.File;
-using Cydaria.HolebaseSI.Model.Construction;
-using Cydaria.HolebaseSI.Model.Logs.LocationType;
 
 namespace Cydaria.HolebaseSI.Model.ConfigurationPack.DataEntry
 {

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using Cydaria.HolebaseSI.Model.Common;
-using Cydaria.HolebaseSI.Model.Common.Localization;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.File;
-using Cydaria.HolebaseSI.Model.Construction;
 
 namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Form
 {

@@ -5,7 +5,6 @@ using System.Linq.Expressions;
 using Cydaria.HolebaseSI.Model.Common;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Grid;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
-using Cydaria.HolebaseSI.Model.Construction;
 using Cydaria.HolebaseSI.Model.Model;
 
 namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Form

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Runtime.Serialization;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.File;
 
 namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Geology
 {

@@ -5,8 +5,6 @@ using System.Linq.Expressions;
 using System.Runtime.Serialization;
 
 using Cydaria.HolebaseSI.Model.Common;
-using Cydaria.HolebaseSI.Model.Common.Localization;
-using Cydaria.HolebaseSI.Model.Construction;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 
 

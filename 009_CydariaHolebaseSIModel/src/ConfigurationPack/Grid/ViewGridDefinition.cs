@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using Cydaria.HolebaseSI.Model.Common;
-using Cydaria.HolebaseSI.Model.Common.Localization;
 
 namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Grid
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.File;
 
 namespace Cydaria.HolebaseSI.Model.ConfigurationPack.LogReportProfiles
 {

@@ -3,8 +3,6 @@
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using Cydaria.HolebaseSI.Model.Common;
-using Cydaria.HolebaseSI.Model.Modules.Queries;
-using Cydaria.HolebaseSI.Model.Utility;
 using System.Runtime.Serialization;
 
 #endregion

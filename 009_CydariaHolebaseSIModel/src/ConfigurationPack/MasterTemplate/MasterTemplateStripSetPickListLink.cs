@@ -4,8 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using Cydaria.HolebaseSI.Model.Common;
-using Cydaria.HolebaseSI.Model.Modules.Queries;
-using Cydaria.HolebaseSI.Model.Utility;
 using System.Runtime.Serialization;
 
 #endregion

@@ -7,8 +7,6 @@ using System.Runtime.Serialization;
 using NHibernate;
 using NHibernate.Engine;
 using Cydaria.HolebaseSI.Model.Common;
-using Cydaria.HolebaseSI.Model.Modules.Queries;
-using Cydaria.HolebaseSI.Model.Utility;
 
 #endregion
 

@@ -2,8 +2,6 @@
 
 using System;
 using Cydaria.HolebaseSI.Model.Common;
-using Cydaria.HolebaseSI.Model.Modules.Queries;
-using Cydaria.HolebaseSI.Model.Utility;
 
 #endregion
 

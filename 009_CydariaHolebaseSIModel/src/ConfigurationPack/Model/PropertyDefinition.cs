@@ -8,8 +8,6 @@ using NHibernate;
 using NHibernate.Engine;
 using Cydaria.HolebaseSI.Model.Common;
 using Cydaria.HolebaseSI.Model.Dynamic;
-using Cydaria.HolebaseSI.Model.Modules.Queries;
-using Cydaria.HolebaseSI.Model.Utility;
 
 #endregion
 

@@ -1,0 +1,6 @@
+namespace Cydaria.HolebaseSI.Model.Export.BGS.Form.Input
+{
+    public class DynamicFormInputTextBoxEmail : DynamicFormInputTextBox
+    {
+    }
+}
