@@ -5,6 +5,11 @@ namespace Cydaria.HolebaseSI.Model.Common.Validation
     /// </summary>
     public enum ValidationStatus { 
         Critical,
-        Warning
+        Warning,
+        Error,
+        Failed,
+        Failure,
+        Success,
+        AlreadyExists
     }
 }
