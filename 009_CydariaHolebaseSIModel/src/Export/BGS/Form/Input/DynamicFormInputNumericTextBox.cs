@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Cydaria.HolebaseSI.Model.Common.Validation;
-using Cydaria.HoleBASESI.CoreResources;
+using ValidationMessages = Cydaria.HoleBASESI.CoreResources.ValidationMessages;
 
 namespace Cydaria.HolebaseSI.Model.Export.BGS.Form.Input
 {
