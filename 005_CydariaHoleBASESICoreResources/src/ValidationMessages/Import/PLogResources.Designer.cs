@@ -1,0 +1,81 @@
+namespace Cydaria.HoleBASESI.CoreResources.ValidationMessages.Import {
+    /// <summary>
+    ///   A strongly-typed resource class, for looking up localized strings, etc.
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "15.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    public class PLogResources {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        internal PLogResources() {
+        }
+        
+        /// <summary>
+        ///   Returns the cached ResourceManager instance used by this class.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        public static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Cydaria.HoleBASESI.CoreResources.ValidationMessages.Import.PLogResources", typeof(PLogResources).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        
+        /// <summary>
+        ///   Overrides the current thread's CurrentUICulture property for all
+        ///   resource lookups using this strongly typed resource class.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        public static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+        
+        public static string ColumnMissing {
+            get {
+                return ResourceManager.GetString("ColumnMissing", resourceCulture);
+            }
+        }
+        
+        public static string CSVFileContainsNoData {
+            get {
+                return ResourceManager.GetString("CSVFileContainsNoData", resourceCulture);
+            }
+        }
+        
+        public static string ErrorDownloadingFromPLogCloud {
+            get {
+                return ResourceManager.GetString("ErrorDownloadingFromPLogCloud", resourceCulture);
+            }
+        }
+        
+        public static string InvalidCategory {
+            get {
+                return ResourceManager.GetString("InvalidCategory", resourceCulture);
+            }
+        }
+        
+        public static string InvalidStatus {
+            get {
+                return ResourceManager.GetString("InvalidStatus", resourceCulture);
+            }
+        }
+        
+        public static string NotAValidCSV {
+            get {
+                return ResourceManager.GetString("NotAValidCSV", resourceCulture);
+            }
+        }
+    }
+}
