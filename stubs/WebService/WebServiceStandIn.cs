@@ -3,7 +3,8 @@
 // answers the routes that part 011, the web SDK, calls: tokens and user info; entities, their
 // counts and queries of their properties; documents uploaded in parts and downloaded; queued tasks
 // and their status. A task moves on one step each time its status is read (Pending, Running,
-// Completed); an export task leaves a document holding the project's entities as JSON. Any other GET returns what Store put at that path.
+// Completed); an export task leaves a document holding the project's entities as JSON. Any other
+// GET returns what Store put at that path.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
