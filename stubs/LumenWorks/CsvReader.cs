@@ -150,7 +150,7 @@ namespace LumenWorks.Framework.IO.Csv
                 {
                     return fields;
                 }
-                HandleParseError(new MalformedCsvException("Record " + _parser.LineNumber + " has " + fields.Length + " fields, expected " + _fieldCount + ".", null));
+                HandleParseError(new MalformedCsvException("A record has " + fields.Length + " fields, expected " + _fieldCount + ".", null));
             }
         }
 
