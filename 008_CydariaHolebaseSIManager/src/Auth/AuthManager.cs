@@ -1,4 +1,3 @@
-using Cydaria.HolebaseSI.Manager.Cache;
 using Cydaria.HolebaseSI.Manager.Common;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
 using Cydaria.HolebaseSI.Manager.IOC;
@@ -8,14 +7,10 @@ using Cydaria.HolebaseSI.Model.Auth;
 using Cydaria.HolebaseSI.Model.Common;
 using Cydaria.HolebaseSI.Model.Common.Searching;
 using Cydaria.HolebaseSI.Model.Common.Validation;
-using Cydaria.HolebaseSI.Resources;
-using Cydaria.Shared.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Cydaria.HolebaseSI.Manager.Common.Premium;
-using Cydaria.HolebaseSI.Manager.React;
 
 namespace Cydaria.HolebaseSI.Manager.Auth
 {

@@ -1,4 +1,3 @@
-using Cydaria.HolebaseSI.Manager.Common.CustomFormatters;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using System;
 

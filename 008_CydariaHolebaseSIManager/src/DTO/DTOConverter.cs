@@ -27,7 +27,6 @@ using Cydaria.HolebaseSI.Model.ConfigurationPack.PickListGroup;
 using Cydaria.HoleBASESI.Web.Model.Import;
 using Cydaria.HolebaseSI.Model.Import;
 using Cydaria.HolebaseSI.Manager.IOC;
-using Cydaria.HolebaseSI.Manager.XMLProcessor;
 using Cydaria.HolebaseSI.Model.Import.Validation;
 using Cydaria.HoleBASESI.Web.Model.Import.Validation;
 using Cydaria.HolebaseSI.Model.Web.Configuration;

@@ -1,6 +1,5 @@
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
-using Cydaria.HolebaseSI.Manager.Persistance.Transaction;
 using Cydaria.HolebaseSI.Model.DataEntry;
 using Cydaria.HolebaseSI.Model.Records;
 using NHibernate;
@@ -8,7 +7,6 @@ using NHibernate.Criterion;
 using NHibernate.SqlCommand;
 using System;
 using System.Collections.Generic;
-using Cydaria.HolebaseSI.Manager.BLOC;
 using Cydaria.HolebaseSI.Model.CoreModel;
 using Cydaria.HolebaseSI.Model.Dynamic;
 using Cydaria.HolebaseSI.Model.Structures.Locations;

@@ -7,20 +7,15 @@ using System.Collections.Generic;
 
 #if !NETSTANDARD
 using System.ComponentModel;
-using Cydaria.HolebaseSI.Foundation.IO.AWS;
 using Cydaria.HolebaseSI.Manager.Auth;
-using Cydaria.HolebaseSI.Manager.Common.Database;
-using Cydaria.HolebaseSI.Manager.Common.Database.Enum;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack;
 using Cydaria.HolebaseSI.Manager.Documents.Transforms;
-using Cydaria.HolebaseSI.Manager.Foundation.Extensions;
 using Cydaria.HolebaseSI.Manager.Import.Common;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Model;
 using Cydaria.HolebaseSI.Manager.Persistance;
-using Cydaria.HolebaseSI.Manager.Thumbnails;
 using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.Common;
 using Cydaria.HolebaseSI.Model.Common.IO;

@@ -1,5 +1,4 @@
 using Cydaria.HolebaseSI.Manager.Common.Logging;
-using Cydaria.HolebaseSI.Manager.Common.Spatial;
 using Cydaria.HolebaseSI.Manager.Common.Validation;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;

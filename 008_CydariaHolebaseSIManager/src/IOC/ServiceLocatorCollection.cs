@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Cydaria.HolebaseSI.Manager.Common.Authentication;
 
 namespace Cydaria.HolebaseSI.Manager.IOC
 {

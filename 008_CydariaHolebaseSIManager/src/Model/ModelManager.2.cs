@@ -13,7 +13,6 @@ using Cydaria.HolebaseSI.Manager.Expressions.NCalc;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Manager.Security;
-using Cydaria.HolebaseSI.Manager.Validation;
 using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.Common;
 using Cydaria.HolebaseSI.Model.Common.Searching;

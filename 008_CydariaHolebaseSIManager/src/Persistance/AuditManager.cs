@@ -1,7 +1,6 @@
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Manager.Model;
-using Cydaria.HolebaseSI.Manager.Model.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -7,7 +7,6 @@ using NHibernate.Criterion;
 using NHibernate;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
-using Cydaria.HolebaseSI.Manager.Common.Errors;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
 
 namespace Cydaria.HolebaseSI.Manager.Persistance

@@ -15,7 +15,6 @@ using System.Text;
 using Cydaria.HolebaseSI.Manager.Common.Serialization;
 using Cydaria.HoleBASESI.Web.SDK.Common.Exceptions;
 using System.Net.Sockets;
-using Cydaria.HolebaseSI.Manager.Common.Constants;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.Net.Http;

@@ -1,6 +1,5 @@
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
 using Cydaria.HolebaseSI.Manager.IOC;
-using Cydaria.HolebaseSI.Manager.Scripting;
 using System.Data;
 
 namespace Cydaria.HolebaseSI.Manager.Persistance

@@ -1,7 +1,5 @@
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
-using Cydaria.HolebaseSI.Manager.Common.Extensions;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
-using Cydaria.HolebaseSI.Manager.DataAccess.NHibernate;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model.Persistance;
 using Cydaria.HolebaseSI.Model.SystemConfiguration;

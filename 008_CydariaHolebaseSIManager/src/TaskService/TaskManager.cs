@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
-using Cydaria.HolebaseSI.Manager.DataAccess;
-using Cydaria.HolebaseSI.Manager.DataAccess.Criteria;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Manager.TaskService.Processors;
@@ -12,7 +10,6 @@ using Cydaria.HolebaseSI.Model.TaskService;
 using Cydaria.HolebaseSI.Model.TaskService.Options;
 using Cydaria.HolebaseSI.Model.TaskService.Results;
 using NHibernate.Criterion;
-using Cydaria.HolebaseSI.Manager.Persistance.TaskService;
 
 namespace Cydaria.HolebaseSI.Manager.TaskService
 {

@@ -4,10 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Cydaria.HolebaseSI.Manager.Common;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
-using Cydaria.HolebaseSI.Manager.Common.Utilities;
-using Cydaria.HolebaseSI.Manager.Data;
 using Cydaria.HolebaseSI.Manager.IOC;
-using Cydaria.HolebaseSI.Manager.Report;
 using Cydaria.HolebaseSI.Model.Common;
 using Cydaria.HolebaseSI.Model.Common.Searching;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
@@ -22,7 +19,6 @@ using Cydaria.HolebaseSI.Model.Model;
 using Cydaria.HolebaseSI.Model.Reports;
 using Cydaria.HolebaseSI.Model.Tree;
 using Cydaria.HolebaseSI.Model.User;
-using Cydaria.Shared.Utilities.ExtensionMethods;
 using Cydaria.HolebaseSI.Manager.Tree;
 
 namespace Cydaria.HolebaseSI.Manager.Tree

@@ -1,7 +1,6 @@
 using Cydaria.HolebaseSI.Manager.Auth;
 using Cydaria.HolebaseSI.Manager.Common;
 using Cydaria.HolebaseSI.Manager.IOC;
-using Cydaria.HolebaseSI.Manager.Manager;
 using Cydaria.HolebaseSI.Model.Common;
 using Cydaria.HolebaseSI.Model.Common.Searching;
 using Cydaria.HolebaseSI.Model.WebMap;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Cydaria.HolebaseSI.Manager;
 using Cydaria.HolebaseSI.Manager.DataCache;
-using Cydaria.Shared.Utilities.Extension;
 using Cydaria.HolebaseSI.Manager.IOC;
 
 namespace Cydaria.HolebaseSI.Manager.Security.Web

@@ -1,8 +1,6 @@
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Cache;
-using Cydaria.HolebaseSI.Manager.HBSEngine;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
-using Cydaria.HolebaseSI.Manager.XML.Write;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.PickListGroup;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.XMLMapping;

@@ -4,7 +4,6 @@ using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Picklist;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Picklist.Transforms;
-using Cydaria.HolebaseSI.Manager.Dynamic;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model;

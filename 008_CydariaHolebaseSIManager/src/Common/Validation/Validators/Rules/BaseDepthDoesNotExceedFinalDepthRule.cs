@@ -7,7 +7,6 @@ using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HoleBASESI.CoreResources.ValidationMessages.CPM;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Manager.Persistance;
-using Cydaria.HolebaseSI.Manager.DirectSQL;
 using System.Data;
 
 namespace Cydaria.HolebaseSI.Manager.Common.Validation.Validators.Rules

@@ -2,16 +2,16 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Cydaria.DradeRel.Manager.IOC;
-using Cydaria.DradeRel.Manager.Persistance;
-using Cydaria.DradeRel.Model;
-using Cydaria.DradeRel.Model.ConfigurationPack;
-using Cydaria.DradeRel.Model.ConfigurationPack.CivilStyle;
-using Cydaria.DradeRel.Model.Common.Validation;
+using Cydaria.HolebaseSI.Manager.IOC;
+using Cydaria.HolebaseSI.Manager.Persistance;
+using Cydaria.HolebaseSI.Model;
+using Cydaria.HolebaseSI.Model.ConfigurationPack;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.CivilStyle;
+using Cydaria.HolebaseSI.Model.Common.Validation;
 using NHibernate;
 using NHibernate.Criterion;
 
-namespace Cydaria.DradeRel.Manager.ConfigurationPack.CivilStyle
+namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.CivilStyle
 {
     /// <summary>
     /// Encapsulates functions to manage geotechnical styles.
