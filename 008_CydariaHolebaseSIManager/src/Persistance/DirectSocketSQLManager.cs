@@ -32,7 +32,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
         HBDBConnectionWeb _dataBaseConnection;
         bool _logSQL;
 
-        SystemConfiguration.DatabaseConnectionWeb _connectionDetails;
+        HolebaseSI.Model.SystemConfiguration.DatabaseConnectionWeb _connectionDetails;
         IDataReader _currentReader;
 
         public override bool HasConnection
@@ -67,7 +67,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
             }
         }
 
-        public override SystemConfiguration.DatabaseConnection DatabaseConnection
+        public override HolebaseSI.Model.SystemConfiguration.DatabaseConnection DatabaseConnection
         {
             get
             {
@@ -95,7 +95,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
         /// Creates a new direct socket query manager
         /// </summary>
         /// <param name="connectionDetails"></param>
-        public DirectSocketSQLManager(SystemConfiguration.DatabaseConnection connectionDetails)
+        public DirectSocketSQLManager(HolebaseSI.Model.SystemConfiguration.DatabaseConnection connectionDetails)
         {
             SetConnection(connectionDetails);
         }
@@ -178,7 +178,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
         /// Lightwieght check to see if a sqlconnection can be established,
         /// </summary>
         /// <returns></returns>
-        public override Model.Persistance.DatabaseConnectionStatusDetails TestConnection()
+        public override HolebaseSI.Model.Persistance.DatabaseConnectionStatusDetails TestConnection()
         {
 
             Model.Persistance.DatabaseConnectionStatusDetails dbstatus = new Model.Persistance.DatabaseConnectionStatusDetails(Model.Persistance.DatabaseConnectionStatus.WrongDatabaseEdition);

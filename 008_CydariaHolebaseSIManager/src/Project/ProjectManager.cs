@@ -30,7 +30,7 @@ namespace Cydaria.HolebaseSI.Manager.Project
         private string _tempPLTableName;
 
         
-        private Model.Dynamic.DynamicModel _currentProject;
+        private HolebaseSI.Model.Dynamic.DynamicModel _currentProject;
 
         public ProjectManager()
         {
@@ -45,7 +45,7 @@ namespace Cydaria.HolebaseSI.Manager.Project
         /// Get current project.
         /// Will set the current project in the ProjectManager and call the Set delegate.
         /// </summary>
-        public Model.Dynamic.DynamicModel CurrentProject
+        public HolebaseSI.Model.Dynamic.DynamicModel CurrentProject
         {
             get
             {
@@ -65,23 +65,23 @@ namespace Cydaria.HolebaseSI.Manager.Project
             }
         }
 
-        private Func<Model.Dynamic.DynamicModel> _getCurrentProject;
+        private Func<HolebaseSI.Model.Dynamic.DynamicModel> _getCurrentProject;
 
         /// <summary>
         /// This is a delegate that should be provided by service users to point the project manager at the correct, local version of the project.
         /// </summary>
-        public Func<Model.Dynamic.DynamicModel> GetCurrentProject
+        public Func<HolebaseSI.Model.Dynamic.DynamicModel> GetCurrentProject
         {
             get { return _getCurrentProject; }
             set { _getCurrentProject = value; }
         }
 
-        private Action<Model.Dynamic.DynamicModel> _setCurrentProject;
+        private Action<HolebaseSI.Model.Dynamic.DynamicModel> _setCurrentProject;
 
         /// <summary>
         /// This is a delegate that can be provided by service users to point the project manager at the correct, local version of the project.
         /// </summary>
-        public Action<Model.Dynamic.DynamicModel> SetCurrentProject
+        public Action<HolebaseSI.Model.Dynamic.DynamicModel> SetCurrentProject
         {
             get { return _setCurrentProject; }
             set { _setCurrentProject = value; }
@@ -483,7 +483,7 @@ namespace Cydaria.HolebaseSI.Manager.Project
         /// </summary>
         /// <param name="ConfigPack"></param>
         /// <returns></returns>
-        public Model.Dynamic.DynamicModel[] GetAllProjects(Guid? ConfigPack = null)
+        public HolebaseSI.Model.Dynamic.DynamicModel[] GetAllProjects(Guid? ConfigPack = null)
         {
             var sc = SQLCriteria.ForEntity("Project", "p");
             if (ConfigPack != null)

@@ -137,7 +137,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
         /// <summary>
         /// Gets the history.
         /// </summary>
-        public override List<Model.Upgrade.UpgradeHistory> GetHistory()
+        public override List<HolebaseSI.Model.Upgrade.UpgradeHistory> GetHistory()
         {
             // The cached version is used here, so this returns nothing meaningful until
             // GetCurrentVersion or SetNewVersion has filled the cache.
@@ -2057,7 +2057,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
         /// <summary>
         /// Adds the property to every XML mapping of the given type, creating the group mapping for the entity when it has none.
         /// </summary>
-        private void AddToXMLMappings(XMLMappingType mappingType, Model.ConfigurationPack.Model.EntityDefinition entity, Model.ConfigurationPack.Model.PropertyDefinition property, string groupName, string fieldName)
+        private void AddToXMLMappings(XMLMappingType mappingType, HolebaseSI.Model.ConfigurationPack.Model.EntityDefinition entity, HolebaseSI.Model.ConfigurationPack.Model.PropertyDefinition property, string groupName, string fieldName)
         {
             foreach (XMLMappingDefinition mapping in ServiceLocator.CPM.XMLMapping.GetMappingsForType(mappingType, true))
             {
@@ -2397,7 +2397,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             ServiceLocator.CPM.XMLMapping.XMLToCPM(xmlMappingDef, xmlMapping);
         }
 
-        private void SetPickListImage(Model.PickList pl, byte[] data)
+        private void SetPickListImage(HolebaseSI.Model.PickList pl, byte[] data)
         {
             // A null pick list is ignored.
             if (pl != null)

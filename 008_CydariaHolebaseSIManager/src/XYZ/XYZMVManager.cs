@@ -10,7 +10,7 @@ using System.Data;
 
 namespace Cydaria.HolebaseSI.Manager.XYZ
 {
-    using Model.Persistance;
+    using HolebaseSI.Model.Persistance;
     using System;
 
     /// <summary>

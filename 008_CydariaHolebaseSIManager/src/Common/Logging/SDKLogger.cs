@@ -142,12 +142,12 @@ namespace Cydaria.HolebaseSI.Manager.Common.Logging
             _defaultLog.LogFatal(message, arguments);
         }
 
-        public static void ValidationError(string message, Model.Common.Validation.ValidationErrors validationErrors, Exception exception, params object[] arguments)
+        public static void ValidationError(string message, HolebaseSI.Model.Common.Validation.ValidationErrors validationErrors, Exception exception, params object[] arguments)
         {
             _defaultLog.LogValidationErrors(message, validationErrors, exception, arguments);
         }
 
-        public static void ValidationError(string message, Model.Common.Validation.ValidationErrors validationErrors, params object[] arguments)
+        public static void ValidationError(string message, HolebaseSI.Model.Common.Validation.ValidationErrors validationErrors, params object[] arguments)
         {
             _defaultLog.LogValidationErrors(message, validationErrors, arguments);
         }

@@ -53,7 +53,7 @@ namespace Cydaria.HolebaseSI.Manager.TaskService.Processors
         /// Processes the specified task.
         /// </summary>
         /// <param name="task">The task to be processed.</param>
-        public override void Process(Model.TaskService.Task task)
+        public override void Process(HolebaseSI.Model.TaskService.Task task)
         {
             var projectService = ServiceLocator.Manager.Project;
             projectService.OpenProject((Guid)task.Project);
@@ -214,7 +214,7 @@ namespace Cydaria.HolebaseSI.Manager.TaskService.Processors
         /// <param name="preparationResult">Stores the validation result that was produced from the import preparation.</param>
         /// <param name="updateTaskResult">if set to <c>true</c> the task result is updated within the method.</param>
         /// <param name="locationsFilter">An optional filter to assist with the locations to perform an import from when reprocessing a file <see cref="ImportStartOptions.Locations"/>.</param>
-        private bool ProcessFiles(Model.TaskService.Task task, Dictionary<string, ValidationResult> validationResultTable, SourceFormat sourceFormat, FormatOptions formatOptions, 
+        private bool ProcessFiles(HolebaseSI.Model.TaskService.Task task, Dictionary<string, ValidationResult> validationResultTable, SourceFormat sourceFormat, FormatOptions formatOptions, 
             XMLMappingDefinition mapping, ImportOptions importOptions, ImportTaskResult importResult, out ImportPreparationResult preparationResult,
              bool updateTaskResult = true, IEnumerable<string> locationsFilter = null)
         {
@@ -281,7 +281,7 @@ namespace Cydaria.HolebaseSI.Manager.TaskService.Processors
         /// <param name="sourceFormat">The source format.</param>
         /// <param name="resultWrapper">The result wrapper.</param>
         /// <param name="preparationResult">Set the result of the import procedure.</param>
-        private void PerformImportPreparation(Model.TaskService.Task task, DataSet combined, Model.Import.ImportOptions importProcessOptions, XMLMappingDefinition mapping, SourceFormat sourceFormat,
+        private void PerformImportPreparation(HolebaseSI.Model.TaskService.Task task, DataSet combined, HolebaseSI.Model.Import.ImportOptions importProcessOptions, XMLMappingDefinition mapping, SourceFormat sourceFormat,
             ImportPreparationWrapper resultWrapper, out ImportPreparationResult preparationResult)
         {
              // Validation has succeeded so skip model validation within the Import
@@ -308,7 +308,7 @@ namespace Cydaria.HolebaseSI.Manager.TaskService.Processors
         /// <param name="task">The task.</param>
         /// <param name="importResult">The import result.</param>
         /// <param name="resultWrapper">The result wrapper.</param>
-        private void UpdateTaskResult(Model.TaskService.Task task, ImportTaskResult importResult, ImportPreparationWrapper resultWrapper)
+        private void UpdateTaskResult(HolebaseSI.Model.TaskService.Task task, ImportTaskResult importResult, ImportPreparationWrapper resultWrapper)
         {
             // The wrapper is stored as a document and only its id kept on the result; the id being
             // set is what marks later runs as second runs.
@@ -326,7 +326,7 @@ namespace Cydaria.HolebaseSI.Manager.TaskService.Processors
         /// <param name="locationsFilter">The locations filter (can be <c>null</c>).</param>
         /// <param name="mode">The mode.</param>
         /// <returns></returns>
-        private static Model.Import.ImportOptions GetImportOptions(ImportOptions importOptions, ImportPreparationWrapper resultWrapper, IEnumerable<string> locationsFilter, ImportMode mode)
+        private static HolebaseSI.Model.Import.ImportOptions GetImportOptions(ImportOptions importOptions, ImportPreparationWrapper resultWrapper, IEnumerable<string> locationsFilter, ImportMode mode)
         {
             return new Model.Import.ImportOptions
                        {

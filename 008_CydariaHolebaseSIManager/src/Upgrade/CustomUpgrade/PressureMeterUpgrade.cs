@@ -8,10 +8,10 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade
 {
     public class PressureMeterUpgrade
     {
-        private Model.ConfigurationPack.XMLMapping.XMLMappingDefinition _import31;
-        private Model.ConfigurationPack.XMLMapping.XMLMappingDefinition _export31;
-        private Model.ConfigurationPack.XMLMapping.XMLMappingDefinition _import4;
-        private Model.ConfigurationPack.XMLMapping.XMLMappingDefinition _export4;
+        private HolebaseSI.Model.ConfigurationPack.XMLMapping.XMLMappingDefinition _import31;
+        private HolebaseSI.Model.ConfigurationPack.XMLMapping.XMLMappingDefinition _export31;
+        private HolebaseSI.Model.ConfigurationPack.XMLMapping.XMLMappingDefinition _import4;
+        private HolebaseSI.Model.ConfigurationPack.XMLMapping.XMLMappingDefinition _export4;
 
         public PressureMeterUpgrade()
         {
@@ -164,7 +164,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade
         /// PRTD input exists for this mapping. If more than one exists, the first one returned is
         /// used.
         /// </summary>
-        private void Add31SpecialMappings(Model.ConfigurationPack.XMLMapping.XMLMappingDefinition mapping)
+        private void Add31SpecialMappings(HolebaseSI.Model.ConfigurationPack.XMLMapping.XMLMappingDefinition mapping)
         {
 
             // PRTD
@@ -231,7 +231,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade
         /// into outputGroup. This adds the test-level identity and descriptive fields to every loop
         /// or data record. The lookup takes element [0] and throws when the input is missing.
         /// </summary>
-        private void Add31SpecialExportMappings(Model.ConfigurationPack.XMLMapping.XMLMappingDefinition mapping, string outputGroup)
+        private void Add31SpecialExportMappings(HolebaseSI.Model.ConfigurationPack.XMLMapping.XMLMappingDefinition mapping, string outputGroup)
         {
 
             DetachedCriteria importMappingCriteria = DetachedCriteria.For<Cydaria.HolebaseSI.Model.ConfigurationPack.XMLMapping.XMLMappingInputDefinition>();
@@ -312,7 +312,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade
         /// database property is the Destination. An entry with no code for the version in use,
         /// meaning null, is skipped, so version-only columns never reach the other version.
         /// </summary>
-        private void AddImportField(impMapping field ,Model.ConfigurationPack.XMLMapping.XMLMappingDefinition mapping)
+        private void AddImportField(impMapping field ,HolebaseSI.Model.ConfigurationPack.XMLMapping.XMLMappingDefinition mapping)
         {
             string mapping3or4 = string.Empty;
 
@@ -374,7 +374,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade
         /// Unlike the import method, no Mode is set on these fields, and a new row is saved here
         /// without SetConfigPackId.
         /// </summary>
-        private void AddExportField(impMapping field, Model.ConfigurationPack.XMLMapping.XMLMappingDefinition mapping)
+        private void AddExportField(impMapping field, HolebaseSI.Model.ConfigurationPack.XMLMapping.XMLMappingDefinition mapping)
         {
             string mapping3or4 = string.Empty;
 
@@ -430,7 +430,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade
             }
         }
 
-        private void DeleteExisting(Model.ConfigurationPack.XMLMapping.XMLMappingDefinition mapping)
+        private void DeleteExisting(HolebaseSI.Model.ConfigurationPack.XMLMapping.XMLMappingDefinition mapping)
         {
             // Input definitions are matched on their own Group. For an import mapping that is the
             // database group name. For an export mapping the pressuremeter input groups use format
