@@ -25,7 +25,6 @@ using Cydaria.HolebaseSI.Model.Common.Logging;
 using Cydaria.HolebaseSI.Model.SySadmin.Module;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Grid;
-using Cydaria.HolebaseSI.Manager.Exporting.Excel;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model.Scenario;
 using Cydaria.HolebaseSI.Model.Common.EntityReferenceTree;
 using Cydaria.HolebaseSI.Manager.Tree;

@@ -9,7 +9,6 @@ using NHibernate.SqlCommand;
 using System.Runtime.CompilerServices;
 using Cydaria.HolebaseSI.Manager.Model;
 using NHibernate.Util;
-using Cydaria.HolebaseSI.Manager.ConfigurationPack.Security;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
 using Cydaria.HolebaseSI.Manager.Common.Validation;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;

@@ -25,7 +25,6 @@ using System.Collections.Concurrent;
 using Cydaria.HolebaseSI.Model.Tree;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.View;
 using NHibernate.SqlCommand;
-using Cydaria.HolebaseSI.Manager.Exporting.Excel;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model.Scenario;
 using Cydaria.HolebaseSI.Model.Common.Json;
 using Cydaria.HolebaseSI.Model.UserClaims;

@@ -243,7 +243,7 @@ namespace Cydaria.HolebaseSI.Manager.Project
         /// Load in memory project into the current project, then call load or create project
         /// </summary>
         /// <param name="projectId"></param>
-        public void LoadProjectConfigPack(Dynamic.DynamicModel project)
+        public void LoadProjectConfigPack(HolebaseSI.Model.Dynamic.DynamicModel project)
         {
             if (ProgressFeedback != null)
             {
@@ -680,7 +680,7 @@ namespace Cydaria.HolebaseSI.Manager.Project
         /// </summary>
         /// <param name="Proj"></param>
         /// <returns></returns>
-        public ValidationErrors ValidateProject(Dynamic.DynamicModel Proj)
+        public ValidationErrors ValidateProject(HolebaseSI.Model.Dynamic.DynamicModel Proj)
         {
             ValidationErrors errors = new ValidationErrors();
             // A missing id throws instead of being reported as a validation error. Range problems
@@ -739,7 +739,7 @@ namespace Cydaria.HolebaseSI.Manager.Project
         /// </summary>
         /// <param name="id"></param>
         /// <returns></returns>
-        public Dynamic.DynamicModel GetProject(string projectId)
+        public HolebaseSI.Model.Dynamic.DynamicModel GetProject(string projectId)
         {
             return ServiceLocator.Persistance.List<Dynamic.DynamicModel>(GetProjectIDCriteria(projectId)).FirstOrDefault();
         }
@@ -764,7 +764,7 @@ namespace Cydaria.HolebaseSI.Manager.Project
         /// Add a new project
         /// </summary>
         /// <param name="id"></param>
-        public void AddProject(Dynamic.DynamicModel proj)
+        public void AddProject(HolebaseSI.Model.Dynamic.DynamicModel proj)
         {
             var errors = ValidateProject(proj);
 
@@ -816,7 +816,7 @@ namespace Cydaria.HolebaseSI.Manager.Project
         /// Update an existing project
         /// </summary>
         /// <param name="id"></param>
-        public void UpdateProject(Dynamic.DynamicModel proj)
+        public void UpdateProject(HolebaseSI.Model.Dynamic.DynamicModel proj)
         {
             // This updates without the config-pack default and without the centroid handling that
             // AddProject applies.
