@@ -15,7 +15,6 @@ using Cydaria.HolebaseSI.Model.Dynamic;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
 using Cydaria.HoleBASESI.Web.Model.Documents;
 using Cydaria.HolebaseSI.Model.Documents;
-using Cydaria.HolebaseSI.Model.Lists;
 using Cydaria.HoleBASESI.CoreResources.ValidationMessages;
 using Cydaria.HoleBASESI.Web.Model.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.XMLMapping;

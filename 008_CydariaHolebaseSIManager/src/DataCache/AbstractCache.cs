@@ -1,5 +1,4 @@
 using Cydaria.HolebaseSI.Manager.IOC;
-using Cydaria.HolebaseSI.Model.Structures.CodingStandard;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,15 +1,12 @@
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model.DataEntry;
-using Cydaria.HolebaseSI.Model.Records;
 using NHibernate;
 using NHibernate.Criterion;
 using NHibernate.SqlCommand;
 using System;
 using System.Collections.Generic;
-using Cydaria.HolebaseSI.Model.CoreModel;
 using Cydaria.HolebaseSI.Model.Dynamic;
-using Cydaria.HolebaseSI.Model.Structures.Locations;
 
 namespace Cydaria.HolebaseSI.Manager.DataEntry
 {

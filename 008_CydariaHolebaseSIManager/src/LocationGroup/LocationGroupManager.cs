@@ -9,7 +9,6 @@ using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.Dynamic;
-using Cydaria.HolebaseSI.Model.LocationGroup;
 using Cydaria.HolebaseSI.Model.Persistance;
 using NHibernate.Criterion;
 using System;

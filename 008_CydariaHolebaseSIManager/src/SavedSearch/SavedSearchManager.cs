@@ -15,7 +15,6 @@ using Cydaria.HolebaseSI.Model.Common.Searching;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.Map;
-using Cydaria.HolebaseSI.Model.Projects;
 using Cydaria.HolebaseSI.Model.SavedSearch;
 
 using NHibernate.Criterion;

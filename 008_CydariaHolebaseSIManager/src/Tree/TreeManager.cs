@@ -9,16 +9,10 @@ using Cydaria.HolebaseSI.Model.Common;
 using Cydaria.HolebaseSI.Model.Common.Searching;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.Report;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Tree;
-using Cydaria.HolebaseSI.Model.Data;
 using Cydaria.HolebaseSI.Model.Dynamic;
-using Cydaria.HolebaseSI.Model.Entities;
-using Cydaria.HolebaseSI.Model.Extensions;
 using Cydaria.HolebaseSI.Model.Model;
-using Cydaria.HolebaseSI.Model.Reports;
 using Cydaria.HolebaseSI.Model.Tree;
-using Cydaria.HolebaseSI.Model.User;
 using Cydaria.HolebaseSI.Manager.Tree;
 
 namespace Cydaria.HolebaseSI.Manager.Tree

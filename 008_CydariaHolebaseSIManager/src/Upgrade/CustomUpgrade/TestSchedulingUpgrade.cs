@@ -6,12 +6,10 @@ using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Form;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
-using Cydaria.HolebaseSI.Model.Enumeration;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Form;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.PickListGroup;
-using Cydaria.HolebaseSI.Model.Signals;
 
 namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade
 {

@@ -14,7 +14,6 @@ using System.Reflection;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 using System.Data;
 using Cydaria.HolebaseSI.Manager.Common.Validation.Validators.Rules;
-using Cydaria.HolebaseSI.Model.AuthUser;
 
 
 namespace Cydaria.HolebaseSI.Manager.Common.Validation.Validators

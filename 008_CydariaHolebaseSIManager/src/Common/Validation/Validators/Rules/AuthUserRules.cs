@@ -9,7 +9,6 @@ using Cydaria.HolebaseSI.Model.Auth;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.Dynamic;
-using Cydaria.HolebaseSI.Model.Persistence;
 using Cydaria.HolebaseSI.Model.SystemConfiguration;
 using Cydaria.HoleBASESI.CoreResources.ValidationMessages.CPM;
 
