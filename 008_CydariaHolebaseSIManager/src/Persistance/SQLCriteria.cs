@@ -8,6 +8,7 @@ using NHibernate.Mapping;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using SQLProjection = Cydaria.HolebaseSI.Model.Persistance.SQLProjection;
 
 namespace Cydaria.HolebaseSI.Manager.Persistance
 {

@@ -21,6 +21,7 @@ using Grouping = Cydaria.HoleBASESI.HBSIPluginInterface.Searching.Grouping;
 using Ordering = Cydaria.HoleBASESI.HBSIPluginInterface.Searching.Ordering;
 using Projection = Cydaria.HoleBASESI.HBSIPluginInterface.Searching.Projection;
 using SearchDefinition = Cydaria.HoleBASESI.HBSIPluginInterface.Searching.SearchDefinition;
+using ProjectionSet = Cydaria.HoleBASESI.HBSIPluginInterface.Searching.ProjectionSet;
 
 namespace Cydaria.HolebaseSI.Manager.Plugin
 {
