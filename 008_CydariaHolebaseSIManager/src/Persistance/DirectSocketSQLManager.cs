@@ -15,7 +15,6 @@ using System.Text;
 using Cydaria.HolebaseSI.Manager.Common.Serialization;
 using Cydaria.HoleBASESI.Web.SDK.Common.Exceptions;
 using System.Net.Sockets;
-using Cydaria.HolebaseSI.Manager.Common.Constants;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.Net.Http;
@@ -33,7 +32,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
         HBDBConnectionWeb _dataBaseConnection;
         bool _logSQL;
 
-        SystemConfiguration.DatabaseConnectionWeb _connectionDetails;
+        HolebaseSI.Model.SystemConfiguration.DatabaseConnectionWeb _connectionDetails;
         IDataReader _currentReader;
 
         public override bool HasConnection
@@ -68,7 +67,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
             }
         }
 
-        public override SystemConfiguration.DatabaseConnection DatabaseConnection
+        public override HolebaseSI.Model.SystemConfiguration.DatabaseConnection DatabaseConnection
         {
             get
             {
@@ -96,7 +95,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
         /// Creates a new direct socket query manager
         /// </summary>
         /// <param name="connectionDetails"></param>
-        public DirectSocketSQLManager(SystemConfiguration.DatabaseConnection connectionDetails)
+        public DirectSocketSQLManager(HolebaseSI.Model.SystemConfiguration.DatabaseConnection connectionDetails)
         {
             SetConnection(connectionDetails);
         }
@@ -179,7 +178,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
         /// Lightwieght check to see if a sqlconnection can be established,
         /// </summary>
         /// <returns></returns>
-        public override Model.Persistance.DatabaseConnectionStatusDetails TestConnection()
+        public override HolebaseSI.Model.Persistance.DatabaseConnectionStatusDetails TestConnection()
         {
 
             Model.Persistance.DatabaseConnectionStatusDetails dbstatus = new Model.Persistance.DatabaseConnectionStatusDetails(Model.Persistance.DatabaseConnectionStatus.WrongDatabaseEdition);
