@@ -1,0 +1,199 @@
+// Stand-in for the CAD host's database objects (not the real API): objects with an id, an owner,
+// an extension dictionary and erase/modify events, plus dictionaries, records and typed values.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.AutoCAD.GraphicsInterface;
+using Autodesk.AutoCAD.Runtime;
+
+namespace Autodesk.AutoCAD.DatabaseServices
+{
+    public abstract class DBObject : Drawable
+    {
+        public ObjectId ObjectId { get; internal set; }
+        public override ObjectId Id => ObjectId;
+        public Database Database { get; internal set; }
+        public ObjectId OwnerId { get; internal set; }
+        public Handle Handle { get; internal set; }
+        public bool IsErased { get; internal set; }
+        public bool IsWriteEnabled { get; private set; }
+        public bool IsReadEnabled => true;
+        public bool IsNewObject => ObjectId.IsNull;
+        public ObjectId ExtensionDictionary { get; private set; }
+
+        public event ObjectEventHandler Modified;
+        public event ObjectErasedEventHandler Erased;
+
+        public void Erase() => Erase(true);
+
+        public void Erase(bool erasing)
+        {
+            IsErased = erasing;
+            Erased?.Invoke(this, new ObjectErasedEventArgs(this, erasing));
+            Database?.OnErased(this, erasing);
+        }
+
+        public void CreateExtensionDictionary()
+        {
+            if (ExtensionDictionary.IsNull && Database != null)
+                ExtensionDictionary = Database.Add(new DBDictionary(), ObjectId);
+        }
+
+        public void UpgradeOpen() => IsWriteEnabled = true;
+
+        public void DowngradeOpen() => IsWriteEnabled = false;
+
+        /// <summary>Called by members that change the object; raises the modified events.</summary>
+        protected internal void OnModified()
+        {
+            Modified?.Invoke(this, new ObjectEventArgs(this));
+            Database?.OnModified(this);
+        }
+
+        /// <summary>A copy that is in no database; lists the object keeps are copied too.</summary>
+        public virtual object Clone()
+        {
+            var c = (DBObject)MemberwiseClone();
+            c.ObjectId = ObjectId.Null;
+            c.Database = null;
+            c.OwnerId = ObjectId.Null;
+            c.Handle = default(Handle);
+            c.ExtensionDictionary = ObjectId.Null;
+            c.IsErased = false;
+            c.Modified = null;
+            c.Erased = null;
+            c.CopyState();
+            return c;
+        }
+
+        /// <summary>A copy added to the owner (a block) of this object's database.</summary>
+        public DBObject DeepClone(DBObject owner, IdMapping idMap, bool isPrimary)
+        {
+            var c = (DBObject)Clone();
+            var id = owner is BlockTableRecord block && c is Entity e ? block.AppendEntity(e) : Database.Add(c, owner.ObjectId);
+            idMap.Add(new IdPair(ObjectId, id, true));
+            return c;
+        }
+
+        /// <summary>Replaces, in a fresh clone, any mutable state shared with the original.</summary>
+        protected virtual void CopyState() { }
+
+        /// <summary>Name a selection filter matches against (DxfCode.Start).</summary>
+        internal virtual string DxfName => GetType().Name.ToUpperInvariant();
+    }
+
+    public enum DxfCode
+    {
+        Start = 0,
+        Text = 1,
+        XDictionary = 360,
+        FirstEntityId = 330,
+        Real = 40,
+        Color = 62,
+        Bool = 290,
+        ExtendedDataInteger32 = 1071
+    }
+
+    public struct TypedValue
+    {
+        public TypedValue(int typeCode, object value)
+        {
+            TypeCode = (short)typeCode;
+            Value = value;
+        }
+
+        public short TypeCode { get; }
+        public object Value { get; }
+        public override string ToString() => $"({TypeCode},{Value})";
+    }
+
+    public sealed class ResultBuffer : DisposableWrapper, IEnumerable
+    {
+        private readonly List<TypedValue> _values;
+
+        public ResultBuffer() { _values = new List<TypedValue>(); }
+
+        public ResultBuffer(params TypedValue[] values) { _values = new List<TypedValue>(values); }
+
+        public void Add(TypedValue value) => _values.Add(value);
+
+        public TypedValue[] AsArray() => _values.ToArray();
+
+        public IEnumerator GetEnumerator() => _values.GetEnumerator();
+    }
+
+    public class Xrecord : DBObject
+    {
+        private TypedValue[] _data = new TypedValue[0];
+
+        /// <summary>Each read hands out a new buffer over the stored values.</summary>
+        public ResultBuffer Data
+        {
+            get => new ResultBuffer(_data);
+            set { _data = value?.AsArray() ?? new TypedValue[0]; OnModified(); }
+        }
+    }
+
+    /// <summary>A dictionary of named objects that it owns; names compare without case.</summary>
+    public class DBDictionary : DBObject, IEnumerable<DBDictionaryEntry>
+    {
+        private readonly Dictionary<string, ObjectId> _entries = new Dictionary<string, ObjectId>(StringComparer.OrdinalIgnoreCase);
+        private readonly List<string> _order = new List<string>();
+
+        private IEnumerable<KeyValuePair<string, ObjectId>> Live =>
+            _order.Select(k => new KeyValuePair<string, ObjectId>(k, _entries[k])).Where(e => !e.Value.IsErased);
+
+        public int Count => Live.Count();
+
+        public bool Contains(string key) => _entries.TryGetValue(key, out var id) && !id.IsErased;
+
+        public bool Contains(ObjectId id) => Live.Any(e => e.Value == id);
+
+        public ObjectId GetAt(string key)
+        {
+            if (!Contains(key)) throw new Runtime.Exception(ErrorStatus.KeyNotFound, key);
+            return _entries[key];
+        }
+
+        public ObjectId this[string key] => GetAt(key);
+
+        /// <summary>Adds the object to the database (owned by this dictionary) under the key.</summary>
+        public ObjectId SetAt(string key, DBObject value)
+        {
+            var id = Database.Add(value, ObjectId);
+            if (!_entries.ContainsKey(key)) _order.Add(key);
+            else _order[_order.FindIndex(k => string.Equals(k, key, StringComparison.OrdinalIgnoreCase))] = key;
+            _entries[key] = id;
+            OnModified();
+            return id;
+        }
+
+        public ObjectId Remove(string key)
+        {
+            var id = GetAt(key);
+            _entries.Remove(key);
+            _order.RemoveAll(k => string.Equals(k, key, StringComparison.OrdinalIgnoreCase));
+            OnModified();
+            return id;
+        }
+
+        public void Remove(ObjectId id)
+        {
+            var key = Live.FirstOrDefault(e => e.Value == id).Key;
+            if (key != null) Remove(key);
+        }
+
+        public IEnumerator<DBDictionaryEntry> GetEnumerator() =>
+            Live.Select(e => new DBDictionaryEntry(e.Key, e.Value)).ToList().GetEnumerator();
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public struct DBDictionaryEntry
+    {
+        public DBDictionaryEntry(string key, ObjectId value) { Key = key; Value = value; }
+        public string Key { get; }
+        public ObjectId Value { get; }
+    }
+}

@@ -1,0 +1,381 @@
+// Stand-in for the CAD host's drawing database (not the real API): an in-memory store of objects
+// by id, with transactions, symbol tables and dictionaries. Nothing is drawn or saved to a file.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using Autodesk.AutoCAD.Geometry;
+using Autodesk.AutoCAD.Runtime;
+
+namespace Autodesk.AutoCAD.DatabaseServices
+{
+    public enum OpenMode
+    {
+        ForRead = 0,
+        ForWrite = 1,
+        ForNotify = 2
+    }
+
+    public struct Handle
+    {
+        public Handle(long value) { Value = value; }
+        public long Value { get; }
+        public override string ToString() => Value.ToString("X");
+    }
+
+    /// <summary>Names one object of one database; the null id names none.</summary>
+    public struct ObjectId : IComparable<ObjectId>
+    {
+        internal ObjectId(DBObject obj) { Object = obj; }
+
+        internal DBObject Object { get; }
+
+        public static ObjectId Null => default(ObjectId);
+
+        public bool IsNull => Object == null;
+        public bool IsValid => Object != null;
+        public bool IsErased => Object != null && Object.IsErased;
+        public Database Database => Object?.Database;
+        public Handle Handle => Object == null ? default(Handle) : Object.Handle;
+        public RXClass ObjectClass => Object == null ? null : RXClass.GetClass(Object.GetType());
+
+        public DBObject GetObject(OpenMode mode) => GetObject(mode, false);
+
+        public DBObject GetObject(OpenMode mode, bool openErased)
+        {
+            if (Object == null) throw new Runtime.Exception(ErrorStatus.NullObjectId);
+            if (Object.IsErased && !openErased) throw new Runtime.Exception(ErrorStatus.WasErased);
+            return Object;
+        }
+
+        public int CompareTo(ObjectId other) => Handle.Value.CompareTo(other.Handle.Value);
+
+        public static bool operator ==(ObjectId a, ObjectId b) => ReferenceEquals(a.Object, b.Object);
+        public static bool operator !=(ObjectId a, ObjectId b) => !(a == b);
+        public override bool Equals(object obj) => obj is ObjectId id && id == this;
+        public override int GetHashCode() => Object == null ? 0 : Object.GetHashCode();
+        public override string ToString() => $"({Handle.Value})";
+    }
+
+    public class ObjectIdCollection : List<ObjectId>
+    {
+        public ObjectIdCollection() { }
+        public ObjectIdCollection(ObjectId[] ids) : base(ids) { }
+    }
+
+    public class DBObjectCollection : List<DBObject>, IDisposable
+    {
+        public void Dispose() { }
+    }
+
+    /// <summary>The working database a host hands to code that does not name a document.</summary>
+    public abstract class HostApplicationServices
+    {
+        public static Database WorkingDatabase { get; set; }
+
+        public static HostApplicationServices Current { get; } = new DefaultServices();
+
+        private sealed class DefaultServices : HostApplicationServices { }
+    }
+
+    public static class SymbolUtilityServices
+    {
+        private const string Invalid = "<>/\\\":;?*|,=`";
+
+        public static ObjectId GetBlockModelSpaceId(Database db) => db.ModelSpaceId;
+
+        public static void ValidateSymbolName(string name, bool allowVerticalBar)
+        {
+            if (string.IsNullOrEmpty(name) || name.Trim() != name ||
+                name.Any(c => Invalid.IndexOf(c) >= 0 && !(allowVerticalBar && c == '|') || char.IsControl(c)))
+                throw new Runtime.Exception(ErrorStatus.InvalidInput, "Invalid symbol name: " + name);
+        }
+
+        public static string RepairSymbolName(string oldName, bool allowVerticalBar)
+        {
+            var chars = oldName.Select(c => Invalid.IndexOf(c) >= 0 && !(allowVerticalBar && c == '|') || char.IsControl(c) ? '_' : c);
+            return new string(chars.ToArray()).Trim();
+        }
+
+        public static string GetSymbolNameFromPathName(string pathName, string extensions) =>
+            RepairSymbolName(System.IO.Path.GetFileNameWithoutExtension(pathName.Replace('\\', '/')), false);
+    }
+
+    public enum DuplicateRecordCloning
+    {
+        Ignore = 1,
+        Replace = 2
+    }
+
+    /// <summary>An in-memory drawing: every object it holds, by handle, and its well-known tables.</summary>
+    public sealed class Database : IDisposable
+    {
+        private readonly Dictionary<long, DBObject> _objects = new Dictionary<long, DBObject>();
+        private long _nextHandle = 1;
+
+        public Database() : this(true, true) { }
+
+        public Database(bool buildDefaultDrawing, bool noDocument)
+        {
+            TransactionManager = new TransactionManager(this);
+            NamedObjectsDictionaryId = Add(new DBDictionary(), ObjectId.Null);
+            BlockTableId = Add(new BlockTable(), ObjectId.Null);
+            LayerTableId = Add(new LayerTable(), ObjectId.Null);
+            TextStyleTableId = Add(new TextStyleTable(), ObjectId.Null);
+            LinetypeTableId = Add(new LinetypeTable(), ObjectId.Null);
+            var nod = (DBDictionary)NamedObjectsDictionaryId.Object;
+            GroupDictionaryId = nod.SetAt("ACAD_GROUP", new DBDictionary());
+            nod.SetAt("ACAD_MATERIAL", new DBDictionary());
+            var bt = (BlockTable)BlockTableId.Object;
+            ModelSpaceId = bt.Add(new BlockTableRecord { Name = BlockTableRecord.ModelSpace });
+            bt.Add(new BlockTableRecord { Name = BlockTableRecord.PaperSpace });
+            CurrentSpaceId = ModelSpaceId;
+            Clayer = ((LayerTable)LayerTableId.Object).Add(new LayerTableRecord { Name = "0" });
+            foreach (var lt in new[] { "ByBlock", "ByLayer", "Continuous" })
+                ((LinetypeTable)LinetypeTableId.Object).Add(new LinetypeTableRecord { Name = lt });
+            Textstyle = ((TextStyleTable)TextStyleTableId.Object).Add(new TextStyleTableRecord { Name = "Standard" });
+        }
+
+        public TransactionManager TransactionManager { get; }
+        public ObjectId BlockTableId { get; }
+        public ObjectId LayerTableId { get; }
+        public ObjectId TextStyleTableId { get; }
+        public ObjectId LinetypeTableId { get; }
+        public ObjectId NamedObjectsDictionaryId { get; }
+        public ObjectId GroupDictionaryId { get; }
+        internal ObjectId ModelSpaceId { get; }
+        public ObjectId CurrentSpaceId { get; set; }
+        public ObjectId Clayer { get; set; }
+        public ObjectId Textstyle { get; set; }
+        public string Filename { get; set; } = string.Empty;
+
+        /// <summary>Lower corner of the model space entities' extents.</summary>
+        public Point3d Extmin => ModelExtents().MinPoint;
+
+        /// <summary>Upper corner of the model space entities' extents.</summary>
+        public Point3d Extmax => ModelExtents().MaxPoint;
+
+        public event ObjectEventHandler ObjectAppended;
+        public event ObjectErasedEventHandler ObjectErased;
+        public event ObjectEventHandler ObjectModified;
+
+        /// <summary>Gives the object a handle and an id in this database, owned by owner.</summary>
+        internal ObjectId Add(DBObject obj, ObjectId owner)
+        {
+            if (!obj.ObjectId.IsNull) return obj.ObjectId;
+            obj.Database = this;
+            obj.Handle = new Handle(_nextHandle++);
+            obj.ObjectId = new ObjectId(obj);
+            obj.OwnerId = owner;
+            _objects[obj.Handle.Value] = obj;
+            TransactionManager.Added(obj);
+            ObjectAppended?.Invoke(this, new ObjectEventArgs(obj));
+            return obj.ObjectId;
+        }
+
+        /// <summary>Drops the object from the store, as if it had never been added.</summary>
+        internal void Remove(DBObject obj)
+        {
+            _objects.Remove(obj.Handle.Value);
+            obj.IsErased = true;
+        }
+
+        internal void OnErased(DBObject obj, bool erased) => ObjectErased?.Invoke(this, new ObjectErasedEventArgs(obj, erased));
+
+        internal void OnModified(DBObject obj) => ObjectModified?.Invoke(this, new ObjectEventArgs(obj));
+
+        internal IEnumerable<DBObject> Objects => _objects.Values;
+
+        public ObjectId GetObjectId(bool createIfNotFound, Handle objHandle, int identifier) =>
+            _objects.TryGetValue(objHandle.Value, out var o) ? o.ObjectId : ObjectId.Null;
+
+        /// <summary>Erased objects are dropped from the store; their ids no longer open.</summary>
+        public void ReclaimMemoryFromErasedObjects(ObjectIdCollection ids)
+        {
+            foreach (ObjectId id in ids)
+                if (id.Object != null && id.Object.IsErased && id.Database == this) _objects.Remove(id.Handle.Value);
+        }
+
+        private Extents3d ModelExtents()
+        {
+            var ms = (BlockTableRecord)ModelSpaceId.Object;
+            Extents3d? ext = null;
+            foreach (ObjectId id in ms)
+            {
+                if (id.IsErased || !(id.Object is Entity e)) continue;
+                var b = e.Bounds;
+                if (!b.HasValue) continue;
+                if (ext.HasValue) { var x = ext.Value; x.AddExtents(b.Value); ext = x; }
+                else ext = b;
+            }
+            return ext ?? new Extents3d(Point3d.Origin, Point3d.Origin);
+        }
+
+        private static readonly Dictionary<string, Database> SavedDrawings = new Dictionary<string, Database>(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>Keeps the drawing under the path for this session; no file is written.</summary>
+        public void SaveAs(string fileName, DwgVersion version)
+        {
+            Filename = fileName;
+            SavedDrawings[System.IO.Path.GetFullPath(fileName)] = this;
+        }
+
+        internal static Database Saved(string fileName) =>
+            SavedDrawings.TryGetValue(System.IO.Path.GetFullPath(fileName), out var db) ? db : null;
+
+        /// <summary>Copies the objects into the owner block of another database, adding the layers they name.</summary>
+        public void WblockCloneObjects(ObjectIdCollection identifiers, ObjectId id, IdMapping mapping, DuplicateRecordCloning cloning, bool deferTranslation)
+        {
+            var target = id.Database;
+            var owner = (BlockTableRecord)id.Object;
+            var layers = (LayerTable)target.LayerTableId.Object;
+            foreach (ObjectId source in identifiers)
+            {
+                if (!(source.Object is Entity e)) continue;
+                if (!layers.Has(e.Layer))
+                {
+                    var layer = (LayerTableRecord)((LayerTableRecord)e.LayerId.Object).Clone();
+                    layers.Add(layer);
+                }
+                var copy = (Entity)e.Clone();
+                mapping.Add(new IdPair(source, owner.AppendEntity(copy), true));
+            }
+        }
+
+        public void Dispose() { }
+    }
+
+    public enum DwgVersion
+    {
+        Current = 0,
+        Newest = 1
+    }
+
+    public struct IdPair
+    {
+        public IdPair(ObjectId key, ObjectId value, bool isCloned) { Key = key; Value = value; IsCloned = isCloned; }
+        public ObjectId Key { get; }
+        public ObjectId Value { get; }
+        public bool IsCloned { get; }
+    }
+
+    public class IdMapping : List<IdPair>, IDisposable
+    {
+        public void Dispose() { }
+    }
+
+    public delegate void ObjectEventHandler(object sender, ObjectEventArgs e);
+
+    public delegate void ObjectErasedEventHandler(object sender, ObjectErasedEventArgs e);
+
+    public class ObjectEventArgs : EventArgs
+    {
+        public ObjectEventArgs(DBObject dbObject) { DBObject = dbObject; }
+        public DBObject DBObject { get; }
+    }
+
+    public class ObjectErasedEventArgs : ObjectEventArgs
+    {
+        public ObjectErasedEventArgs(DBObject dbObject, bool erased) : base(dbObject) { Erased = erased; }
+        public bool Erased { get; }
+    }
+
+    /// <summary>
+    /// Starts transactions on one database. Objects added during a transaction that is aborted
+    /// (or disposed without a commit) leave the database again; a committed inner transaction
+    /// hands its new objects to the one around it.
+    /// </summary>
+    public class TransactionManager
+    {
+        private readonly List<Transaction> _stack = new List<Transaction>();
+
+        internal TransactionManager(Database database) { Database = database; }
+
+        internal Database Database { get; }
+
+        public Transaction TopTransaction => _stack.Count == 0 ? null : _stack[_stack.Count - 1];
+
+        public int NumberOfActiveTransactions => _stack.Count;
+
+        public Transaction StartTransaction() => Push(new Transaction(this));
+
+        public OpenCloseTransaction StartOpenCloseTransaction() => (OpenCloseTransaction)Push(new OpenCloseTransaction(this));
+
+        public DBObject GetObject(ObjectId id, OpenMode mode) => id.GetObject(mode);
+
+        public DBObject GetObject(ObjectId id, OpenMode mode, bool openErased) => id.GetObject(mode, openErased);
+
+        public void AddNewlyCreatedDBObject(DBObject obj, bool add) => TopTransaction?.AddNewlyCreatedDBObject(obj, add);
+
+        private Transaction Push(Transaction t)
+        {
+            _stack.Add(t);
+            return t;
+        }
+
+        internal void Added(DBObject obj) => TopTransaction?.NewObjects.Add(obj);
+
+        internal void End(Transaction t, bool commit)
+        {
+            _stack.Remove(t);
+            if (commit) TopTransaction?.NewObjects.AddRange(t.NewObjects);
+            else foreach (var o in t.NewObjects) Database.Remove(o);
+            t.NewObjects.Clear();
+        }
+    }
+
+    public class Transaction : DisposableWrapper
+    {
+        private readonly TransactionManager _manager;
+        private bool _ended;
+
+        internal Transaction(TransactionManager manager) { _manager = manager; }
+
+        internal List<DBObject> NewObjects { get; } = new List<DBObject>();
+
+        public TransactionManager TransactionManager => _manager;
+
+        public virtual DBObject GetObject(ObjectId id, OpenMode mode) => GetObject(id, mode, false);
+
+        public virtual DBObject GetObject(ObjectId id, OpenMode mode, bool openErased)
+        {
+            var o = id.GetObject(mode, openErased);
+            if (mode == OpenMode.ForWrite) o.UpgradeOpen();
+            return o;
+        }
+
+        public virtual DBObject GetObject(ObjectId id, OpenMode mode, bool openErased, bool forceOpenOnLockedLayer) =>
+            GetObject(id, mode, openErased);
+
+        /// <summary>The object is already in the database once appended; false takes it out again.</summary>
+        public void AddNewlyCreatedDBObject(DBObject obj, bool add)
+        {
+            if (!add && obj.Database != null) obj.Database.Remove(obj);
+        }
+
+        public DBObjectCollection GetAllObjects()
+        {
+            var all = new DBObjectCollection();
+            all.AddRange(NewObjects);
+            return all;
+        }
+
+        public void Commit() => End(true);
+
+        public void Abort() => End(false);
+
+        private void End(bool commit)
+        {
+            if (_ended) return;
+            _ended = true;
+            _manager.End(this, commit);
+        }
+
+        protected override void DeleteUnmanagedObject() => End(false);
+    }
+
+    public class OpenCloseTransaction : Transaction
+    {
+        internal OpenCloseTransaction(TransactionManager manager) : base(manager) { }
+    }
+}
