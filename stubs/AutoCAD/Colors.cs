@@ -31,6 +31,7 @@ namespace Autodesk.AutoCAD.Colors
         public short ColorIndex { get; }
 
         public bool IsByLayer => ColorMethod == ColorMethod.ByLayer;
+        public bool IsByBlock => ColorMethod == ColorMethod.ByBlock;
 
         public System.Drawing.Color ColorValue => System.Drawing.Color.FromArgb(_r, _g, _b);
 
@@ -120,5 +121,10 @@ namespace Autodesk.AutoCAD.Colors
     {
         public Transparency(byte alpha) { Alpha = alpha; }
         public byte Alpha { get; }
+
+        public static bool operator ==(Transparency a, Transparency b) => a.Alpha == b.Alpha;
+        public static bool operator !=(Transparency a, Transparency b) => !(a == b);
+        public override bool Equals(object obj) => obj is Transparency t && t == this;
+        public override int GetHashCode() => Alpha;
     }
 }

@@ -22,6 +22,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public bool IsNewObject => ObjectId.IsNull;
         public ObjectId ExtensionDictionary { get; private set; }
 
+        /// <summary>True once the object has been changed; graphics-only changes are not told apart.</summary>
+        public bool IsModified { get; private set; }
+        public bool IsModifiedGraphics => false;
+
         public event ObjectEventHandler Modified;
         public event ObjectErasedEventHandler Erased;
 
@@ -47,6 +51,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         /// <summary>Called by members that change the object; raises the modified events.</summary>
         protected internal void OnModified()
         {
+            IsModified = true;
             Modified?.Invoke(this, new ObjectEventArgs(this));
             Database?.OnModified(this);
         }

@@ -35,6 +35,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public bool IsNull => Object == null;
         public bool IsValid => Object != null;
         public bool IsErased => Object != null && Object.IsErased;
+
+        /// <summary>Erased itself, or owned by an object that is.</summary>
+        public bool IsEffectivelyErased => Object != null && (Object.IsErased || Object.OwnerId.IsEffectivelyErased);
         public Database Database => Object?.Database;
         public Handle Handle => Object == null ? default(Handle) : Object.Handle;
         public RXClass ObjectClass => Object == null ? null : RXClass.GetClass(Object.GetType());
@@ -75,6 +78,15 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public static HostApplicationServices Current { get; } = new DefaultServices();
 
+        /// <summary>The full path of an existing file (as given, or beside the drawing); throws if there is none.</summary>
+        public string FindFile(string fileName, Database database, FindFileHint hint)
+        {
+            var dir = string.IsNullOrEmpty(database?.Filename) ? null : System.IO.Path.GetDirectoryName(database.Filename);
+            foreach (var candidate in new[] { fileName, dir == null ? null : System.IO.Path.Combine(dir, fileName) })
+                if (candidate != null && System.IO.File.Exists(candidate)) return System.IO.Path.GetFullPath(candidate);
+            throw new Runtime.Exception(ErrorStatus.FileNotFound, fileName);
+        }
+
         private sealed class DefaultServices : HostApplicationServices { }
     }
 
@@ -101,6 +113,25 @@ namespace Autodesk.AutoCAD.DatabaseServices
             RepairSymbolName(System.IO.Path.GetFileNameWithoutExtension(pathName.Replace('\\', '/')), false);
     }
 
+    public enum MeasurementValue
+    {
+        English = 0,
+        Metric = 1
+    }
+
+    /// <summary>The drawing's annotation scale: paper units to drawing units (1:1 unless set).</summary>
+    public class AnnotationScale
+    {
+        public string Name { get; set; } = "1:1";
+        public double PaperUnits { get; set; } = 1;
+        public double DrawingUnits { get; set; } = 1;
+    }
+
+    public enum FindFileHint
+    {
+        Default = 0
+    }
+
     public enum DuplicateRecordCloning
     {
         Ignore = 1,
@@ -125,12 +156,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
             LinetypeTableId = Add(new LinetypeTable(), ObjectId.Null);
             var nod = (DBDictionary)NamedObjectsDictionaryId.Object;
             GroupDictionaryId = nod.SetAt("ACAD_GROUP", new DBDictionary());
-            nod.SetAt("ACAD_MATERIAL", new DBDictionary());
+            MaterialDictionaryId = nod.SetAt("ACAD_MATERIAL", new DBDictionary());
             var bt = (BlockTable)BlockTableId.Object;
             ModelSpaceId = bt.Add(new BlockTableRecord { Name = BlockTableRecord.ModelSpace });
             bt.Add(new BlockTableRecord { Name = BlockTableRecord.PaperSpace });
             CurrentSpaceId = ModelSpaceId;
-            Clayer = ((LayerTable)LayerTableId.Object).Add(new LayerTableRecord { Name = "0" });
+            Clayer = LayerZero = ((LayerTable)LayerTableId.Object).Add(new LayerTableRecord { Name = "0" });
             foreach (var lt in new[] { "ByBlock", "ByLayer", "Continuous" })
                 ((LinetypeTable)LinetypeTableId.Object).Add(new LinetypeTableRecord { Name = lt });
             Textstyle = ((TextStyleTable)TextStyleTableId.Object).Add(new TextStyleTableRecord { Name = "Standard" });
@@ -147,6 +178,14 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public ObjectId CurrentSpaceId { get; set; }
         public ObjectId Clayer { get; set; }
         public ObjectId Textstyle { get; set; }
+        public ObjectId LayerZero { get; }
+        public ObjectId MaterialDictionaryId { get; }
+        public bool LineWeightDisplay { get; set; }
+        public double Plinewid { get; set; }
+        public bool AnnotativeDwg { get; set; }
+        public AnnotationScale Cannoscale { get; set; } = new AnnotationScale();
+        public MeasurementValue Measurement { get; set; } = MeasurementValue.Metric;
+        public LayerManager.LayerFilterTree LayerFilters { get; set; } = new LayerManager.LayerFilterTree();
         public string Filename { get; set; } = string.Empty;
 
         /// <summary>Lower corner of the model space entities' extents.</summary>
@@ -222,6 +261,25 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         internal static Database Saved(string fileName) =>
             SavedDrawings.TryGetValue(System.IO.Path.GetFullPath(fileName), out var db) ? db : null;
+
+        /// <summary>Reads a drawing saved earlier in this session (drawing files themselves are not read).</summary>
+        public void ReadDwgFile(string fileName, System.IO.FileShare mode, bool allowCPConversion, string password)
+        {
+            var source = Saved(fileName) ?? throw new Runtime.Exception(ErrorStatus.FileNotFound, "drawing files are not read: " + fileName);
+            var ids = new ObjectIdCollection(((BlockTableRecord)source.ModelSpaceId.Object).ToArray());
+            source.WblockCloneObjects(ids, ModelSpaceId, new IdMapping(), DuplicateRecordCloning.Ignore, false);
+            Filename = fileName;
+        }
+
+        /// <summary>A new block definition holding copies of the source drawing's model space.</summary>
+        public ObjectId Insert(string blockName, Database dataBase, bool preserveSourceDatabase)
+        {
+            var block = new BlockTableRecord { Name = blockName };
+            var id = ((BlockTable)BlockTableId.Object).Add(block);
+            var ids = new ObjectIdCollection(((BlockTableRecord)dataBase.ModelSpaceId.Object).ToArray());
+            dataBase.WblockCloneObjects(ids, id, new IdMapping(), DuplicateRecordCloning.Ignore, false);
+            return id;
+        }
 
         /// <summary>Copies the objects into the owner block of another database, adding the layers they name.</summary>
         public void WblockCloneObjects(ObjectIdCollection identifiers, ObjectId id, IdMapping mapping, DuplicateRecordCloning cloning, bool deferTranslation)

@@ -117,13 +117,25 @@ namespace Autodesk.AutoCAD.EditorInput
         public PromptSelectionResult Result { get; }
     }
 
-    public class SelectionSet
+    public class SelectedObject
+    {
+        internal SelectedObject(ObjectId id) { ObjectId = id; }
+        public ObjectId ObjectId { get; }
+    }
+
+    public class SelectionSet : IEnumerable<SelectedObject>
     {
         private readonly ObjectId[] _ids;
 
         private SelectionSet(ObjectId[] ids) { _ids = ids; }
 
         public int Count => _ids.Length;
+
+        public SelectedObject this[int index] => new SelectedObject(_ids[index]);
+
+        public IEnumerator<SelectedObject> GetEnumerator() => _ids.Select(id => new SelectedObject(id)).GetEnumerator();
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
 
         public static SelectionSet FromObjectIds(ObjectId[] ids) => new SelectionSet(ids.ToArray());
 
@@ -196,6 +208,8 @@ namespace Autodesk.AutoCAD.EditorInput
             Console.WriteLine(answer == null ? " *Cancel*" : " " + answer);
             return answer;
         }
+
+        public PromptPointResult GetPoint(string message) => GetPoint(new PromptPointOptions(message));
 
         public PromptPointResult GetPoint(PromptPointOptions options)
         {
@@ -270,9 +284,9 @@ namespace Autodesk.AutoCAD.EditorInput
             return Task.FromResult(0);
         }
 
-        public void Regen() { }
+        public void Regen() => Runtime.Overrule.Draw(Document.Database);
 
-        public void UpdateScreen() { }
+        public void UpdateScreen() => Runtime.Overrule.Draw(Document.Database);
 
         public void ApplyCurDwgLayerTableChanges() { }
 

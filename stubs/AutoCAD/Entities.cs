@@ -260,6 +260,27 @@ namespace Autodesk.AutoCAD.DatabaseServices
                         points.Add(pt);
         }
 
+        /// <summary>The plane of the path: through its start, normal to its first two directions (the z axis for a straight one).</summary>
+        public Plane GetPlane()
+        {
+            var p = Path;
+            for (int i = 2; i < p.Count; i++)
+            {
+                var n = (p[1] - p[0]).CrossProduct(p[i] - p[1]);
+                if (n.Length > 1e-9) return new Plane(p[0], n.Z < 0 ? -n : n);
+            }
+            return new Plane(p.Count > 0 ? p[0] : Point3d.Origin, Vector3d.ZAxis);
+        }
+
+        /// <summary>The path moved along the direction onto the plane, as a 3d polyline.</summary>
+        public Curve GetProjectedCurve(Plane planeToProjectOn, Vector3d projectDirection)
+        {
+            var n = planeToProjectOn.Normal;
+            var pts = new Point3dCollection(Path.Select(p =>
+                p + projectDirection * ((planeToProjectOn.PointOnPlane - p).DotProduct(n) / projectDirection.DotProduct(n))).ToArray());
+            return new Polyline3d(Poly3dType.SimplePoly, pts, false);
+        }
+
         /// <summary>The path moved sideways by the offset in plan (positive to the right), joined at mitres.</summary>
         public DBObjectCollection GetOffsetCurves(double offsetDist)
         {
@@ -448,6 +469,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
 
         protected override void CopyState() => _vertices = new List<Point2d>(_vertices);
+    }
+
+    /// <summary>A 2d polyline of vertex objects. None is made here; the type is only tested for.</summary>
+    public class Polyline2d : Curve
+    {
+        internal override IList<Point3d> Path => new Point3d[0];
     }
 
     public enum Poly3dType

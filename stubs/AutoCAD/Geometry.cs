@@ -102,6 +102,28 @@ namespace Autodesk.AutoCAD.Geometry
         public double DotProduct(Vector3d v) => X * v.X + Y * v.Y + Z * v.Z;
         public Vector3d CrossProduct(Vector3d v) => new Vector3d(Y * v.Z - Z * v.Y, Z * v.X - X * v.Z, X * v.Y - Y * v.X);
         public Vector3d Negate() => this * -1;
+        public Vector3d Subtract(Vector3d v) => this - v;
+
+        /// <summary>A unit vector at right angles to this one.</summary>
+        public Vector3d GetPerpendicularVector()
+        {
+            var other = Math.Abs(X) < 0.9 * Length ? XAxis : YAxis;
+            return CrossProduct(other).GetNormal();
+        }
+
+        /// <summary>
+        /// Angle of the vector projected onto the plane, from the plane's x direction (0 to 2 pi).
+        /// The x direction follows the arbitrary-axis rule of the drawing exchange format.
+        /// </summary>
+        public double AngleOnPlane(Plane plane)
+        {
+            var n = plane.Normal;
+            var xDir = (Math.Abs(n.X) < 1.0 / 64 && Math.Abs(n.Y) < 1.0 / 64 ? YAxis : ZAxis).CrossProduct(n).GetNormal();
+            var yDir = n.CrossProduct(xDir);
+            var a = Math.Atan2(DotProduct(yDir), DotProduct(xDir));
+            return a < 0 ? a + 2 * Math.PI : a;
+        }
+
         public Vector3d MultiplyBy(double f) => this * f;
         public Vector3d TransformBy(Matrix3d m) => m.Apply(this);
 
@@ -135,7 +157,8 @@ namespace Autodesk.AutoCAD.Geometry
     {
         private readonly double[] _m;
 
-        private Matrix3d(double[] m) { _m = m; }
+        /// <summary>From 16 values, row by row.</summary>
+        public Matrix3d(double[] data) { _m = (double[])data.Clone(); }
 
         private double[] M => _m ?? IdentityArray();
 
@@ -149,6 +172,16 @@ namespace Autodesk.AutoCAD.Geometry
             m[3] = v.X; m[7] = v.Y; m[11] = v.Z;
             return new Matrix3d(m);
         }
+
+        internal static Matrix3d Scaling(Scale3d s)
+        {
+            var m = IdentityArray();
+            m[0] = s.X; m[5] = s.Y; m[10] = s.Z;
+            return new Matrix3d(m);
+        }
+
+        public CoordinateSystem3d CoordinateSystem3d =>
+            new CoordinateSystem3d(Apply(Point3d.Origin), Apply(Vector3d.XAxis), Apply(Vector3d.YAxis));
 
         public static Matrix3d Scaling(double factor, Point3d center)
         {
@@ -204,6 +237,21 @@ namespace Autodesk.AutoCAD.Geometry
         internal double ScaleFactor => Apply(Vector3d.XAxis).Length;
     }
 
+    public struct CoordinateSystem3d
+    {
+        public CoordinateSystem3d(Point3d origin, Vector3d xAxis, Vector3d yAxis)
+        {
+            Origin = origin;
+            Xaxis = xAxis;
+            Yaxis = yAxis;
+        }
+
+        public Point3d Origin { get; }
+        public Vector3d Xaxis { get; }
+        public Vector3d Yaxis { get; }
+        public Vector3d Zaxis => Xaxis.CrossProduct(Yaxis);
+    }
+
     public class LineSegment3d
     {
         public LineSegment3d(Point3d startPoint, Point3d endPoint)
@@ -233,6 +281,7 @@ namespace Autodesk.AutoCAD.Geometry
     public class Point2dCollection : List<Point2d>
     {
         public Point2dCollection() { }
+        public Point2dCollection(int capacity) : base(capacity) { }
         public Point2dCollection(Point2d[] points) : base(points) { }
     }
 }

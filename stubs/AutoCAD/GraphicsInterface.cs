@@ -48,8 +48,30 @@ namespace Autodesk.AutoCAD.GraphicsInterface
         public Viewport Viewport { get; } = new Viewport();
     }
 
+    public sealed class DrawableTraits { }
+
+    public struct FontDescriptor
+    {
+        public FontDescriptor(string typeFace, bool bold, bool italic, int characterSet, int pitchAndFamily)
+        {
+            TypeFace = typeFace;
+            Bold = bold;
+            Italic = italic;
+            CharacterSet = characterSet;
+            PitchAndFamily = pitchAndFamily;
+        }
+
+        public string TypeFace { get; }
+        public bool Bold { get; }
+        public bool Italic { get; }
+        public int CharacterSet { get; }
+        public int PitchAndFamily { get; }
+    }
+
     public abstract class DrawableOverrule : Overrule
     {
+        public virtual int SetAttributes(Drawable drawable, DrawableTraits traits) => 0;
+
         public virtual bool WorldDraw(Drawable drawable, WorldDraw wd) => true;
         public virtual void ViewportDraw(Drawable drawable, ViewportDraw vd) { }
     }
@@ -116,7 +138,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             None = 0,
             Stretch = 1,
             Move = 2,
-            Custom = 100
+            CustomStart = 100
         }
 
         public enum ActionType

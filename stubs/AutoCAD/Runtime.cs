@@ -2,6 +2,8 @@
 // attributes a host reads, the host's exception, and the class/overrule registry.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using Autodesk.AutoCAD.DatabaseServices;
 
 namespace Autodesk.AutoCAD.Runtime
 {
@@ -14,6 +16,8 @@ namespace Autodesk.AutoCAD.Runtime
         WasErased,
         NullObjectId,
         NotApplicable,
+        PointNotOnEntity,
+        FileNotFound,
         InvalidKey
     }
 
@@ -140,13 +144,40 @@ namespace Autodesk.AutoCAD.Runtime
         public static void RemoveOverrule(RXClass targetClass, Overrule overrule) =>
             Registered.RemoveAll(r => r.Item1 == targetClass && r.Item2 == overrule);
 
-        public static bool HasOverrule(RXObject overruledSubject, RXClass overruleClass) =>
-            Registered.Exists(r => r.Item2 == overruledSubject && r.Item1 == overruleClass);
+        public static bool HasOverrule(RXObject overrule, RXClass targetClass) =>
+            Registered.Exists(r => r.Item2 == overrule && r.Item1 == targetClass);
 
-        public virtual bool IsApplicable(RXObject overruledSubject) => true;
+        private ObjectId[] _idFilter;
+        private string _entryFilter;
 
-        public void SetIdFilter(Autodesk.AutoCAD.DatabaseServices.ObjectId[] ids) => IdFilter = ids;
+        /// <summary>Applies to the objects the id and extension-dictionary filters let through (all, when none is set).</summary>
+        public virtual bool IsApplicable(RXObject overruledSubject)
+        {
+            if (!(overruledSubject is DBObject o)) return true;
+            if (_idFilter != null && !_idFilter.Contains(o.ObjectId)) return false;
+            if (_entryFilter == null) return true;
+            return !o.ExtensionDictionary.IsNull && ((DBDictionary)o.ExtensionDictionary.GetObject(OpenMode.ForRead)).Contains(_entryFilter);
+        }
 
-        internal Autodesk.AutoCAD.DatabaseServices.ObjectId[] IdFilter { get; private set; }
+        public void SetIdFilter(ObjectId[] ids) => _idFilter = ids;
+
+        public void SetExtensionDictionaryEntryFilter(string entryName) => _entryFilter = entryName;
+
+        /// <summary>What a host does when it draws: each drawable overrule is given the model-space objects it applies to.</summary>
+        internal static void Draw(Database db)
+        {
+            if (!Overruling || db == null) return;
+            var ms = (BlockTableRecord)SymbolUtilityServices.GetBlockModelSpaceId(db).GetObject(OpenMode.ForRead);
+            foreach (var r in Registered.ToList())
+            {
+                if (!(r.Item2 is GraphicsInterface.DrawableOverrule overrule)) continue;
+                foreach (ObjectId id in ms)
+                {
+                    var o = id.GetObject(OpenMode.ForRead);
+                    if (r.Item1.Type.IsInstanceOfType(o) && overrule.IsApplicable(o) && !overrule.WorldDraw(o, new GraphicsInterface.WorldDraw()))
+                        overrule.ViewportDraw(o, new GraphicsInterface.ViewportDraw());
+                }
+            }
+        }
     }
 }

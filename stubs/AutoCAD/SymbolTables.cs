@@ -82,6 +82,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public bool Explodable { get; set; } = true;
         public BlockScaling BlockScaling { get; set; }
+        public AnnotativeStates Annotative { get; set; }
         public bool IsLayout => Name == ModelSpace || Name == PaperSpace;
 
         /// <summary>Adds the entity to the database, owned by this block.</summary>
@@ -119,6 +120,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public Geometry.Point2d CenterPoint { get; set; }
         public double Height { get; set; }
         public double Width { get; set; }
+        public Geometry.Vector3d ViewDirection { get; set; } = Geometry.Vector3d.ZAxis;
     }
 
     public class LinetypeTableRecord : SymbolTableRecord { }
@@ -129,7 +131,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public double XScale { get; set; } = 1;
         public double ObliquingAngle { get; set; }
         public bool IsVertical { get; set; }
-        public bool Annotative { get; set; }
+        public AnnotativeStates Annotative { get; set; }
         public string FileName { get; set; } = "txt";
+        public Autodesk.AutoCAD.GraphicsInterface.FontDescriptor Font { get; set; }
+        public bool PaperOrientation { get; private set; }
+
+        public void SetPaperOrientation(bool value) => PaperOrientation = value;
     }
 }

@@ -120,7 +120,7 @@ namespace Autodesk.AutoCAD.Internal
             HostCommands.Contains(name) ? CommandTypeFlags.CoreCommand :
             Application.IsCommand(name) ? CommandTypeFlags.ExtensionCommand : CommandTypeFlags.UnknownCommand;
 
-        public static void FlushGraphics() { }
+        public static void FlushGraphics() => Autodesk.AutoCAD.Runtime.Overrule.Draw(HostApplicationServices.WorkingDatabase);
 
         public static void ZoomObjects(bool selected) { }
 
