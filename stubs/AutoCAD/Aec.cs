@@ -12,10 +12,7 @@ namespace Autodesk.Aec.PropertyData
 {
     public enum DataType
     {
-        Integer = 0,
-        Real = 1,
-        Text = 2,
-        TrueFalse = 3
+        Text = 2
     }
 }
 
@@ -38,8 +35,6 @@ namespace Autodesk.Aec.PropertyData.DatabaseServices
     {
         private readonly List<PropertyDefinition> _items = new List<PropertyDefinition>();
 
-        public int Count => _items.Count;
-
         /// <summary>Adds the definition, giving it the next id.</summary>
         public void Add(PropertyDefinition definition)
         {
@@ -53,11 +48,11 @@ namespace Autodesk.Aec.PropertyData.DatabaseServices
     public class PropertySetDefinition : AcDb.DBObject
     {
         private readonly Dictionary<PropertyDefinition, int> _displayOrder = new Dictionary<PropertyDefinition, int>();
+        private StringCollection _appliesTo = new StringCollection();
+        private bool _appliesToAll = true;
 
         public string Description { get; set; }
         public PropertyDefinitionCollection Definitions { get; } = new PropertyDefinitionCollection();
-        public StringCollection AppliesToFilter { get; private set; } = new StringCollection();
-        public bool AppliesToAll { get; private set; } = true;
 
         public void SetToStandard(Database db) { }
 
@@ -65,8 +60,8 @@ namespace Autodesk.Aec.PropertyData.DatabaseServices
 
         public void SetAppliesToFilter(StringCollection filter, bool appliesToAll)
         {
-            AppliesToFilter = filter;
-            AppliesToAll = appliesToAll;
+            _appliesTo = filter;
+            _appliesToAll = appliesToAll;
         }
 
         public void SetDisplayOrder(PropertyDefinition definition, int order) => _displayOrder[definition] = order;
@@ -98,8 +93,6 @@ namespace Autodesk.Aec.PropertyData.DatabaseServices
         internal PropertyDefinition Definition { get; }
         internal object Data { get; private set; }
 
-        public object GetData() => Data;
-
         public void SetData(object value) => Data = value;
 
         public void ClearFieldData() => Data = null;
@@ -109,8 +102,6 @@ namespace Autodesk.Aec.PropertyData.DatabaseServices
     public class PropertySet : AcDb.DBObject
     {
         private List<PropertySetData> _data = new List<PropertySetData>();
-
-        public ObjectId PropertySetDefinition { get; internal set; }
 
         internal PropertySet(PropertySetDefinition definition)
         {
@@ -150,7 +141,7 @@ namespace Autodesk.Aec.PropertyData.DatabaseServices
             var key = propertySetDefinitionId.Handle.ToString();
             if (sets.Contains(key)) return;
             var definition = (PropertySetDefinition)propertySetDefinitionId.GetObject(OpenMode.ForRead);
-            sets.SetAt(key, new PropertySet(definition) { PropertySetDefinition = propertySetDefinitionId });
+            sets.SetAt(key, new PropertySet(definition));
         }
 
         /// <summary>The object's property set of the definition; the null id if none is attached.</summary>
@@ -159,12 +150,6 @@ namespace Autodesk.Aec.PropertyData.DatabaseServices
             var sets = Sets(dbObject, false);
             var key = propertySetDefinitionId.Handle.ToString();
             return sets != null && sets.Contains(key) ? sets.GetAt(key) : ObjectId.Null;
-        }
-
-        public static ObjectIdCollection GetPropertySets(AcDb.DBObject dbObject)
-        {
-            var sets = Sets(dbObject, false);
-            return new ObjectIdCollection(sets == null ? new ObjectId[0] : sets.Select(e => e.Value).ToArray());
         }
     }
 }

@@ -11,8 +11,6 @@ namespace Autodesk.AutoCAD.ApplicationServices
 {
     public enum DocumentLockMode
     {
-        NotLocked = 0,
-        AutoWrite = 1,
         ProtectedAutoWrite = 4,
         ForReadAndWriteGlobal = 8
     }
@@ -30,11 +28,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
 
     public delegate void CommandEventHandler(object sender, CommandEventArgs e);
 
-    public class DocumentCollectionEventArgs : EventArgs
-    {
-        internal DocumentCollectionEventArgs(Document document) { Document = document; }
-        public Document Document { get; }
-    }
+    public class DocumentCollectionEventArgs : EventArgs { }
 
     public delegate void DocumentCollectionEventHandler(object sender, DocumentCollectionEventArgs e);
 
@@ -52,7 +46,6 @@ namespace Autodesk.AutoCAD.ApplicationServices
         public string Name { get; }
         public TransactionManager TransactionManager => Database.TransactionManager;
 
-        public event CommandEventHandler CommandWillStart;
         public event CommandEventHandler CommandEnded;
         public event CommandEventHandler CommandCancelled;
         public event CommandEventHandler CommandFailed;
@@ -67,7 +60,6 @@ namespace Autodesk.AutoCAD.ApplicationServices
         {
             Console.WriteLine("Command: " + command);
             var name = command.Trim().Split(' ')[0].TrimStart('_', '.');
-            CommandWillStart?.Invoke(this, new CommandEventArgs(name));
             Application.RunCommand(name);
             CommandEnded?.Invoke(this, new CommandEventArgs(name));
         }
@@ -85,18 +77,16 @@ namespace Autodesk.AutoCAD.ApplicationServices
 
         internal DocumentCollection() { Add(new Document(new Database(true, false), "Drawing1.dwg")); }
 
-        public int Count => _documents.Count;
-
         public Document MdiActiveDocument
         {
             get => _active;
             set
             {
                 if (_active == value) return;
-                if (_active != null) DocumentToBeDeactivated?.Invoke(this, new DocumentCollectionEventArgs(_active));
+                if (_active != null) DocumentToBeDeactivated?.Invoke(this, new DocumentCollectionEventArgs());
                 _active = value;
                 HostApplicationServices.WorkingDatabase = value?.Database;
-                if (value != null) DocumentActivated?.Invoke(this, new DocumentCollectionEventArgs(value));
+                if (value != null) DocumentActivated?.Invoke(this, new DocumentCollectionEventArgs());
             }
         }
 
@@ -104,13 +94,10 @@ namespace Autodesk.AutoCAD.ApplicationServices
 
         public event DocumentCollectionEventHandler DocumentActivated;
         public event DocumentCollectionEventHandler DocumentToBeDeactivated;
-        public event DocumentCollectionEventHandler DocumentCreated;
-        public event DocumentCollectionEventHandler DocumentToBeDestroyed;
 
         internal Document Add(Document document)
         {
             _documents.Add(document);
-            DocumentCreated?.Invoke(this, new DocumentCollectionEventArgs(document));
             if (_active == null) MdiActiveDocument = document;
             return document;
         }

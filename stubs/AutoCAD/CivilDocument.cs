@@ -47,7 +47,7 @@ namespace Autodesk.Civil.ApplicationServices
 
         public ObjectIdCollection GetAlignmentIds() => new ObjectIdCollection(ModelIds<Alignment>().ToArray());
 
-        public ObjectIdCollection GetSurfaceIds() => new ObjectIdCollection(ModelIds<Surface>().ToArray());
+        public ObjectIdCollection GetSurfaceIds() => new ObjectIdCollection(ModelIds<TinSurface>().ToArray());
 
         public ObjectIdCollection GetSiteIds() => new ObjectIdCollection(Sites.Where(id => !id.IsErased).ToArray());
 
@@ -82,7 +82,7 @@ namespace Autodesk.Civil.DatabaseServices.Styles
             return Collection.Add(copy);
         }
 
-        /// <summary>Copies the styles into another drawing's collection of the same kind.</summary>
+        /// <summary>Copies the styles into another drawing's collection of the same kind, replacing any of the same name.</summary>
         public static void ExportTo(ObjectIdCollection styleIds, Database destinationDb, StyleConflictResolverType resolverType)
         {
             var target = CivilDocument.GetCivilDocument(destinationDb).Styles;
@@ -90,11 +90,7 @@ namespace Autodesk.Civil.DatabaseServices.Styles
             {
                 var style = (StyleBase)id.GetObject(OpenMode.ForRead);
                 var collection = target.Matching(style.Collection);
-                if (collection.Contains(style.Name))
-                {
-                    if (resolverType != StyleConflictResolverType.Override) continue;
-                    collection[style.Name].GetObject(OpenMode.ForWrite).Erase();
-                }
+                if (collection.Contains(style.Name)) collection[style.Name].GetObject(OpenMode.ForWrite).Erase();
                 var copy = (StyleBase)style.Clone();
                 collection.Add(copy);
             }
@@ -105,9 +101,7 @@ namespace Autodesk.Civil.DatabaseServices.Styles
 
     public enum StyleConflictResolverType
     {
-        Override = 0,
-        Rename = 1,
-        Ignore = 2
+        Override = 0
     }
 
     /// <summary>Named styles of one kind; a new collection holds one style named Standard.</summary>
@@ -132,8 +126,6 @@ namespace Autodesk.Civil.DatabaseServices.Styles
         private ObjectId Find(string name) =>
             Live.FirstOrDefault(id => string.Equals(((StyleBase)id.GetObject(OpenMode.ForRead)).Name, name, StringComparison.OrdinalIgnoreCase));
 
-        public int Count => Live.Count();
-
         public bool Contains(string name) => !Find(name).IsNull;
 
         public bool Contains(ObjectId id) => Live.Contains(id);
@@ -147,8 +139,6 @@ namespace Autodesk.Civil.DatabaseServices.Styles
                 return id;
             }
         }
-
-        public ObjectId this[int index] => Live.ElementAt(index);
 
         public ObjectId Add(string name)
         {
@@ -260,7 +250,6 @@ namespace Autodesk.Civil.DatabaseServices.Styles
 
     public enum ShapeDisplayStyleType
     {
-        Border = 0,
         Hatch = 1,
         WireframeData = 2
     }
@@ -291,23 +280,17 @@ namespace Autodesk.Civil.DatabaseServices.Styles
 
     public enum PointMarkerDisplayType
     {
-        UseCustomMarker = 0,
-        UseSymbolForMarker = 1,
         Block = 2
     }
 
     public enum MarkerSizeType
     {
-        UseDrawingScale = 0,
-        DrawingScale = 0,
-        FixedScale = 1,
-        AbsoluteUnits = 2
+        DrawingScale = 0
     }
 
-    public enum MarkerDisplayType
+    public enum PointDisplay3dType
     {
-        UseDrawingScale = 0,
-        UseElevation = 1
+        ExaggerateElevation = 1
     }
 
     public class PointStyle : StyleBase
@@ -320,7 +303,7 @@ namespace Autodesk.Civil.DatabaseServices.Styles
         public double MarkerSize { get; set; } = 1;
         public MarkerSizeType SizeType { get; set; }
         public double ScaleFactor { get; set; } = 1;
-        public MarkerDisplayType Display3dType { get; set; }
+        public PointDisplay3dType Display3dType { get; set; }
 
         public DisplayStyle GetDisplayStylePlan(PointDisplayStyleType type) =>
             _plan.TryGetValue(type, out var d) ? d : _plan[type] = new DisplayStyle();
@@ -357,9 +340,9 @@ namespace Autodesk.Civil.DatabaseServices.Styles
         }
     }
 
-    public class AlignmentStyle : StyleBase { }
+    internal sealed class AlignmentStyle : StyleBase { }
 
-    public class LabelSetStyle : StyleBase { }
+    internal sealed class LabelSetStyle : StyleBase { }
 
     /// <summary>The bands a new profile view takes, above and below the graph.</summary>
     public class ProfileViewBandSetStyle : StyleBase
@@ -381,8 +364,7 @@ namespace Autodesk.Civil.DatabaseServices.Styles
 
     public enum GraphDirectionType
     {
-        LeftToRight = 0,
-        RightToLeft = 1
+        LeftToRight = 0
     }
 
     public class GraphStyle
@@ -420,16 +402,13 @@ namespace Autodesk.Civil.DatabaseServices.Styles
 
     public enum LabelStyleComponentType
     {
-        Text = 1,
-        Line = 2,
-        Block = 3
+        Text = 1
     }
 
     public enum AnchorPointType
     {
         AutoMatic = 0,
-        AutoBottom = 1,
-        AutoTop = 2
+        AutoBottom = 1
     }
 
     public abstract class LabelStyleComponent : AcDb.DBObject
@@ -441,7 +420,6 @@ namespace Autodesk.Civil.DatabaseServices.Styles
     public class LabelStyleGeneral
     {
         public Property<AnchorPointType> AnchorLocation { get; } = new Property<AnchorPointType>();
-        public Property<bool> Visible { get; } = new Property<bool> { Value = true };
     }
 
     public class LabelStyleTextComponentText
@@ -449,7 +427,6 @@ namespace Autodesk.Civil.DatabaseServices.Styles
         public Property<string> Contents { get; } = new Property<string> { Value = string.Empty };
         public Property<double> Height { get; } = new Property<double> { Value = 0.0025 };
         public Property<LabelTextAttachmentType> Attachment { get; } = new Property<LabelTextAttachmentType>();
-        public Property<double> XOffset { get; } = new Property<double>();
         public Property<double> YOffset { get; } = new Property<double>();
     }
 
@@ -475,13 +452,12 @@ namespace Autodesk.Civil.DatabaseServices.Styles
 
         public LabelStyleProperties Properties { get; } = new LabelStyleProperties();
 
+        /// <summary>The components (all text here) as they are now; removing one later does not change the collection.</summary>
         public ObjectIdCollection GetComponents(LabelStyleComponentType componentType) =>
-            new ObjectIdCollection(_components.Where(id => !id.IsErased && (componentType != LabelStyleComponentType.Text || id.GetObject(OpenMode.ForRead) is LabelStyleTextComponent)).ToArray());
+            new ObjectIdCollection(_components.Where(id => !id.IsErased).ToArray());
 
         public ObjectId AddComponent(string name, LabelStyleComponentType componentType)
         {
-            if (componentType != LabelStyleComponentType.Text)
-                throw new Autodesk.AutoCAD.Runtime.Exception(Autodesk.AutoCAD.Runtime.ErrorStatus.NotApplicable, "only text components are kept");
             var id = Database.Add(new LabelStyleTextComponent { Name = name }, ObjectId);
             _components.Add(id);
             return id;
@@ -522,15 +498,9 @@ namespace Autodesk.Civil
 {
     public enum LabelTextAttachmentType
     {
-        TopLeft = 0,
-        TopCenter = 1,
-        TopRight = 2,
         MiddleLeft = 3,
-        MiddleCenter = 4,
-        MiddleRight = 5,
         BottomLeft = 6,
-        BottomCenter = 7,
-        BottomRight = 8
+        BottomCenter = 7
     }
 }
 
@@ -550,7 +520,6 @@ namespace Autodesk.Civil.DatabaseServices
         public double Elevation { get => Location.Z; set => Location = new Point3d(Location.X, Location.Y, value); }
         public string RawDescription { get; set; } = string.Empty;
         public string FullDescription => RawDescription;
-        public string PointName { get; set; }
         public ObjectId StyleId { get; set; }
         public ObjectId LabelStyleId { get; set; }
         public ObjectId VisualStyleId { get; set; }
@@ -559,9 +528,7 @@ namespace Autodesk.Civil.DatabaseServices
 
         internal override IList<Point3d> Path => new[] { Location };
 
-        public string GetUDPValue(UDPString udp) => (string)(_udps.TryGetValue(udp, out var v) ? v : udp.DefaultValue);
-
-        public double GetUDPValue(UDPDouble udp) => (double)(_udps.TryGetValue(udp, out var v) ? v : udp.DefaultValue);
+        public string GetUDPValue(UDPString udp) => _udps.TryGetValue(udp, out var v) ? (string)v : string.Empty;
 
         public void SetUDPValue(UDPString udp, string value) => _udps[udp] = value;
 
@@ -586,7 +553,7 @@ namespace Autodesk.Civil.DatabaseServices
     }
 
     /// <summary>The drawing's points by number; a point added goes into model space.</summary>
-    public sealed class CogoPointCollection : IEnumerable<ObjectId>
+    public sealed class CogoPointCollection
     {
         private readonly Database _db;
         private readonly Dictionary<uint, ObjectId> _byNumber = new Dictionary<uint, ObjectId>();
@@ -594,8 +561,6 @@ namespace Autodesk.Civil.DatabaseServices
         internal CogoPointCollection(Database db) { _db = db; }
 
         private IEnumerable<KeyValuePair<uint, ObjectId>> Live => _byNumber.Where(p => !p.Value.IsErased);
-
-        public int Count => Live.Count();
 
         public ObjectId Add(Point3d location, string description, bool useNextPointNumSetting)
         {
@@ -621,10 +586,6 @@ namespace Autodesk.Civil.DatabaseServices
         public void Remove(uint pointNumber) => Remove(GetPointByPointNumber(pointNumber));
 
         internal IEnumerable<CogoPoint> Points => Live.OrderBy(p => p.Key).Select(p => (CogoPoint)p.Value.GetObject(OpenMode.ForRead));
-
-        public IEnumerator<ObjectId> GetEnumerator() => Live.OrderBy(p => p.Key).Select(p => p.Value).ToList().GetEnumerator();
-
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     /// <summary>Selects points whose full description matches one of the comma-separated wildcard patterns.</summary>
@@ -648,7 +609,7 @@ namespace Autodesk.Civil.DatabaseServices
         public string Description { get; set; }
         public ObjectId PointStyleId { get; set; }
         public ObjectId PointLabelStyleId { get; set; }
-        public string Classification { get; private set; }
+        private string Classification { get; set; }
 
         internal CivilDocument Document { get; set; }
 
@@ -679,8 +640,6 @@ namespace Autodesk.Civil.DatabaseServices
         private ObjectId Find(string name) =>
             Live.FirstOrDefault(id => string.Equals(((PointGroup)id.GetObject(OpenMode.ForRead)).Name, name, StringComparison.OrdinalIgnoreCase));
 
-        public int Count => Live.Count();
-
         public bool Contains(string name) => !Find(name).IsNull;
 
         public ObjectId this[string name]
@@ -692,8 +651,6 @@ namespace Autodesk.Civil.DatabaseServices
                 return id;
             }
         }
-
-        public ObjectId this[int index] => Live.ElementAt(index);
 
         public ObjectId Add(string name)
         {
@@ -711,43 +668,35 @@ namespace Autodesk.Civil.DatabaseServices
     public abstract class AttributeTypeInfo
     {
         protected AttributeTypeInfo(string name) { Name = name; }
-        public string Name { get; }
+        internal string Name { get; }
         public string Description { get; set; }
     }
 
     public class AttributeTypeInfoString : AttributeTypeInfo
     {
         public AttributeTypeInfoString(string name) : base(name) { }
-        public string DefaultValue { get; set; } = string.Empty;
     }
 
     public class AttributeTypeInfoDouble : AttributeTypeInfo
     {
         public AttributeTypeInfoDouble(string name) : base(name) { }
-        public double DefaultValue { get; set; }
     }
 
     /// <summary>A user-defined property of points.</summary>
     public abstract class UDP
     {
-        internal UDP(AttributeTypeInfo info) { Name = info.Name; Description = info.Description; }
+        internal UDP(AttributeTypeInfo info) { Name = info.Name; }
         public string Name { get; }
-        public string Description { get; }
-        internal abstract object DefaultValue { get; }
     }
 
     public sealed class UDPString : UDP
     {
-        internal UDPString(AttributeTypeInfoString info) : base(info) { Default = info.DefaultValue; }
-        private string Default { get; }
-        internal override object DefaultValue => Default;
+        internal UDPString(AttributeTypeInfoString info) : base(info) { }
     }
 
     public sealed class UDPDouble : UDP
     {
-        internal UDPDouble(AttributeTypeInfoDouble info) : base(info) { Default = info.DefaultValue; }
-        private double Default { get; }
-        internal override object DefaultValue => Default;
+        internal UDPDouble(AttributeTypeInfoDouble info) : base(info) { }
     }
 
     public sealed class UDPCollection : IEnumerable<UDP>

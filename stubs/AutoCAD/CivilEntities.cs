@@ -21,14 +21,6 @@ namespace Autodesk.Civil
         AllPoints = 3
     }
 
-    public enum StationTypes
-    {
-        All = 0,
-        CurveStart = 1,
-        TangentStaEquation = 2,
-        Misc = 3
-    }
-
     public enum SurfaceBoundaryType
     {
         Outer = 0,
@@ -50,7 +42,7 @@ namespace Autodesk.Civil.DatabaseServices
     /// <summary>Thrown where a point given to a civil object does not lie on (or within) it.</summary>
     public class PointNotOnEntityException : AcException
     {
-        public PointNotOnEntityException(string message) : base(ErrorStatus.PointNotOnEntity, message) { }
+        internal PointNotOnEntityException(string message) : base(ErrorStatus.PointNotOnEntity, message) { }
     }
 
     /// <summary>Common base of the civil layer's drawing objects: a named curve with a style.</summary>
@@ -64,7 +56,13 @@ namespace Autodesk.Civil.DatabaseServices
         internal override IList<Point3d> Path => new Point3d[0];
     }
 
-    public abstract class Feature : CivilEntity { }
+    public enum StationTypes
+    {
+        All = 0,
+        CurveStart = 1,
+        TangentStaEquation = 2,
+        Misc = 3
+    }
 
     public enum ElevationRangeType
     {
@@ -82,7 +80,6 @@ namespace Autodesk.Civil.DatabaseServices
     {
         public ObjectId PlineId { get; set; }
         public bool EraseExistingEntities { get; set; }
-        public bool AddCurvesBetweenTangents { get; set; }
     }
 
     public class Station
@@ -95,7 +92,6 @@ namespace Autodesk.Civil.DatabaseServices
     public abstract class AlignmentEntity
     {
         public int EntityId { get; internal set; }
-        public int EntityBefore { get; internal set; }
         public int EntityAfter { get; internal set; }
     }
 
@@ -136,7 +132,7 @@ namespace Autodesk.Civil.DatabaseServices
     }
 
     /// <summary>A horizontal alignment: a plan path whose stations run from StartingStation.</summary>
-    public class Alignment : Feature
+    public class Alignment : CivilEntity
     {
         private List<Point3d> _vertices = new List<Point3d>();
 
@@ -177,7 +173,6 @@ namespace Autodesk.Civil.DatabaseServices
                     var line = new AlignmentLine
                     {
                         EntityId = i,
-                        EntityBefore = i - 1,
                         EntityAfter = i < _vertices.Count - 1 ? i + 1 : 0,
                         StartStation = station,
                         EndStation = station + d.Length,
@@ -237,17 +232,6 @@ namespace Autodesk.Civil.DatabaseServices
             if (!found) throw new PointNotOnEntityException("point is beyond the alignment");
         }
 
-        public void PointLocation(double station, double offset, ref double easting, ref double northing)
-        {
-            var p = GetPointAtDist(station - StartingStation);
-            var dist = station - StartingStation;
-            var ahead = GetPointAtDist(Math.Min(Length, dist + 1e-6));
-            var behind = GetPointAtDist(Math.Max(0, dist - 1e-6));
-            var dir = (ahead - behind).GetNormal();
-            easting = p.X + dir.Y * offset;
-            northing = p.Y - dir.X * offset;
-        }
-
         /// <summary>Stations of the path's vertices: all of them, or (for curve starts and station equations) the inner ones.</summary>
         public Station[] GetStationSet(StationTypes type)
         {
@@ -281,9 +265,7 @@ namespace Autodesk.Civil.DatabaseServices
     /// <summary>A straight piece of a profile between two PVIs.</summary>
     public class ProfileEntity
     {
-        internal ProfileEntity(double startStation, double endStation) { StartStation = startStation; EndStation = endStation; }
-        public double StartStation { get; }
-        public double EndStation { get; }
+        internal ProfileEntity() { }
     }
 
     public class ProfilePVI
@@ -299,7 +281,7 @@ namespace Autodesk.Civil.DatabaseServices
 
         /// <summary>The piece that follows; throws at the end of the profile or before a gap.</summary>
         public ProfileEntity EntityAfter =>
-            Next == null || GapAfter ? throw new AcException(ErrorStatus.InvalidInput, "no entity after this PVI") : new ProfileEntity(Station, Next.Station);
+            Next == null || GapAfter ? throw new AcException(ErrorStatus.InvalidInput, "no entity after this PVI") : new ProfileEntity();
     }
 
     /// <summary>A profile's points of vertical intersection, in station order.</summary>
@@ -311,7 +293,7 @@ namespace Autodesk.Civil.DatabaseServices
 
         public ProfilePVI this[int index] => _pvis[index];
 
-        public ProfilePVI AddPVI(double station, double elevation)
+        internal ProfilePVI AddPVI(double station, double elevation)
         {
             var pvi = new ProfilePVI(station, elevation);
             _pvis.Add(pvi);
@@ -337,11 +319,11 @@ namespace Autodesk.Civil.DatabaseServices
     }
 
     /// <summary>Elevations by station along one alignment, straight between PVIs.</summary>
-    public class Profile : Feature
+    public class Profile : CivilEntity
     {
         private ProfilePVICollection _pvis = new ProfilePVICollection();
 
-        public ObjectId AlignmentId { get; internal set; }
+        internal ObjectId AlignmentId { get; set; }
         public ObjectId DataSourceId { get; internal set; }
         public string DataSourceName => DataSourceId.IsNull ? string.Empty : ((CivilEntity)DataSourceId.GetObject(OpenMode.ForRead)).Name;
         public ProfileUpdateType UpdateMode { get; set; } = ProfileUpdateType.Dynamic;
@@ -386,14 +368,6 @@ namespace Autodesk.Civil.DatabaseServices
                 if (surface.TryElevationAt(p.X, p.Y, out var z)) last = profile._pvis.AddPVI(s, z);
                 else if (last != null) last.GapAfter = true;
             }
-            return ((BlockTableRecord)alignment.Database.ModelSpaceId.GetObject(OpenMode.ForWrite)).AppendEntity(profile);
-        }
-
-        public static ObjectId CreateByLayout(string profileName, ObjectId alignmentId, ObjectId layerId, ObjectId styleId, ObjectId labelSetId)
-        {
-            var alignment = (Alignment)alignmentId.GetObject(OpenMode.ForRead);
-            var profile = new Profile { Name = profileName, AlignmentId = alignmentId, StyleId = styleId };
-            if (!layerId.IsNull) profile.LayerId = layerId;
             return ((BlockTableRecord)alignment.Database.ModelSpaceId.GetObject(OpenMode.ForWrite)).AppendEntity(profile);
         }
 
@@ -459,8 +433,7 @@ namespace Autodesk.Civil.DatabaseServices
 
     public enum StaggerLabelType
     {
-        NoStagger = 0,
-        StaggerUp = 1
+        NoStagger = 0
     }
 
     public class GeometryPointsOptions { }
@@ -502,7 +475,7 @@ namespace Autodesk.Civil.DatabaseServices
 
     public class ProfileViewBandSetItemCollection : List<ProfileViewBandSetItem> { }
 
-    public class ProfileViewBandItemCollection : IEnumerable<ProfileViewBandItem>
+    public class ProfileViewBandItemCollection
     {
         private readonly List<ProfileViewBandItem> _items = new List<ProfileViewBandItem>();
 
@@ -515,10 +488,6 @@ namespace Autodesk.Civil.DatabaseServices
         public void Add(ObjectId bandStyleId) => _items.Add(new ProfileViewBandItem { BandStyleId = bandStyleId, BandType = BandType.Profile });
 
         public void RemoveAll() => _items.Clear();
-
-        public IEnumerator<ProfileViewBandItem> GetEnumerator() => _items.ToList().GetEnumerator();
-
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public class ProfileViewBandSet
@@ -542,7 +511,7 @@ namespace Autodesk.Civil.DatabaseServices
         private List<ProfileOverride> _overrides = new List<ProfileOverride>();
 
         public ObjectId AlignmentId { get; private set; }
-        public Point3d Location { get; set; }
+        internal Point3d Location { get; set; }
         public ElevationRangeType ElevationRangeMode { get; set; }
         public ProfileHatchAreaCollection HatchAreas { get; private set; } = new ProfileHatchAreaCollection();
         public ProfileViewBandSet Bands { get; private set; } = new ProfileViewBandSet();
@@ -646,7 +615,7 @@ namespace Autodesk.Civil.DatabaseServices
     /// A 3d line of a site. Its PI points shape it in plan; elevation points lie on its segments and
     /// only carry an elevation. Points are kept in order along the line.
     /// </summary>
-    public class FeatureLine : Feature
+    public class FeatureLine : CivilEntity
     {
         private List<(Point3d Point, bool IsPI)> _points = new List<(Point3d, bool)>();
 
@@ -692,11 +661,11 @@ namespace Autodesk.Civil.DatabaseServices
         /// <summary>Puts a point where it lies on a segment in plan; throws off the line or where a point already stands.</summary>
         private void Insert(Point3d point, bool isPI)
         {
-            if (_points.Any(p => Flat(p.Point).IsEqualTo(Flat(point), new Tolerance(1e-6, 1e-6))))
+            if (_points.Any(p => Flat(p.Point).IsEqualTo(Flat(point), new Tolerance(1e-6))))
                 throw new AcException(ErrorStatus.InvalidInput, "a point already stands there");
             for (int i = 1; i < _points.Count; i++)
             {
-                if (new LineSegment3d(Flat(_points[i - 1].Point), Flat(_points[i].Point)).IsOn(Flat(point), new Tolerance(1e-6, 1e-6)))
+                if (new LineSegment3d(Flat(_points[i - 1].Point), Flat(_points[i].Point)).IsOn(Flat(point), new Tolerance(1e-6)))
                 {
                     _points.Insert(i, (point, isPI));
                     OnModified();
@@ -712,7 +681,7 @@ namespace Autodesk.Civil.DatabaseServices
 
         private void Delete(Point3d point, bool isPI)
         {
-            var i = _points.FindIndex(p => p.IsPI == isPI && Flat(p.Point).IsEqualTo(Flat(point), new Tolerance(1e-6, 1e-6)));
+            var i = _points.FindIndex(p => p.IsPI == isPI && Flat(p.Point).IsEqualTo(Flat(point), new Tolerance(1e-6)));
             if (i < 0 || (isPI && _points.Count(p => p.IsPI) <= 2)) throw new AcException(ErrorStatus.InvalidInput, "no such point to delete");
             _points.RemoveAt(i);
             OnModified();
@@ -764,7 +733,7 @@ namespace Autodesk.AutoCAD.Geometry
             Normal = normal.GetNormal();
         }
 
-        public Point3d PointOnPlane { get; }
+        internal Point3d PointOnPlane { get; }
         public Vector3d Normal { get; }
     }
 }

@@ -28,7 +28,7 @@ namespace Autodesk.Civil.DatabaseServices
         }
     }
 
-    public class SurfaceOperationAddPoints : SurfaceOperation
+    internal sealed class SurfaceOperationAddPoints : SurfaceOperation
     {
         internal List<Point3d> Points { get; } = new List<Point3d>();
     }
@@ -38,9 +38,9 @@ namespace Autodesk.Civil.DatabaseServices
         public ObjectId PointGroupId { get; internal set; }
     }
 
-    public class SurfaceOperationPasteSurface : SurfaceOperation
+    internal sealed class SurfaceOperationPasteSurface : SurfaceOperation
     {
-        public ObjectId SurfaceId { get; internal set; }
+        internal ObjectId SurfaceId { get; set; }
     }
 
     public class SurfaceBreakline
@@ -59,7 +59,6 @@ namespace Autodesk.Civil.DatabaseServices
         public double MaximumDistance { get; internal set; }
         public double WeedingDistance { get; internal set; }
         public double WeedingAngle { get; internal set; }
-        public int Count => Breaklines.Count;
         public SurfaceBreakline this[int index] => Breaklines[index];
 
         public IEnumerator<SurfaceBreakline> GetEnumerator() => Breaklines.GetEnumerator();
@@ -69,9 +68,8 @@ namespace Autodesk.Civil.DatabaseServices
 
     public class SurfaceBoundary
     {
-        internal SurfaceBoundary(Point3d[] vertices, SurfaceBoundaryType type) { Vertices = new Point3dCollection(vertices); BoundaryType = type; }
+        internal SurfaceBoundary(Point3d[] vertices) { Vertices = new Point3dCollection(vertices); }
         public Point3dCollection Vertices { get; }
-        public SurfaceBoundaryType BoundaryType { get; }
 
         /// <summary>Inside the closed outline in plan (even-odd rule).</summary>
         internal bool Contains(double x, double y)
@@ -102,14 +100,14 @@ namespace Autodesk.Civil.DatabaseServices
         public int Count => _boundaries.Count;
         public SurfaceBoundary this[int index] => _boundaries[index];
 
-        internal void Add(Point3d[] outline) => _boundaries.Add(new SurfaceBoundary(outline, BoundaryType));
+        internal void Add(Point3d[] outline) => _boundaries.Add(new SurfaceBoundary(outline));
 
         public IEnumerator<SurfaceBoundary> GetEnumerator() => _boundaries.GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public class SurfaceOperationCollection : IEnumerable<SurfaceOperation>
+    public class SurfaceOperationCollection
     {
         private readonly List<SurfaceOperation> _ops;
 
@@ -117,14 +115,10 @@ namespace Autodesk.Civil.DatabaseServices
 
         public int Count => _ops.Count;
         public SurfaceOperation this[int index] => _ops[index];
-
-        public IEnumerator<SurfaceOperation> GetEnumerator() => _ops.ToList().GetEnumerator();
-
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     /// <summary>One kind of a surface's operations, and the member that adds more of them.</summary>
-    public abstract class SurfaceDefinition<T> : IEnumerable<T> where T : SurfaceOperation
+    public abstract class SurfaceDefinition<T> where T : SurfaceOperation
     {
         internal SurfaceDefinition(TinSurface surface) { Surface = surface; }
 
@@ -142,10 +136,6 @@ namespace Autodesk.Civil.DatabaseServices
             Surface.Invalidate();
             return op;
         }
-
-        public IEnumerator<T> GetEnumerator() => Items.GetEnumerator();
-
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public class SurfaceDefinitionBoundaries : SurfaceDefinition<SurfaceOperationAddBoundary>
@@ -202,10 +192,8 @@ namespace Autodesk.Civil.DatabaseServices
         public SurfaceOperationAddPointGroup AddPointGroup(ObjectId pointGroupId) => Added(new SurfaceOperationAddPointGroup { PointGroupId = pointGroupId });
     }
 
-    public abstract class Surface : CivilEntity { }
-
     /// <summary>A triangulated surface. See the file header.</summary>
-    public class TinSurface : Surface
+    public class TinSurface : CivilEntity
     {
         private List<SurfaceOperation> _operations = new List<SurfaceOperation>();
         private List<Point3d[]> _triangles;
@@ -283,12 +271,12 @@ namespace Autodesk.Civil.DatabaseServices
         /// <summary>Whether the plan point is inside the boundaries: within an outer one (if any) and not hidden.</summary>
         private bool InsideBoundaries(double x, double y)
         {
-            var boundaries = _operations.OfType<SurfaceOperationAddBoundary>().SelectMany(o => o).ToList();
-            var outer = boundaries.Where(b => b.BoundaryType == SurfaceBoundaryType.Outer || b.BoundaryType == SurfaceBoundaryType.DataClip).ToList();
+            var ops = _operations.OfType<SurfaceOperationAddBoundary>().ToList();
+            var outer = ops.Where(o => o.BoundaryType == SurfaceBoundaryType.Outer || o.BoundaryType == SurfaceBoundaryType.DataClip).SelectMany(o => o).ToList();
             if (outer.Count > 0 && !outer.Any(b => b.Contains(x, y))) return false;
             bool shown = true;
-            foreach (var b in boundaries.Where(b => b.BoundaryType == SurfaceBoundaryType.Hide || b.BoundaryType == SurfaceBoundaryType.Show))
-                if (b.Contains(x, y)) shown = b.BoundaryType == SurfaceBoundaryType.Show;
+            foreach (var o in ops.Where(o => o.BoundaryType == SurfaceBoundaryType.Hide || o.BoundaryType == SurfaceBoundaryType.Show))
+                if (o.Any(b => b.Contains(x, y))) shown = o.BoundaryType == SurfaceBoundaryType.Show;
             return shown;
         }
 

@@ -10,7 +10,6 @@ namespace Autodesk.AutoCAD.Colors
         ByBlock = 0xC1,
         ByColor = 0xC2,
         ByAci = 0xC3,
-        Foreground = 0xC5,
         None = 0xC8
     }
 
@@ -39,8 +38,6 @@ namespace Autodesk.AutoCAD.Colors
             ColorMethod == ColorMethod.ByLayer ? "BYLAYER" :
             ColorMethod == ColorMethod.ByColor ? $"{_r},{_g},{_b}" : ColorIndex.ToString();
 
-        public EntityColor EntityColor => new EntityColor(ColorMethod, ColorIndex);
-
         public static Color FromColorIndex(ColorMethod colorMethod, short colorIndex)
         {
             var rgb = EntityColor.LookUpRgb((byte)Math.Max((short)0, Math.Min((short)255, colorIndex)));
@@ -63,11 +60,6 @@ namespace Autodesk.AutoCAD.Colors
     public struct EntityColor
     {
         private static readonly int[] Palette = BuildPalette();
-
-        public EntityColor(ColorMethod method, short index) { ColorMethod = method; ColorIndex = index; }
-
-        public ColorMethod ColorMethod { get; }
-        public short ColorIndex { get; }
 
         /// <summary>The palette entry as 0xRRGGBB.</summary>
         public static int LookUpRgb(byte colorIndex) => Palette[colorIndex];

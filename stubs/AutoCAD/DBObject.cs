@@ -14,19 +14,16 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public ObjectId ObjectId { get; internal set; }
         public override ObjectId Id => ObjectId;
         public Database Database { get; internal set; }
-        public ObjectId OwnerId { get; internal set; }
-        public Handle Handle { get; internal set; }
-        public bool IsErased { get; internal set; }
-        public bool IsWriteEnabled { get; private set; }
-        public bool IsReadEnabled => true;
-        public bool IsNewObject => ObjectId.IsNull;
+        internal ObjectId OwnerId { get; set; }
+        internal long Handle { get; set; }
+        internal bool IsErased { get; set; }
         public ObjectId ExtensionDictionary { get; private set; }
 
         /// <summary>True once the object has been changed; graphics-only changes are not told apart.</summary>
         public bool IsModified { get; private set; }
         public bool IsModifiedGraphics => false;
 
-        public event ObjectEventHandler Modified;
+        public event EventHandler Modified;
         public event ObjectErasedEventHandler Erased;
 
         public void Erase() => Erase(true);
@@ -34,8 +31,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public void Erase(bool erasing)
         {
             IsErased = erasing;
-            Erased?.Invoke(this, new ObjectErasedEventArgs(this, erasing));
-            Database?.OnErased(this, erasing);
+            Erased?.Invoke(this, new ObjectErasedEventArgs());
         }
 
         public void CreateExtensionDictionary()
@@ -44,16 +40,16 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 ExtensionDictionary = Database.Add(new DBDictionary(), ObjectId);
         }
 
-        public void UpgradeOpen() => IsWriteEnabled = true;
+        /// <summary>Objects are always open for change here, so these do nothing.</summary>
+        public void UpgradeOpen() { }
 
-        public void DowngradeOpen() => IsWriteEnabled = false;
+        public void DowngradeOpen() { }
 
         /// <summary>Called by members that change the object; raises the modified events.</summary>
         protected internal void OnModified()
         {
             IsModified = true;
-            Modified?.Invoke(this, new ObjectEventArgs(this));
-            Database?.OnModified(this);
+            Modified?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>A copy that is in no database; lists the object keeps are copied too.</summary>
@@ -63,7 +59,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             c.ObjectId = ObjectId.Null;
             c.Database = null;
             c.OwnerId = ObjectId.Null;
-            c.Handle = default(Handle);
+            c.Handle = 0;
             c.ExtensionDictionary = ObjectId.Null;
             c.IsErased = false;
             c.Modified = null;
@@ -76,8 +72,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public DBObject DeepClone(DBObject owner, IdMapping idMap, bool isPrimary)
         {
             var c = (DBObject)Clone();
-            var id = owner is BlockTableRecord block && c is Entity e ? block.AppendEntity(e) : Database.Add(c, owner.ObjectId);
-            idMap.Add(new IdPair(ObjectId, id, true));
+            if (owner is BlockTableRecord block && c is Entity e) block.AppendEntity(e);
+            else Database.Add(c, owner.ObjectId);
             return c;
         }
 
@@ -113,19 +109,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public override string ToString() => $"({TypeCode},{Value})";
     }
 
-    public sealed class ResultBuffer : DisposableWrapper, IEnumerable
+    public sealed class ResultBuffer : DisposableWrapper
     {
-        private readonly List<TypedValue> _values;
+        private readonly TypedValue[] _values;
 
-        public ResultBuffer() { _values = new List<TypedValue>(); }
-
-        public ResultBuffer(params TypedValue[] values) { _values = new List<TypedValue>(values); }
-
-        public void Add(TypedValue value) => _values.Add(value);
+        public ResultBuffer(params TypedValue[] values) { _values = values.ToArray(); }
 
         public TypedValue[] AsArray() => _values.ToArray();
-
-        public IEnumerator GetEnumerator() => _values.GetEnumerator();
     }
 
     public class Xrecord : DBObject
@@ -149,11 +139,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         private IEnumerable<KeyValuePair<string, ObjectId>> Live =>
             _order.Select(k => new KeyValuePair<string, ObjectId>(k, _entries[k])).Where(e => !e.Value.IsErased);
 
-        public int Count => Live.Count();
-
         public bool Contains(string key) => _entries.TryGetValue(key, out var id) && !id.IsErased;
-
-        public bool Contains(ObjectId id) => Live.Any(e => e.Value == id);
 
         public ObjectId GetAt(string key)
         {
@@ -183,22 +169,15 @@ namespace Autodesk.AutoCAD.DatabaseServices
             return id;
         }
 
-        public void Remove(ObjectId id)
-        {
-            var key = Live.FirstOrDefault(e => e.Value == id).Key;
-            if (key != null) Remove(key);
-        }
-
         public IEnumerator<DBDictionaryEntry> GetEnumerator() =>
-            Live.Select(e => new DBDictionaryEntry(e.Key, e.Value)).ToList().GetEnumerator();
+            Live.Select(e => new DBDictionaryEntry(e.Value)).ToList().GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public struct DBDictionaryEntry
     {
-        public DBDictionaryEntry(string key, ObjectId value) { Key = key; Value = value; }
-        public string Key { get; }
+        internal DBDictionaryEntry(ObjectId value) { Value = value; }
         public ObjectId Value { get; }
     }
 }

@@ -12,19 +12,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public enum OpenMode
     {
         ForRead = 0,
-        ForWrite = 1,
-        ForNotify = 2
-    }
-
-    public struct Handle
-    {
-        public Handle(long value) { Value = value; }
-        public long Value { get; }
-        public override string ToString() => Value.ToString("X");
+        ForWrite = 1
     }
 
     /// <summary>Names one object of one database; the null id names none.</summary>
-    public struct ObjectId : IComparable<ObjectId>
+    public struct ObjectId
     {
         internal ObjectId(DBObject obj) { Object = obj; }
 
@@ -39,25 +31,22 @@ namespace Autodesk.AutoCAD.DatabaseServices
         /// <summary>Erased itself, or owned by an object that is.</summary>
         public bool IsEffectivelyErased => Object != null && (Object.IsErased || Object.OwnerId.IsEffectivelyErased);
         public Database Database => Object?.Database;
-        public Handle Handle => Object == null ? default(Handle) : Object.Handle;
-        public RXClass ObjectClass => Object == null ? null : RXClass.GetClass(Object.GetType());
+        internal long Handle => Object == null ? 0 : Object.Handle;
 
         public DBObject GetObject(OpenMode mode) => GetObject(mode, false);
 
-        public DBObject GetObject(OpenMode mode, bool openErased)
+        internal DBObject GetObject(OpenMode mode, bool openErased)
         {
             if (Object == null) throw new Runtime.Exception(ErrorStatus.NullObjectId);
             if (Object.IsErased && !openErased) throw new Runtime.Exception(ErrorStatus.WasErased);
             return Object;
         }
 
-        public int CompareTo(ObjectId other) => Handle.Value.CompareTo(other.Handle.Value);
-
         public static bool operator ==(ObjectId a, ObjectId b) => ReferenceEquals(a.Object, b.Object);
         public static bool operator !=(ObjectId a, ObjectId b) => !(a == b);
         public override bool Equals(object obj) => obj is ObjectId id && id == this;
         public override int GetHashCode() => Object == null ? 0 : Object.GetHashCode();
-        public override string ToString() => $"({Handle.Value})";
+        public override string ToString() => $"({Handle})";
     }
 
     public class ObjectIdCollection : List<ObjectId>
@@ -66,10 +55,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public ObjectIdCollection(ObjectId[] ids) : base(ids) { }
     }
 
-    public class DBObjectCollection : List<DBObject>, IDisposable
-    {
-        public void Dispose() { }
-    }
+    public class DBObjectCollection : List<DBObject> { }
 
     /// <summary>The working database a host hands to code that does not name a document.</summary>
     public abstract class HostApplicationServices
@@ -122,8 +108,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
     /// <summary>The drawing's annotation scale: paper units to drawing units (1:1 unless set).</summary>
     public class AnnotationScale
     {
-        public string Name { get; set; } = "1:1";
-        public double PaperUnits { get; set; } = 1;
         public double DrawingUnits { get; set; } = 1;
     }
 
@@ -159,12 +143,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
             MaterialDictionaryId = nod.SetAt("ACAD_MATERIAL", new DBDictionary());
             var bt = (BlockTable)BlockTableId.Object;
             ModelSpaceId = bt.Add(new BlockTableRecord { Name = BlockTableRecord.ModelSpace });
-            bt.Add(new BlockTableRecord { Name = BlockTableRecord.PaperSpace });
+            bt.Add(new BlockTableRecord { Name = "*Paper_Space" });
             CurrentSpaceId = ModelSpaceId;
             Clayer = LayerZero = ((LayerTable)LayerTableId.Object).Add(new LayerTableRecord { Name = "0" });
             foreach (var lt in new[] { "ByBlock", "ByLayer", "Continuous" })
                 ((LinetypeTable)LinetypeTableId.Object).Add(new LinetypeTableRecord { Name = lt });
-            Textstyle = ((TextStyleTable)TextStyleTableId.Object).Add(new TextStyleTableRecord { Name = "Standard" });
+            ((TextStyleTable)TextStyleTableId.Object).Add(new TextStyleTableRecord { Name = "Standard" });
         }
 
         public TransactionManager TransactionManager { get; }
@@ -177,7 +161,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal ObjectId ModelSpaceId { get; }
         public ObjectId CurrentSpaceId { get; set; }
         public ObjectId Clayer { get; set; }
-        public ObjectId Textstyle { get; set; }
         public ObjectId LayerZero { get; }
         public ObjectId MaterialDictionaryId { get; }
         public bool LineWeightDisplay { get; set; }
@@ -186,7 +169,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public AnnotationScale Cannoscale { get; set; } = new AnnotationScale();
         public MeasurementValue Measurement { get; set; } = MeasurementValue.Metric;
         public LayerManager.LayerFilterTree LayerFilters { get; set; } = new LayerManager.LayerFilterTree();
-        public string Filename { get; set; } = string.Empty;
+        internal string Filename { get; private set; } = string.Empty;
 
         /// <summary>Lower corner of the model space entities' extents.</summary>
         public Point3d Extmin => ModelExtents().MinPoint;
@@ -194,45 +177,33 @@ namespace Autodesk.AutoCAD.DatabaseServices
         /// <summary>Upper corner of the model space entities' extents.</summary>
         public Point3d Extmax => ModelExtents().MaxPoint;
 
-        public event ObjectEventHandler ObjectAppended;
-        public event ObjectErasedEventHandler ObjectErased;
-        public event ObjectEventHandler ObjectModified;
-
         /// <summary>Gives the object a handle and an id in this database, owned by owner.</summary>
         internal ObjectId Add(DBObject obj, ObjectId owner)
         {
             if (!obj.ObjectId.IsNull) return obj.ObjectId;
             obj.Database = this;
-            obj.Handle = new Handle(_nextHandle++);
+            obj.Handle = _nextHandle++;
             obj.ObjectId = new ObjectId(obj);
             obj.OwnerId = owner;
-            _objects[obj.Handle.Value] = obj;
+            _objects[obj.Handle] = obj;
             TransactionManager.Added(obj);
-            ObjectAppended?.Invoke(this, new ObjectEventArgs(obj));
             return obj.ObjectId;
         }
 
         /// <summary>Drops the object from the store, as if it had never been added.</summary>
         internal void Remove(DBObject obj)
         {
-            _objects.Remove(obj.Handle.Value);
+            _objects.Remove(obj.Handle);
             obj.IsErased = true;
         }
 
-        internal void OnErased(DBObject obj, bool erased) => ObjectErased?.Invoke(this, new ObjectErasedEventArgs(obj, erased));
-
-        internal void OnModified(DBObject obj) => ObjectModified?.Invoke(this, new ObjectEventArgs(obj));
-
         internal IEnumerable<DBObject> Objects => _objects.Values;
-
-        public ObjectId GetObjectId(bool createIfNotFound, Handle objHandle, int identifier) =>
-            _objects.TryGetValue(objHandle.Value, out var o) ? o.ObjectId : ObjectId.Null;
 
         /// <summary>Erased objects are dropped from the store; their ids no longer open.</summary>
         public void ReclaimMemoryFromErasedObjects(ObjectIdCollection ids)
         {
             foreach (ObjectId id in ids)
-                if (id.Object != null && id.Object.IsErased && id.Database == this) _objects.Remove(id.Handle.Value);
+                if (id.Object != null && id.Object.IsErased && id.Database == this) _objects.Remove(id.Handle);
         }
 
         private Extents3d ModelExtents()
@@ -295,8 +266,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
                     var layer = (LayerTableRecord)((LayerTableRecord)e.LayerId.Object).Clone();
                     layers.Add(layer);
                 }
-                var copy = (Entity)e.Clone();
-                mapping.Add(new IdPair(source, owner.AppendEntity(copy), true));
+                owner.AppendEntity((Entity)e.Clone());
             }
         }
 
@@ -305,38 +275,15 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
     public enum DwgVersion
     {
-        Current = 0,
         Newest = 1
     }
 
-    public struct IdPair
-    {
-        public IdPair(ObjectId key, ObjectId value, bool isCloned) { Key = key; Value = value; IsCloned = isCloned; }
-        public ObjectId Key { get; }
-        public ObjectId Value { get; }
-        public bool IsCloned { get; }
-    }
+    /// <summary>Old-to-new ids of a copy; nothing reads it back here.</summary>
+    public class IdMapping { }
 
-    public class IdMapping : List<IdPair>, IDisposable
-    {
-        public void Dispose() { }
-    }
-
-    public delegate void ObjectEventHandler(object sender, ObjectEventArgs e);
+    public class ObjectErasedEventArgs : EventArgs { }
 
     public delegate void ObjectErasedEventHandler(object sender, ObjectErasedEventArgs e);
-
-    public class ObjectEventArgs : EventArgs
-    {
-        public ObjectEventArgs(DBObject dbObject) { DBObject = dbObject; }
-        public DBObject DBObject { get; }
-    }
-
-    public class ObjectErasedEventArgs : ObjectEventArgs
-    {
-        public ObjectErasedEventArgs(DBObject dbObject, bool erased) : base(dbObject) { Erased = erased; }
-        public bool Erased { get; }
-    }
 
     /// <summary>
     /// Starts transactions on one database. Objects added during a transaction that is aborted
@@ -351,19 +298,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         internal Database Database { get; }
 
-        public Transaction TopTransaction => _stack.Count == 0 ? null : _stack[_stack.Count - 1];
-
-        public int NumberOfActiveTransactions => _stack.Count;
+        private Transaction TopTransaction => _stack.Count == 0 ? null : _stack[_stack.Count - 1];
 
         public Transaction StartTransaction() => Push(new Transaction(this));
 
         public OpenCloseTransaction StartOpenCloseTransaction() => (OpenCloseTransaction)Push(new OpenCloseTransaction(this));
-
-        public DBObject GetObject(ObjectId id, OpenMode mode) => id.GetObject(mode);
-
-        public DBObject GetObject(ObjectId id, OpenMode mode, bool openErased) => id.GetObject(mode, openErased);
-
-        public void AddNewlyCreatedDBObject(DBObject obj, bool add) => TopTransaction?.AddNewlyCreatedDBObject(obj, add);
 
         private Transaction Push(Transaction t)
         {
@@ -391,16 +330,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         internal List<DBObject> NewObjects { get; } = new List<DBObject>();
 
-        public TransactionManager TransactionManager => _manager;
-
         public virtual DBObject GetObject(ObjectId id, OpenMode mode) => GetObject(id, mode, false);
 
-        public virtual DBObject GetObject(ObjectId id, OpenMode mode, bool openErased)
-        {
-            var o = id.GetObject(mode, openErased);
-            if (mode == OpenMode.ForWrite) o.UpgradeOpen();
-            return o;
-        }
+        public virtual DBObject GetObject(ObjectId id, OpenMode mode, bool openErased) => id.GetObject(mode, openErased);
 
         public virtual DBObject GetObject(ObjectId id, OpenMode mode, bool openErased, bool forceOpenOnLockedLayer) =>
             GetObject(id, mode, openErased);

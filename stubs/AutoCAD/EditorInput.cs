@@ -30,7 +30,6 @@ namespace Autodesk.AutoCAD.EditorInput
         protected PromptOptions(string message) { Message = message; }
         public string Message { get; set; }
         public KeywordCollection Keywords { get; } = new KeywordCollection();
-        public bool AppendKeywordsToMessage { get; set; } = true;
     }
 
     public class PromptPointOptions : PromptOptions
@@ -101,7 +100,6 @@ namespace Autodesk.AutoCAD.EditorInput
     {
         internal PromptEntityResult(PromptStatus status, ObjectId id) : base(status) { ObjectId = id; }
         public ObjectId ObjectId { get; }
-        public Point3d PickedPoint => ObjectId.Object is Curve c ? c.StartPoint : Point3d.Origin;
     }
 
     public class PromptSelectionResult
@@ -168,9 +166,8 @@ namespace Autodesk.AutoCAD.EditorInput
 
     public class InputPointContext
     {
-        internal InputPointContext(Point3d point) { ComputedPoint = point; RawPoint = point; }
+        internal InputPointContext(Point3d point) { ComputedPoint = point; }
         public Point3d ComputedPoint { get; }
-        public Point3d RawPoint { get; }
     }
 
     public delegate void PointMonitorEventHandler(object sender, PointMonitorEventArgs e);
@@ -184,7 +181,7 @@ namespace Autodesk.AutoCAD.EditorInput
 
         internal Editor(ApplicationServices.Document document) { Document = document; }
 
-        public ApplicationServices.Document Document { get; }
+        internal ApplicationServices.Document Document { get; }
 
         /// <summary>Answers for the coming prompts, taken first in, first out.</summary>
         public Queue<object> Answers { get; } = new Queue<object>();
@@ -198,8 +195,6 @@ namespace Autodesk.AutoCAD.EditorInput
         internal void OnQuiescent() => EnteringQuiescentState?.Invoke(this, EventArgs.Empty);
 
         public void WriteMessage(string message) => Console.Write(message);
-
-        public void WriteMessage(string message, params object[] parameter) => Console.Write(message, parameter);
 
         private object Next(string message)
         {
@@ -246,10 +241,6 @@ namespace Autodesk.AutoCAD.EditorInput
 
         public PromptSelectionResult GetSelection(PromptSelectionOptions options, SelectionFilter filter) =>
             Select(options.MessageForAdding, filter, options.SingleOnly);
-
-        public PromptSelectionResult GetSelection(SelectionFilter filter) => Select(null, filter, false);
-
-        public PromptSelectionResult GetSelection() => Select(null, null, false);
 
         private PromptSelectionResult Select(string message, SelectionFilter filter, bool single)
         {

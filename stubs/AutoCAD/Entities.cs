@@ -21,11 +21,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public Point3d MinPoint { get; private set; }
         public Point3d MaxPoint { get; private set; }
 
-        public void AddPoint(Point3d p) => this = new Extents3d(
+        internal void AddPoint(Point3d p) => this = new Extents3d(
             new Point3d(Math.Min(MinPoint.X, p.X), Math.Min(MinPoint.Y, p.Y), Math.Min(MinPoint.Z, p.Z)),
             new Point3d(Math.Max(MaxPoint.X, p.X), Math.Max(MaxPoint.Y, p.Y), Math.Max(MaxPoint.Z, p.Z)));
 
-        public void AddExtents(Extents3d e)
+        internal void AddExtents(Extents3d e)
         {
             AddPoint(e.MinPoint);
             AddPoint(e.MaxPoint);
@@ -45,17 +45,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
     public enum LineWeight
     {
-        ByLineWeightDefault = -3,
-        ByBlock = -2,
         ByLayer = -1,
-        LineWeight000 = 0,
         LineWeight040 = 40
     }
 
     public enum Intersect
     {
         OnBothOperands = 0,
-        ExtendThis = 1,
         ExtendArgument = 2,
         ExtendBoth = 3
     }
@@ -90,10 +86,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             set => Color = Color.FromColorIndex(ColorMethod.ByAci, (short)value);
         }
 
-        public string Linetype { get; set; } = "ByLayer";
-        public double LinetypeScale { get; set; } = 1;
         public LineWeight LineWeight { get; set; } = LineWeight.ByLayer;
-        public Transparency Transparency { get; set; }
         public bool Visible { get; set; } = true;
         public ObjectId MaterialId { get; set; }
 
@@ -104,11 +97,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             if (db != null) Layer = ((LayerTableRecord)db.Clayer.Object).Name;
         }
 
-        public void SetDatabaseDefaults(Database db)
-        {
-            Layer = ((LayerTableRecord)db.Clayer.Object).Name;
-        }
-
         /// <summary>The corner points of the entity, or none for an unbounded one.</summary>
         internal virtual IEnumerable<Point3d> ExtentPoints => Enumerable.Empty<Point3d>();
 
@@ -117,13 +105,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public Extents3d GeometricExtents => Bounds ?? throw new Runtime.Exception(ErrorStatus.InvalidInput, "no extents");
 
         public virtual void TransformBy(Matrix3d transform) => OnModified();
-
-        public Entity GetTransformedCopy(Matrix3d transform)
-        {
-            var c = (Entity)Clone();
-            c.TransformBy(transform);
-            return c;
-        }
     }
 
     /// <summary>A curve held as a path of straight segments through its vertices.</summary>
@@ -140,10 +121,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public virtual Point3d StartPoint => Path[0];
         public virtual Point3d EndPoint => Path[Path.Count - 1];
-        public virtual bool Closed => Path.Count > 2 && Path[0] == Path[Path.Count - 1];
 
-        public double StartParam => 0;
-        public double EndParam => Path.Count - 1;
+        private bool ClosedPath => Path.Count > 2 && Path[0] == Path[Path.Count - 1];
 
         public virtual double Length
         {
@@ -199,24 +178,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             throw new Runtime.Exception(ErrorStatus.InvalidInput, "point not on the curve");
         }
 
-        public Point3d GetPointAtParameter(double param)
-        {
-            var p = Path;
-            int i = Math.Max(0, Math.Min(p.Count - 2, (int)Math.Floor(param)));
-            return p.Count == 1 ? p[0] : p[i] + (p[i + 1] - p[i]) * (param - i);
-        }
-
-        public double GetParameterAtPoint(Point3d point)
-        {
-            var p = Path;
-            for (int i = 1; i < p.Count; i++)
-            {
-                var seg = new LineSegment3d(p[i - 1], p[i]);
-                if (seg.IsOn(point)) return i - 1 + (seg.Length == 0 ? 0 : p[i - 1].DistanceTo(point) / seg.Length);
-            }
-            throw new Runtime.Exception(ErrorStatus.InvalidInput, "point not on the curve");
-        }
-
         public Point3d GetClosestPointTo(Point3d givenPoint, bool extend) => Closest(givenPoint, extend, false);
 
         /// <summary>Closest point seen along the direction; only the plan view (z axis) is used here.</summary>
@@ -244,7 +205,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             var p = Path;
             var list = new List<Seg>();
             for (int i = 1; i < p.Count; i++)
-                list.Add(new Seg(p[i - 1], p[i], (extend && !Closed || UnboundedStart) && i == 1, (extend && !Closed || UnboundedEnd) && i == p.Count - 1));
+                list.Add(new Seg(p[i - 1], p[i], (extend && !ClosedPath || UnboundedStart) && i == 1, (extend && !ClosedPath || UnboundedEnd) && i == p.Count - 1));
             return list;
         }
 
@@ -252,11 +213,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public void IntersectWith(Entity entityPointer, Intersect intersectType, Point3dCollection points, IntPtr thisGraphicSystemMarker, IntPtr otherGraphicSystemMarker)
         {
             if (!(entityPointer is Curve other)) return;
-            var mine = Segments(intersectType == Intersect.ExtendThis || intersectType == Intersect.ExtendBoth);
+            var mine = Segments(intersectType == Intersect.ExtendBoth);
             var theirs = other.Segments(intersectType == Intersect.ExtendArgument || intersectType == Intersect.ExtendBoth);
             foreach (var a in mine)
                 foreach (var b in theirs)
-                    if (a.CrossInPlan(b, out var pt) && !points.Any(q => q.IsEqualTo(pt)))
+                    if (a.CrossInPlan(b, out var pt) && !points.Any(q => q.IsEqualTo(pt, Tolerance.Global)))
                         points.Add(pt);
         }
 
@@ -361,10 +322,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         internal override IList<Point3d> Path => new[] { StartPoint, EndPoint };
 
-        public Vector3d Delta => EndPoint - StartPoint;
-
-        public double Angle => Math.Atan2(Delta.Y, Delta.X) < 0 ? Math.Atan2(Delta.Y, Delta.X) + 2 * Math.PI : Math.Atan2(Delta.Y, Delta.X);
-
         public override void TransformBy(Matrix3d transform)
         {
             StartPoint = StartPoint.TransformBy(transform);
@@ -378,7 +335,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         public Point3d BasePoint { get; set; }
         public Vector3d UnitDir { get; set; } = Vector3d.XAxis;
-        public Point3d SecondPoint { get => BasePoint + UnitDir; set => UnitDir = (value - BasePoint).GetNormal(); }
 
         internal override IList<Point3d> Path => new[] { BasePoint, BasePoint + UnitDir };
         internal override bool UnboundedEnd => true;
@@ -398,9 +354,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public int NumberOfVertices => _vertices.Count;
         public double Elevation { get; set; }
         public Vector3d Normal { get; set; } = Vector3d.ZAxis;
-        public double ConstantWidth { get; set; }
 
-        public new bool Closed
+        public bool Closed
         {
             get => _closed;
             set { _closed = value; OnModified(); }
@@ -430,7 +385,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             OnModified();
         }
 
-        public void SetPointAt(int index, Point2d pt)
+        internal void SetPointAt(int index, Point2d pt)
         {
             _vertices[index] = pt;
             OnModified();
@@ -439,8 +394,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public Point2d GetPoint2dAt(int index) => _vertices[index];
 
         public Point3d GetPoint3dAt(int index) => new Point3d(_vertices[index].X, _vertices[index].Y, Elevation);
-
-        public double GetBulgeAt(int index) => 0;
 
         public LineSegment3d GetLineSegmentAt(int index) =>
             new LineSegment3d(GetPoint3dAt(index), GetPoint3dAt((index + 1) % _vertices.Count));
@@ -485,12 +438,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public class PolylineVertex3d : Entity
     {
         public PolylineVertex3d(Point3d position) { Position = position; }
-        public Point3d Position { get; set; }
+        internal Point3d Position { get; set; }
         internal override IEnumerable<Point3d> ExtentPoints => new[] { Position };
     }
 
     /// <summary>A 3d polyline; its vertices are objects it owns, reached by id.</summary>
-    public class Polyline3d : Curve, IEnumerable<ObjectId>
+    public class Polyline3d : Curve
     {
         private List<PolylineVertex3d> _vertices = new List<PolylineVertex3d>();
         private bool _closed;
@@ -503,7 +456,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             _closed = closed;
         }
 
-        public new bool Closed
+        public bool Closed
         {
             get => _closed;
             set { _closed = value; OnModified(); }
@@ -528,14 +481,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             return Database == null ? ObjectId.Null : Database.Add(vertexToAppend, ObjectId);
         }
 
-        public IEnumerator<ObjectId> GetEnumerator()
-        {
-            foreach (var v in _vertices) if (Database != null) Database.Add(v, ObjectId);
-            return _vertices.Where(v => !v.IsErased).Select(v => v.ObjectId).ToList().GetEnumerator();
-        }
-
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
-
         public override void TransformBy(Matrix3d transform)
         {
             foreach (var v in _vertices) v.Position = v.Position.TransformBy(transform);
@@ -547,8 +492,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
     public class Circle : Curve
     {
-        public Circle() { }
-
         public Circle(Point3d center, Vector3d normal, double radius)
         {
             Center = center;
@@ -556,9 +499,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
             Radius = radius;
         }
 
-        public Point3d Center { get; set; }
-        public Vector3d Normal { get; set; } = Vector3d.ZAxis;
-        public double Radius { get; set; }
+        private Point3d Center { get; set; }
+        private Vector3d Normal { get; set; } = Vector3d.ZAxis;
+        private double Radius { get; set; }
 
         /// <summary>The circle as 64 chords in plan.</summary>
         internal override IList<Point3d> Path =>

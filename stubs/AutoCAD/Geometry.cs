@@ -7,16 +7,11 @@ namespace Autodesk.AutoCAD.Geometry
 {
     public sealed class Tolerance
     {
-        public Tolerance(double equalVector, double equalPoint)
-        {
-            EqualVector = equalVector;
-            EqualPoint = equalPoint;
-        }
+        internal Tolerance(double equalPoint) { EqualPoint = equalPoint; }
 
-        public double EqualVector { get; }
         public double EqualPoint { get; }
 
-        public static Tolerance Global { get; set; } = new Tolerance(1e-10, 1e-10);
+        public static Tolerance Global { get; } = new Tolerance(1e-10);
     }
 
     public struct Point2d
@@ -26,15 +21,9 @@ namespace Autodesk.AutoCAD.Geometry
         public double X { get; }
         public double Y { get; }
 
-        public static Point2d Origin => new Point2d(0, 0);
+        internal bool IsEqualTo(Point2d p, Tolerance t) => (p - this).Length <= t.EqualPoint;
 
-        public double DistanceTo(Point2d p) => (p - this).Length;
-        public Vector2d GetVectorTo(Point2d p) => p - this;
-        public bool IsEqualTo(Point2d p) => IsEqualTo(p, Tolerance.Global);
-        public bool IsEqualTo(Point2d p, Tolerance t) => DistanceTo(p) <= t.EqualPoint;
-
-        public static Point2d operator +(Point2d p, Vector2d v) => new Point2d(p.X + v.X, p.Y + v.Y);
-        public static Point2d operator -(Point2d p, Vector2d v) => new Point2d(p.X - v.X, p.Y - v.Y);
+        public static Point2d operator +(Point2d p, Vector2d v) => new Point2d(p.X + v.Dx, p.Y + v.Dy);
         public static Vector2d operator -(Point2d a, Point2d b) => new Vector2d(a.X - b.X, a.Y - b.Y);
         public static bool operator ==(Point2d a, Point2d b) => a.X == b.X && a.Y == b.Y;
         public static bool operator !=(Point2d a, Point2d b) => !(a == b);
@@ -45,10 +34,12 @@ namespace Autodesk.AutoCAD.Geometry
 
     public struct Vector2d
     {
-        public Vector2d(double x, double y) { X = x; Y = y; }
+        internal Vector2d(double x, double y) { X = x; Y = y; }
 
-        public double X { get; }
-        public double Y { get; }
+        private double X { get; }
+        private double Y { get; }
+        internal double Dx => X;
+        internal double Dy => Y;
         public double Length => Math.Sqrt(X * X + Y * Y);
 
         public static Vector2d operator *(Vector2d v, double f) => new Vector2d(v.X * f, v.Y * f);
@@ -68,10 +59,7 @@ namespace Autodesk.AutoCAD.Geometry
 
         public double DistanceTo(Point3d p) => (p - this).Length;
         public Vector3d GetVectorTo(Point3d p) => p - this;
-        public Vector3d GetAsVector() => new Vector3d(X, Y, Z);
-        public Point3d Add(Vector3d v) => this + v;
-        public Point3d Subtract(Vector3d v) => this - v;
-        public bool IsEqualTo(Point3d p) => IsEqualTo(p, Tolerance.Global);
+        internal Vector3d GetAsVector() => new Vector3d(X, Y, Z);
         public bool IsEqualTo(Point3d p, Tolerance t) => DistanceTo(p) <= t.EqualPoint;
         public Point3d TransformBy(Matrix3d m) => m.Apply(this);
 
@@ -98,10 +86,9 @@ namespace Autodesk.AutoCAD.Geometry
         public static Vector3d YAxis => new Vector3d(0, 1, 0);
         public static Vector3d ZAxis => new Vector3d(0, 0, 1);
 
-        public Vector3d GetNormal() { var l = Length; return l == 0 ? this : this / l; }
-        public double DotProduct(Vector3d v) => X * v.X + Y * v.Y + Z * v.Z;
-        public Vector3d CrossProduct(Vector3d v) => new Vector3d(Y * v.Z - Z * v.Y, Z * v.X - X * v.Z, X * v.Y - Y * v.X);
-        public Vector3d Negate() => this * -1;
+        internal Vector3d GetNormal() { var l = Length; return l == 0 ? this : this / l; }
+        internal double DotProduct(Vector3d v) => X * v.X + Y * v.Y + Z * v.Z;
+        internal Vector3d CrossProduct(Vector3d v) => new Vector3d(Y * v.Z - Z * v.Y, Z * v.X - X * v.Z, X * v.Y - Y * v.X);
         public Vector3d Subtract(Vector3d v) => this - v;
 
         /// <summary>A unit vector at right angles to this one.</summary>
@@ -125,19 +112,9 @@ namespace Autodesk.AutoCAD.Geometry
         }
 
         public Vector3d MultiplyBy(double f) => this * f;
-        public Vector3d TransformBy(Matrix3d m) => m.Apply(this);
 
         /// <summary>Unsigned angle between the vectors, 0 to pi.</summary>
         public double GetAngleTo(Vector3d v) => Math.Atan2(CrossProduct(v).Length, DotProduct(v));
-
-        /// <summary>Angle measured anticlockwise about the reference axis, 0 to 2 pi.</summary>
-        public double GetAngleTo(Vector3d v, Vector3d referenceVector)
-        {
-            var a = GetAngleTo(v);
-            return CrossProduct(v).DotProduct(referenceVector) < 0 ? 2 * Math.PI - a : a;
-        }
-
-        public Vector3d RotateBy(double angle, Vector3d axis) => Matrix3d.Rotation(angle, axis, Point3d.Origin).Apply(this);
 
         public static Vector3d operator +(Vector3d a, Vector3d b) => new Vector3d(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
         public static Vector3d operator -(Vector3d a, Vector3d b) => new Vector3d(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
@@ -164,7 +141,7 @@ namespace Autodesk.AutoCAD.Geometry
 
         private static double[] IdentityArray() => new double[] { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 };
 
-        public static Matrix3d Identity => new Matrix3d(IdentityArray());
+        internal static Matrix3d Identity => new Matrix3d(IdentityArray());
 
         public static Matrix3d Displacement(Vector3d v)
         {
@@ -181,7 +158,7 @@ namespace Autodesk.AutoCAD.Geometry
         }
 
         public CoordinateSystem3d CoordinateSystem3d =>
-            new CoordinateSystem3d(Apply(Point3d.Origin), Apply(Vector3d.XAxis), Apply(Vector3d.YAxis));
+            new CoordinateSystem3d(Apply(Point3d.Origin));
 
         public static Matrix3d Scaling(double factor, Point3d center)
         {
@@ -239,22 +216,14 @@ namespace Autodesk.AutoCAD.Geometry
 
     public struct CoordinateSystem3d
     {
-        public CoordinateSystem3d(Point3d origin, Vector3d xAxis, Vector3d yAxis)
-        {
-            Origin = origin;
-            Xaxis = xAxis;
-            Yaxis = yAxis;
-        }
+        internal CoordinateSystem3d(Point3d origin) { Origin = origin; }
 
         public Point3d Origin { get; }
-        public Vector3d Xaxis { get; }
-        public Vector3d Yaxis { get; }
-        public Vector3d Zaxis => Xaxis.CrossProduct(Yaxis);
     }
 
     public class LineSegment3d
     {
-        public LineSegment3d(Point3d startPoint, Point3d endPoint)
+        internal LineSegment3d(Point3d startPoint, Point3d endPoint)
         {
             StartPoint = startPoint;
             EndPoint = endPoint;
@@ -262,13 +231,11 @@ namespace Autodesk.AutoCAD.Geometry
 
         public Point3d StartPoint { get; }
         public Point3d EndPoint { get; }
-        public double Length => StartPoint.DistanceTo(EndPoint);
-        public Point3d MidPoint => StartPoint + (EndPoint - StartPoint) / 2;
-        public Vector3d Direction => (EndPoint - StartPoint).GetNormal();
+        internal double Length => StartPoint.DistanceTo(EndPoint);
 
-        public bool IsOn(Point3d point) => IsOn(point, Tolerance.Global);
+        internal bool IsOn(Point3d point) => IsOn(point, Tolerance.Global);
 
-        public bool IsOn(Point3d point, Tolerance tolerance) =>
+        internal bool IsOn(Point3d point, Tolerance tolerance) =>
             StartPoint.DistanceTo(point) + point.DistanceTo(EndPoint) - Length <= Math.Max(tolerance.EqualPoint, 1e-9 * Length);
     }
 
@@ -282,6 +249,5 @@ namespace Autodesk.AutoCAD.Geometry
     {
         public Point2dCollection() { }
         public Point2dCollection(int capacity) : base(capacity) { }
-        public Point2dCollection(Point2d[] points) : base(points) { }
     }
 }

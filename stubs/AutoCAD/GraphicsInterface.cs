@@ -52,20 +52,15 @@ namespace Autodesk.AutoCAD.GraphicsInterface
 
     public struct FontDescriptor
     {
+        private readonly string _typeFace;
+        private readonly bool _bold, _italic;
+
         public FontDescriptor(string typeFace, bool bold, bool italic, int characterSet, int pitchAndFamily)
         {
-            TypeFace = typeFace;
-            Bold = bold;
-            Italic = italic;
-            CharacterSet = characterSet;
-            PitchAndFamily = pitchAndFamily;
+            _typeFace = typeFace;
+            _bold = bold;
+            _italic = italic;
         }
-
-        public string TypeFace { get; }
-        public bool Bold { get; }
-        public bool Italic { get; }
-        public int CharacterSet { get; }
-        public int PitchAndFamily { get; }
     }
 
     public abstract class DrawableOverrule : Overrule
@@ -95,8 +90,6 @@ namespace Autodesk.AutoCAD.GraphicsInterface
         }
 
         public bool EraseTransient(Drawable drawable, IntegerCollection viewportNumbers) => _transients.Remove(drawable);
-
-        public void UpdateTransient(Drawable drawable, IntegerCollection viewportNumbers) { }
     }
 }
 
@@ -113,9 +106,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         public enum DrawType
         {
-            WcsDraw = 0,
-            HoverDraw = 1,
-            HotDraw = 2
+            WcsDraw = 0
         }
 
         public Point3d GripPoint { get; set; }
@@ -135,17 +126,14 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         public enum ModeIdentifier : uint
         {
-            None = 0,
             Stretch = 1,
-            Move = 2,
             CustomStart = 100
         }
 
         public enum ActionType
         {
             DragOn = 0,
-            Immediate = 1,
-            Command = 2
+            Immediate = 1
         }
 
         public uint ModeId { get; set; }
@@ -155,15 +143,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
     public class GripModeCollection : List<GripMode> { }
 
-    public enum GetGripPointsFlags
-    {
-        GripPointsOnly = 1
-    }
+    public enum GetGripPointsFlags { }
 
-    public enum MoveGripPointsFlags
-    {
-        Polar = 1
-    }
+    public enum MoveGripPointsFlags { }
 
     /// <summary>Grip points of an entity: for a polyline, its vertices and segment midpoints in turn.</summary>
     public abstract class GripOverrule : Overrule
@@ -185,7 +167,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             if (!(entity is Polyline pl)) return;
             foreach (var g in grips)
                 for (int i = 0; i < pl.NumberOfVertices; i++)
-                    if (pl.GetPoint3dAt(i).IsEqualTo(g.GripPoint))
+                    if (pl.GetPoint3dAt(i).IsEqualTo(g.GripPoint, Tolerance.Global))
                     {
                         var p = g.GripPoint + offset;
                         pl.SetPointAt(i, new Point2d(p.X, p.Y));

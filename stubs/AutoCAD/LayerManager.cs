@@ -22,8 +22,6 @@ namespace Autodesk.AutoCAD.LayerManager
     {
         private readonly List<LayerFilter> _filters = new List<LayerFilter>();
 
-        public int Count => _filters.Count;
-
         public void Add(LayerFilter value) => _filters.Add(value);
 
         public IEnumerator GetEnumerator() => _filters.ToArray().GetEnumerator();

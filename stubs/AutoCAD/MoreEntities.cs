@@ -45,8 +45,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public enum AnnotativeStates
     {
         NotApplicable = 0,
-        False = 1,
-        True = 2
+        False = 1
     }
 
     public enum HatchPatternType
@@ -59,14 +58,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public enum HatchLoopTypes
     {
         Default = 0,
-        External = 1,
         Outermost = 16
     }
 
     public enum HatchObjectType
     {
-        HatchObject = 0,
-        GradientObject = 1
+        HatchObject = 0
     }
 
     /// <summary>A hatch: a pattern filling the loops of boundary objects it was given.</summary>
@@ -81,9 +78,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public double PatternAngle { get; set; }
         public double PatternScale { get; set; } = 1;
         public HatchObjectType HatchObjectType { get; set; }
-        public HatchPatternType PatternType { get; private set; }
-        public string PatternName { get; private set; } = "SOLID";
-        public int NumberOfLoops => _loops.Count;
+        private HatchPatternType PatternType { get; set; }
+        private string PatternName { get; set; } = "SOLID";
 
         internal override IEnumerable<Point3d> ExtentPoints => _loops.SelectMany(l => l);
 
@@ -127,7 +123,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public AttachmentPoint Attachment { get; set; } = AttachmentPoint.TopLeft;
         public ObjectId TextStyleId { get; set; }
         public AnnotativeStates Annotative { get; set; }
-        public double Rotation { get; set; }
 
         private double CharWidth => TextHeight * 0.6;
 
@@ -182,12 +177,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
             BlockTableRecord = blockTableRecord;
         }
 
-        public Point3d Position { get; set; }
-        public ObjectId BlockTableRecord { get; set; }
+        private Point3d Position { get; set; }
+        private ObjectId BlockTableRecord { get; }
         public Scale3d ScaleFactors { get; set; } = new Scale3d(1);
-        public double Rotation { get; set; }
-
-        public string Name => ((BlockTableRecord)BlockTableRecord.GetObject(OpenMode.ForRead)).Name;
+        private double Rotation { get; set; }
 
         private Matrix3d BlockTransform =>
             Matrix3d.Displacement(Position.GetAsVector()) * Matrix3d.Rotation(Rotation, Vector3d.ZAxis, Point3d.Origin) * Matrix3d.Scaling(ScaleFactors);
@@ -243,7 +236,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
     public enum CellAlignment
     {
-        TopLeft = 1,
         MiddleCenter = 5
     }
 
@@ -276,13 +268,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public class ColumnsCollection : IEnumerable<Column>
+    public class ColumnsCollection
     {
         internal List<Column> Items { get; } = new List<Column>();
         public int Count => Items.Count;
         public Column this[int index] => Items[index];
-        public IEnumerator<Column> GetEnumerator() => Items.GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public class CellRange
@@ -337,7 +327,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public void GenerateLayout() { }
 
         internal override IEnumerable<Point3d> ExtentPoints =>
-            new[] { Position, Position + new Vector3d(Columns.Sum(c => c.Width), -Rows.Sum(r => r.Height), 0) };
+            new[] { Position, Position + new Vector3d(Columns.Items.Sum(c => c.Width), -Rows.Sum(r => r.Height), 0) };
 
         public override void TransformBy(Matrix3d transform)
         {
@@ -365,14 +355,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public Group() { }
 
-        public Group(string description, bool selectable)
-        {
-            Description = description;
-            Selectable = selectable;
-        }
-
-        public string Description { get; set; }
-        public bool Selectable { get; set; }
+        public Group(string description, bool selectable) { }
 
         public void Append(ObjectId id) => _ids.Add(id);
 
@@ -382,7 +365,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public void Clear() => _ids.Clear();
 
-        public ObjectId[] GetAllEntityIds() => _ids.Where(id => !id.IsErased).ToArray();
+        private ObjectId[] GetAllEntityIds() => _ids.Where(id => !id.IsErased).ToArray();
 
         public void SetVisibility(bool visibility)
         {
@@ -401,12 +384,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public class LoftProfile
     {
         public LoftProfile(Entity entity) { Entity = entity; }
-        public Entity Entity { get; }
+        internal Entity Entity { get; }
     }
 
     public class LoftOptions
     {
-        public bool Ruled { get; internal set; }
+        internal bool Ruled { get; set; }
     }
 
     public class LoftOptionsBuilder

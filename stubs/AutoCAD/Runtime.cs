@@ -7,57 +7,38 @@ using Autodesk.AutoCAD.DatabaseServices;
 
 namespace Autodesk.AutoCAD.Runtime
 {
-    public enum ErrorStatus
+    internal enum ErrorStatus
     {
-        OK = 0,
         InvalidInput,
         KeyNotFound,
         DuplicateKey,
         WasErased,
         NullObjectId,
-        NotApplicable,
         PointNotOnEntity,
-        FileNotFound,
-        InvalidKey
+        FileNotFound
     }
 
     public class Exception : System.Exception
     {
-        public Exception(ErrorStatus errorStatus) : this(errorStatus, errorStatus.ToString()) { }
+        internal Exception(ErrorStatus errorStatus) : this(errorStatus, errorStatus.ToString()) { }
 
-        public Exception(ErrorStatus errorStatus, string message) : base(message)
-        {
-            ErrorStatus = errorStatus;
-        }
-
-        public ErrorStatus ErrorStatus { get; }
+        internal Exception(ErrorStatus errorStatus, string message) : base(errorStatus + ": " + message) { }
     }
 
     [Flags]
     public enum CommandFlags
     {
         Modal = 0,
-        Transparent = 1,
-        UsePickSet = 2,
-        Redraw = 4,
-        Session = 0x200000
+        UsePickSet = 2
     }
 
     [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
     public sealed class CommandMethodAttribute : Attribute
     {
-        public CommandMethodAttribute(string globalName) : this(null, globalName, CommandFlags.Modal) { }
+        public CommandMethodAttribute(string groupName, string globalName, CommandFlags flags) { GlobalName = globalName; }
 
-        public CommandMethodAttribute(string groupName, string globalName, CommandFlags flags)
-        {
-            GroupName = groupName;
-            GlobalName = globalName;
-            Flags = flags;
-        }
-
-        public string GroupName { get; }
+        /// <summary>The name a host registers the command under.</summary>
         public string GlobalName { get; }
-        public CommandFlags Flags { get; }
     }
 
     /// <summary>Names the class a host creates and initialises when it loads the assembly.</summary>
@@ -111,10 +92,6 @@ namespace Autodesk.AutoCAD.Runtime
 
         internal Type Type { get; }
 
-        public string Name => Type.Name;
-
-        public string DxfName => Type.Name.ToUpperInvariant();
-
         public static RXClass GetClass(Type type)
         {
             lock (Classes)
@@ -123,8 +100,6 @@ namespace Autodesk.AutoCAD.Runtime
                 return c;
             }
         }
-
-        public bool IsDerivedFrom(RXClass other) => other.Type.IsAssignableFrom(Type);
 
         public void AddX(RXClass protocolClass, object extension) => _extensions[protocolClass] = extension;
 

@@ -17,8 +17,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public bool Has(string key) => Find(key) != null;
 
-        public bool Has(ObjectId id) => Live.Contains(id);
-
         public ObjectId this[string key]
         {
             get
@@ -76,14 +74,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public class BlockTableRecord : SymbolTableRecord, IEnumerable<ObjectId>
     {
         public const string ModelSpace = "*Model_Space";
-        public const string PaperSpace = "*Paper_Space";
 
         private List<ObjectId> _entities = new List<ObjectId>();
 
         public bool Explodable { get; set; } = true;
         public BlockScaling BlockScaling { get; set; }
         public AnnotativeStates Annotative { get; set; }
-        public bool IsLayout => Name == ModelSpace || Name == PaperSpace;
 
         /// <summary>Adds the entity to the database, owned by this block.</summary>
         public ObjectId AppendEntity(Entity entity)
@@ -106,12 +102,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public Color Color { get; set; } = Color.FromColorIndex(ColorMethod.ByAci, 7);
         public Transparency Transparency { get; set; }
         public bool IsOff { get; set; }
-        public bool IsFrozen { get; set; }
         public bool IsLocked { get; set; }
         public ObjectId LinetypeObjectId { get; set; }
         public ObjectId MaterialId { get; set; }
-        public LineWeight LineWeight { get; set; } = LineWeight.ByLineWeightDefault;
-        public string Description { get; set; }
     }
 
     /// <summary>A named view: where the screen looks. There is no screen, so it is only kept.</summary>
@@ -123,7 +116,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public Geometry.Vector3d ViewDirection { get; set; } = Geometry.Vector3d.ZAxis;
     }
 
-    public class LinetypeTableRecord : SymbolTableRecord { }
+    internal sealed class LinetypeTableRecord : SymbolTableRecord { }
 
     public class TextStyleTableRecord : SymbolTableRecord
     {
@@ -132,9 +125,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public double ObliquingAngle { get; set; }
         public bool IsVertical { get; set; }
         public AnnotativeStates Annotative { get; set; }
-        public string FileName { get; set; } = "txt";
         public Autodesk.AutoCAD.GraphicsInterface.FontDescriptor Font { get; set; }
-        public bool PaperOrientation { get; private set; }
+        private bool PaperOrientation { get; set; }
 
         public void SetPaperOrientation(bool value) => PaperOrientation = value;
     }

@@ -10,9 +10,7 @@ namespace Autodesk.AutoCAD.Windows
 {
     public enum DockSides
     {
-        None = 0,
-        Left = 0x1000,
-        Right = 0x2000
+        None = 0
     }
 
     public enum StateEventIndex
@@ -38,16 +36,9 @@ namespace Autodesk.AutoCAD.Windows
         private readonly List<System.Windows.Forms.Control> _palettes = new List<System.Windows.Forms.Control>();
         private bool _visible;
 
-        public PaletteSet(string name, Guid toolId)
-        {
-            Name = name;
-            Id = toolId;
-        }
+        public PaletteSet(string name, Guid toolId) { }
 
-        public string Name { get; set; }
-        public Guid Id { get; }
         public DockSides Dock { get; set; }
-        public int Count => _palettes.Count;
 
         public bool Visible
         {
