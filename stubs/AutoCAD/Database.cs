@@ -60,7 +60,18 @@ namespace Autodesk.AutoCAD.DatabaseServices
     /// <summary>The working database a host hands to code that does not name a document.</summary>
     public abstract class HostApplicationServices
     {
-        public static Database WorkingDatabase { get; set; }
+        /// <summary>The database of the active document, once the host's application is up.</summary>
+        public static Database WorkingDatabase
+        {
+            get
+            {
+                if (_working == null) _ = ApplicationServices.Application.DocumentManager;
+                return _working;
+            }
+            set => _working = value;
+        }
+
+        private static Database _working;
 
         public static HostApplicationServices Current { get; } = new DefaultServices();
 

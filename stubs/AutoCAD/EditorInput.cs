@@ -200,7 +200,7 @@ namespace Autodesk.AutoCAD.EditorInput
         {
             if (!string.IsNullOrEmpty(message)) Console.Write(message);
             var answer = Answers.Count > 0 ? Answers.Dequeue() : null;
-            Console.WriteLine(answer == null ? " *Cancel*" : " " + answer);
+            Console.WriteLine(answer == null ? " *Cancel*" : answer is Array a ? $" {a.Length} object(s)" : " " + answer);
             return answer;
         }
 
