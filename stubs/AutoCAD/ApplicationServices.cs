@@ -63,10 +63,6 @@ namespace Autodesk.AutoCAD.ApplicationServices
             Application.RunCommand(name);
             CommandEnded?.Invoke(this, new CommandEventArgs(name));
         }
-
-        /// <summary>Lets a host report a command that was cancelled or failed.</summary>
-        internal void OnCommandStopped(string name, bool failed) =>
-            (failed ? CommandFailed : CommandCancelled)?.Invoke(this, new CommandEventArgs(name));
     }
 
     /// <summary>The open documents; the host starts with one, which is the active one.</summary>
