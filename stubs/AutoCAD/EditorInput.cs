@@ -1,7 +1,8 @@
 // Stand-in for the CAD host's editor (not the real API): messages go to the console, and each
 // prompt takes the next answer a host or test has queued in Editor.Answers (an empty queue, or
 // a queued null, cancels the prompt). Answers: Point3d for points, ObjectId for entities,
-// ObjectId[] for selections, int for integers, string for a keyword.
+// ObjectId[] for selections, int for integers, a keyword's name for a keyword, and an empty
+// string for Enter where the prompt allows none.
 using System;
 using System.Collections.Generic;
 using System.Linq;
