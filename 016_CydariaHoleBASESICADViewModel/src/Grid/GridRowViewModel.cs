@@ -1,6 +1,5 @@
 namespace Cydaria.HoleBASESI_CAD.ViewModel.Grid
 {
-    using Cydaria.HoleBASESI_CAD.ViewModel.Common.Collections.Comparers;
     using Cydaria.HoleBASESI_CAD.ViewModel.PropertyView;
 
     /// <summary>

@@ -8,7 +8,6 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Modelling
     using System.Windows.Media;
     using Autodesk.AutoCAD.ApplicationServices;
     using Cydaria.HoleBASESI_CAD.Manager.Document;
-    using Model.Modelling;
     using Autodesk.AutoCAD.DatabaseServices;
     using AcadCommon;
     using Autodesk.AutoCAD.Geometry;

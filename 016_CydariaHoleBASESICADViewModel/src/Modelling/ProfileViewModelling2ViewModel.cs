@@ -8,18 +8,16 @@ using Autodesk.Civil.DatabaseServices.Styles;
 using Cydaria.HoleBASESI_CAD.Manager.Common;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
 using Cydaria.HoleBASESI_CAD.Manager.DrawingInteractions;
-using Cydaria.HoleBASESI_CAD.Manager.Exceptions;
 using Cydaria.HoleBASESI_CAD.Manager.ExtendedTransactions;
 using Cydaria.HoleBASESI_CAD.Manager.Extensions;
-using Cydaria.HoleBASESI_CAD.Manager.Extensions.Civil;
 using Cydaria.HoleBASESI_CAD.Manager.Modelling;
+using EditCrossSection = Cydaria.HoleBASESI_CAD.Manager.Modelling.EditCrossSection;
 using Cydaria.HoleBASESI_CAD.Manager.Profiles;
 using Cydaria.HoleBASESI_CAD.Manager.Strata;
 using Cydaria.HoleBASESI_CAD.Manager.Strips;
 using Cydaria.HoleBASESI_CAD.Manager.Style;
-using Cydaria.HoleBASESI_CAD.Model.Entities;
-using Cydaria.HoleBASESI_CAD.Model.Enum;
 using Cydaria.HoleBASESI_CAD.Resources;
+using UI = Cydaria.HoleBASESI_CAD.Resources.UI;
 using Cydaria.HoleBASESI_CAD.ViewModel.Common.Interaction;
 using Cydaria.HoleBASESI_CAD.ViewModel.ServiceInterfaces;
 using Cydaria.Shared.Utilities;
@@ -1201,7 +1199,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Modelling
                     message = String.Format(UI.Modelling.ProfileModellingView.ResetEditsMultipleStrataMessage, names, strataNames.Count());
                 }
 
-                if (Interactions.ShowMessage(null, message, MessageType.Question) == DialogResult.Yes)
+                if (Interactions.ShowMessage(null, message, MessageType.Question) == MessageResult.Yes)
                 {
                     using (new UndoManager("Reset", _sessionId))
                     {

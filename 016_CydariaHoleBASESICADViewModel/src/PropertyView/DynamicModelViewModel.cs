@@ -15,7 +15,6 @@ using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Units;
 using Cydaria.HolebaseSI.Model.Dynamic;
 using Cydaria.HolebaseSI.Model.Model;
-using Telerik.Windows.Data;
 
 namespace Cydaria.HoleBASESI_CAD.ViewModel.PropertyView
 {

@@ -9,7 +9,7 @@ using Cydaria.HolebaseSI.Model.Common.IO;
 using Cydaria.HolebaseSI.Model.Documents;
 using Cydaria.HoleBASESI_CAD.ViewModel.Common;
 using Cydaria.HoleBASESI_CAD.ViewModel.Common.Interaction;
-using Cydaria.HoleBASESI_CAD.Resources.UI.GeotechnicalStyle.TemplateManagerView;
+using Cydaria.HoleBASESI_CAD.Resources.UI.GeotechnicalStyle;
 
 namespace Cydaria.HoleBASESI_CAD.ViewModel.GeotechnicalStyles.Templates
 {

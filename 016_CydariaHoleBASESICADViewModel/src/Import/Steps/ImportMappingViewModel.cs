@@ -1,8 +1,4 @@
-using Cydaria.HoleBASESI_CAD.Resources.UI.Import.Mapping;
-using Cydaria.HolebaseSI.Model.ClientMappingValidation;
 using Cydaria.HolebaseSI.Model.Import;
-using Cydaria.HolebaseSI.Model.Import.FileImport;
-using Cydaria.HolebaseSI.Model.Import.Format;
 
 namespace Cydaria.HoleBASESI_CAD.ViewModel.Import.Steps
 {
