@@ -24,7 +24,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Import
         {
             // Null is rejected with ImportException rather than an ArgumentNullException; an empty
             // set gives a table with the four columns and no rows.
-            if (entries == null) { throw new ImportException(ImportException.Type.InvalidParam, "entries"); }
+            if (entries == null) { throw new ImportException(ImportException.Type.ArgumentNull, "entries"); }
 
             DataTable table = new DataTable();
             // The column order here must match the order of values in each row added below.

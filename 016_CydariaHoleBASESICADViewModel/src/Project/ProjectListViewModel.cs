@@ -65,7 +65,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Project
 					typeof(ViewProjectUser).Name,
 					ModelNames.GetPropertyName<ViewProjectUser>(x => x.uui_User));
 				ProjectGrid.PreFilters.Filters.Add(
-					new Filter(propertyDefinitionUserId, Operator.Equal, ServiceLocator.Manager.Auth.CurrentUserId));
+					new Filter(propertyDefinitionUserId, Operator.Equals, ServiceLocator.Manager.Auth.CurrentUserId));
 
 				//add ascending order by ProjectId
 				var projectIdPropertyDefinition = ServiceLocator.CPM.Model.GetProperty("Project", "ProjectID");

@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
-using Cydaria.HolebaseSI.Model.Import.Export;
 using Cydaria.HolebaseSI.Model.Import.Validation;
 using Cydaria.HolebaseSI.Manager.Import.Validation;
 using System.Windows.Data;

@@ -1,5 +1,6 @@
 using Cydaria.HolebaseSI.Manager.ConfigurationPack;
 using Cydaria.HolebaseSI.Manager.Import;
+using IOC = Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.Import;
 using Cydaria.HolebaseSI.Model.Project;
@@ -119,7 +120,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Import.Steps
         {
             if (options == null)
             {
-                throw new HolebaseSI.Manager.Import.ImportException(HolebaseSI.Manager.Import.ImportException.Type.UnspecifiedOptions, "importPreparationResult");
+                throw new HolebaseSI.Manager.Import.ImportException(HolebaseSI.Manager.Import.ImportException.Type.ArgumentNull, "importPreparationResult");
             }
 
             // Stored as a reference, so ImportDocuments reads and writes the wizard's own options,

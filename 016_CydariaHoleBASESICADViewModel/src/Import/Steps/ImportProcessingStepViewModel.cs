@@ -1,5 +1,6 @@
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.Import.Common;
+using IOC = Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HoleBASESI_CAD.Resources.UI.Import;
 using System;
 using System.Collections.Generic;

@@ -102,7 +102,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Profile.Wizard
 
                     // Switching to buffer mode rebuilds the selection from the current distance,
                     // dropping any locations picked by hand.
-                    if (_locationsSelected == SelectedOption.Buffer)
+                    if (_locationsSelected == SelectedOption.ByBuffer)
                     {
                         SetEmptyGrid();
                     }
@@ -390,7 +390,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Profile.Wizard
 
             // The buffer is saved only in buffer mode with a positive distance; otherwise null
             // marks the view as drawing-picked, and Dynamic and ShowBuffer are saved either way.
-            if (LocationsSelected == SelectedOption.Buffer && _buffer.HasValue && _buffer.Value > 0)
+            if (LocationsSelected == SelectedOption.ByBuffer && _buffer.HasValue && _buffer.Value > 0)
             {
                 _options.StripsOptions.Buffer = Buffer;
                 _options.StripsOptions.Dynamic = _dynamic;
