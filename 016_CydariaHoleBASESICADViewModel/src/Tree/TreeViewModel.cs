@@ -4,17 +4,14 @@ using Cydaria.HoleBASESI_CAD.ViewModel.Grid;
 using Cydaria.HolebaseSI.Manager.Auth;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
-using Cydaria.HolebaseSI.Manager.Config;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Manager.Tree;
 using Cydaria.HolebaseSI.Model.Common;
-using Cydaria.HolebaseSI.Model.Common.Exceptions;
 using Cydaria.HolebaseSI.Model.Common.Searching;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Grid;
 using Cydaria.HolebaseSI.Model.Dynamic;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Tree;
-using Cydaria.HolebaseSI.Model.SecurityManagement;
 using Cydaria.HolebaseSI.Model.Tree;
 using System;
 using System.Collections.Generic;
@@ -533,7 +530,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tree
             {
                 // An expanded folder's children are skipped here. Collapsed folders and
                 // non-folders are recursed into.
-                if (item.Node.NodeDefinition.NodeType != TreeNodeDefinition.NodeTypes.Folder || !item.Expanded)
+                if (item.Node.NodeDefinition.NodeType != TreeNodeDefinition.NodeTypes.folder || !item.Expanded)
                 {
                     for (int i = 0; i < item.ChildNodes.Count; i++)
                     {
@@ -563,7 +560,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tree
                 // handler as args.Error.
                 if (rootTreeNode == null)
                 {
-                    throw new TreeException(TreeException.ErrorType.NodeIsNull, "Root tree node is null");
+                    throw new TreeException(TreeException.ErrorType.NullNode, "Root tree node is null");
                 }
 
                 foreach (TreeNode node in rootTreeNode.TreeNodes)
@@ -829,7 +826,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tree
             {
                 // Once a collapsed folder is reached, refreshCount stays false for the rest of its
                 // children. Filters are still assigned, but no counts are refreshed.
-                if (item.Node != null && item.Node.NodeDefinition.NodeType == TreeNodeDefinition.NodeTypes.Folder && !item.Expanded)
+                if (item.Node != null && item.Node.NodeDefinition.NodeType == TreeNodeDefinition.NodeTypes.folder && !item.Expanded)
                 {
                     refreshCount = false;
                 }
