@@ -62,7 +62,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.PropertyView
 
         public string DisplayFormatRaw => _propertyDefinitionMetadata.DisplayFormatRaw;
 
-        public DisplayType DisplayType => _propertyDefinitionMetadata.DisplayType ?? DisplayType.DefaultControl;
+        public DisplayType DisplayType => _propertyDefinitionMetadata.DisplayType ?? DisplayType.None;
 
         /// <summary>
         /// This is queried again on every read. The filter takes the values of the other parent key

@@ -1,0 +1,173 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using Autodesk.AutoCAD.DatabaseServices;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
+using Cydaria.HoleBASESI_CAD.Manager.Document;
+using Cydaria.HoleBASESI_CAD.Manager.Strata;
+using Cydaria.HoleBASESI_CAD.Model.Strata;
+using Cydaria.HoleBASESI_CAD.ViewModel.ServiceInterfaces;
+
+namespace Cydaria.HoleBASESI_CAD.ViewModel.Strata
+{
+	/// <summary>
+	/// The strata palette: the project's strata by the chosen geology property, each with its
+	/// surfaces in the drawing, and the strata of the drawing that the project no longer has. It
+	/// follows the drawing's changes while visible, and asks for a stratum's locations to be
+	/// listed.
+	/// </summary>
+	public class StrataManagerViewModel : HBViewModel, IDisposable
+	{
+		private INotifications _notifications;
+		private readonly IStrataPaletteManager _manager;
+		private PropertyDefinition _selectedBand;
+		private bool _isVisible = true;
+		private bool _refreshRequired;
+		private RelayCommand _refreshCommand;
+
+		public StrataManagerViewModel(INotifications notifications, IStrataPaletteManager manager)
+		{
+			_notifications = notifications;
+			_manager = manager;
+			Strata = new ObservableCollection<StratumViewModel>();
+			_notifications.StrataChanged += StrataChanged;
+
+			Bands = (_manager.GetGeologyPickLists() ?? Enumerable.Empty<PropertyDefinition>()).ToList();
+			string bandBy;
+			using (DocumentManager.Document.LockDocument())
+			{
+				bandBy = DocumentManager.GetBandByProperty();
+			}
+			_selectedBand = Bands.FirstOrDefault(x => x.PropertyName == bandBy) ?? Bands.FirstOrDefault();
+			Refresh();
+		}
+
+		public event EventHandler<StratumLocationsEventArgs> StratumLocationsLoadRequested;
+
+		public event EventHandler<StratumLocationsEventArgs> StratumLocationsReloadRequested;
+
+		public ObservableCollection<StratumViewModel> Strata { get; private set; }
+
+		public IList<PropertyDefinition> Bands { get; private set; }
+
+		public PropertyDefinition SelectedBand
+		{
+			get { return _selectedBand; }
+			set
+			{
+				if (SetProperty(ref _selectedBand, value))
+				{
+					Refresh();
+				}
+			}
+		}
+
+		/// <summary>
+		/// While hidden, changes of the drawing are only noted; the list is read again once shown.
+		/// </summary>
+		public bool IsVisible
+		{
+			get { return _isVisible; }
+			set
+			{
+				if (SetProperty(ref _isVisible, value) && value && _refreshRequired)
+				{
+					Refresh();
+				}
+			}
+		}
+
+		public RelayCommand RefreshCommand
+		{
+			get { return _refreshCommand ?? (_refreshCommand = new RelayCommand(Refresh)); }
+		}
+
+		public void Refresh()
+		{
+			_refreshRequired = false;
+			Dictionary<Guid, List<ExistingStratumSurface>> surfaces;
+			using (DocumentManager.Document.LockDocument())
+			using (Transaction transaction = DocumentManager.Database.TransactionManager.StartTransaction())
+			{
+				surfaces = StrataManager.GetStrataSurfaces(transaction);
+				transaction.Commit();
+			}
+
+			var strata = new List<StratumViewModel>();
+			if (_selectedBand != null)
+			{
+				foreach (var group in StrataManager.GetStrataGroups(_selectedBand, null))
+				{
+					List<ExistingStratumSurface> stratumSurfaces;
+					surfaces.TryGetValue(group.TypePickList, out stratumSurfaces);
+					strata.Add(new StratumViewModel(group, _selectedBand, stratumSurfaces,
+						stratumSurfaces == null ? StratumState.None : stratumSurfaces.Any(x => x.OutOfDate) ? StratumState.OutOfDate : StratumState.UpToDate,
+						OnLocationsRequested));
+					surfaces.Remove(group.TypePickList);
+				}
+			}
+
+			// Strata drawn earlier whose type the project no longer has are still listed, so they
+			// can be hidden.
+			foreach (var stratum in surfaces)
+			{
+				var geology = new GeologyLayer { Type = GetName(stratum.Value), TypePickList = stratum.Key };
+				strata.Add(new StratumViewModel(geology, null, stratum.Value, StratumState.NotFound, OnLocationsRequested));
+			}
+
+			Strata.Clear();
+			foreach (var stratum in strata.OrderBy(x => x.Name))
+			{
+				Strata.Add(stratum);
+			}
+		}
+
+		public void Dispose()
+		{
+			if (_notifications != null)
+			{
+				_notifications.StrataChanged -= StrataChanged;
+				_notifications = null;
+			}
+		}
+
+		private void StrataChanged(object sender, EventArgs e)
+		{
+			if (_isVisible)
+			{
+				Refresh();
+			}
+			else
+			{
+				_refreshRequired = true;
+			}
+		}
+
+		private void OnLocationsRequested(StratumViewModel stratum, bool reload)
+		{
+			var handler = reload ? StratumLocationsReloadRequested : StratumLocationsLoadRequested;
+			handler?.Invoke(this, new StratumLocationsEventArgs(GetOptions(stratum)));
+		}
+
+		private static StratumLocationsOptions GetOptions(StratumViewModel stratum)
+		{
+			return new StratumLocationsOptions
+			{
+				GeologyType = stratum.Name,
+				Filters = new GeologyLocationFilters { Filter = stratum.GetFilter(), PreFilter = DocumentManager.SelectedLocationGroupsFilter },
+				Surfaces = stratum.GetSurfaceGroups()
+			};
+		}
+
+		/// <summary>
+		/// A surface is named after its stratum and side, for example "Clay - Top".
+		/// </summary>
+		private static string GetName(List<ExistingStratumSurface> surfaces)
+		{
+			string name = surfaces.First().SurfaceName ?? string.Empty;
+			int separator = name.LastIndexOf(" - ", StringComparison.Ordinal);
+			return separator > 0 ? name.Substring(0, separator) : name;
+		}
+	}
+}
