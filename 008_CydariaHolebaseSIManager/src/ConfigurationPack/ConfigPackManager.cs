@@ -25,15 +25,11 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
-using Cydaria.HolebaseSI.Model.GridConfiguration;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Form;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;
-using Cydaria.HolebaseSI.Manager.ConfigurationPack.PickListGroup;
-using Cydaria.HolebaseSI.Manager.ConfigurationPack.Units;
 using Cydaria.HolebaseSI.Model.Documents;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Tree;
-using Cydaria.HolebaseSI.Model.Vectory;
 using PickListItem = Cydaria.HolebaseSI.Model.PickList;
 
 namespace Cydaria.HolebaseSI.Manager.ConfigurationPack

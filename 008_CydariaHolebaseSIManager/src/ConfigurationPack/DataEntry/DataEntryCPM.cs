@@ -8,7 +8,6 @@ using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model;
-using Cydaria.HolebaseSI.Model.Archive;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.DataEntry;

@@ -11,6 +11,7 @@ using Cydaria.HolebaseSI.Model.ConfigurationPack.Geology;
 using Cydaria.HolebaseSI.Model.Persistance;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HoleBASESI.CoreResources;
+using ValidationMessages = Cydaria.HoleBASESI.CoreResources.ValidationMessages;
 
 namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Geology
 {

@@ -15,7 +15,6 @@ using NHibernate.Criterion;
 using PickList=Cydaria.HolebaseSI.Model.PickList;
 using Document=Cydaria.HolebaseSI.Model.Documents.Document;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Import;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.PropertyMapping;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.PickListGroup;
 using SQLProjection=Cydaria.HolebaseSI.Model.Persistance.SQLProjection;
 

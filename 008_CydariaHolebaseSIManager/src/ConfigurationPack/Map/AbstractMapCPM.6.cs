@@ -1,14 +1,12 @@
 using System.Collections.Generic;
 using System.Linq;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
-using Cydaria.HolebaseSI.Manager.ExtensionMethods;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.Common.Searching;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.Dynamic;
-using Cydaria.HolebaseSI.Model.Linq;
 using Cydaria.HolebaseSI.Model.Map;
 
 namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Map

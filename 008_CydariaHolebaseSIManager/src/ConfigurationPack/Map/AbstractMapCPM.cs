@@ -5,7 +5,6 @@ using System.Net;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.Dynamic;
-using Cydaria.HolebaseSI.Model.Location;
 using Cydaria.HolebaseSI.Model.Map;
 using Cydaria.HolebaseSI.Model.Project;
 using NHibernate;

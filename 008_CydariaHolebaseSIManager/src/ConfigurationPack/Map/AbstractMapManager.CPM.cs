@@ -12,9 +12,7 @@ using LZ4Sharp;
 using NHibernate.Criterion;
 using Logger = Cydaria.HolebaseSI.Manager.Common.Logging.Log;
 using System.Web;
-using Cydaria.HolebaseSI.Manager.Common.NCalc;
 using Cydaria.HolebaseSI.Model.Common.Validation;
-using Cydaria.HolebaseSI.Model.UnitsOfMeasure;
 using ThinkGeo.MapSuite.Core;
 using System.Collections.Generic;
 

@@ -13,8 +13,6 @@ using Cydaria.HolebaseSI.Model.Map;
 using NHibernate;
 using NHibernate.Criterion;
 using Cydaria.HoleBASESI.CoreResources.UI.Map;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.Datastore;
-using Cydaria.HoleBASESI.CoreResources.StringTable;
 
 namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Map
 {

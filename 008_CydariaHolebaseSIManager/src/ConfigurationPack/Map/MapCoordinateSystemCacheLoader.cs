@@ -1,5 +1,4 @@
 using System;
-using Cydaria.HolebaseSI.Manager.Cache;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 

@@ -4,9 +4,7 @@ using System.Linq;
 using System.Xml;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
 using Cydaria.HolebaseSI.Manager.Documents;
-using Cydaria.HolebaseSI.Manager.Environment;
 using Cydaria.HolebaseSI.Manager.IOC;
-using Cydaria.HolebaseSI.Manager.ConfigurationPack.Persistence;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
@@ -15,7 +13,6 @@ using Cydaria.HolebaseSI.Model.ConfigurationPack.MasterTemplate;
 using Cydaria.HolebaseSI.Model.Documents;
 using Cydaria.HoleBASESI.CoreResources.ValidationMessages.CPM;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions;
-using Cydaria.HolebaseSI.Model.Base.Persistence;
 
 namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.MasterTemplate
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
-using Cydaria.HolebaseSI.Manager.DataModel;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model;
@@ -11,7 +10,6 @@ using Cydaria.HolebaseSI.Model.Common;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
-using Cydaria.HolebaseSI.Model.DataModel;
 using log4net;
 using BooleanExpression = Cydaria.HolebaseSI.Model.ConfigurationPack.Model.BooleanExpression;
 

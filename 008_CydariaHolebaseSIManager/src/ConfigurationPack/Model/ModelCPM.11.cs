@@ -11,20 +11,11 @@ using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Reporting;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Reporting.Graphing;
-using Cydaria.HolebaseSI.Model.Reporting.Graphing;
 using Cydaria.HolebaseSI.Manager.Auth;
-using Cydaria.HolebaseSI.Manager.Core;
-using Cydaria.HolebaseSI.Manager.Reporting.Graphing;
-using Cydaria.HolebaseSI.Manager.Reporting.Graphing.Interfaces;
-using Cydaria.HolebaseSI.Manager.NhibernateMapping;
-using Cydaria.HolebaseSI.Manager.NhibernateMapping.Model;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model.Auth;
 using Cydaria.HolebaseSI.Model.Common;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Grid;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.Query;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.Rule;
-using Cydaria.HolebaseSI.Model.Custom;
 using Cydaria.HolebaseSI.Model.Documents;
 
 namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model

@@ -1,11 +1,7 @@
 using System.Collections.Generic;
-using Cydaria.HolebaseSI.Manager.Data.Project;
 using Cydaria.HolebaseSI.Manager.IOC;
-using Cydaria.HolebaseSI.Manager.Logging;
 using System.Linq;
-using Cydaria.HolebaseSI.Manager.ConfigurationPack.ModelChangeClasses;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
-using Cydaria.HolebaseSI.ModelChanges;
 
 namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
 {
@@ -13,13 +9,8 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
     using log4net;
     using FileIOPermission = System.Security.Permissions.FileIOPermission;
     using FileIOPermissionAccess = System.Security.Permissions.FileIOPermissionAccess;
-    using Cydaria.HoleBASESI.CoreResources.Logging;
     using Cydaria.HolebaseSI.Manager.Common;
-    using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model.FailedLoadingClasses;
-    using Cydaria.HolebaseSI.Manager.ConfigurationPack.ModelDefinitionClasses;
-    using Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLStorage.ModelV5;
     using Cydaria.HolebaseSI.Manager.Persistance;
-    using Cydaria.HolebaseSI.Manager.ReportWriter.FilterWriterClasses;
     using Cydaria.HolebaseSI.Model.Common.Validation;
     using Cydaria.HolebaseSI.Model.ConfigurationPack;
 

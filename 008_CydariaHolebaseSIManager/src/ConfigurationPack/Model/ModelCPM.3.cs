@@ -9,6 +9,7 @@ using Cydaria.HolebaseSI.Model.Security;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HoleBASESI.CoreResources;
+using ValidationMessages = Cydaria.HoleBASESI.CoreResources.ValidationMessages;
 using Cydaria.HolebaseSI.Model;
 
 namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model

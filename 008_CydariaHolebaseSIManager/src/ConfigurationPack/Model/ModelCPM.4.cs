@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Grid;
-using Cydaria.HolebaseSI.Model.Calculations;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model.Common;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Tree;
@@ -15,9 +14,6 @@ using Cydaria.HolebaseSI.Model.ConfigurationPack.XMLMapping;
 using Cydaria.HolebaseSI.Manager.Import;
 using System.Linq.Expressions;
 using Cydaria.HolebaseSI.Manager.Common;
-using Cydaria.HolebaseSI.Model.Common.Modelling;
-using Cydaria.HolebaseSI.Model.CPM.QuickList;
-using Cydaria.HolebaseSI.Manager.Common.Extensions;
 using System.Collections.Concurrent;
 
 namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model

@@ -7,14 +7,9 @@ using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using NHibernate.Criterion;
 using Cydaria.HolebaseSI.Model.Common.Validation;
-using Cydaria.HolebaseSI.Model.Common.CustomTacks;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
-using Cydaria.HolebaseSI.Model.WorkflowPack.Model;
 using Cydaria.HolebaseSI.Model.Common;
 using Cydaria.HolebaseSI.Model;
-using Cydaria.HolebaseSI.Model.WorkflowPack;
-using Cydaria.HolebaseSI.Manager.DataFactory.NHibernate;
-using Cydaria.HolebaseSI.DataFactory.NHibernate.Interfaces;
 
 namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
 {

@@ -14,7 +14,6 @@ using Cydaria.HolebaseSI.Model.ConfigurationPack.QuickList;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Tree;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Units;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.XMLMapping;
-using Cydaria.Shared.Utilities.Extensions;
 using NHibernate;
 
 namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 
-using Cydaria.HolebaseSI.Manager.BusinessLayer;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
-using Cydaria.HolebaseSI.Manager.Helpers.Common;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model;

@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 
-using Cydaria.HolebaseSI.Cache.LocalCache.DataTypes;
-using Cydaria.HolebaseSI.Common.Utilities;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions;
-using Cydaria.HolebaseSI.Manager.Helpers.Common;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model;

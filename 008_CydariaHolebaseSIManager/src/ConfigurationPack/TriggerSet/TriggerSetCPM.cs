@@ -20,7 +20,6 @@ using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.TriggerSet;
-using Cydaria.HolebaseSI.Model.Core;
 using Cydaria.HolebaseSI.Model.Dynamic;
 
 namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.TriggerSet

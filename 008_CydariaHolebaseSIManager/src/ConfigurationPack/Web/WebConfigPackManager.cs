@@ -2,7 +2,6 @@ using Cydaria.HoleBASESI.Web.Model;
 using Cydaria.HoleBASESI.Web.Model.CPM;
 using Cydaria.HoleBASESI.Web.SDK;
 using Cydaria.HoleBASESI.Web.SDK.Configuration.ConfigurationPack;
-using Cydaria.HoleBASESI.Web.SDK.StorageSystem.Documents;
 using Cydaria.HoleBASESI.Web.SDK.Transfer.Documents;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model.Common.Validation;

@@ -1,8 +1,6 @@
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
-using Cydaria.HolebaseSI.Manager.Common.Extensions;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;
-using Cydaria.HolebaseSI.Manager.ConfigurationPack.Services.Abstract;
 using Cydaria.HolebaseSI.Manager.Import.Mapping;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;

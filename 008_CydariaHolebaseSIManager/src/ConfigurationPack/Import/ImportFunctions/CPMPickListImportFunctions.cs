@@ -1,5 +1,4 @@
 using Cydaria.HolebaseSI.Model.Common.Validation;
-using Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.Interfaces;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;

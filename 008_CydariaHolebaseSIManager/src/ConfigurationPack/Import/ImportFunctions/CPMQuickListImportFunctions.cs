@@ -1,5 +1,5 @@
 using System.Linq;
-using Cydaria.HolebaseSI.Manager.IOC.ServiceLocator;
+using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Import;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.PickListGroup;

@@ -4,12 +4,7 @@ using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model.Common;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Import;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.PrintTemplates;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.Forms;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Grid;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.CustomActions;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.CalcFunctions.Common;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.CalcFunctions.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.VectorSymbols;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 

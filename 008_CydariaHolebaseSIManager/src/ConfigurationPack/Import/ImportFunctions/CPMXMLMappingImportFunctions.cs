@@ -5,13 +5,9 @@ using System.Linq;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model.Common;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.Actions;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Import;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.PrintTemplates;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.Forms;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Grid;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.XMLMapping;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.CustomActions;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 
 namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
