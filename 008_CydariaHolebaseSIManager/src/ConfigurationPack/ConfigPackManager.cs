@@ -111,7 +111,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack
                     Expanded = true
                 };
                 rootNode.KeyId = new Guid("5787FBFE-BCC0-E311-988B-000C2969CA23");
-                rootNode.NodeType = TreeNodeDefinition.NodeTypes.Folder;
+                rootNode.NodeType = TreeNodeDefinition.NodeTypes.folder;
                 rootNode.Order = 1002M;
                 rootNode.ShowCount = false;
                 rootNode.Title = "Summary";
@@ -122,7 +122,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack
                     Expanded = true
                 };
                 ReportNode.KeyId = new Guid("EE86FBFE-BCC0-E311-988B-000C2969CA23");
-                ReportNode.NodeType = TreeNodeDefinition.NodeTypes.Folder;
+                ReportNode.NodeType = TreeNodeDefinition.NodeTypes.folder;
                 ReportNode.Order = 2000M;
                 ReportNode.ShowCount = false;
                 ReportNode.Title = "Reports";
@@ -133,7 +133,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack
                     Expanded = true
                 };
                 SavedSearchNode.KeyId = new Guid("F186FBFE-BCC0-E311-988B-000C2969CA23");
-                SavedSearchNode.NodeType = TreeNodeDefinition.NodeTypes.Folder;
+                SavedSearchNode.NodeType = TreeNodeDefinition.NodeTypes.folder;
                 SavedSearchNode.Order = 3000M;
                 SavedSearchNode.ShowCount = false;
                 SavedSearchNode.Title = "Saved Searches";
@@ -148,12 +148,12 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack
                 #endregion
 
                 #region Add Options
-                ServiceLocator.CPM.Option.SetOption(OptionKey.DateDisplayStringFullDateTime, "dd/MM/yyyy HH:mm:ss");
-                ServiceLocator.CPM.Option.SetOption(OptionKey.DateDisplayStringFullDate, "dd/MM/yyyy");
-                ServiceLocator.CPM.Option.SetOption(OptionKey.DateDisplayStringFullTime, "HH:mm:ss");
+                ServiceLocator.CPM.Option.SetOption(OptionKey.DateTimeFormat, "dd/MM/yyyy HH:mm:ss");
+                ServiceLocator.CPM.Option.SetOption(OptionKey.DateFormat, "dd/MM/yyyy");
+                ServiceLocator.CPM.Option.SetOption(OptionKey.TimeFormat, "HH:mm:ss");
 
-                ServiceLocator.CPM.Option.SetProjectTemplateOption(OptionKey.AttachmentsCSVSeparator, ",");
-                ServiceLocator.CPM.Option.SetProjectTemplateOption(OptionKey.AttachmentsCSVQuote, "\"");
+                ServiceLocator.CPM.Option.SetProjectTemplateOption(OptionKey.CSVDelimiter, ",");
+                ServiceLocator.CPM.Option.SetProjectTemplateOption(OptionKey.CSVQuoteCharacter, "\"");
                 #endregion
 
                 #region Add ValidationRules
@@ -1010,7 +1010,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack
         {
             EntityDefinition cpEntity = ServiceLocator.CPM.Model.GetEntity(typeof(ConfigPack).Name);
             return new Filter(ServiceLocator.CPM.Model.GetProperty(cpEntity, ModelNames.GetPropertyName<ConfigPack>(x => x.IsActive)),
-                Operator.Equal, true);
+                Operator.Equals, true);
         }
         #endregion
 

@@ -41,6 +41,15 @@ namespace Cydaria.HolebaseSI.Model.Documents
         webApiImportPreparationResults,
         webApiImportValidationResults,
         webApiImportPreparationData,
-        usernamePassword
+        usernamePassword,
+        Dictionary,
+        LogSearchExpression,
+        LogPickList,
+        LogPickListSet,
+        DroppedLogSession,
+        LogList,
+        PublishDescriptor,
+        MapTool,
+        CustomClient
     }
 }

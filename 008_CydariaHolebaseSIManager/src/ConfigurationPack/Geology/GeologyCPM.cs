@@ -363,17 +363,17 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Geology
             double lineThickness = 0;
             switch (lineWeight)
             {
-                // Each step up in weight adds 0.5: Thin 0.5, Light 1, Bold 1.5, Heavy 2.
+                // Each step up in weight adds 0.5: Thin 0.5, Double 1, Medium 1.5, Thick 2.
                 case LineWeight.Thin:
                     lineThickness = 0.5;
                     break;
-                case LineWeight.Light:
+                case LineWeight.Double:
                     lineThickness = 1;
                     break;
-                case LineWeight.Bold:
+                case LineWeight.Medium:
                     lineThickness = 1.5;
                     break;
-                case LineWeight.Heavy:
+                case LineWeight.Thick:
                     lineThickness = 2;
                     break;
                 // Weights with no case of their own are drawn at the Thin thickness of 0.5 and

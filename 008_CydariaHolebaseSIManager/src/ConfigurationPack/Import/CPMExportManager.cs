@@ -125,7 +125,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
             Dictionary<Type, List<CPMEntity>> logpicksets = ServiceLocator.Manager.Document.GetExportItems(DocumentType.LogPickListSet);
             Dictionary<Type, List<CPMEntity>> droppedLogSessions = ServiceLocator.Manager.Document.GetExportItems(DocumentType.DroppedLogSession);
             Dictionary<Type, List<CPMEntity>> logLists = ServiceLocator.Manager.Document.GetExportItems(DocumentType.LogList);
-            Dictionary<Type, List<CPMEntity>> reports = ServiceLocator.Manager.Document.GetExportItems(DocumentType.Report);
+            Dictionary<Type, List<CPMEntity>> reports = ServiceLocator.Manager.Document.GetExportItems(DocumentType.boreholeLog_templates);
             Dictionary<Type, List<CPMEntity>> publishDescriptors = ServiceLocator.Manager.Document.GetExportItems(DocumentType.PublishDescriptor);
             Dictionary<Type, List<CPMEntity>> mapTools = ServiceLocator.Manager.Document.GetExportItems(DocumentType.MapTool);
             Dictionary<Type, List<CPMEntity>> clients = ServiceLocator.Manager.Document.GetExportItems(DocumentType.CustomClient);

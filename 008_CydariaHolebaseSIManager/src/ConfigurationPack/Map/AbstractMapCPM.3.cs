@@ -102,7 +102,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Map
                     MaximumMapZoomLevel = tuple.Item2,
                     MinimumMapZoomLevel = tuple.Item1,
                     Name = "Labels",
-                    OffsetPosition = MapOffsetPosition.North,
+                    OffsetPosition = MapOffsetPosition.Top,
                     Offset = tuple.Item3,
                     OffsetUnit = ThinkGeo.MapSuite.Core.DistanceUnit.Meter,
                     Opacity = 255,
@@ -212,7 +212,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Map
                     MaximumMapZoomLevel = tuple.Item2,
                     MinimumMapZoomLevel = tuple.Item1,
                     Name = "Labels",
-                    OffsetPosition = MapOffsetPosition.North,
+                    OffsetPosition = MapOffsetPosition.Top,
                     Offset = tuple.Item3,
                     OffsetUnit = ThinkGeo.MapSuite.Core.DistanceUnit.Meter,
                     Opacity = 255,
@@ -289,7 +289,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Map
                 var mapLayerTheme = new AreaMapLayerTheme
                 {
                     Colour = "B91BE0",
-                    HatchStyle = HatchStyle.HorizontalAndVerticalCross,
+                    HatchStyle = HatchStyle.Cross,
                     Name = interestingKId.Name,
                     Opacity = 150,
                     OutlineColour = "B91BE0",

@@ -24,8 +24,8 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Map
         {
             return new[]
             {
-                Tuple.Create(MapZoomLevel.One, MapZoomLevel.Two, 8.0m, 1.0m, 5.0m),
-                Tuple.Create(MapZoomLevel.Three, MapZoomLevel.Four, 12.5m, 1.5m, 7.5m)
+                Tuple.Create(MapZoomLevel.Level01, MapZoomLevel.Level02, 8.0m, 1.0m, 5.0m),
+                Tuple.Create(MapZoomLevel.Level03, MapZoomLevel.Level04, 12.5m, 1.5m, 7.5m)
             };
         }
 
@@ -37,10 +37,10 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Map
         {
             return new[]
             {
-                Tuple.Create(MapZoomLevel.One, MapZoomLevel.Two, 8.0m, 6.0m, 10.0m),
-                Tuple.Create(MapZoomLevel.Three, MapZoomLevel.Four, 12.5m, 9.0m, 15.0m),
-                Tuple.Create(MapZoomLevel.Five, MapZoomLevel.Six, 20.0m, 18.0m, 25.0m),
-                Tuple.Create(MapZoomLevel.Seven, MapZoomLevel.Eight, 40.0m, 36.0m, 50.0m),
+                Tuple.Create(MapZoomLevel.Level01, MapZoomLevel.Level02, 8.0m, 6.0m, 10.0m),
+                Tuple.Create(MapZoomLevel.Level03, MapZoomLevel.Level04, 12.5m, 9.0m, 15.0m),
+                Tuple.Create(MapZoomLevel.Level05, MapZoomLevel.Level06, 20.0m, 18.0m, 25.0m),
+                Tuple.Create(MapZoomLevel.Level07, MapZoomLevel.Level08, 40.0m, 36.0m, 50.0m),
             };
         }
 
@@ -52,25 +52,25 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Map
         {
             return new[]
             {
-                Tuple.Create(MapZoomLevel.One, MapZoomLevel.One, 20.0m),
-                Tuple.Create(MapZoomLevel.Two, MapZoomLevel.Two, 36.0m),
-                Tuple.Create(MapZoomLevel.Three, MapZoomLevel.Three, 76.0m),
-                Tuple.Create(MapZoomLevel.Four, MapZoomLevel.Four, 150.0m),
-                Tuple.Create(MapZoomLevel.Five, MapZoomLevel.Five, 240.0m),
-                Tuple.Create(MapZoomLevel.Six, MapZoomLevel.Six, 300.0m),
-                Tuple.Create(MapZoomLevel.Seven, MapZoomLevel.Seven, 350.0m),
-                Tuple.Create(MapZoomLevel.Eight, MapZoomLevel.Eight, 400.0m),
-                Tuple.Create(MapZoomLevel.Nine, MapZoomLevel.Nine, 800.0m),
-                Tuple.Create(MapZoomLevel.Ten, MapZoomLevel.Ten, 1600.0m),
-                Tuple.Create(MapZoomLevel.Eleven, MapZoomLevel.Eleven, 2400.0m),
-                Tuple.Create(MapZoomLevel.Twelve, MapZoomLevel.Twelve, 4000.0m),
-                Tuple.Create(MapZoomLevel.Thirteen, MapZoomLevel.Thirteen, 5120.0m),
-                Tuple.Create(MapZoomLevel.Fourteen, MapZoomLevel.Fourteen, 10240.0m),
-                Tuple.Create(MapZoomLevel.Fifteen, MapZoomLevel.Fifteen, 20480.0m),
-                Tuple.Create(MapZoomLevel.Sixteen, MapZoomLevel.Sixteen, 41960.0m),
-                Tuple.Create(MapZoomLevel.Seventeen, MapZoomLevel.Seventeen, 81920.0m),
-                Tuple.Create(MapZoomLevel.Eighteen, MapZoomLevel.Eighteen, 163960.0m),
-                Tuple.Create(MapZoomLevel.Nineteen, MapZoomLevel.Twenty, 320000.0m),
+                Tuple.Create(MapZoomLevel.Level01, MapZoomLevel.Level01, 20.0m),
+                Tuple.Create(MapZoomLevel.Level02, MapZoomLevel.Level02, 36.0m),
+                Tuple.Create(MapZoomLevel.Level03, MapZoomLevel.Level03, 76.0m),
+                Tuple.Create(MapZoomLevel.Level04, MapZoomLevel.Level04, 150.0m),
+                Tuple.Create(MapZoomLevel.Level05, MapZoomLevel.Level05, 240.0m),
+                Tuple.Create(MapZoomLevel.Level06, MapZoomLevel.Level06, 300.0m),
+                Tuple.Create(MapZoomLevel.Level07, MapZoomLevel.Level07, 350.0m),
+                Tuple.Create(MapZoomLevel.Level08, MapZoomLevel.Level08, 400.0m),
+                Tuple.Create(MapZoomLevel.Level09, MapZoomLevel.Level09, 800.0m),
+                Tuple.Create(MapZoomLevel.Level10, MapZoomLevel.Level10, 1600.0m),
+                Tuple.Create(MapZoomLevel.Level11, MapZoomLevel.Level11, 2400.0m),
+                Tuple.Create(MapZoomLevel.Level12, MapZoomLevel.Level12, 4000.0m),
+                Tuple.Create(MapZoomLevel.Level13, MapZoomLevel.Level13, 5120.0m),
+                Tuple.Create(MapZoomLevel.Level14, MapZoomLevel.Level14, 10240.0m),
+                Tuple.Create(MapZoomLevel.Level15, MapZoomLevel.Level15, 20480.0m),
+                Tuple.Create(MapZoomLevel.Level16, MapZoomLevel.Level16, 41960.0m),
+                Tuple.Create(MapZoomLevel.Level17, MapZoomLevel.Level17, 81920.0m),
+                Tuple.Create(MapZoomLevel.Level18, MapZoomLevel.Level18, 163960.0m),
+                Tuple.Create(MapZoomLevel.Level19, MapZoomLevel.Level20, 320000.0m),
             };
         }
 
@@ -82,13 +82,13 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Map
         {
             return new[]
             {
-                Tuple.Create(MapZoomLevel.One, MapZoomLevel.One, 10.0m),
-                Tuple.Create(MapZoomLevel.Two, MapZoomLevel.Two, 18.0m),
-                Tuple.Create(MapZoomLevel.Three, MapZoomLevel.Three, 38.0m),
-                Tuple.Create(MapZoomLevel.Four, MapZoomLevel.Four, 75.0m),
-                Tuple.Create(MapZoomLevel.Five, MapZoomLevel.Five, 120.0m),
-                Tuple.Create(MapZoomLevel.Six, MapZoomLevel.Six, 150.0m),
-                Tuple.Create(MapZoomLevel.Seven, MapZoomLevel.Seven, 175.0m)
+                Tuple.Create(MapZoomLevel.Level01, MapZoomLevel.Level01, 10.0m),
+                Tuple.Create(MapZoomLevel.Level02, MapZoomLevel.Level02, 18.0m),
+                Tuple.Create(MapZoomLevel.Level03, MapZoomLevel.Level03, 38.0m),
+                Tuple.Create(MapZoomLevel.Level04, MapZoomLevel.Level04, 75.0m),
+                Tuple.Create(MapZoomLevel.Level05, MapZoomLevel.Level05, 120.0m),
+                Tuple.Create(MapZoomLevel.Level06, MapZoomLevel.Level06, 150.0m),
+                Tuple.Create(MapZoomLevel.Level07, MapZoomLevel.Level07, 175.0m)
             };
         }
 

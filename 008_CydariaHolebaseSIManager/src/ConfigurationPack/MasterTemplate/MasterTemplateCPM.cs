@@ -123,7 +123,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.MasterTemplate
 
         public IEnumerable<Document> GetStrips()
         {
-            return ServiceLocator.Manager.Document.GetDocuments(DocumentType.Strip);
+            return ServiceLocator.Manager.Document.GetDocuments(DocumentType.MasterTemplateStrip);
         }
 
         public IEnumerable<Document> GetStripsForStripSet(MasterTemplateStripSet stripSet)
@@ -422,7 +422,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.MasterTemplate
             var dictionaryToReturn = new Dictionary<Type, List<CPMEntity>>();
 
             var masterTemplates = ServiceLocator.Manager.Document.GetExportItems(DocumentType.MasterTemplate);
-            var strips = ServiceLocator.Manager.Document.GetExportItems(DocumentType.Strip);
+            var strips = ServiceLocator.Manager.Document.GetExportItems(DocumentType.MasterTemplateStrip);
 
             dictionaryToReturn.Add(typeof(MasterTemplateStripSet), new List<CPMEntity>());
             dictionaryToReturn.Add(typeof(MasterTemplateStripSetLink), new List<CPMEntity>());

@@ -116,7 +116,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                     throw new HBValidationFailedException("Property failed validation, Property Id : " + realProperties[i].Id, propErrors);
                 }
 
-                if (realProperties[i].Type == DataType.Real)
+                if (realProperties[i].Type == DataType.Decimal)
                 {
                     // Set default deicmal places
                     if (realProperties[i].DecimalPlaces == null)
@@ -145,7 +145,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                         entity._childrenProperties.Add(realProperties[i]);
                     }
                 }
-                else if (realProperties[i].IsParent && realProperties[i].Type != DataType.Unknown)
+                else if (realProperties[i].IsParent && realProperties[i].Type != DataType.None)
                 {
                     // Parent
                     HierarchyEntityDefinition parent = _entities.Find(m => m.EntityName == realProperties[i].NHibernateType);
@@ -162,7 +162,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                     realProperties[i].IsKeyColumn = true; // Hack set the parent to be a key column - fixes SQL
                     entity._properties.Add(realProperties[i]);
                 }
-                else if (realProperties[i].IsReference && realProperties[i].Type != DataType.Unknown)
+                else if (realProperties[i].IsReference && realProperties[i].Type != DataType.None)
                 {
                     // Reference
                     HierarchyEntityDefinition reference = _entities.Find(m => m.EntityName == realProperties[i].NHibernateType);

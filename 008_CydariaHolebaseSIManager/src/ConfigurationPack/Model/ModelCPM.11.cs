@@ -39,7 +39,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
             if (!item2.IsCalculatedFieldActive)
                 return;
 
-            if (item2.sysAction == SysAction.Delete)
+            if (item2.sysAction == SysAction.delete)
             {
                 return;
             }
@@ -58,7 +58,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                     // can refer to a foreign-key column by its short name.
                     var inScopeProperty = _properties.FirstOrDefault(sp => string.Equals(sp.EntityName, entityName, StringComparison.OrdinalIgnoreCase)
                                                                     && (string.Equals(sp.PropertyName, propertyName, StringComparison.OrdinalIgnoreCase)
-                                                                        || (sp.Type == DataType.Int && string.Equals(RemoveIdPrefixFromPropertyName(sp.PropertyName), propertyName, StringComparison.OrdinalIgnoreCase))
+                                                                        || (sp.Type == DataType.Integer && string.Equals(RemoveIdPrefixFromPropertyName(sp.PropertyName), propertyName, StringComparison.OrdinalIgnoreCase))
                                                                        )
                                                                         
                                                                        );
@@ -101,7 +101,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                                     item1.CalculatedFieldParameters.Add(new Tuple<PropertyDefinition, PropertyDefinition>(item2, baseDepth));
                                     CalculatedFieldParameters.Add(new Tuple<PropertyDefinition, PropertyDefinition>(item2, baseDepth));
                                     break;
-                                case ModelRelationshipType.Parent:
+                                case ModelRelationshipType.ParentChild:
                                     var parentProp = GetParentPropertyForEntity(relationship.Source);
                                     // The source's parent property is used only if it points at
                                     // the destination entity; otherwise the relationship runs the
@@ -261,7 +261,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                         Description = "Location Bing Centroid",
                         Type = DataType.Geometry,
                         DisplayNameShort = "Location Bing Centroid",
-                        DisplayType = DisplayType.PointPicker,
+                        DisplayType = DisplayType.Geometry,
                         IsSystemProperty = true,
                         KeyId = new Guid("443749B4-DA52-4E65-8B45-CBF7CD1F8663")
                     };
@@ -277,7 +277,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                         Description = "Location Centroid",
                         Type = DataType.Geometry,
                         DisplayNameShort = "Location Centroid",
-                        DisplayType = DisplayType.PointPicker,
+                        DisplayType = DisplayType.Geometry,
                         IsSystemProperty = true,
                         KeyId = new Guid("1721274A-4E13-4C63-841E-0A5C43BAA3C3")
                     };
@@ -293,7 +293,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                         Description = "Location LatLong Centroid",
                         Type = DataType.Geometry,
                         DisplayNameShort = "Location LatLong Centroid",
-                        DisplayType = DisplayType.PointPicker,
+                        DisplayType = DisplayType.Geometry,
                         IsSystemProperty = true,
                         KeyId = new Guid("332937E9-F63F-423B-B726-03E49906D581")
                     };

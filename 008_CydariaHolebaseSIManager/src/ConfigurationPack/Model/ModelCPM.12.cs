@@ -37,15 +37,15 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
             var uui_Category =
                 new PropertyDefinition(documentMetaDataDef, ModelNames.GetPropertyName<DocumentMetaData>(d => d.uui_Category))
                 {
-                    DisplayType = ModelConstants.DisplayType.PICKLISTGROUP,
-                    Type = ModelConstants.DataType.REFERENCE
+                    DisplayType = DisplayType.PickList,
+                    Type = DataType.PickList
                 };
 
             var uui_Status_Version =
                 new PropertyDefinition(documentMetaDataDef, ModelNames.GetPropertyName<DocumentMetaData>(d => d.uui_Status))
                 {
-                    DisplayType = ModelConstants.DisplayType.PICKLISTGROUP,
-                    Type = ModelConstants.DataType.REFERENCE
+                    DisplayType = DisplayType.PickList,
+                    Type = DataType.PickList
                 };
 
             // Every field here gets its config pack id before it is added to the hierarchy's
@@ -62,8 +62,8 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
             // Name is the key column of a config pack and is capped at 255 characters.
             var name = new PropertyDefinition(configPack, ModelNames.GetPropertyName<ConfigPack>(c => c.Name))
             {
-                DisplayType = ModelConstants.DisplayType.TEXT,
-                Type = ModelConstants.DataType.STRING,
+                DisplayType = DisplayType.ShortText,
+                Type = DataType.String,
                 IsKeyColumn = true,
                 IsParent = true,
                 Length = 255
@@ -71,14 +71,14 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
 
             var dateCreated = new PropertyDefinition(configPack, ModelNames.GetPropertyName<ConfigPack>(d => d.DateCreate))
             {
-                DisplayType = ModelConstants.DisplayType.DATE,
-                Type = ModelConstants.DataType.DATETIME
+                DisplayType = DisplayType.Date,
+                Type = DataType.DateTime
             };
 
             var isActive = new PropertyDefinition(configPack, ModelNames.GetPropertyName<ConfigPack>(d => d.IsActive))
             {
-                DisplayType = ModelConstants.DisplayType.BOOLEAN,
-                Type = ModelConstants.DataType.BOOLEAN
+                DisplayType = DisplayType.Boolean,
+                Type = DataType.Boolean
             };
 
             ServiceLocator.CPM.Manager.SetConfigPackId(name);
@@ -107,16 +107,16 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
 
             var mapName = new PropertyDefinition(mapDef, ModelNames.GetPropertyName<MapCoordinateSystem>(c => c.Name))
             {
-                DisplayType = ModelConstants.DisplayType.TEXT,
-                Type = ModelConstants.DataType.STRING,
+                DisplayType = DisplayType.ShortText,
+                Type = DataType.String,
                 Length = 255,
                 IsKeyColumn = true
             };
 
             var isActiveMCS = new PropertyDefinition(mapDef, ModelNames.GetPropertyName<MapCoordinateSystem>(c => c.IsActive))
             {
-                DisplayType = ModelConstants.DisplayType.BOOLEAN,
-                Type = ModelConstants.DataType.BOOLEAN
+                DisplayType = DisplayType.Boolean,
+                Type = DataType.Boolean
             };
 
             ServiceLocator.CPM.Manager.SetConfigPackId(mapName);
@@ -145,22 +145,22 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
 
             var projectUersId = new PropertyDefinition(projectUsersDef, ModelNames.GetPropertyName<ViewProjectUser>(c => c.Id))
             {
-                DisplayType = ModelConstants.DisplayType.TEXT,
-                Type = ModelConstants.DataType.GUID
+                DisplayType = DisplayType.ShortText,
+                Type = DataType.Guid
             };
 
             var projectUersUserId = new PropertyDefinition(projectUsersDef,
                 ModelNames.GetPropertyName<ViewProjectUser>(c => c.uui_User))
             {
-                DisplayType = ModelConstants.DisplayType.TEXT,
-                Type = ModelConstants.DataType.GUID
+                DisplayType = DisplayType.ShortText,
+                Type = DataType.Guid
             };
 
             var projectUersCurrent = new PropertyDefinition(projectUsersDef,
                 ModelNames.GetPropertyName<ViewProjectUser>(c => c.Current))
             {
-                DisplayType = ModelConstants.DisplayType.BOOLEAN,
-                Type = ModelConstants.DataType.BOOLEAN,
+                DisplayType = DisplayType.Boolean,
+                Type = DataType.Boolean,
             };
 
             ServiceLocator.CPM.Manager.SetConfigPackId(projectUersId);
@@ -185,8 +185,8 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
             var authGroupName =
                 new PropertyDefinition(authGroupDef, ModelNames.GetPropertyName<AuthGroup>(c => c.Name))
                 {
-                    DisplayType = ModelConstants.DisplayType.TEXT,
-                    Type = ModelConstants.DataType.STRING,
+                    DisplayType = DisplayType.ShortText,
+                    Type = DataType.String,
                     Size = 255,
                     IsKeyColumn = true,
                     IsNullable = false,
@@ -195,8 +195,8 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
             var authGroupDesc =
                 new PropertyDefinition(authGroupDef, ModelNames.GetPropertyName<AuthGroup>(c => c.Description))
                 {
-                    DisplayType = ModelConstants.DisplayType.TEXT,
-                    Type = ModelConstants.DataType.STRING,
+                    DisplayType = DisplayType.ShortText,
+                    Type = DataType.String,
                     Size = 255,
                     IsNullable = false,
                     DisplayNameShort = "Description"
@@ -204,8 +204,8 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
             var authIsSystemLevel =
                 new PropertyDefinition(authGroupDef, ModelNames.GetPropertyName<AuthGroup>(c => c.IsSystemLevel))
                 {
-                    DisplayType = ModelConstants.DisplayType.BOOLEAN,
-                    Type = ModelConstants.DataType.BOOLEAN,
+                    DisplayType = DisplayType.Boolean,
+                    Type = DataType.Boolean,
                     IsNullable = false,
                     DisplayNameShort = "System Level"
                 };
@@ -227,21 +227,21 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
             var authUserGroupUserId =
                 new PropertyDefinition(authUserGroupDef, ModelNames.GetPropertyName<AuthUserGroup>(c => c.uui_AuthUser))
                 {
-                    Type = ModelConstants.DataType.GUID,
+                    Type = DataType.Guid,
                     IsNullable = false,
                 }; // uui_AuthUser
 
             var authUserGroupGroupIn =
                 new PropertyDefinition(authUserGroupDef, ModelNames.GetPropertyName<AuthUserGroup>(c => c.uui_AuthGroup))
                 {
-                    Type = ModelConstants.DataType.GUID,
+                    Type = DataType.Guid,
                     IsNullable = false,
                 }; // uui_AuthGroup
 
             var authUserGroupProjectId =
                 new PropertyDefinition(authUserGroupDef, ModelNames.GetPropertyName<AuthUserGroup>(c => c.uui_Project))
                 {
-                    Type = ModelConstants.DataType.GUID,
+                    Type = DataType.Guid,
                     IsNullable = false,
                 }; // uui_Project
 
@@ -269,7 +269,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
             var graphSeriesStyleHier = _entities.Find(h => h.EntityName == typeof (GraphSeriesStyleDefinition).Name);
             var graphSeriesStyleDef = graphSeriesStyleHier.Entity;
             string propName = ModelNames.GetPropertyName<GraphSeriesStyleDefinition>(g => g.Name);
-            var graphSeriesName = PropertyDefinition.NewPropertyString(graphSeriesStyleDef, propName, 255, ModelConstants.DisplayType.TEXT, propName);
+            var graphSeriesName = PropertyDefinition.NewPropertyString(graphSeriesStyleDef, propName, 255, DisplayType.ShortText, propName);
             ServiceLocator.CPM.Manager.SetConfigPackId(graphSeriesName);
             graphSeriesStyleHier._properties.Add(graphSeriesName);
 
@@ -280,7 +280,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
             // propName still holds the property name taken from GraphSeriesStyleDefinition.Name,
             // so this pick-list set field gets that same name. Renaming that member renames this
             // field as well.
-            var picklistName = PropertyDefinition.NewPropertyString(picklistSetDef, propName, 255, ModelConstants.DisplayType.TEXT, propName);
+            var picklistName = PropertyDefinition.NewPropertyString(picklistSetDef, propName, 255, DisplayType.ShortText, propName);
             // A pick-list set is keyed on its name, like config packs and map coordinate systems.
             picklistName.IsKeyColumn = true;
             ServiceLocator.CPM.Manager.SetConfigPackId(picklistName);
@@ -339,26 +339,26 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
             sysUser.IsNullable = true;
             sysUser.IsSystemProperty = true;
             sysUser.uui_ConfigPack = hierarchyEntity._entity.uui_ConfigPack;
-            var sysDate = PropertyDefinition.NewPropertyDateTime(hierarchyEntity._entity, ModelNames.Audit.SysDate, ModelConstants.DisplayType.DATETIME);
+            var sysDate = PropertyDefinition.NewPropertyDateTime(hierarchyEntity._entity, ModelNames.Audit.SysDate, DisplayType.DateTime);
             sysDate.DisplayNameShort = "Modified on";
             sysDate.Description = "The date when this was modified";
-            // The display format comes from the SYS_DATE_TIME_FORMAT option, so every entity's
+            // The display format comes from the DateTimeFormat option, so every entity's
             // modified date shows the same way.
-            sysDate.DisplayFormat = ServiceLocator.CPM.Option.GetOption(OptionKey.SYS_DATE_TIME_FORMAT);
+            sysDate.DisplayFormat = ServiceLocator.CPM.Option.GetOption(OptionKey.DateTimeFormat);
             sysDate.IsNullable = true;
             sysDate.IsIndexed = true;
             sysDate.IsSystemProperty = true;
             sysDate.uui_ConfigPack = hierarchyEntity._entity.uui_ConfigPack;
             // The action is capped at 50 characters and the description at 255 characters, shown
             // as a memo.
-            var sysAction = PropertyDefinition.NewPropertyString(hierarchyEntity._entity, ModelNames.Audit.SysAction, 50);
+            var sysAction = PropertyDefinition.NewPropertyString(hierarchyEntity._entity, ModelNames.Audit.SysAction, 50, DisplayType.ShortText);
             sysAction.DisplayNameShort = "Modify action";
             sysAction.Description = "The action that was performed when this was last modified";
             sysAction.IsNullable = true;
             sysAction.IsIndexed = true;
             sysAction.IsSystemProperty = true;
             sysAction.uui_ConfigPack = hierarchyEntity._entity.uui_ConfigPack;
-            var sysActionDesc = PropertyDefinition.NewPropertyString(hierarchyEntity._entity, ModelNames.Audit.SysActionDesc, 255, ModelConstants.DisplayType.MEMO);
+            var sysActionDesc = PropertyDefinition.NewPropertyString(hierarchyEntity._entity, ModelNames.Audit.SysActionDesc, 255, DisplayType.LongText);
             sysActionDesc.DisplayNameShort = "Modify description";
             sysActionDesc.Description = "Description of what happened when this was last modified";
             sysActionDesc.IsNullable = true;

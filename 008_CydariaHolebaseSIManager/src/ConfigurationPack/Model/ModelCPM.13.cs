@@ -147,7 +147,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
 					string propName2 = pn.PropertyName;
 					// A picklist key field that belongs to another entity type is looked up on
 					// this record under its name without the id prefix.
-					if (dynamicModel.Type != pn.EntityName && pn.Type == DataType.Picklist)
+					if (dynamicModel.Type != pn.EntityName && pn.Type == DataType.PickList)
 					{
 						propName2 = RemoveIdPrefixFromPropertyName(propName2);
 					}
@@ -199,16 +199,13 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
 				switch (propertyDefinition.Type)
 				{
 					case DataType.Decimal:
-					case DataType.Double:
-					case DataType.Float:
-					case DataType.Int:
-					case DataType.Long:
+					case DataType.Integer:
 						if (string.IsNullOrWhiteSpace(propertyDefinition.DisplayFormat))
 							value = string.Format("{0}", value);
 						else
 							value = string.Format(string.Format("{{0:{0}}}", propertyDefinition.DisplayFormat), value);
 						break;
-					case DataType.Picklist:
+					case DataType.PickList:
 						//find the picklist
 						PickList pickList = ServiceLocator.CPM.PickList.GetPickListsForProperty(propertyDefinition).FirstOrDefault(x => Equals(x.Id, value));
 						if (pickList != null)
@@ -362,7 +359,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
 
 			// Only Decimal and Int count as numeric here. Double, Float and Long are not included,
 			// unlike in FormatValue.
-			forEntity.AddRange(xmlEntity._properties.FindAll(p => p.Type == DataType.Decimal || p.Type == DataType.Int));
+			forEntity.AddRange(xmlEntity._properties.FindAll(p => p.Type == DataType.Decimal || p.Type == DataType.Integer));
 
 			return forEntity;
 

@@ -142,7 +142,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                 valErrors.Add(new ValidationError(HoleBASESI.CoreResources.ValidationMessages.CPM.ModelResources.PropertyName, HoleBASESI.CoreResources.ValidationMessages.CPM.ModelResources.PropertyNumberNotAllowAsFirstChar));
             }
 
-            if (!valErrors.HasValidationErrors && property.Type != DataType.Grouping)
+            if (!valErrors.HasValidationErrors && property.Type != DataType.Dynamic)
             {
                 // Grouping fields need no display type. Every other type does.
                 if (property.DisplayType is null)
@@ -153,7 +153,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
 
             if (!valErrors.HasValidationErrors)
             {
-                if (property.Type == DataType.Undefined)
+                if (property.Type == DataType.None)
                 {
                     valErrors.Add(new ValidationError(HoleBASESI.CoreResources.ValidationMessages.CPM.ModelResources.Type, HoleBASESI.CoreResources.ValidationMessages.CPM.ModelResources.PropertyDataTypeNotSet));
                 }
@@ -161,7 +161,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
 
             if (!valErrors.HasValidationErrors)
             {
-                if (property.Type == DataType.Text || property.Type == DataType.Real)
+                if (property.Type == DataType.String || property.Type == DataType.Decimal)
                 {
                     // For Text and Real, a length of zero counts the same as no length.
                     if (property.Length == null || property.Length == 0)
@@ -170,7 +170,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                     }
                 }
 
-                if (property.Type == DataType.Real)
+                if (property.Type == DataType.Decimal)
                 {
                     // Only presence is checked, so zero decimal places is accepted.
                     if (!property.DecimalPlaces.HasValue)

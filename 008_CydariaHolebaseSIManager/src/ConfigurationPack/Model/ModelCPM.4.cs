@@ -308,11 +308,11 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
             var entity = ServiceLocator.CPM.Model.GetEntity(property.EntityName);
             // Entity-typed properties always carry the id prefix and all other types never do,
             // whichever form the caller supplied.
-            if (property != null && property.Type == DataType.Entity)
+            if (property != null && property.Type == DataType.Dynamic)
             {
                 property.PropertyName = AddIdPrefixToPropertyName(property.PropertyName);
             }
-            if (property != null && property.Type != DataType.Entity)
+            if (property != null && property.Type != DataType.Dynamic)
             {
                 property.PropertyName = RemoveIdPrefixFromPropertyName(property.PropertyName);
             }
@@ -403,18 +403,18 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                                 {
                                     var newColumnDef = new GridColumnDefinition(ServiceLocator.Manager.Model.GetPropertyDefinitionMetadata(property))
                                     {
-                                        Availability = GridColumnMode.ReadWrite,
-                                        Visibility = GridColumnMode.ReadWrite,
+                                        Availability = GridColumnMode.ViewAndEdit,
+                                        Visibility = GridColumnMode.ViewAndEdit,
                                         Index = property.Order
                                     };
                                     newColumnDef.uui_Project = hierarchyEntity.Entity.uui_Project;
                                     newColumnDef.Header = property.DisplayNameShort;
                                     newColumnDef.uui_GridDefinition = gridDef.Id;
 
-                                    if (property.DisplayType == DisplayType.NoDisplay)
+                                    if (property.DisplayType == DisplayType.None)
                                     {
-                                        newColumnDef.Availability = GridColumnMode.Unavailable;
-                                        newColumnDef.Visibility = GridColumnMode.Unavailable;
+                                        newColumnDef.Availability = GridColumnMode.None;
+                                        newColumnDef.Visibility = GridColumnMode.None;
                                     }
                                     //fields are new so reset config pack id, as we are going to add them in as we process the gridCol
                                     //and create one master config pack, rather than now assigning to each property and then adding as well
@@ -470,8 +470,8 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                         {
                             var newFieldDef = new FormFieldDefinition(ServiceLocator.Manager.Model.GetPropertyDefinitionMetadata(property))
                             {
-                                Availability = GridColumnMode.ReadWrite,
-                                Visibility = GridColumnMode.ReadWrite,
+                                Availability = GridColumnMode.ViewAndEdit,
+                                Visibility = GridColumnMode.ViewAndEdit,
                                 Index = property.Order
                             };
                             newFieldDef.uui_Project = hierarchyEntity.Entity.uui_Project;

@@ -192,7 +192,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                         {
                             // A Measure field is dropped from every grid instead of being updated.
                             // Forms keep it.
-                            if (property.DisplayType == DisplayType.Measure)
+                            if (property.DisplayType == DisplayType.Measurement)
                             {
                                 //Remove the column from grid definition
                                 IOC.ServiceLocator.CPM.Grid.DeleteColumn(gridDef, column);
@@ -207,13 +207,13 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                                 // together; an inactive field is hidden in every grid and form.
                                 if (property.IsActive)
                                 {
-                                    column.Availability = GridColumnMode.Visible;
-                                    column.Visibility = GridColumnMode.Visible;
+                                    column.Availability = GridColumnMode.ViewAndEdit;
+                                    column.Visibility = GridColumnMode.ViewAndEdit;
                                 }
                                 else
                                 {
-                                    column.Availability = GridColumnMode.Hidden;
-                                    column.Visibility = GridColumnMode.Hidden;
+                                    column.Availability = GridColumnMode.None;
+                                    column.Visibility = GridColumnMode.None;
                                 }
 
                                 IOC.ServiceLocator.CPM.Grid.UpdateColumn(gridDef, column);
@@ -233,13 +233,13 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
 
                             if (property.IsActive)
                             {
-                                column.Availability = GridColumnMode.Visible;
-                                column.Visibility = GridColumnMode.Visible;
+                                column.Availability = GridColumnMode.ViewAndEdit;
+                                column.Visibility = GridColumnMode.ViewAndEdit;
                             }
                             else
                             {
-                                column.Availability = GridColumnMode.Hidden;
-                                column.Visibility = GridColumnMode.Hidden;
+                                column.Availability = GridColumnMode.None;
+                                column.Visibility = GridColumnMode.None;
                             }
 
                             IOC.ServiceLocator.CPM.Form.UpdateField(formDef, column);

@@ -292,17 +292,17 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                     checkUnique.Add(i.Direction);
                     // A depth link also counts as Lateral, so a Child step of type Depth alone
                     // gives two directions and scores 2 rather than 1.
-                    if (i.Type == ModelRelationshipType.Depth) { checkUnique.Add(ModelRelationshipDirection.Lateral); }
+                    if (i.Type == ModelRelationshipType.Depth) { checkUnique.Add(ModelRelationshipDirection.Depth); }
                 }
                 if (checkUnique.Count == 1)
                 {
                     priority = 1;
                 }
-                else if (checkUnique.Count == 2 && (checkUnique.Contains(ModelRelationshipDirection.Parent) || checkUnique.Contains(ModelRelationshipDirection.Child)) && checkUnique.Contains(ModelRelationshipDirection.Lateral))
+                else if (checkUnique.Count == 2 && (checkUnique.Contains(ModelRelationshipDirection.Up) || checkUnique.Contains(ModelRelationshipDirection.Down)) && checkUnique.Contains(ModelRelationshipDirection.Depth))
                 {
                     priority = 2;
                 }
-                else if (checkUnique.Count == 2 && (checkUnique.Contains(ModelRelationshipDirection.Parent) && checkUnique.Contains(ModelRelationshipDirection.Child)))
+                else if (checkUnique.Count == 2 && (checkUnique.Contains(ModelRelationshipDirection.Up) && checkUnique.Contains(ModelRelationshipDirection.Down)))
                 {
                     priority = 3;
                 }
@@ -344,7 +344,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
 
             if (bottom.ParentEntity != null)
             {
-                var relationship = new ModelRelationship(bottom.ParentEntity.Entity, bottom.Entity, ModelRelationshipDirection.Parent, ModelRelationshipType.Normal);
+                var relationship = new ModelRelationship(bottom.ParentEntity.Entity, bottom.Entity, ModelRelationshipDirection.Up, ModelRelationshipType.ParentChild);
                 // A relationship already on the path is not followed again; this is what stops
                 // cycles, together with the depth limit.
                 if (!listSoFar.Any(l => l.Equals(relationship)))
@@ -359,7 +359,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
             {
                 foreach (HierarchyEntityDefinition refEntity in bottom.ReferenceEntities)
                 {
-                    var relationship = new ModelRelationship(refEntity.Entity, bottom.Entity, ModelRelationshipDirection.Parent, ModelRelationshipType.Reference);
+                    var relationship = new ModelRelationship(refEntity.Entity, bottom.Entity, ModelRelationshipDirection.Up, ModelRelationshipType.Reference);
                     if (!listSoFar.Any(l => l.Equals(relationship)))
                     {
                         var newList = result.ToList(); newList.Add(relationship);
@@ -374,14 +374,14 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
 
             foreach (HierarchyEntityDefinition child in bottom.ChildrenEntities)
             {
-                var type = ModelRelationshipType.Normal;
+                var type = ModelRelationshipType.ParentChild;
                 // The kind of a child link follows the child's own lists: Reference when the child
                 // names this entity as a reference, otherwise Depth when it names it as a depth
                 // parent, otherwise Normal.
                 if (child.ReferenceEntities != null && child.ReferenceEntities.Any(e => e.Equals(bottom))) type = ModelRelationshipType.Reference;
                 else if (child._depthParentEntities.Any(e => e.EntityName == bottom.EntityName)) type = ModelRelationshipType.Depth;
 
-                var relationship = new ModelRelationship(bottom.Entity, child.Entity, ModelRelationshipDirection.Child, type);
+                var relationship = new ModelRelationship(bottom.Entity, child.Entity, ModelRelationshipDirection.Down, type);
                 if (!listSoFar.Any(l => l.Equals(relationship)))
                 {
                     var newList = result.ToList(); newList.Add(relationship);
@@ -396,7 +396,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                 var check = bottom._depthParentEntities.FirstOrDefault(e => e.EntityName == top.EntityName);
                 if (check != null)
                 {
-                    var relationship = new ModelRelationship(check.Entity, bottom.Entity, ModelRelationshipDirection.Parent, ModelRelationshipType.Depth);
+                    var relationship = new ModelRelationship(check.Entity, bottom.Entity, ModelRelationshipDirection.Up, ModelRelationshipType.Depth);
                     if (!listSoFar.Any(l => l.Equals(relationship)))
                     {
                         var newList = result.ToList();

@@ -51,7 +51,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model {
             List<HierarchyEntityDefinition> hitems = _entities.FindAll(e => (e.Entity.uui_ConfigPack.HasValue || e.Entity.uui_Project.HasValue)
                 && !ModelCPM.EXCLUDE_ENTITIES_FROM_EXPORT.Contains(e.EntityName)
                 && !e.Entity.IsView
-                && (e.Entity.IsCustom || e.Entity.sysAction == SysAction.Added || e.Properties.Count(p => (p.IsCustom || p.sysAction == SysAction.Added) && !p.IsTriggerResult) > 0));
+                && (e.Entity.IsCustom || e.Entity.sysAction == SysAction.insert || e.Properties.Count(p => (p.IsCustom || p.sysAction == SysAction.insert) && !p.IsTriggerResult) > 0));
             List<EntityDefinition> list = new List<EntityDefinition>();
             foreach (HierarchyEntityDefinition item in hitems)
             {

@@ -172,7 +172,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                         dict[typeof(UnitDefinition)].Add(sec);
                     }
                 }
-                if (prop.Type == DataType.IntPickList)
+                if (prop.Type == DataType.PickList)
                 {
                     var picklistGroup = ServiceLocator.CPM.PickList.GetGroupDefinition(prop);
                     if (picklistGroup == null)
@@ -306,33 +306,33 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
             entityDefinitions.Add(projectEntity);
 
             PropertyDefinition projectTitle = PropertyDefinition.NewPropertyString(projectEntity, "ProjectTitle",
-                255, DisplayType.String, null);
+                255, DisplayType.ShortText, null);
             // The latitude and longitude fields use precision 28 and scale 14, leaving 14 digits
             // before the decimal point.
             PropertyDefinition longitude = PropertyDefinition.NewPropertyDecimal(projectEntity, "Longitude", 28, 14);
             PropertyDefinition clientName = PropertyDefinition.NewPropertyString(projectEntity, "ClientName",
-                255, DisplayType.String, null);
+                255, DisplayType.ShortText, null);
             PropertyDefinition remarks = PropertyDefinition.NewPropertyString(projectEntity, "Remarks",
-                DEFAULT_STRING_LENGTH, DisplayType.Larger, null);
+                DEFAULT_STRING_LENGTH, DisplayType.LongText, null);
             // Scale 0 means only whole numbers are stored here.
             PropertyDefinition uuiMapcoordSys = PropertyDefinition.NewPropertyDecimal(projectEntity, "uui_MapCoordinateSystem", 26, 0);
             PropertyDefinition contractorsName = PropertyDefinition.NewPropertyString(projectEntity, "ContractorsName", 255,
-                DisplayType.String, null);
+                DisplayType.ShortText, null);
             PropertyDefinition associatedFileRef = PropertyDefinition.NewPropertyString(projectEntity, "AssociatedFileReference",
-                50, DisplayType.String, null);
+                50, DisplayType.ShortText, null);
             PropertyDefinition siteLocation = PropertyDefinition.NewPropertyString(projectEntity, "SiteLocation",
-                255, DisplayType.String, null);
+                255, DisplayType.ShortText, null);
             PropertyDefinition latitude = PropertyDefinition.NewPropertyDecimal(projectEntity, "Latitude", 28, 14);
             PropertyDefinition projectEngineer = PropertyDefinition.NewPropertyString(projectEntity, "ProjectEngineer",
-                255, DisplayType.String, null);
+                255, DisplayType.ShortText, null);
             PropertyDefinition projectID = PropertyDefinition.NewPropertyString(projectEntity, "ProjectID",
-                50, DisplayType.String, null);
+                50, DisplayType.ShortText, null);
             PropertyDefinition requiresDBRebuild = PropertyDefinition.NewPropertyBoolean(projectEntity, "RequiresDbRebuild");
             PropertyDefinition automaticallyImportAbbreviations = PropertyDefinition.NewPropertyBoolean(projectEntity, "AutomaticallyImportAbbreviations");
             PropertyDefinition automaticallyCreatePicklists = PropertyDefinition.NewPropertyBoolean(projectEntity, "AutomaticallyCreateUndefinedPicklistEntries");
             // Unlike the others, this pick-list field is built directly with no length or
             // precision set.
-            PropertyDefinition uuiStatus = new PropertyDefinition(projectEntity, "uui_Status") { DisplayType = DisplayType.PickList, Type = DataType.IntPickList };
+            PropertyDefinition uuiStatus = new PropertyDefinition(projectEntity, "uui_Status") { DisplayType = DisplayType.PickList, Type = DataType.PickList };
             PropertyDefinition hasData = PropertyDefinition.NewPropertyBoolean(projectEntity, "HasData");
             
             propertyDefinitions.Add(projectTitle);

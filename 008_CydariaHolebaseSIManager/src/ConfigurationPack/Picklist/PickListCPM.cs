@@ -747,8 +747,8 @@ where 1 = 1
             }
 
             // Remove any attached documents.
-            Document imageDocument = ServiceLocator.Manager.Document.GetDocument(pickList.Id, "PickList", DocumentType.Image);
-            Document symbolDocument = ServiceLocator.Manager.Document.GetDocument(pickList.Id, "PickList", DocumentType.Symbol);
+            Document imageDocument = ServiceLocator.Manager.Document.GetDocument(pickList.Id, "PickList", DocumentType.objectImages);
+            Document symbolDocument = ServiceLocator.Manager.Document.GetDocument(pickList.Id, "PickList", DocumentType.objectImagesSelected);
 
             if (imageDocument != null)
             {

@@ -431,14 +431,14 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Picklist
 					string pickListsIDs = "select [key] from SYS_Temporary where [Session] = '" + sessionId.ToString() + "'";
 					Filter pickListsIDsFilter = new Filter(propertyDefinition, Operator.NotInSubQuery, pickListsIDs);
 					// We do need to enumerate over all the projects to see if none are using the picklists we want to remove
-					Filter pickListSetFilter = new Filter(projectPicklistSetPropertyDefinition, Operator.EqualTo, picklistSet.Id);
+					Filter pickListSetFilter = new Filter(projectPicklistSetPropertyDefinition, Operator.Equals, picklistSet.Id);
 					// Join filters
 					searchDefinition.FilterGroup.Filters.Add(pickListsIDsOrphanedFilter);
 					searchDefinition.FilterGroup.Filters.Add(pickListsIDsFilter);
 					searchDefinition.FilterGroup.Filters.Add(pickListSetFilter);
 					Criteria criteria = new Criteria(searchDefinition) { IsDistinct = true };
 					// Use 'DataCriteria' as this will include the any JOINS for drop down options that are PickListSetDependent
-					criteria.Projections.Add(new Projection(propertyDefinition, null, TreatPickListAs.ID));
+					criteria.Projections.Add(new Projection(propertyDefinition, null, TreatPickListAs.Id));
 					criteria.Projections.Add(new Projection(projectIDPropertyDefinition, null, null));
 
 					var results = ServiceLocator.Manager.Model.Build(criteria);

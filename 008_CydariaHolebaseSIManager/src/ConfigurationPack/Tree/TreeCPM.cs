@@ -167,7 +167,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Tree
             // Only root folders are taken, in Order, as starting points; the ParentNode check in
             // the loop always holds for them.
             List<HierarchyTreeNodeDefinition> folders = _nodes
-                    .FindAll(n => n.NodeDef.NodeType == TreeNodeDefinition.NodeTypes.Folder && n.ParentNode == null)
+                    .FindAll(n => n.NodeDef.NodeType == TreeNodeDefinition.NodeTypes.folder && n.ParentNode == null)
                     .OrderBy(f => f.NodeDef.Order)
                     .ToList();
 
@@ -184,7 +184,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Tree
                     // parent-before-child order and anything below a leaf is left out.
                     traverse = n =>
                                {
-                                   if (n.NodeDef.NodeType == TreeNodeDefinition.NodeTypes.Folder)
+                                   if (n.NodeDef.NodeType == TreeNodeDefinition.NodeTypes.folder)
                                    {
                                        results.Add(n);
                                        n.ChildrenNodes.ForEach(traverse);
@@ -210,7 +210,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Tree
         {
             // Matches only a root folder titled exactly Reports.
             var node = _nodes.Find(n =>
-                                   n.NodeDef.NodeType == TreeNodeDefinition.NodeTypes.Folder &&
+                                   n.NodeDef.NodeType == TreeNodeDefinition.NodeTypes.folder &&
                                    n.NodeDef.Title == REPORTS_FOLDER_NAME &&
                                    n.ParentNode == null);
 
@@ -227,10 +227,10 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Tree
             // Unlike the parameterless overload, this looks one level down, for a folder directly
             // under a folder titled Reports.
             var node = _nodes.Find(n =>
-                                       n.NodeDef.NodeType == TreeNodeDefinition.NodeTypes.Folder &&
+                                       n.NodeDef.NodeType == TreeNodeDefinition.NodeTypes.folder &&
                                        n.NodeDef.Title == folderName &&
                                        n.ParentNode != null &&
-                                       n.ParentNode.NodeDef.NodeType == TreeNodeDefinition.NodeTypes.Folder &&
+                                       n.ParentNode.NodeDef.NodeType == TreeNodeDefinition.NodeTypes.folder &&
                                        n.ParentNode.NodeDef.Title == REPORTS_FOLDER_NAME);
 
             return node != null ? node.NodeDef : null;
@@ -285,7 +285,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Tree
             {
                 // Climbs from the entity's node to the nearest folder above it; a folder linked to
                 // the entity itself is returned as is.
-                while (def.NodeDef.NodeType != TreeNodeDefinition.NodeTypes.Folder)
+                while (def.NodeDef.NodeType != TreeNodeDefinition.NodeTypes.folder)
                 {
                     def = def.ParentNode;
                 }
@@ -373,7 +373,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Tree
                 //Used to determine the highest order for children that are less than this node
                 decimal currentMaxOrder = 0;
 
-                if (node.NodeType == TreeNodeDefinition.NodeTypes.Folder)
+                if (node.NodeType == TreeNodeDefinition.NodeTypes.folder)
                 {
                     currentMaxOrder = folderBase;
                 }
@@ -420,7 +420,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Tree
             
             switch (nodeDef.NodeType)
             {
-                case TreeNodeDefinition.NodeTypes.Leaf:
+                case TreeNodeDefinition.NodeTypes.grid:
 
                     // Leaf nodes must point at a group the model can find; folders need no check.
                     if (ServiceLocator.CPM.Model.GetEntity(nodeDef.EntityName) == null)
@@ -432,7 +432,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Tree
                     }
 
                     break;
-                case TreeNodeDefinition.NodeTypes.Folder:
+                case TreeNodeDefinition.NodeTypes.folder:
 
                     break;
                 default:
@@ -475,7 +475,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Tree
         public void SetTreeNodeForEntity(TreeNodeDefinition folderNodeDef, EntityDefinition entityDefinition, string gridDefinitionName = null)
         {
             // Leaves cannot hold entity nodes; the entity node must always go under a folder.
-            if (folderNodeDef.NodeType != TreeNodeDefinition.NodeTypes.Folder)
+            if (folderNodeDef.NodeType != TreeNodeDefinition.NodeTypes.folder)
             {
                 throw new TreeException(TreeException.ErrorType.InvalidNodeType, "Nodes of type : " + folderNodeDef.NodeType + " cannot be linked to entity : " + entityDefinition.EntityName);
             }
@@ -498,7 +498,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Tree
             {
                 TreeNodeDefinition newNodeDef = new TreeNodeDefinition
                                             {
-                                                NodeType = TreeNodeDefinition.NodeTypes.Leaf,
+                                                NodeType = TreeNodeDefinition.NodeTypes.grid,
                                                 Title = entityDefinition.Title,
                                                 EntityName = entityDefinition.EntityName,
                                                 ParentId = folderNodeDef.Id,
@@ -578,7 +578,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Tree
             // An empty searchQuery is found at index 0 in any title, so every non-folder node
             // matches; folder titles are never searched.
             IEnumerable<HierarchyTreeNodeDefinition> treeNodes = _nodes.Where(
-                n => n.NodeDef.NodeType != TreeNodeDefinition.NodeTypes.Folder &&
+                n => n.NodeDef.NodeType != TreeNodeDefinition.NodeTypes.folder &&
                      compareInfo.IndexOf(n.NodeDef.Title, searchQuery, CompareOptions.IgnoreCase) >= 0);
 
             treeNodes = ApplySecurity(treeNodes);
@@ -609,7 +609,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Tree
             // fails.
             HierarchyTreeNodeDefinition savedSearchFolder = _nodes.Find(
                 n => 
-                    n.NodeDef.NodeType == TreeNodeDefinition.NodeTypes.Folder &&
+                    n.NodeDef.NodeType == TreeNodeDefinition.NodeTypes.folder &&
                     n.NodeDef.Title == SAVED_SEARCH_FOLDER_NAME &&
                     n.ParentNode == null);
 
@@ -638,7 +638,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Tree
                               Expanded = false,//restore default expanded as retained Value was not according to visibility in tree
                               GridDefinitionName = gridDefinitionName,
                               IsActive = true,
-                              NodeType = TreeNodeDefinition.NodeTypes.Leaf,
+                              NodeType = TreeNodeDefinition.NodeTypes.grid,
                               ParentId = savedSearchFolder.NodeDef.Id,
                               ShowCount = true,
                               uui_SearchDefinition = searchDefinition.Id
@@ -708,7 +708,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Tree
         public void RemoveSavedSearchFromTree(SearchDefinition searchDefinition)
         {
             // Only the first leaf for this search definition is removed.
-            HierarchyTreeNodeDefinition matchingNode = _nodes.Find(n => n.NodeDef.NodeType == TreeNodeDefinition.NodeTypes.Leaf && n.NodeDef.uui_SearchDefinition == searchDefinition.Id);
+            HierarchyTreeNodeDefinition matchingNode = _nodes.Find(n => n.NodeDef.NodeType == TreeNodeDefinition.NodeTypes.grid && n.NodeDef.uui_SearchDefinition == searchDefinition.Id);
 
             if (matchingNode != null)
             {

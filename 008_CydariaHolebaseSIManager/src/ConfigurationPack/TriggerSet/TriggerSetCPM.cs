@@ -1644,8 +1644,8 @@ FROM		" + mainTableName + @" " + mainTableAlias + @"
 			property.DisplayNameShort = triggerSet.Name;
 			property.Order = triggerSet.Order;
 			property.Description = triggerSet.Description;
-			property.DisplayType = DisplayType.Decimal;
-			property.Type = DataType.Double;
+			property.DisplayType = DisplayType.Number;
+			property.Type = DataType.Decimal;
 			property.Length = 9;
 			property.DecimalPlaces = 3;
 			property.DisplayFormat = "F2";

@@ -228,7 +228,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             this.Populate (mappingDef);
 
             // populate entities being copied
-            if (this.GetTypeGroup (mappingDef.Type) == XMLMappingType.ResultOut)
+            if (this.GetTypeGroup (mappingDef.Type) == XMLMappingType.Import)
             {
                 foreach (IEntityDefinition entity in filterEntity)
                 {
@@ -244,7 +244,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                     }
                 }
             }
-            else if (this.GetTypeGroup (mappingDef.Type) == XMLMappingType.AnyExport)
+            else if (this.GetTypeGroup (mappingDef.Type) == XMLMappingType.Export)
             {
                 foreach (IEntityDefinition entity in filterEntity)
                 {
@@ -541,7 +541,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             String group = null;
 
             XMLMappingType group_type = GetTypeGroup (mappingDefinition.Type);
-            if (group_type == XMLMappingType.ResultOut)
+            if (group_type == XMLMappingType.Import)
             {
                 XMLMappingOutputDefinition output = mappingDefinition.OutputMappings.FirstOrDefault (o => o.Group == entity.EntityName);
                 if (output != null)
@@ -550,7 +550,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                     group = output.Parent.Group;
                 }
             }
-            else if (group_type == XMLMappingType.AnyExport)
+            else if (group_type == XMLMappingType.Export)
             {
                 XMLMappingOutputDefinition output = mappingDefinition.OutputMappings.FirstOrDefault (o => o.Parent.Group == entity.EntityName);
                 if (output != null)
@@ -575,13 +575,13 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             IEnumerable<XMLMappingFieldDefinition> fields = null;
 
             XMLMappingType group_type = GetTypeGroup (mappingDefinition.Type);
-            if (group_type == XMLMappingType.ResultOut)
+            if (group_type == XMLMappingType.Import)
             {
                 // In ResultOut the entity is the output group, two levels up from a field. In
                 // AnyExport it is the input group, three levels up.
                 fields = mappingDefinition.FieldMappings.Where (f => f.Parent.Parent.Group == entity.EntityName);
             }
-            else if (group_type == XMLMappingType.AnyExport)
+            else if (group_type == XMLMappingType.Export)
             {
                 fields = mappingDefinition.FieldMappings.Where (f => f.Parent.Parent.Parent.Group == entity.EntityName);
             }
@@ -605,7 +605,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             XMLMappingFieldDefinition result = null;
             string destination = null;
 
-            if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.ResultOut)
+            if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.Import)
             {
                 // Only the first match is used, so a property mapped in more than one row gives
                 // the column from the earliest field in Order.
@@ -654,7 +654,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             List<EntityDefinition> entityDefs = new List<EntityDefinition> ();
             XMLMappingType group_type = GetTypeGroup (xmlMappingDoc.Type);
 
-            if (group_type == XMLMappingType.ResultOut)
+            if (group_type == XMLMappingType.Import)
             {
                 foreach (XMLMappingOutputDefinition output in xmlMappingDoc.OutputMappings)
                 {
@@ -714,7 +714,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                         {
                             IEnumerable<XMLMappingItem> mappings = new List<XMLMappingItem>();
 
-                            if (group_type == XMLMappingType.ResultOut)
+                            if (group_type == XMLMappingType.Import)
                             {
                                 mappings = xmlMappingDoc.OutputMappings
                                     .Where(i => i.Group == parentEntity.EntityName);
@@ -752,7 +752,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                             {
                                 IEnumerable<XMLMappingItem> mappings = new List<XMLMappingItem> ();
 
-                                if (group_type == XMLMappingType.ResultOut)
+                                if (group_type == XMLMappingType.Import)
                                 {
                                     mappings = xmlMappingDoc.OutputMappings
                                         .Where(i => i.Group == parentEntity.EntityName);
@@ -774,13 +774,13 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                 }
             }
 
-            // Validate each field that is not concatenated: it needs a property or an expression, and the property must exist
+            // Validate each field that is not a constant: it needs a property or an expression, and the property must exist
             List<Guid> rowsWithLocation = new List<Guid>();
             foreach (XMLMappingFieldDefinition field in xmlMappingDoc.FieldMappings)
             {
-                // Concatenate fields are not checked, since they need neither a property nor an
+                // Constant fields are not checked, since they need neither a property nor an
                 // expression.
-                if (field.Mode != XMLMappingMode.Concatenate)
+                if (field.Mode != XMLMappingMode.Constant)
                 {
                     string entityName = string.Empty;
                     string propertyName = string.Empty;
@@ -788,7 +788,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                     string fieldName = string.Empty;
                     string expression = field.Expression;
 
-                    if (group_type == XMLMappingType.ResultOut)
+                    if (group_type == XMLMappingType.Import)
                     {
                         entityName = field.Parent.Parent.Group;
                         groupName = field.Parent.Parent.Parent.Group;
@@ -864,7 +864,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             }
 
             // Locations Rows need to be validated for IsLocationValid in either the Row Condition
-            if (group_type == XMLMappingType.ResultOut)
+            if (group_type == XMLMappingType.Import)
             {
                 String locationFieldName = String.Empty;
 
@@ -954,7 +954,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                     {
                         IEnumerable<XMLMappingItem> mappings = new List<XMLMappingItem> ();
 
-                        if (this.GetTypeGroup(xmlMappingDoc.Type) == XMLMappingType.ResultOut)
+                        if (this.GetTypeGroup(xmlMappingDoc.Type) == XMLMappingType.Import)
                         {
                             mappings = xmlMappingDoc.OutputMappings.Where (i => i.Group == parentEntity.EntityName);
                         }
@@ -1033,7 +1033,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                 {
                     IEnumerable<XMLMappingOutputDefinition> childMappings = new List<XMLMappingOutputDefinition> ();
 
-                    if (this.GetTypeGroup(xmlMappingDoc.Type) == XMLMappingType.ResultOut)
+                    if (this.GetTypeGroup(xmlMappingDoc.Type) == XMLMappingType.Import)
                     {
                         childMappings =  xmlMappingDoc.OutputMappings.Where (o => o.Group == childEntity.EntityName);
                     }
@@ -1127,7 +1127,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                 if (currentFieldName != newFieldName)
                 {
                     IEnumerable<XMLMappingFieldDefinition> endFields = null;
-                    if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.ResultOut)
+                    if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.Import)
                     {
                         endFields = xmlMapping.FieldMappings.Where (f => f.Source == newFieldName && f.Parent.Parent.Group == property.EntityName);
                     }
@@ -1218,7 +1218,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
 
             // Check if we already have that group mapped - just update name
             XMLMappingGroup group = null;
-            if (this.GetTypeGroup (xmlMappingDoc.Type) == XMLMappingType.ResultOut)
+            if (this.GetTypeGroup (xmlMappingDoc.Type) == XMLMappingType.Import)
             {
                 // ResultOut file groups are inputs and AnyExport file groups are outputs, so the
                 // rename targets the side that holds the external name.
@@ -1242,7 +1242,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                 XMLMappingRowDefinition row = new XMLMappingRowDefinition (xmlMappingDoc, outputGroup, entity.IsCustom);
 
                 // Set the default mapping values inline
-                if (this.GetTypeGroup (xmlMappingDoc.Type) == XMLMappingType.ResultOut)
+                if (this.GetTypeGroup (xmlMappingDoc.Type) == XMLMappingType.Import)
                 {
                     inputGroup.Group = newGroupName;
                     outputGroup.Group = entity.EntityName;
@@ -1360,7 +1360,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
 
             // Get all the outputs mapped to the entity
             IEnumerable<XMLMappingOutputDefinition> outputsToDelete = null;
-            if (this.GetTypeGroup (xmlMappingDoc.Type) == XMLMappingType.ResultOut)
+            if (this.GetTypeGroup (xmlMappingDoc.Type) == XMLMappingType.Import)
             {
                 outputsToDelete = xmlMappingDoc.OutputMappings.Where (o => o.Group == entity.EntityName);
             }
@@ -1427,7 +1427,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                 foreach (EntityDefinition childEntity in ServiceLocator.CPM.Model.GetAllEntitiesInTree(ed))
                 {
                     IEnumerable<XMLMappingFieldDefinition> fieldsToDelete = null;
-                    if (this.GetTypeGroup (xmlMappingDoc.Type) == XMLMappingType.ResultOut)
+                    if (this.GetTypeGroup (xmlMappingDoc.Type) == XMLMappingType.Import)
                     {
                         // ToList takes a snapshot, so the loop below can remove from the same
                         // collections.
@@ -1452,7 +1452,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             }
 
             IEnumerable<XMLMappingFieldDefinition> mappingsToDelete = null;
-            if (this.GetTypeGroup (xmlMappingDoc.Type) == XMLMappingType.ResultOut)
+            if (this.GetTypeGroup (xmlMappingDoc.Type) == XMLMappingType.Import)
             {
                 mappingsToDelete = xmlMappingDoc.FieldMappings
                 .Where (f => f.Destination == property.PropertyName.RemoveIdPrefixFromPropertyName () &&
@@ -1647,14 +1647,14 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             // The ResultOut test is made first, so a type whose flags overlap both ResultOut and
             // AnyExport is treated as ResultOut. Any type with neither flag throws, so every
             // caller that branches on the type group can rely on one of the two.
-            if ((type & XMLMappingType.ResultOut) != 0)
+            if ((type & XMLMappingType.Import) != 0)
             {
-                return XMLMappingType.ResultOut;
+                return XMLMappingType.Import;
             }
 
-            if ((type & XMLMappingType.AnyExport) != 0)
+            if ((type & XMLMappingType.Export) != 0)
             {
-                return XMLMappingType.AnyExport;
+                return XMLMappingType.Export;
             }
 
             // There is no space before "is", so the message reads as the type name run straight
@@ -1666,7 +1666,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
         {
             // This is true when any AnySGA flag is set. AGS-style types get upper-cased names and
             // are limited to 4-character group names and 9-character field names.
-            return (type & XMLMappingType.AnySGA) != 0;
+            return (type & XMLMappingType.AGS) != 0;
         }
 
         public bool TryReadXmlDocument(String path, out XmlDocument document)
@@ -1710,19 +1710,19 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
         {
             List<XMLMappingDefinition> mappingDefinitions = new List<XMLMappingDefinition> ();
 
-            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ResultOutAbbreviations));
-            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ResultOutHole));
-            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ResultOutSample));
-            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ResultOutTest));
+            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ImportAGS31));
+            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ImportAGS4));
+            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ImportGint));
+            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ImportGeodasy));
 
-            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ImportTest));
+            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ImportPLog));
             mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ImportCSV));
 
-            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ExportCSV));
+            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ImportRapidCPT));
 
-            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ExportAnySGA));
-            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ExportRawLabResult));
-            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ExportAnySGAHole));
+            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ExportAGS31));
+            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ExportAGS4));
+            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ExportAGS4_NZ));
 
             if (populate)
             {
@@ -1765,7 +1765,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                 {
                     IEnumerable<XMLMappingFieldDefinition> foundFields = new List<XMLMappingFieldDefinition> ();
 
-                    if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.ResultOut)
+                    if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.Import)
                     {
                         foundFields = xmlMapping.FieldMappings.Where (f => f.Parent.Parent.Group == propertyDef.EntityName &&
                         f.Destination == propertyDef.PropertyName.RemoveIdPrefixFromPropertyName ());
@@ -1795,7 +1795,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             // Get the parent key field groups for this xml mapping
             IEnumerable<XMLMappingFieldDefinition> parentKeyFields = null;
 
-            if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.ResultOut)
+            if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.Import)
             {
                 parentKeyFields = xmlMapping.FieldMappings.Where (f => f.Key && f.Parent.Parent.Group == entity.EntityName && f.Parent.Parent.Parent.Group == groupName);
             }
@@ -1810,7 +1810,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                 bool foundKeys = false;
 
                 // Is there a single property for an entity that doesnt exist?
-                if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.ResultOut)
+                if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.Import)
                 {
                     foreach (XMLMappingFieldDefinition xmlField in parentKeyFields)
                     {
@@ -1835,7 +1835,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                 if (!foundKeys && propertyDef.EntityName != entity.EntityName)
                 {
                     XMLMappingFieldDefinition existingField = null;
-                    if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.ResultOut)
+                    if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.Import)
                     {
                         existingField = xmlMapping.FieldMappings.FirstOrDefault (f => f.Parent.Parent.Group == propertyDef.EntityName &&
                         f.Destination == propertyDef.PropertyName.RemoveIdPrefixFromPropertyName ());
@@ -1852,7 +1852,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                     }
 
                     string fieldName = null;
-                    if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.ResultOut)
+                    if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.Import)
                     {
                         fieldName = existingField.Source;
                     }
@@ -1875,7 +1875,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             // Get the parent key field groups for this xml mapping
             IEnumerable<XMLMappingFieldDefinition> keyFields = null;
 
-            if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.ResultOut)
+            if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.Import)
             {
                 keyFields = xmlMapping.FieldMappings.Where (f => f.Key && f.Parent.Parent.Parent.Group == groupName && f.Parent.Parent.Group == entity.EntityName);
             }
@@ -1890,7 +1890,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             foreach (XMLMappingFieldDefinition field in keyFields)
             {
                 string destinationProp = null;
-                if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.ResultOut)
+                if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.Import)
                 {
                     destinationProp = field.Destination;
                 }
@@ -1960,7 +1960,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             // Construct the field mapping.
             IEnumerable<XMLMappingFieldDefinition> foundFields = null;
             XMLMappingRowDefinition locationRow = null;
-            if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.ResultOut)
+            if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.Import)
             {
                 if (currentFieldName != null)
                 {
@@ -1989,7 +1989,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                 // When several fields share the current name, only the first is changed.
                 XMLMappingFieldDefinition mtd = foundFields.First();
 
-                if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.ResultOut)
+                if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.Import)
                 {
                     mtd.Source = newFieldName;
                     mtd.Destination = trimmedPropertyName;
@@ -2007,9 +2007,9 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             {
                 // Add it to the row mappings
                 XMLMappingFieldDefinition fd = new XMLMappingFieldDefinition (xmlMapping, locationRow, isCustom);
-                fd.Mode = XMLMappingMode.Simple;
+                fd.Mode = XMLMappingMode.Copy;
 
-                if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.ResultOut)
+                if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.Import)
                 {
                     fd.Source = newFieldName;
                     fd.Destination = trimmedPropertyName.RemoveIdPrefixFromPropertyName ();

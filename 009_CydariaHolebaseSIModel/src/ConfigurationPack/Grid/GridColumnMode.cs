@@ -13,5 +13,6 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Grid
         Edit = 0x02,
         ViewAndEdit = View + Edit,
         AddOnly = 0x04,
+        Required = 0x08,
     }
 }

@@ -28,6 +28,11 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Model
 
         Bytes,
 
-		Geometry
+		Geometry,
+
+        DataEntry,
+        Distance,
+        SmallDistance,
+        Measurement
     }
 }

@@ -40,5 +40,8 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Options
         ActiveDirectoryGroup,
         CPTServiceUrl,
         ChemTestAPI_URL,
+        DistanceUnit,
+        SmallDistanceUnit,
+        MeasurementUnit,
     }
 }

@@ -62,12 +62,12 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
                 {
                     // The type group decides the direction. Import compares output groups against
                     // model entities, and export compares input groups against them.
-                    if (ServiceLocator.CPM.XMLMapping.GetTypeGroup(XMLMappingDefinition.Type) == XMLMappingTypeGroup.Import)
+                    if (ServiceLocator.CPM.XMLMapping.GetTypeGroup(XMLMappingDefinition.Type) == XMLMappingType.Import)
                     {
                         ValidationErrors importErrors = ImportImportMappings(XMLMappingDefinition, existingXMLMappingDefinition);
                         itemValidationErrors.AddRange(importErrors);
                     }
-                    if (ServiceLocator.CPM.XMLMapping.GetTypeGroup(XMLMappingDefinition.Type) == XMLMappingTypeGroup.Export)
+                    if (ServiceLocator.CPM.XMLMapping.GetTypeGroup(XMLMappingDefinition.Type) == XMLMappingType.Export)
                     {
                         ValidationErrors exportErrors = ImportExportMappings(XMLMappingDefinition, existingXMLMappingDefinition);
                         itemValidationErrors.AddRange(exportErrors);
