@@ -116,7 +116,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
             SendFeedback("Exporting Master Templates", 1, _totalProgressSteps, 75);
             Dictionary<Type, List<CPMEntity>> masterTemplate = ServiceLocator.CPM.MasterTemplate.GetExportItems();
             SendFeedback("Exporting Graph Series Styles", 1, _totalProgressSteps, 77);
-            Dictionary<Type, List<CPMEntity>> graphSeriesStyles = ServiceLocator.CPM.Reporting.GetExportItems(new Model.ConfigurationPack.Reporting.Graphing.GraphSeriesStyleDefinition[0]);
+            Dictionary<Type, List<CPMEntity>> graphSeriesStyles = ServiceLocator.CPM.Reporting.GetExportItems(new HolebaseSI.Model.ConfigurationPack.Reporting.Graphing.GraphSeriesStyleDefinition[0]);
             SendFeedback("Exporting Plugins", 1, _totalProgressSteps, 84);
             Dictionary<Type, List<CPMEntity>> plugin = ServiceLocator.CPM.Plugin.GetExportItems();
             SendFeedback("Exporting Logs", 1, _totalProgressSteps, 87);
@@ -131,7 +131,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
             Dictionary<Type, List<CPMEntity>> clients = ServiceLocator.Manager.Document.GetExportItems(DocumentType.CustomClient);
             Dictionary<Type, List<CPMEntity>> logProfiles = ServiceLocator.CPM.LogReportProfiles.GetExportItems();
             Dictionary<Type, List<CPMEntity>> civicLayers = ServiceLocator.CPM.CivilLayers.GetExportItems();
-            Dictionary<Type, List<CPMEntity>> geologyStyleSets = ServiceLocator.CPM.Geology.GetExportItems(new Model.ConfigurationPack.Geology.GeologyLineStyleDefinition[0]);
+            Dictionary<Type, List<CPMEntity>> geologyStyleSets = ServiceLocator.CPM.Geology.GetExportItems(new HolebaseSI.Model.ConfigurationPack.Geology.GeologyLineStyleDefinition[0]);
 
             // Merge order decides the order of items within a shared type, because each dictionary
             // is folded into itemsToExport.
@@ -180,9 +180,9 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
             ExportCPMItems(exportFile, itemsToExport, otherItems);
         }
 
-        private Dictionary<Model.ConfigurationPack.Import.ComponentIndexItem, MemoryStream> ProcessExport(Dictionary<Type, List<Entity>> items)
+        private Dictionary<HolebaseSI.Model.ConfigurationPack.Import.ComponentIndexItem, MemoryStream> ProcessExport(Dictionary<Type, List<Entity>> items)
         {
-            Dictionary<Model.ConfigurationPack.Import.ComponentIndexItem, MemoryStream> streams = new Dictionary<Model.ConfigurationPack.Import.ComponentIndexItem, MemoryStream>();
+            Dictionary<HolebaseSI.Model.ConfigurationPack.Import.ComponentIndexItem, MemoryStream> streams = new Dictionary<HolebaseSI.Model.ConfigurationPack.Import.ComponentIndexItem, MemoryStream>();
 
             foreach (Type nextKey in items.Keys)
             {
@@ -191,7 +191,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
                 MemoryStream descriptorData = DataContractSerialisation.StringToStream(DataContractSerialisation.WriteObjectToString(items[nextKey], new Type[] { nextKey }));
 
                 // Every non-CPM type becomes one array file at version 1.
-                ComponentIndexItem indexItem = new ComponentIndexItem(ConfigImportType.EntityArray, nextKey.Name + ".xml", nextKey.Name, 1);
+                ComponentIndexItem indexItem = new ComponentIndexItem(ConfigImportType.Data_Contract, nextKey.Name + ".xml", nextKey.Name, 1);
 
                 streams.Add(indexItem, descriptorData);
             }
@@ -199,13 +199,13 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
             return streams;
         }
 
-        private Dictionary<Model.ConfigurationPack.Import.ComponentIndexItem, MemoryStream> ProcessExport(Dictionary<Type, List<CPMEntity>> items)
+        private Dictionary<HolebaseSI.Model.ConfigurationPack.Import.ComponentIndexItem, MemoryStream> ProcessExport(Dictionary<Type, List<CPMEntity>> items)
         {
             // Duplicates are removed per type before serialising, because several exporters can
             // contribute the same entities to one type.
             items = CPMImportFunctions.Distinct(items);
 
-            Dictionary<Model.ConfigurationPack.Import.ComponentIndexItem, MemoryStream> streams = new Dictionary<Model.ConfigurationPack.Import.ComponentIndexItem, MemoryStream>();
+            Dictionary<HolebaseSI.Model.ConfigurationPack.Import.ComponentIndexItem, MemoryStream> streams = new Dictionary<HolebaseSI.Model.ConfigurationPack.Import.ComponentIndexItem, MemoryStream>();
 
             string status = "Generating HBP";
             SendFeedback(status, 2, _totalProgressSteps, 0);
@@ -232,7 +232,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
                             // The file name combines the mapping type and name, so two mappings
                             // with the same name but different types do not collide in the
                             // archive.
-                            ComponentIndexItem indexItem = new ComponentIndexItem(ConfigImportType.XMLMapping, xmlMappingDefinition.Type + "_" + xmlMappingDefinition.Name + ".xml", xmlMappingDefinition.Name);
+                            ComponentIndexItem indexItem = new ComponentIndexItem(ConfigImportType.Import_Export_Mapping, xmlMappingDefinition.Type + "_" + xmlMappingDefinition.Name + ".xml", xmlMappingDefinition.Name);
                             indexItem.XMLMappingType = xmlMappingDefinition.Type.ToString();
                             indexItem.Version = 1;
 
@@ -251,7 +251,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
                 {
                     MemoryStream descriptorData = DataContractSerialisation.StringToStream(DataContractSerialisation.WriteObjectToString(items[nextKey], new Type[] { nextKey }));
 
-                    ComponentIndexItem indexItem = new ComponentIndexItem(ConfigImportType.EntityArray, nextKey.Name + ".xml", nextKey.Name, 1);
+                    ComponentIndexItem indexItem = new ComponentIndexItem(ConfigImportType.Data_Contract, nextKey.Name + ".xml", nextKey.Name, 1);
 
                     streams.Add(indexItem, descriptorData);
                 }

@@ -237,7 +237,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
                 // whole package. For example, pick list groups and pick lists are handled before
                 // units, entities, the tree and properties. Moving a step changes what earlier
                 // steps have already done when it runs.
-                List<Func<CPMImportPackage, Model.Common.Validation.ValidationErrors>> actions = new List<Func<CPMImportPackage, Model.Common.Validation.ValidationErrors>>(17);
+                List<Func<CPMImportPackage, HolebaseSI.Model.Common.Validation.ValidationErrors>> actions = new List<Func<CPMImportPackage, HolebaseSI.Model.Common.Validation.ValidationErrors>>(17);
 
                 actions.Add(CPMVectorSymbolImportFunctions.ImportVectors);
                 actions.Add(CPMGeologyLineStyleImportFunctions.ImportStyles);
@@ -339,7 +339,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
             return knownTypes;
         }
 
-        private ValidationErrors RunImportFunctions(List<Func<CPMImportPackage, Model.Common.Validation.ValidationErrors>> importActions, CPMImportPackage package)
+        private ValidationErrors RunImportFunctions(List<Func<CPMImportPackage, HolebaseSI.Model.Common.Validation.ValidationErrors>> importActions, CPMImportPackage package)
         {
             ValidationErrors errors = new ValidationErrors();
 
@@ -359,7 +359,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
                 }
                 // Errors from a step do not stop later steps. An exception ends the remaining
                 // steps and reaches the caller after the cache has been turned off.
-                foreach (Func<CPMImportPackage, Model.Common.Validation.ValidationErrors> action in importActions)
+                foreach (Func<CPMImportPackage, HolebaseSI.Model.Common.Validation.ValidationErrors> action in importActions)
                 {
                     ValidationErrors newErrors = action(package);
                     errors.AddRange(newErrors);

@@ -66,8 +66,8 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
             rootNode.Attributes.Append(packRegionAttribute);
 
             // Create index.xml
-            items = items.OrderBy(i => i.TypeCode != ConfigImportType.CoreDatabase).ToList();
-            // The OrderBy above sorts on a bool, and false sorts before true, so CoreDatabase
+            items = items.OrderBy(i => i.TypeCode != ConfigImportType.Data_Contract).ToList();
+            // The OrderBy above sorts on a bool, and false sorts before true, so Data_Contract
             // items come first in the index; the sort is stable, so every other item keeps the
             // order it was given in.
             foreach (ComponentIndexItem item in items)
@@ -113,16 +113,16 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
         /// </summary>
         /// <param name="documents">The documents to export.</param>
         /// <param name="exportFile">The file that you with to export to.</param>
-        public void ExportDocuments(List<Model.Documents.Document> documents, IO::FileInfo exportFile)
+        public void ExportDocuments(List<HolebaseSI.Model.Documents.Document> documents, IO::FileInfo exportFile)
         {
             Dictionary<string, IO::Stream> fileLookup = new Dictionary<string, IO::Stream>();
             List<ComponentIndexItem> indexItems = new List<ComponentIndexItem>();
-            foreach (Model.Documents.Document document in documents)
+            foreach (HolebaseSI.Model.Documents.Document document in documents)
             {
                 ConfigImportTypeDetails importDetails = ServiceLocator.CPM.ComponentImport.AvalibleImportDetails.Find(i => i.DocumentType == document.Type);
                 if (importDetails == null)
                 {
-                    throw new ConfigImportException(ConfigImportException.ErrorType.ParsingFailed, "Could not find import/export details for document type : " + document.Type);
+                    throw new ConfigImportException(ConfigImportException.ErrorType.UnknownType, "Could not find import/export details for document type : " + document.Type);
                 }
                 // The archive entry name is the document name plus its extension when there is
                 // one, so "Log" with extension "pdf" becomes "Log.pdf".
@@ -173,7 +173,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
                 // The entry name comes from the entity name, so two entities with the same
                 // EntityName make items.Add throw through a clash on the file name.
                 string filename = definition.EntityName + ".xml";
-                ComponentIndexItem indexItem = new ComponentIndexItem(ConfigImportType.ReportViews, filename, definition.EntityName, 1);
+                ComponentIndexItem indexItem = new ComponentIndexItem(ConfigImportType.Report_View, filename, definition.EntityName, 1);
                 items.Add(indexItem, fileStream);
             }
 
@@ -192,7 +192,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
             Dictionary<ComponentIndexItem, IO::MemoryStream> reportViewFiles = ExportReportViews(entities);
 
             // The index is written from the keys of the dictionary, and dictionary order is not
-            // guaranteed, apart from CoreDatabase items, which WriteIndexXML still puts first.
+            // guaranteed, apart from Data_Contract items, which WriteIndexXML still puts first.
             List<ComponentIndexItem> indexItems = reportViewFiles.Keys.ToList();
             IO::MemoryStream indexFileStream = WriteIndexXML(indexItems);
             fileLookup.Add("index.xml", indexFileStream);

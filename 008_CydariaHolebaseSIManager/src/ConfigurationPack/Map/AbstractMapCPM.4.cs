@@ -4,6 +4,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Map
     using System.Linq;
     using System.Collections.Generic;
     using NHibernate.Criterion;
+    using SQLProjection = Cydaria.HolebaseSI.Model.Persistance.SQLProjection;
     using NHibernate.SqlCommand;
     using Cydaria.HolebaseSI.Manager.IOC;
     using Cydaria.HolebaseSI.Manager.Persistance;

@@ -22,20 +22,6 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Map
     /// </summary>
     public abstract partial class AbstractMapCPM
     {
-        #region Abstract Methods
-
-        /// <summary>
-        /// Load an collection of MapLayerThemes from Persistance without Validation
-        /// </summary>
-        /// <param name="iMapLayerDefinition">Id of the MapLayerDefinistion the MapLayerTheme belongs to</param>
-        /// <param name="mapLayerThemes">collection of MapLayerThemes</param>
-        protected abstract void LoadMapLayerThemesWithoutValidation<TMapLayerTheme>(Guid iMapLayerDefinition,
-                                                                                    out ICollection<TMapLayerTheme>
-                                                                                        mapLayerThemes)
-            where TMapLayerTheme : MapLayerTheme;
-
-        #endregion
-
         #region Public Methods
 
         #region MapLayerDefinition Update

@@ -19,12 +19,6 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Map
         /// </summary>
         public static readonly object CacheLock = new object();
 
-        /// <summary>
-        /// Implemented by each concrete CPM; the two overloads below only build a selector and pass
-        /// it here.
-        /// </summary>
-        public abstract void LoadMapLegendGroups(MapDefinition mapDefinition, MapLayerDefinitionSelector mapLayerDefinitionSelector, out ICollection<MapLegendGroup> mapLegendGroups);
-
         #region MapLayerThemeToolTip
 
         protected void ValidateMapLayerThemeToolTipAndThrow(IEnumerable<MapLayerThemeToolTip> mapLayerThemeToolTips)

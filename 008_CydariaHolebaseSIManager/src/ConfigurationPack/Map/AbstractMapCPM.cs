@@ -88,11 +88,11 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Map
 
 		#region Common methods of data access
 
-		protected abstract void MapCPMSave(Model.Entity entity);
+		protected abstract void MapCPMSave(HolebaseSI.Model.Entity entity);
 
-		protected abstract void MapCPMUpdate(Model.Entity entity);
+		protected abstract void MapCPMUpdate(HolebaseSI.Model.Entity entity);
 
-		protected abstract void MapCPMDelete(Model.Entity entity);
+		protected abstract void MapCPMDelete(HolebaseSI.Model.Entity entity);
 
 		#endregion Common methods of data access
 

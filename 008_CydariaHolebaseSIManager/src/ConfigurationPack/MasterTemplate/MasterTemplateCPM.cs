@@ -134,15 +134,15 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.MasterTemplate
 
         #region Public manipulation
 
-        public Common.Validation.ValidationErrors ValidateStripSet(MasterTemplateStripSet stripSet)
+        public HolebaseSI.Model.Common.Validation.ValidationErrors ValidateStripSet(MasterTemplateStripSet stripSet)
         {
-            Common.Validation.ValidationErrors r = ServiceLocator.CPM.Manager.ValidateIsUnique(stripSet);
+            HolebaseSI.Model.Common.Validation.ValidationErrors r = ServiceLocator.CPM.Manager.ValidateIsUnique(stripSet);
 
             if (!stripSet.Strips.Any())
-                r.Add(new Common.Validation.ValidationError(MasterStripSetResources.NoStrips, Common.Validation.ValidationStatus.InValid));
+                r.Add(new HolebaseSI.Model.Common.Validation.ValidationError(MasterStripSetResources.NoStrips, HolebaseSI.Model.Common.Validation.ValidationStatus.InValid));
 
             if (stripSet.Strips.Any(strip => strip.Width <= 0))
-                r.Add(new Common.Validation.ValidationError(MasterStripSetResources.NegativeStripWidthMultiple, Common.Validation.ValidationStatus.InValid));
+                r.Add(new HolebaseSI.Model.Common.Validation.ValidationError(MasterStripSetResources.NegativeStripWidthMultiple, HolebaseSI.Model.Common.Validation.ValidationStatus.InValid));
              
             return r;
         }

@@ -7,6 +7,7 @@ using System.Data;
 using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.Persistance;
 using NHibernate.Criterion;
+using SQLProjection = Cydaria.HolebaseSI.Model.Persistance.SQLProjection;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.PickListGroup;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;

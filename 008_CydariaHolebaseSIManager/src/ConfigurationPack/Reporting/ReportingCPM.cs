@@ -12,6 +12,7 @@ using Cydaria.HolebaseSI.Model.ConfigurationPack.PickListGroup;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Reporting.Graphing;
 using Cydaria.HolebaseSI.Model.Persistance;
 using NHibernate.Criterion;
+using SQLProjection = Cydaria.HolebaseSI.Model.Persistance.SQLProjection;
 using NHibernate.Transform;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HoleBASESI.CoreResources.ValidationMessages.CPM;

@@ -21,7 +21,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Web
         /// <summary>
         /// Create an HBDK from a specified project.
         /// </summary>
-        public override Model.Common.Validation.ValidationErrors CreateConfigPack(string newConfigPackName, Model.Dynamic.DynamicModel project)
+        public override HolebaseSI.Model.Common.Validation.ValidationErrors CreateConfigPack(string newConfigPackName, HolebaseSI.Model.Dynamic.DynamicModel project)
         {
             // ConfigurationPackId is read from the project's "uui_ConfigPack" value, so the pack
             // already held by the project is passed along with the project id.
@@ -37,7 +37,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Web
         /// <summary>
         /// Create an HBDK from a specified HBDK.
         /// </summary>
-        public override Model.Common.Validation.ValidationErrors CreateConfigPack(string newConfigPackName, Guid sourceConfigPackId, Guid? projectId = null)
+        public override HolebaseSI.Model.Common.Validation.ValidationErrors CreateConfigPack(string newConfigPackName, Guid sourceConfigPackId, Guid? projectId = null)
         {
             var options = new ConfigurationPackCreateFromConfigPackOptions
             {
@@ -50,7 +50,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Web
         /// <summary>
         /// Create an HBDK from a hbc file
         /// </summary>
-        public override Model.Common.Validation.ValidationErrors CreateConfigPack(string newConfigPackName, string hbpFilePath)
+        public override HolebaseSI.Model.Common.Validation.ValidationErrors CreateConfigPack(string newConfigPackName, string hbpFilePath)
         {
             // A fresh GUID in the document name keeps repeated uploads with the same pack name
             // distinct, for example "CPM_<guid>_Site A". The upload is awaited by blocking on
@@ -99,7 +99,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Web
                 }
                 throw new AggregateException(exceptions);
             }
-            return new Model.Common.Validation.ValidationErrors(result.ValidationErrors);
+            return new HolebaseSI.Model.Common.Validation.ValidationErrors(result.ValidationErrors);
         }
 
         private async Task<Guid?> UploadFileAsync(string path, string name)

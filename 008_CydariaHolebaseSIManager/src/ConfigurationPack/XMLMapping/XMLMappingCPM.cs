@@ -47,7 +47,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             this.Populate(mappingDef);
 
             //Read xml mappings
-            Import.Mapping.Mappings mapping = Import.Mapping.Mappings.Read (xmlDoc);
+            Manager.Import.Mapping.Mappings mapping = Manager.Import.Mapping.Mappings.Read (xmlDoc);
 
             //Delete all current mappings, key fields will be included only once
             ServiceLocator.Persistance.Delete (mappingDef.InputMappings.ToArray ());
@@ -113,7 +113,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                             {
                                 Destination = outputField.Destination,
                                 Key = outputField.IsKey,
-                                Mode = outputField.Mode,
+                                Mode = (XMLMappingMode)outputField.Mode,
                                 Source = outputField.Source,
                                 Condition = outputField.Condition,
                                 Default = outputField.Default,
@@ -609,7 +609,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             {
                 // Only the first match is used, so a property mapped in more than one row gives
                 // the column from the earliest field in Order.
-                result = xmlMapping.FieldMappings.FirstOrDefault (f => f.Destination == property.PropertyName.RemoveIdPrefixFromPropertyName () &&
+                result = xmlMapping.FieldMappings.FirstOrDefault (f => f.Destination == ModelCPM.RemoveIdPrefixFromPropertyName (property.PropertyName) &&
                     f.Parent.Parent.Group == property.EntityName);
                 if (result != null)
                 {
@@ -618,7 +618,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             }
             else
             {
-                result = xmlMapping.FieldMappings.FirstOrDefault (f => f.Source == property.PropertyName.RemoveIdPrefixFromPropertyName () &&
+                result = xmlMapping.FieldMappings.FirstOrDefault (f => f.Source == ModelCPM.RemoveIdPrefixFromPropertyName (property.PropertyName) &&
                     f.Parent.Parent.Parent.Group == property.EntityName);
                 if (result != null)
                 {
@@ -707,10 +707,10 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                     {
                         // The project and config pack roots and the entity itself never need their
                         // own group. Project is compared twice, which has no further effect.
-                        if (parentEntity.EntityName != KnownEntityNames.Project
+                        if (parentEntity.EntityName != ModelNames.Project.EntityName
                             && parentEntity.EntityName != typeof (ConfigPack).Name
                             && parentEntity.EntityName != entity.EntityName
-                            && parentEntity.EntityName != KnownEntityNames.Project)
+                            && parentEntity.EntityName != ModelNames.Project.EntityName)
                         {
                             IEnumerable<XMLMappingItem> mappings = new List<XMLMappingItem>();
 
@@ -744,10 +744,10 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
 
                         foreach (EntityDefinition parentEntity in hierarchy2)
                         {
-                            if (parentEntity.EntityName != KnownEntityNames.Project
+                            if (parentEntity.EntityName != ModelNames.Project.EntityName
                             && parentEntity.EntityName != typeof (ConfigPack).Name
                             && parentEntity.EntityName != entity.EntityName
-                            && parentEntity.EntityName != KnownEntityNames.Project
+                            && parentEntity.EntityName != ModelNames.Project.EntityName
                             && parentEntity.EntityName != typeof (MapCoordinateSystem).Name)
                             {
                                 IEnumerable<XMLMappingItem> mappings = new List<XMLMappingItem> ();
@@ -947,10 +947,10 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                 // key fields for every parent
                 foreach (EntityDefinition parentEntity in hierarchy)
                 {
-                    if (parentEntity.EntityName != KnownEntityNames.Project
+                    if (parentEntity.EntityName != ModelNames.Project.EntityName
                         && parentEntity.EntityName != typeof(ConfigPack).Name
                         && parentEntity.EntityName != entity.EntityName
-                        && parentEntity.EntityName != KnownEntityNames.Project)
+                        && parentEntity.EntityName != ModelNames.Project.EntityName)
                     {
                         IEnumerable<XMLMappingItem> mappings = new List<XMLMappingItem> ();
 
@@ -1305,7 +1305,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             }
 
             String entityName = property.EntityName;
-            String propertyName = property.PropertyName.RemoveIdPrefixFromPropertyName ();
+            String propertyName = ModelCPM.RemoveIdPrefixFromPropertyName (property.PropertyName);
             bool isKey = property.IsKeyColumn;
 
             // Handle a delete
@@ -1432,13 +1432,13 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                         // ToList takes a snapshot, so the loop below can remove from the same
                         // collections.
                         fieldsToDelete = xmlMappingDoc.FieldMappings
-                        .Where (f => f.Destination == property.PropertyName.RemoveIdPrefixFromPropertyName () &&
+                        .Where (f => f.Destination == ModelCPM.RemoveIdPrefixFromPropertyName (property.PropertyName) &&
                         f.Parent.Parent.Group == childEntity.EntityName).ToList ();
                     }
                     else
                     {
                         fieldsToDelete = xmlMappingDoc.FieldMappings
-                        .Where (f => f.Source == property.PropertyName.RemoveIdPrefixFromPropertyName () &&
+                        .Where (f => f.Source == ModelCPM.RemoveIdPrefixFromPropertyName (property.PropertyName) &&
                         f.Parent.Parent.Parent.Group == childEntity.EntityName).ToList ();
                     }
 
@@ -1455,13 +1455,13 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             if (this.GetTypeGroup (xmlMappingDoc.Type) == XMLMappingType.Import)
             {
                 mappingsToDelete = xmlMappingDoc.FieldMappings
-                .Where (f => f.Destination == property.PropertyName.RemoveIdPrefixFromPropertyName () &&
+                .Where (f => f.Destination == ModelCPM.RemoveIdPrefixFromPropertyName (property.PropertyName) &&
                 f.Parent.Parent.Group == property.EntityName).ToList ();
             }
             else
             {
                 mappingsToDelete = xmlMappingDoc.FieldMappings
-                .Where (f => f.Source == property.PropertyName.RemoveIdPrefixFromPropertyName () &&
+                .Where (f => f.Source == ModelCPM.RemoveIdPrefixFromPropertyName (property.PropertyName) &&
                 f.Parent.Parent.Parent.Group == property.EntityName).ToList ();
             }
 
@@ -1761,19 +1761,19 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
 
             foreach (PropertyDefinition propertyDef in ServiceLocator.CPM.Model.GetKeyPropertiesForTree (entity, false, false))
             {
-                if (propertyDef.EntityName != entity.EntityName && propertyDef.EntityName != KnownEntityNames.Project)
+                if (propertyDef.EntityName != entity.EntityName && propertyDef.EntityName != ModelNames.Project.EntityName)
                 {
                     IEnumerable<XMLMappingFieldDefinition> foundFields = new List<XMLMappingFieldDefinition> ();
 
                     if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.Import)
                     {
                         foundFields = xmlMapping.FieldMappings.Where (f => f.Parent.Parent.Group == propertyDef.EntityName &&
-                        f.Destination == propertyDef.PropertyName.RemoveIdPrefixFromPropertyName ());
+                        f.Destination == ModelCPM.RemoveIdPrefixFromPropertyName (propertyDef.PropertyName));
                     }
                     else
                     {
                         foundFields = xmlMapping.FieldMappings.Where (f => f.Parent.Parent.Parent.Group == propertyDef.EntityName &&
-                        f.Source == propertyDef.PropertyName.RemoveIdPrefixFromPropertyName ());
+                        f.Source == ModelCPM.RemoveIdPrefixFromPropertyName (propertyDef.PropertyName));
                     }
 
                     if (foundFields.Count () == 0)
@@ -1814,7 +1814,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                 {
                     foreach (XMLMappingFieldDefinition xmlField in parentKeyFields)
                     {
-                        if (xmlField.Destination == propertyDef.PropertyName.RemoveIdPrefixFromPropertyName ())
+                        if (xmlField.Destination == ModelCPM.RemoveIdPrefixFromPropertyName (propertyDef.PropertyName))
                         {
                             foundKeys = true;
                         }
@@ -1824,7 +1824,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                 {
                     foreach (XMLMappingFieldDefinition xmlField in parentKeyFields)
                     {
-                        if (xmlField.Source == propertyDef.PropertyName.RemoveIdPrefixFromPropertyName ())
+                        if (xmlField.Source == ModelCPM.RemoveIdPrefixFromPropertyName (propertyDef.PropertyName))
                         {
                             foundKeys = true;
                         }
@@ -1838,17 +1838,17 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                     if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.Import)
                     {
                         existingField = xmlMapping.FieldMappings.FirstOrDefault (f => f.Parent.Parent.Group == propertyDef.EntityName &&
-                        f.Destination == propertyDef.PropertyName.RemoveIdPrefixFromPropertyName ());
+                        f.Destination == ModelCPM.RemoveIdPrefixFromPropertyName (propertyDef.PropertyName));
                     }
                     else
                     {
                         existingField = xmlMapping.FieldMappings.FirstOrDefault (f => f.Parent.Parent.Parent.Group == propertyDef.EntityName &&
-                        f.Source == propertyDef.PropertyName.RemoveIdPrefixFromPropertyName ());
+                        f.Source == ModelCPM.RemoveIdPrefixFromPropertyName (propertyDef.PropertyName));
                     }
 
                     if (null == existingField)
                     {
-                        throw new Import.Mapping.MappingException (Import.Mapping.MappingException.Type.MalformedXml, "Could not find parent key field for property : " + propertyDef.ToString ());
+                        throw new Manager.Import.Mapping.MappingException (Manager.Import.Mapping.MappingException.Type.MalformedXml, "Could not find parent key field for property : " + propertyDef.ToString ());
                     }
 
                     string fieldName = null;
@@ -1861,7 +1861,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                         fieldName = existingField.Destination;
                     }
 
-                    this.UpdateFieldXML (xmlMapping, groupName, entity.EntityName, propertyDef.PropertyName.RemoveIdPrefixFromPropertyName (),
+                    this.UpdateFieldXML (xmlMapping, groupName, entity.EntityName, ModelCPM.RemoveIdPrefixFromPropertyName (propertyDef.PropertyName),
                     fieldName, fieldName, true);
                 }
             }
@@ -1955,7 +1955,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             }
 
             // Remove the ID prefix from the property name
-            String trimmedPropertyName = propertyName.RemoveIdPrefixFromPropertyName ();
+            String trimmedPropertyName = ModelCPM.RemoveIdPrefixFromPropertyName (propertyName);
 
             // Construct the field mapping.
             IEnumerable<XMLMappingFieldDefinition> foundFields = null;
@@ -1981,7 +1981,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
 
             if (locationRow == null)
             {
-                throw new Import.Mapping.MappingException (Import.Mapping.MappingException.Type.RowMissing, "Could not find row for entity : " + entityName);
+                throw new Manager.Import.Mapping.MappingException (Manager.Import.Mapping.MappingException.Type.RowMissing, "Could not find row for entity : " + entityName);
             }
 
             if (foundFields != null && foundFields.Count () != 0)
@@ -2012,11 +2012,11 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                 if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.Import)
                 {
                     fd.Source = newFieldName;
-                    fd.Destination = trimmedPropertyName.RemoveIdPrefixFromPropertyName ();
+                    fd.Destination = ModelCPM.RemoveIdPrefixFromPropertyName (trimmedPropertyName);
                 }
                 else
                 {
-                    fd.Source = trimmedPropertyName.RemoveIdPrefixFromPropertyName ();
+                    fd.Source = ModelCPM.RemoveIdPrefixFromPropertyName (trimmedPropertyName);
                     fd.Destination = newFieldName;
                 }
 

@@ -131,7 +131,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
 
                         if (itemDefinition.uui_Unit.HasValue)
                         {
-                            Model.ConfigurationPack.Units.UnitDefinition unit = (Model.ConfigurationPack.Units.UnitDefinition)package.IdHistoryLookup[itemDefinition.uui_Unit.Value];
+                            HolebaseSI.Model.ConfigurationPack.Units.UnitDefinition unit = (HolebaseSI.Model.ConfigurationPack.Units.UnitDefinition)package.IdHistoryLookup[itemDefinition.uui_Unit.Value];
                             itemDefinition.uui_Unit = unit.Id;
                         }
 
@@ -145,7 +145,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
                             if (Guid.TryParse(itemDefinition.PrimaryFilter, out primaryFilterGuid))
                             {
                                 // Guid is valid, find the imported piclist
-                                Model.PickList picklist = (Model.PickList)package.IdHistoryLookup[primaryFilterGuid];
+                                HolebaseSI.Model.PickList picklist = (HolebaseSI.Model.PickList)package.IdHistoryLookup[primaryFilterGuid];
                                 itemDefinition.PrimaryFilter = picklist.Id.ToString();
                             }
                         }
@@ -156,7 +156,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
                             if (Guid.TryParse(itemDefinition.SecondaryFilter, out secondaryFilterGuid))
                             {
                                 // Guid is valid, find the imported piclist
-                                Model.PickList picklist = (Model.PickList)package.IdHistoryLookup[secondaryFilterGuid];
+                                HolebaseSI.Model.PickList picklist = (HolebaseSI.Model.PickList)package.IdHistoryLookup[secondaryFilterGuid];
                                 itemDefinition.SecondaryFilter = picklist.Id.ToString();
                             }
                         }
@@ -167,7 +167,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
                             if (Guid.TryParse(itemDefinition.TertiaryFilter, out tertiaryFilterGuid))
                             {
                                 // Guid is valid, find the imported piclist
-                                Model.PickList picklist = (Model.PickList)package.IdHistoryLookup[tertiaryFilterGuid];
+                                HolebaseSI.Model.PickList picklist = (HolebaseSI.Model.PickList)package.IdHistoryLookup[tertiaryFilterGuid];
                                 itemDefinition.TertiaryFilter = picklist.Id.ToString();
                             }
                         }

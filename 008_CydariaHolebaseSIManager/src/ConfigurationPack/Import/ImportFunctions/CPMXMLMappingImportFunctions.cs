@@ -95,7 +95,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
                 {
                     // An unknown entity is reported and skipped, and the other output mappings are
                     // still processed.
-                    Model.ConfigurationPack.Model.EntityDefinition SIEntity = ServiceLocator.CPM.Model.GetEntity(outputMappingToUpdate.Group);
+                    HolebaseSI.Model.ConfigurationPack.Model.EntityDefinition SIEntity = ServiceLocator.CPM.Model.GetEntity(outputMappingToUpdate.Group);
                     if (SIEntity == null)
                     {
                         validationErrors.Add(new ValidationError("Could not find group : " + outputMappingToUpdate.Group + ", mapped to : " + inputMappingToUpdate.Group, ValidationStatus.Error, ValidationSource.AGS));
@@ -122,7 +122,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
                         {
                             foreach (XMLMappingFieldDefinition fieldMappingToUpdate in rowMappingToUpdate.FieldMappings)
                             {
-                                Model.ConfigurationPack.Model.PropertyDefinition SIProperty = ServiceLocator.CPM.Model.GetProperty(SIEntity, fieldMappingToUpdate.Destination);
+                                HolebaseSI.Model.ConfigurationPack.Model.PropertyDefinition SIProperty = ServiceLocator.CPM.Model.GetProperty(SIEntity, fieldMappingToUpdate.Destination);
                                 if (SIProperty != null)
                                 {
                                     string sourceField = ServiceLocator.CPM.XMLMapping.GetSourceField(localMapping, SIProperty);
@@ -161,7 +161,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
 
             foreach (XMLMappingInputDefinition inputMappingToUpdate in XMLMapping.InputMappings)
             {
-                Model.ConfigurationPack.Model.EntityDefinition SIEntity = ServiceLocator.CPM.Model.GetEntity(inputMappingToUpdate.Group);
+                HolebaseSI.Model.ConfigurationPack.Model.EntityDefinition SIEntity = ServiceLocator.CPM.Model.GetEntity(inputMappingToUpdate.Group);
                 if (SIEntity == null)
                 {
                     validationErrors.Add(new ValidationError("Could not find group : " + inputMappingToUpdate.Group, ValidationStatus.Error, ValidationSource.AGS));
@@ -193,7 +193,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
                         {
                             foreach (XMLMappingFieldDefinition fieldMappingToUpdate in rowMappingToUpdate.FieldMappings)
                             {
-                                Model.ConfigurationPack.Model.PropertyDefinition SIProperty = ServiceLocator.CPM.Model.GetProperty(SIEntity, fieldMappingToUpdate.Source);
+                                HolebaseSI.Model.ConfigurationPack.Model.PropertyDefinition SIProperty = ServiceLocator.CPM.Model.GetProperty(SIEntity, fieldMappingToUpdate.Source);
                                 if (SIProperty != null)
                                 {
                                     string sourceField = ServiceLocator.CPM.XMLMapping.GetSourceField(localMapping, SIProperty);
