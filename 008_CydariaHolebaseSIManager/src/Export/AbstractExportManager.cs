@@ -50,9 +50,9 @@ namespace Cydaria.HolebaseSI.Manager.Export
         /// These source format details are declared the same as the ones in manager - however the output variations
         /// are relevant for exports - see the FileTypes class for more detail.
         /// </summary>
-        public static SourceFormatDetails ExportSourceAGS31 = new SourceFormatDetails("AGS 3.1", SourceFormat.AGS31, new IFileTypes[] { FileType.AGS_FILES }, XMLMappingType.ExportsAgs31);
-        public static SourceFormatDetails ExportSourceAGS40 = new SourceFormatDetails("AGS 4", SourceFormat.AGS40, new IFileTypes[] { FileType.AGS_FILES }, XMLMappingType.Export);
-        public static SourceFormatDetails ExportSourceAGs40_NZ = new SourceFormatDetails("AGS 4 NZ", SourceFormat.AGS40_NZ, new IFileTypes[] { FileType.AGS_FILES }, XMLMappingType.ExportNZ);
+        public static SourceFormatDetails ExportSourceAGS31 = new SourceFormatDetails("AGS 3.1", SourceFormat.AGS31, new IFileTypes[] { FileType.AGS_FILES }, XMLMappingType.ExportAGS31);
+        public static SourceFormatDetails ExportSourceAGS40 = new SourceFormatDetails("AGS 4", SourceFormat.AGS4, new IFileTypes[] { FileType.AGS_FILES }, XMLMappingType.Export);
+        public static SourceFormatDetails ExportSourceAGs40_NZ = new SourceFormatDetails("AGS 4 NZ", SourceFormat.AGS4_NZ, new IFileTypes[] { FileType.AGS_FILES }, XMLMappingType.ExportAGS4_NZ);
         public static SourceFormatDetails ExportSourceCSV = new SourceFormatDetails("CSV", SourceFormat.CSV, new IFileTypes[] { FileType.ZIP_FILES });
 
         /// <summary>
@@ -187,17 +187,17 @@ namespace Cydaria.HolebaseSI.Manager.Export
             {
                 case SourceFormat.AGS31:
                     {
-                        xMLMappingType = XMLMappingType.ExportsAgs31;
+                        xMLMappingType = XMLMappingType.ExportAGS31;
                         break;
                     }
-                case SourceFormat.AGS40:
+                case SourceFormat.AGS4:
                     {
                         xMLMappingType = XMLMappingType.Export;
                         break;
                     }
-                case SourceFormat.AGS40_NZ:
+                case SourceFormat.AGS4_NZ:
                     {
-                        xMLMappingType = XMLMappingType.ExportNZ;
+                        xMLMappingType = XMLMappingType.ExportAGS4_NZ;
                         break;
                     }
                 default:

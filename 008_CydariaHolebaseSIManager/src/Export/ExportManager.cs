@@ -193,9 +193,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
          public override async Task<IEnumerable<WebTransferMapping>> GetExportMappings()
         {
             IEnumerable<XMLMappingDefinition> allMappings =
-                ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.Export, true).Concat(
-                    ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.CSVCustomExport, true)).Concat(
-                    ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ImportPluginExport, true));
+                ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.Export, true);
 
             List<WebTransferMapping> models = new List<WebTransferMapping>();
             foreach (XMLMappingDefinition map in allMappings)
@@ -287,7 +285,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                 }
             }
 
-            if (format == SourceFormat.Csv)
+            if (format == SourceFormat.CSV)
             {
                 await ExportCSV(projectId, format, tempPath, transmissionOptions, groups, instanceIds);
             }
@@ -353,7 +351,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
             conversion.CreateAGSFile(path, true);
         }
 
-        public void WriteAgs4(DataSet source, string path, TransmissionOptions transmissionOptions, SourceFormat format = SourceFormat.Ags4UK)
+        public void WriteAgs4(DataSet source, string path, TransmissionOptions transmissionOptions, SourceFormat format = SourceFormat.AGS4)
         {
             AGSConversion conversion = new AGSConversion(null);
             Dict ags4Dictionary = new Dict { Version = Dict.VersionType.AGS4 };
@@ -828,7 +826,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                                     {
                                         foreach (OutputGroupRowField field in line.Fields)
                                         {
-                                            if (field.Mode == OutputGroupRowField.MappingMode.Column && nameToProperty.ContainsKey(field.Source))
+                                            if (field.Mode == OutputGroupRowField.MappingMode.Copy && nameToProperty.ContainsKey(field.Source))
                                             {
                                                 PropertyDefinition selectedDefinition = nameToProperty[field.Source];
 
@@ -1039,7 +1037,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
         {
             string acceptedField;
 
-            if (format != SourceFormat.Ags3)
+            if (format != SourceFormat.AGS31)
             {
                 return status;
             }
@@ -1067,11 +1065,11 @@ namespace Cydaria.HolebaseSI.Manager.Export
                 case AgsFieldStatus.Common:
                     switch (format)
                     {
-                        case SourceFormat.Ags3:
+                        case SourceFormat.AGS31:
                             return AGS_STATUS_COMMON;
                         // AGS4 has no COMMON status, so common fields are written as OTHER.
-                        case SourceFormat.Ags4UK:
-                        case SourceFormat.Ags4NZ:
+                        case SourceFormat.AGS4:
+                        case SourceFormat.AGS4_NZ:
                             return AGS_STATUS_OTHER;
                         default:
                             throw new ExportException(ExportException.Type.UnexpectedCondition, format + " is not recognised.");
@@ -1084,16 +1082,16 @@ namespace Cydaria.HolebaseSI.Manager.Export
         private static void AddDictionaryRow(SourceFormat format, DataTable dictTable, string outputGroup, string field, string description, AgsFieldStatus status, string unit, PropertyDefinition propertyDefiniton = null)
         {
             // In AGS3, SAMP_ID is always forced to common status, even when it is a key.
-            if (format == SourceFormat.Ags3 && AGS31_FORCED_COMMON_FIELDS.Contains(field))
+            if (format == SourceFormat.AGS31 && AGS31_FORCED_COMMON_FIELDS.Contains(field))
             {
                 status = AgsFieldStatus.Common;
             }
 
             switch (format)
             {
-                case SourceFormat.Ags3:
-                case SourceFormat.Ags4UK:
-                case SourceFormat.Ags4NZ:
+                case SourceFormat.AGS31:
+                case SourceFormat.AGS4:
+                case SourceFormat.AGS4_NZ:
                     DataRow row = dictTable.NewRow();
                     row[FIELD_DICT_TYPE] = DICT_ENTRY_HEADING;
                     row[FIELD_DICT_GRP]  = outputGroup;
@@ -1104,7 +1102,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
 
                     // Only AGS4 DICT has a DICT_DTYP column. It defaults to X when there is no
                     // property.
-                    if (format == SourceFormat.Ags4UK || format == SourceFormat.Ags4NZ)
+                    if (format == SourceFormat.AGS4 || format == SourceFormat.AGS4_NZ)
                     {
                         if (propertyDefiniton != null)
                         {
@@ -1128,11 +1126,11 @@ namespace Cydaria.HolebaseSI.Manager.Export
             string status;
             switch (format)
             {
-                case SourceFormat.Ags3:
+                case SourceFormat.AGS31:
                     status = AGS_STATUS_COMMON;
                     break;
-                case SourceFormat.Ags4UK:
-                case SourceFormat.Ags4NZ:
+                case SourceFormat.AGS4:
+                case SourceFormat.AGS4_NZ:
                     status = AGS_STATUS_OTHER;
                     break;
                 default:
@@ -1140,7 +1138,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
             }
 
             // Add DICT PGRP to dictionary in ags31 only in ags4 dicttable already contains PGRP
-            if (format == SourceFormat.Ags3)
+            if (format == SourceFormat.AGS31)
             {
                 DataRow row = dictTable.NewRow();
                 row[FIELD_DICT_TYPE] = DICT_ENTRY_HEADING;
@@ -1252,11 +1250,11 @@ namespace Cydaria.HolebaseSI.Manager.Export
         {
             switch (format)
             {
-                case SourceFormat.Ags3:
+                case SourceFormat.AGS31:
                     return GetAgs3DataSet();
-                case SourceFormat.Ags4UK:
+                case SourceFormat.AGS4:
                     return GetAgs4DataSet();
-                case SourceFormat.Ags4NZ:
+                case SourceFormat.AGS4_NZ:
                     return Ags4NzDataset();
                 default:
                     throw new ExportException(ExportException.Type.UnexpectedCondition, "Cannot convert to " + format.ToString());
@@ -1270,11 +1268,11 @@ namespace Cydaria.HolebaseSI.Manager.Export
 
             switch (format)
             {
-                case SourceFormat.Ags3:
+                case SourceFormat.AGS31:
                     WriteAgs3(target, transmissionOptions, path);
                     break;
-                case SourceFormat.Ags4UK:
-                case SourceFormat.Ags4NZ:
+                case SourceFormat.AGS4:
+                case SourceFormat.AGS4_NZ:
                     WriteAgs4(target, path, transmissionOptions, format);
                     break;
                 default:
@@ -1284,7 +1282,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
 
         private static void WriteAgsVersion(DataTable projectTable, SourceFormat format)
         {
-            if (format == SourceFormat.Ags4UK || format == SourceFormat.Ags4NZ)
+            if (format == SourceFormat.AGS4 || format == SourceFormat.AGS4_NZ)
             {
                 return;
             }
@@ -1312,13 +1310,13 @@ namespace Cydaria.HolebaseSI.Manager.Export
             string agsVersion;
             switch (format)
             {
-                case SourceFormat.Ags3:
+                case SourceFormat.AGS31:
                     agsVersion = PROJ_AGS_31;
                     break;
-                case SourceFormat.Ags4UK:
+                case SourceFormat.AGS4:
                     agsVersion = PROJ_AGS_40;
                     break;
-                case SourceFormat.Ags4NZ:
+                case SourceFormat.AGS4_NZ:
                     agsVersion = PROJ_AGS_40_NZ;
                     break;
                 default:
@@ -1346,7 +1344,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
 
             DataRow dictRow = null;
 
-            bool isAgs4 = format == SourceFormat.Ags4UK || format == SourceFormat.Ags4NZ;
+            bool isAgs4 = format == SourceFormat.AGS4 || format == SourceFormat.AGS4_NZ;
             string nonKeyFieldState = isAgs4 ? AGS_STATUS_OTHER : AGS_STATUS_COMMON;
 
             foreach (string entityName in mappings.Tables.Keys)
@@ -1455,7 +1453,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                     return "ID";
                 }
 
-                if (displayType == DisplayType.Decimal)
+                if (displayType == DisplayType.Number)
                 {
                     if (displayFormat == null)
                     {
@@ -1497,8 +1495,8 @@ namespace Cydaria.HolebaseSI.Manager.Export
                     case DisplayType.Date:
                     case DisplayType.DateTime:
                         return "DT";
-                    case DisplayType.Note:
-                    case DisplayType.Standard:
+                    case DisplayType.LongText:
+                    case DisplayType.ShortText:
                         // Both these get converted to X types
                         return AGS4_TYPE_STRING;
                     case DisplayType.Time:
@@ -1525,7 +1523,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
             if (target == null) throw new ExportException(ExportException.Type.ArgumentNull, "target");
             if (exportMappings == null) throw new ExportException(ExportException.Type.ArgumentNull, "exportMappings");
 
-            if (format == SourceFormat.Ags4UK)
+            if (format == SourceFormat.AGS4)
             {
                 // The AGS4 UK template's TYPES_STORE and TYPE rows are cleared and rebuilt from
                 // the mapped fields only.
@@ -1536,7 +1534,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
 
             target.Tables[TABLE_UNITS_STORE].Rows.Clear();
 
-            if (format == SourceFormat.Ags4UK)
+            if (format == SourceFormat.AGS4)
             {
                 AddNoUnitIfMissing(target);
             }
@@ -1563,7 +1561,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                                     // Each destination field gets exactly one type entry. The
                                     // first match wins: forced type, then ID, PA, YN, and finally
                                     // the stored format.
-                                    if ((format == SourceFormat.Ags4UK || format == SourceFormat.Ags4NZ) && target.Tables[TABLE_TYPES_STORE].Select(String.Format(QUERY_FIELD_NAME, field.Destination)).Length == 0)
+                                    if ((format == SourceFormat.AGS4 || format == SourceFormat.AGS4_NZ) && target.Tables[TABLE_TYPES_STORE].Select(String.Format(QUERY_FIELD_NAME, field.Destination)).Length == 0)
                                     {
                                         // If the mapped Field has a forced declared type then use that instead.
                                         if (!string.IsNullOrWhiteSpace(field.ForcedType))
@@ -1571,7 +1569,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                                             target.Tables[TABLE_TYPES_STORE].Rows.Add(new object[] { field.Destination, field.ForcedType });
                                         }
                                         // Find out if we are dealing with a picklist in which case the type will be "PA"
-                                        else if (field.Mode == OutputGroupRowField.MappingMode.Column)
+                                        else if (field.Mode == OutputGroupRowField.MappingMode.Copy)
                                         {
                                             PropertyDefinition definition = ServiceLocator.CPM.Model.GetProperty(entity, field.Source);
 
@@ -1614,13 +1612,13 @@ namespace Cydaria.HolebaseSI.Manager.Export
                                                     default:
                                                         if (dataType.StartsWith("F"))
                                                         {
-                                                            target.Tables[TABLE_TYPES_STORE].Rows.Add(new object[] { field.Destination, ToAgsDatatype(field.Destination, DisplayType.Decimal, dataType) });
+                                                            target.Tables[TABLE_TYPES_STORE].Rows.Add(new object[] { field.Destination, ToAgsDatatype(field.Destination, DisplayType.Number, dataType) });
                                                         }
                                                         else if (dataType.StartsWith("G"))
                                                         {
                                                             if (dataType.Length > 0)
                                                             {
-                                                                target.Tables[TABLE_TYPES_STORE].Rows.Add(new object[] { field.Destination, ToAgsDatatype(field.Destination, DisplayType.Decimal, dataType) });
+                                                                target.Tables[TABLE_TYPES_STORE].Rows.Add(new object[] { field.Destination, ToAgsDatatype(field.Destination, DisplayType.Number, dataType) });
                                                             }
                                                             else
                                                             {
@@ -1629,7 +1627,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                                                         }
                                                         else if (dataType.StartsWith("E"))
                                                         {
-                                                            target.Tables[TABLE_TYPES_STORE].Rows.Add(new object[] { field.Destination, ToAgsDatatype(field.Destination, DisplayType.Decimal, dataType) });
+                                                            target.Tables[TABLE_TYPES_STORE].Rows.Add(new object[] { field.Destination, ToAgsDatatype(field.Destination, DisplayType.Number, dataType) });
                                                         }
                                                         break;
                                                 }
@@ -1641,7 +1639,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                                     if (target.Tables[TABLE_UNITS_STORE].Select(String.Format(QUERY_FIELD_NAME, field.Destination)
                                         ).Length == 0)
                                     {
-                                        if (field.Mode == OutputGroupRowField.MappingMode.Column)
+                                        if (field.Mode == OutputGroupRowField.MappingMode.Copy)
                                         {
                                             if (string.IsNullOrWhiteSpace(field.UnitSource))
                                             {
@@ -1652,7 +1650,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                                                     string unitValue = null;
                                                     string unitDescription = null;
 
-                                                    if (format == SourceFormat.Ags4NZ || format == SourceFormat.Ags4UK)
+                                                    if (format == SourceFormat.AGS4_NZ || format == SourceFormat.AGS4)
                                                     {
                                                         if (
                                                             defintion.DisplayType == DisplayType.Date ||
@@ -1752,7 +1750,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                                                 // because the unit was already taken from the data.
                                                 continue;
                                             }
-                                            else if (format == SourceFormat.Ags3)
+                                            else if (format == SourceFormat.AGS31)
                                             {
                                                 string defaultUnit = null;
                                                 UnitType? unitType = null;
@@ -1834,7 +1832,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
             if (transmissionOptions.Description != null)
                 row[TRAN_DESC] = GetPrintableValue(transmissionOptions.Description).Replace(Environment.NewLine, " ");
             // Any format other than AGS4 UK is labelled "AGS4 NZ".
-            row[TRAN_AGS]  = format == SourceFormat.Ags4UK ? PROJ_AGS_40 : "AGS4 NZ";
+            row[TRAN_AGS]  = format == SourceFormat.AGS4 ? PROJ_AGS_40 : "AGS4 NZ";
             row[TRAN_RECV] = GetPrintableValue(transmissionOptions.Recipient);
             row[TRAN_DLIM] = "|";
             row[TRAN_RCON] = "+";
@@ -1957,7 +1955,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
             {
                 // Only decimal properties stored as decimal and carrying a unit are listed in
                 // UnitMappings.csv.
-                foreach (PropertyDefinition property in ServiceLocator.CPM.Model.GetPropertiesForEntity(group).Where(p => p.DisplayType == DisplayType.Decimal && p.NHibernateType.ToLower() == "decimal" && p.uui_unitDefinition != null))
+                foreach (PropertyDefinition property in ServiceLocator.CPM.Model.GetPropertiesForEntity(group).Where(p => p.DisplayType == DisplayType.Number && p.NHibernateType.ToLower() == "decimal" && p.uui_unitDefinition != null))
                 {
                     UnitDefinition unit = ServiceLocator.CPM.Unit.GetUnitDefinition(property.uui_unitDefinition.Value);
                     string[] row = new string[] { ServiceLocator.Manager.CSV.Quote(group.Title), ServiceLocator.Manager.CSV.GetHeader(property), ServiceLocator.Manager.CSV.Quote(unit.Value) };
@@ -2184,7 +2182,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
 
         private static string GetFileDateFormat(SourceFormat format)
         {
-            if (format == SourceFormat.Ags4UK)
+            if (format == SourceFormat.AGS4)
             {
                 return "yyyy-MM-dd";
             }
@@ -2313,7 +2311,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
 
             DataTable dict = target.Tables[TABLE_DICT];
 
-            if (!dict.Columns.Contains(FIELD_DICT_PGRP) && format == SourceFormat.Ags3)
+            if (!dict.Columns.Contains(FIELD_DICT_PGRP) && format == SourceFormat.AGS31)
             {
                 // AGS3 dictionaries lack DICT_PGRP, so it is added as the last column before any
                 // parent group is written.
@@ -2386,7 +2384,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                 {
                     foreach (OutputGroupRowField outputRowField in createdElements.Fields[entity][createdGroup])
                     {
-                        if (outputRowField.Mode == OutputGroupRowField.MappingMode.Column && outputRowField.Source != null)
+                        if (outputRowField.Mode == OutputGroupRowField.MappingMode.Copy && outputRowField.Source != null)
                         {
                             PropertyDefinition definition = ServiceLocator.CPM.Model.GetProperty(entity, outputRowField.Source);
 
@@ -2558,7 +2556,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                 string propertyFormat;
                 switch (property.DisplayType.Value)
                 {
-                    case DisplayType.Decimal:
+                    case DisplayType.Number:
                         // Add Decimal Formatter. - Check for AGS 3 Significant Figures Format
                         if (!string.IsNullOrWhiteSpace(property.DisplayFormat))
                         {
@@ -2593,7 +2591,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                         propertyFormat = property.DisplayFormat;
 
                         // Override formatter for AGS4
-                        if (format == SourceFormat.Ags4UK || format == SourceFormat.Ags4NZ)
+                        if (format == SourceFormat.AGS4 || format == SourceFormat.AGS4_NZ)
                         {
                             if (property.DisplayType == DisplayType.Date)
                             {
@@ -2619,7 +2617,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                         }
                         formatTable[table.TableName][column.ColumnName] = propertyFormat;
                         break;
-                    case DisplayType.Timespan:
+                    case DisplayType.Duration:
                         conversionTable[column] = GetTimespanFormatter(property.DisplayFormat);
                         if (!formatTable.ContainsKey(table.TableName))
                         {
@@ -2627,9 +2625,8 @@ namespace Cydaria.HolebaseSI.Manager.Export
                         }
                         formatTable[table.TableName][column.ColumnName] = property.DisplayFormat;
                         break;
-                    case DisplayType.Note:
-                    case DisplayType.Standard:
-                    case DisplayType.String:
+                    case DisplayType.LongText:
+                    case DisplayType.ShortText:
                         conversionTable[column] = RemoveNewLines;
                         if (!formatTable.ContainsKey(table.TableName))
                         {
@@ -2819,7 +2816,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                         // When a location filter applies, it replaces any filters copied from the
                         // user's search definition.
                         searchDefintion.FilterGroup.Or = true;
-                        searchDefintion.FilterGroup.Filters.Add(new Filter(ServiceLocator.CPM.Model.GetProperty(locationEntity, "Id"), Operator.Equal, locations));
+                        searchDefintion.FilterGroup.Filters.Add(new Filter(ServiceLocator.CPM.Model.GetProperty(locationEntity, "Id"), Operator.In, locations));
                     }
                 }
 
@@ -2836,7 +2833,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
 
                 foreach (PropertyDefinition property in ServiceLocator.CPM.Model.GetPropertiesForEntity(entityDefinition))
                 {
-                    if (property.IsActive && (property.Type != DataType.Auto))
+                    if (property.IsActive && (property.Type != DataType.None))
                     {
                         // Projections.Add returns false for a duplicate, so only newly added
                         // projections get their own result column index.
@@ -2852,7 +2849,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                 // ordering.
                 foreach (PropertyDefinition property in ServiceLocator.CPM.Model.GetKeyPropertiesForTree(entityDefinition, true, false).Reverse())
                 {
-                    if (property.IsActive && !property.IsReference && (property.Type != DataType.Timespan)) // Drop Timespan for ordering.
+                    if (property.IsActive && !property.IsReference && (property.Type != DataType.TimeSpan)) // Drop Timespan for ordering.
                     {
                         criteria.SearchDefinition.Orderings.Add(new Ordering(property, true));
                         propertySort.Add(property);
@@ -2980,7 +2977,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                 {
                     // Picklist parents get an object column, references get a string column, and
                     // everything else keeps the property's CLR type.
-                    newColumn = dataTable.Columns.Add(cleansedName, parent.CLRType == typeof(PickList) ? typeof(object) : parent.Type == DataType.Reference ? typeof(string) : parent.CLRType);
+                    newColumn = dataTable.Columns.Add(cleansedName, parent.CLRType == typeof(PickList) ? typeof(object) : parent.Type == DataType.Dynamic ? typeof(string) : parent.CLRType);
                     PopulateFormatTable(format, formatTable, conversionTable, parent, formatterTable, dataTable, newColumn);
                 }
             }
@@ -3225,7 +3222,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
             {
                 // Only Logsheet documents linked to location-related entities are gathered, keyed
                 // by object id.
-                foreach (DocumentEntityLinkData link in ServiceLocator.Manager.Document.GetDocumentsEntityLinkData(DocumentType.Logsheet, requestedEntity))
+                foreach (DocumentEntityLinkData link in ServiceLocator.Manager.Document.GetDocumentsEntityLinkData(DocumentType.objectAttachedDoc, requestedEntity))
                 {
                     // HBSI 6.3 - #18096: Current exports only save files with the first row with a Location associated with the data.
                     if (!links.ContainsKey(link.ObjectId))

@@ -7,7 +7,6 @@ using Cydaria.HolebaseSI.Model.Import;
 using System.IO;
 using Cydaria.HolebaseSI.Manager.Common;
 using Cydaria.HolebaseSI.Model;
-using Cydaria.HolebaseSI.Model.Models;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using MimeDetective;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
@@ -31,7 +30,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
         /// Inserts a new entry for the current project and, when storeFiles is true, links the
         /// override documents or zips the existing files into a new document.
         /// </summary>
-        public static Tuple<ImportEntry, IEnumerable<Document>> StoreEntry(string dataOrigin, string comment, IEnumerable<string> files = null, Guid? user = null, ImportStatus status = ImportStatus.Staged, bool storeFiles = true, IEnumerable<Document> documentOverrides = null, bool isSourceCompressed = true)
+        public static Tuple<ImportEntry, IEnumerable<Document>> StoreEntry(string dataOrigin, string comment, IEnumerable<string> files = null, Guid? user = null, ImportStatus status = ImportStatus.Unspecified, bool storeFiles = true, IEnumerable<Document> documentOverrides = null, bool isSourceCompressed = true)
         {
             var entry = new ImportEntry
                 {
@@ -145,7 +144,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                             var doc = new Document
                             {
                                 Name = filename,
-                                Type = DocumentType.HoleBASE,
+                                Type = DocumentType.importedFile,
                                 uui_Project = ServiceLocator.Manager.Project.CurrentProjectID,
                                 FileSize = fileInfo.Length,
                             };
@@ -174,12 +173,11 @@ namespace Cydaria.HolebaseSI.Manager.Import
             var timestamp = ServiceLocator.Audit.GetServerTimestamp();
             switch (status)
             {
-                case ImportStatus.Temporary:
-                case ImportStatus.Uploaded:
+                case ImportStatus.Queued:
                     importEntry.UploadUser = user;
                     importEntry.UploadTime = timestamp;
                     break;
-                case ImportStatus.Imported:
+                case ImportStatus.Success:
                     importEntry.ImportUser = user;
                     importEntry.ImportTime = timestamp;
                     break;

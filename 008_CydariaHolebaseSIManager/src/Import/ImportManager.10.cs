@@ -1,12 +1,7 @@
 using LumenWorks.Framework.IO.Csv;
-using Cydaria.HolebaseSI.Manager.DataSource;
-using Cydaria.HolebaseSI.Manager.DataSource.AGS;
-using Cydaria.HolebaseSI.Manager.DataSource.CSV;
-using Cydaria.HolebaseSI.Manager.DynamicEntities.Utilities;
 using Cydaria.HolebaseSI.Manager.Import.Common;
 using Cydaria.HolebaseSI.Manager.Import.Documents;
 using Cydaria.HolebaseSI.Manager.Import.Mapping;
-using Cydaria.HolebaseSI.Manager.Import.Model;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.Model;
@@ -303,7 +298,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                     // if we cannot convert we can't perform a lookup and we need to create the reference, so break;
                     break;
                 }
-                definition.FilterGroup.Filters.Add(new Filter(pd, Operator.Equal, modelValue));
+                definition.FilterGroup.Filters.Add(new Filter(pd, Operator.Equals, modelValue));
                 // The key joins each converted value behind a "|" separator, so rows with equal
                 // key values share one query. For example, the values 5 and "BH1" give "|5|BH1". A
                 // null value adds an empty segment, so null and an empty string produce the same
@@ -559,7 +554,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
 
             switch (format)
             {
-                case SourceFormat.AGS40:
+                case SourceFormat.AGS4:
                     mappingDirectory = Path.Combine(mappingDirectory, MAPPING_AGS_40);
                     document = new Document()
                     {
@@ -569,7 +564,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                     };
                     break;
                 case SourceFormat.CSV:
-                case SourceFormat.CustomCSVHole:
+                case SourceFormat.CSV:
                     mappingDirectory = Path.Combine(mappingDirectory, MAPPING_CSV_TEST);
                     document = new Document()
                     {
@@ -662,14 +657,14 @@ namespace Cydaria.HolebaseSI.Manager.Import
                     // use their SQL type. Both are named without the reference prefix.
                     builder.Append("[" + property.PropertyName.Replace(REFERENCE_GUID_PREFIX, string.Empty) + "] nvarchar(255)");
                 }
-                else if (property.Type == DataType.ParentReference)
+                else if (property.Type == DataType.Dynamic)
                 {
                     builder.Append("[" + property.PropertyName.Replace(REFERENCE_GUID_PREFIX, string.Empty) + "] " + property.SQLType);
                 }
                 else
                 {
                     builder.Append("[" + property.PropertyName + "] " + property.SQLType);
-                    if (property.SQLType == SQLDataType.NVarChar)
+                    if (property.SQLType == SQLDataType.Nvarchar)
                     {
                         // Only NVarChar takes a length and only Decimal takes a precision and
                         // scale. Other SQL types are written bare.
@@ -709,7 +704,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
             {
                 key = keyFields[i];
 
-                if (key.Type == DataType.PickList || key.Type == DataType.ParentReference)
+                if (key.Type == DataType.PickList || key.Type == DataType.Dynamic)
                 {
                     builder.Append("[" + key.PropertyName.Replace(REFERENCE_GUID_PREFIX, string.Empty) + "]");
                 }

@@ -5,23 +5,13 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Text;
-using Cydaria.HolebaseSI.HBSIPluginInterface;
-using Cydaria.HolebaseSI.HBSIPluginInterface.Manager.ConfigurationPackManager;
-using Cydaria.HolebaseSI.HBSIPluginInterface.Manager.ImportManager;
 using Cydaria.HolebaseSI.Manager.Common;
-using Cydaria.HolebaseSI.Manager.Common.Config;
-using Cydaria.HolebaseSI.Manager.Common.Extensions;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.IOC;
-using Cydaria.HolebaseSI.Manager.IOC.ServiceWrappers;
 using Cydaria.HolebaseSI.Manager.Persistance;
-using Cydaria.HolebaseSI.Manager.Persistance.NHibernate;
-using Cydaria.HolebaseSI.Manager.Persistance.NHibernate.UserType;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.XMLMapping;
 using Cydaria.HolebaseSI.Model.Import;
-using Cydaria.HolebaseSI.Model.Interfaces;
-using Cydaria.HolebaseSI.Model.PlugIn;
 using NHibernate;
 using NHibernate.SqlTypes;
 using NHibernate.Util;
@@ -216,7 +206,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
 
             // Strings are checked before pick lists, so a string field in the pick-list set still
             // uses a direct column comparison.
-            if (propertyDefinition.Type == DataType.STRING)
+            if (propertyDefinition.Type == DataType.String)
             {
                 string whereClause = @"(isnull([{0}].[{1}], '') = isnull([{2}].[{1}], ''))";
                 buffer.Append(string.Format(whereClause, tempTableName, propertyDefinition.PropertyName.Replace(REFERENCE_GUID_PREFIX, string.Empty), customTable));
@@ -225,7 +215,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
             {
                 buffer.Append(string.Format("(isnull([{0}].[{1}], '') = isnull({2}, ''))", tempTableName, propertyDefinition.PropertyName.Replace(REFERENCE_GUID_PREFIX, string.Empty), pickListValuesTable[propertyDefinition]));
             }
-            else if (propertyDefinition.Type == DataType.DOUBLE)
+            else if (propertyDefinition.Type == DataType.Decimal)
             {
                 int decimalPlaces;
                 // A DisplayFormat such as "F2" gives 2 decimal places, so 1.234 and 1.2349 both
@@ -314,7 +304,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                 {
                     keyProperties.Add(prop);
 
-                    if (prop.Type == DataType.PICKLIST)
+                    if (prop.Type == DataType.PickList)
                         listOfPickListFields.Add(prop);
                 }
             }
@@ -339,7 +329,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
 
                 if (prop.IsKeyColumn)
                 {
-                    if (prop.Type == DataType.PICKLIST)
+                    if (prop.Type == DataType.PickList)
                         temporaryKeySelectClause.Append(aliasFieldValueMap[prop]);
                     else
                         temporaryKeySelectClause.Append("[" + tableList[0].TableName + "].[" + prop.PropertyName.Replace(REFERENCE_GUID_PREFIX, string.Empty) + "]");

@@ -3,7 +3,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using Cydaria.HolebaseSI.Manager.Common;
-using Cydaria.HolebaseSI.Manager.Common.CoordinateTransformation;
 using Cydaria.HolebaseSI.Manager.Common.Expressions.Functions;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.Import.Common;
@@ -25,10 +24,6 @@ using Cydaria.HolebaseSI.Manager.Import.Mapping;
 using Cydaria.HolebaseSI.Manager.Import.Mapping.Events;
 using Cydaria.HolebaseSI.Manager.Import.pLog;
 using Cydaria.HolebaseSI.Manager.Import.UnitConversion;
-using Cydaria.HolebaseSI.Manager.IOC.Providers;
-using Cydaria.HolebaseSI.Manager.Projects.Import;
-using Cydaria.HolebaseSI.Model.Configuration;
-using Cydaria.HolebaseSI.Model.Tools;
 using Cydaria.HolebaseSI.Manager.Persistance;
 
 namespace Cydaria.HolebaseSI.Manager.Import
@@ -172,11 +167,9 @@ namespace Cydaria.HolebaseSI.Manager.Import
                 {
                     switch (mappingXML.Type)
                     {
-                        case XMLMappingType.AGS3:
-                        case XMLMappingType.AGS4:
-                        case XMLMappingType.AGS41:
-                        case XMLMappingType.CSVProjInfo:
-                        case XMLMappingType.ModelLoad:
+                        case XMLMappingType.ImportAGS31:
+                        case XMLMappingType.ImportAGS4:
+                        case XMLMappingType.ImportCSV:
                             DataTable projectTable = target.Tables["Project"];
                             // Assumes the mapping always produces a "Project" table for these
                             // types; if it is missing, projectTable is null and Rows throws.
@@ -237,11 +230,11 @@ namespace Cydaria.HolebaseSI.Manager.Import
                             {
                                 // This writes back into the caller's options, so a later Import
                                 // with the same options object reuses this choice.
-                                options.ImportCoordinateField = Model.Import.ImportCoordinateField.WGS84;
+                                options.ImportCoordinateField = HolebaseSI.Model.Import.ImportCoordinateField.WGS84;
                             }
                             else if (hasEastingNorthing)
                             {
-                                options.ImportCoordinateField = Model.Import.ImportCoordinateField.Projected;
+                                options.ImportCoordinateField = HolebaseSI.Model.Import.ImportCoordinateField.Projected;
                             }
                         }
                         else
@@ -253,7 +246,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
 
                     if (options.ImportCoordinateField != null)
                     {
-                        if (options.ImportCoordinateField == Model.Import.ImportCoordinateField.Projected)
+                        if (options.ImportCoordinateField == HolebaseSI.Model.Import.ImportCoordinateField.Projected)
                         {
                             columnsToClear.Add(ModelNames.Location.LATITUDE_NUMERIC);
                             columnsToClear.Add(ModelNames.Location.LONGITUDE_NUMERIC);
@@ -379,7 +372,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                     return importResult;
                 }
 
-                if (options.ImportMode == ImportMode.Synchronise)
+                if (options.ImportMode == ImportMode.InsertNewMergeExisting)
                 {
                     Dictionary<string, List<Guid>> synchronisedItems = SynchroniseData(
                         importResult.ModelTable,
@@ -512,14 +505,14 @@ namespace Cydaria.HolebaseSI.Manager.Import
                 // For PLog, attached documents are downloaded only when an external project id is
                 // given. Any download error skips the document scan and is returned as a file
                 // error.
-                if (format == SourceFormat.PLog && options.PLogDownloadDocuments && !string.IsNullOrEmpty(options.ExternalProjectId))
+                if (format == SourceFormat.pLog && options.PLogDownloadDocuments && !string.IsNullOrEmpty(options.ExternalProjectId))
                 {
                     docErrors = PLogManager.DownloadPLogAttachedFiles(options.LocationsToKeep, options.FilesPath);
                 }
 
                 if (docErrors.Count == 0)
                 {
-                    if ((format == SourceFormat.PLog && options.ImportDocuments) || (format == SourceFormat.Ags))
+                    if ((format == SourceFormat.pLog && options.ImportDocuments) || (format == SourceFormat.AGS31))
                     {
                         string path2 = GetCSVDocumentsPath(options.FilesPath);
 
@@ -743,11 +736,11 @@ namespace Cydaria.HolebaseSI.Manager.Import
                 case SourceFormat.Strater:
                     locator = new AgsSourceUnitLocator();
                     break;
-                case SourceFormat.Ags:
+                case SourceFormat.AGS31:
                 case SourceFormat.Holebase:
-                case SourceFormat.PLog:
+                case SourceFormat.pLog:
                 case SourceFormat.VisualSoil:
-                case SourceFormat.CsvGint:
+                case SourceFormat.gINT:
                     locator = new CsvSourceUnitLocator();  // Because Ags no longer contains the desired unit information
                     break;
                 default:

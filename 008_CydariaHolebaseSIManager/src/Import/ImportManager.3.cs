@@ -6,20 +6,14 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
-using Cydaria.HolebaseSI.Manager.Common.Extensions;
-using Cydaria.HolebaseSI.Manager.Common.General;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.Import.Common;
 using Cydaria.HolebaseSI.Manager.Import.Documents;
-using Cydaria.HolebaseSI.Manager.Import.FormatHeuristic;
-using Cydaria.HolebaseSI.Manager.Import.Inference;
 using Cydaria.HolebaseSI.Manager.Import.Mapping;
-using Cydaria.HolebaseSI.Manager.Import.Parsing;
 using Cydaria.HolebaseSI.Manager.Import.Preparation;
 using Cydaria.HolebaseSI.Manager.Import.Validation;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
-using Cydaria.HolebaseSI.Model.BGS;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.PickListGroup;
 using Cydaria.HolebaseSI.Model.Documents;
@@ -28,8 +22,6 @@ using Cydaria.HolebaseSI.Model.Import;
 using Cydaria.HolebaseSI.Model.Import.Files;
 using Cydaria.HolebaseSI.Model.License;
 using Cydaria.HolebaseSI.Model.Snapshots;
-using Cydaria.HolebaseSI.Model.Tasks.Agile;
-using Cydaria.HolebaseSI.Model.Utility;
 
 namespace Cydaria.HolebaseSI.Manager.Import
 {
@@ -380,7 +372,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                                         }
                                     }
                                 }
-                                else if (field.Mode == OutputGroupRowField.MappingMode.SourceValue)
+                                else if (field.Mode == OutputGroupRowField.MappingMode.Copy)
                                 {
                                     if (sourceUsedHeaders[sourceName].Contains(field.Source))
                                     {
@@ -406,7 +398,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
             // Compare the latest timestamp with that of the preparation model
             if (latestEntry > preparation.ValidationCompletionTimestamp)
             {
-                preparation.Result = ImportPreparationResult.ImportResult.FAIL_VALIDATION_MODIFIED;
+                preparation.Result = ImportPreparationResult.ImportResult.DatabaseChangesDetected;
             }
 
             // Start import process
@@ -556,17 +548,17 @@ namespace Cydaria.HolebaseSI.Manager.Import
                             }
                             //SI-2478 End
 
-                            preparation.Result = ImportPreparationResult.ImportResult.SUCCESS;
+                            preparation.Result = ImportPreparationResult.ImportResult.Success;
                         }
                         else
                         {
-                            preparation.Result = ImportPreparationResult.ImportResult.FAIL;
+                            preparation.Result = ImportPreparationResult.ImportResult.Error;
                             Log.Error("Could not persist the model.");
                         }
                     }
                     else
                     {
-                        preparation.Result = ImportPreparationResult.ImportResult.FAIL;
+                        preparation.Result = ImportPreparationResult.ImportResult.Error;
                         Log.Error("Could not update the model.");
                     }
                     ImportProgressChanged.Invoke(this, new ImportProgressChangeEventArgs(6, 6));
@@ -587,7 +579,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                     {
                         Log.Error("Could not use snapshot.");
                     }
-                    preparation.Result = ImportPreparationResult.ImportResult.FAIL;
+                    preparation.Result = ImportPreparationResult.ImportResult.Error;
                 }
 
                 // This runs after both success and a caught HBBaseException. Any other exception
@@ -595,7 +587,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                 ServiceLocator.Manager.Import.FinishImportProcess();
 
                 // SI-4876 Set the last updated time on the project.
-                if (preparation.Result == ImportPreparationResult.ImportResult.SUCCESS && !string.IsNullOrWhiteSpace(preparation.ExternalProjectId))
+                if (preparation.Result == ImportPreparationResult.ImportResult.Success && !string.IsNullOrWhiteSpace(preparation.ExternalProjectId))
                 {
                     var utcNow = DateTime.UtcNow;
 
@@ -616,7 +608,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
 
             else
             {
-                preparation.Result = ImportPreparationResult.ImportResult.FAIL_OPEN_IMPORT_RECORD;
+                preparation.Result = ImportPreparationResult.ImportResult.ProjectLocked;
             }
 
         }

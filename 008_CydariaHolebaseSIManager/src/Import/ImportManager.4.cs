@@ -14,11 +14,9 @@ using Cydaria.HolebaseSI.Manager.Import.Formats;
 using Cydaria.HolebaseSI.Manager.Import.Mapping;
 using Cydaria.HolebaseSI.Manager.Import.Formats.CSV;
 using Cydaria.HolebaseSI.Manager.Import.Validation;
-using Cydaria.HolebaseSI.Manager.Import.Duplication;
 using Cydaria.HolebaseSI.Manager.Import.Formats.AGS;
 using Cydaria.HolebaseSI.Manager.Import.Formats.gINT;
 using Cydaria.HolebaseSI.Manager.Import.Formats.Geodasy;
-using Cydaria.HolebaseSI.Manager.Import.Formats.XML;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.IOC;
@@ -34,13 +32,8 @@ using Cydaria.HolebaseSI.Model.Import.Files;
 using Cydaria.HolebaseSI.Model.Dynamic;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.XMLMapping;
 using NHibernate.Criterion;
-using Cydaria.HolebaseSI.Model.Attributable;
-using Cydaria.HolebaseSI.Model.Import.Attachments;
-using Cydaria.HolebaseSI.Model.Import.Results;
-using Cydaria.HolebaseSI.Model.Import.Summaries;
 using Cydaria.HolebaseSI.Model.Import.Validation;
 using Cydaria.HolebaseSI.Model.Common.Validation;
-using Cydaria.HolebaseSI.Model.Geology;
 
 namespace Cydaria.HolebaseSI.Manager.Import
 {
@@ -93,7 +86,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                     foreach (var modelId in entityTable[entityName].Keys)
                     {
                         var existingLinks = ServiceLocator.Manager.Document.GetDocumentsEntityLinkData(
-                            DocumentType.Attachment, definition, modelId);
+                            DocumentType.objectAttachedDoc, definition, modelId);
                         
                         files.Clear();
 
@@ -146,7 +139,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                                     FileFSETReference = file.Reference,
                                     ParentProgram = file.ProgramName,
                                     ParentVersionId = parentVersionId.Value,
-                                    Type = DocumentType.Attachment,
+                                    Type = DocumentType.objectAttachedDoc,
                                     FileSize = file.Length,
                                     Extension = file.Extension,
                                     IncludeInAGSExport = true,
@@ -160,8 +153,8 @@ namespace Cydaria.HolebaseSI.Manager.Import
                                 // Progress is measured in bytes, not file count, so one large file
                                 // moves the bar further than many small ones.
                                 ImportProgressChanged(this, new ImportProgressChangeEventArgs(
-                                        (int)ImportSteps.ImportStorePlotSet,
-                                        (int)ImportSteps.ImportFinalizeSteps,
+                                        IMPORT_STEP_STORING_FILES,
+                                        IMPORT_STEP_FINAL,
                                         ProgressCounter,
                                         TotalFileSize )
                                 { ProgressParameter = file.Filename });
@@ -316,7 +309,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
         private void DirectSQLManager_IndexRebuildProgress(object o, PrcoessEventArgs e)
         {
             // Reports rebuild progress as step 4, with PercentComplete out of 100.
-            ImportProgressChanged(this, new ImportProgressChangeEventArgs(4, (int)ImportSteps.ImportFinalizeSteps, (long)e.PercentComplete, 100L));
+            ImportProgressChanged(this, new ImportProgressChangeEventArgs(4, IMPORT_STEP_FINAL, (long)e.PercentComplete, 100L));
         }
 
         private void Snapshot_ProgressFeedback(object o, PrcoessEventArgs e)
@@ -324,7 +317,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
 
             // During a rollback after an error, progress is shown on the error step, not on the
             // normal finalize steps.
-            ImportProgressChanged(this, new ImportProgressChangeEventArgs(_errorOccurred ? ImportManager.IMPORT_STEP_ERROR_ROLLBACK : 0, (int)(_errorOccurred ? ImportManager.IMPORT_STEP_ERROR_ROLLBACK : (int)ImportSteps.ImportFinalizeSteps), (long)e.PercentComplete, 100L));
+            ImportProgressChanged(this, new ImportProgressChangeEventArgs(_errorOccurred ? ImportManager.IMPORT_STEP_ERROR_ROLLBACK : 0, (int)(_errorOccurred ? ImportManager.IMPORT_STEP_ERROR_ROLLBACK : IMPORT_STEP_FINAL), (long)e.PercentComplete, 100L));
 
         }
 
@@ -466,8 +459,8 @@ namespace Cydaria.HolebaseSI.Manager.Import
             var hqlSetModifier = default(string);
             var model = default(DynamicModel);
 
-            ImportProgressChanged(this, new ImportProgressChangeEventArgs((int)ImportSteps.PerformModelUpdates,
-                (int)ImportSteps.ImportFinalizeSteps));
+            ImportProgressChanged(this, new ImportProgressChangeEventArgs(IMPORT_STEP_UPDATING,
+                IMPORT_STEP_FINAL));
 
             // clone dictionary keys
             var keys = itemUpdateTable.Keys.ToArray();
@@ -541,8 +534,8 @@ namespace Cydaria.HolebaseSI.Manager.Import
                     }
                 }
 
-                ImportProgressChanged(this, new ImportProgressChangeEventArgs((int)ImportSteps.PerformModelUpdates,
-                    (int)ImportSteps.ImportFinalizeSteps, updateRows + 1, keys.Length)
+                ImportProgressChanged(this, new ImportProgressChangeEventArgs(IMPORT_STEP_UPDATING,
+                    IMPORT_STEP_FINAL, updateRows + 1, keys.Length)
                 { ProgressParameter = dictKey });
             }
         }
@@ -590,8 +583,8 @@ namespace Cydaria.HolebaseSI.Manager.Import
                     modelErrorDictionary.Add(vde.Key, vde.Value);
                 }
 
-                ImportProgressChanged(this, new ImportProgressChangeEventArgs((int)ImportSteps.ValidateData,
-                    (int)ImportSteps.PerformModelAndMapUpdates, ++i, validationResultDictionary.Count));
+                ImportProgressChanged(this, new ImportProgressChangeEventArgs(INITIAL_IMPORT_STEP_VALIDATION,
+                    INITIAL_FINAL_STEP, ++i, validationResultDictionary.Count));
             }
 
             return results;
@@ -611,15 +604,15 @@ namespace Cydaria.HolebaseSI.Manager.Import
 
             switch (format)
             {
-                case SourceFormat.AGS3_3:
+                case SourceFormat.AGS31:
                 case SourceFormat.AGS4:
                 case SourceFormat.EBASE3_11:
                     return new AgsConverter().CombineFiles(sourceFiles, out result);
                 case SourceFormat.CSV:
-                case SourceFormat.CSVDICT:
-                case SourceFormat.FlatCSV:
+                case SourceFormat.CSV:
+                case SourceFormat.CSV:
                     return new CsvConverter(options.CsvDelimiter, options.CsvQuote).CombineFiles(sourceFiles, out result);
-                case SourceFormat.GINT:
+                case SourceFormat.gINT:
                     return new GintConverter(null).CombineFiles(sourceFiles, out result);
                 case SourceFormat.Geodasy:
                     return new GeodasyConverter(null).CombineFiles(sourceFiles, out result);
@@ -634,7 +627,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
 
             switch (format)
             {
-                case SourceFormat.AGS3_3:
+                case SourceFormat.AGS31:
                 case SourceFormat.AGS4:
                 case SourceFormat.EBASE3_11:
                     // AGS formats read the project from the first row of the project table; a
@@ -646,7 +639,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                         ProjectName = row[AGS_PROJ_NAME] as string
                     });
                     break;
-                case SourceFormat.GINT:
+                case SourceFormat.gINT:
                 case SourceFormat.Geodasy:
                     // gINT and Geodasy data are mapped into a project DataSet first, and one entry
                     // is returned for each mapped Project row. Other formats return an empty list.

@@ -2,7 +2,6 @@ namespace Cydaria.HolebaseSI.Manager.Import
 {
     #region using statements
     using Cydaria.HoleBASESI.CoreResources;
-    using Cydaria.HolebaseSI.Manager.Common.Enum;
     using Cydaria.HolebaseSI.Manager.Common.Exceptions;
     using Cydaria.HolebaseSI.Manager.Common.Expressions.Functions;
     using Cydaria.HolebaseSI.Manager.Common.Logging;
@@ -228,7 +227,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                                         , string.Empty
                                         , new[] { file }
                                         , ServiceLocator.Manager.Auth.CurrentUserId
-                                        , Model.Import.ImportStatus.Standard 
+                                        , HolebaseSI.Model.Import.ImportStatus.Success 
                                         , storeFiles 
                                         , documents
                                         , true

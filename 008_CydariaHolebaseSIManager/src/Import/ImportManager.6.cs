@@ -107,7 +107,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                     Name = string.Format("Import Entry {0} Document {1}", importEntry.Id, tempDocument.Name),
                     FileName = tempDocument.Name,
                     FileSize = tempDocument.Length.Value,
-                    Type = DocumentType.Database,
+                    Type = DocumentType.importedFile,
                     Description = "Queued Import"
                 };
 
@@ -139,19 +139,17 @@ namespace Cydaria.HolebaseSI.Manager.Import
             {
                 switch (mappingType)
                 {
-                    case XMLMappingType.AGS3:
+                    case XMLMappingType.ImportAGS31:
                         return SourceFormat.AGS31;
-                    case XMLMappingType.AGS4:
-                        return SourceFormat.AGS40;
-                    case XMLMappingType.CSV_SIMPLE:
+                    case XMLMappingType.ImportAGS4:
+                        return SourceFormat.AGS4;
+                    case XMLMappingType.ImportCSV:
                         return SourceFormat.CSV;
-                    case XMLMappingType.Geodasy:
+                    case XMLMappingType.ImportGeodasy:
                         return SourceFormat.Geodasy;
-                    case XMLMappingType.KEY_LOGGER:
-                        return SourceFormat.CsvDump;
-                    case XMLMappingType.gINT:
+                    case XMLMappingType.ImportGint:
                         return SourceFormat.gINT;
-                    case XMLMappingType.RapidCPT:
+                    case XMLMappingType.ImportRapidCPT:
                         return SourceFormat.RapidCPT;
                 }
             }
@@ -170,19 +168,17 @@ namespace Cydaria.HolebaseSI.Manager.Import
             switch (format)
             {
                 case SourceFormat.AGS31:
-                    return XMLMappingType.AGS3;
-                case SourceFormat.AGS40:
-                    return XMLMappingType.AGS4;
+                    return XMLMappingType.ImportAGS31;
+                case SourceFormat.AGS4:
+                    return XMLMappingType.ImportAGS4;
                 case SourceFormat.CSV:
-                    return XMLMappingType.CSV_SIMPLE;
+                    return XMLMappingType.ImportCSV;
                 case SourceFormat.RapidCPT:
-                    return XMLMappingType.RapidCPT;
-                case SourceFormat.CsvDump:
-                    return XMLMappingType.KEY_LOGGER;
+                    return XMLMappingType.ImportRapidCPT;
                 case SourceFormat.gINT:
-                    return XMLMappingType.gINT;
+                    return XMLMappingType.ImportGint;
                 case SourceFormat.Geodasy:
-                    return XMLMappingType.Geodasy;
+                    return XMLMappingType.ImportGeodasy;
                 // Formats such as AGSDump and PLog have no mapping type, so callers get null
                 // instead of an exception.
                 default:
@@ -310,7 +306,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                     // AGS 3.1 and 4.0 share one validator, which is told the format so it can
                     // apply the right rules.
                     return new AgsValidator(path, format);
-                case SourceFormat.AGS40:
+                case SourceFormat.AGS4:
                     Log.Debug("Using the AGS4 validator.");
                     return new AgsValidator(path, format);
                 case SourceFormat.CSV:
@@ -347,7 +343,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
             switch (format)
             {
                 case SourceFormat.AGS31:
-                case SourceFormat.AGS40:
+                case SourceFormat.AGS4:
                 // AGSDump can be converted, but it has no validator, so validation for it throws
                 // UnrecognisedFormat.
                 case SourceFormat.AGSDump:
@@ -378,7 +374,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
             switch (format)
             {
                 case SourceFormat.AGS31:
-                case SourceFormat.AGS40:
+                case SourceFormat.AGS4:
                 case SourceFormat.AGSDump:
                     return new AgsModelValueConverter(source, mappings);
                 case SourceFormat.CSV:
@@ -423,7 +419,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
 
             // Only New and Merge are handled; any other mode falls through to the exception at the
             // end.
-            if (mode == ImportMode.New || mode == ImportMode.Merge)
+            if (mode == ImportMode.InsertNewReplaceExisting || mode == ImportMode.InsertNewMergeExisting)
             {
                 DataTable table;
                 int counter;

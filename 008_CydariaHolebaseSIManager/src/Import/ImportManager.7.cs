@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using Cydaria.HoleBASESI.CoreResources;
-using Cydaria.HolebaseSI.Manager.ConfigurationPacks;
 using Cydaria.HolebaseSI.Manager.Import.Preparation;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
@@ -13,10 +12,6 @@ using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.Dynamic;
 using Cydaria.HolebaseSI.Model.Import;
-using Cydaria.HolebaseSI.Model.Import.ImportUi;
-using Cydaria.HolebaseSI.Model.Geometry;
-using Cydaria.HolebaseSI.Manager.Persistance.ArgumentReplacements;
-using Cydaria.HolebaseSI.Manager.Repository;
 
 namespace Cydaria.HolebaseSI.Manager.Import
 {
@@ -72,7 +67,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                     // Reference properties are stored with REFERENCE_GUID_PREFIX on the model, but
                     // the import table column is named without it, so the prefix is stripped to
                     // find the source column.
-                    innerPropertyName = propertyDef.Type == DataType.Reference || propertyDef.Type == DataType.ReferenceElementType ? propertyDef.PropertyName.Replace(REFERENCE_GUID_PREFIX, string.Empty) : propertyDef.PropertyName;
+                    innerPropertyName = propertyDef.Type == DataType.Dynamic ? propertyDef.PropertyName.Replace(REFERENCE_GUID_PREFIX, string.Empty) : propertyDef.PropertyName;
                     // A key field that is absent from the table, null, or fails conversion becomes
                     // DBNull, so each inner list always holds exactly keyFields.Count + 1 values
                     // in key-field order, matching the temporary table columns.

@@ -6,24 +6,16 @@ using System.IO;
 using System.Linq;
 using Cydaria.HolebaseSI.Manager.Common;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
-using Cydaria.HolebaseSI.Manager.Common.Resources;
-using Cydaria.HolebaseSI.Manager.Config;
-using Cydaria.HolebaseSI.Manager.CRS.Importing.Exceptions;
-using Cydaria.HolebaseSI.Manager.DirectSQL;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Import.Common;
 using Cydaria.HolebaseSI.Manager.Import.Formats;
 using Cydaria.HolebaseSI.Manager.Import.Formats.AGS;
-using Cydaria.HolebaseSI.Manager.Import.Formats.LON;
 using Cydaria.HolebaseSI.Manager.Import.Mapping;
 using Cydaria.HolebaseSI.Manager.Import.pLog;
 using Cydaria.HolebaseSI.Manager.Import.Validation;
 using Cydaria.HolebaseSI.Manager.Import.Validation.CSV;
 using Cydaria.HolebaseSI.Manager.Model;
 using Cydaria.HolebaseSI.Manager.Persistance;
-using Cydaria.HolebaseSI.Manager.Report;
-using Cydaria.HolebaseSI.Manager.DTOs;
-using Cydaria.HolebaseSI.Manager.Util;
 using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.Common.Searching;
 using Cydaria.HolebaseSI.Model.Common.Validation;
@@ -96,7 +88,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                         // Reference and list properties carry the reference prefix in the model,
                         // while the csv column uses the bare name, so the prefix is removed before
                         // the column lookup.
-                        colName = property.Type == DataType.EntityReference || property.Type == DataType.List
+                        colName = property.Type == DataType.Dynamic || property.Type == DataType.PickList
                                           ? property.PropertyName.Replace(PLogManager.REFERENCE_PREFIX, string.Empty)
                                           : property.PropertyName;
 
@@ -184,7 +176,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
             // formats pass through unchanged.
             switch (format)
             {
-                case SourceFormat.AGS3:
+                case SourceFormat.AGS31:
                 case SourceFormat.AGS4:
                     {
                         AgsSpecificImportUtilities.PerformAbbreviationProcessing(format, data, mappings);
@@ -317,7 +309,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                 {
                     foreach (var property in keyFields[entity].Keys)
                     {
-                        Filter filter = new Filter(ServiceLocator.CPM.Model.GetProperty(entity, property), Operator.IS, keyFields[entity][property]);
+                        Filter filter = new Filter(ServiceLocator.CPM.Model.GetProperty(entity, property), Operator.Equals, keyFields[entity][property]);
                         searchDefinition.FilterGroup.Filters.Add(filter);
                     }
                 }
@@ -330,7 +322,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
             criteria.IncludeTotalCountCriteria = false;
             criteria.Projections.Add(new Projection(propertyDefinition));
             // Pick-list values are compared as raw stored values rather than display text.
-            criteria.TreatPickListAs = TreatPickListAs.Raw;
+            criteria.TreatPickListAs = TreatPickListAs.Id;
             return ServiceLocator.Manager.Model.Build(criteria);
         }
 
@@ -514,7 +506,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                     {
                         properties.Add(property.PropertyName, property);
                     }
-                    if (property.Type == DataType.List)
+                    if (property.Type == DataType.PickList)
                     {
                         visited.Add(property.PropertyName);
                     }

@@ -5,37 +5,23 @@ using System.Linq;
 using System.Text.RegularExpressions;
 
 using Cydaria.HolebaseSI.Model;
-using Cydaria.HolebaseSI.Model.AGS;
-using Cydaria.HolebaseSI.Model.AGS.AGSGroup;
-using Cydaria.HolebaseSI.Model.AGS.Rules;
-using Cydaria.HolebaseSI.Model.AGS.Rules.Injector;
 using Cydaria.HolebaseSI.Model.Common;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.Codes;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.GeoImport;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.PickListGroup;
 using Cydaria.HolebaseSI.Model.Dynamic;
 using Cydaria.HolebaseSI.Model.Import;
-using Cydaria.HolebaseSI.Model.Queries;
-using Cydaria.HolebaseSI.Model.Queries.HBQL;
-using Cydaria.HolebaseSI.Manager.Analysis;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.Import.Common;
 using Cydaria.HolebaseSI.Manager.Persistance;
-using Cydaria.HolebaseSI.Manager.HBQLV2.Queries;
-using Cydaria.HolebaseSI.Manager.HBQLV2.Queries.Exceptions;
-using Cydaria.HolebaseSI.Manager.HBQLV2.Queries.Executors;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Map;
-using Cydaria.HolebaseSI.Manager.UnitConversion;
 
 using NHibernate.Mapping;
 
 using Action=Cydaria.HolebaseSI.Model.ConfigurationPack.Codes.CodeLink.Action;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.Model.Calculation;
 
 namespace Cydaria.HolebaseSI.Manager.Import
 {
@@ -221,7 +207,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                 // A property qualifies only if it is a picklist in the same group, is being
                 // imported, and does not already map this value. An existing mapping is never
                 // replaced.
-                if (pd.Type == DataType.Picklist && ((PickListGroupDefinition) ServiceLocator.CPM.PickList.GetGroupDefinition(pd)).Equals(group) && pickListGuidTable.ContainsKey(pd.PropertyName) &&
+                if (pd.Type == DataType.PickList && ((PickListGroupDefinition) ServiceLocator.CPM.PickList.GetGroupDefinition(pd)).Equals(group) && pickListGuidTable.ContainsKey(pd.PropertyName) &&
                     !pickListGuidTable[pd.PropertyName].ContainsKey(fieldValue))
                 {
                     pickListGuidTable[pd.PropertyName].Add(fieldValue, newPicklist.Id);
@@ -638,7 +624,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
         /// <param name="sourceHeaders">A register of those headers that are being imported.</param>
         /// <param name="updateItems">The items to be updated</param>
         /// <returns>Whether the model has been updated successfully</returns>
-        private bool UpdateModel(Model.Import.ImportMode importMode, IDictionary<string, HashSet<string>> sourceHeaders, List<DynamicModel> updateItems)
+        private bool UpdateModel(HolebaseSI.Model.Import.ImportMode importMode, IDictionary<string, HashSet<string>> sourceHeaders, List<DynamicModel> updateItems)
         {
             // importMode and sourceHeaders are not consulted here, and every call takes the
             // insert-replace path.

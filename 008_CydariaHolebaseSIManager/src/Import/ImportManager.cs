@@ -3,13 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
-using Cydaria.HolebaseSI.Manager.Common.Cache;
 using Cydaria.HolebaseSI.Manager.Common;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
 using Cydaria.HolebaseSI.Manager.Common.Expressions.Functions;
-using Cydaria.HolebaseSI.Manager.Common.Files;
-using Cydaria.HolebaseSI.Manager.Common.UI;
-using Cydaria.HolebaseSI.Manager.Diagnostics;
 using Cydaria.HolebaseSI.Manager.Import.Common;
 using Cydaria.HolebaseSI.Manager.Import.Documents;
 using Cydaria.HolebaseSI.Manager.Import.Events;
@@ -22,29 +18,14 @@ using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.XMLMapping;
 using Cydaria.HolebaseSI.Model.Import.Validation;
-using Cydaria.HolebaseSI.Manager.Common.Data;
-using Cydaria.HolebaseSI.Manager.Common.Enums;
-using Cydaria.HolebaseSI.Manager.Data;
-using Cydaria.HolebaseSI.Manager.Data.Loaders;
-using Cydaria.HolebaseSI.Manager.Data.QueryControl;
-using Cydaria.HolebaseSI.Manager.Dynamic;
-using Cydaria.HolebaseSI.Manager.Import.Filters;
 using Cydaria.HolebaseSI.Manager.Import.Locations;
-using Cydaria.HolebaseSI.Manager.Import.Mapping.DataAccess;
-using Cydaria.HolebaseSI.Manager.Import.Mapping.Parsing;
 using Cydaria.HolebaseSI.Manager.Import.Projects;
-using Cydaria.HolebaseSI.Manager.Import.Sampling;
 using Cydaria.HolebaseSI.Manager.Import.Web;
-using Cydaria.HolebaseSI.Manager.Multimedia;
-using Cydaria.HolebaseSI.Model.Configuration;
-using Cydaria.HolebaseSI.Model.Configuration.Actions;
-using Cydaria.HolebaseSI.Model.Configuration.Calculators;
-using Cydaria.HolebaseSI.Model.Configuration.Load;
 using Cydaria.HolebaseSI.Model.Dynamic;
 using Cydaria.HolebaseSI.Model.Import;
+using Cydaria.HolebaseSI.Model.Common.IO;
 using Cydaria.HolebaseSI.Manager.Import.Formats;
 using Cydaria.HolebaseSI.Manager.Import.Formats.Geodasy;
-using Cydaria.HolebaseSI.Manager.Import.Projects.LogFile;
 using log4net;
 
 namespace Cydaria.HolebaseSI.Manager.Import
@@ -298,90 +279,43 @@ namespace Cydaria.HolebaseSI.Manager.Import
         /// The AGS 3.1 source format
         /// </summary>
         public static SourceFormatDetails ImportSourceAGS31 =
-            new SourceFormatDetails(SourceFormat.AGS31, MAPPING_AGS_31, new String[] { "Ags" });
+            new SourceFormatDetails("AGS 3.1", SourceFormat.AGS31, new IFileTypes[] { FileType.AGS_FILES }, XMLMappingType.ImportAGS31);
 
         /// <summary>
         /// The AGS 4.0 source format
         /// </summary>
-        public static SourceFormatDetails ImportSourceAGS40 = new SourceFormatDetails(SourceFormat.AGS40, MAPPING_AGS_40, new String[] { "Ags" });
+        public static SourceFormatDetails ImportSourceAGS40 = new SourceFormatDetails("AGS 4", SourceFormat.AGS4, new IFileTypes[] { FileType.AGS_FILES }, XMLMappingType.ImportAGS4);
 
         /// <summary>
         /// The AGS 4.0 (NZ) source format
         /// </summary>
-        public static SourceFormatDetails ImportSourceAGS40_NZ = new SourceFormatDetails(SourceFormat.AGS40_NZ, MAPPING_AGS_40, new String[] { "Ags" });
+        public static SourceFormatDetails ImportSourceAGS40_NZ = new SourceFormatDetails("AGS 4 NZ", SourceFormat.AGS4_NZ, new IFileTypes[] { FileType.AGS_FILES }, XMLMappingType.ImportAGS4);
 
         /// <summary>
         /// The CSV TEST source format
         /// </summary>
-        public static SourceFormatDetails ImportSourceCSV = new SourceFormatDetails(SourceFormat.CSV_TEST, MAPPING_CSV_TEST, new String[] { "Csv" });
+        public static SourceFormatDetails ImportSourceCSV = new SourceFormatDetails("CSV", SourceFormat.CSV, new IFileTypes[] { FileType.CSV_FILES }, XMLMappingType.ImportCSV);
 
         /// <summary>
         /// Custom MSSQL CSV import
         /// </summary>
-        public static SourceFormatDetails ImportSourceCustomCSV = new SourceFormatDetails(SourceFormat.CSV_Custom, "Custom", new String[] { "Csv" });
+        public static SourceFormatDetails ImportSourceCustomCSV = new SourceFormatDetails("Custom", SourceFormat.CSV, new IFileTypes[] { FileType.CSV_FILES }, XMLMappingType.ImportCSV);
 
         /// <summary>
-        /// The file names listed for multi-file formats are the files expected in that provider's
-        /// export. Paths with a folder, such as Images\\, are relative to the import root.
+        /// A key logbook export is an archive holding an AGS 4 file.
         /// </summary>
         public static SourceFormatDetails ImportSourceKeyLogbook =
-            new SourceFormatDetails(SourceFormat.KeyLogbook, "mapping-logbook.xml",
-                new String[]
-                    {
-                        "borehole_geology_data.csv",
-                        "borehole_casings.csv",
-                        "borehole_details.csv",
-                        "depth_description.csv",
-                        "borehole_logging.csv",
-                        "sample_core.csv",
-                        "sample_recovered.csv",
-                        "sample_run.csv",
-                        "sample_sample.csv",
-                        "sample_sample_description.csv",
-                        "swl_details.csv",
-                        "Images\\sample_info.csv"
-                    });
+            new SourceFormatDetails("Key Logbook", SourceFormat.KeyLogbook, new IFileTypes[] { FileType.ZIP_FILES }, XMLMappingType.ImportAGS4);
 
         public static SourceFormatDetails ImportSourceGint =
-            new SourceFormatDetails(SourceFormat.Gint, "mapping-gint.xml",
-                new String[]
-                    {
-                        "Files\\Test_document.txt",
-                        "test_history.csv",
-                        "test_stage_pressure.csv",
-                        "test_info.csv",
-                        "test_ultrasonic.csv",
-                        "Files\\Test_files_file.csv",
-                        "test_comment.csv",
-                        "test_no_files_file.csv",
-                        "test.csv",
-                        "test_pressure.csv"
-                    });
+            new SourceFormatDetails("gINT", SourceFormat.gINT, new IFileTypes[] { FileType.GINT_FILES }, XMLMappingType.ImportGint);
 
-        /// <summary>
-        /// Values beginning with $ are placeholders for a file type rather than literal file names.
-        /// </summary>
-        public static SourceFormatDetails ImportSourcePLog = new SourceFormatDetails(SourceFormat.PLog, "mapping-plog.xml", new String[] { "$fileTypePLog" });
+        public static SourceFormatDetails ImportSourcePLog = new SourceFormatDetails("pLog", SourceFormat.pLog, new IFileTypes[0], XMLMappingType.ImportPLog);
 
-        public static SourceFormatDetails ImportSourceGeodasy = new SourceFormatDetails(SourceFormat.GEODASY, "mapping-geodasy.xml", new String[] { "$fileTypeGeodasy" });
+        public static SourceFormatDetails ImportSourceGeodasy = new SourceFormatDetails("Geodasy", SourceFormat.Geodasy, new IFileTypes[] { FileType.GEODASY_FILES }, XMLMappingType.ImportGeodasy);
 
         public static SourceFormatDetails ImportSourceRapidCPT =
-            new SourceFormatDetails(SourceFormat.RapidCPT, "mapping-rapidCpt.xml",
-                new String[]
-                    {
-                        "summarydata.rapidcpt-summary.csv",
-                        "details.rapidcpt-details.csv",
-                        "summarydata.rapidcpt-data.csv",
-                        "details.rapidcpt-particlesize.csv",
-                        "details.rapidcpt-hydrotest.csv",
-                        "details.rapidcpt-pressuremeter.csv",
-                        "details.rapidcpt-soilinfo.csv",
-                        "details.rapidcpt-remarks.csv",
-                        "details.rapidcpt-fieldvane.csv",
-                        "details.rapidcpt-apparentlayering.csv",
-                        "details.rapidcpt-strainsoftening.csv",
-                        "summarydata.rapidcpt-pressuremeter.csv"
-                    });
+            new SourceFormatDetails("RapidCPT", SourceFormat.RapidCPT, new IFileTypes[] { FileType.RAPID_CPT_FILES }, XMLMappingType.ImportRapidCPT);
 
         #endregion
 

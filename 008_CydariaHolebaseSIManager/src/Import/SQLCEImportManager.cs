@@ -8,15 +8,10 @@ using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using System.Collections;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using NHibernate.Criterion;
-using Cydaria.HolebaseSI.Manager.Dynamic;
 using System.Data.SqlClient;
 using Cydaria.HolebaseSI.Model.Common;
-using Cydaria.HolebaseSI.Models;
-using Cydaria.HolebaseSI.Manager.CustomData;
 using Cydaria.HolebaseSI.Model.Dynamic;
 using Cydaria.HolebaseSI.Model.Import;
-using Cydaria.HolebaseSI.Model.Import.Fields;
-using Cydaria.HolebaseSI.Model.SystemSettings;
 
 namespace Cydaria.HolebaseSI.Manager.Import
 {

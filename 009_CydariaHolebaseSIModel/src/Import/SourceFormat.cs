@@ -12,6 +12,23 @@ namespace Cydaria.HolebaseSI.Model.Import
         gINT,
         pLog,
         Geodasy,
-        RapidCPT
+        RapidCPT,
+        KeyLogbook,
+        CsvDump,
+        AGSDump,
+        PocketSi,
+        LLv3,
+        SoilsExplorerXml,
+        EBASE3_11,
+        Strater,
+        Logplot,
+        AutoCAD,
+        Holebase,
+        VisualSoil,
+        HbsiSchema,
+        Genie,
+        CsvHorizon,
+        BGSFile,
+        BraviaZipFile
     }
 }

@@ -92,7 +92,7 @@ namespace Cydaria.HolebaseSI.Manager.Export.BGS
         /// <exception cref="BGSIngestionException">Thrown if something goes wrong while performing the task.</exception>
         public async Task<BGSIngestionForm> GetForm()
         {
-            string jsonString = await GET(ServiceLocator.CPM.Option.GetOption(OptionKey.BGSFormGetUrl, false));
+            string jsonString = await GET(ServiceLocator.CPM.Option.GetOption(OptionKey.BGSIngestionFormMetadataUrl, false));
             try
             {
                 BGSIngestionForm form = JsonConvert.DeserializeObject<BGSIngestionForm>(jsonString, new JsonBooleanConverter());
@@ -619,7 +619,7 @@ namespace Cydaria.HolebaseSI.Manager.Export.BGS
         /// <returns>The given URL appended with the user access token.</returns>
         private string AddUserAccessTokenToUrl(string url)
         {
-            string userToken = CryptoManager.Decrypt(ServiceLocator.CPM.Option.GetOption(OptionKey.BGSApiKey, false));
+            string userToken = CryptoManager.Decrypt(ServiceLocator.CPM.Option.GetOption(OptionKey.BGSIngestionUserAccessToken, false));
             // Always appends with "?", so a URL that already has a query string would end up with
             // two. The token is not URL-encoded.
             url = url + "?userAccessToken=" + userToken;

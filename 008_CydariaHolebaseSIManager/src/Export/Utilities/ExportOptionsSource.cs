@@ -5,7 +5,6 @@ using System.Linq;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model.Common.Searching;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
-using Cydaria.HolebaseSI.Persistance;
 using NHibernate.Criterion;
 using Cydaria.HolebaseSI.Manager.Persistance;
 

@@ -25,10 +25,8 @@ using Cydaria.HoleBASESI.CoreResources.UI.Import;
 
 using Cydaria.HoleBASESI.Web.Model;
 using Cydaria.HoleBASESI.Web.Model.Export;
-using Cydaria.HoleBASESI.Web.Model.Query;
 using Cydaria.HoleBASESI.Web.Model.Query.Searching;
 using Cydaria.HoleBASESI.Web.SDK.Configuration.Templates;
-using Cydaria.HoleBASESI.Web.SDK.Query.Handlers;
 using Cydaria.HoleBASESI.Web.SDK.Transfer.Projects;
 using Cydaria.HoleBASESI.Web.SDK.Transfer.Documents;
 
@@ -186,10 +184,10 @@ namespace Cydaria.HolebaseSI.Manager.Export.Web
 
             switch (format)
             {
-                case SourceFormat.AGS31File:
+                case SourceFormat.AGS31:
                     _options.Format = ExportOptions.FileFormat.Ags31File;
                     break;
-                case SourceFormat.AGS4File:
+                case SourceFormat.AGS4:
                     _options.Format = ExportOptions.FileFormat.Ags4File;
                     break;
                 case SourceFormat.BGSFile:

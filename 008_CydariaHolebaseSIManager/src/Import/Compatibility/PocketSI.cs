@@ -7,22 +7,14 @@ using Cydaria.HolebaseSI.Manager.Common;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.Import.Mapping;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
-using Cydaria.HolebaseSI.Model.Common.Validation.Errors;
 using Cydaria.HolebaseSI.Manager.Import.Validation;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
-using Cydaria.HolebaseSI.Model.PickLists;
-using Cydaria.HolebaseSI.Manager.Import.Dynamic;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Options;
 using Cydaria.HolebaseSI.Model;
-using Cydaria.HolebaseSI.Manager.Projects;
-using Cydaria.HolebaseSI.Model.Projects;
-using Cydaria.HolebaseSI.Model.User;
 using Cydaria.HolebaseSI.Model.Import;
 using Cydaria.HolebaseSI.Model.Common;
-using Cydaria.HolebaseSI.Model.Core;
 using Cydaria.HolebaseSI.Model.Common.Validation;
-using Cydaria.HolebaseSI.Manager.Licencing;
 using Cydaria.HolebaseSI.Model.Persistance;
 using Cydaria.HolebaseSI.Manager.Import.Validation.AGS;
 
@@ -93,7 +85,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Compatibility
                                 // Check mode
                                 switch (fieldMap.Mode)
                                 {
-                                    case OutputGroupRowField.MappingMode.Direct:
+                                    case OutputGroupRowField.MappingMode.Copy:
 
                                         // If AGS UnitID exists already then do not try and set it
                                         var agsExistingUnitId = agsSource.GetUnit(groupMap.Group, fieldMap.Source);

@@ -660,7 +660,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Documents
                         entityDefinition = ServiceLocator.CPM.Model.GetEntity(document.EntityName);
                         // StoredInstanceId must have a value, so only entries from the found list
                         // can be passed in.
-                        DocumentEntityLinkData[] linkedFiles = ServiceLocator.Manager.Document.GetDocumentsEntityLinkData(DocumentType.Documents, entityDefinition, document.StoredInstanceId.Value);
+                        DocumentEntityLinkData[] linkedFiles = ServiceLocator.Manager.Document.GetDocumentsEntityLinkData(DocumentType.objectAttachedDoc, entityDefinition, document.StoredInstanceId.Value);
                         // The map is reused and cleared for each document, so existing files are
                         // matched only against that record's own links.
                         knownFiles.Clear();
@@ -696,7 +696,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Documents
                             documentMetaData.Version = DEFAULT_INITIAL_VERSION;
                         }
 
-                        documentMetaData.Type = DocumentType.Documents;
+                        documentMetaData.Type = DocumentType.objectAttachedDoc;
                         documentMetaData.uui_Project = project.Id;
                         documentMetaData.IncludeInAGSExport = true;
                         documentMetaData.Secured = false;

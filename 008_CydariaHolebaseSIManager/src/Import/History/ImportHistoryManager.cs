@@ -14,7 +14,6 @@ using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Options;
 using Cydaria.HolebaseSI.Model.Persistance;
 using Cydaria.HolebaseSI.Model.Common;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.Descriptors;
 using System.Linq;
 using MimeDetective;
 

@@ -23,8 +23,8 @@ namespace Cydaria.HolebaseSI.Manager.Import.Mapping
         private DataRowParameterSource _rowSource = null;
         private DataSetFunctionProcessor _dataSetFunctionProcessor;
         private AgsFunctionProcessor _agsFunctionProcessor;
-        private Common.Expressions.Functions.Compatibility.GeodasyFunctionProcessor _geodasyFunctionProcessor;
-        private Common.Expressions.Functions.Compatibility.GintFunctionProcessor _gintFunctionProcessor;
+        private Manager.Common.Expressions.Functions.Compatibility.GeodasyFunctionProcessor _geodasyFunctionProcessor;
+        private Manager.Common.Expressions.Functions.Compatibility.GintFunctionProcessor _gintFunctionProcessor;
 
         /// <summary>
         /// Initialises a new instance of the <see cref="MappingProcessor"/> class.
@@ -65,8 +65,8 @@ namespace Cydaria.HolebaseSI.Manager.Import.Mapping
             // Created with null so that older mappings that call AGS functions still resolve them.
             this._evaluator.FunctionProcessors.Add(this._agsFunctionProcessor = new AgsFunctionProcessor(null /*not in scope, unless old projects have referenced AGS function*/));
             //backwards compatibility
-            this._evaluator.FunctionProcessors.Add(this._geodasyFunctionProcessor = new Common.Expressions.Functions.Compatibility.GeodasyFunctionProcessor());
-            this._evaluator.FunctionProcessors.Add(this._gintFunctionProcessor = new Common.Expressions.Functions.Compatibility.GintFunctionProcessor());
+            this._evaluator.FunctionProcessors.Add(this._geodasyFunctionProcessor = new Manager.Common.Expressions.Functions.Compatibility.GeodasyFunctionProcessor());
+            this._evaluator.FunctionProcessors.Add(this._gintFunctionProcessor = new Manager.Common.Expressions.Functions.Compatibility.GintFunctionProcessor());
             this._evaluator.FunctionProcessors.Add(new OfficeFunctionProcessor());
             // The row source starts with no row; it is pointed at the current input row before
             // each evaluation.
@@ -80,7 +80,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Mapping
         /// <summary>
         /// Occurs when a new output row is created, allowing external modules to be notified.
         /// </summary>
-        public event EventHandler<Common.Expressions.Functions.EventArgs<DataRow>> DataRowCreated;
+        public event EventHandler<Manager.Common.Expressions.Functions.EventArgs<DataRow>> DataRowCreated;
 
         /// <summary>
         /// Occurs when the mapping progress changes.
@@ -238,7 +238,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Mapping
                                         // The new row is detached until added, so handlers of
                                         // DataRowCreated see a row not yet in the table.
                                         outputRow = outputDataTable.NewRow();
-                                        DataRowCreated(this, new Common.Expressions.Functions.EventArgs<DataRow>(outputRow));
+                                        DataRowCreated(this, new Manager.Common.Expressions.Functions.EventArgs<DataRow>(outputRow));
 
                                         // All missing destination columns are added before any
                                         // value is set, because the table schema cannot change

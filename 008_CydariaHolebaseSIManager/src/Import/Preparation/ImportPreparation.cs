@@ -41,19 +41,19 @@ namespace Cydaria.HolebaseSI.Manager.Import.Preparation
 
             switch (format)
             {
-                case SourceFormat.AGSv33:
-                case SourceFormat.AGSv34:
-                case SourceFormat.AGSv40:
+                case SourceFormat.AGS31:
+                case SourceFormat.AGS31:
+                case SourceFormat.AGS4:
                     makeConverter = (path) => new AgsConverter(path);
                     break;
 
-                case SourceFormat.Csv:
+                case SourceFormat.CSV:
                 case SourceFormat.LLv3:
                 case SourceFormat.SoilsExplorerXml:
                     makeConverter = (path) => new CsvConverter(path, ',', '"');
                     break;
 
-                case SourceFormat.Gint:
+                case SourceFormat.gINT:
                     makeConverter = (path) => new GintConverter(path);
                     break;
 
@@ -127,7 +127,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Preparation
 
             switch (format)
             {
-                case SourceFormat.Csv:
+                case SourceFormat.CSV:
                 case SourceFormat.LLv3:
                 case SourceFormat.SoilsExplorerXml:
                     foreach (BasicLocationEntry entry in GetCsvLocations(prereadTable))
@@ -204,14 +204,14 @@ namespace Cydaria.HolebaseSI.Manager.Import.Preparation
 
                     SearchDefinition searchDef = new SearchDefinition(locationEntity);
                     searchDef.PreFilterGroup = new FilterGroup();
-                    searchDef.PreFilterGroup.Filters.Add(new Filter(locationIdProperty, Operator.InClause, string.Format("select [Value] from [{0}]", tableName)));
+                    searchDef.PreFilterGroup.Filters.Add(new Filter(locationIdProperty, Operator.InSubQuery, string.Format("select [Value] from [{0}]", tableName)));
 
                     Criteria criteria = new Criteria(searchDef);
                     criteria.Transaction = locationTransaction.Transaction;
 
                     // Add projections for all of BasicLocationEntry
                     criteria.Projections.Add(new Projection(locationIdProperty, "LocationId"));
-                    criteria.Projections.Add(new Projection(ServiceLocator.CPM.Model.GetProperty(locationEntity, ModelNames.Location.TYPE), "Type", TreatPickListAs.Reference));
+                    criteria.Projections.Add(new Projection(ServiceLocator.CPM.Model.GetProperty(locationEntity, ModelNames.Location.TYPE), "Type", TreatPickListAs.Id));
                     criteria.Projections.Add(new Projection(ServiceLocator.CPM.Model.GetProperty(locationEntity, ModelNames.Location.GROUND_LEVEL), "GroundLevel"));
                     criteria.Projections.Add(new Projection(ServiceLocator.CPM.Model.GetProperty(locationEntity, ModelNames.Location.FINAL_DEPTH), "FinalDepth"));
                     criteria.Projections.Add(new Projection(ServiceLocator.CPM.Model.GetProperty(locationEntity, ModelNames.Location.START_DATE), "StartDate"));

@@ -29,7 +29,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Projects
 			Mappings projectMappings = GetProjectMappings();
 			MappingProcessor mappingProcessor = new MappingProcessor(projectMappings, csvDataSet, dataSet);
 			mappingProcessor.Process();
-			IModelValueConverter modelValueConverter = ServiceLocator.Manager.Import.GetModelValueConverter(csvDataSet, SourceFormat.Delimited, projectMappings);
+			IModelValueConverter modelValueConverter = ServiceLocator.Manager.Import.GetModelValueConverter(csvDataSet, SourceFormat.CSV, projectMappings);
 			// The mapped table is named "Project" in CreateDataset, so this lookup always finds
 			// it.
 			return StoreIntoModel(dataSet.Tables["Project"], projectMappings, modelValueConverter);
@@ -69,7 +69,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Projects
 			foreach (PropertyDefinition propertyDefinition in ServiceLocator.CPM.Model.GetPropertiesForEntity(dictionary4[table.TableName]))
 			{
 				dictionary2.Add(propertyDefinition.PropertyName, propertyDefinition);
-				if (propertyDefinition.Type == DataType.Picklist)
+				if (propertyDefinition.Type == DataType.PickList)
 				{
 					hashSet.Add(propertyDefinition.PropertyName);
 				}

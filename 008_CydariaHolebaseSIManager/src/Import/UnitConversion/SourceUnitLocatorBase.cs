@@ -30,7 +30,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.UnitConversion
                     // Fields in any further rows are ignored.
                     foreach (OutputGroupRowField field in output.Rows[0].Fields)
                     {
-                        if (field.Mode != OutputGroupRowFieldMode.Map) continue;
+                        if (field.Mode != OutputGroupRowField.MappingMode.Copy) continue;
                         // The inner dictionary is created lazily so groups without mapped fields
                         // are left out.
                         if (!reverseDictionary.ContainsKey(output.Group))

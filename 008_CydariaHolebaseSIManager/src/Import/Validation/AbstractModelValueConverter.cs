@@ -201,13 +201,13 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation
                     converted = convertedDateTime;
                     break;
 
-                case DataType.Timespan:
+                case DataType.TimeSpan:
                     success = TryConvertToTimespan(definition, rawValue, out convertedTimeSpan);
                     converted = convertedTimeSpan;
                     break;
 
                 // Range values are parsed as decimals.
-                case DataType.Range:
+                case DataType.Decimal:
                     success = TryConvertToDecimal(definition, rawValue, out convertedDecimal);
                     converted = convertedDecimal;
                     break;
@@ -217,7 +217,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation
                     converted = convertedInteger;
                     break;
 
-                case DataType.Text:
+                case DataType.String:
                     // The converter cannot fail to convert text
                     success = true;
                     if (string.IsNullOrWhiteSpace(rawValue))
@@ -229,8 +229,8 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation
                         converted = rawValue;
                     }
                     break;
-                case DataType.Picklist:
-                case DataType.UserPicklist:
+                case DataType.PickList:
+                case DataType.QuickList:
                     // Blank picklist text becomes null but still counts as success, unlike the
                     // Guid path, where blank text fails.
                     if (picklistAsString)
@@ -253,7 +253,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation
                     }
                     break;
 
-                case DataType.Document:
+                case DataType.Guid:
                     Guid docGuid = Guid.Empty;
                     if (Guid.TryParse(rawValue, out docGuid))
                     {

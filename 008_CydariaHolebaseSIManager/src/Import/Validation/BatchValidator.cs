@@ -1,7 +1,4 @@
-using Cydaria.HolebaseSI.Manager.Import.AGS;
-using Cydaria.HolebaseSI.Manager.Import.CSV;
 using Cydaria.HolebaseSI.Manager.Import.Formats;
-using Cydaria.HolebaseSI.Manager.Import.gINT;
 using Cydaria.HolebaseSI.Manager.Import.Validation.AGS;
 using Cydaria.HolebaseSI.Manager.Import.Validation.CSV;
 using Cydaria.HolebaseSI.Manager.Import.Validation.gINT;
@@ -16,7 +13,6 @@ using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
 using Cydaria.HolebaseSI.Manager.Import.Validation.Geodasy;
-using Cydaria.HolebaseSI.Manager.Import.Geodasy;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 
 namespace Cydaria.HolebaseSI.Manager.Import.Validation
@@ -52,12 +48,12 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation
 
 			switch (format)
 			{
-				case SourceFormat.Ags3:
-				case SourceFormat.Ags34:
-				case SourceFormat.Ags4:
+				case SourceFormat.AGS31:
+				case SourceFormat.AGS31:
+				case SourceFormat.AGS4:
 					validatorCreator = (path) => { return new AgsValidator(path, format); };
 					break;
-				case SourceFormat.Csv:
+				case SourceFormat.CSV:
 				case SourceFormat.Geodasy:
 				case SourceFormat.Logplot:
 					// Without format options CSV-style sources default to comma delimiter and
@@ -67,7 +63,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation
 				case SourceFormat.gINT:
 					validatorCreator = (path) => { return new GintValidator(path); };
 					break;
-				case SourceFormat.Geodasyv2:
+				case SourceFormat.Geodasy:
 					validatorCreator = (path) => { return new GeodasyValidator(path, mappingXMLDefinition); };
 					break;
 				default:

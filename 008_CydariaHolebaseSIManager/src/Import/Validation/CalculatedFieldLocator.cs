@@ -73,7 +73,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation
                                 if (property != null && property.IsCalculatedFieldActive)
                                 {
                                     // get the column to check for direct mappings
-                                    if ((field.Mode == OutputGroupRowField.MappingMode.Direct)
+                                    if ((field.Mode == OutputGroupRowField.MappingMode.Copy)
                                         && !string.IsNullOrWhiteSpace(field.Source)
                                         && input.Columns.Contains(field.Source))
                                     {

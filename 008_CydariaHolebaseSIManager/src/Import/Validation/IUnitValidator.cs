@@ -1,5 +1,4 @@
 using Cydaria.HolebaseSI.Model.Import.Validation;
-using Cydaria.HolebaseSI.Model.Import.Validation.Validators;
 using System.Collections.Generic;
 
 namespace Cydaria.HolebaseSI.Manager.Import.Validation

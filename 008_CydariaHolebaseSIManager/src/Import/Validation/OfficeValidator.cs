@@ -109,7 +109,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation
                         {
                             foreach (OutputGroupRowField field in row.Fields)
                             {
-                                if (field.Destination == ModelNames.Office.EntityName && field.Mode ==  OutputGroupRowField.MappingMode.Direct)
+                                if (field.Destination == ModelNames.Office.EntityName && field.Mode ==  OutputGroupRowField.MappingMode.Copy)
                                 {
                                     return field;
                                 }

@@ -1,5 +1,4 @@
 using Cydaria.HolebaseSI.Manager.Import.Common;
-using Cydaria.HolebaseSI.Manager.Import.Export;
 using Cydaria.HolebaseSI.Manager.Import.Mapping;
 using Cydaria.HolebaseSI.Manager.Import.Validation.AGS;
 using Cydaria.HolebaseSI.Manager.Import.Validation.CSV;
@@ -170,7 +169,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation
 
 			// Limit this to timestamps and timespan values
 			if (!(propertyDefinition.DisplayType == DisplayType.DateTime || propertyDefinition.DisplayType == DisplayType.Time
-				|| propertyDefinition.DisplayType == DisplayType.Date || propertyDefinition.DisplayType == DisplayType.Timespan))
+				|| propertyDefinition.DisplayType == DisplayType.Date || propertyDefinition.DisplayType == DisplayType.Duration))
 			{
 				return;
 			}
@@ -187,7 +186,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation
 				optionDefaultDatePattern = ServiceLocator.CPM.Option.GetOption(OptionKey.ImportMappingDefaultDatePattern);
 			}
 			// Optional configuration for default timespan formatting used for unit-less sources
-			else if (propertyDefinition.Type == DataType.Timespan)
+			else if (propertyDefinition.Type == DataType.TimeSpan)
 			{
 					optionDefaultDatePattern = ServiceLocator.CPM.Option.GetOption(OptionKey.ImportMappingDefaultTimespanFormat);
 			}
@@ -226,7 +225,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation
 			}
 
 			// If this is a timestamp unit and we haven't found anything, then use the default
-			if (formatsToTry.Count == 0 && propertyDefinition.Type == DataType.Timespan)
+			if (formatsToTry.Count == 0 && propertyDefinition.Type == DataType.TimeSpan)
 			{
 				// Timespan properties fall back to the display format of their own unit definition
 				// when no source unit matched; timestamp properties get no such fallback.
@@ -273,7 +272,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation
 					// produce an error.
 					if (value != DBNull.Value && value.ToString().Trim().Length > 0)
 					{
-						if (propertyDefinition.Type == DataType.Timespan)
+						if (propertyDefinition.Type == DataType.TimeSpan)
 						{
 							// Timespans go through the model value converter rather than the
 							// format list, so formatsToTry is not used for them.

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Cydaria.HolebaseSI.Manager.IOC;
-using Cydaria.HolebaseSI.Manager.Localisation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.Import.Validation;
 
@@ -47,12 +46,12 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation
             // Date and time units are compared as normalised format strings rather than unit
             // definitions. DateTime mismatches are reported only when checkDateTimeUnits is set;
             // Timespan mismatches are always reported.
-            if (property.Type == DataType.DateTime || property.Type == DataType.Timespan)
+            if (property.Type == DataType.DateTime || property.Type == DataType.TimeSpan)
             {
                 // Check the abbreviated name matches
                 var sourceFormat = ValueConversion.NormaliseFormat(sourceUnitString);
                 var targetFormat = ValueConversion.NormaliseFormat(targetUnit.Value);
-                if (sourceFormat != targetFormat && (property.Type == DataType.Timespan || checkDateTimeUnits))
+                if (sourceFormat != targetFormat && (property.Type == DataType.TimeSpan || checkDateTimeUnits))
                 {
                     entries.Add(new ValidationResultEntry(ValidationResultEntry.EntryType.Error, "Unit for " + sourceFieldDescriptor + " (" + sourceUnitString + ") does not match the project's configuration (" + propertyDescription + " - " + targetUnit.Value + ")"));
                 }
@@ -79,7 +78,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation
                 }
 
                 // Check the data type supports unit conversion
-                if (property.Type != DataType.Range)
+                if (property.Type != DataType.Decimal)
                 {
                     if (sourceUnit.ConversionToBaseFactor != null
                         && sourceUnit.ConversionToBaseFactor != 0

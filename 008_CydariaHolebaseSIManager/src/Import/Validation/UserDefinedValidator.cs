@@ -1,5 +1,4 @@
 using Cydaria.HolebaseSI.Manager.Import.Mapping;
-using Cydaria.HolebaseSI.Manager.Import.Validation.Common;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.XMLMapping;
 using Cydaria.HolebaseSI.Model.Import.Validation;
 using Cydaria.HoleBASESI.CoreResources.UI.Import;

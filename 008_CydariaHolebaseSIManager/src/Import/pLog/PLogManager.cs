@@ -72,7 +72,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.pLog
             REFERENCE_PREFIX =
                 ServiceLocator.GlobalConfiguration.GetConfiguration("REFERENCE_COL_PREFIX");
             PLOG_URL = string.Empty;
-            PLOG_URL = CPM.Option.GetOption(OptionKey.PLogWebServiceUrl, false);
+            PLOG_URL = CPM.Option.GetOption(OptionKey.pLogServiceUrl, false);
         }
 
         /// <summary>
@@ -466,7 +466,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.pLog
             Log.Information($"Attempting to upload CPT files to pLog Enterprise.");
             var returnFilePath = String.Empty;
             var timeOutSeconds = 120;
-            var rapidCptApiOption = CPM.Option.GetOption(OptionKey.PLogEnterpriseRAPIDCptUrl, true);
+            var rapidCptApiOption = CPM.Option.GetOption(OptionKey.CPTServiceUrl, true);
             var rapidCptApiMethodUrl =
                 $"{rapidCptApiOption}/cptdata?exportformat={exportFormat}&movingaverage={movingAverage}&conenetarearatio={coneNetAreaRatio}&outputstressunits={stressUnit}&outputdensityunits={densityUnit}&sourcefolder={returnFilePath}&porepressurestressunits={porePressureUnit}&applyfilter={applyRodBreakFilter}";
             try
@@ -792,7 +792,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.pLog
                                     // any whose destination was dropped. In that case count can
                                     // finish below the total.
                                     var progressArgs =
-                                        new ImportProgressChangeEventArgs(ImportEvent.ImportProgressWithEntityName, 6,
+                                        new ImportProgressChangeEventArgs(ImportManager.INITIAL_IMPORT_STEP_MAPPING, 6,
                                             count, pLogDocuments.Count)
                                         {
                                             ProgressParameter =

@@ -18,6 +18,8 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Model
         TimeSpan,
         QuickList,
         Image,
-        Geometry
+        Geometry,
+        PlaneCollection,
+        ScanCollection
     }
 }

@@ -40,5 +40,9 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Options
         ActiveDirectoryGroup,
         CPTServiceUrl,
         ChemTestAPI_URL,
+        DefaultPlaneUnit,
+        DefaultLevelUnit,
+        ImportMappingDefaultDatePattern,
+        ImportMappingDefaultTimespanFormat,
     }
 }

@@ -24,19 +24,19 @@ namespace Cydaria.HolebaseSI.Manager.Export.Formatting.AGS
                 case AgsVersion.Ags31:
                     // AGS 3.1 keeps day-first dates and 24-hour times for every date and time
                     // type.
-                    Table.Add(DisplayType.ISO_DATE, "dd/MM/yyyy");
-                    Table.Add(DisplayType.ISO_TIME, "HH:mm:ss");
-                    Table.Add(DisplayType.ISO_DATETIME, "dd/MM/yyyy HH:mm:ss");
-                    Table.Add(DisplayType.DIALOG_TIME, "HH:mm:ss");
+                    Table.Add(DisplayType.Date, "dd/MM/yyyy");
+                    Table.Add(DisplayType.Time, "HH:mm:ss");
+                    Table.Add(DisplayType.DateTime, "dd/MM/yyyy HH:mm:ss");
+                    Table.Add(DisplayType.Duration, "HH:mm:ss");
                     break;
 
                 case AgsVersion.Ags4:
-                    Table.Add(DisplayType.ISO_DATE, "dd/MM/yyyy");
-                    Table.Add(DisplayType.ISO_TIME, "HH:mm:ss");
+                    Table.Add(DisplayType.Date, "dd/MM/yyyy");
+                    Table.Add(DisplayType.Time, "HH:mm:ss");
                     // AGS 4 differs only in using the round-trip pattern for date-times and the
                     // dialog time format.
-                    Table.Add(DisplayType.ISO_DATETIME, ISO8601_FORMAT);
-                    Table.Add(DisplayType.DIALOG_TIME, TIME_FORMAT);
+                    Table.Add(DisplayType.DateTime, ISO8601_FORMAT);
+                    Table.Add(DisplayType.Duration, TIME_FORMAT);
                     break;
             }
         }

@@ -163,7 +163,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Formats.AGS
             result = new ValidationResult();
 
             AgsValidator.StoreInformationEntries(result.Entries, ags4Analyser.ReturnErrors(submissionName), 
-                ValidationResultEntry.EntryType.MappingInformation);
+                ValidationResultEntry.EntryType.Warning);
 
             return ags4Analyser.GetSubmissionDataset(submissionName);
         }

@@ -78,7 +78,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Formats.AGS
 
             // Only AGS3, AGS4 and KeyLogbook sources carry a UNIT table; any other format returns
             // the empty list untouched.
-            if (format == SourceFormat.AGS4 || format == SourceFormat.AGS3 || format == SourceFormat.KeyLogbook)
+            if (format == SourceFormat.AGS4 || format == SourceFormat.AGS31 || format == SourceFormat.KeyLogbook)
             {
                 if (data.Tables.Contains(UNIT_TABLE))
                 {
@@ -87,14 +87,14 @@ namespace Cydaria.HolebaseSI.Manager.Import.Formats.AGS
 
                     // Snapshot of the units already in the configuration pack, taken once so each
                     // source row is checked without a further lookup.
-                    List<Model.ConfigurationPack.Units.UnitDefinition> existingUnits =
+                    List<HolebaseSI.Model.ConfigurationPack.Units.UnitDefinition> existingUnits =
                         ServiceLocator.CPM.Unit.GetAllUnits();
 
                     // This set is case-sensitive, so the Contains call below passes
                     // OrdinalIgnoreCase; that goes through LINQ and scans the whole set for every
                     // row.
                     HashSet<string> existingCodes = new HashSet<string>();
-                    foreach (Model.ConfigurationPack.Units.UnitDefinition unit in existingUnits)
+                    foreach (HolebaseSI.Model.ConfigurationPack.Units.UnitDefinition unit in existingUnits)
                     {
                         existingCodes.Add(unit.Value);
                     }
@@ -145,7 +145,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Formats.AGS
         {
             // Abbreviations are handled only for AGS3 and AGS4; KeyLogbook is excluded here
             // although it is included in unit processing.
-            if (format == SourceFormat.AGS4 || format == SourceFormat.AGS3)
+            if (format == SourceFormat.AGS4 || format == SourceFormat.AGS31)
             {
                 if (data.Tables.Contains(ABBR_TABLE_NAME))
                 {
@@ -200,7 +200,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Formats.AGS
                                             abbrFieldsUsed.Add(rowField.AbbreviationSource);
                                         }
                                     }
-                                    else if (rowField.Mode == OutputGroupRowField.MappingMode.Simple &&
+                                    else if (rowField.Mode == OutputGroupRowField.MappingMode.Copy &&
                                              abbreviationHeadersInSource.Contains(rowField.Source))
                                     {
                                         abbrFieldsUsed.Add(rowField.Source);
@@ -225,7 +225,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Formats.AGS
                                             // abbreviation codes; other property types are
                                             // skipped.
                                             if (propertyDefinition != null &&
-                                                propertyDefinition.Type == DataType.Picklist)
+                                                propertyDefinition.Type == DataType.PickList)
                                             {
                                                 if (!rowHeadersToPickLists.ContainsKey(table))
                                                 {
@@ -441,7 +441,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Formats.AGS
             {
                 // A determinand property that is not a pick list stops the import, since codes
                 // could not be stored against it.
-                if (propertyDefinition.Type != DataType.Picklist)
+                if (propertyDefinition.Type != DataType.PickList)
                 {
                     throw new ImportException(ImportException.Type.MalformedQueryResults, "Chemical Code is not a picklist");
                 }

@@ -129,7 +129,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation.AGS
 					        }
 					        break;
 
-						case SourceFormat.AGS4NZ:
+						case SourceFormat.AGS4_NZ:
 							if (!datasetName.Equals("AGSv4_NZ"))
 							{
 								result.Entries.Add(new ValidationResultEntry(ValidationResultEntry.EntryType.Error,
@@ -150,7 +150,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation.AGS
                         {
                             object submissionProjectId = table.Rows[0][FIELD_PROJ_ID];
                             string projectId = (string)ServiceLocator.Manager.Project.CurrentProject["ProjectID"];
-                            string optionValue = ServiceLocator.CPM.Option.GetOption(OptionKey.Import_ProjectMismatchReturnsValidationError, false);
+                            string optionValue = ServiceLocator.CPM.Option.GetOption(OptionKey.RequireProjectIdMatch, false);
                             // The option turns a project mismatch from a warning into an error.
                             // Either way the method still returns true.
                             bool ifOptionFAilsProjectIdIsError = optionValue != null && optionValue.Equals(bool.TrueString);

@@ -59,7 +59,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation.AGS
         /// Initialises a new instance of the <see cref="AgsModelValueConverter"/> class.
         /// </summary>
         /// <param name="sourceData">The source data.</param>
-        public AgsModelValueConverter(DataSet sourceData, Model.ConfigurationPack.XMLMapping.XMLMappingDefinition mappingXml)
+        public AgsModelValueConverter(DataSet sourceData, HolebaseSI.Model.ConfigurationPack.XMLMapping.XMLMappingDefinition mappingXml)
             : this(sourceData, Mappings.Read(mappingXml))
         {
 
@@ -189,7 +189,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation.AGS
                                         // table, the last table found wins. All source fields
                                         // collected are then looked up against that single table.
                                         table = tableName;
-                                        if (field.Mode == OutputGroupRowField.MappingMode.Direct)
+                                        if (field.Mode == OutputGroupRowField.MappingMode.Copy)
                                         {
                                             sourceProperties.Add(field.Source);
                                         }

@@ -37,7 +37,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation.AGS {
             _mappings = Mappings.Read(mappings);
             // The AGS4 flag is passed to ValidateUnitForProperty as its last argument, so AGS 3.x
             // and AGS4 differ there.
-            _isAgs4 = mappings.Type == XMLMappingType.AGS4;
+            _isAgs4 = mappings.Type == XMLMappingType.ImportAGS4;
 		}
 
 		/// <summary>
@@ -55,7 +55,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation.AGS {
 					foreach (var row in outputGroup.Rows)
 					{
 						// Only Direct mappings count. The comparison is exact and case-sensitive.
-						foreach (var field in row.Fields.Where(field => field.Mode == OutputGroupRowField.MappingMode.Direct && field.Source.Equals(sourceField)))
+						foreach (var field in row.Fields.Where(field => field.Mode == OutputGroupRowField.MappingMode.Copy && field.Source.Equals(sourceField)))
 						{
 							result.Add(field);
 						}

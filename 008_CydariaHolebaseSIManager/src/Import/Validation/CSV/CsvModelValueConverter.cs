@@ -34,8 +34,8 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation.CSV
 			// The format strings from the configuration pack come after the fixed ISO formats.
 			// Because TryParseExact accepts a match on any format in the array, the order does not
 			// decide which format wins.
-			dtFormatList.Add(ServiceLocator.CPM.Option.GetOption(Model.ConfigurationPack.Options.OptionKey.ShortDateTimeString, false));
-			dtFormatList.Add(ServiceLocator.CPM.Option.GetOption(Model.ConfigurationPack.Options.OptionKey.ShortDateString, false));
+			dtFormatList.Add(ServiceLocator.CPM.Option.GetOption(HolebaseSI.Model.ConfigurationPack.Options.OptionKey.DateTimeFormat, false));
+			dtFormatList.Add(ServiceLocator.CPM.Option.GetOption(HolebaseSI.Model.ConfigurationPack.Options.OptionKey.DateFormat, false));
 			_dateTimeFormats = dtFormatList.ToArray();
 
 			// The display formats in the lookup table become the accepted TimeSpan formats, in the

@@ -73,23 +73,23 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation.CSV
 
 								if (propertyDefinition != null)
 								{									
-									if (propertyDefinition.DisplayType.Value == Model.ConfigurationPack.Model.DisplayType.DateOnly)
+									if (propertyDefinition.DisplayType.Value == HolebaseSI.Model.ConfigurationPack.Model.DisplayType.Date)
 									{										
 										// These pattern strings are added to the list of allowed
 										// units, not used as .NET format strings, so their letter
 										// case is not the same as in FORMATS.
 										result.Add("yyyy-mm-dd");
 									}
-									else if (propertyDefinition.DisplayType.Value == Model.ConfigurationPack.Model.DisplayType.DateTime)
+									else if (propertyDefinition.DisplayType.Value == HolebaseSI.Model.ConfigurationPack.Model.DisplayType.DateTime)
 									{
 										result.Add("yyyy-mm-ddThh:mm:ss.sss");
 									}
-									else if (propertyDefinition.DisplayType.Value == Model.ConfigurationPack.Model.DisplayType.TimeOnly)
+									else if (propertyDefinition.DisplayType.Value == HolebaseSI.Model.ConfigurationPack.Model.DisplayType.Time)
 									{										
 										result.Add("HH:mm:ss");
 										result.Add("HH:mm");
 									}
-									else if (propertyDefinition.DisplayType.Value == Model.ConfigurationPack.Model.DisplayType.Timespan)
+									else if (propertyDefinition.DisplayType.Value == HolebaseSI.Model.ConfigurationPack.Model.DisplayType.Duration)
 									{										
 										result.Add("hh:mm:ss");
 									}
