@@ -181,13 +181,13 @@ namespace Cydaria.HolebaseSI.Manager.Export
         {
             _messages = new string[7];
 
-            _messages[(int)ProcessStatus.Initialising] = ExportResources.ExportStageInitialising;
-            _messages[(int)ProcessStatus.Preparing1]   = ExportResources.ExportStagePreparing;
-            _messages[(int)ProcessStatus.Preparing2]   = ExportResources.ExportStagePreparing;
-            _messages[(int)ProcessStatus.Converting]   = ExportResources.ExportStageConverting;
-            _messages[(int)ProcessStatus.Writing]      = ExportResources.ExportStageWriting;
-            _messages[(int)ProcessStatus.WritingRefs]  = ExportResources.ExportStageWritingReferenceFiles;
-            _messages[(int)ProcessStatus.Finished]     = ExportResources.ExportStageFinished;
+            _messages[EXPORT_STAGE_INITIALISING] = ExportResources.ExportStageInitialising;
+            _messages[EXPORT_STAGE_PREPARING]   = ExportResources.ExportStagePreparing;
+            _messages[EXPORT_STAGE_PENDING]   = ExportResources.ExportStagePreparing;
+            _messages[EXPORT_STAGE_RUNNING]   = ExportResources.ExportStageConverting;
+            _messages[EXPORT_STAGE_WRITING_FILE]      = ExportResources.ExportStageWriting;
+            _messages[EXPORT_STAGE_WRITING_REFERENCED_FILES]  = ExportResources.ExportStageWritingReferenceFiles;
+            _messages[EXPORT_STAGE_FINISHED]     = ExportResources.ExportStageFinished;
         }
 
          public override async Task<IEnumerable<WebTransferMapping>> GetExportMappings()
@@ -393,9 +393,9 @@ namespace Cydaria.HolebaseSI.Manager.Export
         {
             Log.Debug("Export Project {0} Format {1} Path {2}", projectId, format, path);
            
-            RaiseProgressEvent((int)ProcessStatus.Initialising, 6, 0, 0);
+            RaiseProgressEvent(EXPORT_STAGE_INITIALISING, 6, 0, 0);
 
-            RaiseProgressEvent((int)ProcessStatus.Preparing1, 6, 0, 0);
+            RaiseProgressEvent(EXPORT_STAGE_PREPARING, 6, 0, 0);
      
             IList<Guid> locationIds = null;
 
@@ -412,7 +412,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
             string directoryPath = Path.Combine(ServiceLocator.UserTempDataDirectory, "exportCSV" + Guid.NewGuid());
             DirectoryInfo directory = Directory.CreateDirectory(directoryPath);
 
-            RaiseProgressEvent((int)ProcessStatus.Writing, 6, 0, 0);
+            RaiseProgressEvent(EXPORT_STAGE_WRITING_FILE, 6, 0, 0);
 
             GetProjectData(projectId,
                            directory, 
@@ -427,7 +427,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
 
             ZipCSVFiles(zipfileInfo, directoryPath);
 
-            RaiseProgressEvent((int)ProcessStatus.Finished, 6, 0, 0);
+            RaiseProgressEvent(EXPORT_STAGE_FINISHED, 6, 0, 0);
         }
 
         private async Task ExportAGS(Guid projectId, SourceFormat format, Guid inputMapping, string path, TransmissionOptions transmissionOptions, IEnumerable<EntityDefinition> groups = null, IEnumerable<LocationEntry> locations = null,
@@ -439,7 +439,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
 
             Log.Debug("Export Project {0} Format {1} Path {2} Per Location {3}", projectId, format, path, filePerLocation);
 
-            RaiseProgressEvent((int)ProcessStatus.Initialising, 6, 0, 0);
+            RaiseProgressEvent(EXPORT_STAGE_INITIALISING, 6, 0, 0);
  
             Mappings mappings = Mappings.Read(map);
 
@@ -467,7 +467,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                 groups = entities;
             }
 
-            RaiseProgressEvent((int)ProcessStatus.Preparing1, 6, 0, 0);
+            RaiseProgressEvent(EXPORT_STAGE_PREPARING, 6, 0, 0);
            
             locationIds = null;
             if (locations != null)
@@ -614,7 +614,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                 // Resume progress events and return.
                 _raiseProgressEvents = true;
 
-                RaiseProgressEvent((int)ProcessStatus.Finished, 6, 0, 0);
+                RaiseProgressEvent(EXPORT_STAGE_FINISHED, 6, 0, 0);
                 AgsFunctionProcessor.ResetUnitTable();
                 return;
             }
@@ -649,7 +649,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                 PopulateFile(format, target.Tables[FILE_TABLE], linkedDocuments);
             }
 
-            RaiseProgressEvent((int)ProcessStatus.Converting, 6, 0, 0);
+            RaiseProgressEvent(EXPORT_STAGE_RUNNING, 6, 0, 0);
 
             Log.Debug("Preparing for mapping...");
 
@@ -671,7 +671,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
             // Only AGS3 writes PROJ_AGS. For AGS4 the method returns straight away.
             WriteAgsVersion(target.Tables[PROJ_TABLE], format);
 
-            RaiseProgressEvent((int)ProcessStatus.Writing, 6, 0, 0);
+            RaiseProgressEvent(EXPORT_STAGE_WRITING_FILE, 6, 0, 0);
 
             Log.Debug("Clearing UNIT table.");
 
@@ -703,7 +703,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
 
             WriteToFile(format, transmissionOptions, path, target);
 
-            RaiseProgressEvent((int)ProcessStatus.WritingRefs, 6, 0, 0);
+            RaiseProgressEvent(EXPORT_STAGE_WRITING_REFERENCED_FILES, 6, 0, 0);
      
             if (exportDocuments)
             {
@@ -712,7 +712,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                 WriteReferencedFiles(Path.GetDirectoryName(path), linkedDocuments);
             }
 
-            RaiseProgressEvent((int)ProcessStatus.Finished, 6, 0, 0);
+            RaiseProgressEvent(EXPORT_STAGE_FINISHED, 6, 0, 0);
         }
 
         private DataSet GetProjectData(Guid projectId, SourceFormat format, out Dictionary<DataColumn, Func<object, string>> columnFormatStrings, 
@@ -942,7 +942,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
         // Going to use this to progress on file export
         private void OnMappingProgressChanged(object sender, MappingProgressEventArgs e)
         {
-            RaiseProgressEvent((int)ProcessStatus.Converting, 6, e.CurrentProgress, e.MaximumProgress);
+            RaiseProgressEvent(EXPORT_STAGE_RUNNING, 6, e.CurrentProgress, e.MaximumProgress);
         }
 
         private void MergeDocumentTables(Dictionary<string, List<DocumentEntityLinkData>> linkedDocumentTable, Dictionary<string, List<DocumentEntityLinkData>> tempLinkedDocumentTable)
@@ -1923,7 +1923,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                 var info = ProcessCSVGroup(group, locationSessionKey, path);
                 lock (lockObject)
                 {
-                    RaiseProgressEvent((int)ProcessStatus.Writing, 6, ++progress, totalProgress);
+                    RaiseProgressEvent(EXPORT_STAGE_WRITING_FILE, 6, ++progress, totalProgress);
                     fileInfos.Add(info);
                 }
             });
@@ -3222,7 +3222,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
             {
                 // Only Logsheet documents linked to location-related entities are gathered, keyed
                 // by object id.
-                foreach (DocumentEntityLinkData link in ServiceLocator.Manager.Document.GetDocumentsEntityLinkData(DocumentType.objectAttachedDoc, requestedEntity))
+                foreach (DocumentEntityLinkData link in ServiceLocator.Manager.Document.GetDocumentsEntityLinkData(DocumentType.objectAttachedDoc, requestedEntity, null))
                 {
                     // HBSI 6.3 - #18096: Current exports only save files with the first row with a Location associated with the data.
                     if (!links.ContainsKey(link.ObjectId))

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using Cydaria.HolebaseSI.Manager.Common;
 using Cydaria.HolebaseSI.Manager.Common.Expressions.Functions;
+using Cydaria.HolebaseSI.Manager.Common.Exceptions;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.Import.Common;
 using Cydaria.HolebaseSI.Manager.Import.Documents;
@@ -230,11 +231,11 @@ namespace Cydaria.HolebaseSI.Manager.Import
                             {
                                 // This writes back into the caller's options, so a later Import
                                 // with the same options object reuses this choice.
-                                options.ImportCoordinateField = HolebaseSI.Model.Import.ImportCoordinateField.WGS84;
+                                options.ImportCoordinateField = HolebaseSI.Model.Import.ImportCoordinateField.LatitudeLongitude;
                             }
                             else if (hasEastingNorthing)
                             {
-                                options.ImportCoordinateField = HolebaseSI.Model.Import.ImportCoordinateField.Projected;
+                                options.ImportCoordinateField = HolebaseSI.Model.Import.ImportCoordinateField.EastingNorthing;
                             }
                         }
                         else
@@ -246,7 +247,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
 
                     if (options.ImportCoordinateField != null)
                     {
-                        if (options.ImportCoordinateField == HolebaseSI.Model.Import.ImportCoordinateField.Projected)
+                        if (options.ImportCoordinateField == HolebaseSI.Model.Import.ImportCoordinateField.EastingNorthing)
                         {
                             columnsToClear.Add(ModelNames.Location.LATITUDE_NUMERIC);
                             columnsToClear.Add(ModelNames.Location.LONGITUDE_NUMERIC);
@@ -653,6 +654,93 @@ namespace Cydaria.HolebaseSI.Manager.Import
         }
 
         /// <summary>
+        /// Converts each mapped decimal column whose source unit differs from the unit its
+        /// property is configured with, reading the source units from the units table copied into
+        /// target. A key column is converted in the tables of the entities that carry that key as
+        /// well, where they do not map it from a source of their own. Units that cannot be
+        /// converted are added to the result's UnitConversionErrors.
+        /// </summary>
+        private void ConvertUnits(ImportPreparationResult importResult, SourceFormat format, Mappings mappings, DataSet target)
+        {
+            // Without a units table nothing names a source unit.
+            if (!target.Tables.Contains("UNITS_STORE") && !target.Tables.Contains(CSV_UNITS_FILE_NAME))
+            {
+                return;
+            }
+
+            ISourceUnitLocator locator = GetSourceUnitLocator(format);
+            var lookupTable = locator.GetReverseLookupTable(mappings);
+
+            foreach (DataTable table in target.Tables.Cast<DataTable>().ToList())
+            {
+                EntityDefinition entity = ServiceLocator.CPM.Model.GetEntity(table.TableName);
+                if (entity == null || !lookupTable.ContainsKey(table.TableName))
+                {
+                    continue;
+                }
+
+                foreach (KeyValuePair<string, FieldInputDetails> field in lookupTable[table.TableName])
+                {
+                    PropertyDefinition property = ServiceLocator.CPM.Model.GetProperty(entity, field.Key);
+                    if (property == null || property.Type != DataType.Decimal || !property.uui_unitDefinition.HasValue || !table.Columns.Contains(field.Key))
+                    {
+                        continue;
+                    }
+
+                    string sourceUnitValue = locator.LocateUnit(target, field.Value);
+                    if (string.IsNullOrWhiteSpace(sourceUnitValue))
+                    {
+                        continue;
+                    }
+
+                    var sourceUnit = ServiceLocator.CPM.Unit.GetUnitFromValue(sourceUnitValue, null);
+                    if (sourceUnit != null && sourceUnit.Id == property.uui_unitDefinition.Value)
+                    {
+                        continue;
+                    }
+
+                    Func<decimal?, decimal?> converter = null;
+                    string error = "Unit " + sourceUnitValue + " is not defined in the project's configuration";
+                    if (sourceUnit != null)
+                    {
+                        try
+                        {
+                            converter = ServiceLocator.CPM.Unit.GetUnitConversionFunction(sourceUnit.Id, property.uui_unitDefinition.Value, property.DecimalPlaces ?? 0);
+                        }
+                        catch (HBBaseException ex)
+                        {
+                            error = ex.Message;
+                        }
+                    }
+
+                    if (converter == null)
+                    {
+                        if (importResult.UnitConversionErrors == null)
+                        {
+                            importResult.UnitConversionErrors = new ValidationErrors();
+                        }
+                        importResult.UnitConversionErrors.Add(new ValidationError(table.TableName + "." + field.Key, error, sourceUnitValue));
+                        continue;
+                    }
+
+                    ConvertUnitsForDataTableColumn(table, field.Key, converter);
+
+                    if (property.IsKeyColumn)
+                    {
+                        foreach (string entityName in GetAllEntityNamesThatMayIncludeKeyFieldFromEntity(entity))
+                        {
+                            if (target.Tables.Contains(entityName) && target.Tables[entityName].Columns.Contains(field.Key)
+                                && !(lookupTable.ContainsKey(entityName) && lookupTable[entityName].ContainsKey(field.Key)))
+                            {
+                                ConvertUnitsForDataTableColumn(target.Tables[entityName], field.Key, converter);
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// The column is made writable because the converted value is written back in place. Cells
         /// that are null, DBNull or not parseable as decimal are left unchanged, and a converter
         /// returning null stores DBNull.
@@ -737,7 +825,9 @@ namespace Cydaria.HolebaseSI.Manager.Import
                     locator = new AgsSourceUnitLocator();
                     break;
                 case SourceFormat.AGS31:
-                case SourceFormat.Holebase:
+                case SourceFormat.AGS4:
+                case SourceFormat.AGS4_NZ:
+                case SourceFormat.CSV:
                 case SourceFormat.pLog:
                 case SourceFormat.VisualSoil:
                 case SourceFormat.gINT:

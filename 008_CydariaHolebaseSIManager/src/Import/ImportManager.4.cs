@@ -609,8 +609,6 @@ namespace Cydaria.HolebaseSI.Manager.Import
                 case SourceFormat.EBASE3_11:
                     return new AgsConverter().CombineFiles(sourceFiles, out result);
                 case SourceFormat.CSV:
-                case SourceFormat.CSV:
-                case SourceFormat.CSV:
                     return new CsvConverter(options.CsvDelimiter, options.CsvQuote).CombineFiles(sourceFiles, out result);
                 case SourceFormat.gINT:
                     return new GintConverter(null).CombineFiles(sourceFiles, out result);

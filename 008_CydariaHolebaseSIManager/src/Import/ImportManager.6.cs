@@ -37,6 +37,7 @@ using Cydaria.HolebaseSI.Model.Common;
 using Cydaria.HolebaseSI.Manager.Common;
 using NHibernate.Criterion;
 using NHibernate;
+using SQLProjection = Cydaria.HolebaseSI.Model.Persistance.SQLProjection;
 
 namespace Cydaria.HolebaseSI.Manager.Import
 {

@@ -23,7 +23,6 @@ namespace Cydaria.HolebaseSI.Model.Import
         Strater,
         Logplot,
         AutoCAD,
-        Holebase,
         VisualSoil,
         HbsiSchema,
         Genie,

@@ -25,8 +25,10 @@ using Cydaria.HoleBASESI.CoreResources.UI.Import;
 
 using Cydaria.HoleBASESI.Web.Model;
 using Cydaria.HoleBASESI.Web.Model.Export;
+using Cydaria.HoleBASESI.Web.Model.Query;
 using Cydaria.HoleBASESI.Web.Model.Query.Searching;
 using Cydaria.HoleBASESI.Web.SDK.Configuration.Templates;
+using Cydaria.HoleBASESI.Web.SDK.Query.Handlers;
 using Cydaria.HoleBASESI.Web.SDK.Transfer.Projects;
 using Cydaria.HoleBASESI.Web.SDK.Transfer.Documents;
 

@@ -42,7 +42,6 @@ namespace Cydaria.HolebaseSI.Manager.Import.Preparation
             switch (format)
             {
                 case SourceFormat.AGS31:
-                case SourceFormat.AGS31:
                 case SourceFormat.AGS4:
                     makeConverter = (path) => new AgsConverter(path);
                     break;

@@ -49,12 +49,10 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation
 			switch (format)
 			{
 				case SourceFormat.AGS31:
-				case SourceFormat.AGS31:
 				case SourceFormat.AGS4:
 					validatorCreator = (path) => { return new AgsValidator(path, format); };
 					break;
 				case SourceFormat.CSV:
-				case SourceFormat.Geodasy:
 				case SourceFormat.Logplot:
 					// Without format options CSV-style sources default to comma delimiter and
 					// double-quote quoting.

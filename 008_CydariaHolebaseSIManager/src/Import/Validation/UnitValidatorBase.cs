@@ -58,7 +58,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation
                 return;
             }
 
-            var sourceUnit = ServiceLocator.CPM.Unit.GetUnitFromValue(sourceUnitString);
+            var sourceUnit = ServiceLocator.CPM.Unit.GetUnitFromValue(sourceUnitString, null);
 
             if (sourceUnit == null)
             {
