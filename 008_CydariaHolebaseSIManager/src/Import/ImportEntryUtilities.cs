@@ -88,7 +88,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                     // Named from the project ID plus server time, such as
                     // "P1.2024-01-31-09-05-00.zip"; without a project a GUID is used.
                     var filename = ServiceLocator.Manager.Project.HasCurrentProject
-                        ? ServiceLocator.Manager.Project.CurrentProject.Get<string>(nameof(Project.ProjectID)) + "." + ServiceLocator.Audit.GetServerTimestamp().ToString("yyyy-MM-dd-HH-mm-ss")
+                        ? ServiceLocator.Manager.Project.CurrentProject.Get<string>(Persistance.ModelNames.Project.PROJ_ID) + "." + ServiceLocator.Audit.GetServerTimestamp().ToString("yyyy-MM-dd-HH-mm-ss")
                         : Guid.NewGuid().ToString();
                     filename += ".zip";
 
@@ -137,7 +137,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                                 zipPath = Path.Combine(userTempFolder, filename);
 
                                 var packer = new ZipUtil();
-                                packer.ZipFiles(zipFiles.ToArray(), zipPath, null, zipCompression: MAXIMUM_COMPRESSION);
+                                packer.ZipFiles(zipFiles.ToArray(), zipPath, null, compressionLevel: MAXIMUM_COMPRESSION);
                             }
 
                             var fileInfo = new FileInfo(zipPath);

@@ -284,7 +284,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
             {
                 // Don't actually try and search for project, else there won't be a match as the entity will be a new one
                 // with no id.
-                if (pd.EntityName == ModelNames.PROJECT_ENTITY_NAME)
+                if (pd.EntityName == ModelNames.Project.EntityName)
                 {
                     // Ugly hack.
                     break;
@@ -564,7 +564,6 @@ namespace Cydaria.HolebaseSI.Manager.Import
                     };
                     break;
                 case SourceFormat.CSV:
-                case SourceFormat.CSV:
                     mappingDirectory = Path.Combine(mappingDirectory, MAPPING_CSV_TEST);
                     document = new Document()
                     {
@@ -601,7 +600,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
 
             switch (entity)
             {
-                case ModelNames.PROJECT_ENTITY_NAME:
+                case ModelNames.Project.EntityName:
                     // The project entity is filtered on its own id column. Every other entity is
                     // filtered by its project id property.
                     criteria.Add(Restrictions.Eq(TEMPORARY_TABLE_ID, projectId));
@@ -786,7 +785,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                 EntityDefinition parentEntity = ServiceLocator.CPM.Model.GetEntity(parentProperty.NHibernateType);
                 // The project and ConfigPack entities are excluded, and each entity is added only
                 // once. That also stops cycles in the recursion.
-                if (parentEntity.EntityName != ModelNames.PROJECT_ENTITY_NAME && parentEntity.EntityName != "ConfigPack" &&
+                if (parentEntity.EntityName != ModelNames.Project.EntityName && parentEntity.EntityName != "ConfigPack" &&
                     !joinDictionary.ContainsKey(parentEntity))
                 {
                     joinDictionary.Add(parentEntity, parentProperty);
@@ -801,7 +800,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                 if (property != null && property.IsKeyColumn)
                 {
                     EntityDefinition referenceEntity = ServiceLocator.CPM.Model.GetEntity(property.NHibernateType);
-                    if (referenceEntity.EntityName != ModelNames.PROJECT_ENTITY_NAME && referenceEntity.EntityName != "ConfigPack" &&
+                    if (referenceEntity.EntityName != ModelNames.Project.EntityName && referenceEntity.EntityName != "ConfigPack" &&
                         !joinDictionary.ContainsKey(referenceEntity))
                     {
                         joinDictionary.Add(referenceEntity, property);

@@ -415,7 +415,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                         // The handler is added on every call that takes a snapshot, and the shown
                         // code never removes it.
                         ServiceLocator.Manager.Snapshot.ProgressFeedback += Snapshot_ProgressFeedback;
-                        snapshot = ServiceLocator.Manager.Snapshot.CreateSnapShot(SnapshotType.AutomaticBeforeImport, "Before Import", true);
+                        snapshot = ServiceLocator.Manager.Snapshot.CreateSnapShot(SnapshotType.Incremental, "Before Import", true);
                     }
 
                     #endregion
@@ -526,7 +526,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                             }
 
                             //Perform reindexing of layers
-                            if (ServiceLocator.ProductCode == ProductCode.SpatialImporter || ServiceLocator.ProductCode == ProductCode.MobileDesktop)
+                            if (ServiceLocator.ProductCode == ProductCode.GEOTECHNICAL_MODULE || ServiceLocator.ProductCode == ProductCode.TABLET_DATAENTRY)
                             {
                                 ImportProgressChanged.Invoke(this, new ImportProgressChangeEventArgs(4, 6));
                                 PerformReindexing();

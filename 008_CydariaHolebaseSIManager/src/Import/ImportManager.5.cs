@@ -17,6 +17,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
     using Cydaria.HolebaseSI.Manager.IOC;
     using Cydaria.HolebaseSI.Manager.Persistance;
     using Cydaria.HolebaseSI.Model;
+    using Cydaria.HolebaseSI.Model.BoreholeLogs;
     using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
     using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
     using Cydaria.HolebaseSI.Model.ConfigurationPack.XMLMapping;
@@ -453,7 +454,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                .SetProjection(Projections.ProjectionList()
                .Add(Projections.Alias(Projections.Id(), TEMPORARY_TABLE_ID))
                .Add(Projections.Alias(Projections.Property(ModelNames.Location.LOCATION_ID), "LocationId"))
-               ).SetResultTransformer(Transformers.AliasToBean<BasicLocation>());
+               ).SetResultTransformer(NHibernate.Transform.Transformers.AliasToBean<BasicLocation>());
 
             return ServiceLocator.Persistance.List<BasicLocation>(query);
         }

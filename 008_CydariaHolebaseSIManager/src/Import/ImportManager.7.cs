@@ -84,7 +84,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                 // The batch size depends on the column count (key fields plus SourceId), so wide
                 // tables flush in smaller batches; equality works because the list is cleared
                 // after each flush.
-                if (rowInsertions.Count == this.DetermineBatchSize(keyFields.Count + 1))
+                if (rowInsertions.Count == DetermineBatchSize(keyFields.Count + 1))
                 {
                     PerformInsertion(keyFields, temporaryTableName, rowInsertions);
                     rowInsertions.Clear();

@@ -21,7 +21,6 @@ using Cydaria.HolebaseSI.Manager.Map;
 
 using NHibernate.Mapping;
 
-using Action=Cydaria.HolebaseSI.Model.ConfigurationPack.Codes.CodeLink.Action;
 
 namespace Cydaria.HolebaseSI.Manager.Import
 {

@@ -33,6 +33,7 @@ using Cydaria.HoleBASESI.Web.SDK.Transfer.Projects;
 using Cydaria.HoleBASESI.Web.SDK.Transfer.Documents;
 
 using Microsoft.SqlServer.Types;
+using ExportOptions = Cydaria.HoleBASESI.Web.Model.Export.ExportOptions;
 
 namespace Cydaria.HolebaseSI.Manager.Export.Web
 {

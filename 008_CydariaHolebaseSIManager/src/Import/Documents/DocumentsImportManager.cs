@@ -323,7 +323,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Documents
                 {
                     // In project mode the open project already limits the data, so no project
                     // filter is applied.
-                    var tempTableName = ServiceLocator.Manager.Import.PopulateTemporaryTable(ServiceLocator.Manager.Project.CurrentProjectID.Value, new CsvModelValueConverter(), csvTable, entityKeys, entityIds, out errorMessage, hasLocationKey: false, filter: inProjectMode ? null : GetProjectQuery(projectId));
+                    var tempTableName = ServiceLocator.Manager.Import.PopulateTemporaryTable(ServiceLocator.Manager.Project.CurrentProjectID.Value, new CsvModelValueConverter(), csvTable, entityKeys, entityIds, out errorMessage, deleteDuplicates: false, query: inProjectMode ? null : GetProjectQuery(projectId));
                     sourceInstanceTable = ServiceLocator.Manager.Import.GetSourceIdTable(tempTableName);
                 }
 
@@ -583,9 +583,8 @@ namespace Cydaria.HolebaseSI.Manager.Import.Documents
         {
             Dictionary<string, PickList> picklistValues = new Dictionary<string, PickList>();
 
-            // Deleted picklist entries are included, so old values still validate. If two entries
-            // share a value, the later one wins.
-            foreach (PickList picklist in ServiceLocator.CPM.PickList.GetPickListsForGroup(picklistGroup, excludeDeletedPickList: false))
+            // If two entries share a value, the later one wins.
+            foreach (PickList picklist in ServiceLocator.CPM.PickList.GetPickListsForGroup(picklistGroup))
             {
                 picklistValues[picklist.Value] = picklist;
             }

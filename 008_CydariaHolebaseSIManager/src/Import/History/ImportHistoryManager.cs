@@ -75,7 +75,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.History
 	    public bool DoFilesAlreadyExist(string path, ImportEntry importEntry)
         {
             // Get all docs
-            Document[] associatedDocuments = ServiceLocator.Manager.Document.GetDocuments(importEntry);
+            Document[] associatedDocuments = ServiceLocator.Manager.Document.GetDocuments(importEntry, null);
 
             // Stops at the first file that would be overwritten.
             foreach (Document doc in associatedDocuments)
@@ -98,7 +98,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.History
         public void SaveDocuments(ImportEntry document, string directory, Action<int> progressCallback = null)
         {
             // Get all docs
-            Document[] associatedDocuments = ServiceLocator.Manager.Document.GetDocuments(document);
+            Document[] associatedDocuments = ServiceLocator.Manager.Document.GetDocuments(document, null);
 
             // Does nothing when the target folder does not exist; it is not created here.
             if (Directory.Exists(directory))
@@ -265,7 +265,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.History
                 }                        
                 
                 // add to zip
-                ZipUtil.AddFileToZip(tempPath, docPath);
+                ZipUtil.AddFileToZip(tempPath, docPath, null);
                 File.Delete(docPath);
 
                 // update progress
@@ -308,7 +308,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.History
                 // temp root.
                 zipPath = System.IO.Path.Combine(zipDirectory, System.IO.Path.GetRandomFileName());
                 var zutil = new Cydaria.HolebaseSI.Manager.Common.ZipUtil();
-                zutil.ZipFiles(new[] { documentpath }, zipPath);
+                zutil.ZipFiles(new[] { documentpath }, zipPath, null);
                 File.Delete(documentpath);
             }
 

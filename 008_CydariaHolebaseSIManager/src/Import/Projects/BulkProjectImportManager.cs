@@ -85,7 +85,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Projects
 			dictionary2.Add(item3.PropertyName, item3);
 			// Picklist columns are filled before rows are read, so StoreValue sees their resolved
 			// values.
-			ServiceLocator.Manager.Import.PopulatePickListFields(table, hashSet, caseSensitive: true);
+			ServiceLocator.Manager.Import.PopulatePickListFields(table, hashSet);
 			dictionary[table.TableName] = dictionary2;
 			List<DynamicModel> list = new List<DynamicModel>();
 			foreach (DataRow row in table.Rows)
@@ -147,7 +147,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Projects
 		private Mappings GetProjectMappings()
 		{
 			InputGroup inputGroup = new InputGroup("Project");
-			OutputGroup outputGroup = new OutputGroup("Project", primaryKey: true, inputGroup);
+			OutputGroup outputGroup = new OutputGroup("Project", preventDuplicates: true, inputGroup);
 			List<InputGroup> inputs = new List<InputGroup>
 			{
 				inputGroup

@@ -26,6 +26,7 @@ using Cydaria.HolebaseSI.Manager.Common.CSV;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Options;
 using static Cydaria.HolebaseSI.Manager.IOC.ServiceLocator;
 using CoreResources = Cydaria.HoleBASESI.CoreResources;
+using Directory = System.IO.Directory;
 
 namespace Cydaria.HolebaseSI.Manager.Import.pLog
 {
