@@ -34,6 +34,7 @@ using Cydaria.HoleBASESI.Web.SDK.Transfer.Documents;
 
 using Microsoft.SqlServer.Types;
 using ExportOptions = Cydaria.HoleBASESI.Web.Model.Export.ExportOptions;
+using ModelNames = Cydaria.HoleBASESI.Web.Model.ModelNames;
 
 namespace Cydaria.HolebaseSI.Manager.Export.Web
 {
