@@ -3,13 +3,8 @@ using Cydaria.HolebaseSI.Manager.Map.ThinkGeo;
 using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.Map;
 using Cydaria.HolebaseSI.Model.Model;
-using Cydaria.HolebaseSI.Model.Culture;
-using Cydaria.HolebaseSI.Model.ControlFactory;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
-using Cydaria.HolebaseSI.Manager.Map.Projection;
-using Cydaria.HolebaseSI.Model.Common.Report;
-using Cydaria.HolebaseSI.CoreResources;
 
 namespace Cydaria.HolebaseSI.Manager.Map
 {

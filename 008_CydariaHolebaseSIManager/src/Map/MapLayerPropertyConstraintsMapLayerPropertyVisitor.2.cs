@@ -1,6 +1,5 @@
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.Map;
-using Cydaria.HolebaseSI.Model.Preferences;
 
 namespace Cydaria.HolebaseSI.Manager.Map
 {

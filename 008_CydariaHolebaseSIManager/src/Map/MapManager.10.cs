@@ -1,32 +1,11 @@
-using Cydaria.HolebaseSI.ComponentServices;
-using Cydaria.HolebaseSI.ComponentServices.Cache;
-using Cydaria.HolebaseSI.ComponentServices.StratiGraph;
-using Cydaria.HolebaseSI.DataModel;
-using Cydaria.HolebaseSI.DataModel.Context;
-using Cydaria.HolebaseSI.DataModel.Exceptions;
-using Cydaria.HolebaseSI.Instrumentation;
 using Cydaria.HolebaseSI.Model;
-using Cydaria.HolebaseSI.Model.AutomaticIntegrityRuleConfiguration;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.MapDisplayOptions;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Reporting;
-using Cydaria.HolebaseSI.Model.Exceptions;
-using Cydaria.HolebaseSI.Model.Import.Mapping;
-using Cydaria.HolebaseSI.Model.Import.Spine;
 using Cydaria.HolebaseSI.Model.Map;
-using Cydaria.HolebaseSI.Model.Mapping;
-using Cydaria.HolebaseSI.Utility;
-using Cydaria.HolebaseSI.Utility.Extensions;
 using Cydaria.AGS;
-using Cydaria.Shared.Globalization;
 using Cydaria.Shared.Utilities;
-using Cydaria.Shared.Utilities.FileHandler;
-using Cydaria.Shared.Utilities.IO;
 using NHibernate;
 using System;
-using AGSMUnits = Cydaria.HBSI.AGSMUnits;
-using Cydaria.HolebaseSI.Autologging;
-using Cydaria.HolebaseSI.Manager.ILL;
 
 namespace Cydaria.HolebaseSI.Manager.Map
 {

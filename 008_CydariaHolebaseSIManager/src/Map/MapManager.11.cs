@@ -1,45 +1,16 @@
 using System;
 using System.Drawing;
 using System.Windows;
-using Cydaria.HolebaseSI.Exceptions;
-using Cydaria.HolebaseSI.Manager.Analytics;
-using Cydaria.HolebaseSI.Manager.Managers_base;
-using Cydaria.HolebaseSI.Manager.UI;
-using Cydaria.HolebaseSI.Misc;
 using Cydaria.HolebaseSI.Model;
-using Cydaria.HolebaseSI.Model.ApplicationDataLayer;
-using Cydaria.HolebaseSI.Model.DrillPoints;
 using Cydaria.HolebaseSI.Model.Model;
-using Cydaria.HolebaseSI.Model.Model.DrillPoints;
 using NHibernate;
 using NHibernate.Linq;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.Map;
-using Cydaria.HolebaseSI.MapSuite.MapSuiteImpl;
-using Cydaria.HoleBasesSI.Model.Security;
-using Cydaria.HoleBASESI.Web.SDK.Http;
-using Cydaria.HoleBASESI.Web.Model.Log;
-using Cydaria.HolebaseSI.Manager.Utilities.Constants;
-using Cydaria.HolebaseSI.Misc.Utilities;
-using Cydaria.HolebaseSI.Model.Utilities;
-using ExpressionParserCore;
-using ExpressionParserCore.Expressions.Enums;
-using Cydaria.HolebaseSI.Model.Constants;
-using Cydaria.HolebaseSI.Model.Utilities.Analytics;
 using Cydaria.HoleBASESI.Web.SDK;
-using Cydaria.HolebaseSI.HBSIPluginInterface;
 using NHibernate.Criterion;
 using ComboBox = System.Windows.Controls.ComboBox;
-using DateTimeMapLayerThemeValue = Cydaria.HolebaseSI.Model.Map.DateTimeMapLayerThemeValue;
-using ExplorationTask = Cydaria.HolebaseSI.Model.ApplicationDataLayer.ExplorationTask;
-using GeometryMapLayerThemeValue = Cydaria.HolebaseSI.Model.Map.GeometryMapLayerThemeValue;
-using GraphMapLayerThemeValue = Cydaria.HolebaseSI.Model.Map.GraphMapLayerThemeValue;
-using HeatmapMapLayerThemeValue = Cydaria.HolebaseSI.Model.Map.HeatmapMapLayerThemeValue;
-using ImageMapLayerThemeValue = Cydaria.HolebaseSI.Model.Map.ImageMapLayerThemeValue;
-using NumericMapLayerThemeValue = Cydaria.HolebaseSI.Model.Map.NumericMapLayerThemeValue;
-using PieMapLayerThemeValue = Cydaria.HolebaseSI.Model.Map.PieMapLayerThemeValue;
 using Point = System.Windows.Point;
-using PropertyDefinition = Cydaria.HolebaseSI.Model.Model.PropertyDefinition;
 
 namespace Cydaria.HolebaseSI.Manager.Map
 {

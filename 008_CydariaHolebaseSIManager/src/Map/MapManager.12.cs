@@ -1,19 +1,12 @@
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.Map;
 using System.Data.Common;
-using Cydaria.HolebaseSI.Data;
 
 using System;
-using Cydaria.HolebaseSI.CoreResources;
 using System.Drawing.Imaging;
-using MapSuite.Map;
-using MapSuite;
-using MapSuite.Shared.General;
-using MapSuite.Shared;
 using System.IO.Compression;
 using Cydaria.Shared.Utilities;
 using System.Drawing.Drawing2D;
-using Cydaria.HolebaseSI.Manager.Attribute;
 using NCalc;
 using log4net;
 

@@ -5,9 +5,6 @@ using NCalc;
 using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.Map;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
-using Cydaria.HolebaseSI.DataAccess;
-using Cydaria.HolebaseSI.Search;
-using Cydaria.HolebaseSI.Manager.Importing;
 
 namespace Cydaria.HolebaseSI.Manager.Map
 {

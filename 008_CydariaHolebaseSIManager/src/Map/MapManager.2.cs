@@ -4,7 +4,6 @@ using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.Map;
 using ThinkGeo.MapSuite.Core;
 using Geometry = Cydaria.HolebaseSI.Model.Spatial.Geometry;
-using Cydaria.HolebaseSI.Model.Spatial;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.IOC;
 using System.Data.SqlClient;
@@ -16,9 +15,7 @@ using Cydaria.HolebaseSI.Manager.Map.ThinkGeo;
 using Cydaria.HolebaseSI.Manager.Map.GDAL;
 using System.Drawing;
 using SysDrawing = System.Drawing;
-using Cydaria.HolebaseSI.Model.ProjectStructure;
 using Cydaria.HoleBASESI.GDAL.Styles;
-using Cydaria.HolebaseSI.Manager.Spatial;
 
 namespace Cydaria.HolebaseSI.Manager.Map
 {

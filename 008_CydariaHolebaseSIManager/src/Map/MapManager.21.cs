@@ -1,17 +1,11 @@
 using NCalc;
 using Cydaria.HolebaseSI.Manager.Map;
-using Cydaria.HolebaseSI.Manager.SpatialDataStorage;
-using Cydaria.HolebaseSI.Manager.Table;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.Map;
-using Cydaria.HolebaseSI.Model.SpatialDataStorage;
 using Microsoft.SqlServer.Types;
 using System;
-using Cydaria.HolebaseSI.Model.Table;
 using LumenWorks.Framework.IO.Csv;
-using Cydaria.HolebaseSI.Model.Spatial;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
-using Cydaria.HolebaseSI.Manager.Configuration;
 namespace Cydaria.HolebaseSI.Manager.Map
 {
     public sealed partial class MapManager : IDisposable

@@ -1,31 +1,12 @@
 using System;
-using MapSuiteCore.Geometry;
 using Microsoft.SqlServer.Types;
-using Cydaria.HolebaseSI.Manager.Generic;
-using Cydaria.HolebaseSI.Manager.Map.Configuration;
-using Cydaria.HolebaseSI.Manager.Map.Rendering;
-using Cydaria.HolebaseSI.Manager.Services;
 using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
-using Cydaria.HolebaseSI.Model.Filters;
-using Cydaria.HolebaseSI.Model.Licencing;
 using Cydaria.HolebaseSI.Model.Map;
-using Cydaria.HolebaseSI.Model.Search;
-using Cydaria.HolebaseSI.Model.Utils;
 using NHibernate;
 using NCalc;
 using Cydaria.HoleBASESI.CoreResources;
-using Cydaria.HoleBASESI.Manager.DB;
-using Cydaria.HoleBASESI.Manager.LicenceManagement;
-using Cydaria.HoleBASESI.Manager.Observations;
-using Cydaria.HoleBASESI.Manager.Storage;
-using Cydaria.HolebaseSI.Manager.Map.Layers;
-using Cydaria.HolebaseSI.Manager.Procedures;
-using Cydaria.HoleBASESI.Manager.Utility;
 using System.Drawing.Imaging;
-using Cydaria.HoleBASESI.Plugins;
-using Cydaria.HoleBASESI.Plugins.Exceptions;
-using TraceService = Cydaria.HolebaseSI.Manager.Services.TraceService;
 
 namespace Cydaria.HolebaseSI.Manager.Map
 {

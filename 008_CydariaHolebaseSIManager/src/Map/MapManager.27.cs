@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Xml;
-using Cydaria.HolebaseSI.Manager.Common.CustomFormatters;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Model;
 using Cydaria.HolebaseSI.Model.Common.Searching;

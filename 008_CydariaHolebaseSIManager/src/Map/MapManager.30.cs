@@ -1,9 +1,6 @@
 using Ionic.Zip;
 using Cydaria.AGS;
-using Cydaria.HolebaseSI.Manager.Formatting;
 using Cydaria.HolebaseSI.Manager.IOC;
-using Cydaria.HolebaseSI.Manager.Logging;
-using Cydaria.HolebaseSI.Manager.Map.MapScalePersistence;
 using Cydaria.HolebaseSI.Manager.Map.ThinkGeo;
 using Cydaria.HolebaseSI.Manager.Model;
 using Cydaria.HolebaseSI.Manager.Persistance;

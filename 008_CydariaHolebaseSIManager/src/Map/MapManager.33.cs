@@ -2,7 +2,6 @@ namespace Cydaria.HolebaseSI.Manager.Map
 {
     using global::ThinkGeo.MapSuite.Core;
     using Cydaria.HolebaseSI.Manager.Common.Logging;
-    using Cydaria.HolebaseSI.Manager.Common.Utilities.Extensions;
     using Cydaria.HolebaseSI.Manager.IOC;
     using Cydaria.HolebaseSI.Manager.Persistance;
     using Cydaria.HolebaseSI.Model.Common.Searching;

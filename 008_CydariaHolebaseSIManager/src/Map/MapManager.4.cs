@@ -1,26 +1,19 @@
 #region Using declarations
 
 using Ionic.Zip;
-using Cydaria.HolebaseSI.Manager.Common.IoC;
-using Cydaria.HolebaseSI.Manager.DesignerIOC;
-using Cydaria.HolebaseSI.Manager.Fields;
 using Cydaria.HolebaseSI.Manager.Import;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Map.Import;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model;
-using Cydaria.HolebaseSI.Model.Admin.ProjectArchive;
 using Cydaria.HolebaseSI.Model.Common;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.Dynamic;
-using Cydaria.HolebaseSI.Model.Enums;
-using Cydaria.HolebaseSI.Model.HBSIDataSource;
 using Cydaria.HolebaseSI.Model.Map;
 using LumenWorks.Framework.IO.Csv;
-using MapSuiteCore.Geometries;
 using Microsoft.SqlServer.Types;
 using NCalc;
 using NHibernate;

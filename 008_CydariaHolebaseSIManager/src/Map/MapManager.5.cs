@@ -1,16 +1,12 @@
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.IOC;
-using Cydaria.HolebaseSI.Manager.Map.File;
 using Cydaria.HolebaseSI.Manager.Map.Import;
-using Cydaria.HolebaseSI.Manager.Properties;
-using Cydaria.HolebaseSI.Manager.Report;
 using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.Dynamic;
 using Cydaria.HolebaseSI.Model.Map;
-using MapSuite.Layers;
 using NHibernate;
 using NHibernate.Criterion;
 using NHibernate.SqlCommand;
@@ -20,7 +16,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Resources;
-using LayerType = Cydaria.HolebaseSI.Model.ConfigurationPack.Map.LayerType;
 using MapCoordinateSystem = Cydaria.HolebaseSI.Model.ConfigurationPack.Map.MapCoordinateSystem;
 
 namespace Cydaria.HolebaseSI.Manager.Map

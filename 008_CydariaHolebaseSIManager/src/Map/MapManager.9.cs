@@ -1,12 +1,8 @@
 using System;
 using System.Linq.Expressions;
-using Cydaria.HolebaseSI.Manager.MapDatabase;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.Map;
 using System.Data.SqlClient;
-using Cydaria.HolebaseSI.Model.User;
-using Cydaria.HolebaseSI.Model.Map.Styles;
-using Cydaria.HolebaseSI.Web.Model.Response;
 
 namespace Cydaria.HolebaseSI.Manager.Map
 {

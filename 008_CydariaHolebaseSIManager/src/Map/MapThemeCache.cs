@@ -1,7 +1,6 @@
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Map.ThinkGeo;
 using Cydaria.HolebaseSI.Manager.Persistance;
-using Cydaria.HolebaseSI.Manager.Persistance.DataAccess;
 using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.Common;
 using Cydaria.HolebaseSI.Model.Common.Searching;
@@ -13,7 +12,6 @@ using System;
 using System.Collections.Generic;
 using NCalc;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack;
-using Cydaria.HolebaseSI.Manager.Common.CryptoFile;
 
 namespace Cydaria.HolebaseSI.Manager.Map
 {

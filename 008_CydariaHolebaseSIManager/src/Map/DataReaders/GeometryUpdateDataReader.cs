@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using Cydaria.HolebaseSI.Manager.Events;
-using Cydaria.HolebaseSI.Model.Mapping;
 using Microsoft.SqlServer.Types;
 
 namespace Cydaria.HolebaseSI.Manager.Map.DataReaders

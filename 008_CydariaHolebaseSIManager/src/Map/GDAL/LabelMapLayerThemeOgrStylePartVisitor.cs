@@ -24,7 +24,7 @@ namespace Cydaria.HolebaseSI.Manager.Map.GDAL
                 LabelMapLayerTheme labelStyle = MapLayerTheme;
                 decimal? size;
                 DistanceUnit? unit;
-                if (ogrLabelStyle.FontSize.Type == OgrUnitType.PIXEL)
+                if (ogrLabelStyle.FontSize.Type == OgrUnitType.Pixel)
                 {
                     // A pixel font size is not converted. It is replaced by a fixed 5 metres.
                     size = 5;

@@ -13,17 +13,17 @@ namespace Cydaria.HolebaseSI.Manager.Map.GDAL
             GeoDashCap geoDashCap;
             switch (ogrPenCap)
             {
-                case OgrPenCap.FLAT:
+                case OgrPenCap.Butt:
                     geoDashCap = GeoDashCap.Flat;
                     drawingLineCap = DrawingLineCap.Flat;
                     break;
                 // Square has no distinct mapping and is drawn flat. Unknown caps throw
                 // NotSupportedException.
-                case OgrPenCap.SQUARE:
+                case OgrPenCap.Projecting:
                     geoDashCap = GeoDashCap.Flat;
                     drawingLineCap = DrawingLineCap.Flat;
                     break;
-                case OgrPenCap.ROUND:
+                case OgrPenCap.Round:
                     geoDashCap = GeoDashCap.Round;
                     drawingLineCap = DrawingLineCap.Round;
                     break;

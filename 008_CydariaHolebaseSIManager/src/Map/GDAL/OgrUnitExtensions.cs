@@ -19,31 +19,31 @@ namespace Cydaria.HolebaseSI.Manager.Map.GDAL
             {
                 switch (ogrUnit.Type.Value)
                 {
-                    case OgrUnitType.Centimeters:
+                    case OgrUnitType.Centimetre:
                         // 150 cm becomes 1.5 m.
                         size /= 100;
                         distanceUnit = DistanceUnit.Meter;
                         break;
 
-                    case OgrUnitType.Inches:
+                    case OgrUnitType.Inch:
                         distanceUnit = DistanceUnit.Inch;
                         break;
 
-                    case OgrUnitType.Meters:
+                    case OgrUnitType.MapGroundUnit:
                         distanceUnit = DistanceUnit.Meter;
                         break;
 
-                    case OgrUnitType.Millimeters:
+                    case OgrUnitType.Millimetre:
                         // 2500 mm becomes 2.5 m.
                         size /= 1000;
                         distanceUnit = DistanceUnit.Meter;
                         break;
 
-                    case OgrUnitType.Pixels:
+                    case OgrUnitType.Pixel:
                         distanceUnit = null;
                         break;
 
-                    case OgrUnitType.Points:
+                    case OgrUnitType.Point:
                         // Points are 1/72 inch, so 36 pt becomes 0.5 in.
                         size = size / 72;
                         distanceUnit = DistanceUnit.Inch;

@@ -4,8 +4,6 @@ using System.Collections.ObjectModel;
 using ThinkGeo.MapSuite.Core;
 using Cydaria.HolebaseSI.Model.Common;
 using Cydaria.HolebaseSI.Model.Map;
-using Cydaria.HolebaseSI.Model.Map.Capabilities;
-using Cydaria.HolebaseSI.Model.Map.Tables;
 
 namespace Cydaria.HolebaseSI.Manager.Map.ThinkGeo
 {

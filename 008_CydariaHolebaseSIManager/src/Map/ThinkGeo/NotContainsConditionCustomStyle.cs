@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using ThinkGeo.MapSuite.Core;
-using Cydaria.HolebaseSI.Model.Map.Capabilities;
-using Cydaria.HolebaseSI.Model.Map.Tables;
 
 namespace Cydaria.HolebaseSI.Manager.Map.ThinkGeo
 {

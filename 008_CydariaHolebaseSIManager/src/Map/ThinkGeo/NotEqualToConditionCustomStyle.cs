@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
 using ThinkGeo.MapSuite.Core;
-using Cydaria.HolebaseSI.Model.Map.Capabilities;
-using Cydaria.HolebaseSI.Model.Map.Tables;
 
 namespace Cydaria.HolebaseSI.Manager.Map.ThinkGeo
 {

@@ -7,8 +7,6 @@ using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model.Common;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.Map;
-using Cydaria.HolebaseSI.Model.Map.Capabilities;
-using Cydaria.HolebaseSI.Model.Map.Tables;
 
 namespace Cydaria.HolebaseSI.Manager.Map.ThinkGeo
 {

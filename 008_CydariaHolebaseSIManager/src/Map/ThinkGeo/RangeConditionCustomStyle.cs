@@ -4,8 +4,6 @@ using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Linq;
 using ThinkGeo.MapSuite.Core;
-using Cydaria.HolebaseSI.Model.Map.Capabilities;
-using Cydaria.HolebaseSI.Model.Map.Tables;
 
 namespace Cydaria.HolebaseSI.Manager.Map.ThinkGeo
 {

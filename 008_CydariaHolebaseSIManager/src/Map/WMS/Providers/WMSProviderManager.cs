@@ -1,6 +1,5 @@
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.IOC;
-using Cydaria.HolebaseSI.Model.Map.Wms.Providers;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
