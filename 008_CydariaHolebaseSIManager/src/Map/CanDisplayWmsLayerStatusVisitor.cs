@@ -9,7 +9,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
         /// Returns whether a layer with this status can be shown on the map. Composite statuses are
         /// checked recursively.
         /// </summary>
-        public static bool Visit(Model.Map.IWmsLayerStatus iWmsLayerStatus)
+        public static bool Visit(HolebaseSI.Model.Map.IWmsLayerStatus iWmsLayerStatus)
         {
             var visitor = new CanDisplayWmsLayerStatusVisitor();
 

@@ -302,7 +302,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
                     // The geometry type is tested as flags, so one DXF theme with mixed geometry
                     // can yield up to three themes from the same OGR style, in line, point, area
                     // order.
-                    if (sqlGeometryType.HasFlag(SqlGeometryType.Line))
+                    if (sqlGeometryType.HasFlag(SqlGeometryType.LineString))
                     {
                         mapLayerThemeOgrStylePartVisitors.Add(new LineMapLayerThemeOgrStylePartVisitor(dxfDatasetMapLayerDefinition));
                     }
@@ -310,7 +310,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
                     {
                         mapLayerThemeOgrStylePartVisitors.Add(new PointMapLayerThemeOgrStylePartVisitor(dxfDatasetMapLayerDefinition));
                     }
-                    if (sqlGeometryType.HasFlag(SqlGeometryType.Area))
+                    if (sqlGeometryType.HasFlag(SqlGeometryType.Polygon))
                     {
                         mapLayerThemeOgrStylePartVisitors.Add(new AreaMapLayerThemeOgrStylePartVisitor(dxfDatasetMapLayerDefinition));
                     }

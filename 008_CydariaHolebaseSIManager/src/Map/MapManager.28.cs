@@ -48,7 +48,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
         IncludeGroupCount = false,
         IncludeMainEntityId = false,
         IncludeTotalCountCriteria = false,
-        TreatPickListAs = TreatPickListAs.AsValue
+        TreatPickListAs = TreatPickListAs.Description
       };
 
       // An aggregate yields one grouped value, while no aggregate projects the raw property, with
@@ -64,7 +64,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
       else
       {
         criteria.Projections.Add(new Projection(propertyDefinitionMapLayerProperty.PropertyDefinition,
-                                                treatPickListAs: TreatPickListAs.AsCode));
+                                                treatPickListAs: TreatPickListAs.Value));
       }
 
       return criteria;
@@ -107,7 +107,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
       {
         FilterGroup = new FilterGroup()
       };
-      searchDefinition.FilterGroup.Filters.Add(new Filter(propertyDefinition, Operator.Equal, locationGroupCentroidSqlMapLayerDefinition.uui_LocationGroup.Value));
+      searchDefinition.FilterGroup.Filters.Add(new Filter(propertyDefinition, Operator.Equals, locationGroupCentroidSqlMapLayerDefinition.uui_LocationGroup.Value));
       return searchDefinition;
     }
 

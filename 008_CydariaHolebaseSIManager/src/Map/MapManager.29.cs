@@ -137,7 +137,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
                         FilterGroup rancidFilterGroup = new FilterGroup { And = true };
                         PropertyDefinition propertyDefinition = ServiceLocator.CPM.Model.GetProperty(property.RootEntityDefinition, "Id");
                         Guid rancidValue = Guid.Empty;
-                        rancidFilterGroup.Filters.Add(new Filter(propertyDefinition, Operator.NotEqualTo, rancidValue));
+                        rancidFilterGroup.Filters.Add(new Filter(propertyDefinition, Operator.NotEquals, rancidValue));
                         
                         if (criteria.SearchDefinition.FilterGroup != null)
                         {
@@ -210,8 +210,8 @@ namespace Cydaria.HolebaseSI.Manager.Map
             // The pick list group image falls back to the default map point, and the pick list
             // image below falls back to the group image, giving a three-level fallback for each
             // value.
-            Document document = ServiceLocator.Manager.Document.GetDocument(pickListGroupDefinition.Id, "PickListGroupDefinition", DocumentType.Normal) ?? ServiceLocator.Manager.Document.GetDocument("DefaultPoint", DocumentType.Map);
-            Document document2 = ServiceLocator.Manager.Document.GetDocument(pickListGroupDefinition.Id, "PickListGroupDefinition", DocumentType.Selected) ?? ServiceLocator.Manager.Document.GetDocument("SelectedDefaultPoint", DocumentType.Map);
+            Document document = ServiceLocator.Manager.Document.GetDocument(pickListGroupDefinition.Id, "PickListGroupDefinition", DocumentType.mapImages) ?? ServiceLocator.Manager.Document.GetDocument("DefaultPoint", DocumentType.PointMarker);
+            Document document2 = ServiceLocator.Manager.Document.GetDocument(pickListGroupDefinition.Id, "PickListGroupDefinition", DocumentType.mapImagesSelected) ?? ServiceLocator.Manager.Document.GetDocument("SelectedDefaultPoint", DocumentType.PointMarker);
 
             // The first entry has no pick list and stands for features whose value is null or has
             // no matching pick list.
@@ -238,8 +238,8 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
             foreach (PickList pickList in pickLists)
             {
-                Document document3 = ServiceLocator.Manager.Document.GetDocument(pickList.Id, "PickList", DocumentType.Normal) ?? document;
-                Document document4 = ServiceLocator.Manager.Document.GetDocument(pickList.Id, "PickList", DocumentType.Selected) ?? document2;
+                Document document3 = ServiceLocator.Manager.Document.GetDocument(pickList.Id, "PickList", DocumentType.mapImages) ?? document;
+                Document document4 = ServiceLocator.Manager.Document.GetDocument(pickList.Id, "PickList", DocumentType.mapImagesSelected) ?? document2;
 
                 list.Add(new Tuple<PickList, Document, Document>(pickList, document3, document4));
             }

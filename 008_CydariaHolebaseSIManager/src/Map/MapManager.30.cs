@@ -131,7 +131,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
             var el = new AreaMapLayerTheme
             {
                 Colour = THE_COLOUR_BLACK,
-                HatchStyle = HatchStyle.Solid50,
+                HatchStyle = HatchStyle.Solid,
                 Opacity = 128,
                 Order = ServiceLocator.CPM.Map.GetNextMapLayerThemeOrder<AreaMapLayerTheme>(iMapLayerThemeMapLayerDefinition),
                 OutlineColour = THE_COLOUR_BLACK,
@@ -152,7 +152,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
             var el = new AreaMapLayerTheme
             {
                 Colour = THE_COLOUR_BLACK,
-                HatchStyle = HatchStyle.Solid50,
+                HatchStyle = HatchStyle.Solid,
                 Name = MapResources.ProjectBoundsLayerName,
                 Opacity = 128,
                 Order = ServiceLocator.CPM.Map.GetNextMapLayerThemeOrder<AreaMapLayerTheme>(iMapLayerThemeMapLayerDefinition),

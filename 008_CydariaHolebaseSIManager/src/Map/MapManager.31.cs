@@ -163,12 +163,12 @@ namespace Cydaria.HolebaseSI.Manager.Map
 		/// </summary>
 		private static IEnumerable<MapLayerThemeConditionType> GetDateTimeMapLayerThemeConditionTypes()
 		{
-			yield return MapLayerThemeConditionType.Equal;
+			yield return MapLayerThemeConditionType.EqualTo;
 			yield return MapLayerThemeConditionType.GreaterThan;
-			yield return MapLayerThemeConditionType.GreaterThanOrEqual;
+			yield return MapLayerThemeConditionType.GreaterThanOrEqualTo;
 			yield return MapLayerThemeConditionType.LessThan;
-			yield return MapLayerThemeConditionType.LessThanOrEqual;
-			yield return MapLayerThemeConditionType.NotEqual;
+			yield return MapLayerThemeConditionType.LessThanOrEqualTo;
+			yield return MapLayerThemeConditionType.NotEqualTo;
 		}
 
 		/// <summary>
@@ -212,12 +212,12 @@ namespace Cydaria.HolebaseSI.Manager.Map
 		/// </summary>
 		private static IEnumerable<MapLayerThemeConditionType> GetNaturalNumberMapLayerThemeConditionTypes()
 		{
-			yield return MapLayerThemeConditionType.Equal;
+			yield return MapLayerThemeConditionType.EqualTo;
 			yield return MapLayerThemeConditionType.GreaterThan;
-			yield return MapLayerThemeConditionType.GreaterThanOrEqual;
+			yield return MapLayerThemeConditionType.GreaterThanOrEqualTo;
 			yield return MapLayerThemeConditionType.LessThan;
-			yield return MapLayerThemeConditionType.LessThanOrEqual;
-			yield return MapLayerThemeConditionType.NotEqual;
+			yield return MapLayerThemeConditionType.LessThanOrEqualTo;
+			yield return MapLayerThemeConditionType.NotEqualTo;
 			yield return MapLayerThemeConditionType.Range;
 		}
 
@@ -226,18 +226,18 @@ namespace Cydaria.HolebaseSI.Manager.Map
 		/// </summary>
 		private static IEnumerable<MapLayerThemeConditionType> GetPickListMapLayerThemeConditionTypes()
 		{
-			yield return MapLayerThemeConditionType.Equal;
-			yield return MapLayerThemeConditionType.NotEqual;
+			yield return MapLayerThemeConditionType.EqualTo;
+			yield return MapLayerThemeConditionType.NotEqualTo;
 		}
 
 		private static IEnumerable<MapLayerThemeConditionType> GetRealNumberMapLayerThemeConditionTypes()
 		{
-			yield return MapLayerThemeConditionType.Equal;
+			yield return MapLayerThemeConditionType.EqualTo;
 			yield return MapLayerThemeConditionType.GreaterThan;
-			yield return MapLayerThemeConditionType.GreaterThanOrEqual;
+			yield return MapLayerThemeConditionType.GreaterThanOrEqualTo;
 			yield return MapLayerThemeConditionType.LessThan;
-			yield return MapLayerThemeConditionType.LessThanOrEqual;
-			yield return MapLayerThemeConditionType.NotEqual;
+			yield return MapLayerThemeConditionType.LessThanOrEqualTo;
+			yield return MapLayerThemeConditionType.NotEqualTo;
 			yield return MapLayerThemeConditionType.Range;
 		}
 
@@ -249,9 +249,9 @@ namespace Cydaria.HolebaseSI.Manager.Map
 			yield return MapLayerThemeConditionType.Contains;
 			yield return MapLayerThemeConditionType.EndsWith;
 			yield return MapLayerThemeConditionType.NotContains;
-			yield return MapLayerThemeConditionType.Equal;
-			yield return MapLayerThemeConditionType.StartsWith;
-			yield return MapLayerThemeConditionType.NotEqual;
+			yield return MapLayerThemeConditionType.EqualTo;
+			yield return MapLayerThemeConditionType.BeginsWith;
+			yield return MapLayerThemeConditionType.NotEqualTo;
 		}
 
 		#endregion Static Methods

@@ -199,7 +199,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
             bool pointGeometry = false;
             foreach (SqlGeometryType sqlGeometryType in distinctGeometryTypes)
             {
-                if (sqlGeometryType.HasFlag(SqlGeometryType.Line))
+                if (sqlGeometryType.HasFlag(SqlGeometryType.LineString))
                 {
                     lineGeometry = true;
                 }

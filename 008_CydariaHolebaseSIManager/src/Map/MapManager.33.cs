@@ -27,16 +27,6 @@ namespace Cydaria.HolebaseSI.Manager.Map
     /// </summary>
     public sealed partial class MapManager : IDisposable
     {
-        #region Field
-
-        /// <summary>
-        /// the BING map layer
-        /// <para>this class must be a singleton because ThinkGeo won't allow MULTIPLE BingMapLayer instances</para>
-        /// <para>ThinkGeo will throw the following exception=><see cref="Exception.ExceptionType.Unknown"/> - You can only use one Bing Map Layer per Layout. Please make sure you don’t add a microsoft map layer to more than one layout before adding it.</para>
-        /// </summary>
-        private static Manager.BingMapLayer BING_MAP_LAYER;
-
-        #endregion Field
 
         #region Method
 

@@ -283,64 +283,64 @@ namespace Cydaria.HolebaseSI.Manager.Map
             {
                 switch (mapZoomLevel.Value)
                 {
-                    case MapZoomLevel.ZoomLevel20:
+                    case MapZoomLevel.Level20:
                         zoomLevel = zoomLevelSet.ZoomLevel20;
                         break;
-                    case MapZoomLevel.ZoomLevel19:
+                    case MapZoomLevel.Level19:
                         zoomLevel = zoomLevelSet.ZoomLevel19;
                         break;
-                    case MapZoomLevel.ZoomLevel18:
+                    case MapZoomLevel.Level18:
                         zoomLevel = zoomLevelSet.ZoomLevel18;
                         break;
-                    case MapZoomLevel.ZoomLevel17:
+                    case MapZoomLevel.Level17:
                         zoomLevel = zoomLevelSet.ZoomLevel17;
                         break;
-                    case MapZoomLevel.ZoomLevel16:
+                    case MapZoomLevel.Level16:
                         zoomLevel = zoomLevelSet.ZoomLevel16;
                         break;
-                    case MapZoomLevel.ZoomLevel15:
+                    case MapZoomLevel.Level15:
                         zoomLevel = zoomLevelSet.ZoomLevel15;
                         break;
-                    case MapZoomLevel.ZoomLevel14:
+                    case MapZoomLevel.Level14:
                         zoomLevel = zoomLevelSet.ZoomLevel14;
                         break;
-                    case MapZoomLevel.ZoomLevel13:
+                    case MapZoomLevel.Level13:
                         zoomLevel = zoomLevelSet.ZoomLevel13;
                         break;
-                    case MapZoomLevel.ZoomLevel12:
+                    case MapZoomLevel.Level12:
                         zoomLevel = zoomLevelSet.ZoomLevel12;
                         break;
-                    case MapZoomLevel.ZoomLevel11:
+                    case MapZoomLevel.Level11:
                         zoomLevel = zoomLevelSet.ZoomLevel11;
                         break;
-                    case MapZoomLevel.ZoomLevel10:
+                    case MapZoomLevel.Level10:
                         zoomLevel = zoomLevelSet.ZoomLevel10;
                         break;
-                    case MapZoomLevel.ZoomLevel09:
+                    case MapZoomLevel.Level09:
                         zoomLevel = zoomLevelSet.ZoomLevel09;
                         break;
-                    case MapZoomLevel.ZoomLevel08:
+                    case MapZoomLevel.Level08:
                         zoomLevel = zoomLevelSet.ZoomLevel08;
                         break;
-                    case MapZoomLevel.ZoomLevel07:
+                    case MapZoomLevel.Level07:
                         zoomLevel = zoomLevelSet.ZoomLevel07;
                         break;
-                    case MapZoomLevel.ZoomLevel06:
+                    case MapZoomLevel.Level06:
                         zoomLevel = zoomLevelSet.ZoomLevel06;
                         break;
-                    case MapZoomLevel.ZoomLevel05:
+                    case MapZoomLevel.Level05:
                         zoomLevel = zoomLevelSet.ZoomLevel05;
                         break;
-                    case MapZoomLevel.ZoomLevel04:
+                    case MapZoomLevel.Level04:
                         zoomLevel = zoomLevelSet.ZoomLevel04;
                         break;
-                    case MapZoomLevel.ZoomLevel03:
+                    case MapZoomLevel.Level03:
                         zoomLevel = zoomLevelSet.ZoomLevel03;
                         break;
-                    case MapZoomLevel.ZoomLevel02:
+                    case MapZoomLevel.Level02:
                         zoomLevel = zoomLevelSet.ZoomLevel02;
                         break;
-                    case MapZoomLevel.ZoomLevel01:
+                    case MapZoomLevel.Level01:
                         zoomLevel = zoomLevelSet.ZoomLevel01;
                         break;
                     default:

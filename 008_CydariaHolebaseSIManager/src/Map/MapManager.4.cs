@@ -589,11 +589,11 @@ namespace Cydaria.HolebaseSI.Manager.Map
         /// Location-based layers use the project coordinate system. Centroid layers read the
         /// centroid geometry column, while bounds layers read the geometry column.
         /// </summary>
-        internal static MapCoordinateSystemConfiguration GetMapCoordinateSystemConfiguration(LocationCentroidSqlMapLayerDefinition locationCentroidSqlMapLayerDefinition) => new MapCoordinateSystemConfiguration(GeometryColumnSuffix.CENTROID, GetProjectMapCoordinateSystem());
+        internal static MapCoordinateSystemConfiguration GetMapCoordinateSystemConfiguration(LocationCentroidSqlMapLayerDefinition locationCentroidSqlMapLayerDefinition) => new MapCoordinateSystemConfiguration(GeometryColumnSuffix.Centroid, GetProjectMapCoordinateSystem());
 
         internal static MapCoordinateSystemConfiguration GetMapCoordinateSystemConfiguration(LocationGroupBoundsSqlMapLayerDefinition locationGroupBoundsSqlMapLayerDefinition) => new MapCoordinateSystemConfiguration(GeometryColumnSuffix.GEOMETRY, GetProjectMapCoordinateSystem());
 
-        internal static MapCoordinateSystemConfiguration GetMapCoordinateSystemConfiguration(LocationGroupCentroidSqlMapLayerDefinition locationGroupCentroidSqlMapLayerDefinition) => new MapCoordinateSystemConfiguration(GeometryColumnSuffix.CENTROID, GetProjectMapCoordinateSystem());
+        internal static MapCoordinateSystemConfiguration GetMapCoordinateSystemConfiguration(LocationGroupCentroidSqlMapLayerDefinition locationGroupCentroidSqlMapLayerDefinition) => new MapCoordinateSystemConfiguration(GeometryColumnSuffix.Centroid, GetProjectMapCoordinateSystem());
 
         #endregion Methods
     }

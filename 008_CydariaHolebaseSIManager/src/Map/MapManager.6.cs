@@ -247,7 +247,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
                 "T.[{1}] != '{2}'",
                 entityTableAlias,
                 ModelCPM.RemoveIdPrefixFromPropertyName(ModelNames.Audit.SysAction),
-                SysAction.D_
+                SysAction.delete
                 );
 
             whereClauses.Add(whereClause);
@@ -472,7 +472,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
                     ModelNames.GetPropertyName<AuthUserGroup>(x => x.uui_AuthUser));
                 // The subquery returns the distinct project Ids of the current user's group
                 // memberships and is embedded as an IN list.
-                searchDefinition.FilterGroup.Filters.Add(new Filter(authUserPropertyDefinition, Operator.Equal, ServiceLocator.Manager.Auth.CurrentUserId));
+                searchDefinition.FilterGroup.Filters.Add(new Filter(authUserPropertyDefinition, Operator.Equals, ServiceLocator.Manager.Auth.CurrentUserId));
 
                 Criteria criteria = new Criteria(searchDefinition) { IsDistinct = true };
                 criteria.Projections.Add(new Projection(projectPropertyDefinition));

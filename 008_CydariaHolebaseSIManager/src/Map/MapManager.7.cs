@@ -34,18 +34,18 @@ namespace Cydaria.HolebaseSI.Manager.Map
         {
             switch (geometryColumnSuffix)
             {
-                case Model.Map.GeometryColumnSuffix.Bounds:
+                case HolebaseSI.Model.Map.GeometryColumnSuffix.Bounds:
                     originalGeometryColumn = IOC.ServiceLocator.Manager.Map.BoundsGeometryColumn;
                     longLatGeometryColumn = IOC.ServiceLocator.Manager.Map.LongLatBoundsGeometryColumn;
                     bingGeometryColumn = IOC.ServiceLocator.Manager.Map.BingBoundsGeometryColumn;
                     break;
 
-                case Model.Map.GeometryColumnSuffix.Centroid:
+                case HolebaseSI.Model.Map.GeometryColumnSuffix.Centroid:
                     originalGeometryColumn = IOC.ServiceLocator.Manager.Map.CentroidGeometryColumn;
                     longLatGeometryColumn = IOC.ServiceLocator.Manager.Map.LongLatCentroidGeometryColumn;
                     bingGeometryColumn = IOC.ServiceLocator.Manager.Map.BingCentroidGeometryColumn;
                     break;
-                case Model.Map.GeometryColumnSuffix.Geometry:
+                case HolebaseSI.Model.Map.GeometryColumnSuffix.Geometry:
                     originalGeometryColumn = IOC.ServiceLocator.Manager.Map.GeometryGeometryColumn;
                     longLatGeometryColumn = IOC.ServiceLocator.Manager.Map.LongLatGeometryGeometryColumn;
                     bingGeometryColumn = IOC.ServiceLocator.Manager.Map.BingGeometryGeometryColumn;
@@ -91,7 +91,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
                 && !propertyDefinition.IsSystemProperty;
 
             bool isRootEntityDefinition = ServiceLocator.CPM.Model.AreTheSameEntity(rootEntityDefinition, propertyDefinition)
-                || propertyDefinition.DisplayType == Model.ConfigurationPack.Model.DisplayType.User;
+                || propertyDefinition.DisplayType == HolebaseSI.Model.ConfigurationPack.Model.DisplayType.User;
 
             return isActive && isRootEntityDefinition;
         }

@@ -223,7 +223,7 @@ namespace Cydaria.HolebaseSI.Manager.Map {
                 licenseStatus = ServiceLocator.Manager.BingLicence.GetLicense();
             }
 
-            if (licenseStatus == LicenseStatus.NULL) {
+            if (licenseStatus != LicenseStatus.OK) {
 
                 // Strictly greater than 10, so with the earlier transactions counted the limit is
                 // reached only once the count is 11; at exactly 10 use is still LIMITED_USE.
@@ -234,8 +234,7 @@ namespace Cydaria.HolebaseSI.Manager.Map {
                 }
 
             } else {
-                // Any non-NULL licence status counts as licensed, and the daily count is then
-                // ignored.
+                // Only a licence that was granted counts, and the daily count is then ignored.
                 return BingMapStatus.LICENCED;
             }
         }

@@ -58,7 +58,12 @@ namespace Cydaria.HolebaseSI.Model.License
         /// <summary>
         /// Restart required.
         /// </summary>
-        RestartRequired
+        RestartRequired,
+
+        /// <summary>
+        /// No licence was asked for.
+        /// </summary>
+        NULL
 
     }
 

@@ -252,7 +252,7 @@ namespace Cydaria.HolebaseSI.Manager.Map.Import
 
         private MapDatasetIndex _mapDatasetIndex;
 
-        private Model.Common.Validation.ValidationErrors _validationErrors;
+        private HolebaseSI.Model.Common.Validation.ValidationErrors _validationErrors;
 
         public OgrFileImport(System.IO.FileInfo fileInfo, MapCoordinateSystem mapCoordinateSystem)
         {
@@ -272,7 +272,7 @@ namespace Cydaria.HolebaseSI.Manager.Map.Import
             get { return _mapCoordinateSystem.Id; }
         }
 
-        public Model.Common.Validation.ValidationErrors ValidationErrors
+        public HolebaseSI.Model.Common.Validation.ValidationErrors ValidationErrors
         {
             get { return _validationErrors; }
         }

@@ -110,7 +110,7 @@ namespace Cydaria.HolebaseSI.Manager.Map.ThinkGeo
             return style;
         }
 
-        protected override void DrawCore(Model.Map.MapParameters mapParameters, IEnumerable<Feature> features, GeoCanvas canvas, Collection<SimpleCandidate> labelsInThisLayer, Collection<SimpleCandidate> labelsInAllLayers)
+        protected override void DrawCore(HolebaseSI.Model.Map.MapParameters mapParameters, IEnumerable<Feature> features, GeoCanvas canvas, Collection<SimpleCandidate> labelsInThisLayer, Collection<SimpleCandidate> labelsInAllLayers)
         {
             // update the border thickness because it depends on the distance unit and scale
             _areaStyle.OutlinePen.Width = (float)mapParameters
@@ -120,7 +120,7 @@ namespace Cydaria.HolebaseSI.Manager.Map.ThinkGeo
             _areaStyle.Draw(features, canvas, labelsInThisLayer, labelsInAllLayers);
         }
 
-        protected override void DrawSampleCore(Model.Map.MapParameters mapParameters, GeoCanvas canvas, DrawingRectangleF drawingExtent)
+        protected override void DrawSampleCore(HolebaseSI.Model.Map.MapParameters mapParameters, GeoCanvas canvas, DrawingRectangleF drawingExtent)
         {
             _areaStyle.XOffsetInPixel = 0;
             _areaStyle.YOffsetInPixel = 0;
@@ -134,14 +134,14 @@ namespace Cydaria.HolebaseSI.Manager.Map.ThinkGeo
             _areaStyle.DrawSample(canvas, drawingExtent);
         }
 
-        public override AreaBaseShape GetBuffer(BaseShape baseShape, Model.Map.MapParameters mapParameters)
+        public override AreaBaseShape GetBuffer(BaseShape baseShape, HolebaseSI.Model.Map.MapParameters mapParameters)
         {
             // The buffer distance is the outline size in its own distance unit, so hit areas grow
             // with the border.
             return baseShape.BufferStandard(_outlinePenSize, _outlinePenSizeDistanceUnit, mapParameters);
         }
 
-        public override AreaBaseShape GetBuffer(Feature feature, Model.Map.MapParameters mapParameters)
+        public override AreaBaseShape GetBuffer(Feature feature, HolebaseSI.Model.Map.MapParameters mapParameters)
         {
             return GetBuffer(feature.GetShape(), mapParameters);
         }

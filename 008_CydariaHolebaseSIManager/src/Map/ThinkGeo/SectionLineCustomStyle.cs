@@ -120,7 +120,7 @@ namespace Cydaria.HolebaseSI.Manager.Map.ThinkGeo
             return customStyle;
         }
         
-        protected override void DrawCore(Model.Map.MapParameters mapParameters, IEnumerable<Feature> features, GeoCanvas canvas,
+        protected override void DrawCore(HolebaseSI.Model.Map.MapParameters mapParameters, IEnumerable<Feature> features, GeoCanvas canvas,
             Collection<SimpleCandidate> labelsInThisLayer, Collection<SimpleCandidate> labelsInAllLayers)
         {
             // A fresh object per draw acts as a unique marker, so sub-styles touched in this pass
@@ -167,7 +167,7 @@ namespace Cydaria.HolebaseSI.Manager.Map.ThinkGeo
             }
         }
         
-        protected override void DrawSampleCore(Model.Map.MapParameters mapParameters, GeoCanvas canvas, DrawingRectangleF drawingExtent)
+        protected override void DrawSampleCore(HolebaseSI.Model.Map.MapParameters mapParameters, GeoCanvas canvas, DrawingRectangleF drawingExtent)
         {
             // Until something has been drawn there is no sub-style, so the sample stays blank.
             if (_sectionLineStyles.Any())
@@ -176,12 +176,12 @@ namespace Cydaria.HolebaseSI.Manager.Map.ThinkGeo
             }
         }
 
-        public override AreaBaseShape GetBuffer(BaseShape baseShape, Model.Map.MapParameters mapParameters)
+        public override AreaBaseShape GetBuffer(BaseShape baseShape, HolebaseSI.Model.Map.MapParameters mapParameters)
         {
             return GetBuffer(baseShape.GetFeature(), mapParameters);
         }
 
-        public override AreaBaseShape GetBuffer(Feature feature, Model.Map.MapParameters mapParameters)
+        public override AreaBaseShape GetBuffer(Feature feature, HolebaseSI.Model.Map.MapParameters mapParameters)
         {
             // Zero, negative or missing widths fall back to the first cached sub-style's line
             // buffer. With an empty cache the result is null and DrawCore skips the feature.
@@ -299,7 +299,7 @@ namespace Cydaria.HolebaseSI.Manager.Map.ThinkGeo
             #endregion
             #region Methods
             
-            public void Draw(Model.Map.MapParameters mapParameters, GeoCanvas canvas, Collection<SimpleCandidate> labelsInThisLayer,
+            public void Draw(HolebaseSI.Model.Map.MapParameters mapParameters, GeoCanvas canvas, Collection<SimpleCandidate> labelsInThisLayer,
                 Collection<SimpleCandidate> labelsInAllLayers, Feature feature, BaseShape baseShape, object timeStamp)
             {
                 // Sizes and units are read from the owner each draw, so changes to them apply
@@ -318,18 +318,18 @@ namespace Cydaria.HolebaseSI.Manager.Map.ThinkGeo
                 _timeStamp = timeStamp;
             }
             
-            public void DrawSample(Model.Map.MapParameters mapParameters, GeoCanvas canvas, DrawingRectangleF drawingExtent)
+            public void DrawSample(HolebaseSI.Model.Map.MapParameters mapParameters, GeoCanvas canvas, DrawingRectangleF drawingExtent)
             {
                 _areaCustomStyle.DrawSample(canvas, drawingExtent);
                 _lineCustomStyle.DrawSample(canvas, drawingExtent);
             }
             
-            public AreaBaseShape GetBuffer(BaseShape baseShape, Model.Map.MapParameters mapParameters)
+            public AreaBaseShape GetBuffer(BaseShape baseShape, HolebaseSI.Model.Map.MapParameters mapParameters)
             {
                 return GetBuffer(baseShape.GetFeature(), mapParameters);
             }
 
-            public AreaBaseShape GetBuffer(Feature feature, Model.Map.MapParameters mapParameters)
+            public AreaBaseShape GetBuffer(Feature feature, HolebaseSI.Model.Map.MapParameters mapParameters)
             {
                 // The non-positive width rule matches the owner's GetBuffer, so control does not
                 // pass back and forth between the two.

@@ -38,7 +38,7 @@ namespace Cydaria.HolebaseSI.Manager.Map.ThinkGeo
             set { _sqlFeatureSource.TableName= value; }
         }
 
-        public Model.SystemConfiguration.DatabaseConnection DatabaseConnection
+        public HolebaseSI.Model.SystemConfiguration.DatabaseConnection DatabaseConnection
         {
             get { return _sqlFeatureSource.DatabaseConnection; }
             set { _sqlFeatureSource.DatabaseConnection= value; }

@@ -9,6 +9,13 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Map
         Count,
         Max,
         Min,
-        Sum
+        Sum,
+        Average = Avg,
+        Maximum = Max,
+        Minimum = Min,
+        Range,
+        No,
+        Latest,
+        Difference
     }
 }

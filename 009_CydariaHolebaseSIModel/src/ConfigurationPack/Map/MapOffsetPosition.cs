@@ -13,6 +13,19 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Map
         TopRight,
         Bottom,
         BottomLeft,
-        BottomRight
+        BottomRight,
+        Center = Centre,
+        Middle = Centre,
+        Overlapping = Centre,
+        MiddleLeft = Left,
+        MiddleRight = Right,
+        North = Top,
+        NorthWest = TopLeft,
+        NorthEast = TopRight,
+        West = Left,
+        East = Right,
+        South = Bottom,
+        SouthWest = BottomLeft,
+        SouthEast = BottomRight
     }
 }
