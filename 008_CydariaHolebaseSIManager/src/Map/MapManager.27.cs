@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Cydaria.HolebaseSI.Manager.Common.CustomFormatters;
 using System.Web;
 using System.Xml;
 using Cydaria.HolebaseSI.Manager.IOC;

@@ -3,6 +3,7 @@ using Cydaria.HolebaseSI.Manager.IOC;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
+using Cydaria.HolebaseSI.Model.Map.Wms.Providers;
 using System.IO;
 using System.Linq;
 using System.Net;
