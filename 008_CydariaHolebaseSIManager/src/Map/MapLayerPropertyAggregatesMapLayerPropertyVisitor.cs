@@ -53,6 +53,10 @@ namespace Cydaria.HolebaseSI.Manager.Map {
             public void Visit(TableColumnMapLayerProperty tableColumnMapLayerProperty) {
                 VisitMapLayerProperty<TableColumnMapLayerProperty, TableColumnMapLayerPropertyMapLayerPropertyTypeVisitor>(tableColumnMapLayerProperty);
             }
+
+            public void Visit(XmlMapLayerProperty xmlMapLayerProperty) {
+                MapLayerPropertyAggregates = System.Linq.Enumerable.Empty<MapLayerPropertyAggregate?>();
+            }
         }
 
         /// <summary>

@@ -354,6 +354,11 @@ namespace Cydaria.HolebaseSI.Manager.Map
                 VisitMapLayerPropertyType<StringMapLayerPropertyType, StringMapLayerPropertyTypeMapLayerThemeConditionVisitor>(stringMapLayerPropertyType);
             }
 
+            public void Visit(XmlMapLayerPropertyType xmlMapLayerPropertyType)
+            {
+                throw new System.NotImplementedException();
+            }
+
             private sealed partial class BooleanMapLayerPropertyTypeMapLayerThemeConditionVisitor : Parameters<TableColumnMapLayerProperty, BooleanMapLayerPropertyType, IMapLayerPropertyAggregate>, IMapLayerPropertyAggregateVisitor
             {
                 /// <summary>

@@ -2,7 +2,7 @@ using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.Map;
 namespace Cydaria.HolebaseSI.Manager.Map
 {
-    internal sealed partial class MapLayerPropertyConstraintsMapLayerPropertyVisitor : IMapLayerPropertyVisitor
+    internal sealed partial class MapLayerPropertyConstraintsMapLayerPropertyVisitor
     {
         private sealed partial class TableColumnMapLayerPropertyMapLayerPropertyTypeVisitor : Parameters<TableColumnMapLayerProperty, IMapLayerPropertyType, IMapLayerPropertyAggregate>, IMapLayerPropertyTypeVisitor
         {

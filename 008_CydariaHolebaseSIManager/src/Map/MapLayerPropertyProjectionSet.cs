@@ -57,7 +57,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
         {
             // Two projections match only when the map manager treats them as equal and their
             // aggregates also agree.
-            if (ServiceLocator.Manager.Map.Equals(x, y))
+            if (ServiceLocator.Manager.Map.Equals(x.MapLayerPropertyParameters, y.MapLayerPropertyParameters))
             {
                 // Compares both value and HasValue, so a null aggregate never matches a set one,
                 // even one equal to the default.

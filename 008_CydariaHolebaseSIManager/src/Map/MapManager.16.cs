@@ -138,7 +138,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
 		{
 			// Ordering conditions on unaggregated values use the real-number constraints, and here
 			// the property definition is passed so the constraints can depend on it.
-			return GetRealNumberMapLayerPropertyConstraints(iMapLayerThemeMapLayerDefinition, propertyDefinitionMapLayerProperty);
+			return GetRealNumberMapLayerPropertyConstraints(iMapLayerThemeMapLayerDefinition, propertyDefinitionMapLayerProperty, null);
 		}
 		
 		internal static MapLayerPropertyConstraints GetMapLayerPropertyConstraints(
@@ -146,7 +146,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
 			RealNumberMapLayerPropertyType realNumberMapLayerPropertyType, NoneMapLayerPropertyAggregate noneMapLayerPropertyAggregate,
 			GreaterThanOrEqualToMapLayerThemeCondition greaterThanOrEqualToMapLayerThemeCondition)
 		{
-			return GetRealNumberMapLayerPropertyConstraints(iMapLayerThemeMapLayerDefinition, propertyDefinitionMapLayerProperty);
+			return GetRealNumberMapLayerPropertyConstraints(iMapLayerThemeMapLayerDefinition, propertyDefinitionMapLayerProperty, null);
 		}
 		
 		internal static MapLayerPropertyConstraints GetMapLayerPropertyConstraints(
@@ -154,7 +154,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
 			RealNumberMapLayerPropertyType realNumberMapLayerPropertyType, NoneMapLayerPropertyAggregate noneMapLayerPropertyAggregate,
 			LessThanMapLayerThemeCondition lessThanMapLayerThemeCondition)
 		{
-			return GetRealNumberMapLayerPropertyConstraints(iMapLayerThemeMapLayerDefinition, propertyDefinitionMapLayerProperty);
+			return GetRealNumberMapLayerPropertyConstraints(iMapLayerThemeMapLayerDefinition, propertyDefinitionMapLayerProperty, null);
 		}
 		
 		internal static MapLayerPropertyConstraints GetMapLayerPropertyConstraints(
@@ -162,7 +162,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
 			RealNumberMapLayerPropertyType realNumberMapLayerPropertyType, NoneMapLayerPropertyAggregate noneMapLayerPropertyAggregate,
 			LessThanOrEqualToMapLayerThemeCondition lessThanOrEqualToMapLayerThemeCondition)
 		{
-			return GetRealNumberMapLayerPropertyConstraints(iMapLayerThemeMapLayerDefinition, propertyDefinitionMapLayerProperty);
+			return GetRealNumberMapLayerPropertyConstraints(iMapLayerThemeMapLayerDefinition, propertyDefinitionMapLayerProperty, null);
 		}
 		
 		internal static MapLayerPropertyConstraints GetMapLayerPropertyConstraints(
@@ -193,7 +193,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
 		{
 			// Range follows the ordering conditions, taking the property-specific real-number
 			// constraints.
-			return GetRealNumberMapLayerPropertyConstraints(iMapLayerThemeMapLayerDefinition, propertyDefinitionMapLayerProperty);
+			return GetRealNumberMapLayerPropertyConstraints(iMapLayerThemeMapLayerDefinition, propertyDefinitionMapLayerProperty, null);
 		}
 
 		// SumMapLayerPropertyAggregate

@@ -31,13 +31,6 @@ using EndsWithMapLayerThemeCondition = Cydaria.HolebaseSI.Model.ConfigurationPac
 using ContainsMapLayerThemeCondition = Cydaria.HolebaseSI.Model.ConfigurationPack.Map.ContainsMapLayerThemeCondition;
 using NotContainsMapLayerThemeCondition = Cydaria.HolebaseSI.Model.ConfigurationPack.Map.NotContainsMapLayerThemeCondition;
 
-using InvalidCombination = Cydaria.HolebaseSI.Model.Map.MapLayerPropertyConstraints.InvalidCombination;
-using AverageAggregate = Cydaria.HolebaseSI.Model.Map.MapLayerPropertyConstraints.AverageAggregate;
-using MinimumAggregate = Cydaria.HolebaseSI.Model.Map.MapLayerPropertyConstraints.MinimumAggregate;
-using MaximumAggregate = Cydaria.HolebaseSI.Model.Map.MapLayerPropertyConstraints.MaximumAggregate;
-using CountAggregate = Cydaria.HolebaseSI.Model.Map.MapLayerPropertyConstraints.CountAggregate;
-using SumAggregate = Cydaria.HolebaseSI.Model.Map.MapLayerPropertyConstraints.SumAggregate;
-using NaturalNumber = Cydaria.HolebaseSI.Model.Map.MapLayerPropertyConstraints.NaturalNumber;
 
 namespace Cydaria.HolebaseSI.Manager.Map
 {

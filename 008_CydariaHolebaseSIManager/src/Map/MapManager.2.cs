@@ -343,7 +343,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
                             {
                                 Entity = mapDatasetIndex.TableName,
                                 Property = Scripts.STYLE_KEY_COLUMN_NAME,
-                                Value = Convert.ToString(dxfDatasetTheme.StyleKey),
+                                Value = System.Convert.ToString(dxfDatasetTheme.StyleKey),
                                 uui_MapLayerTheme = mapLayerTheme.Id
                             };
                             mapLayerThemeConditions.Add(mapLayerThemeCondition);

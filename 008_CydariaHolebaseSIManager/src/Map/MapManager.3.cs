@@ -111,7 +111,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
             if (!providedIn.Equals(mapCoordinateSystem))
             {
                 BaseShape newBaseShape;
-                if (MapManager.Convert(baseShape, providedIn, mapCoordinateSystem, out newBaseShape))
+                if (Convert(baseShape, providedIn, mapCoordinateSystem, out newBaseShape))
                 {
                     baseShape = newBaseShape;
                 }

@@ -317,9 +317,9 @@ namespace Cydaria.HolebaseSI.Manager.Map
             object maximum;
             GetRangeValues(iMapLayerThemeMapLayerDefinition, tableColumnMapLayerProperty, out minimum, out maximum);
 
-            // Convert.ToDateTime(null) gives DateTime.MinValue, so a column with no values yields
+            // System.Convert.ToDateTime(null) gives DateTime.MinValue, so a column with no values yields
             // MinValue bounds instead of null ones.
-            return new DateTimeMapLayerPropertyConstraints(Convert.ToDateTime(minimum), Convert.ToDateTime(maximum));
+            return new DateTimeMapLayerPropertyConstraints(System.Convert.ToDateTime(minimum), System.Convert.ToDateTime(maximum));
         }
 
         private static DistinctValuesMapLayerPropertyConstraints GetDistinctValuesMapLayerPropertyConstraints(IMapLayerThemeMapLayerDefinition iMapLayerThemeMapLayerDefinition, PropertyDefinitionMapLayerProperty propertyDefinitionMapLayerProperty)
@@ -446,14 +446,14 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
             // Convert.ToInt64(null) gives 0, so an empty column produces bounds of 0 rather than
             // null.
-            return new NaturalNumberMapLayerPropertyConstraints(Convert.ToInt64(minimum), Convert.ToInt64(maximum));
+            return new NaturalNumberMapLayerPropertyConstraints(System.Convert.ToInt64(minimum), System.Convert.ToInt64(maximum));
         }
 
         /// <summary>
         /// The range is found in memory over every row the query returns. T must be a value type
         /// that Convert.ChangeType can reach from the database values.
         /// </summary>
-        private static void GetRangeValues<T>(IMapLayerThemeMapLayerDefinition iMapLayerThemeMapLayerDefinition, PropertyDefinitionMapLayerProperty propertyDefinitionMapLayerProperty, MapLayerPropertyAggregate? mapLayerPropertyAggregate, out T? maximum, out T? minimum) where T : struct
+        private static void GetRangeValues<T>(IMapLayerThemeMapLayerDefinition iMapLayerThemeMapLayerDefinition, PropertyDefinitionMapLayerProperty propertyDefinitionMapLayerProperty, MapLayerPropertyAggregate? mapLayerPropertyAggregate, out T? minimum, out T? maximum) where T : struct
         {
             SQLCriteria sqlCriteria = GetMapLayerPropertyConstraintsCriteria(iMapLayerThemeMapLayerDefinition, propertyDefinitionMapLayerProperty, mapLayerPropertyAggregate);
             // Each row holds a single value. It is either a distinct property value, or one
@@ -470,7 +470,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
             // Null rows are dropped before conversion. A value that cannot be converted to T
             // throws here. For example, rows {3, null, 7} as long give results [3, 7].
-            List<T> results = tResult.Where(value => value != null).Select(value => (T)Convert.ChangeType(value, typeof(T))).ToList();
+            List<T> results = tResult.Where(value => value != null).Select(value => (T)System.Convert.ChangeType(value, typeof(T))).ToList();
 
             // If every row was null, both bounds stay null, just as when there are no rows at all.
             if (results.Count == 0)
@@ -489,7 +489,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
         /// The bounds come from the named table and column alone, and the layer definition is not
         /// used to filter rows.
         /// </summary>
-        private static void GetRangeValues(IMapLayerThemeMapLayerDefinition iMapLayerThemeMapLayerDefinition, TableColumnMapLayerProperty tableColumnMapLayerProperty, out object maximum, out object minimum)
+        private static void GetRangeValues(IMapLayerThemeMapLayerDefinition iMapLayerThemeMapLayerDefinition, TableColumnMapLayerProperty tableColumnMapLayerProperty, out object minimum, out object maximum)
         {
             string tableName = tableColumnMapLayerProperty.TableName;
             string columnName = tableColumnMapLayerProperty.TableColumn.Name;
@@ -524,9 +524,9 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
             GetRangeValues(iMapLayerThemeMapLayerDefinition, tableColumnMapLayerProperty, out minimum, out maximum);
 
-            // Convert.ToDecimal(null) gives 0, so an empty column produces bounds of 0 rather than
+            // System.Convert.ToDecimal(null) gives 0, so an empty column produces bounds of 0 rather than
             // null.
-            return new RealNumberMapLayerPropertyConstraints(Convert.ToDecimal(minimum), Convert.ToDecimal(maximum));
+            return new RealNumberMapLayerPropertyConstraints(System.Convert.ToDecimal(minimum), System.Convert.ToDecimal(maximum));
         }
 
         /// <summary>

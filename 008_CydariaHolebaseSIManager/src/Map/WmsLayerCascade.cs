@@ -30,9 +30,9 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
         public double? MinScaleDenominator { get; set; }
 
-        public bool? Opaque { get; set; }
+        public bool Opaque { get; set; }
 
-        public bool? Queryable { get; set; }
+        public bool Queryable { get; set; }
 
         public Dictionary<string, WmsStyle> Styles { get; } = new Dictionary<string, WmsStyle>();
 

@@ -14,7 +14,7 @@ namespace Cydaria.HolebaseSI.Model.Map
 		/// <summary>
 		/// A null aggregate means none was chosen, which differs from an explicit aggregate value.
 		/// </summary>
-		public MapLayerPropertyParameters(string entity, string property, MapLayerPropertyAggregate? aggregate)
+		public MapLayerPropertyParameters(string entity, string property, MapLayerPropertyAggregate? aggregate = null)
 		{
 			_entity = entity;
 			_property = property;
