@@ -3,7 +3,6 @@ using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.Map;
 using ThinkGeo.MapSuite.Core;
-using Geometry = Cydaria.HolebaseSI.Model.Spatial.Geometry;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.IOC;
 using System.Data.SqlClient;

@@ -451,7 +451,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
                         location.ChangedProperties.Add(ModelNames.Location.EASTING);
                         location.ChangedProperties.Add(ModelNames.Location.NORTHING);
                         break;
-                    case ImportCoordinateField.LonLat:
+                    case ImportCoordinateField.LatitudeLongitude:
                         location.ChangedProperties.Add(ModelNames.Location.LONGITUDE_NUMERIC);
                         location.ChangedProperties.Add(ModelNames.Location.LATITUDE_NUMERIC);
                         break;

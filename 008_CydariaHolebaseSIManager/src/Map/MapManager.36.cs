@@ -14,7 +14,6 @@ using Cydaria.HolebaseSI.Manager;
 using System.Collections;
 using ThinkGeo.MapSuite;
 using ThinkGeo.MapSuite.Core;
-using ThinkGeo.MapSuite.DesktopEdition;
 
 namespace Cydaria.HolebaseSI.Manager.Map
 {

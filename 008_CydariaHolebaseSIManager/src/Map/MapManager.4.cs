@@ -18,7 +18,6 @@ using Microsoft.SqlServer.Types;
 using NCalc;
 using NHibernate;
 using NHibernate.Criterion;
-using OSGeo.OGR;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -31,7 +30,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using x = Cydaria.HoleBASESI.GDAL;
-using Point = MapSuiteCore.Geometries.Point;
 
 #endregion
 
@@ -51,20 +49,20 @@ namespace Cydaria.HolebaseSI.Manager.Map
                 case DataType.Boolean:
                     return new BooleanMapLayerPropertyType();
 
-                case DataType.Category:
+                case DataType.PickList:
                     return null;
 
-                case DataType.Currency:
+                case DataType.Decimal:
                     return new RealNumberMapLayerPropertyType();
 
                 case DataType.Integer:
                     return new NaturalNumberMapLayerPropertyType();
 
-                case DataType.Text:
-                case DataType.Treeview:
+                case DataType.String:
+                case DataType.QuickList:
                     return new StringMapLayerPropertyType();
 
-                case DataType.Date:
+                case DataType.DateTime:
                 case DataType.Image:
                 default:
                     return null;
@@ -582,7 +580,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
             // Dataset layers use their own imported coordinate system and no geometry column
             // suffix.
-            return new MapCoordinateSystemConfiguration(GeometryColumnSuffix.NONE, mapCoordinateSystem);
+            return new MapCoordinateSystemConfiguration(GeometryColumnSuffix.Geometry, mapCoordinateSystem);
         }
 
         /// <summary>
@@ -591,7 +589,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
         /// </summary>
         internal static MapCoordinateSystemConfiguration GetMapCoordinateSystemConfiguration(LocationCentroidSqlMapLayerDefinition locationCentroidSqlMapLayerDefinition) => new MapCoordinateSystemConfiguration(GeometryColumnSuffix.Centroid, GetProjectMapCoordinateSystem());
 
-        internal static MapCoordinateSystemConfiguration GetMapCoordinateSystemConfiguration(LocationGroupBoundsSqlMapLayerDefinition locationGroupBoundsSqlMapLayerDefinition) => new MapCoordinateSystemConfiguration(GeometryColumnSuffix.GEOMETRY, GetProjectMapCoordinateSystem());
+        internal static MapCoordinateSystemConfiguration GetMapCoordinateSystemConfiguration(LocationGroupBoundsSqlMapLayerDefinition locationGroupBoundsSqlMapLayerDefinition) => new MapCoordinateSystemConfiguration(GeometryColumnSuffix.Geometry, GetProjectMapCoordinateSystem());
 
         internal static MapCoordinateSystemConfiguration GetMapCoordinateSystemConfiguration(LocationGroupCentroidSqlMapLayerDefinition locationGroupCentroidSqlMapLayerDefinition) => new MapCoordinateSystemConfiguration(GeometryColumnSuffix.Centroid, GetProjectMapCoordinateSystem());
 

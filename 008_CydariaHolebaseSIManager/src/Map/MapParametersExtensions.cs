@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using ThinkGeo.MapSuite;
 using ThinkGeo.MapSuite.Core;
-using ThinkGeo.MapSuite.DesktopEdition;
 using Cydaria.HolebaseSI.Manager.Map.ThinkGeo;
 using Cydaria.HolebaseSI.Model.Map;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;

@@ -526,11 +526,11 @@ namespace Cydaria.HolebaseSI.Manager.Map
             // the project table carries both. Any other value throws.
             switch (geometryProperty)
             {
-                case GeometryProperty.Centroid:
+                case GeometryProperty.LocationCentroid:
                     tableName = IOC.ServiceLocator.CPM.Model.GetEntity(Manager.Persistance.ModelNames.Location.EntityName).TableName;
                     column = IOC.ServiceLocator.Manager.Map.CentroidGeometryColumn;
                     break;
-                case GeometryProperty.Bounds:
+                case GeometryProperty.LocationGroupBounds:
                     tableName = IOC.ServiceLocator.CPM.Model.GetEntity(Manager.Persistance.ModelNames.LocationGroup.EntityName).TableName;
                     column = IOC.ServiceLocator.Manager.Map.BoundsGeometryColumn;
                     break;

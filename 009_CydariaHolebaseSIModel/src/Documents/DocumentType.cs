@@ -41,6 +41,7 @@ namespace Cydaria.HolebaseSI.Model.Documents
         webApiImportPreparationResults,
         webApiImportValidationResults,
         webApiImportPreparationData,
-        usernamePassword
+        usernamePassword,
+        PointMarker
     }
 }

@@ -8,6 +8,9 @@ namespace Cydaria.HolebaseSI.Model.Map
     {
         CanConnect,
         NoLicences,
-        NoTransactions
+        NoTransactions,
+        LIMIT_REACHED,
+        LIMITED_USE,
+        LICENCED
     }
 }

@@ -306,7 +306,7 @@ namespace Cydaria.HolebaseSI.Manager.Map.Import
         /// </summary>
         private ImportStepResult CreateColumnConversionDataReader()
         {
-            var convertTos = ServiceLocator.Manager.Map.GetCoordinateConversionProjectionsToLongLatAndBing(_mapCoordinateSystem, GeometryColumnSuffix.GDAL);
+            var convertTos = ServiceLocator.Manager.Map.GetCoordinateConversionProjectionsToLongLatAndBing(_mapCoordinateSystem, GeometryColumnSuffix.Geometry);
 
             _coordinateConversionDataReader = new DataReaders.CoordinateConversionDataReader(
                 _iOgrDataReader,

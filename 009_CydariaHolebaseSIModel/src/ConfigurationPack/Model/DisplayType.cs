@@ -28,6 +28,9 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Model
 
         Bytes,
 
-		Geometry
+		Geometry,
+		User,
+		UserDateTime,
+		Document
     }
 }

@@ -40,5 +40,7 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Options
         ActiveDirectoryGroup,
         CPTServiceUrl,
         ChemTestAPI_URL,
+        WMSProviderBGSServiceURL,
+        WMSProviderBGSCapabilitiesURL
     }
 }
