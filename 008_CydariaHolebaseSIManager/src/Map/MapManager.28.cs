@@ -63,7 +63,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
       }
       else
       {
-        criteria.Projections.Add(new Projection(propertyDefinitionMapLayerProperty.PropertyDefinition,
+        criteria.Projections.Add(new HolebaseSI.Model.Common.Searching.Projection(propertyDefinitionMapLayerProperty.PropertyDefinition,
                                                 treatPickListAs: TreatPickListAs.Value));
       }
 

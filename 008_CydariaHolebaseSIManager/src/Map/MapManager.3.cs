@@ -10,6 +10,7 @@ using Cydaria.HolebaseSI.Model.Map;
 using Cydaria.HolebaseSI.Model.Persistance;
 using Microsoft.SqlServer.Types;
 using NHibernate.Criterion;
+using SQLProjection = Cydaria.HolebaseSI.Model.Persistance.SQLProjection;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -9,7 +9,6 @@ using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.Documents;
 using Cydaria.HolebaseSI.Model.Map;
-using Cydaria.HoleBASESI.CoreResources.Resources;
 using Cydaria.HoleBASESI.CoreResources.UI.Map;
 using Microsoft.SqlServer.Types;
 using NHibernate.Criterion;

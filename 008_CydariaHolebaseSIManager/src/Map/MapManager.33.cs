@@ -523,7 +523,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
             // The criteria are cloned so that the projection and the bean transformer do not
             // change `criteria`. `criteria` is still needed below to load the full
             // IWmsMapLayerDefinition entities.
-            DetachedCriteria wmsConnectionCriteria = CriteriaTransformer.Clone(criteria)
+            DetachedCriteria wmsConnectionCriteria = NHibernate.CriteriaTransformer.Clone(criteria)
                                                     .GetCriteriaByAlias(iWmsMapLayerDefinitionAlias)
                                                     .SetProjection(projectionList)
                                                     .SetResultTransformer(Transformers.AliasToBean<WmsConnection>());

@@ -133,7 +133,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
         /// <returns>
         /// The result of the import process.
         /// </returns>
-        public ImportResult Import(AbstractImport abstractImport, System.Threading.CancellationToken cancellationToken, ImportProgressHandler importProgressHandler) => abstractImport.Execute(cancellationToken, importProgressHandler);
+        public Map.Import.ImportResult Import(AbstractImport abstractImport, System.Threading.CancellationToken cancellationToken, ImportProgressHandler importProgressHandler) => abstractImport.Execute(cancellationToken, importProgressHandler);
 
         /// <summary>
         /// Reader settings for DXF files. Only the layer and text attributes are read, alongside

@@ -93,6 +93,11 @@ namespace ThinkGeo.MapSuite.Core
             DrawCore(features, canvas, labelsInThisLayer, labelsInAllLayers);
         }
 
+        public void Draw(IEnumerable<BaseShape> shapes, GeoCanvas canvas, Collection<SimpleCandidate> labelsInThisLayer, Collection<SimpleCandidate> labelsInAllLayers)
+        {
+            DrawCore(shapes.Select(shape => new Feature(shape)).ToList(), canvas, labelsInThisLayer, labelsInAllLayers);
+        }
+
         protected abstract void DrawCore(IEnumerable<Feature> features, GeoCanvas canvas, Collection<SimpleCandidate> labelsInThisLayer, Collection<SimpleCandidate> labelsInAllLayers);
 
         public void DrawSample(GeoCanvas canvas)

@@ -21,6 +21,11 @@ namespace Cydaria.HolebaseSI.Manager.Common.Concurrency
             return Task.Factory.StartNew(state => function((TParameter)state), parameter, cancellationToken, TaskCreationOptions.None, TaskScheduler.Default);
         }
 
+        public static Task<TResult> GetCompletedTask<TResult>(TResult result)
+        {
+            return Task.FromResult(result);
+        }
+
         /// <summary>
         /// Logs the task's exception if it faults. The task itself is left as it is, so its callers
         /// still see the fault.

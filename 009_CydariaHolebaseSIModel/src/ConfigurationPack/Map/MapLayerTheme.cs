@@ -9,7 +9,7 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Map
     /// <summary>
     /// Defines how the map display on a particular zoom level appears.
     /// </summary>
-    public abstract class MapLayerTheme : CPMEntity, IMapLayerTheme
+    public abstract class MapLayerTheme : CPMEntity, IMapLayerTheme, IMapZoomLevelRange
     {
         /// <summary>
         /// Protected so only concrete theme kinds are built; NHibernate can still call it through a
