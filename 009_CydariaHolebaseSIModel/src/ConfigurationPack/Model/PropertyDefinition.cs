@@ -56,6 +56,12 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Model
 		public virtual bool IsNullable { get; set; }
 
 		/// <summary>
+		/// A value stored on the entity itself rather than a link to another entity (parent,
+		/// reference or collection): the map offers aggregates only for these.
+		/// </summary>
+		public virtual bool IsStructural => !IsParent && !IsReference && !IsCollection;
+
+		/// <summary>
 		/// Gets the field type. Eg. string, int, bool etc.
 		/// </summary>
 		public virtual DataType Type
