@@ -1,0 +1,112 @@
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using Cydaria.HolebaseSI.Manager.Map;
+using Cydaria.HolebaseSI.Manager.Map.ThinkGeo;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
+using Cydaria.HolebaseSI.Model.Map;
+using Cydaria.HolebaseSI.Model.Map.Wms.V130;
+using ThinkGeo.MapSuite.Core;
+using Xunit;
+
+namespace Cydaria.HolebaseSI.Manager.Tests
+{
+    public class MapTests
+    {
+        private static TableColumnMapLayerProperty TextColumn()
+        {
+            return new TableColumnMapLayerProperty("SHP_T", new TableColumn("Name", null), new StringMapLayerPropertyType(), "Name", "Name");
+        }
+
+        [Fact]
+        public void TextColumnOffersTextConditionsAndFreeTextConstraints()
+        {
+            using (var mapManager = new MapManager())
+            {
+                var types = mapManager.GetMapLayerThemeConditionTypes(TextColumn(), null).ToList();
+                Assert.Contains(MapLayerThemeConditionType.BeginsWith, types);
+                Assert.DoesNotContain(MapLayerThemeConditionType.GreaterThan, types);
+
+                var beginsWith = mapManager.GetMapLayerPropertyConstraints(null, TextColumn(), null, new BeginsWithMapLayerThemeCondition { Value = "BH" });
+                Assert.IsType<StringMapLayerPropertyConstraints>(beginsWith);
+                // An ordering condition on text is not offered, so it gets no constraints.
+                Assert.Null(mapManager.GetMapLayerPropertyConstraints(null, TextColumn(), null, new GreaterThanMapLayerThemeCondition()));
+            }
+        }
+
+        [Fact]
+        public void RangeStyleShowsAreasFromItsMinimumUpToItsMaximum()
+        {
+            var style = new RangeConditionCustomStyle { ColumnName = "Depth", MinimumValue = 1, MaximumValue = 10, Style = new AreaCustomStyle() };
+            var square = BaseShape.CreateShapeFromWellKnownData("POLYGON((0 0, 0 2, 2 2, 2 0, 0 0))");
+            Assert.True(style.IsVisible(new Feature(square, new System.Collections.Generic.Dictionary<string, string> { { "Depth", "1" } })));
+            Assert.False(style.IsVisible(new Feature(square, new System.Collections.Generic.Dictionary<string, string> { { "Depth", "10" } })));
+            Assert.False(style.IsVisible(new Feature(BaseShape.CreateShapeFromWellKnownData("POINT(1 1)"), new System.Collections.Generic.Dictionary<string, string> { { "Depth", "5" } })));
+        }
+
+        [Fact]
+        public void FeatureLayerOfRowsHasTheBoxAroundThem()
+        {
+            using (var mapManager = new MapManager())
+            {
+                var layer = mapManager.GetInMemoryFeatureLayer("Boreholes");
+                foreach (var row in new[] { "POINT(10 20)", "LINESTRING(12 18, 15 25)" })
+                {
+                    layer.InternalFeatures.Add(new Feature(BaseShape.CreateShapeFromWellKnownData(row)));
+                }
+                layer.Open();
+                var box = layer.GetBoundingBox();
+                Assert.Equal(10, box.UpperLeftPoint.X);
+                Assert.Equal(25, box.UpperLeftPoint.Y);
+                Assert.Equal(15, box.LowerRightPoint.X);
+                Assert.Equal(18, box.LowerRightPoint.Y);
+            }
+        }
+
+        [Fact]
+        public async Task CapabilitiesAreReadIntoLayersWithInheritedSettings()
+        {
+            const string capabilities =
+                "<WMS_Capabilities version=\"1.3.0\" xmlns=\"http://www.opengis.net/wms\" xmlns:xlink=\"http://www.w3.org/1999/xlink\">" +
+                "<Service><Name>WMS</Name><Title>Geology</Title></Service>" +
+                "<Capability><Request>" +
+                "<GetCapabilities><Format>text/xml</Format></GetCapabilities>" +
+                "<GetMap><Format>image/png</Format></GetMap>" +
+                "<GetFeatureInfo><Format>text/xml</Format></GetFeatureInfo>" +
+                "</Request><Exception><Format>XML</Format></Exception>" +
+                "<Layer queryable=\"1\"><Title>Root</Title><CRS>EPSG:27700</CRS>" +
+                "<BoundingBox CRS=\"EPSG:27700\" minx=\"0\" miny=\"0\" maxx=\"700000\" maxy=\"1300000\"/>" +
+                "<Layer><Name>Bedrock</Name><Title>Bedrock</Title></Layer>" +
+                "</Layer></Capability></WMS_Capabilities>";
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            using (var http = new HttpListener())
+            {
+                http.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                http.Start();
+                var serve = http.GetContextAsync().ContinueWith(t =>
+                {
+                    var body = Encoding.UTF8.GetBytes(capabilities);
+                    t.Result.Response.ContentType = "text/xml";
+                    t.Result.Response.OutputStream.Write(body, 0, body.Length);
+                    t.Result.Response.Close();
+                });
+                var entity = new WmsMapLayerEntity(new System.Uri("http://127.0.0.1:" + port + "/wms"));
+                var result = await GetWmsCapabilities.Get(new WmsCapabilitiesAsyncParameter(entity));
+                await serve;
+
+                var wmsCapabilities = Assert.IsType<SuccessWmsCapabilitiesResult>(result).WmsCapabilities;
+                Assert.Equal("Geology", wmsCapabilities.Title);
+                Assert.Contains("text/xml", wmsCapabilities.FeatureInfoFormats);
+                var bedrock = wmsCapabilities.LayersFlat.Single(l => l.Name == "Bedrock");
+                // The child layer inherits its parent's CRS box and queryable flag.
+                Assert.True(bedrock.Queryable);
+                Assert.Equal(700000, bedrock.CrsWithBoundingBoxs["EPSG:27700"].LowerRightPoint.X);
+            }
+        }
+    }
+}
