@@ -199,7 +199,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
             bool pointGeometry = false;
             foreach (SqlGeometryType sqlGeometryType in distinctGeometryTypes)
             {
-                if (sqlGeometryType.HasFlag(SqlGeometryType.Line))
+                if (sqlGeometryType.HasFlag(SqlGeometryType.LineString))
                 {
                     lineGeometry = true;
                 }
@@ -451,7 +451,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
                         location.ChangedProperties.Add(ModelNames.Location.EASTING);
                         location.ChangedProperties.Add(ModelNames.Location.NORTHING);
                         break;
-                    case ImportCoordinateField.LonLat:
+                    case ImportCoordinateField.LatitudeLongitude:
                         location.ChangedProperties.Add(ModelNames.Location.LONGITUDE_NUMERIC);
                         location.ChangedProperties.Add(ModelNames.Location.LATITUDE_NUMERIC);
                         break;

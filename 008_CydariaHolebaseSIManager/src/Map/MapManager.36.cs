@@ -2,24 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Windows;
-using Cydaria.HolebaseSI.Manager.Map.FormReporting;
 using Cydaria.HolebaseSI.Manager.Map.Import;
 using Cydaria.HolebaseSI.Manager.Map.ThinkGeo;
 using Cydaria.HolebaseSI.Manager.Model;
 using Cydaria.HolebaseSI.Model;
-using Cydaria.HolebaseSI.Model.Base.Badge;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
-using Cydaria.HolebaseSI.Model.ControlFactory;
 using Cydaria.HolebaseSI.Model.Map;
 using Cydaria.HolebaseSI.Model.Model;
-using Cydaria.HolebaseSI.CoreResources;
 using Cydaria.HolebaseSI.Manager;
 using System.Collections;
-using Cydaria.HolebaseSI.Manager.Map.Projection;
 using ThinkGeo.MapSuite;
 using ThinkGeo.MapSuite.Core;
-using ThinkGeo.MapSuite.DesktopEdition;
 
 namespace Cydaria.HolebaseSI.Manager.Map
 {

@@ -40,9 +40,11 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Options
         ActiveDirectoryGroup,
         CPTServiceUrl,
         ChemTestAPI_URL,
+        WMSProviderBGSServiceURL,
+        WMSProviderBGSCapabilitiesURL,
         DefaultPlaneUnit,
         DefaultLevelUnit,
         ImportMappingDefaultDatePattern,
-        ImportMappingDefaultTimespanFormat,
+        ImportMappingDefaultTimespanFormat
     }
 }
