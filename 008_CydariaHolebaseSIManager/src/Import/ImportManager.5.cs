@@ -1,7 +1,7 @@
 namespace Cydaria.HolebaseSI.Manager.Import
 {
     #region using statements
-    using Cydaria.HoleBASESI.CoreResources;
+    using UI = Cydaria.HoleBASESI.CoreResources.UI;
     using Cydaria.HolebaseSI.Manager.Common.Exceptions;
     using Cydaria.HolebaseSI.Manager.Common.Expressions.Functions;
     using Cydaria.HolebaseSI.Manager.Common.Logging;

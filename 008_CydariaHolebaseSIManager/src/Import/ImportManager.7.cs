@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
-using Cydaria.HoleBASESI.CoreResources;
+using ValidationMessages = Cydaria.HoleBASESI.CoreResources.ValidationMessages;
 using Cydaria.HolebaseSI.Manager.Import.Preparation;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;

@@ -35,6 +35,7 @@ using Cydaria.HoleBASESI.Web.SDK.Transfer.Documents;
 using Microsoft.SqlServer.Types;
 using ExportOptions = Cydaria.HoleBASESI.Web.Model.Export.ExportOptions;
 using ModelNames = Cydaria.HoleBASESI.Web.Model.ModelNames;
+using Projection = Cydaria.HoleBASESI.Web.Model.Query.Projection;
 
 namespace Cydaria.HolebaseSI.Manager.Export.Web
 {

@@ -10,6 +10,7 @@ using Cydaria.HoleBASESI.Web.SDK.Transfer.Projects;
 using Cydaria.HolebaseSI.Manager.Common;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.IOC;
+using ImportEntry = Cydaria.HolebaseSI.Model.Import.ImportEntry;
 using ImportOptions = Cydaria.HoleBASESI.Web.Model.Import.ImportOptions;
 
 namespace Cydaria.HolebaseSI.Manager.Import.Web
