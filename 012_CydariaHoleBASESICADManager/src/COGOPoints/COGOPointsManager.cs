@@ -12,7 +12,6 @@ using Cydaria.HoleBASESI_CAD.Manager.Locations;
 using Cydaria.HoleBASESI_CAD.Manager.Profiles;
 using Cydaria.HoleBASESI_CAD.Manager.Style;
 using Cydaria.HoleBASESI_CAD.Manager.XYZ;
-using Cydaria.HoleBASESI_CAD.Model.DTO;
 using Cydaria.HoleBASESI_CAD.Model.HBSIEntities;
 using Cydaria.HoleBASESI_CAD.Model.XYZ;
 using Cydaria.HolebaseSI.Model;
@@ -30,9 +29,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
 {
     using Classification;
     using Common;
-    using ConfigurationPack.Surfaces;
     using Strata;
-    using Community.CommandLine;
     using Extensions;
     using Cydaria.HolebaseSI.Manager.Persistance;
     using Cydaria.HolebaseSI.Model.Common.Searching;

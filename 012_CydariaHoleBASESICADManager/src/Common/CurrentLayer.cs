@@ -1,7 +1,6 @@
 using System;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
-using Autodesk.AutoCAD.GraphicsSystem;
 using Cydaria.HoleBASESI_CAD.Manager.ExtendedTransactions;
 
 namespace Cydaria.HoleBASESI_CAD.Manager.Common

@@ -6,8 +6,6 @@ using Autodesk.Civil.DatabaseServices;
 using Cydaria.HoleBASESI_CAD.Manager.ExtendedTransactions;
 using Cydaria.HoleBASESI_CAD.Manager.Extensions;
 using Cydaria.HoleBASESI_CAD.Manager.Profiles;
-using Cydaria.HoleBASESI_CAD.Manager.ProfileView;
-using Cydaria.HoleBASESI_CAD.Manager.Wrappers;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
 using System;

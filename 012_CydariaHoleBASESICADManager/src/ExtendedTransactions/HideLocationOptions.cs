@@ -3,7 +3,6 @@ using Cydaria.HoleBASESI_CAD.Manager.Document;
 using Cydaria.HoleBASESI_CAD.Manager.XYZ;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Model.Documents;
-using Cydaria.HolebaseSI.Model.Editing;
 using System;
 using System.Collections.Generic;
 

@@ -8,7 +8,6 @@ using Cydaria.HoleBASESI_CAD.Manager.Settings;
 using Cydaria.HoleBASESI_CAD.Manager.Strips;
 using Cydaria.HoleBASESI_CAD.Manager.Style;
 using Cydaria.HoleBASESI_CAD.Manager.XYZ;
-using Cydaria.HolebaseSI.Model.HBSIEntities;
 using System;
 using System.Collections.Generic;
 using Autodesk.AutoCAD.DatabaseServices;

@@ -8,7 +8,6 @@ using Cydaria.HoleBASESI_CAD.Manager.Settings;
 using Cydaria.HoleBASESI_CAD.Manager.Style;
 using Cydaria.HoleBASESI_CAD.Manager.XYZ;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
-using Cydaria.HolebaseSI.Model.Editing;
 using System;
 using System.Collections.Generic;
 using Cydaria.HoleBASESI_CAD.Model.HBSIEntities;

@@ -10,7 +10,6 @@ using Cydaria.HoleBASESI_CAD.Manager.Strips;
 using Cydaria.HoleBASESI_CAD.Manager.Style;
 using Cydaria.HoleBASESI_CAD.Manager.XYZ;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
-using Cydaria.HolebaseSI.Model.Editing;
 using System;
 using System.Collections.Generic;
 

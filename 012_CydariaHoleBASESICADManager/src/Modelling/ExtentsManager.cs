@@ -3,7 +3,6 @@ using Autodesk.AutoCAD.Geometry;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
 using Cydaria.HoleBASESI_CAD.Manager.ExtendedTransactions;
 using Cydaria.HoleBASESI_CAD.Manager.ExtensionDictionary;
-using Cydaria.HoleBASESI_CAD.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance.ModelNames;
 using Cydaria.HolebaseSI.Model.Map;

@@ -9,7 +9,6 @@ using Autodesk.Aec.PropertyData.DatabaseServices;
 using Autodesk.Civil;
 using Autodesk.Civil.DatabaseServices;
 
-using Autodesk.Aec.DatabaseServices;
 
 using Cydaria.HoleBASESI_CAD.Model.HBSIEntities;
 using Cydaria.HoleBASESI_CAD.Manager.Extensions;

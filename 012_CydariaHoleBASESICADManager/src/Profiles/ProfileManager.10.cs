@@ -19,14 +19,9 @@ using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.Persistance;
 
 using Cydaria.HoleBASESI_CAD.Manager.ACADObject;
-using Cydaria.HoleBASESI_CAD.Manager.DatabaseMapping;
-using Cydaria.HoleBASESI_CAD.Manager.FieldData;
-using Cydaria.HoleBASESI_CAD.Manager.GeotechnicalProfileSettings;
-using Cydaria.HoleBASESI_CAD.Manager.Helpers;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HoleBASESI_CAD.Manager.Settings;
 using Cydaria.HoleBASESI_CAD.Manager.Style;
-using Cydaria.HoleBASESI_CAD.Manager.Surfaces;
 using ModelNames = Cydaria.HolebaseSI.Manager.Persistance.ModelNames;
 using Cydaria.HoleBASESI_CAD.Manager.Classification;
 using Cydaria.HolebaseSI.Model;

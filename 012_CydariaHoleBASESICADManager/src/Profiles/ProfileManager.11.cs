@@ -5,20 +5,12 @@ using Autodesk.Civil.DatabaseServices.Styles;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
-using Cydaria.HoleBASESI_CAD.Manager.Const;
 using Cydaria.HoleBASESI_CAD.Manager.Common;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
-using Cydaria.HoleBASESI_CAD.Manager.Event;
 using Cydaria.HoleBASESI_CAD.Manager.ExtendedTransactions;
-using Cydaria.HoleBASESI_CAD.Manager.LogString;
 using Cydaria.HoleBASESI_CAD.Manager.Locations;
 using Cydaria.HoleBASESI_CAD.Manager.ExtensionDictionary;
-using Cydaria.HoleBASESI_CAD.Model.Design;
-using Cydaria.HoleBASESI_CAD.Resources.Util;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
-using Cydaria.HolebaseSI.Manager.Naming;
-using Cydaria.HolebaseSI.Model.Images;
-using Cydaria.HolebaseSI.Model.Style;
 using Cydaria.HoleBASESI_CAD.Manager.Settings;
 
 namespace Cydaria.HoleBASESI_CAD.Manager.Profiles

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Cydaria.HoleBASESI_CAD.Manager.ExtendedTransactions;
-using Cydaria.HolebaseSI.Manager.Metadata;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.DatabaseServices;

@@ -2,7 +2,6 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
 {
     using Extensions;
     using Model.HBSIEntities;
-    using Model.HBSIInterfaces;
     using Modelling;
     using Settings;
     using System;

@@ -5,24 +5,18 @@ using Autodesk.AutoCAD.Geometry;
 using Autodesk.Civil.ApplicationServices;
 using Autodesk.Civil.DatabaseServices;
 using Cydaria.HoleBASESI_CAD.Manager.ACADObject;
-using Cydaria.HoleBASESI_CAD.Manager.Alignment;
 using Cydaria.HoleBASESI_CAD.Manager.Common;
 using Cydaria.HoleBASESI_CAD.Manager.COGOPoints;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
 using Cydaria.HoleBASESI_CAD.Manager.ExtendedTransactions;
 using Cydaria.HoleBASESI_CAD.Manager.Extensions;
 using Cydaria.HoleBASESI_CAD.Manager.GeotechnicalLayers;
-using Cydaria.HoleBASESI_CAD.Manager.Geotechnics;
 using Cydaria.HoleBASESI_CAD.Manager.Locations;
 using Cydaria.HoleBASESI_CAD.Manager.Settings;
 using Cydaria.HoleBASESI_CAD.Manager.Strips;
 using Cydaria.HoleBASESI_CAD.Manager.Strips.SymbolsManagement;
 using Cydaria.HoleBASESI_CAD.Manager.Style;
-using Cydaria.HoleBASESI_CAD.Manager.ViewOptions;
-using Cydaria.HoleBASESI_CAD.Model.GeologyDocument;
 using Cydaria.HoleBASESI_CAD.Model.HBSIEntities;
-using Cydaria.HoleBASESI_CAD.Model.Parameters;
-using Cydaria.HoleBASESI_CAD.Model.SearchAreaLocation;
 using Cydaria.HoleBASESI_CAD.Resources;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.IOC;
@@ -33,7 +27,6 @@ using Cydaria.HolebaseSI.Model.ConfigurationPack.CivilLayers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Cydaria.HoleBASESI_CAD.Manager.Geology;
 
 namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
 {

@@ -9,34 +9,21 @@ using Cydaria.HoleBASESI_CAD.Manager.COGOPoints;
 using Cydaria.HoleBASESI_CAD.Manager.Classification;
 using Cydaria.HoleBASESI_CAD.Manager.Style;
 using Cydaria.HoleBASESI_CAD.Model;
-using Cydaria.HolebaseSI.Model.Joins;
-using Cydaria.HoleBASESI_CAD.Manager.Environment;
-using Cydaria.HoleBASESI_CAD.Manager.ProjectTree;
-using Cydaria.HolebaseSI.Model.Applications;
-using Cydaria.HolebaseSI.Manager.Util;
 using Autodesk.Civil.ApplicationServices;
-using Cydaria.HoleBASESI_CAD.Manager.Utils;
-using Autodesk.Aec.DatabaseServices;
 using Group = Autodesk.AutoCAD.DatabaseServices.Group;
 using Cydaria.HoleBASESI_CAD.Manager.ExtensionDictionary;
 using Cydaria.HoleBASESI_CAD.Manager.Settings;
 using Cydaria.HoleBASESI_CAD.Manager.ACADObject;
 using Cydaria.HolebaseSI.Model;
-using Cydaria.HoleBASESI_CAD.Manager.Environment.Exceptions;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
 using Cydaria.HoleBASESI_CAD.Manager.ExtendedTransactions;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.CivilStyle;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.CivilLayers;
 using Autodesk.AutoCAD.Runtime;
-using Cydaria.HoleBASESI_CAD.Manager.Language;
 using Cydaria.HoleBASESI_CAD.Resources;
-using Manager;
 using Cydaria.HoleBASESI_CAD.Manager.Strips;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
-using Cydaria.HoleBASESI_CAD.Manager.Strips.Processor;
-using Cydaria.HoleBASESI_CAD.Manager.Strips.Processor.ZLimits;
 using Label = Cydaria.HoleBASESI_CAD.Manager.Strips.ProfileStripHeader;
-using Cydaria.HoleBASESI_CAD.Manager.Layers;
 
 namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
 {

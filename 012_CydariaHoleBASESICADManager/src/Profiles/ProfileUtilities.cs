@@ -5,7 +5,6 @@ using Cydaria.HoleBASESI_CAD.Manager.Modelling;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HoleBASESI_CAD.Manager.Style;
 using Cydaria.HoleBASESI_CAD.Resources;
-using Cydaria.HolebaseSI.Manager.ExtendedTransactions;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model.Common.Searching;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.CivilStyle;

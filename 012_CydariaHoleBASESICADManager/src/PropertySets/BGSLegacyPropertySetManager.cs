@@ -1,13 +1,11 @@
 using System.Collections.Specialized;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.Aec.DatabaseServices;
 using Autodesk.Aec.PropertyData.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
 using AcAp = Autodesk.AutoCAD.ApplicationServices.Application;
 using Autodesk.Aec.PropertyData;
-using Autodesk.Aec.PropertyData.Services;
 using Autodesk.Civil.ApplicationServices;
 using Cydaria.HoleBASESI_CAD.Manager.ExtendedTransactions;
 using Autodesk.Civil.DatabaseServices;

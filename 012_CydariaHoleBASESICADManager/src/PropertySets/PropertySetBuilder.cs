@@ -1,9 +1,7 @@
-using Autodesk.Aec.DatabaseServices;
 using Autodesk.Aec.PropertyData.DatabaseServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Cydaria.HoleBASESI_CAD.Model.HBSIEntities;
 using System.Collections.Generic;
-using Cydaria.HoleBASESI_CAD.ExtensionMethods;
 using Cydaria.HoleBASESI_CAD.Resources.UI.PropertySet;
 
 namespace Cydaria.HoleBASESI_CAD.Manager.PropertySets

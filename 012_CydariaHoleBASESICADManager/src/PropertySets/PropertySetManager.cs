@@ -1,4 +1,3 @@
-using Autodesk.Aec.Customization.Management;
 using Autodesk.Aec.PropertyData;
 using Autodesk.Aec.PropertyData.DatabaseServices;
 using Autodesk.AutoCAD.DatabaseServices;

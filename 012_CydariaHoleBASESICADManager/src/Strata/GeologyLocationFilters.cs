@@ -1,7 +1,6 @@
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Model;
 using Cydaria.HolebaseSI.Model.Common.Searching;
-using Cydaria.HolebaseSI.Model.Geotechnics.Entities;
 
 namespace Cydaria.HoleBASESI_CAD.Manager.Strata
 {

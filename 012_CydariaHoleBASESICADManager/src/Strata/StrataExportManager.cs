@@ -11,16 +11,13 @@ using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HoleBASESI_CAD.Manager;
 using Cydaria.HoleBASESI_CAD.Manager.COGOPoints;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
-using Cydaria.HoleBASESI_CAD.Manager.ExtendedEntities;
 using Cydaria.HoleBASESI_CAD.Manager.ExtendedTransactions;
 using Cydaria.HoleBASESI_CAD.Manager.Extensions;
 using Cydaria.HoleBASESI_CAD.Manager.Fences;
-using Cydaria.HoleBASESI_CAD.Manager.Layers;
 using Cydaria.HoleBASESI_CAD.Manager.Locations;
 using Cydaria.HoleBASESI_CAD.Manager.PropertySets;
 using Cydaria.HoleBASESI_CAD.Manager.Strata;
 using Cydaria.HoleBASESI_CAD.Model.HBSIEntities;
-using Cydaria.HoleBASESI_CAD.Model.HBSISession;
 using Cydaria.HoleBASESI_CAD.Resources;
 
 

@@ -1,9 +1,6 @@
 using Autodesk.Aec.PropertyData.DatabaseServices;
-using Autodesk.Aec.PropertyData.Services;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.Civil.DatabaseServices;
-using Autodesk.Civil.Land;
-using Cydaria.HolebaseSI.Manager.Common.Tasks;
 using Cydaria.HoleBASESI_CAD.Manager.COGOPoints;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
 using Cydaria.HoleBASESI_CAD.Manager.ExtendedTransactions;

@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Media;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
-using Autodesk.CivilServices.BaseTypes;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
 
 namespace Cydaria.HoleBASESI_CAD.Manager.Strips

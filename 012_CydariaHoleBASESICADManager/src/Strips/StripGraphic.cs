@@ -3,16 +3,11 @@ using System.Collections.Generic;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Colors;
-using Cydaria.HoleBASESI_CAD.Manager.Symbols;
-using Cydaria.HolebaseSI.Models.BoreholeLogs;
-using Cydaria.HoleBASESI_CAD.Model.Addin;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure;
 using Cell = Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells.Cell;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells;
-using Autodesk.CivilServices.BaseTypes;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
 using Cydaria.HoleBASESI_CAD.Resources;
-using Cydaria.HolebaseSI.Models.BoreholeLogs.Temp;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems;
 
 namespace Cydaria.HoleBASESI_CAD.Manager.Strips

@@ -1,4 +1,3 @@
-using Cydaria.HoleBASESI_CAD.Model.Interpretation;
 using Autodesk.AutoCAD.GraphicsInterface;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
