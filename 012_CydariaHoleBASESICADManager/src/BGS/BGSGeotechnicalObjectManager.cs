@@ -18,6 +18,7 @@ using Cydaria.HoleBASESI_CAD.Model.XYZ;
 using Cydaria.HoleBASESI_CAD.Resources.UI.Strata;
 using Cydaria.HolebaseSI.Manager;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
+using Cydaria.HolebaseSI.Manager.Common.Serialization;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model;
@@ -73,7 +74,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.BGS
             {
                 string tempfile = @"D:\temp\bgs.xml";
                 Log.Information("Web request did not returned any data. Using temp file for Demo. Temp file location: {0}", tempfile);
-                geologicalObjects = ParseHelpers.ParseXML<GeologicalObjects>(File.ReadAllText(tempfile));
+                geologicalObjects = (GeologicalObjects)Serialize.XMLDeSerialze<GeologicalObjects>(File.ReadAllText(tempfile));
                 isexample = true;
 
                 // The polygon string holds alternating x,y values; they are paired into "x y"
@@ -717,7 +718,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.BGS
 
                 try
                 {
-                    respObj = ParseHelpers.ParseXML<T>(responseStream);
+                    respObj = (T)Serialize.XMLDeSerialze<T>(new StreamReader(responseStream).ReadToEnd());
                 }
                 catch (Exception ex)
                 {

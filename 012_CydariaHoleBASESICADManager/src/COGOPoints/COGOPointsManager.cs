@@ -512,19 +512,19 @@ namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
                         {
                             settings = new StrataGroupMetadata(surfaceName, group.Name, group.Description, retrievalDate.Value, holebaseDBId, holebaseProjectId);
 
-                            settings.XYZOptions = GetHBSISurfaceSearchMetadata(group, transaction);
+                            ((IXYZGroup)settings).XYZOptions = GetHBSISurfaceSearchMetadata(group, transaction);
                         }
                         break;
                     case PointGroupType.Surface:
                         {
                             settings = new SurfaceGroupMetadata(surfaceName, group.Name, group.Description, retrievalDate.Value, holebaseDBId, holebaseProjectId);
-                            settings.XYZOptions = GetHBSISurfaceSearchMetadata(group, transaction);
+                            ((IXYZGroup)settings).XYZOptions = GetHBSISurfaceSearchMetadata(group, transaction);
                         }
                         break;
                     case PointGroupType.PointGroup:
                         {
                             settings = new PointGroupMetadata(group.Name, group.Description, retrievalDate.Value, holebaseDBId, holebaseProjectId);
-                            settings.XYZOptions = GetHBSISurfaceSearchMetadata(group, transaction);
+                            ((IXYZGroup)settings).XYZOptions = GetHBSISurfaceSearchMetadata(group, transaction);
                         }
                         break;
                 }

@@ -36,7 +36,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Common
         {
             switch (type)
             {
-                case ConnectionType.GeotechnicalModule:
+                case ConnectionType.LocalDBGeomod:
                     // Only the geotechnical module sets this flag; other types leave it at its
                     // prior value.
                     IsGeotechnicalModule = true;
@@ -45,25 +45,25 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Common
                     GenericErrorMessage = SystemResources.GeotechnicalModuleGenericErrorMessage;
                     ThemeColour = System.Windows.Media.Color.FromRgb(130, 130, 130);
                     ServiceLocator.IsSteamPowered = true;
-                    ServiceLocator.ProductCode = ProductCode.Geotechnical;
+                    ServiceLocator.ProductCode = ProductCode.GEOTECHNICAL_MODULE;
                     break;
-                case ConnectionType.CivilExtension:
+                case ConnectionType.LocalDBCivil3D:
                     Title = HBSIEXTENSION_TITLE;
                     HBTitle = HBSI_TITLE;
                     GenericErrorMessage = SystemResources.HBSIExtensionGenericErrorMessage;
                     ThemeColour = System.Windows.Media.Color.FromRgb(179, 0, 0);
                     ServiceLocator.IsSteamPowered = true;
-                    ServiceLocator.ProductCode = ProductCode.CivilExtension;
+                    ServiceLocator.ProductCode = ProductCode.CIVIL3D_EXTENSION;
                     break;
                 // The cloud edition shares the civil extension product code but is not steam
                 // powered and uses the shorter product title.
-                case ConnectionType.CloudCivilExtension:
+                case ConnectionType.Cloud:
                     Title = HBSIAPP_TITLE;
                     HBTitle = HB_TITLE;
                     GenericErrorMessage = SystemResources.HBAppGenericErrorMessage;
                     ThemeColour = System.Windows.Media.Color.FromRgb(179, 0, 0);
                     ServiceLocator.IsSteamPowered = false;
-                    ServiceLocator.ProductCode = ProductCode.CivilExtension;
+                    ServiceLocator.ProductCode = ProductCode.CIVIL3D_EXTENSION;
                     break;
             }
 

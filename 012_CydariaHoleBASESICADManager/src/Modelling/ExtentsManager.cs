@@ -81,7 +81,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
 
         private static void SaveExtentsGroupToExtentsionDictionary(Entity entity, Guid id, Transaction transaction)
         {
-            XValue xValue = ExtensionDictionaryManager.CreateGuidXValue(id);
+            TypedValue xValue = ExtensionDictionaryManager.CreateGuidXValue(id);
             Xrecord xrecord = ExtensionDictionaryManager.CreateXRecord(xValue);
             ExtensionDictionaryManager.AddXRecord(HBSI_GROUP_EXTENTS_XREF, entity, xrecord, transaction);
         }

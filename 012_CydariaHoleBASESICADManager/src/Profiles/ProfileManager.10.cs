@@ -290,7 +290,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
 
             // The master point's ObjectId is stored in an extension dictionary record, so this
             // profile point can be traced back to the point it was made from.
-            XValue value = ExtensionDictionaryManager.CreateObjectIdXValue(masterCogoPoint);
+            TypedValue value = ExtensionDictionaryManager.CreateObjectIdXValue(masterCogoPoint);
             Xrecord xrecord = ExtensionDictionaryManager.CreateXRecord(value);
             ExtensionDictionaryManager.AddXRecord(HBSI_MASTER_COGO_POINT_ID_XREF, cogoPoint, xrecord, transaction);
 

@@ -179,7 +179,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Settings
         /// <summary>
         /// Inverse of GetNameWithoutPrefix: "Clay" becomes "CYTEZA_Clay" with the default prefix.
         /// </summary>
-        public static string GetNameWithPrefix(string name)
+        public static string GetNameWithPrefix(this string name)
         {
             return @"" + _prefix + @"_" + name;
         }

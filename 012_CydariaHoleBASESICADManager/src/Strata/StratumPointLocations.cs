@@ -115,7 +115,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strata
                 pointGroup.Update();
                 _visiblePoints = StrataManager.GetStratumGroupLocationsMap(pointGroup, transaction);
 
-                COGOPointsMetadata pointsData = COGOPointsManager.GetPointGroupSettingsFromExtensionDictionary(pointGroup, transaction) as StrataGroupMetadata;
+                GroupMetadataBase pointsData = COGOPointsManager.GetPointGroupSettingsFromExtensionDictionary(pointGroup, transaction) as StrataGroupMetadata;
                 if (pointsData != null)
                 {
                     ObjectId excludedMasterGroupId = DocumentManager.GetExcludedMasterGroupId(transaction);
