@@ -99,7 +99,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
         /// </summary>
         public static void UpdatedPre2_8_0_8()
         {
-            var verticalExaggeration = Settings.Settings.VerticalExaggeration;
+            var verticalExaggeration = Settings.VerticalExaggeration;
 
             using (Transaction t = Document.DocumentManager.Database.TransactionManager.StartTransaction())
             {
@@ -170,7 +170,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
         public static List<ACADLocation> GetLocationsAndMasterPointsFromTheDrawing()
         {
             var boreholes = new List<ACADLocation>();
-            var verticalExaggeration = Settings.Settings.VerticalExaggeration;
+            var verticalExaggeration = Settings.VerticalExaggeration;
 
             using (Transaction t = Document.DocumentManager.Database.TransactionManager.StartTransaction())
             {

@@ -346,7 +346,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.ExtensionDictionary
         /// Entry i of one record belongs with entry i of the other, so both records must always be
         /// written together from the same list.
         /// </summary>
-        public static void AddObjectAndDbIdsToExtensionDictionary(DBObject entity, List<ObjectIdToDbId> ids, string objectIdKey, string dbIdKey, Transaction transaction)
+        public static void AddObjectAndDbIdsToExtensionDictionary(this DBObject entity, List<ObjectIdToDbId> ids, string objectIdKey, string dbIdKey, Transaction transaction)
         {
             if (ids.Count > 0)
             {
@@ -359,7 +359,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.ExtensionDictionary
             }
         }
 
-        public static List<ObjectIdToDbId> GetObjectAndDbIdsFromExtensionDictionary(DBObject entity, string objectIdKey, string dbIdKey, Transaction transaction)
+        public static List<ObjectIdToDbId> GetObjectAndDbIdsFromExtensionDictionary(this DBObject entity, string objectIdKey, string dbIdKey, Transaction transaction)
         {
             List<ObjectIdToDbId> ids = null;
             var objectIds = GetXRecord(entity, objectIdKey, transaction);
@@ -474,7 +474,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.ExtensionDictionary
             return returnVal;
         }
 
-        public static string GetXRecordAsText(DBObject entity, string key, AcadTransaction transaction, int index = 0)
+        public static string GetXRecordAsText(this DBObject entity, string key, AcadTransaction transaction, int index = 0)
         {
             string val = null;
             var xRec = GetXRecord(entity, key, transaction);
@@ -487,7 +487,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.ExtensionDictionary
             return val;
         }
 
-        public static string GetXRecordAsText(DBObject entity, string key, Transaction transaction, int index = 0)
+        public static string GetXRecordAsText(this DBObject entity, string key, Transaction transaction, int index = 0)
         {
             string val = null;
             var xRec = GetXRecord(entity, key, transaction);
@@ -669,7 +669,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.ExtensionDictionary
             return val;
         }
 
-        public static ObjectId GetXRecordAsObjectId(DBObject entity, string key, AcadTransaction transaction, int index = 0)
+        public static ObjectId GetXRecordAsObjectId(this DBObject entity, string key, AcadTransaction transaction, int index = 0)
         {
             var val = ObjectId.Null;
             var xRec = GetXRecord(entity, key, transaction);
@@ -682,7 +682,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.ExtensionDictionary
             return val;
         }
 
-        public static ObjectId GetXRecordAsObjectId(DBObject entity, string key, Transaction transaction, int index = 0)
+        public static ObjectId GetXRecordAsObjectId(this DBObject entity, string key, Transaction transaction, int index = 0)
         {
             var val = ObjectId.Null;
             var xRec = GetXRecord(entity, key, transaction);
@@ -699,7 +699,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.ExtensionDictionary
         /// Returns null when the key or the extension dictionary is absent or the record is empty.
         /// It returns an empty list when every stored id is null or erased.
         /// </summary>
-        internal static List<ObjectId> GetXRecordAsObjectIds(DBObject entity, string key, Transaction transaction)
+        internal static List<ObjectId> GetXRecordAsObjectIds(this DBObject entity, string key, Transaction transaction)
         {
             List<ObjectId> val = null;
             var xRec = GetXRecord(entity, key, transaction);
@@ -725,7 +725,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.ExtensionDictionary
             return val;
         }
 
-        internal static List<ObjectId> GetXRecordAsObjectIds(DBObject entity, string key, AcadTransaction transaction)
+        internal static List<ObjectId> GetXRecordAsObjectIds(this DBObject entity, string key, AcadTransaction transaction)
         {
             List<ObjectId> val = null;
             var xRec = GetXRecord(entity, key, transaction);

@@ -67,7 +67,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Extensions
         /// <param name="point"></param>
         /// <param name="buffer">allowable offset between the point and the alignment, in meters</param>
         /// <returns></returns>
-        public static (bool valid, double station, double offset) GetStationAndOffset(this Alignment alignment, CogoPoint point, double? buffer)
+        public static (bool valid, double station, double offset) GetStationAndOffset(this Alignment alignment, CogoPoint point, double? buffer = null)
         {
             // A CogoPoint is turned into a Point3d so that both overloads share the same fallback
             // logic.
@@ -86,7 +86,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Extensions
         /// <param name="point"></param>
         /// <param name="buffer">allowable offset between the point and the alignment, in meters</param>
         /// <returns></returns>
-        public static (bool valid, double station, double offset) GetStationAndOffset(this Alignment alignment, Point3d point, double? buffer)
+        public static (bool valid, double station, double offset) GetStationAndOffset(this Alignment alignment, Point3d point, double? buffer = null)
         {
             // On failure the result is (false, 0, 0). Callers must test valid, because station 0
             // can also be a real station.

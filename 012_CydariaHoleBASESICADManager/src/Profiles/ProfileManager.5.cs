@@ -193,7 +193,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                 {
                     // Only layers created in this call are added to the strip layer group; reused
                     // "_Edit" layers are not added again.
-                    Common.Layer.AddStripLayersToTheGroup(newLayers, Settings.Settings.ProfileStripLayerGroupName);
+                    Common.Layer.AddStripLayersToTheGroup(newLayers, Settings.ProfileStripLayerGroupName);
                 }
             }
         }

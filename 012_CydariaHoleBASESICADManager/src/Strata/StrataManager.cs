@@ -31,6 +31,7 @@ using Cydaria.HolebaseSI.Model.Common.Searching;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.Persistance;
 using Cydaria.HolebaseSI.Model.XYZ;
+using SQLProjection = Cydaria.HolebaseSI.Model.Persistance.SQLProjection;
 using NHibernate.Criterion;
 using System;
 using System.Collections;
