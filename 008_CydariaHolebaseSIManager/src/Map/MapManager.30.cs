@@ -1,9 +1,6 @@
 using Ionic.Zip;
 using Cydaria.AGS;
-using Cydaria.HolebaseSI.Manager.Formatting;
 using Cydaria.HolebaseSI.Manager.IOC;
-using Cydaria.HolebaseSI.Manager.Logging;
-using Cydaria.HolebaseSI.Manager.Map.MapScalePersistence;
 using Cydaria.HolebaseSI.Manager.Map.ThinkGeo;
 using Cydaria.HolebaseSI.Manager.Model;
 using Cydaria.HolebaseSI.Manager.Persistance;
@@ -12,7 +9,6 @@ using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.Documents;
 using Cydaria.HolebaseSI.Model.Map;
-using Cydaria.HoleBASESI.CoreResources.Resources;
 using Cydaria.HoleBASESI.CoreResources.UI.Map;
 using Microsoft.SqlServer.Types;
 using NHibernate.Criterion;
@@ -134,7 +130,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
             var el = new AreaMapLayerTheme
             {
                 Colour = THE_COLOUR_BLACK,
-                HatchStyle = HatchStyle.Solid50,
+                HatchStyle = HatchStyle.Solid,
                 Opacity = 128,
                 Order = ServiceLocator.CPM.Map.GetNextMapLayerThemeOrder<AreaMapLayerTheme>(iMapLayerThemeMapLayerDefinition),
                 OutlineColour = THE_COLOUR_BLACK,
@@ -155,7 +151,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
             var el = new AreaMapLayerTheme
             {
                 Colour = THE_COLOUR_BLACK,
-                HatchStyle = HatchStyle.Solid50,
+                HatchStyle = HatchStyle.Solid,
                 Name = MapResources.ProjectBoundsLayerName,
                 Opacity = 128,
                 Order = ServiceLocator.CPM.Map.GetNextMapLayerThemeOrder<AreaMapLayerTheme>(iMapLayerThemeMapLayerDefinition),

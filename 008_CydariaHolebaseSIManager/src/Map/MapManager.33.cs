@@ -2,7 +2,6 @@ namespace Cydaria.HolebaseSI.Manager.Map
 {
     using global::ThinkGeo.MapSuite.Core;
     using Cydaria.HolebaseSI.Manager.Common.Logging;
-    using Cydaria.HolebaseSI.Manager.Common.Utilities.Extensions;
     using Cydaria.HolebaseSI.Manager.IOC;
     using Cydaria.HolebaseSI.Manager.Persistance;
     using Cydaria.HolebaseSI.Model.Common.Searching;
@@ -28,16 +27,6 @@ namespace Cydaria.HolebaseSI.Manager.Map
     /// </summary>
     public sealed partial class MapManager : IDisposable
     {
-        #region Field
-
-        /// <summary>
-        /// the BING map layer
-        /// <para>this class must be a singleton because ThinkGeo won't allow MULTIPLE BingMapLayer instances</para>
-        /// <para>ThinkGeo will throw the following exception=><see cref="Exception.ExceptionType.Unknown"/> - You can only use one Bing Map Layer per Layout. Please make sure you don’t add a microsoft map layer to more than one layout before adding it.</para>
-        /// </summary>
-        private static Manager.BingMapLayer BING_MAP_LAYER;
-
-        #endregion Field
 
         #region Method
 
@@ -534,7 +523,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
             // The criteria are cloned so that the projection and the bean transformer do not
             // change `criteria`. `criteria` is still needed below to load the full
             // IWmsMapLayerDefinition entities.
-            DetachedCriteria wmsConnectionCriteria = CriteriaTransformer.Clone(criteria)
+            DetachedCriteria wmsConnectionCriteria = NHibernate.CriteriaTransformer.Clone(criteria)
                                                     .GetCriteriaByAlias(iWmsMapLayerDefinitionAlias)
                                                     .SetProjection(projectionList)
                                                     .SetResultTransformer(Transformers.AliasToBean<WmsConnection>());
