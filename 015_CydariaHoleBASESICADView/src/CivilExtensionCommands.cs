@@ -252,7 +252,7 @@ namespace Cydaria.HoleBASESI_CAD.View
 
                 System.Diagnostics.Process.Start("http://www.cydaria.example/holebase/civil3d/");
             }
-            catch (Exception)
+            catch (System.Exception)
             {
             }
         }

@@ -7,7 +7,6 @@ using Telerik.Windows.Controls.RichTextBoxUI;
 using Telerik.Windows.Documents;
 using Telerik.Windows.Documents.Proofing;
 using Telerik.Windows.Documents.RichTextBoxCommands;
-using Telerik.Windows.Documents.UI.Extensibility;
 
 namespace Cydaria.HoleBASESI_CAD.View.Behaviours
 {

@@ -166,14 +166,14 @@ namespace Autodesk.SAdlm
         /// Same environment guard and pass-through as GetLicense, but takes an AutoCAD registry
         /// root in place of the application-local path.
         /// </summary>
-        public static int GetLicenseSharedAPI(string AutoCADRegRootstring, string ApplicationDirectory, string ApplicationRegRoot, string ProductKey, string ProductVersion, int ProductCascadesLicense)
+        public static int GetLicenseSharedAPI(string hoteFlxName, string icProductLocation, string hostFlxName, string sProductKey, string sVersion, int lRetryCount)
         {
             if (EnviromentError() != 0)
             {
                 return EnviromentError();
             }
 
-            return _GetLicenseSharedAPI(AutoCADRegRootstring, ApplicationDirectory, ApplicationRegRoot, ProductKey, ProductVersion, ProductCascadesLicense);
+            return _GetLicenseSharedAPI(hoteFlxName, icProductLocation, hostFlxName, sProductKey, sVersion, lRetryCount);
         }
     }
 }
