@@ -1,0 +1,27 @@
+using Cydaria.HoleBASESI_CAD.Resources.UI.Licensing;
+using Cydaria.HoleBASESI_CAD.View.AutodeskLicensing;
+using Xunit;
+
+namespace Cydaria.HoleBASESI_CAD.View.Tests
+{
+    /// <summary>
+    /// The licence library (sadlm.dll) is not there: every check must come back refused.
+    /// </summary>
+    public class ACADLicensingTests
+    {
+        [Fact]
+        public void GetLicense_IsRefusedWithTheCannotCheckMessage()
+        {
+            string error;
+
+            Assert.False(ACADLicensing.GetLicense(out error));
+            Assert.Equal(AutodeskLicense.CannotCheckLicenseMessage, error);
+        }
+
+        [Fact]
+        public void IsLicensed_IsFalse()
+        {
+            Assert.False(ACADLicensing.IsLicensed());
+        }
+    }
+}
