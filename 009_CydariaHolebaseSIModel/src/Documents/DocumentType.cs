@@ -42,6 +42,15 @@ namespace Cydaria.HolebaseSI.Model.Documents
         webApiImportValidationResults,
         webApiImportPreparationData,
         usernamePassword,
-        PointMarker
+        PointMarker,
+        Dictionary,
+        LogSearchExpression,
+        LogPickList,
+        LogPickListSet,
+        DroppedLogSession,
+        LogList,
+        PublishDescriptor,
+        MapTool,
+        CustomClient,
     }
 }

@@ -31,6 +31,11 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Model
 		Geometry,
 		User,
 		UserDateTime,
-		Document
+		Document,
+
+        DataEntry,
+        Distance,
+        SmallDistance,
+        Measurement,
     }
 }

@@ -45,6 +45,9 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Options
         DefaultPlaneUnit,
         DefaultLevelUnit,
         ImportMappingDefaultDatePattern,
-        ImportMappingDefaultTimespanFormat
+        ImportMappingDefaultTimespanFormat,
+        DistanceUnit,
+        SmallDistanceUnit,
+        MeasurementUnit,
     }
 }
