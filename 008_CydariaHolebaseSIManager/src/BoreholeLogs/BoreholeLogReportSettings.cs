@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogSettings;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogSettings.PageSettings;
 
 namespace Cydaria.HolebaseSI.Manager.BoreholeLogs
 {

@@ -8,7 +8,6 @@ using Cydaria.HolebaseSI.Model.ConfigurationPack.PaperSettings;
 using Cydaria.HolebaseSI.Model.Documents;
 using Cydaria.HolebaseSI.Model.Dynamic;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogSettings;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogSettings.PageSettings;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Scales;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Templates;

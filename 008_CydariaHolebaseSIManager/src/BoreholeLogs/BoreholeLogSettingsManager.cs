@@ -6,7 +6,6 @@ using Cydaria.HolebaseSI.Manager.Common;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.IOC;
-using Cydaria.HolebaseSI.Model.Borehole;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.LogReportProfiles;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.MasterTemplate;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.PaperSettings;

@@ -6,7 +6,6 @@ using System.Windows.Media;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogSettings;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.DataItems;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Scales;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.Style;
 
 namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.DrawingHelpers {
     /// <summary>

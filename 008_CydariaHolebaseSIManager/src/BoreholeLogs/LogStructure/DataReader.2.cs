@@ -1,11 +1,9 @@
-using Cydaria.HoleBASESI.Web.Model.Wrappers;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.DrawingHelpers;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.Expressions;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.DataItems;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.LogProperties;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.XmlEnums;
-using Cydaria.HolebaseSI.Manager.Common.Constants;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.Expressions;
 using Cydaria.HolebaseSI.Manager.Expressions.NCalc;

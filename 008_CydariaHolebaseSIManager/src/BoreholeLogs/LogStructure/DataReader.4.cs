@@ -7,16 +7,10 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
     using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems;
     using Cydaria.HolebaseSI.Manager.BoreholeLogs.SitePlan;
     using Cydaria.HolebaseSI.Manager.Common;
-    using Cydaria.HolebaseSI.Manager.Common.Extensions;
     using Cydaria.HolebaseSI.Manager.Common.Logging;
-    using Cydaria.HolebaseSI.Manager.Common.Plugins;
     using Cydaria.HolebaseSI.Manager.Expressions.NCalc;
-    using Cydaria.HolebaseSI.Manager.Expressions.NCalc.Functions;
-    using Cydaria.HolebaseSI.Manager.Expressions.NCalc.ResultBuilders;
-    using Cydaria.HolebaseSI.Manager.Interface;
     using Cydaria.HolebaseSI.Manager.IOC;
     using Cydaria.HolebaseSI.Manager.Model;
-    using Cydaria.HolebaseSI.Manager.Model.Plugins;
     using Cydaria.HolebaseSI.Manager.Persistance;
     using Cydaria.HolebaseSI.Model;
     using Cydaria.HolebaseSI.Model.BoreholeLogs;

@@ -1,4 +1,3 @@
-using Cydaria.Shared.Utilities.Collections;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,7 +8,6 @@ using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.DataItems;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Scales;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.XmlEnums;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.Utilities;
 using Cydaria.HolebaseSI.Manager.Common.Expressions.Parameters;
 using Cydaria.HolebaseSI.Manager.Expressions.NCalc;
 using Cydaria.HolebaseSI.Manager.IOC;
@@ -18,7 +16,6 @@ using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.Documents;
 using Cydaria.HolebaseSI.Model.Dynamic;
 using Cydaria.HolebaseSI.Manager.Persistance;
-using Cydaria.HolebaseSI.Manager.Logging;
 
 namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogContentPreparation.Graph.HBSIGraph;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogContentPreparation.Table;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogSettings;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.DataItems;

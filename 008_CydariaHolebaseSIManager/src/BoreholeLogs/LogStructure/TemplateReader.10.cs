@@ -1,16 +1,12 @@
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.AdvancedCells;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.DrawingHelpers;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogSettings;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells.AdvancedCells;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItemStyles;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Templates;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.XmlEnums;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.PageSettings;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.Templates;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
-using Cydaria.HolebaseSI.Manager.Data;
 using Cydaria.HolebaseSI.Model;
 using System;
 using System.Collections.Generic;

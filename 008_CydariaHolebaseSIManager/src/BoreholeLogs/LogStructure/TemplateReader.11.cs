@@ -9,11 +9,8 @@ using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Templates;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.XmlEnums;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.PageSettings;
-using Cydaria.HolebaseSI.Manager.Common.Data;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
-using Cydaria.HolebaseSI.Manager.Common.Strings;
 using Cydaria.HolebaseSI.Model;
-using Cydaria.HolebaseSI.Model.Data.DataKeys;
 
 namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 {

@@ -1,7 +1,5 @@
-using Cydaria.HolebaseSI.BusinessServices.Services;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.DrawingHelpers;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.HolebaseDataReader;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.LogProperties;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Scale;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Scales;

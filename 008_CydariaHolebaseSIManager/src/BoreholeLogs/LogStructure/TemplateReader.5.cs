@@ -5,14 +5,12 @@ using System.Collections.Generic;
 using System.Xml;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.Expressions;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Components;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.LogProperties;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Splitters;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItemStyles;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Templates;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.XmlEnums;
-using Cydaria.HolebaseSI.Manager.Persistance.ModelNames;
 
 #endregion
 

@@ -1,12 +1,8 @@
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.DimensionPresentations;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.ItemsGrid;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LayoutItems;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.FilteredCollections;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Footers;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Legend;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Scales;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateHeaders;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItemStyles;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Templates;

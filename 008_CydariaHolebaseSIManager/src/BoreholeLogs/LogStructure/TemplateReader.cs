@@ -1,17 +1,13 @@
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogSettings;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Errors;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Evaluations;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.FilteredCollections;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.LogProperties;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Templates;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.UnitConversions;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.XmlEnums;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.PageSettings;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Model.Common.Searching;
-using Cydaria.HolebaseSI.Model.Common.Units;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -8,14 +8,12 @@ using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.DataItems;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Legend;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Scales;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Styles;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Templates;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItemStyles;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.XmlEnums;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.DrawingHelpers;
 using System.Windows.Media.Effects;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.XmlEnums.GraphEnums;
 
 namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
 {

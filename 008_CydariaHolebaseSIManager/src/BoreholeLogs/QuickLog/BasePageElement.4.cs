@@ -6,7 +6,6 @@ using System.Windows.Documents;
 using System.Windows.Media;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.DataItems;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Readers;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogSettings;
 using System.Windows.Media.Effects;
@@ -15,7 +14,6 @@ using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItemStyles;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.XmlEnums;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.Model;
-using Cydaria.HolebaseSI.Model.XmlData;
 using NotationPosition = Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.XmlEnums.NotationPosition;
 
 namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog

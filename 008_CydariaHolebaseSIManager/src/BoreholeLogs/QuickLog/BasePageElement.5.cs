@@ -11,7 +11,6 @@ using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.DataItems;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItemStyles;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.XmlEnums;
-using Cydaria.HolebaseSI.Model.ValueClasses.Logging;
 
 namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
 {

@@ -7,17 +7,11 @@ using System.Windows.Media;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogSettings;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.DataItems;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.DataItems.DataValueParsers;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.IntervalItems;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Legend;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Scales;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItemStyles;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.XmlEnums;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.Utilities;
-using Cydaria.HolebaseSI.Model.Data;
-using Cydaria.HolebaseSI.Resources.DataFields;
-using Cydaria.Shared.Utilities.DataManipulation;
 
 using Pen = System.Windows.Media.Pen;
 using Point = System.Windows.Point;

@@ -1,4 +1,3 @@
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogRendering;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Legend;

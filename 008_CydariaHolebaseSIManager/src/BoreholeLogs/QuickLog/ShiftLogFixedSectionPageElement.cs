@@ -1,5 +1,4 @@
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogSettings;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Layout;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Tables;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Templates;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.PageSettings;

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Documents;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.Logic;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogSettings;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells;

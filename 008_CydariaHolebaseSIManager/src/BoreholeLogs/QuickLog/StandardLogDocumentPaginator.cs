@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Documents;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.DrawingHelpers;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogSettings;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogSettings.Graphing;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Templates;

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.DataAccess;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.DataAccess.Queries;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.DrawingHelpers;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogSettings;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Templates;

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Media;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Layout;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.PageSettings;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Templates;

@@ -1,6 +1,5 @@
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
-using Cydaria.HolebaseSI.Manager.Common.Security;
 using Cydaria.HolebaseSI.Manager.DTO;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
@@ -14,8 +13,6 @@ using Cydaria.HoleBASESI.Web.SDK.Common.Exceptions;
 using Cydaria.HoleBASESI.Web.SDK.Common.JSON;
 using Cydaria.HoleBASESI.Web.SDK.Configuration.System;
 using Cydaria.HoleBASESI.Web.SDK.Configuration.Templates;
-using Cydaria.HoleBASESI.Web.SDK.Reporting.LogReports;
-using Cydaria.HoleBASESI.Web.SDK.Reporting.QuickLog;
 using Cydaria.HoleBASESI.Web.SDK.Transfer.Documents;
 using Newtonsoft.Json.Linq;
 using System;

@@ -1,8 +1,6 @@
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Cydaria.HolebaseSI.Manager.IOC;
-using Cydaria.HolebaseSI.Manager.Logic;
-using Cydaria.Shared.Encoding;
 
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 

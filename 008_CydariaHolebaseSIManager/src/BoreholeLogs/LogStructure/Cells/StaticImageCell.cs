@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Media;
 using Cydaria.HolebaseSI.Manager.IOC;
-using Cydaria.HolebaseSI.Manager.Logic;
-using Cydaria.Shared.Encoding;
 using Cydaria.HolebaseSI.Model.Documents;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 

@@ -1,8 +1,6 @@
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems;
 using Cydaria.HolebaseSI.Model.Dynamic;
-using Cydaria.HolebaseSI.Model.Entities;
 using Cydaria.HolebaseSI.Model.Project;
-using Cydaria.HolebaseSI.Model.TemplateWriteBack;
 
 namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Legend {
     /// <summary>

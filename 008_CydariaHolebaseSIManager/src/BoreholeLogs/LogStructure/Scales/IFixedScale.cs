@@ -1,9 +1,7 @@
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems;
 using Cydaria.HolebaseSI.Model.Dynamic;
-using Cydaria.HolebaseSI.Model.Entities;
 using Cydaria.HolebaseSI.Model.Project;
-using Cydaria.HolebaseSI.Model.TemplateWriteBack;
 
 namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Scales {
     /// <summary>

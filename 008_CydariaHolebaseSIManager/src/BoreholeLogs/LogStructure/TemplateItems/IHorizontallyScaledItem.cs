@@ -1,7 +1,6 @@
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.LogProperties;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Scales;
 using Cydaria.HolebaseSI.Model.Dynamic;
-using Cydaria.HolebaseSI.Model.ProjectSettings.Presentation;
 
 namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems {
     /// <summary>

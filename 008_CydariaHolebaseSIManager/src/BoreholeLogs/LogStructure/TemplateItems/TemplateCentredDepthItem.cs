@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.DataLoading;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.Expressions;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.DataItems;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.Expressions;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Catalogs;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.DataItems;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Legend;

@@ -4,7 +4,6 @@ using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.PageSettings;
 using Cydaria.HolebaseSI.Model.Dynamic;
-using Cydaria.Shared.Utilities.Download.Models;
 
 namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Templates
 {

@@ -7,20 +7,11 @@ using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Scales;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Legend;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.DataItems;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateSplitters;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.ItemsGrid;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Tables;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.GroupedSections;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems;
-using Cydaria.HolebaseSI.Model.Project.Boreholes;
 using Cydaria.HolebaseSI.Model.Dynamic;
-using Cydaria.HolebaseSI.Model.Entities;
 using Cydaria.HolebaseSI.Model.Project;
-using Cydaria.HolebaseSI.Model.Project.SP;
-using Cydaria.HolebaseSI.Model.Project.CP;
-using Cydaria.HolebaseSI.Model.Project.Shift;
-using Cydaria.HolebaseSI.Model.Project.Logs;
-using Cydaria.HolebaseSI.Model.TemplateWriteBack;
 
 namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Templates {
 	/// <summary>

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.GraphTemplates;
 using System.Xml.Serialization;
 
 namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Templates

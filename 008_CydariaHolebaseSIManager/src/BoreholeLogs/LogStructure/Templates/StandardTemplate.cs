@@ -4,7 +4,6 @@ using System.Linq;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogSettings;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.DataItems;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.GraphTemplates;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Tables;
 using Cydaria.HolebaseSI.Model.Dynamic;
 
