@@ -14,7 +14,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
-using Web = Cydaria.HoleBASESI.Web;
+using PaperSize = Cydaria.HolebaseSI.Model.ConfigurationPack.PaperSettings.PaperSize;
+using XmlEnums = Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.XmlEnums;
 
 namespace Cydaria.HolebaseSI.Manager.BoreholeLogs
 {
@@ -272,7 +273,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs
         /// <returns></returns>
         public static BoreholeLogSettings GetBoreholeLogSettings(ILogTemplate logTemplate, LogReportTemplate reportTemplateSettings, IList<PaperSize> paperSizes, IList<Scale> scales)
         {
-            var options = new Web.Model.Reporting.LogOptions()
+            var options = new HoleBASESI.Web.Model.Reporting.LogOptions()
             {
                 UnitsPerPage = reportTemplateSettings.UnitsPerPage
             };
@@ -290,7 +291,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs
         /// <param name="options"></param>
         /// <returns></returns>
         /// <exception cref="HBBaseException"></exception>
-        public static BoreholeLogSettings GetBoreholeLogSettings(ILogTemplate logTemplate, LogReportTemplate reportTemplateSettings, IList<PaperSize> paperSizes, IList<Scale> scales, ref Web.Model.Reporting.LogOptions options)
+        public static BoreholeLogSettings GetBoreholeLogSettings(ILogTemplate logTemplate, LogReportTemplate reportTemplateSettings, IList<PaperSize> paperSizes, IList<Scale> scales, ref HoleBASESI.Web.Model.Reporting.LogOptions options)
         {
             if (options == null)
                 throw new HBBaseException("LogOptions cannot be null");
@@ -322,7 +323,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs
                 options.PaperSize = paperSize.Id;
             }
             
-            Web.Model.Reporting.PageOrientation? orientation;
+            HoleBASESI.Web.Model.Reporting.PageOrientation? orientation;
             if (options.Orientation != null)
             {
                 orientation = options.Orientation;
@@ -331,12 +332,12 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs
             {
                 // Converts between the two orientation enums by member name, so both enums must
                 // keep matching names or Enum.Parse throws.
-                orientation = (Web.Model.Reporting.PageOrientation)Enum.Parse(typeof(Web.Model.Reporting.PageOrientation), reportTemplateSettings.Orientation.ToString());
+                orientation = (HoleBASESI.Web.Model.Reporting.PageOrientation)Enum.Parse(typeof(HoleBASESI.Web.Model.Reporting.PageOrientation), reportTemplateSettings.Orientation.ToString());
             }
 
             options.Orientation = orientation;
 
-            Model.ConfigurationPack.PaperSettings.PageOrientation settingsOrientation = (Model.ConfigurationPack.PaperSettings.PageOrientation)Enum.Parse(typeof(Model.ConfigurationPack.PaperSettings.PageOrientation), orientation.ToString());
+            HolebaseSI.Model.ConfigurationPack.PaperSettings.PageOrientation settingsOrientation = (HolebaseSI.Model.ConfigurationPack.PaperSettings.PageOrientation)Enum.Parse(typeof(HolebaseSI.Model.ConfigurationPack.PaperSettings.PageOrientation), orientation.ToString());
 
             var paperSetup = new PageSetup(paperSize.Name, logTemplate.PageMargins, settingsOrientation, LegacyTemplate.IsLegacyPaperSize(logTemplate));
 
@@ -392,7 +393,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs
 
             // The resolved scale is written back into the ref options so later calls reproduce the
             // same layout.
-            options.Scale = new Web.Model.Reporting.LogScale() { A = calculatedLogScale.Numerator, B = calculatedLogScale.Denominator };
+            options.Scale = new HoleBASESI.Web.Model.Reporting.LogScale() { A = calculatedLogScale.Numerator, B = calculatedLogScale.Denominator };
 
             var logSetup = new LogMeasurableArea(calculatedLogScale, verticalArea);
 

@@ -5,6 +5,7 @@ using Cydaria.HolebaseSI.Manager.BoreholeLogs.DrawingHelpers;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.PaperSettings;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.PageSettings;
+using XmlEnums = Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.XmlEnums;
 
 
 namespace Cydaria.HolebaseSI.Manager.BoreholeLogs

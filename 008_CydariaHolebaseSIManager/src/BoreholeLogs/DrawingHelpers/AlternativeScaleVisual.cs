@@ -248,10 +248,10 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.DrawingHelpers {
                 // Suppressing the first or last number applies only to a single log, or to the
                 // first or last section of a combined log.
                 var isFirstNumberDisabled = _verticalScaleOptions.ShowFirstNumber == false
-                                            && (logSetup.CombinedLogSection == CombinedLogSection.No
+                                            && (logSetup.CombinedLogSection == CombinedLogSection.None
                                                 || logSetup.CombinedLogSection == CombinedLogSection.First);
                 var isLastNumberDisabled = _verticalScaleOptions.ShowLastNumber == false
-                                           && (logSetup.CombinedLogSection == CombinedLogSection.No
+                                           && (logSetup.CombinedLogSection == CombinedLogSection.None
                                                || logSetup.CombinedLogSection == CombinedLogSection.Last);
                 FormattedText text;
                 double depthCorrection;

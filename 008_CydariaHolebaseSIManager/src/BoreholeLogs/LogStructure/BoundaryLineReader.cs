@@ -87,11 +87,11 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 
                 switch (style.LinePattern)
                 {
-                    case GeologyLinePattern.Dashed:
+                    case GeologyLinePattern.Dash:
                         // Dash and gap lengths, joined into a pattern string such as "12,6".
                         linePattern = new List<double>() { 12, 6 };
                         break;
-                    case GeologyLinePattern.Dotted:
+                    case GeologyLinePattern.RoundDot:
                         linePattern = new List<double>() { 1, 5 };
                         break;
                     case GeologyLinePattern.Solid:

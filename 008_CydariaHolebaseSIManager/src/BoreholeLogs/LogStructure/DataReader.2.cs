@@ -113,7 +113,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                     Document document = null;
                     // Only pick-list backed properties can have images. Every other property type
                     // ends with the missing-image brush.
-                    if (property2.Type == DataType.BoreholeTypeKeyGeologyModified)
+                    if (property2.Type == DataType.PickList)
                     {
                         Guid? pickListIDFromValue = ServiceLocator.CPM.PickList.GetPickListIDFromValue(property2, item.Legend);
                         if (pickListIDFromValue.HasValue)
@@ -144,7 +144,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
         public void MapInstallationSymbols(string entity, string property, List<DepthRelatedItem> items)
         {
             PropertyDefinition property2 = ServiceLocator.CPM.Model.GetProperty(entity, property);
-            if (property2 != null && property2.Type == DataType.BoreholeTypeKeyGeologyModified)
+            if (property2 != null && property2.Type == DataType.PickList)
             {
                 foreach (DepthRelatedItem item in items)
                 {
@@ -168,7 +168,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
             {
                 propertyDefinition = GetProperty(entity, property);
             }
-            if (propertyDefinition != null && propertyDefinition.Type == DataType.BoreholeTypeKeyGeologyModified)
+            if (propertyDefinition != null && propertyDefinition.Type == DataType.PickList)
             {
                 foreach (DepthRelatedItem item in items)
                 {

@@ -365,13 +365,13 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                 var Flt = new FilterGroup() { And = true };
                 // The gallery entity is searched for rows whose Location Id equals this borehole's
                 // source ID.
-                Flt.Filters.Add(new Filter(prop, Operator.EQUALS, this._batchMaker.SourceId));
+                Flt.Filters.Add(new Filter(prop, Operator.Equals, this._batchMaker.SourceId));
                 var SD = new SearchDefinition(galleryEntity) { FilterGroup = Flt };
                 if (photoGrid.Orderings?.Count > 0)
                 {
                     AddOrderings(photoGrid.Orderings, ref SD);
                 }
-                var criteria = new Criteria(SD) { IncludeDataCriteria = true, IncludeFilteredCountCriteria = false, IncludeGroupCount = false, IncludeMainEntityId = false, IncludeTotalCountCriteria = false, TreatPickListAs = TreatPickListAs.RealValues };
+                var criteria = new Criteria(SD) { IncludeDataCriteria = true, IncludeFilteredCountCriteria = false, IncludeGroupCount = false, IncludeMainEntityId = false, IncludeTotalCountCriteria = false, TreatPickListAs = TreatPickListAs.Value };
                 if (photoGrid.Orderings?.Count > 0)
                 {
                     foreach (var order in photoGrid.Orderings)

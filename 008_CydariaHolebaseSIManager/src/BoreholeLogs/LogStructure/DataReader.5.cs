@@ -36,7 +36,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
             {
                 // The linked record is found by matching its first column against the linked
                 // entity id, so column 0 of every batch row is taken to be the Guid id.
-                list = _batchMaker.GetEntity(_entities[documentEntityLink.EntityName].EntityIndex).FirstOrDefault(x => (Guid)x[0] == documentEntityLink.LinkedEntityId);
+                list = _batchMaker.GetEntity(_entities[documentEntityLink.EntityName].EntityIndex).FirstOrDefault(x => (Guid)x[0] == documentEntityLink.uui_Object);
             }
             Evaluator evaluator = null;
             if (list == null)
@@ -313,7 +313,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 
                 // Minimum and Max are added in pairs, so even result columns hold minimums and odd
                 // ones hold maximums; the loop below depends on this order.
-                searchDefinition.Groupings.Add(new Grouping(prop) { Aggregate = Aggregate.Minimum });
+                searchDefinition.Groupings.Add(new Grouping(prop) { Aggregate = Aggregate.Min });
                 searchDefinition.Groupings.Add(new Grouping(prop) { Aggregate = Aggregate.Max });
 
                 EntityLookup lookup = templateReference.DataReader.GetEntityLookup(templateReference.ReferenceObject);

@@ -24,7 +24,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
     public partial class DataReader
     {
         private void BuildDetachedCriteriasForTables(BatchMaker batchMaker, DynamicModel selectedEntity, Dictionary<int, TableLookup> tables,
-            Dictionary<string, EntityLookup> allReferences, string shiftId)
+            Dictionary<string, EntityLookup> allReferences, string shiftId = null)
         {
             // Each table gets its own search definition and criteria, and each one is added to the
             // same batch as a separate query.
@@ -42,7 +42,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                 SearchDefinition.FilterGroup = new FilterGroup() { And = true };
                 // Every table query is limited to rows that belong to the selected entity, so the
                 // filter matches on its Id.
-                SearchDefinition.FilterGroup.Filters.Add(new Cydaria.HolebaseSI.Model.Common.Searching.Filter(selectedEntityId, Operator.Equality, selectedEntity.Id));
+                SearchDefinition.FilterGroup.Filters.Add(new Cydaria.HolebaseSI.Model.Common.Searching.Filter(selectedEntityId, Operator.Equals, selectedEntity.Id));
 
                 var filterGroup = SearchDefinition.FilterGroup;
                 var shiftFilters = new List<string>();
@@ -502,7 +502,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 
             if (value != null)
             {
-                if (dataType == DataType.Double)
+                if (dataType == DataType.Decimal)
                 {
                     // Double columns are unboxed straight to decimal, so the value must already be
                     // a boxed decimal. Integer columns go through Convert.
@@ -559,7 +559,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
             dataType = propertyDefinition.Type;
             // Only Double and Integer count as numeric. Any other type makes the caller skip the
             // whole column.
-            if (propertyDefinition.Type != DataType.Double && propertyDefinition.Type != DataType.Integer)
+            if (propertyDefinition.Type != DataType.Decimal && propertyDefinition.Type != DataType.Integer)
             {
                 Log.Default.LogError("[Borehole Logs, Data Reader] Property is not decimal or integer (Entity '{0}', Property '{1}'), data for this column is being skipped", logProperty.Entity, logProperty.Property);
                 asExpected = false;
@@ -582,11 +582,11 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 
             // A top depth must be Double, or the column is skipped. The base depth is optional: if
             // it is not Double it is ignored, and its index stays -1.
-            if (GetProperty(topDepthProperty).Type == DataType.Double)
+            if (GetProperty(topDepthProperty).Type == DataType.Decimal)
             {
                 if (!string.IsNullOrWhiteSpace(baseDepthProperty?.Property))
                 {
-                    if (GetProperty(baseDepthProperty).Type == DataType.Double)
+                    if (GetProperty(baseDepthProperty).Type == DataType.Decimal)
                     {
                         baseDepthPropertyIndex = _entities[entity].GetPropertyIndex(baseDepthProperty);
                     }
@@ -656,9 +656,9 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
         {
             // Pick list, date and White values pass through unchanged. Time is parsed and stored
             // as whole milliseconds, so "01:30:00" becomes 5400000.
-            if (propertyDefinition.Type != DataType.PickList && propertyDefinition.Type != DataType.Date && propertyDefinition.Type != DataType.White)
+            if (propertyDefinition.Type != DataType.PickList && propertyDefinition.Type != DataType.DateTime && propertyDefinition.Type != DataType.White)
             {
-                if (propertyDefinition.Type == DataType.Time)
+                if (propertyDefinition.Type == DataType.TimeSpan)
                 {
                     value = (long)TimeSpan.Parse(value.ToString()).TotalMilliseconds;
                 }

@@ -577,7 +577,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
             public override int GetHashCode()
             {
                 // The hash uses the same three fields as Equals, so equal items hash alike.
-                return new Key<string, LogProperty, LogProperty>(this.ReferenceObject, this.TopDepth, this.BaseDepth).GetHashCode();
+                return Tuple.Create<string, LogProperty, LogProperty>(this.ReferenceObject, this.TopDepth, this.BaseDepth).GetHashCode();
             }
 
             /// <summary>

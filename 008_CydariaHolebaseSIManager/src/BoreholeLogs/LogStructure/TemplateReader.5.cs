@@ -11,6 +11,7 @@ using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItemStyles;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Templates;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.XmlEnums;
+using static Cydaria.HolebaseSI.Manager.Persistance.ModelNames;
 
 #endregion
 
@@ -110,7 +111,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 				_distinctReferences.Add(entityAndProperty[1], new EntityLookup());
 			}
 
-			AliasEntityProperty aliasEntityProperty = null;
+			AliasEntityProperty aliasEntityProperty;
 
 			// A filtered lookup reads from its filtered collection's entity. The alias name stays
 			// the same, so expressions keep their token.

@@ -444,9 +444,9 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                         labels[(int)barchartLabel.TextPresentation.VerticalTextAlignment].AddLast(barchartLabel);
                     }
                     // adds top first
-                    barchartItem.Labels = labels[(int)VerticalTextAlignment.Top].Concat(
-                                          labels[(int)VerticalTextAlignment.Middle].Concat(
-                                             labels[(int)VerticalTextAlignment.Bottom])).ToArray();
+                    barchartItem.Labels = labels[(int)VerticalContentAlignment.Top].Concat(
+                                          labels[(int)VerticalContentAlignment.Centre].Concat(
+                                             labels[(int)VerticalContentAlignment.Bottom])).ToArray();
                 }
 
                 if (xmlReader.IsStartElement(XmlTag.Value.ToString()))

@@ -14,7 +14,6 @@ using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItemStyles;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.XmlEnums;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.Model;
-using NotationPosition = Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.XmlEnums.NotationPosition;
 
 namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
 {
@@ -199,7 +198,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
                                 // NextStageToBeUsed is reset only when this is the last or only
                                 // section of the log, so in the earlier sections of a combined
                                 // template the text keeps going from where it stopped.
-                                if (_logSetup.IsCombinedTemplate == false || _logSetup.CombinedLogSection == CombinedLogSection.Last || _logSetup.CombinedLogSection == CombinedLogSection.Single)
+                                if (_logSetup.IsCombinedTemplate == false || _logSetup.CombinedLogSection == CombinedLogSection.Last || _logSetup.CombinedLogSection == CombinedLogSection.None)
                                 {
                                     data.NextStageToBeUsed = 0;
                                 }

@@ -658,7 +658,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
                     {
                         // Only one kind of content is drawn per cell, in this order of precedence:
                         // inner rows, then data rows, then a special cell, then plain text.
-                        SpecialCell specialCell = cell.SpecialCell; //create a copy of the reference in case special cell changes
+                        ISpecialCell specialCell = cell.SpecialCell; //create a copy of the reference in case special cell changes
                         if (specialCell is LogoCell)
                         {
                             DrawLogoCell(dc, cell, specialCell as LogoCell);

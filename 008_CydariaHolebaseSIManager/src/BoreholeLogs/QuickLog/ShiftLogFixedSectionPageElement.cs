@@ -1,3 +1,4 @@
+using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogSettings;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Tables;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Templates;

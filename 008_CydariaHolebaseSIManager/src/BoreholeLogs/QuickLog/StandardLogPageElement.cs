@@ -187,7 +187,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
                 double width = WidthInLocalUnits(item.CellSize.Width);
                 // Sizes are given as percentages of the printing area and turned into local units
                 // here.
-                LegendToScalePageElement legend = new LegendToScalePageElement(new PaperSize(HeightInLocalUnits(item.CellSize.CellHeight), width), item.CellContent, _pageSetup, _logSetup, _scaleVisual, _scaleVisual.Content, _widthOnePrecentInLocalUnits, _heightOnePrecentInLocalUnits, _heightOnePrecentInLocalUnits);
+                LegendToScalePageElement legend = new LegendToScalePageElement(new PaperSize(HeightInLocalUnits(item.CellSize.CellHeight), width), item.CellContent, _pageSetup, _logSetup, anl, anl.Content, _widthOnePrecentInLocalUnits, _heightOnePrecentInLocalUnits, _heightOnePrecentInLocalUnits);
                 _internalChildren.Add(legend);
             }
         }

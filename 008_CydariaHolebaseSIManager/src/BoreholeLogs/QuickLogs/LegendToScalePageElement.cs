@@ -178,7 +178,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLogs
 
                     switch (horizontalAlignment)
                     {
-                        case HorizontalContentAlignment.Center:
+                        case HorizontalContentAlignment.Centre:
                             // The legend is centred within the column less its padding, e.g. a
                             // 96-unit column, no padding and a 40-unit legend gives 96/2 - 40/2 =
                             // 28.

@@ -187,7 +187,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLogs
 			{
 				if (_combinedTemplate.RangedTemplatesForThisPage.Count > 1)
 				{
-					s_ = i == 0 ? CombinedLogSection.FirstHalf : i == _combinedTemplate.RangedTemplatesForThisPage.Count - 1 ? CombinedLogSection.SecondHalf : CombinedLogSection.FullPageScale;
+					s_ = i == 0 ? CombinedLogSection.First : i == _combinedTemplate.RangedTemplatesForThisPage.Count - 1 ? CombinedLogSection.Last : CombinedLogSection.Interim;
 				}
 
 				var rt = _combinedTemplate.RangedTemplatesForThisPage[i];

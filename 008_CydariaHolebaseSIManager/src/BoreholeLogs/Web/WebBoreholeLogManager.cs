@@ -13,6 +13,8 @@ using Cydaria.HoleBASESI.Web.SDK.Common.Exceptions;
 using Cydaria.HoleBASESI.Web.SDK.Common.JSON;
 using Cydaria.HoleBASESI.Web.SDK.Configuration.System;
 using Cydaria.HoleBASESI.Web.SDK.Configuration.Templates;
+using Cydaria.HoleBASESI.Web.SDK.Reporting.LogReports;
+using Cydaria.HoleBASESI.Web.SDK.Reporting.QuickLog;
 using Cydaria.HoleBASESI.Web.SDK.Transfer.Documents;
 using Newtonsoft.Json.Linq;
 using System;
@@ -20,6 +22,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using ModelNames = Cydaria.HolebaseSI.Manager.Persistance.ModelNames;
 using TaskStatus = Cydaria.HoleBASESI.Web.Model.TaskStatus;
 
 namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.Web
@@ -402,21 +405,21 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.Web
             };
 
             var progress = 0;
-            if ((logReportGenerationResult.Status != TaskStatus.Complete ||
-                logReportGenerationResult.Status != TaskStatus.Complete_Partially ||
-                logReportGenerationResult.Status != TaskStatus.Cancel) &&
+            if ((logReportGenerationResult.Status != TaskStatus.Completed ||
+                logReportGenerationResult.Status != TaskStatus.CompletedWithErrors ||
+                logReportGenerationResult.Status != TaskStatus.Cancelled) &&
                 TryGetStatusProgress(statusResponse, out progress))
             {
                 // Progress is left at its default when the response carries no Progress entry.
                 logReportGenerationResult.Progress = progress;
             }
 
-            // Only a full Complete counts as success. Complete_Partially and a null status both
+            // Only a full Completed counts as success. CompletedWithErrors and a null status both
             // leave Success false.
-            logReportGenerationResult.Success = logReportGenerationResult.Status == TaskStatus.Complete;
+            logReportGenerationResult.Success = logReportGenerationResult.Status == TaskStatus.Completed;
 
             // A cancelled task keeps the three collections null and only copies the server errors.
-            if (logReportGenerationResult.Status == TaskStatus.Cancel)
+            if (logReportGenerationResult.Status == TaskStatus.Cancelled)
             {
                 string json = JSONSerialization.SerializeObject(logReportGenerationResult);
                 Log.Error($"Task for log report failed {taskResponse.TaskId} - {json}");
@@ -442,7 +445,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.Web
                     }
                     else
                     {
-                        // A Complete status without a parseable document id is reported as a
+                        // A Completed status without a parseable document id is reported as a
                         // failure.
                         logReportGenerationResult.Success = false;
                     }
@@ -532,7 +535,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.Web
             // value throws.
             if (statusResponse.Details.ContainsKey(STATUS))
             {
-                var status = TaskStatus.Queued;
+                var status = TaskStatus.Pending;
                 var rawStatus = statusResponse.Details[STATUS];
                 // Enum.TryParse also accepts numeric text, so "2" maps to whichever member has
                 // that value.
@@ -625,12 +628,12 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.Web
             TaskStatus status;
             documentUrl = null;
 
-            // Requires no errors, a parseable Status of exactly Complete, and a Document entry;
-            // Complete_Partially fails here.
+            // Requires no errors, a parseable Status of exactly Completed, and a Document entry;
+            // CompletedWithErrors fails here.
             if (statusResponse.Errors.Count() == 0 &&
                 statusResponse.Details.ContainsKey(STATUS) &&
                 System.Enum.TryParse<TaskStatus>(statusResponse.Details[STATUS].ToString(), out status) &&
-                status == TaskStatus.Complete &&
+                status == TaskStatus.Completed &&
                 statusResponse.Details.ContainsKey(DOCUMENT_ID))
             {
                 var documentId = new Guid();

@@ -18,6 +18,10 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Model
         TimeSpan,
         QuickList,
         Image,
-        Geometry
+        Geometry,
+        /// <summary>
+        /// Values of this type are passed through unconverted by the borehole log data reader.
+        /// </summary>
+        White
     }
 }

@@ -34,6 +34,8 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.DataItems
             get { return _topDepth; }
         }
 
+        public double BaseDepth => ((IRangeDataItem)this).BaseDepth;
+
         int IRangeDataItem.Order
         {
             get { return int.MinValue; }

@@ -23,7 +23,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Scales
             DataFormat = dataFormat ?? "G29";
 
             int count = Metadata.Count;
-            decimal increment = decimal.Abs(Metadata.Increment);
+            decimal increment = Math.Abs(Metadata.Increment);
             // An increment of 1 (or -1) would repeat the same value, and 0 would collapse it, so
             // in those cases Values stays unset.
             if (count > 0 && increment > 0 && increment != 1)
@@ -101,7 +101,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Scales
         private void UpdateLogarithmicScale(FixedScaleMetadata metadata, bool fromMinToMax, double min, double max,
             double tempMin, double tempMax, ref int minExtraCount, ref int maxExtraCount, ref decimal startAtValue)
         {
-            double increment = decimal.ToDouble(decimal.Abs(metadata.Increment));
+            double increment = decimal.ToDouble(Math.Abs(metadata.Increment));
 
             if (tempMin < min)
             {
