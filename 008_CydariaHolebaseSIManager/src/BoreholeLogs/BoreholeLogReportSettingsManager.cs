@@ -320,7 +320,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs
                     {
                         // Gives one entry per dynamic graph scale, computed across every location
                         // that uses this template.
-                        List<IFixedScale> updatedScales = BoreholeLogManager.GetUpdatedScales(filtered, templateWithLocations.Template.DistinctReferences, templateWithLocations.Locations);
+                        List<IFixedScale> updatedScales = DataReader.GetUpdatedScales(filtered, templateWithLocations.Template.DistinctReferences, templateWithLocations.Locations);
 
                         templateWithLocations.UpdateScale(updatedScales);
                     }

@@ -118,7 +118,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                         Guid? pickListIDFromValue = ServiceLocator.CPM.PickList.GetPickListIDFromValue(property2, item.Legend);
                         if (pickListIDFromValue.HasValue)
                         {
-                            document = ServiceLocator.Manager.Document.GetDocument(pickListIDFromValue.Value, "PickList", DocumentType.Undefined);
+                            document = ServiceLocator.Manager.Document.GetDocument(pickListIDFromValue.Value, "PickList", DocumentType.template_images);
                         }
                     }
                     if (document == null)

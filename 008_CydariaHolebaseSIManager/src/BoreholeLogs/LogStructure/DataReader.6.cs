@@ -34,8 +34,8 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
             Log.Debug("[Borehole Logs, DataReader] Retrieve default images");
             _imageMapper = new Dictionary<EntityPropertyValue, ImageBrush>();
 
-            var awaitingImage = ServiceLocator.Manager.Document.GetDocument("AwaitingImage", Cydaria.HolebaseSI.Model.Documents.DocumentType.Image);
-            var keyHasNotBeenSetDocument = ServiceLocator.Manager.Document.GetDocument("KeyHasNotBeenSet", Cydaria.HolebaseSI.Model.Documents.DocumentType.Image);
+            var awaitingImage = ServiceLocator.Manager.Document.GetDocument("AwaitingImage", Cydaria.HolebaseSI.Model.Documents.DocumentType.boreholeLog_images);
+            var keyHasNotBeenSetDocument = ServiceLocator.Manager.Document.GetDocument("KeyHasNotBeenSet", Cydaria.HolebaseSI.Model.Documents.DocumentType.boreholeLog_images);
 
             // If a placeholder document is absent, the matching brush keeps its earlier value.
             if (awaitingImage != null)

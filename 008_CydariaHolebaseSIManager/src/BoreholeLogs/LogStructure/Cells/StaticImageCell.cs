@@ -17,7 +17,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells
 
         public StaticImageCell(string value) : base(value)
         {
-            _document = ServiceLocator.Manager.Document.GetDocument(Value, DocumentType.Logo, null, null);
+            _document = ServiceLocator.Manager.Document.GetDocument(Value, DocumentType.template_images, null, null);
         }
 
         protected override ImageSource GetImageSource()

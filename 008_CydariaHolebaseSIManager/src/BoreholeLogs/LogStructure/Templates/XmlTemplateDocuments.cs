@@ -15,12 +15,12 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Templates
 		public DocumentType Type { get; set; }
         
 		/// <summary>
-		/// Only documents of type Template count as master templates.
+		/// Only documents of type MasterTemplate count as master templates.
 		/// </summary>
 		public bool IsMasterTemplate {
 			get
 			{
-				return Type == DocumentType.Template;
+				return Type == DocumentType.MasterTemplate;
 			}
 		}
 		public double? OverrideWidth { get; set; }
