@@ -102,7 +102,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
         /// <param name="xmlDocument">Log data contained within XMLDocument</param>
         /// <param name="templateName">Name of the template file/stored file</param>
         /// <returns></returns>
-        public Templates.BaseTemplate GetTemplate(XmlDocument xmlDocument, string templateName, Func<LogMeasurableArea> logSetup)
+        public Templates.BaseTemplate GetTemplate(XmlDocument xmlDocument, string templateName, Func<LogMeasurableArea> logSetup = null)
         {
             Cydaria.HolebaseSI.Manager.Common.Logging.Log.Debug("[Borehole Logs, Template Reader] Reading borehole xml template from database named as '{0}'", templateName);
 
