@@ -3,8 +3,6 @@ using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.Map;
 using ThinkGeo.MapSuite.Core;
-using Geometry = Cydaria.HolebaseSI.Model.Spatial.Geometry;
-using Cydaria.HolebaseSI.Model.Spatial;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.IOC;
 using System.Data.SqlClient;
@@ -16,9 +14,7 @@ using Cydaria.HolebaseSI.Manager.Map.ThinkGeo;
 using Cydaria.HolebaseSI.Manager.Map.GDAL;
 using System.Drawing;
 using SysDrawing = System.Drawing;
-using Cydaria.HolebaseSI.Model.ProjectStructure;
 using Cydaria.HoleBASESI.GDAL.Styles;
-using Cydaria.HolebaseSI.Manager.Spatial;
 
 namespace Cydaria.HolebaseSI.Manager.Map
 {
@@ -305,7 +301,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
                     // The geometry type is tested as flags, so one DXF theme with mixed geometry
                     // can yield up to three themes from the same OGR style, in line, point, area
                     // order.
-                    if (sqlGeometryType.HasFlag(SqlGeometryType.Line))
+                    if (sqlGeometryType.HasFlag(SqlGeometryType.LineString))
                     {
                         mapLayerThemeOgrStylePartVisitors.Add(new LineMapLayerThemeOgrStylePartVisitor(dxfDatasetMapLayerDefinition));
                     }
@@ -313,7 +309,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
                     {
                         mapLayerThemeOgrStylePartVisitors.Add(new PointMapLayerThemeOgrStylePartVisitor(dxfDatasetMapLayerDefinition));
                     }
-                    if (sqlGeometryType.HasFlag(SqlGeometryType.Area))
+                    if (sqlGeometryType.HasFlag(SqlGeometryType.Polygon))
                     {
                         mapLayerThemeOgrStylePartVisitors.Add(new AreaMapLayerThemeOgrStylePartVisitor(dxfDatasetMapLayerDefinition));
                     }
@@ -346,7 +342,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
                             {
                                 Entity = mapDatasetIndex.TableName,
                                 Property = Scripts.STYLE_KEY_COLUMN_NAME,
-                                Value = Convert.ToString(dxfDatasetTheme.StyleKey),
+                                Value = System.Convert.ToString(dxfDatasetTheme.StyleKey),
                                 uui_MapLayerTheme = mapLayerTheme.Id
                             };
                             mapLayerThemeConditions.Add(mapLayerThemeCondition);
