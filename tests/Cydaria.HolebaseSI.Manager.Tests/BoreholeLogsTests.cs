@@ -1,9 +1,11 @@
 using System;
+using System.IO;
 using System.Xml;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogSettings;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Scales;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Splitters;
+using Cydaria.HolebaseSI.Manager.BoreholeLogs.TemplateTools;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.PaperSettings;
 using Xunit;
 
@@ -39,6 +41,27 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             Assert.Equal(16.54 * 96 - 384, metadata.PageSetup.LogPrintingArea.Height, 6);
             Assert.Equal((11.69 * 96 - 192) / 96 * 0.5, metadata.MainSitePlanSize.Width, 6);
             Assert.Equal((16.54 * 96 - 384) / 96 * 0.3, metadata.MainSitePlanSize.Height, 6);
+        }
+
+        // A row is as tall as its tallest column; a section is the sum of its rows.
+        [Fact]
+        public void TemplateCellSizesAreWrittenIntoTheTemplateFile()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, "<BoreholeTemplate><Header>" +
+                "<Row><Column><CellContent FontSize='3' Padding='1'/></Column><Column><CellContent FontSize='5' Padding='1'/></Column></Row>" +
+                "<Row><Column><CellContent FontSize='2' Padding='0'/></Column></Row></Header>" +
+                "<Content><Column><CellContent FontSize='4' Padding='2'/><CellContent FontSize='3' Padding='0'/></Column></Content>" +
+                "<Footer/></BoreholeTemplate>");
+
+            new TemplateCellSizeEditor().RecalculateCellSizes(path);
+
+            var xml = new XmlDocument();
+            xml.Load(path);
+            File.Delete(path);
+            Assert.Equal("8", xml.SelectSingleNode("BoreholeTemplate/Header/@Height").Value);
+            Assert.Equal("9", xml.SelectSingleNode("BoreholeTemplate/Content/@Height").Value);
+            Assert.Equal("0", xml.SelectSingleNode("BoreholeTemplate/Footer/@Height").Value);
         }
 
         // 1:100 draws a metre as 37.8 px; the page is cut to whole 5 cm steps.
