@@ -12,8 +12,8 @@ using Xunit;
 namespace Cydaria.HolebaseSI.Manager.Tests
 {
     /// <summary>
-    /// Borehole log rules that run without WPF and without the database: depth scales, paging,
-    /// graph scales and text splitters.
+    /// Borehole log jobs that run without WPF and without the database: template settings and
+    /// cell sizes, depth scales, paging, graph scales and text splitters.
     /// </summary>
     public class BoreholeLogsTests
     {
