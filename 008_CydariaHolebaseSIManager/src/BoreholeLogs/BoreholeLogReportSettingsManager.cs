@@ -8,7 +8,6 @@ using Cydaria.HolebaseSI.Model.ConfigurationPack.PaperSettings;
 using Cydaria.HolebaseSI.Model.Documents;
 using Cydaria.HolebaseSI.Model.Dynamic;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogSettings;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogSettings.PageSettings;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Scales;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Templates;
@@ -321,7 +320,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs
                     {
                         // Gives one entry per dynamic graph scale, computed across every location
                         // that uses this template.
-                        List<IFixedScale> updatedScales = BoreholeLogManager.GetUpdatedScales(filtered, templateWithLocations.Template.DistinctReferences, templateWithLocations.Locations);
+                        List<IFixedScale> updatedScales = DataReader.GetUpdatedScales(filtered, templateWithLocations.Template.DistinctReferences, templateWithLocations.Locations);
 
                         templateWithLocations.UpdateScale(updatedScales);
                     }

@@ -1,4 +1,3 @@
-using Cydaria.Shared.Utilities.Collections;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,7 +8,6 @@ using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.DataItems;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Scales;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.XmlEnums;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.Utilities;
 using Cydaria.HolebaseSI.Manager.Common.Expressions.Parameters;
 using Cydaria.HolebaseSI.Manager.Expressions.NCalc;
 using Cydaria.HolebaseSI.Manager.IOC;
@@ -18,7 +16,6 @@ using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.Documents;
 using Cydaria.HolebaseSI.Model.Dynamic;
 using Cydaria.HolebaseSI.Manager.Persistance;
-using Cydaria.HolebaseSI.Manager.Logging;
 
 namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 {
@@ -39,7 +36,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
             {
                 // The linked record is found by matching its first column against the linked
                 // entity id, so column 0 of every batch row is taken to be the Guid id.
-                list = _batchMaker.GetEntity(_entities[documentEntityLink.EntityName].EntityIndex).FirstOrDefault(x => (Guid)x[0] == documentEntityLink.LinkedEntityId);
+                list = _batchMaker.GetEntity(_entities[documentEntityLink.EntityName].EntityIndex).FirstOrDefault(x => (Guid)x[0] == documentEntityLink.uui_Object);
             }
             Evaluator evaluator = null;
             if (list == null)
@@ -316,7 +313,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 
                 // Minimum and Max are added in pairs, so even result columns hold minimums and odd
                 // ones hold maximums; the loop below depends on this order.
-                searchDefinition.Groupings.Add(new Grouping(prop) { Aggregate = Aggregate.Minimum });
+                searchDefinition.Groupings.Add(new Grouping(prop) { Aggregate = Aggregate.Min });
                 searchDefinition.Groupings.Add(new Grouping(prop) { Aggregate = Aggregate.Max });
 
                 EntityLookup lookup = templateReference.DataReader.GetEntityLookup(templateReference.ReferenceObject);
