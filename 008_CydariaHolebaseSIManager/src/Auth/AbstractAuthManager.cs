@@ -1,5 +1,6 @@
 namespace Cydaria.HolebaseSI.Manager.Auth
 {
+    using Model = Cydaria.HolebaseSI.Model;
     using System;
     using System.Collections.Generic;
     using System.Data.SqlClient;

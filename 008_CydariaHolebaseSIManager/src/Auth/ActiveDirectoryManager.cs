@@ -9,6 +9,7 @@ using Cydaria.HolebaseSI.Manager.IOC;
 
 namespace Cydaria.HolebaseSI.Manager.Auth
 {
+    using Model = Cydaria.HolebaseSI.Model;
     /// <summary>
     /// Reads and stores the directory-login options and answers questions about domain users and
     /// groups.

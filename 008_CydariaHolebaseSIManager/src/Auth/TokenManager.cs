@@ -18,6 +18,7 @@ using Newtonsoft.Json;
 
 namespace Cydaria.HolebaseSI.Manager.Auth
 {
+    using Model = Cydaria.HolebaseSI.Model;
     public class TokenManager
     {
         public string CurrentUsername { get; private set; }

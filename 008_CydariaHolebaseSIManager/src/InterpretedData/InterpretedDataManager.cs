@@ -10,6 +10,7 @@ using Cydaria.HolebaseSI.Model.Persistance;
 
 namespace Cydaria.HolebaseSI.Manager.InterpretedData
 {
+    using Model = Cydaria.HolebaseSI.Model;
     public class InterpretedDataManager
     {
         /// <summary>

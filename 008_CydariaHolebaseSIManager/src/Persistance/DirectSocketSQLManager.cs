@@ -22,6 +22,7 @@ using Newtonsoft.Json;
 
 namespace Cydaria.HolebaseSI.Manager.Persistance
 {
+    using Model = Cydaria.HolebaseSI.Model;
     public class DirectSocketSQLManager : DirectSQLManagerBase
     {
         //values to influence when to reindex

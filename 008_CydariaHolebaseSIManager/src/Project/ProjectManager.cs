@@ -23,6 +23,7 @@ using Cydaria.HolebaseSI.Model.Security;
 
 namespace Cydaria.HolebaseSI.Manager.Project
 {
+    using Model = Cydaria.HolebaseSI.Model;
     [Serializable()]
 	public class ProjectManager
 	{

@@ -15,6 +15,7 @@ using System.Text;
 
 namespace Cydaria.HolebaseSI.Manager.Scheduling
 {
+    using Model = Cydaria.HolebaseSI.Model;
     /// <summary>
     /// Wraps the AtMis order web service: login, client and project lookup, order submission,
     /// status and results. Every call sends the fixed laboratory ID and the current user's stored

@@ -13,6 +13,7 @@ using System.Text;
 
 namespace Cydaria.HolebaseSI.Manager.Snapshots
 {
+    using Model = Cydaria.HolebaseSI.Model;
     public class SnapshotManager : IDisposable, ISnapshotManager
     {
         public event ProcessFeedbackHandler ProgressFeedback;

@@ -28,6 +28,7 @@ using Cydaria.HolebaseSI.Model.Import;
 
 namespace Cydaria.HolebaseSI.Manager.SystemTools
 {
+    using Model = Cydaria.HolebaseSI.Model;
     /// <summary>
     /// Prepares a new database: runs the schema scripts, upgrades, loads standard images, templates
     /// and the chosen config pack, and can import a sample project matching that pack.

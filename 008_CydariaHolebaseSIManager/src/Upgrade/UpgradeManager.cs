@@ -1,4 +1,5 @@
 using Cydaria.HoleBASESI.CoreResources;
+using ValidationMessages = Cydaria.HoleBASESI.CoreResources.ValidationMessages;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.IOC;
@@ -24,6 +25,7 @@ using System.Threading.Tasks;
 
 namespace Cydaria.HolebaseSI.Manager.Upgrade
 {
+    using Model = Cydaria.HolebaseSI.Model;
     /// <summary>
     /// Upgrade manager for Production system
     /// </summary>

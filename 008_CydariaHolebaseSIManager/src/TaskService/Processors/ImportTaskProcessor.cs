@@ -4,6 +4,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using Cydaria.HoleBASESI.CoreResources;
+using ValidationMessages = Cydaria.HoleBASESI.CoreResources.ValidationMessages;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.Import.Formats;
 using Cydaria.HolebaseSI.Manager.Import.Preparation;
@@ -23,6 +24,7 @@ using ImportOptions = Cydaria.HolebaseSI.Model.TaskService.Options.ImportOptions
 
 namespace Cydaria.HolebaseSI.Manager.TaskService.Processors
 {
+    using Model = Cydaria.HolebaseSI.Model;
     /// <summary>
     /// Import task processor
     /// </summary>

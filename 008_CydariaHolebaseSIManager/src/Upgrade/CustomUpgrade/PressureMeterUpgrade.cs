@@ -6,6 +6,7 @@ using Cydaria.HolebaseSI.Manager.IOC;
 
 namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade
 {
+    using Model = Cydaria.HolebaseSI.Model;
     public class PressureMeterUpgrade
     {
         private HolebaseSI.Model.ConfigurationPack.XMLMapping.XMLMappingDefinition _import31;

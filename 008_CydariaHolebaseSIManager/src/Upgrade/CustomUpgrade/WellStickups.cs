@@ -11,6 +11,7 @@ using static Cydaria.HolebaseSI.Manager.ConfigurationPack.Model.ModelCPM;
 
 namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade
 {
+    using Model = Cydaria.HolebaseSI.Model;
     /// <summary>
     /// Upgrade step that adds well cap and pipe cover symbols, pick lists and pipe fields, then
     /// maps them into the AGS exchange formats. Each piece is created only when it is not already

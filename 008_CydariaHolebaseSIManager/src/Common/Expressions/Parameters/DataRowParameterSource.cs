@@ -6,6 +6,7 @@ using Cydaria.HolebaseSI.Manager.IOC;
 
 namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Parameters
 {
+    using Model = Cydaria.HolebaseSI.Model;
     /// <summary>
     /// Supplies formula parameters from the columns of one DataRow, converting text that parses as
     /// a number or as a date into double or DateTime.

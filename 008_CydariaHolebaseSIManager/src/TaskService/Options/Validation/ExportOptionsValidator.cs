@@ -8,6 +8,7 @@ using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.XMLMapping;
 using Cydaria.HolebaseSI.Model.TaskService.Options;
 using NHibernate.Criterion;
+using ValidationMessages = Cydaria.HoleBASESI.CoreResources.ValidationMessages;
 
 namespace Cydaria.HolebaseSI.Manager.TaskService.Options.Validation
 {

@@ -5,6 +5,7 @@ using Cydaria.HolebaseSI.Manager.TaskService.Options.Validation.Common;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.XMLMapping;
 using Cydaria.HolebaseSI.Model.TaskService.Options;
+using ValidationMessages = Cydaria.HoleBASESI.CoreResources.ValidationMessages;
 
 namespace Cydaria.HolebaseSI.Manager.TaskService.Options.Validation
 {

@@ -10,6 +10,7 @@ using Cydaria.HoleBASESI.CoreResources.ValidationMessages;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.Common;
 using System.Data;
+using ValidationMessages = Cydaria.HoleBASESI.CoreResources.ValidationMessages;
 
 namespace Cydaria.HolebaseSI.Manager.Common.Validation.Validators.Rules
 {

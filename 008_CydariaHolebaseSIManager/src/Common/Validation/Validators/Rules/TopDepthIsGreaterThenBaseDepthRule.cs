@@ -5,6 +5,7 @@ using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.Dynamic;
 using Cydaria.HoleBASESI.CoreResources;
+using ValidationMessages = Cydaria.HoleBASESI.CoreResources.ValidationMessages;
 using System;
 
 namespace Cydaria.HolebaseSI.Manager.Common.Validation.Validators.Rules
