@@ -11,7 +11,7 @@ namespace Cydaria.HolebaseSI.Manager.Common
 
 			format = string.Format("{{0:{0}}}", format);
 
-			if (dataType == DataType.time)
+			if (dataType == DataType.TimeSpan)
 			{
 				obj = GetTimeSpan((long)obj);
 

@@ -71,7 +71,7 @@ namespace Cydaria.HolebaseSI.Manager.Documents
         private static readonly object _lockObject = new object();
 
         private readonly int _chunkSizeBytes = 80400;
-        private readonly DocumentType[] S3_DOC_TYPES = { DocumentType.Parameter, DocumentType.ObjectAttachedDoc };
+        private readonly DocumentType[] S3_DOC_TYPES = { DocumentType.Parameter, DocumentType.objectAttachedDoc };
         #endregion
 
         #region Public Methods
@@ -144,7 +144,7 @@ namespace Cydaria.HolebaseSI.Manager.Documents
             ValidationErrors errors = ValidateDocument(doc);
             if (!errors.HasValidationErrors)
             {
-                if (doc.Type != DocumentType.ObjectAttachedDoc
+                if (doc.Type != DocumentType.objectAttachedDoc
                     && doc.Type != DocumentType.ModelXMLFile
                     && doc.Type != DocumentType.UISchemaXMLFile
                     && doc.Type != DocumentType.Parameter)
@@ -165,7 +165,7 @@ namespace Cydaria.HolebaseSI.Manager.Documents
             ValidationErrors errors = ValidateDocument(doc);
             if (!errors.HasValidationErrors)
             {
-                if (doc.Type != DocumentType.ObjectAttachedDoc
+                if (doc.Type != DocumentType.objectAttachedDoc
                     && doc.Type != DocumentType.Parameter
                            )
                 {
@@ -1472,7 +1472,7 @@ ORDER BY    D.Name";
             {
                 var docVersions = new DocumentEntityLinkData();
 
-                docVersions.Type = DocumentType.ObjectAttachedDoc;
+                docVersions.Type = DocumentType.objectAttachedDoc;
                 docVersions.EntityName = entity.EntityName;
                 docVersions.Version = Convert.ToInt32(returnSet["Version"].ToString());
                 docVersions.ParentVersionId = Guid.Parse(returnSet["ParentVersionId"].ToString());
@@ -2081,7 +2081,7 @@ ORDER BY    D.Name";
         {
             var criteria = DetachedCriteria.ForEntityName(typeof(Document).Name);
             criteria.Add(Restrictions.Eq("Extension", extension));
-            criteria.Add(Restrictions.Eq("Type", DocumentType.ObjectAttachedDoc));
+            criteria.Add(Restrictions.Eq("Type", DocumentType.objectAttachedDoc));
             criteria.Add(Restrictions.Not(Restrictions.Eq("sysAction", SysAction.Delete)));
             return ServiceLocator.Persistance.Count<Document>(criteria);
         }
@@ -2160,7 +2160,7 @@ ORDER BY    D.Name";
             ServiceLocator.CPM.Manager.AppendConfigPackFilterSQL(typeof(DocumentObjectLink), lnkCrit,"lnk");
 
             lnkCrit.AddWhere("( doc.sysAction is null OR doc.sysAction != 'delete' )");
-            lnkCrit.AddWhere("doc.Type", DocumentType.ObjectAttachedDoc);
+            lnkCrit.AddWhere("doc.Type", DocumentType.objectAttachedDoc);
             lnkCrit.IsDistinct = true;
             lnkCrit.Projections.Add(new SQLProjection("entityname", "lnk.EntityName"));
             
@@ -2323,7 +2323,7 @@ ORDER BY    D.Name";
             lnkCrit.Add(ServiceLocator.CPM.Manager.GetConfigPackFilterCriteria("lnk"));
 
 
-            lnkCrit.Add(Restrictions.Eq("doc.Type", DocumentType.ObjectAttachedDoc));
+            lnkCrit.Add(Restrictions.Eq("doc.Type", DocumentType.objectAttachedDoc));
             lnkCrit.SetProjection(Projections.ProjectionList().Add(Projections.Distinct(Projections.Property("lnk.EntityName"))));
 
             ServiceLocator.Persistance.List<string>(lnkCrit);

@@ -164,13 +164,13 @@ namespace Cydaria.HolebaseSI.Manager.IOC
                     }
                 }
 
-                if (InitData.PerformUpgradeCheck && Manager.Upgrade.Check() != UpgradeStatus.Success)
+                if (InitData.PerformUpgradeCheck && Manager.Upgrade.Check() != UpgradeStatus.Ok)
                 {
                     if (InitData.Option != IOCInitialiseOptions.UpgradeDatabase)
                     {
                         return IOCStatus.UpgradeRequired;
                     }
-                    if (Manager.Upgrade.Upgrade() != UpgradeStatus.Success)
+                    if (Manager.Upgrade.Upgrade() != UpgradeStatus.Ok)
                     {
                         return IOCStatus.UpgradeFailed;
                     }

@@ -102,13 +102,13 @@ namespace Cydaria.HolebaseSI.Manager.Model
                     break;
                 case DataType.Boolean:
                 case DataType.String:
-                case DataType.Binary:
+                case DataType.Image:
                 case DataType.Guid:
                 case DataType.PickList:
-                case DataType.ClassificationScheme:
-                case DataType.EnumType:
+                case DataType.BoreholeCADDefinition:
+                case DataType.QuickList:
                 case DataType.TimeSpan:
-                case DataType.Geography:
+                case DataType.Geometry:
                     break;
                 default:
                     throw new NotImplementedException();
@@ -161,7 +161,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
                     type = typeof(Decimal);
                     break;
                 case DataType.Guid:
-                case DataType.ClassificationScheme:
+                case DataType.BoreholeCADDefinition:
                 case DataType.PickList:
                     type = typeof(Guid);
                     break;
@@ -174,10 +174,10 @@ namespace Cydaria.HolebaseSI.Manager.Model
                 case DataType.TimeSpan:
                     type = typeof(TimeSpan);
                     break;
-                case DataType.Binary:
+                case DataType.Image:
                     type = typeof(byte[]);
                     break;
-                case DataType.Geography:
+                case DataType.Geometry:
                     type = typeof(SqlGeometry);
                     break;
                 // A new DataType must be added here and in GetPropertyDefinitionMetadata, or both
@@ -236,7 +236,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
 
                 switch (propertyDefinition.DisplayType)
                 {
-                    case DisplayType.TriggerTheme:
+                    case DisplayType.Trigger:
                         var triggerSetThemes = ServiceLocator.CPM.TriggerSet.GetTriggerSetThemesForName(propertyDefinition.PropertyName);
                         propertyDefinitionDereferenceList.AddRange(triggerSetThemes.Select(GetPropertyDefinitionDereference));
                         break;

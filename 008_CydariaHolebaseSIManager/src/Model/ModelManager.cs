@@ -202,7 +202,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
 
 								switch (propertyDefinition.Type)
 								{
-									case DataType.Date:
+									case DataType.DateTime:
 										// 1753-01-01 is the smallest value a SQL Server datetime
 										// column accepts.
 										if (valid && (DateTime)value < new DateTime(1753, 1, 1))
@@ -257,7 +257,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
 											}
 										}
 										break;
-									case DataType.KeyIndex:
+									case DataType.PickList:
 										if (valid = value is Guid)
 										{
 											Guid val = (Guid)value;
@@ -366,7 +366,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
 									case DataType.Boolean:
 										break;
 
-									case DataType.Identity:
+									case DataType.Dynamic:
 										break;
 								}
 
@@ -378,7 +378,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
 										case DataType.Boolean:
 											expected = Cydaria.HoleBASESI.CoreResources.ValidationMessages.ModelResources.TrueOrFalse;
 											break;
-										case DataType.Date:
+										case DataType.DateTime:
 											expected = Cydaria.HoleBASESI.CoreResources.ValidationMessages.ModelResources.ADateTime;
 											break;
 										case DataType.Decimal:
@@ -388,10 +388,10 @@ namespace Cydaria.HolebaseSI.Manager.Model
 										case DataType.Guid:
 											expected = Cydaria.HoleBASESI.CoreResources.ValidationMessages.ModelResources.SetCorrectly;
 											break;
-										case DataType.Identity:
+										case DataType.Dynamic:
 											expected = Cydaria.HoleBASESI.CoreResources.ValidationMessages.ModelResources.AnIdentifier;
 											break;
-										case DataType.KeyIndex:
+										case DataType.PickList:
 											expected = Cydaria.HoleBASESI.CoreResources.ValidationMessages.ModelResources.APickList;
 											break;
 										case DataType.String:

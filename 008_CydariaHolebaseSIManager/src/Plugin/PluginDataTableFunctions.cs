@@ -61,7 +61,7 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
                 // Picklist columns carry the display text; it is turned back into the picklist id
                 // before storing. Text that matches no picklist entry is reported and the stored
                 // value is left unchanged.
-                if(propertyDefinition.Type == DataType.PickListString && objectValue != null)
+                if(propertyDefinition.Type == DataType.PickList && objectValue != null)
                 {
                     PickList pickList = ServiceLocator.CPM.PickList.GetPickListFromValue(propertyDefinition, objectValue.ToString());
 
@@ -153,11 +153,11 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
             dataTable.Rows.Add(row);
 
             // Link key value properties get no column value.
-            foreach (PropertyDefinition property in properties.Where(p => p.Type != DataType.LinkKeyValue ))
+            foreach (PropertyDefinition property in properties.Where(p => p.Type != DataType.Dynamic ))
             {
                 object value = null;
 
-                if (property.Type == DataType.PickListString)
+                if (property.Type == DataType.PickList)
                 {
                     if (dynamicModel[property.PropertyName] != null)
                     {
@@ -218,13 +218,12 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
             {
                 // Picklist string columns drop the id prefix and hold text, while Guid and
                 // picklist Guid columns keep the property name and a Guid type.
-                case DataType.PickListString:
+                case DataType.PickList:
                     name = ModelCPM.RemoveIdPrefixFromPropertyName(property.PropertyName);
                     type = typeof(string);
                     break;
 
                 case DataType.Guid:
-                case DataType.PickListGuid:
                     name = property.PropertyName;
                     type = typeof(Guid);
                     break;

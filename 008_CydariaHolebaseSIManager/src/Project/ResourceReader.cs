@@ -25,12 +25,12 @@ namespace Cydaria.HolebaseSI.Manager.Project
 
         static ResourceReader()
         {
-            _catalogue.Add("BoreholeLogs", DocumentType.BoreholeLog);
-            _catalogue.Add("BoreholeLogTemplates.Boreholes", DocumentType.BoreholeTemplate);
-            _catalogue.Add("BoreholeLogTemplates.Sections", DocumentType.SectionTemplate);
-            _catalogue.Add("BoreholeLogTemplates.SitePlans", DocumentType.SitePlanTemplate);
-            _catalogue.Add("TemplateImages", DocumentType.Image);
-            _catalogue.Add("System", DocumentType.System);
+            _catalogue.Add("BoreholeLogs", DocumentType.boreholeLog_images);
+            _catalogue.Add("BoreholeLogTemplates.Boreholes", DocumentType.boreholeLog_templates);
+            _catalogue.Add("BoreholeLogTemplates.Sections", DocumentType.section_templates);
+            _catalogue.Add("BoreholeLogTemplates.SitePlans", DocumentType.sitePlan_templates);
+            _catalogue.Add("TemplateImages", DocumentType.template_images);
+            _catalogue.Add("System", DocumentType.system);
         }
 
         public static void ReadResources(Guid? configPackId, Guid? projectId = null, params DocumentType[] replaceDocType)
@@ -54,10 +54,10 @@ namespace Cydaria.HolebaseSI.Manager.Project
                 {
                     if (replaceDocType.Length == 0)
                     {
-                        DocumentType type = DocumentType.DefaultViewItem;
+                        DocumentType type = DocumentType.mapImages;
                         if (resourceName.Contains(".PickListImagesSelected."))
                         {
-                            type = DocumentType.SelectedItem;
+                            type = DocumentType.mapImagesSelected;
                         }
                         // Expected layout after the folder: Entity.Property.Value.ext links to one
                         // pick-list value, while Entity.Property.ext (one segment fewer) links to

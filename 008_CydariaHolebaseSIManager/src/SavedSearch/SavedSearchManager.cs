@@ -568,7 +568,7 @@ namespace Cydaria.HolebaseSI.Manager.SavedSearch
 
                                         // Exception to the rule: 
                                         // Ids for links are Guids, but search UI passes strings in the options
-                                        if(property.Type == DataType.Link)
+                                        if(property.Type == DataType.Dynamic)
                                         {
                                             if(valueItemType == typeof(string) || valueItemType == typeof(Guid))
                                             {
@@ -591,7 +591,7 @@ namespace Cydaria.HolebaseSI.Manager.SavedSearch
                         }
                         
                         // 3
-                        if (property.Type == DataType.Link && valueType == typeof(string))
+                        if (property.Type == DataType.Dynamic && valueType == typeof(string))
                         {
                             typesMatch = true;
                         }

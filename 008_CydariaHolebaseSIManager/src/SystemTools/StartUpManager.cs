@@ -262,15 +262,15 @@ namespace Cydaria.HolebaseSI.Manager.SystemTools
                 UpgradeStatus status = ServiceLocator.Manager.Upgrade.Check();
                 // A Critical status after the critical pass triggers one full upgrade; any status
                 // other than Success or Critical stops setup.
-                if (status == UpgradeStatus.Critical)
+                if (status == UpgradeStatus.UpgradeRequired)
                 {
-                    if (ServiceLocator.Manager.Upgrade.Upgrade() != UpgradeStatus.Success)
+                    if (ServiceLocator.Manager.Upgrade.Upgrade() != UpgradeStatus.Ok)
                     {
                         throw new HBBaseException("Error upgrading database");
                     }
                     ServiceLocator.Reset();
                 }
-                else if (status != UpgradeStatus.Success)
+                else if (status != UpgradeStatus.Ok)
                 {
                     throw new HBBaseException("Upgrade failed : " + status.ToString());
                 }
@@ -282,13 +282,13 @@ namespace Cydaria.HolebaseSI.Manager.SystemTools
                 ServiceLocator.CPM.Map.CreateProjectMap();
                 // These calls need the document folders that exist only after the schema and the
                 // upgrade have run.
-                AddDocumentFromResource("AwaitingImage", DocumentType.BoreholeLog, "Cydaria.HolebaseSI.StartupData.BoreholeLogs.AwaitingImage.png");
-                AddDocumentFromResource("KeyHasNotBeenSet", DocumentType.BoreholeLog, "Cydaria.HolebaseSI.StartupData.BoreholeLogs.KeyHasNotBeenSet.png");
-                AddDocumentFromResource("CPT Geology Code", DocumentType.StripLog, "Cydaria.HolebaseSI.StartupData.BoreholeLogTemplates.CivilProfiles.CPT Geology Code.xml");
-                AddDocumentFromResource("Geology Code", DocumentType.StripLog, "Cydaria.HolebaseSI.StartupData.BoreholeLogTemplates.CivilProfiles.Geology Code.xml");
-                AddDocumentFromResource("Legend Code", DocumentType.StripLog, "Cydaria.HolebaseSI.StartupData.BoreholeLogTemplates.CivilProfiles.Legend Code.xml");
-                AddDocumentFromResource("Geology Code2", DocumentType.StripLog, "Cydaria.HolebaseSI.StartupData.BoreholeLogTemplates.CivilProfiles.Geology Code2.xml");
-                AddDocumentFromResource("SPT N Value", DocumentType.StripLog, "Cydaria.HolebaseSI.StartupData.BoreholeLogTemplates.CivilProfiles.SPT N Value.xml");
+                AddDocumentFromResource("AwaitingImage", DocumentType.boreholeLog_images, "Cydaria.HolebaseSI.StartupData.BoreholeLogs.AwaitingImage.png");
+                AddDocumentFromResource("KeyHasNotBeenSet", DocumentType.boreholeLog_images, "Cydaria.HolebaseSI.StartupData.BoreholeLogs.KeyHasNotBeenSet.png");
+                AddDocumentFromResource("CPT Geology Code", DocumentType.civil_profile_strip_template, "Cydaria.HolebaseSI.StartupData.BoreholeLogTemplates.CivilProfiles.CPT Geology Code.xml");
+                AddDocumentFromResource("Geology Code", DocumentType.civil_profile_strip_template, "Cydaria.HolebaseSI.StartupData.BoreholeLogTemplates.CivilProfiles.Geology Code.xml");
+                AddDocumentFromResource("Legend Code", DocumentType.civil_profile_strip_template, "Cydaria.HolebaseSI.StartupData.BoreholeLogTemplates.CivilProfiles.Legend Code.xml");
+                AddDocumentFromResource("Geology Code2", DocumentType.civil_profile_strip_template, "Cydaria.HolebaseSI.StartupData.BoreholeLogTemplates.CivilProfiles.Geology Code2.xml");
+                AddDocumentFromResource("SPT N Value", DocumentType.civil_profile_strip_template, "Cydaria.HolebaseSI.StartupData.BoreholeLogTemplates.CivilProfiles.SPT N Value.xml");
 
                 // The pack loads after the core documents, so AddDocumentFromResource tags them
                 // with the default config pack id set before the pack is created.
@@ -534,12 +534,12 @@ namespace Cydaria.HolebaseSI.Manager.SystemTools
                     // duplicate.
                     if (unselectedContent != null)
                     {
-                        var document = ServiceLocator.Manager.Document.GetDocument(picklist.Value, DocumentType.UnSelectedPickListImage);
+                        var document = ServiceLocator.Manager.Document.GetDocument(picklist.Value, DocumentType.mapImages);
                         if (document != null)
                         {
                             ServiceLocator.Manager.Document.DeleteDocument(document);
                         }
-                        document = new Document { Name = picklist.Value, Type = DocumentType.UnSelectedPickListImage };
+                        document = new Document { Name = picklist.Value, Type = DocumentType.mapImages };
                         ServiceLocator.Manager.Document.SaveDocumentAsync(document, unselectedContent).Wait();
                         ServiceLocator.Manager.Document.LinkDocument(picklist.Id, "PickList", document);
                     }
@@ -547,12 +547,12 @@ namespace Cydaria.HolebaseSI.Manager.SystemTools
 
                     if (selectedContent != null)
                     {
-                        var document = ServiceLocator.Manager.Document.GetDocument(picklist.Value, DocumentType.SelectedPickListImage);
+                        var document = ServiceLocator.Manager.Document.GetDocument(picklist.Value, DocumentType.mapImagesSelected);
                         if (document != null)
                         {
                             ServiceLocator.Manager.Document.DeleteDocument(document);
                         }
-                        document = new Document { Name = picklist.Value, Type = DocumentType.SelectedPickListImage };
+                        document = new Document { Name = picklist.Value, Type = DocumentType.mapImagesSelected };
                         ServiceLocator.Manager.Document.SaveDocumentAsync(document, selectedContent).Wait();
                         ServiceLocator.Manager.Document.LinkDocument(picklist.Id, "PickList", document);
                     }

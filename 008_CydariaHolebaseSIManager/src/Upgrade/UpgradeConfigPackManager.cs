@@ -107,18 +107,18 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
         {
             Version currentVersion = GetCurrentVersion(true);
             long currentVersionNumber = VersionNumberToLong(currentVersion);
-            UpgradeStatus status = UpgradeStatus.NoUpgradeRequired;
+            UpgradeStatus status = UpgradeStatus.Ok;
 
             // No step runs on a pack that has no Location entity, and the status returned is then
             // NoUpgradeRequired.
             if (ServiceLocator.CPM.Model.GetEntity(ModelNames.Location.EntityName) != null)
             {
-                if (status == UpgradeStatus.NoUpgradeRequired && currentVersionNumber < VersionNumberToLong(new Version(1, 30, 0, 0)))
+                if (status == UpgradeStatus.Ok && currentVersionNumber < VersionNumberToLong(new Version(1, 30, 0, 0)))
                 {
                     status = UpgradeTo_1_30_0_X(doUpgrade);
                 }
 
-                if (status == UpgradeStatus.NoUpgradeRequired && currentVersionNumber < VersionNumberToLong(new Version(1, 32, 0, 0)))
+                if (status == UpgradeStatus.Ok && currentVersionNumber < VersionNumberToLong(new Version(1, 32, 0, 0)))
                 {
                     // This uses the same 1.32 threshold as the next step, not a 1.30.2 threshold.
                     // A pack below 1.32 therefore runs both this step and UpgradeTo_1_32_0_X, and
@@ -126,7 +126,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     status = UpgradeTo_1_30_2_50(doUpgrade);
                 }
 
-                if (status == UpgradeStatus.NoUpgradeRequired && currentVersionNumber < VersionNumberToLong(new Version(1, 32, 0, 0)))
+                if (status == UpgradeStatus.Ok && currentVersionNumber < VersionNumberToLong(new Version(1, 32, 0, 0)))
                 {
                     status = UpgradeTo_1_32_0_X(doUpgrade);
                 }
@@ -134,17 +134,17 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 // The 2.2 step sits between the 1.32 and 1.34 steps and is gated by product code.
                 // For a pack below 1.34, every step below 2.2 runs as well, and this step is
                 // skipped entirely when the product is HoleBASEXplore.
-                if (status == UpgradeStatus.NoUpgradeRequired && currentVersionNumber < VersionNumberToLong(new Version(2, 2, 0, 0)) && ServiceLocator.ProductCode != ProductCode.HoleBASEXplore)
+                if (status == UpgradeStatus.Ok && currentVersionNumber < VersionNumberToLong(new Version(2, 2, 0, 0)) && ServiceLocator.ProductCode != ProductCode.HoleBASEXplore)
                 {
                     status = UpgradeTo_2_2_0_X(doUpgrade);
                 }
 
-                if (status == UpgradeStatus.NoUpgradeRequired && currentVersionNumber < VersionNumberToLong(new Version(1, 34, 0, 0)))
+                if (status == UpgradeStatus.Ok && currentVersionNumber < VersionNumberToLong(new Version(1, 34, 0, 0)))
                 {
                     status = UpgradeTo_1_34_0_X(doUpgrade);
                 }
 
-                if (status == UpgradeStatus.NoUpgradeRequired && currentVersionNumber < VersionNumberToLong(new Version(1, 36, 0, 0)))
+                if (status == UpgradeStatus.Ok && currentVersionNumber < VersionNumberToLong(new Version(1, 36, 0, 0)))
                 {
                     status = UpgradeTo_1_36_0_X(doUpgrade);
                 }
@@ -154,7 +154,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
 
         protected override UpgradeStatus PostUpgradeTasks(bool doUpgrade)
         {
-            return UpgradeStatus.NoUpgradeRequired;
+            return UpgradeStatus.Ok;
         }
 
         protected override Dictionary<string, object> GetSQLParameters()
@@ -209,7 +209,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 }
                 else
                 {
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
                 }
             }
             if (this.CheckHistory("GraphSeriesStyleUpgrade"))
@@ -232,10 +232,10 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 }
                 else
                 {
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
                 }
             }
-            return UpgradeStatus.NoUpgradeRequired;
+            return UpgradeStatus.Ok;
         }
 
         private UpgradeStatus UpgradeTo_1_30_2_50(bool doUpgrade)
@@ -340,10 +340,10 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 }
                 else
                 {
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
                 }
             }
-            return UpgradeStatus.NoUpgradeRequired;
+            return UpgradeStatus.Ok;
         }
 
         private UpgradeStatus UpgradeTo_1_32_0_X(bool doUpgrade)
@@ -423,7 +423,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 }
                 else
                 {
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
                 }
             }
             #endregion
@@ -463,7 +463,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 }
                 else
                 {
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
                 }
             }
             #endregion
@@ -521,12 +521,12 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 }
                 else
                 {
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
                 }
             }
             #endregion
 
-            return UpgradeStatus.NoUpgradeRequired;
+            return UpgradeStatus.Ok;
         }
 
         private UpgradeStatus UpgradeTo_2_2_0_X(bool doUpgrade)
@@ -543,10 +543,10 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 }
                 else
                 {
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
                 }
             }
-            return UpgradeStatus.NoUpgradeRequired;
+            return UpgradeStatus.Ok;
         }
 
         private UpgradeStatus UpgradeTo_1_34_0_X(bool doUpgrade)
@@ -555,7 +555,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             {
                 // This block has no else branch: on a real run it falls through to the next key
                 // within the same call.
-                if (!doUpgrade) return UpgradeStatus.RequiresUpgrade;
+                if (!doUpgrade) return UpgradeStatus.UpgradeRequired;
 
                 EntityDefinition projectDefinition = ServiceLocator.CPM.Model.GetEntity("Project");
 
@@ -586,10 +586,10 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 }
                 else
                 {
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
                 }
             }
-            return UpgradeStatus.NoUpgradeRequired;
+            return UpgradeStatus.Ok;
         }
 
         private UpgradeStatus UpgradeTo_1_36_0_X(bool doUpgrade)
@@ -599,7 +599,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             if (CheckHistory("LatLong_Revert"))
             {
                 if (doUpgrade == false)
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
 
                 EntityDefinition geologyLocationDetailsEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.Location.EntityName);
                 PropertyDefinition latitudeProperty = ServiceLocator.CPM.Model.GetProperty(geologyLocationDetailsEntity, ModelNames.Location.LATITUDE);
@@ -639,7 +639,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             if (CheckHistory("LatLong_DD"))
             {
                 if (doUpgrade == false)
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
 
                 EntityDefinition geologyLocationDetailsEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.Location.EntityName);
                 PropertyDefinition latitudeNumericProperty = ServiceLocator.CPM.Model.GetProperty(geologyLocationDetailsEntity, ModelNames.Location.LATITUDE_NUMERIC);
@@ -708,7 +708,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             if (CheckHistory(upgradeKey))
             {
                 if (doUpgrade == false)
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
 
                 IEnumerable<XMLMappingDefinition> mappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.WLSExport, true);
                 // Both properties are expected to exist after LatLong_DD. A null here is passed
@@ -742,7 +742,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             if (CheckHistory(upgradeKey))
             {
                 if (doUpgrade == false)
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
 
                 PropertyDefinition longitudeNumericProperty = ServiceLocator.CPM.Model.GetProperty(ModelNames.Location.EntityName, ModelNames.Location.LONGITUDE_NUMERIC);
                 Guid longitudeNumericKeyId = Guid.Parse("1886C2C4-79D3-4C4C-A4A6-D7190C03A58B");
@@ -761,7 +761,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             if (CheckHistory(upgradeKey))
             {
                 if (doUpgrade == false)
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
 
                 WellStickups.AddWellStickups();
 
@@ -772,7 +772,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             if (CheckHistory(upgradeKey))
             {
                 if (doUpgrade == false)
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
 
                 IEnumerable<CivilElementTerm> terms = ServiceLocator.CPM.CivilLayers.GetTerms<CivilElementTerm>();
 
@@ -810,7 +810,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             if (CheckHistory(upgradeKey))
             {
                 if (doUpgrade == false)
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
 
                 CivilLayerNamingPattern civilLayerNamingPattern = ServiceLocator.CPM.CivilLayers.GetLayerNamingPattern();
 
@@ -841,7 +841,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             if (CheckHistory(upgradeKey))
             {
                 if (doUpgrade == false)
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
 
                 // Rows are marked with sysAction 'delete' rather than removed. This statement has
                 // no config pack filter.
@@ -854,7 +854,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             if (CheckHistory("UK_Missing_Legend_Codes"))
             {
                 if (doUpgrade == false)
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
 
                 // Packs outside the UK region record the key without importing anything.
                 if (string.Equals(ServiceLocator.CPM.Manager.GetConfigPack((Guid)ServiceLocator.ConfigPackId).Region, "UK"))
@@ -879,7 +879,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             if (CheckHistory("ChemTest_API_CPM"))
             {
                 if (doUpgrade == false)
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
 
                 PickListGroupDefinition testScheduleTypeGroupDef = ServiceLocator.CPM.PickList.GetGroupDefinition("Test Schedule Type");
                 // The group is used without a null check, and the item is added without first
@@ -890,7 +890,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 SetHistory("ChemTest_API_CPM");
             }
 
-            return UpgradeStatus.NoUpgradeRequired;
+            return UpgradeStatus.Ok;
         }
 
         /// <summary>

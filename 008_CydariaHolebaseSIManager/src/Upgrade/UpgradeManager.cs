@@ -255,46 +255,46 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
         {
             // Blocks run oldest first. Once one returns a status other than Successful, all later
             // blocks are skipped, so check mode stops at the first version that still needs work.
-            UpgradeStatus status = UpgradeStatus.Successful;
+            UpgradeStatus status = UpgradeStatus.Ok;
 
             //1.30.0
-            if (status == UpgradeStatus.Successful && _databaseVersionNum < VersionNumberToLong(new Version(1, 30, 0, 0)))
+            if (status == UpgradeStatus.Ok && _databaseVersionNum < VersionNumberToLong(new Version(1, 30, 0, 0)))
             {
                 status = UpgradeTo_1_30_0_X(doUpgrade);
             }
 
             //1.30.2
-            if (status == UpgradeStatus.Successful && _databaseVersionNum < VersionNumberToLong(new Version(1, 30, 2, 0)))
+            if (status == UpgradeStatus.Ok && _databaseVersionNum < VersionNumberToLong(new Version(1, 30, 2, 0)))
             {
                 status = UpgradeTo_1_30_2_X(doUpgrade);
             }
 
             //1.32.0
-            if (status == UpgradeStatus.Successful && _databaseVersionNum < VersionNumberToLong(new Version(1, 32, 0, 0)))
+            if (status == UpgradeStatus.Ok && _databaseVersionNum < VersionNumberToLong(new Version(1, 32, 0, 0)))
             {
                 status = UpgradeTo_1_32_0_X(doUpgrade);
             }
 
             //1.34.0
-            if (status == UpgradeStatus.Successful && _databaseVersionNum < VersionNumberToLong(new Version(1, 34, 0, 0)))
+            if (status == UpgradeStatus.Ok && _databaseVersionNum < VersionNumberToLong(new Version(1, 34, 0, 0)))
             {
                 status = UpgradeTo_1_34_0_X(doUpgrade);
             }
 
             //1.36.0
-            if (status == UpgradeStatus.Successful && _databaseVersionNum < VersionNumberToLong(new Version(1, 36, 0, 0)))
+            if (status == UpgradeStatus.Ok && _databaseVersionNum < VersionNumberToLong(new Version(1, 36, 0, 0)))
             {
                 status = UpgradeTo_1_36_0_X(doUpgrade);
             }
 
             //2.4.0
-            if (status == UpgradeStatus.Successful && _databaseVersionNum < VersionNumberToLong(new Version(2, 4, 0, 0)))
+            if (status == UpgradeStatus.Ok && _databaseVersionNum < VersionNumberToLong(new Version(2, 4, 0, 0)))
             {
                 status = UpgradeTo_2_4_0_X(doUpgrade);
             }
 
 			//10.0.0
-			if (status == UpgradeStatus.Successful && _databaseVersionNum < VersionNumberToLong(new Version(10, 0, 0, 0)))
+			if (status == UpgradeStatus.Ok && _databaseVersionNum < VersionNumberToLong(new Version(10, 0, 0, 0)))
 			{
 				status = UpgradeTo_10_0_0_X(doUpgrade);
 			}
@@ -310,7 +310,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
         {
             // Upgrade ALL config packs (the standard upgrade process just upgrades the current config pack)
 
-            UpgradeStatus status = UpgradeStatus.Successful;
+            UpgradeStatus status = UpgradeStatus.Ok;
 
             // Every config pack is visited in turn. ServiceLocator.Reset switches the active pack,
             // so the config-pack upgrader acts on that pack only.
@@ -369,7 +369,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             Version databaseVersion = GetCurrentVersion(false);
             if (RejectLowerThanVerson.CompareTo(databaseVersion) > 0)
             {
-                return UpgradeStatus.Rejected;
+                return UpgradeStatus.NoUpgradeAvalible;
             }
             // The cache is set from the version just read, so every gate below sees the same
             // number.
@@ -563,7 +563,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             }
 
             // These steps either complete or throw, so the only other outcome is Rejected above.
-            return UpgradeStatus.Successful;
+            return UpgradeStatus.Ok;
         }
 
         protected void CritalUpgrade_1_26_0_0()
@@ -928,7 +928,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     {
                         // The existing document is looked up by name and type and deleted first.
                         // This keeps a single document per value instead of adding a duplicate.
-                        Model.Documents.Document doc = ServiceLocator.Manager.Document.GetDocument(pl.Value, Model.Documents.DocumentType.Image);
+                        Model.Documents.Document doc = ServiceLocator.Manager.Document.GetDocument(pl.Value, Model.Documents.DocumentType.mapImages);
                         if (doc != null)
                         {
                             ServiceLocator.Manager.Document.DeleteDocument(doc);
@@ -938,7 +938,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                         doc = new Model.Documents.Document
                         {
                             Name = pl.Value,
-                            Type = Model.Documents.DocumentType.Image,
+                            Type = Model.Documents.DocumentType.mapImages,
                         };
                         // The save is awaited synchronously because the link below needs the saved
                         // document.
@@ -951,7 +951,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     // Can be null for custom pick lists - silently continue as we don't want to reset these
                     if (selectedData != null)
                     {
-                        Model.Documents.Document doc = ServiceLocator.Manager.Document.GetDocument(pl.Value, Model.Documents.DocumentType.Vector);
+                        Model.Documents.Document doc = ServiceLocator.Manager.Document.GetDocument(pl.Value, Model.Documents.DocumentType.mapImagesSelected);
                         if (doc != null)
                         {
                             ServiceLocator.Manager.Document.DeleteDocument(doc);
@@ -961,7 +961,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                         doc = new Model.Documents.Document
                         {
                             Name = pl.Value,
-                            Type = Model.Documents.DocumentType.Vector,
+                            Type = Model.Documents.DocumentType.mapImagesSelected,
                         };
                         ServiceLocator.Manager.Document.SaveDocumentAsync(doc, selectedData).Wait();
 
@@ -1038,7 +1038,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                                 ServiceLocator.CPM.Model.GetEntity("Project"),
                                 "ExternalId",
                                 255,
-                                DisplayType.TextBox,
+                                DisplayType.ShortText,
                                 "External Id"
                                 );
 
@@ -1135,7 +1135,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 }
             }
 
-            return UpgradeStatus.Successful;
+            return UpgradeStatus.Ok;
         }
 
         protected UpgradeStatus UpgradeTo_1_30_2_X(bool doUpgrade)
@@ -1203,8 +1203,8 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     username.IsSystemProperty = true;
                     // Type, display type and nullability are restated for each field, so packs
                     // with a customised AuthUser are returned to the system definition.
-                    username.Type = Model.ConfigurationPack.Model.DataType.string_dt;
-                    username.DisplayType = Model.ConfigurationPack.Model.DisplayType.TextBox;
+                    username.Type = Model.ConfigurationPack.Model.DataType.String;
+                    username.DisplayType = Model.ConfigurationPack.Model.DisplayType.ShortText;
                     username.DisplayNameShort = "Username";
                     username.Order = 1;
                     username.IsNullable = false;
@@ -1213,7 +1213,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     Model.ConfigurationPack.Model.PropertyDefinition passwordp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, "Password");
                     passwordp.IsActive = true;
                     passwordp.IsSystemProperty = true;
-                    passwordp.Type = Model.ConfigurationPack.Model.DataType.string_dt;
+                    passwordp.Type = Model.ConfigurationPack.Model.DataType.String;
                     passwordp.DisplayType = Model.ConfigurationPack.Model.DisplayType.Password;
                     passwordp.DisplayNameShort = "Password";
                     passwordp.Order = 2;
@@ -1223,8 +1223,8 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     Model.ConfigurationPack.Model.PropertyDefinition emailp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, "Email");
                     emailp.IsActive = true;
                     emailp.IsSystemProperty = true;
-                    emailp.Type = Model.ConfigurationPack.Model.DataType.string_dt;
-                    emailp.DisplayType = Model.ConfigurationPack.Model.DisplayType.TextBox;
+                    emailp.Type = Model.ConfigurationPack.Model.DataType.String;
+                    emailp.DisplayType = Model.ConfigurationPack.Model.DisplayType.ShortText;
                     emailp.DisplayNameShort = "Email";
                     emailp.Order = 6;
                     emailp.IsNullable = false;
@@ -1233,8 +1233,8 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     Model.ConfigurationPack.Model.PropertyDefinition firstnamep = ServiceLocator.CPM.Model.GetProperty(authUserEntity, "FirstName");
                     firstnamep.IsActive = true;
                     firstnamep.IsSystemProperty = true;
-                    firstnamep.Type = Model.ConfigurationPack.Model.DataType.string_dt;
-                    firstnamep.DisplayType = Model.ConfigurationPack.Model.DisplayType.TextBox;
+                    firstnamep.Type = Model.ConfigurationPack.Model.DataType.String;
+                    firstnamep.DisplayType = Model.ConfigurationPack.Model.DisplayType.ShortText;
                     firstnamep.DisplayNameShort = "First name";
                     firstnamep.Order = 4;
                     firstnamep.IsNullable = false;
@@ -1243,8 +1243,8 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     Model.ConfigurationPack.Model.PropertyDefinition surnamep = ServiceLocator.CPM.Model.GetProperty(authUserEntity, "Surname");
                     surnamep.IsActive = true;
                     surnamep.IsSystemProperty = true;
-                    surnamep.Type = Model.ConfigurationPack.Model.DataType.string_dt;
-                    surnamep.DisplayType = Model.ConfigurationPack.Model.DisplayType.TextBox;
+                    surnamep.Type = Model.ConfigurationPack.Model.DataType.String;
+                    surnamep.DisplayType = Model.ConfigurationPack.Model.DisplayType.ShortText;
                     surnamep.DisplayNameShort = "Surname";
                     surnamep.Order = 5;
                     surnamep.IsNullable = false;
@@ -1253,8 +1253,8 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     Model.ConfigurationPack.Model.PropertyDefinition activep = ServiceLocator.CPM.Model.GetProperty(authUserEntity, "IsActive");
                     activep.IsActive = true;
                     activep.IsSystemProperty = true;
-                    activep.Type = Model.ConfigurationPack.Model.DataType.boolean_dt;
-                    activep.DisplayType = Model.ConfigurationPack.Model.DisplayType.CheckBox;
+                    activep.Type = Model.ConfigurationPack.Model.DataType.Boolean;
+                    activep.DisplayType = Model.ConfigurationPack.Model.DisplayType.Boolean;
                     activep.DisplayNameShort = "Active";
                     activep.Order = 9;
                     ServiceLocator.CPM.Model.UpdateProperty(activep);
@@ -1262,7 +1262,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     Model.ConfigurationPack.Model.PropertyDefinition expirydatep = ServiceLocator.CPM.Model.GetProperty(authUserEntity, "ExpiryDate");
                     expirydatep.IsActive = true;
                     expirydatep.IsSystemProperty = true;
-                    expirydatep.Type = Model.ConfigurationPack.Model.DataType.datetime_dt;
+                    expirydatep.Type = Model.ConfigurationPack.Model.DataType.DateTime;
                     expirydatep.DisplayType = Model.ConfigurationPack.Model.DisplayType.DateTime;
                     expirydatep.DisplayNameShort = "Expiry date";
                     expirydatep.Order = 11;
@@ -1276,7 +1276,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 }
             }
 
-            return UpgradeStatus.Successful;
+            return UpgradeStatus.Ok;
         }
 
         protected UpgradeStatus UpgradeTo_1_32_0_X(bool doUpgrade)
@@ -1292,7 +1292,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     Model.ConfigurationPack.Model.EntityDefinition authUser = ServiceLocator.CPM.Model.GetEntity("AuthUser");
                     if (authUser == null) throw new UpgradeException(UpgradeException.ErrorType.IncorrectCPMConfig, "Could not find AuthUser EntityDefinition");
 
-                    Model.ConfigurationPack.Model.PropertyDefinition authUserBGSWMSUsername = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(authUser, "WMSProviderBGSUsername", 255, Model.ConfigurationPack.Model.DisplayType.TextBox);
+                    Model.ConfigurationPack.Model.PropertyDefinition authUserBGSWMSUsername = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(authUser, "WMSProviderBGSUsername", 255, Model.ConfigurationPack.Model.DisplayType.ShortText);
                     authUserBGSWMSUsername.IsSystemProperty = true;
                     Model.ConfigurationPack.Model.PropertyDefinition authUserBGSWMSPassword = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(authUser, "WMSProviderBGSPassword", 255, Model.ConfigurationPack.Model.DisplayType.Password);
                     authUserBGSWMSPassword.IsSystemProperty = true;
@@ -1414,11 +1414,11 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     //add the fields to the AuthUser
                     Model.ConfigurationPack.Model.EntityDefinition authUserEntity = ServiceLocator.CPM.Model.GetEntity("AuthUser");
 
-                    Model.ConfigurationPack.Model.PropertyDefinition domain = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(authUserEntity, "Domain", 255, Model.ConfigurationPack.Model.DisplayType.DropDownList, "Windows Authentication Domain");
+                    Model.ConfigurationPack.Model.PropertyDefinition domain = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(authUserEntity, "Domain", 255, Model.ConfigurationPack.Model.DisplayType.DomainList, "Windows Authentication Domain");
                     domain.Order = 2;
                     ServiceLocator.CPM.Model.AddProperty(domain);
 
-                    Model.ConfigurationPack.Model.PropertyDefinition domainUsername = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(authUserEntity, "DomainUsername", 255, Model.ConfigurationPack.Model.DisplayType.ComboBox, "Windows Authentication Username");
+                    Model.ConfigurationPack.Model.PropertyDefinition domainUsername = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(authUserEntity, "DomainUsername", 255, Model.ConfigurationPack.Model.DisplayType.DomainUsernameList, "Windows Authentication Username");
                     domainUsername.Order = 2;
                     ServiceLocator.CPM.Model.AddProperty(domainUsername);
 
@@ -1470,7 +1470,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 }
             }
 
-            return UpgradeStatus.Successful;
+            return UpgradeStatus.Ok;
         }
 
         /// <summary>
@@ -1490,19 +1490,19 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                         Description = "Office",
                     };
 
-                    var officeName = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(officeEntity, "Name", 255, Model.ConfigurationPack.Model.DisplayType.TextBox);
+                    var officeName = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(officeEntity, "Name", 255, Model.ConfigurationPack.Model.DisplayType.ShortText);
                     officeName.IsKeyColumn = true;
                     officeName.IsNullable = false;
 
-                    var officeAddress = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(officeEntity, "OfficeAddress", 4000, Model.ConfigurationPack.Model.DisplayType.TextArea, "Office Address");
-                    var poastalAddress = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(officeEntity, "PostalAddress", 4000, Model.ConfigurationPack.Model.DisplayType.TextArea, "Postal Address");
+                    var officeAddress = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(officeEntity, "OfficeAddress", 4000, Model.ConfigurationPack.Model.DisplayType.LongText, "Office Address");
+                    var poastalAddress = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(officeEntity, "PostalAddress", 4000, Model.ConfigurationPack.Model.DisplayType.LongText, "Postal Address");
                     var regionProperty = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyPickList(officeEntity, "Region");
                     var countryProperty = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyPickList(officeEntity, "Country");
-                    var telephoneProperty = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(officeEntity, "Telephone", 255, Model.ConfigurationPack.Model.DisplayType.TextBox);
-                    var faxProperty = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(officeEntity, "Fax", 255, Model.ConfigurationPack.Model.DisplayType.TextBox);
-                    var emailProperty = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(officeEntity, "Email", 255, Model.ConfigurationPack.Model.DisplayType.TextBox);
-                    var websiteProperty = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(officeEntity, "Website", 255, Model.ConfigurationPack.Model.DisplayType.TextBox);
-                    var managerProperty = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(officeEntity, "Manager", 255, Model.ConfigurationPack.Model.DisplayType.TextBox);
+                    var telephoneProperty = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(officeEntity, "Telephone", 255, Model.ConfigurationPack.Model.DisplayType.ShortText);
+                    var faxProperty = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(officeEntity, "Fax", 255, Model.ConfigurationPack.Model.DisplayType.ShortText);
+                    var emailProperty = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(officeEntity, "Email", 255, Model.ConfigurationPack.Model.DisplayType.ShortText);
+                    var websiteProperty = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(officeEntity, "Website", 255, Model.ConfigurationPack.Model.DisplayType.ShortText);
+                    var managerProperty = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(officeEntity, "Manager", 255, Model.ConfigurationPack.Model.DisplayType.ShortText);
                     var logoProperty = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyImage(officeEntity, "Logo");
 
                     // The entity is added with a grid before its properties, because AddProperty
@@ -1777,7 +1777,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 }
             }
 
-            return UpgradeStatus.Successful;
+            return UpgradeStatus.Ok;
         }
 
         /// <summary>
@@ -1908,7 +1908,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 }
             }
 
-            return UpgradeStatus.Successful;
+            return UpgradeStatus.Ok;
         }
 
         /// <summary>
@@ -1927,18 +1927,18 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                         TablePrefix = "VIEW"
                     };
 
-                    var documentName = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.Name), 255, Model.ConfigurationPack.Model.DisplayType.TextBox);
-                    var documentDescription = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.Description), 400, Model.ConfigurationPack.Model.DisplayType.TextArea);
-                    var documentExtension = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.Extension), 255, Model.ConfigurationPack.Model.DisplayType.TextBox);
+                    var documentName = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.Name), 255, Model.ConfigurationPack.Model.DisplayType.ShortText);
+                    var documentDescription = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.Description), 400, Model.ConfigurationPack.Model.DisplayType.LongText);
+                    var documentExtension = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.Extension), 255, Model.ConfigurationPack.Model.DisplayType.ShortText);
                     var documentFileSize = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyIntegar(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.FileSize), "File Size");
-                    documentFileSize.DisplayType = Model.ConfigurationPack.Model.DisplayType.FormattedInteger;
+                    documentFileSize.DisplayType = Model.ConfigurationPack.Model.DisplayType.Number;
                     var documentVersion = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyIntegar(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.Version), null);
-                    var documentCategory = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.CategoryValue), 255, Model.ConfigurationPack.Model.DisplayType.TextBox, "Category");
-                    var documentStatus = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.StatusValue), 255, Model.ConfigurationPack.Model.DisplayType.TextBox, "Status");
-                    var documentFSETReference = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.FileFSETReference), 255, Model.ConfigurationPack.Model.DisplayType.TextBox, "Reference");
+                    var documentCategory = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.CategoryValue), 255, Model.ConfigurationPack.Model.DisplayType.ShortText, "Category");
+                    var documentStatus = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.StatusValue), 255, Model.ConfigurationPack.Model.DisplayType.ShortText, "Status");
+                    var documentFSETReference = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.FileFSETReference), 255, Model.ConfigurationPack.Model.DisplayType.ShortText, "Reference");
                     var documentUploadedDate = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyDateTime(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.DateUploaded), Model.ConfigurationPack.Model.DisplayType.Date);
                     documentUploadedDate.DisplayNameShort = "Date Uploaded";
-                    var documentUploadedUser = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.UserUploadedName), 255, Model.ConfigurationPack.Model.DisplayType.TextBox, "Uploaded By");
+                    var documentUploadedUser = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.UserUploadedName), 255, Model.ConfigurationPack.Model.DisplayType.ShortText, "Uploaded By");
                     var documentSecured = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyBoolean(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.Secured));
                     documentSecured.DisplayNameShort = "Secure";
                     var documentIncludeInAGSExport = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyBoolean(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.IncludeInAGSExport));
@@ -1946,8 +1946,8 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     var documentReportOutput = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyBoolean(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.ReportOutput));
                     documentReportOutput.DisplayNameShort = "Report Output";
                     var documentObjectId = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyGuid(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.ObjectId));
-                    documentObjectId.DisplayType = Model.ConfigurationPack.Model.DisplayType.DoNotShow;
-                    var documentEntity = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.EntityName), 255, Model.ConfigurationPack.Model.DisplayType.DoNotShow);
+                    documentObjectId.DisplayType = Model.ConfigurationPack.Model.DisplayType.None;
+                    var documentEntity = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.EntityName), 255, Model.ConfigurationPack.Model.DisplayType.None);
 
                     var parentEntity = ServiceLocator.CPM.Model.GetEntity("Project");
                     ServiceLocator.CPM.Model.AddEntityWithGrid(documentsMetadataEntity, parentEntity);   // Fine to have views with primary key parents
@@ -2002,7 +2002,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 }
             }
 
-            return UpgradeStatus.Successful;
+            return UpgradeStatus.Ok;
         }
 
 		/// <summary>
@@ -2041,7 +2041,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
 					// UserUploaded holds the uploader's id and is hidden. UserUploadedName, added
 					// with the entity, remains the visible value.
 					var documentUploaded = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyGuid(documentEntity, nameof(ModelNames.LinkedDocumentsMetadata.UserUploaded));
-					documentUploaded.DisplayType = Model.ConfigurationPack.Model.DisplayType.DoNotShow;
+					documentUploaded.DisplayType = Model.ConfigurationPack.Model.DisplayType.None;
 
 					ServiceLocator.CPM.Model.AddProperty(documentUploaded);
 
@@ -2053,7 +2053,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
 				}
 			}
 
-			return UpgradeStatus.Successful;
+			return UpgradeStatus.Ok;
 		}
 
         /// <summary>
@@ -2107,16 +2107,16 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
 
                 try
                 {
-                    DeleteDocument("DefaultBorehole", Model.Documents.DocumentType.PickListSet);
+                    DeleteDocument("DefaultBorehole", Model.Documents.DocumentType.PointMarker);
                     ServiceLocator.SendFeedback(ValidationMessages.UpgradeResources.RemoveOldDefaultMapImageDocuments_1_18_0_X, i, configPacks.Count, 40);
 
-                    DeleteDocument("SelectedDefaultBorehole", Model.Documents.DocumentType.PickListSet);
+                    DeleteDocument("SelectedDefaultBorehole", Model.Documents.DocumentType.PointMarker);
                     ServiceLocator.SendFeedback(ValidationMessages.UpgradeResources.RemoveOldDefaultMapImageDocuments_1_18_0_X, i, configPacks.Count, 60);
 
-                    DeleteDocument("BoreholeSmall", Model.Documents.DocumentType.PickListSet);
+                    DeleteDocument("BoreholeSmall", Model.Documents.DocumentType.PointMarker);
                     ServiceLocator.SendFeedback(ValidationMessages.UpgradeResources.RemoveOldDefaultMapImageDocuments_1_18_0_X, i, configPacks.Count, 80);
 
-                    DeleteDocument("SelectedBoreholeSmall", Model.Documents.DocumentType.PickListSet);
+                    DeleteDocument("SelectedBoreholeSmall", Model.Documents.DocumentType.PointMarker);
                     ServiceLocator.SendFeedback(ValidationMessages.UpgradeResources.RemoveOldDefaultMapImageDocuments_1_18_0_X, i, configPacks.Count, 100);
                 }
                 catch (Exception e)
@@ -2141,8 +2141,8 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             ServiceLocator.SendFeedback(ValidationMessages.UpgradeResources.AddDefaultMapImageDocuments_1_18_0_X, configPackCount, progress, 50);
 
             //remove default point
-            DeleteDocument("DefaultPoint", Model.Documents.DocumentType.PickListSet);
-            DeleteDocument("SelectedDefaultPoint", Model.Documents.DocumentType.PickListSet);
+            DeleteDocument("DefaultPoint", Model.Documents.DocumentType.PointMarker);
+            DeleteDocument("SelectedDefaultPoint", Model.Documents.DocumentType.PointMarker);
 
             LoadDefaultMappingImages();
             LoadProjectPickListImages();
@@ -2155,7 +2155,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 configPackCount += 1;
 
                 ServiceLocator.SendFeedback(ValidationMessages.UpgradeResources.AddDefaultMapImageDocuments_1_18_0_X, configPackCount, progress, 50);
-                Project.ResourceReader.ReadResources(configPack.Id, null, new Model.Documents.DocumentType[] { Model.Documents.DocumentType.Image, Model.Documents.DocumentType.Vector });
+                Project.ResourceReader.ReadResources(configPack.Id, null, new Model.Documents.DocumentType[] { Model.Documents.DocumentType.template_images, Model.Documents.DocumentType.mapImagesSelected });
                 ServiceLocator.SendFeedback(ValidationMessages.UpgradeResources.AddDefaultMapImageDocuments_1_18_0_X, configPackCount, progress, 75);
 
                 ServiceLocator.SendFeedback(ValidationMessages.UpgradeResources.AddDefaultMapImageDocuments_1_18_0_X, configPackCount, progress, 100);
@@ -2301,19 +2301,19 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     }
                 }
 
-                ReplaceDocument("Borehole Log", Model.Documents.DocumentType.Report,
+                ReplaceDocument("Borehole Log", Model.Documents.DocumentType.boreholeLog_templates,
                 "Cydaria.HolebaseSI.StartupData.BoreholeLogTemplates.Boreholes.Borehole Log.xml", false, true);
-                ReplaceDocument("Combined Log", Model.Documents.DocumentType.Report,
+                ReplaceDocument("Combined Log", Model.Documents.DocumentType.boreholeLog_templates,
                 "Cydaria.HolebaseSI.StartupData.BoreholeLogTemplates.Boreholes.Combined Log.xml", false, true);
-                ReplaceDocument("CPT Geology Log", Model.Documents.DocumentType.Report,
+                ReplaceDocument("CPT Geology Log", Model.Documents.DocumentType.boreholeLog_templates,
                 "Cydaria.HolebaseSI.StartupData.BoreholeLogTemplates.Boreholes.CPT Geology Log.xml", false, true);
-                ReplaceDocument("CPT Pore Pressure Log", Model.Documents.DocumentType.Report,
+                ReplaceDocument("CPT Pore Pressure Log", Model.Documents.DocumentType.boreholeLog_templates,
                 "Cydaria.HolebaseSI.StartupData.BoreholeLogTemplates.Boreholes.CPT Pore Pressure Logg.xml", false, true);
-                ReplaceDocument("Dynamic Probe Log", Model.Documents.DocumentType.Report,
+                ReplaceDocument("Dynamic Probe Log", Model.Documents.DocumentType.boreholeLog_templates,
                 "Cydaria.HolebaseSI.StartupData.BoreholeLogTemplates.Boreholes.Dynamic Probe Log.xml", false, true);
-                ReplaceDocument("Rotary Core Log", Model.Documents.DocumentType.Report,
+                ReplaceDocument("Rotary Core Log", Model.Documents.DocumentType.boreholeLog_templates,
                 "Cydaria.HolebaseSI.StartupData.BoreholeLogTemplates.Boreholes.Rotary Core Log.xml", false, true);
-                ReplaceDocument("Trial Pit Log", Model.Documents.DocumentType.Report,
+                ReplaceDocument("Trial Pit Log", Model.Documents.DocumentType.boreholeLog_templates,
                 "Cydaria.HolebaseSI.StartupData.BoreholeLogTemplates.Boreholes.Trial Pit Log.xml", false, true);
 
             }
@@ -2404,7 +2404,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             // A null pick list is ignored.
             if (pl != null)
             {
-                Model.Documents.Document doc = ServiceLocator.Manager.Document.GetDocument(pl.Value, Model.Documents.DocumentType.Image);
+                Model.Documents.Document doc = ServiceLocator.Manager.Document.GetDocument(pl.Value, Model.Documents.DocumentType.mapImages);
 
                 //delete existing one if it exists
                 if (doc != null)
@@ -2416,7 +2416,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 doc = new Model.Documents.Document()
                 {
                     Name = pl.Value,
-                    Type = Model.Documents.DocumentType.Image,
+                    Type = Model.Documents.DocumentType.mapImages,
                 };
 
                 // The document is stamped with the current config pack before saving.
@@ -2439,13 +2439,13 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             Model.Documents.Document defaultPoint = new Model.Documents.Document()
             {
                 Name = "DefaultPoint",
-                Type = Model.Documents.DocumentType.PickListSet
+                Type = Model.Documents.DocumentType.PointMarker
             };
 
             Model.Documents.Document defaultSelectedPoint = new Model.Documents.Document()
             {
                 Name = "SelectedDefaultPoint",
-                Type = Model.Documents.DocumentType.PickListSet
+                Type = Model.Documents.DocumentType.PointMarker
             };
 
             ServiceLocator.Manager.Document.SaveDocumentAsync(defaultPoint, point).Wait();

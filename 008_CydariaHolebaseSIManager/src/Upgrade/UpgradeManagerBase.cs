@@ -174,11 +174,11 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             UpgradeStatus retVal = CheckAndUpgrade(false);
             // A non-admin user is reported only when an upgrade is actually pending and someone is
             // logged in. With no user, RequiresUpgrade is returned as is.
-            if (retVal == UpgradeStatus.RequiresUpgrade && ServiceLocator.Manager.Auth.CurrentUser != null)
+            if (retVal == UpgradeStatus.UpgradeRequired && ServiceLocator.Manager.Auth.CurrentUser != null)
             {
                 if (!ServiceLocator.Manager.Auth.CurrentUserIsSysAdmin())
                 {
-                    retVal = UpgradeStatus.NonSysAdmin;
+                    retVal = UpgradeStatus.IncorrectSecurityLevel;
                 }
             }
             return retVal;
@@ -193,7 +193,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
 
             }
             UpgradeInProgress = doUpgrade;
-            UpgradeStatus result = UpgradeStatus.Valid;
+            UpgradeStatus result = UpgradeStatus.Ok;
             Version codeVersionNum = ServiceLocator.VersionNumber;
             Version version = codeVersionNum;
             version = GetCurrentVersion();
@@ -212,28 +212,28 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 if (codeVersion.CompareTo(dbVersion) != 0)
                 {
                     Log.Error("Holebase version is out of date for this database. HB Version : " + codeVersionNum + ", DB Version : " + version);
-                    result = UpgradeStatus.VersionOutOfDate;
+                    result = UpgradeStatus.SoftwareOutOfDate;
                 }
             }
             else if (dbVersionNum < VersionNumberToLong(RejectLowerThanVerson))
             {
                 Log.Error("Database version is too old to upgrade. HB Version : " + codeVersionNum + ", DB Version : " + version);
-                result = UpgradeStatus.ForceRejectDBVersion;
+                result = UpgradeStatus.NoUpgradeAvalible;
             }
-            if (result == UpgradeStatus.Valid)
+            if (result == UpgradeStatus.Ok)
             {
                 DatabaseConnectionStatusDetails status = ServiceLocator.DirectSQLManager.TestConnection();
                 if (status.Status != DatabaseConnectionStatus.Connected)
                 {
                     Log.Error("Invalid DB connection : " + status.ToString());
-                    result = UpgradeStatus.InvalidDBConnection;
+                    result = UpgradeStatus.DatabaseInvalid;
                 }
             }
             // Scripts run only when the code is strictly newer than the database. With equal
             // versions nothing is executed, even if unrun scripts exist.
-            if (result == UpgradeStatus.Valid && _codeVersionNum > dbVersionNum)
+            if (result == UpgradeStatus.Ok && _codeVersionNum > dbVersionNum)
             {
-                if (result == UpgradeStatus.Valid)
+                if (result == UpgradeStatus.Ok)
                 {
                     Dictionary<string, ScriptDetails> scriptsToRun = GetPendingScripts();
                     if (scriptsToRun.Count > 0)
@@ -244,22 +244,22 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                         }
                         else
                         {
-                            result = UpgradeStatus.RequiresUpgrade;
+                            result = UpgradeStatus.UpgradeRequired;
                         }
                     }
                 }
 
-                if (result == UpgradeStatus.Valid)
+                if (result == UpgradeStatus.Ok)
                 {
                     result = VersionSpecificUpgrades(doUpgrade);
                 }
 
-                if (result == UpgradeStatus.Valid)
+                if (result == UpgradeStatus.Ok)
                 {
                     result = PostUpgradeTasks(doUpgrade);
                 }
 
-                if (doUpgrade && result == UpgradeStatus.Valid)
+                if (doUpgrade && result == UpgradeStatus.Ok)
                 {
                     SetNewVersion(ServiceLocator.VersionNumber.ToString());
                 }
@@ -269,7 +269,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             // In check mode, when no scripts, version-specific work or post-upgrade tasks are
             // pending, the stored version is moved up to the code version without an explicit
             // upgrade.
-            if (!doUpgrade && _codeVersionNum > dbVersionNum && result == UpgradeStatus.Valid)
+            if (!doUpgrade && _codeVersionNum > dbVersionNum && result == UpgradeStatus.Ok)
             {
                 SetNewVersion(codeVersionNum.ToString());
                 ServiceLocator.ServiceCache.ClearAll();

@@ -134,7 +134,7 @@ namespace Cydaria.HolebaseSI.Manager.XYZ
 
                     // Pick lists are returned as text for these columns, overriding the Value
                     // setting on the criteria.
-                    if (apd.PropertyDefinition.DisplayType == DisplayType.LIST)
+                    if (apd.PropertyDefinition.DisplayType == DisplayType.PickList)
                     {
                         mvg.TreatPickListAs = TreatPickListAs.Text;
                     }

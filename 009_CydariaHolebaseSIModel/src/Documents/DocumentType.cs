@@ -41,6 +41,10 @@ namespace Cydaria.HolebaseSI.Model.Documents
         webApiImportPreparationResults,
         webApiImportValidationResults,
         webApiImportPreparationData,
-        usernamePassword
+        usernamePassword,
+        PointMarker,
+        ModelXMLFile,
+        UISchemaXMLFile,
+        Parameter
     }
 }

@@ -240,7 +240,7 @@ namespace Cydaria.HolebaseSI.Manager.Scheduling.ChemTest
 
             // Only the first credentials document linked to the current user is used;
             // CurrentUserId.Value throws if nobody is signed in.
-            var docs = ServiceLocator.Manager.Document.GetDocuments("AuthUser", ServiceLocator.Manager.Auth.CurrentUserId.Value, DocumentType.ChemTestCredentials);
+            var docs = ServiceLocator.Manager.Document.GetDocuments("AuthUser", ServiceLocator.Manager.Auth.CurrentUserId.Value, DocumentType.usernamePassword);
 
             if (docs.Length > 0)
             {
@@ -324,10 +324,10 @@ namespace Cydaria.HolebaseSI.Manager.Scheduling.ChemTest
 
             var credentials = new ChemTestCredentials { Username = encryptedUsername, Password = encryptedPassword };
 
-            var docs = ServiceLocator.Manager.Document.GetDocuments("AuthUser", ServiceLocator.Manager.Auth.CurrentUserId.Value, DocumentType.ChemTestCredentials);
+            var docs = ServiceLocator.Manager.Document.GetDocuments("AuthUser", ServiceLocator.Manager.Auth.CurrentUserId.Value, DocumentType.usernamePassword);
             // A user who already has a credentials document has it overwritten; otherwise a new
             // one is named after the user id.
-            Document credentialsDocument = docs.Length > 0 ? docs[0] : new Document() { Type = DocumentType.ChemTestCredentials, Name = $"Chemtest_credentials_{ServiceLocator.Manager.Auth.CurrentUserId.Value}" };
+            Document credentialsDocument = docs.Length > 0 ? docs[0] : new Document() { Type = DocumentType.usernamePassword, Name = $"Chemtest_credentials_{ServiceLocator.Manager.Auth.CurrentUserId.Value}" };
 
             await ServiceLocator.Manager.Document.SaveDocumentAsync(credentialsDocument, JsonConvert.SerializeObject(credentials));
 

@@ -197,7 +197,7 @@ namespace Cydaria.HolebaseSI.Manager.TaskService.Processors
 
                 document = new Document
                 {
-                    Type = DocumentType.Export,
+                    Type = DocumentType.webApiGenerated,
                     Name = name,
                     Description = "Test",
                     FileName = "export.zip",

@@ -621,7 +621,7 @@ namespace Cydaria.HolebaseSI.Manager.TaskService.Processors
             byte[] serialised = ServiceLocator.Manager.Tasks.Serialise(@object);
             Document document = new Document
             {
-                Type = DocumentType.Image,
+                Type = DocumentType.webApiImportPreparationResults,
                 Name = name,
                 Description = description,
                 FileName = filename,

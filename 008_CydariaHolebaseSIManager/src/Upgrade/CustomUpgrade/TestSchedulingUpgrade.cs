@@ -34,7 +34,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade
             eDef.KeyId = new Guid("97943ec7-b4de-42c3-bc38-0d365c89976f");
 
             PropertyDefinition name = PropertyDefinition.NewPropertyString(eDef, ModelNames.Laboratory.NAME, 255,
-                DisplayType.Textbox, "Laboratory Name");
+                DisplayType.ShortText, "Laboratory Name");
             // The laboratory name is the key column and cannot be null. FinalStage matches
             // archived IssuedTo text against this column to find a laboratory.
             name.IsKeyColumn = true;
@@ -42,19 +42,19 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade
             name.Order = 1;
             name.IsNullable = false;
             name.KeyId = new Guid("11a74f47-c750-423b-8117-d6e3f020d396");
-            PropertyDefinition address = PropertyDefinition.NewPropertyString(eDef, "Address", 255, DisplayType.MultilineTextbox, null);
+            PropertyDefinition address = PropertyDefinition.NewPropertyString(eDef, "Address", 255, DisplayType.LongText, null);
             address.Order = 2;
             name.KeyId = new Guid("24766d6e-a758-4bf5-9338-31f65ad99abd");
-            PropertyDefinition phone = PropertyDefinition.NewPropertyString(eDef, "Telephone", 255, DisplayType.Textbox, null);
+            PropertyDefinition phone = PropertyDefinition.NewPropertyString(eDef, "Telephone", 255, DisplayType.ShortText, null);
             phone.Order = 3;
             name.KeyId = new Guid("0eaea692-688e-4866-bdf1-047a43e03a69");
-            PropertyDefinition email = PropertyDefinition.NewPropertyString(eDef, "Email", 255, DisplayType.Textbox, null);
+            PropertyDefinition email = PropertyDefinition.NewPropertyString(eDef, "Email", 255, DisplayType.ShortText, null);
             email.Order = 4;
             name.KeyId = new Guid("2b3cb11b-a1fc-46e4-b19f-5dfef4c0669b");
-            PropertyDefinition mamgerName = PropertyDefinition.NewPropertyString(eDef, "LabManagerName", 255, DisplayType.Textbox, "Lab Manager Name");
+            PropertyDefinition mamgerName = PropertyDefinition.NewPropertyString(eDef, "LabManagerName", 255, DisplayType.ShortText, "Lab Manager Name");
             mamgerName.Order = 5;
             name.KeyId = new Guid("54cde3e0-6aeb-48b1-b6ed-0fe6481adf51");
-            PropertyDefinition accreditation = PropertyDefinition.NewPropertyString(eDef, "Accreditation", 255, DisplayType.Textbox, null);
+            PropertyDefinition accreditation = PropertyDefinition.NewPropertyString(eDef, "Accreditation", 255, DisplayType.ShortText, null);
             accreditation.Order = 6;
             name.KeyId = new Guid("39850c29-57e0-481a-97f8-a7b9e89ff910");
 
@@ -83,19 +83,19 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade
 
             EntityDefinition ttDef = new EntityDefinition(ModelNames.TestType.EntityName, "Test Type");
             ttDef.KeyId = new Guid("291e85b3-a444-42d0-8b5e-262f4fca1adb");
-            PropertyDefinition ttName = PropertyDefinition.NewPropertyString(ttDef, ModelNames.TestType.NAME, 255, DisplayType.Textbox, "Test Name");
+            PropertyDefinition ttName = PropertyDefinition.NewPropertyString(ttDef, ModelNames.TestType.NAME, 255, DisplayType.ShortText, "Test Name");
             ttName.Order = 1;
             ttName.IsKeyColumn = true;
             ttName.IsNullable = false;
             ttName.KeyId = new Guid("bd5fa912-0e74-4dc1-9e97-b6857ed70667");
 
-            PropertyDefinition code = PropertyDefinition.NewPropertyString(ttDef, ModelNames.TestType.CODE, 255, DisplayType.Textbox, "Test Code");
+            PropertyDefinition code = PropertyDefinition.NewPropertyString(ttDef, ModelNames.TestType.CODE, 255, DisplayType.ShortText, "Test Code");
             code.Order = 2;
             code.KeyId = new Guid("4abc703c-f67e-4216-a52b-b5b82d50276e");
-            PropertyDefinition description = PropertyDefinition.NewPropertyString(ttDef, ModelNames.TestType.DESCRIPTION, 255, DisplayType.Textbox, null);
+            PropertyDefinition description = PropertyDefinition.NewPropertyString(ttDef, ModelNames.TestType.DESCRIPTION, 255, DisplayType.ShortText, null);
             description.Order = 3;
             description.KeyId = new Guid("09cad080-5ffd-44de-a0bc-1321c39b46bd");
-            PropertyDefinition instructions = PropertyDefinition.NewPropertyString(ttDef, "TestInstructions", 255, DisplayType.MultilineTextbox, "Test Instructions");
+            PropertyDefinition instructions = PropertyDefinition.NewPropertyString(ttDef, "TestInstructions", 255, DisplayType.LongText, "Test Instructions");
             instructions.Order = 4;
             instructions.KeyId = new Guid("5dcaace0-0995-43b0-8b9e-0abff23ccebf");
             // The category is a pick list property, and its values come from the group defined

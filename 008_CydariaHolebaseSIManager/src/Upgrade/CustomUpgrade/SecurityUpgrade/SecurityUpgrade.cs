@@ -229,17 +229,17 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade.SecurityUpgrade
         {
             EntityDefinition entityDefinition = new EntityDefinition("AuthUser", "Users");
 
-            PropertyDefinition emailProp = PropertyDefinition.NewPropertyString(entityDefinition, EMAIL_DISPLAY_TEXT, 255, DisplayType.File, EMAIL_DISPLAY_TEXT);
+            PropertyDefinition emailProp = PropertyDefinition.NewPropertyString(entityDefinition, EMAIL_DISPLAY_TEXT, 255, DisplayType.ShortText, EMAIL_DISPLAY_TEXT);
             PropertyDefinition expiryDateProp = PropertyDefinition.NewPropertyDateTime(entityDefinition, "ExpiryDate", DisplayType.Date);
-            PropertyDefinition firstNameProp = PropertyDefinition.NewPropertyString(entityDefinition, "FirstName", 255, DisplayType.File, FIRST_NAME_DISPLAY_TEXT);
+            PropertyDefinition firstNameProp = PropertyDefinition.NewPropertyString(entityDefinition, "FirstName", 255, DisplayType.ShortText, FIRST_NAME_DISPLAY_TEXT);
             PropertyDefinition isActiveProp = PropertyDefinition.NewPropertyBoolean(entityDefinition, "IsActive");
             PropertyDefinition isExternalProp = PropertyDefinition.NewPropertyBoolean(entityDefinition, "IsExternal");
-            PropertyDefinition landlinePhoneProp = PropertyDefinition.NewPropertyString(entityDefinition, "LandlineNumber", 255, DisplayType.File, LANDLINE_NUMBER_DISPLAY_TEXT);
-            PropertyDefinition mobilePhoneProp = PropertyDefinition.NewPropertyString(entityDefinition, "MobileNumber", 255, DisplayType.File, MOBILE_NUMBER_DISPLAY_TEXT);
+            PropertyDefinition landlinePhoneProp = PropertyDefinition.NewPropertyString(entityDefinition, "LandlineNumber", 255, DisplayType.ShortText, LANDLINE_NUMBER_DISPLAY_TEXT);
+            PropertyDefinition mobilePhoneProp = PropertyDefinition.NewPropertyString(entityDefinition, "MobileNumber", 255, DisplayType.ShortText, MOBILE_NUMBER_DISPLAY_TEXT);
             PropertyDefinition passwordHashProp = PropertyDefinition.NewPropertyString(entityDefinition, PASSWORD_DISPLAY_TEXT, 255, DisplayType.Password, PASSWORD_DISPLAY_TEXT);
-            PropertyDefinition lastNameProp = PropertyDefinition.NewPropertyString(entityDefinition, SURNAME_DISPLAY_TEXT, 255, DisplayType.File, SURNAME_DISPLAY_TEXT);
+            PropertyDefinition lastNameProp = PropertyDefinition.NewPropertyString(entityDefinition, SURNAME_DISPLAY_TEXT, 255, DisplayType.ShortText, SURNAME_DISPLAY_TEXT);
             PropertyDefinition titleIdProp = PropertyDefinition.NewPropertyPickList(entityDefinition, "uui_Title");
-            PropertyDefinition usernameProp = PropertyDefinition.NewPropertyString(entityDefinition, USERNAME_DISPLAY_TEXT, 255, DisplayType.File, USERNAME_DISPLAY_TEXT);
+            PropertyDefinition usernameProp = PropertyDefinition.NewPropertyString(entityDefinition, USERNAME_DISPLAY_TEXT, 255, DisplayType.ShortText, USERNAME_DISPLAY_TEXT);
 
             // System Properties
             PropertyDefinition isSysAdmin = PropertyDefinition.NewPropertyBoolean(entityDefinition, "IsSysAdmin");
@@ -256,13 +256,13 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade.SecurityUpgrade
             latitude.IsSystemProperty = true;
             PropertyDefinition longitude = PropertyDefinition.NewPropertyDecimal(entityDefinition, "Longitude", 19, 10);
             longitude.IsSystemProperty = true;
-            PropertyDefinition atMisUsername = PropertyDefinition.NewPropertyString(entityDefinition, "AtMisUsername", 255, DisplayType.Web);
+            PropertyDefinition atMisUsername = PropertyDefinition.NewPropertyString(entityDefinition, "AtMisUsername", 255, DisplayType.ShortText);
             atMisUsername.IsSystemProperty = true;
-            PropertyDefinition atMisPassword = PropertyDefinition.NewPropertyString(entityDefinition, "AtMisPassword", 255, DisplayType.Web);
+            PropertyDefinition atMisPassword = PropertyDefinition.NewPropertyString(entityDefinition, "AtMisPassword", 255, DisplayType.ShortText);
             atMisPassword.IsSystemProperty = true;
-            PropertyDefinition plogUsername = PropertyDefinition.NewPropertyString(entityDefinition, "PLogUsername", 255, DisplayType.Web);
+            PropertyDefinition plogUsername = PropertyDefinition.NewPropertyString(entityDefinition, "PLogUsername", 255, DisplayType.ShortText);
             plogUsername.IsSystemProperty = true;
-            PropertyDefinition plogPassword = PropertyDefinition.NewPropertyString(entityDefinition, "PLogPassword", 255, DisplayType.Web);
+            PropertyDefinition plogPassword = PropertyDefinition.NewPropertyString(entityDefinition, "PLogPassword", 255, DisplayType.ShortText);
             plogPassword.IsSystemProperty = true;
 
             // Others
