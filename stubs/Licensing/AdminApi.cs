@@ -6,6 +6,8 @@ namespace SafeNet.Sentinel
     {
         OK = 0,
         LicenseManagerNotFound = 7,
+        CallFailed,
+        NoRecordFound,
     }
 
     public class AdminApi

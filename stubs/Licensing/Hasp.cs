@@ -9,6 +9,14 @@ namespace Aladdin.HASP
     {
         StatusOk = 0,
         LicenseManagerNotFound = 33,
+        LocalCommunicationError,
+        LicenseInvalid,
+        InvalidVendorCode,
+        InsufficientMemory,
+        NoUsersAvailable,
+        TooManySessions,
+        LicenseInUse,
+        LicenseExpired,
     }
 
     public class HaspFeature

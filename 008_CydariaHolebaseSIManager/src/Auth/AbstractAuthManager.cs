@@ -324,7 +324,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             var filterProp = ServiceLocator.CPM.Model.GetProperty(authUserGroupEntity, ModelNames.GetPropertyName<AuthUserGroup>(x => x.uui_Project));
             // The filter is on the user-group link while the search is on users. IsDistinct
             // collapses users linked to the project more than once.
-            searchDef.FilterGroup.Filters.Add(new Filter(filterProp, Operator.Equal, projectId));
+            searchDef.FilterGroup.Filters.Add(new Filter(filterProp, Operator.Equals, projectId));
 
             searchDef.FilterGroup.FilterGroups.Add(this.GetActiveUsersFilterGroup());
             searchDef.FilterGroup.FilterGroups.Add(this.GetNonExpiredUsersFilterGroup());
@@ -345,7 +345,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             var searchDef = new SearchDefinition(authUserGroupEntity);
 
             var filterProp = ServiceLocator.CPM.Model.GetProperty(authUserGroupEntity, ModelNames.GetPropertyName<AuthUserGroup>(x => x.uui_Project));
-            searchDef.FilterGroup.Filters.Add(new Filter(filterProp, Operator.Equal, projectId));
+            searchDef.FilterGroup.Filters.Add(new Filter(filterProp, Operator.Equals, projectId));
             searchDef.FilterGroup.FilterGroups.Add(this.GetActiveUsersFilterGroup());
             searchDef.FilterGroup.FilterGroups.Add(this.GetNonExpiredUsersFilterGroup());
             // Sys admins are left out, along with inactive and expired users. GetUserIDsForProject
@@ -364,7 +364,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             var filterProp = ServiceLocator.CPM.Model.GetProperty(authGroupEntity, ModelNames.GetPropertyName<AuthGroup>(x => x.IsSystemLevel));
             // The search is on links, filtered by the linked group's system-level flag. IsDistinct
             // removes repeats from that join.
-            searchDef.FilterGroup.Filters.Add(new Filter(filterProp, Operator.Equal, true));
+            searchDef.FilterGroup.Filters.Add(new Filter(filterProp, Operator.Equals, true));
             searchDef.FilterGroup.FilterGroups.Add(this.GetActiveUsersFilterGroup());
             searchDef.FilterGroup.FilterGroups.Add(this.GetNonExpiredUsersFilterGroup());
             var criteria = new Criteria(searchDef)
@@ -390,12 +390,12 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             var userFilterProp = ServiceLocator.CPM.Model.GetProperty(
                 authUserGroupEntity,
                 ModelNames.GetPropertyName<AuthUserGroup>(x => x.uui_AuthUser));
-            searchDef.FilterGroup.Filters.Add(new Filter(userFilterProp, Operator.Equal, userId));
+            searchDef.FilterGroup.Filters.Add(new Filter(userFilterProp, Operator.Equals, userId));
 
             var authGroupEntity = ServiceLocator.CPM.Model.GetEntity(typeof(AuthGroup).Name);
 
             var isSysLevelFilterProp = ServiceLocator.CPM.Model.GetProperty(authGroupEntity, ModelNames.GetPropertyName<AuthGroup>(x => x.IsSystemLevel));
-            searchDef.FilterGroup.Filters.Add(new Filter(isSysLevelFilterProp, Operator.Equal, isSystemLevel));
+            searchDef.FilterGroup.Filters.Add(new Filter(isSysLevelFilterProp, Operator.Equals, isSystemLevel));
             var criteria = new Criteria(searchDef)
             {
                 IsDistinct = true
@@ -418,12 +418,12 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             var userFilterProp = ServiceLocator.CPM.Model.GetProperty(
                 authUserGroupEntity,
                 ModelNames.GetPropertyName<AuthUserGroup>(x => x.uui_AuthUser));
-            searchDef.FilterGroup.Filters.Add(new Filter(userFilterProp, Operator.Equal, userId));
+            searchDef.FilterGroup.Filters.Add(new Filter(userFilterProp, Operator.Equals, userId));
 
             var projectFilterProp = ServiceLocator.CPM.Model.GetProperty(
     authUserGroupEntity,
     ModelNames.GetPropertyName<AuthUserGroup>(x => x.uui_Project));
-            searchDef.FilterGroup.Filters.Add(new Filter(projectFilterProp, Operator.Equal, projectId));
+            searchDef.FilterGroup.Filters.Add(new Filter(projectFilterProp, Operator.Equals, projectId));
 
             var criteria = new Criteria(searchDef);
             var userSecurityGroupFieldProp = ServiceLocator.CPM.Model.GetProperty(authUserGroupEntity, ModelNames.GetPropertyName<AuthUserGroup>(x => x.uui_AuthGroup));
@@ -522,7 +522,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             }
 
             var authUserProperty = ServiceLocator.CPM.Model.GetProperty(typeof(ViewProjectUser).Name, ModelNames.GetPropertyName<ViewProjectUser>(x => x.uui_User));
-            projectSearchDef.FilterGroup.Filters.Add(new Filter(authUserProperty, Operator.Equal, userId));
+            projectSearchDef.FilterGroup.Filters.Add(new Filter(authUserProperty, Operator.Equals, userId));
 
             criteria.IsDistinct = true;
 
@@ -588,7 +588,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
         /// <returns>The web service user</returns>
         public async Task<SDKUserResult> GetWebUserDetailsAsync(string username, bool windowsAuthentication, Cydaria.HolebaseSI.Model.SystemConfiguration.DatabaseConnectionWeb connection)
         {
-            var status = LoginStatus.Success;
+            var status = LoginStatus.LoginSuccess;
 
             Cydaria.HoleBASESI.Web.SDK.OAuth.AccessCredentials accessCredentials = ServiceLocator.Manager.Token.GetToken(username, connection);
 
@@ -598,7 +598,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             {
                 // Windows authentication isn't offered over a web connection. The token is still
                 // fetched above, but it isn't used on this path.
-                status = LoginStatus.AuthenticationNotAllowed;
+                status = LoginStatus.ActiveDirectoryNotAvailableCloud;
             }
             else
             {
@@ -606,7 +606,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
                 {
                     if (accessCredentials == null)
                     {
-                        status = LoginStatus.Unauthorized;
+                        status = LoginStatus.NoTokenAvalible;
                     }
                     else
                     {
@@ -638,7 +638,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
                         // token is kept.
                         if (sdkUser == null)
                         {
-                            status = LoginStatus.InvalidLogin;
+                            status = LoginStatus.IncorrectUsernameOrPassword;
                         }
                     }
                 }
@@ -647,12 +647,12 @@ namespace Cydaria.HolebaseSI.Manager.Auth
                     if (httpException.httpStatusCode == System.Net.HttpStatusCode.Unauthorized)
                     {
                         Log.Error("User unauthorized", httpException);
-                        status = LoginStatus.InvalidLogin;
+                        status = LoginStatus.IncorrectUsernameOrPassword;
                     }
                     else
                     {
                         Log.Error("Error retriveing user details", httpException);
-                        status = LoginStatus.ServerError;
+                        status = LoginStatus.WebAPIError;
                     }
                     // On any failure the stored token is deleted, so the next attempt asks for a
                     // fresh one.
@@ -661,7 +661,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
                 catch (Exception ex)
                 {
                     Log.Error("Error retriveing user details", ex);
-                    status = LoginStatus.ServerError;
+                    status = LoginStatus.WebAPIError;
                     ServiceLocator.Manager.Token.DeleteToken(username, connection);
                 }
             }
@@ -676,7 +676,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
         {
             var result = await GetWebUserDetailsAsync(username, windowsAuthentication, connection);
             var loginStatus = result.Status;
-            if (loginStatus == LoginStatus.Success)
+            if (loginStatus == LoginStatus.LoginSuccess)
             {
                 // The local user is looked up by the id of the web user, so both sides must share
                 // user ids.
@@ -685,12 +685,12 @@ namespace Cydaria.HolebaseSI.Manager.Auth
 
                 if (!this.UserIsActive(user))
                 {
-                    return LoginStatus.Inactive;
+                    return LoginStatus.LoginIsInactive;
                 }
 
                 if (!this.UserIsCurrent(user))
                 {
-                    return LoginStatus.Expired;
+                    return LoginStatus.LoginHasExpired;
                 }
 
                 // The current user is set, cached and announced only when every check passes.
@@ -720,7 +720,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             else
             {
                 var encryptedPassword = CryptoManager.EncryptUsersPassword(username, password);
-                var status = LoginStatus.InvalidLogin;
+                var status = LoginStatus.IncorrectUsernameOrPassword;
                 var sqlCriteria = SQLCriteria.ForEntity(Cydaria.HolebaseSI.Manager.Persistance.ModelNames.Auth.AuthUser.Alias, "u");
 
                 var passwordMatch = false;
@@ -753,7 +753,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
                     catch (Exception ex)
                     {
                         Log.Warning("Active Directory has encounted a problem", ex);
-                        return LoginStatus.ActiveDirectoryEncounteredProblem;
+                        return LoginStatus.ActiveDirectoryNotAvailable;
                     }
                 }
                 else
@@ -789,40 +789,40 @@ namespace Cydaria.HolebaseSI.Manager.Auth
                     // last branch signs the user in.
                     if (!this.UserIsActive(user))
                     {
-                        status = LoginStatus.Inactive;
+                        status = LoginStatus.LoginIsInactive;
                     }
                     else if (!this.UserIsCurrent(user))
                     {
-                        status = LoginStatus.Expired;
+                        status = LoginStatus.LoginHasExpired;
                     }
                     else if (isActiveDirectory && (!passwordMatch))
                     {
                         user.Set<bool?>("IsActive", false);
-                        status = LoginStatus.ActiveDirectoryDeact;
+                        status = LoginStatus.ActiveDirectoryUserInactive;
                     }
                     else if (isActiveDirectory && (windowsAuthentication == false))
                     {
-                        status = LoginStatus.WindowsAuthenticationNotAllowed;
+                        status = LoginStatus.NotActiveDirectoryUser;
                     }
                     else if (!isActiveDirectory && windowsAuthentication)
                     {
-                        status = LoginStatus.PasswordAuthenticationNotAllowed;
+                        status = LoginStatus.NotStandardUser;
                     }
                     else if (isActiveDirectory && hasPasswordAndSecurityGroups && !activeDirectoryMatch)
                     {
-                        status = LoginStatus.ActiveDirectoryGroupMismatch;
+                        status = LoginStatus.ActiveDirectoryGroupNotFound;
                     }
                     else
                     {
                         this._currentUserId = user.Id;
                         this._userCache[user.Id] = new Model.Auth.UserDetails(user);
                         ServiceLocator.Events.RaiseUserChanged();
-                        status = LoginStatus.Success;
+                        status = LoginStatus.LoginSuccess;
                     }
                 }
                 else if ((user == null) && isActiveDirectory)
                 {
-                    status = LoginStatus.UserNotFound;
+                    status = LoginStatus.ActiveDirectoryUserNotFound;
                 }
 
                 return status;
@@ -937,7 +937,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             var searchDef = new SearchDefinition(authUserEntity);
 
             var sysAdminProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.Auth.AuthUser.IsSysAdmin);
-            searchDef.FilterGroup.Filters.Add(new Cydaria.HolebaseSI.Model.Common.Searching.Filter(sysAdminProp, Operator.Equal, true));
+            searchDef.FilterGroup.Filters.Add(new Cydaria.HolebaseSI.Model.Common.Searching.Filter(sysAdminProp, Operator.Equals, true));
             // Only active, unexpired admins are listed. The last-admin guard in
             // UpdateSysAdminFieldForUsers counts all non-deleted admins.
             searchDef.FilterGroup.FilterGroups.Add(this.GetActiveUsersFilterGroup());
@@ -959,7 +959,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             var authGroupEntity = ServiceLocator.CPM.Model.GetEntity(typeof(AuthGroup).Name);
             var filterProp = ServiceLocator.CPM.Model.GetProperty(authGroupEntity, ModelNames.GetPropertyName<AuthGroup>(x => x.IsSystemLevel));
 
-            return new Filter(filterProp, Operator.Equal, isSystemLevel);
+            return new Filter(filterProp, Operator.Equals, isSystemLevel);
         }
 
         public FilterGroup GetActiveUsersFilterGroup()
@@ -971,8 +971,8 @@ namespace Cydaria.HolebaseSI.Manager.Auth
                 Or = true, // Allow users with a null or true active flag
                 Filters = 
                 {
-                    new Filter(isActiveProp, Operator.Equal, null),
-                    new Filter(isActiveProp, Operator.Equal, true),
+                    new Filter(isActiveProp, Operator.Equals, null),
+                    new Filter(isActiveProp, Operator.Equals, true),
                 }
             };
         }
@@ -989,7 +989,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
                 Or = true, // Allow users with a null expiry or not expired
                 Filters = 
                 {
-                    new Filter(expiryDateProp, Operator.Equal, null),
+                    new Filter(expiryDateProp, Operator.Equals, null),
                     new Filter(expiryDateProp, Operator.GreaterThan, todaysDate),
                 }
             };
@@ -1004,8 +1004,8 @@ namespace Cydaria.HolebaseSI.Manager.Auth
                 Or = true, // Allow users with a null or False sysAdmin type 
                 Filters = 
                 {
-                    new Filter(sysAdmintypeProp, Operator.Equal, null),
-                    new Filter(sysAdmintypeProp, Operator.Equal, false),
+                    new Filter(sysAdmintypeProp, Operator.Equals, null),
+                    new Filter(sysAdmintypeProp, Operator.Equals, false),
                 }
             };
         }
@@ -1500,7 +1500,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             // count is run only on this branch.
             if (!setToSysAdmin)
             {
-                numSysAdminUsersQuery.Parameters["@delete"] = SysAction.Delete.ToString();
+                numSysAdminUsersQuery.Parameters["@delete"] = SysAction.delete.ToString();
 
                 var numSysAdminUsers = Convert.ToInt32(ServiceLocator.DirectSQLManager.ExecuteScalar(numSysAdminUsersQuery));
                 // The count covers every non-deleted row with the admin flag set, and it is

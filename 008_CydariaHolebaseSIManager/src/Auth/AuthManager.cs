@@ -211,9 +211,9 @@ namespace Cydaria.HolebaseSI.Manager.Auth
 
 			var searchDef = new SearchDefinition(entity);
 			var projPropDef = ServiceLocator.CPM.Model.GetProperty(entity, ModelNames.GetPropertyName<AuthUserGroup>(x => x.uui_Project));
-			searchDef.FilterGroup.Filters.Add(new Filter(projPropDef, Operator.Equal, projectId));
+			searchDef.FilterGroup.Filters.Add(new Filter(projPropDef, Operator.Equals, projectId));
 			var userPropDef = ServiceLocator.CPM.Model.GetProperty(entity, ModelNames.GetPropertyName<AuthUserGroup>(x => x.uui_AuthUser));
-			searchDef.FilterGroup.Filters.Add(new Filter(userPropDef, Operator.Equal, userId));
+			searchDef.FilterGroup.Filters.Add(new Filter(userPropDef, Operator.Equals, userId));
 			var criteria = new Criteria(searchDef);
 			// Both filters sit in the same filter group, so a row must match both the project and
 			// the user.

@@ -34,14 +34,14 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             {
                 switch (ServiceLocator.ProductCode)
                 {
-                    case Model.License.ProductCode.HOLEBASE_SI_CORE:
-                    case Model.License.ProductCode.HOLEBASE_SI_OFFLINE:
+                    case Model.License.ProductCode.PROFESSIONAL:
+                    case Model.License.ProductCode.STANDARD:
                         return CLIENTID_HBSI;
-                    case Model.License.ProductCode.EXCEL_REPORTING:
+                    case Model.License.ProductCode.EXCEL_EXTENSION:
                         return CLIENTID_EXCEL;
                     case Model.License.ProductCode.STUDIO:
                         return CLIENTID_STUDIO;
-                    case Model.License.ProductCode.HOLEBASE_CIVIL:
+                    case Model.License.ProductCode.CIVIL3D_EXTENSION:
                         return CLIENTID_CIVIL;
                     default:
                         throw new AuthException("Unknown product code : " + ServiceLocator.ProductCode);

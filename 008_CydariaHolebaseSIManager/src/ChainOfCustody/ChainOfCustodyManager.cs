@@ -290,7 +290,7 @@ namespace Cydaria.HolebaseSI.Manager.ChainOfCustody
             PropertyDefinition property = ServiceLocator.CPM.Model.GetProperty("ChainOfCustody", "COCReference");
 
             search.FilterGroup = new FilterGroup();
-            search.FilterGroup.Filters.Add(new Filter(property, Operator.Exact, details.Reference));
+            search.FilterGroup.Filters.Add(new Filter(property, Operator.Equals, details.Reference));
 
             // The mapping is looked up by this exact name; if it is absent, a
             // ChainOfCustodyException is thrown, which also logs the error.
@@ -316,7 +316,7 @@ namespace Cydaria.HolebaseSI.Manager.ChainOfCustody
             PropertyDefinition property = ServiceLocator.CPM.Model.GetProperty("ChainOfCustody", "COCReference");
 
             search.FilterGroup = new FilterGroup();
-            search.FilterGroup.Filters.Add(new Filter(property, Operator.Exact, details.Reference));
+            search.FilterGroup.Filters.Add(new Filter(property, Operator.Equals, details.Reference));
 
             return search;
         }

@@ -2082,7 +2082,7 @@ ORDER BY    D.Name";
             var criteria = DetachedCriteria.ForEntityName(typeof(Document).Name);
             criteria.Add(Restrictions.Eq("Extension", extension));
             criteria.Add(Restrictions.Eq("Type", DocumentType.objectAttachedDoc));
-            criteria.Add(Restrictions.Not(Restrictions.Eq("sysAction", SysAction.Delete)));
+            criteria.Add(Restrictions.Not(Restrictions.Eq("sysAction", SysAction.delete)));
             return ServiceLocator.Persistance.Count<Document>(criteria);
         }
 
@@ -2093,7 +2093,7 @@ ORDER BY    D.Name";
         public void RemoveExtension(Guid extensionId)
         {
             DocumentExtension ext = GetExtension(extensionId);
-            ext.sysAction = SysAction.Delete;
+            ext.sysAction = SysAction.delete;
 
             ServiceLocator.Persistance.Delete(ext);
         }

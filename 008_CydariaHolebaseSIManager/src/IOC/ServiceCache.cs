@@ -169,7 +169,7 @@ namespace Cydaria.HolebaseSI.Manager.IOC
 
         public void Persist(HashSet<string> typesToPersist)
         {
-            if (ServiceLocator.ProductCode != ProductCode.CloudHBXW && ServiceLocator.ProductCode != ProductCode.Runtime)
+            if (ServiceLocator.ProductCode != ProductCode.WEB_API && ServiceLocator.ProductCode != ProductCode.Runtime)
             {
                 TaskScheduler scheduler = TaskScheduler.Default;
 
@@ -406,7 +406,7 @@ namespace Cydaria.HolebaseSI.Manager.IOC
         private Cache GetFromDatabase(Guid key, string type)
         {
             Cache cache = null;
-            if (ServiceLocator.ProductCode != ProductCode.CloudHBXW && ServiceLocator.ProductCode != ProductCode.Runtime)
+            if (ServiceLocator.ProductCode != ProductCode.WEB_API && ServiceLocator.ProductCode != ProductCode.Runtime)
             {
                 using (HBSQLTransaction t = new HBSQLTransaction(HBSQLTransaction.DBType.Main))
                 {
@@ -555,7 +555,7 @@ namespace Cydaria.HolebaseSI.Manager.IOC
 
         private bool CheckProductCodeForBackgroundCheck()
         {
-            return ServiceLocator.ProductCode != ProductCode.CloudHBXW && ServiceLocator.ProductCode != ProductCode.Runtime
+            return ServiceLocator.ProductCode != ProductCode.WEB_API && ServiceLocator.ProductCode != ProductCode.Runtime
                 && ServiceLocator.ProductCode != ProductCode.HSR  && ServiceLocator.ProductCode !=  ProductCode.HBC
                 && ServiceLocator.ProductCode !=  ProductCode.HBCD;
         }
@@ -618,7 +618,7 @@ namespace Cydaria.HolebaseSI.Manager.IOC
 
         public async Task<bool> LoadFromWebAPIAsync()
         {
-            if(ServiceLocator.ProductCode != ProductCode.CloudHBXW)
+            if(ServiceLocator.ProductCode != ProductCode.WEB_API)
             {
                 var webApiURL = ServiceLocator.GlobalConfiguration.GetConfiguration("CLOUD_API_URL");
 
@@ -659,7 +659,7 @@ namespace Cydaria.HolebaseSI.Manager.IOC
         public bool LoadFromWebAPI<T>()
         {
             var webApiURL = ServiceLocator.GlobalConfiguration.GetConfiguration("CLOUD_API_URL");
-            if (ServiceLocator.ProductCode != ProductCode.CloudHBXW)
+            if (ServiceLocator.ProductCode != ProductCode.WEB_API)
             {
                 var objectType = typeof(T).Name;
                 var url = GetLoadFromWebAPIUrl(objectType);

@@ -74,7 +74,7 @@ namespace Cydaria.HolebaseSI.Manager.IOC
         private static string _directory = null;
         private static int _totalStartupStages = 9;
         private static object _startUpData = null;
-        private static ProductCode _productCode = ProductCode.HoleBASESI;
+        private static ProductCode _productCode = ProductCode.PROFESSIONAL;
         private static bool _isSteamPowerred = false;
         private static Version _versionNumber = null;
         private static Version _coreVersionNumber = null;
@@ -322,21 +322,21 @@ namespace Cydaria.HolebaseSI.Manager.IOC
                     // absent, and the callers that use GetType() on the result then fail.
                     switch (ProductCode)
                     {
-                        case ProductCode.Modules:
-                        case ProductCode.CAD:
+                        case ProductCode.GEOTECHNICAL_MODULE:
+                        case ProductCode.CIVIL3D_EXTENSION:
                             _startUpData = Assembly.LoadFile(Path.Combine(_executionPath, "Cydaria.HoleBASE_CAD.StartupData.dll")).CreateInstance("Cydaria.HoleBASE_CAD.StartupData.DummyClass");
                             break;
-                        case ProductCode.Studio:
+                        case ProductCode.STUDIO:
                         case ProductCode.Tracker:
                             _startUpData = Assembly.LoadFile(Path.Combine(_executionPath, "Cydaria.HolebaseSI.StartupData.dll")).CreateInstance("Cydaria.HolebaseSI.StartupData.DummyClass");
                             break;
                         case ProductCode.Checker:
                             _startUpData = Assembly.LoadFile(Path.Combine(_executionPath, "Cydaria.HolebaseSI.StartupData.dll")).CreateInstance("Cydaria.HolebaseSI.StartupData.DummyClass");
                             break;
-                        case ProductCode.DataEntry:
+                        case ProductCode.DATAENTRY:
                             _startUpData = Assembly.LoadFile(Path.Combine(_executionPath, "Cydaria.HolebaseSI.StartupData.dll")).CreateInstance("Cydaria.HolebaseSI.StartupData.DummyClass");
                             break;
-                        case ProductCode.Excel:
+                        case ProductCode.EXCEL_EXTENSION:
                             _startUpData = Assembly.LoadFile(Path.Combine(_executionPath, "Cydaria.HolebaseSI.StartupData.dll")).CreateInstance("Cydaria.HolebaseSI.StartupData.DummyClass");
                             break;
                         default:
@@ -477,20 +477,20 @@ namespace Cydaria.HolebaseSI.Manager.IOC
                     _folderName = "HoleBASESI"; //default hole
                     switch (ProductCode)
                     {
-                        case ProductCode.Excel:
+                        case ProductCode.EXCEL_EXTENSION:
                             _folderName = "HBSIExcelExtension";
                             break;
 
-                        case ProductCode.CAD:
+                        case ProductCode.CIVIL3D_EXTENSION:
                             _folderName = "HoleBASESICivilExtension";
                             break;
-                        case ProductCode.Modules:
+                        case ProductCode.GEOTECHNICAL_MODULE:
                             _folderName = "AutodeskGeotechnicalModule";
                             break;
-                        case ProductCode.Studio:
+                        case ProductCode.STUDIO:
                             _folderName = "TemplateStudio";
                             break;
-                        case ProductCode.TabletDataEntry:
+                        case ProductCode.TABLET_DATAENTRY:
                             _folderName = "TabletDataEntry";
                             break;
                         default:
@@ -503,16 +503,16 @@ namespace Cydaria.HolebaseSI.Manager.IOC
                     switch (ProductCode)
                     {
                        
-                        case ProductCode.Excel:
+                        case ProductCode.EXCEL_EXTENSION:
                             _folderName = "HoleBASEForExcel";
                             break;
-                        case ProductCode.CAD:
+                        case ProductCode.CIVIL3D_EXTENSION:
                             _folderName = "HoleBASEForCivil3D";
                             break;
-                        case ProductCode.Modules:
+                        case ProductCode.GEOTECHNICAL_MODULE:
                             _folderName = "AutodeskGeotechnicalModule";
                             break;
-                        case ProductCode.Studio:
+                        case ProductCode.STUDIO:
                             _folderName = "HoleBASEStudio";
                             break;
                         default:
@@ -545,7 +545,7 @@ namespace Cydaria.HolebaseSI.Manager.IOC
                 // by all users. Every other product uses the per-user local folder. This decides
                 // the base of UserDataDirectory, UserTempDataDirectory and DefaultLogDirectory.
                 return Environment.GetFolderPath(
-                    ProductCode == ProductCode.Tracker || ProductCode == ProductCode.DataEntry || ProductCode == ProductCode.Service
+                    ProductCode == ProductCode.Tracker || ProductCode == ProductCode.DATAENTRY || ProductCode == ProductCode.TASK_SERVICE
                                                         ? Environment.SpecialFolder.CommonApplicationData
                                                         : Environment.SpecialFolder.LocalApplicationData
                                                     );

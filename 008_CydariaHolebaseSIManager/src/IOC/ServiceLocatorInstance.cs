@@ -140,7 +140,7 @@ namespace Cydaria.HolebaseSI.Manager.IOC
                 InitalisedDatabaseConnectionName = _databaseConnection.Name;
 
                 // The licence check comes before any work on the database.
-                if (ServiceLocator.IsSteamPowered && Manager.License.GetLicense() != LicenseStatus.Licenced)
+                if (ServiceLocator.IsSteamPowered && Manager.License.GetLicense() != LicenseStatus.OK)
                 {
                     return IOCStatus.LicenceUnavailable;
                 }
@@ -188,7 +188,7 @@ namespace Cydaria.HolebaseSI.Manager.IOC
                 if (InitData.PerformLogin)
                 {
                     LoginStatus loginStatus = Manager.Auth.TryLogin(InitData.Username, InitData.Password, InitData.IsActiveDirectory);
-                    if (loginStatus != LoginStatus.Success)
+                    if (loginStatus != LoginStatus.LoginSuccess)
                     {
                         return ToIOCStatus(loginStatus);
                     }
@@ -293,23 +293,23 @@ namespace Cydaria.HolebaseSI.Manager.IOC
         {
             switch (loginStatus)
             {
-                case LoginStatus.Inactive:
+                case LoginStatus.LoginIsInactive:
                     return IOCStatus.LoginIsInactive;
-                case LoginStatus.Expired:
+                case LoginStatus.LoginHasExpired:
                     return IOCStatus.LoginHasExpired;
-                case LoginStatus.UserNotFound:
+                case LoginStatus.ActiveDirectoryUserNotFound:
                     return IOCStatus.ActiveDirectoryUserNotFound;
-                case LoginStatus.ActiveDirectoryDeact:
+                case LoginStatus.ActiveDirectoryUserInactive:
                     return IOCStatus.ActiveDirectoryUserInactive;
                 case LoginStatus.ActiveDirectoryNotEnabled:
                     return IOCStatus.ActiveDirectoryNotEnabled;
-                case LoginStatus.ActiveDirectoryEncounteredProblem:
+                case LoginStatus.ActiveDirectoryNotAvailable:
                     return IOCStatus.ActiveDirectoryNotAvailable;
-                case LoginStatus.WindowsAuthenticationNotAllowed:
+                case LoginStatus.NotActiveDirectoryUser:
                     return IOCStatus.NotActiveDirectoryUser;
-                case LoginStatus.PasswordAuthenticationNotAllowed:
+                case LoginStatus.NotStandardUser:
                     return IOCStatus.NotStandardUser;
-                case LoginStatus.ActiveDirectoryGroupMismatch:
+                case LoginStatus.ActiveDirectoryGroupNotFound:
                     return IOCStatus.ActiveDirectoryGroupNotFound;
                 default:
                     return IOCStatus.IncorrectUsernameOrPassword;

@@ -93,19 +93,13 @@ namespace Cydaria.HolebaseSI.Manager.License
 
         public LicenseStatus GetLicense(string licenseServer = null)
         {
-            // A licence already held short-circuits before the EDGE check and any server lookup.
+            // A licence already held short-circuits before any server lookup.
             if (_licencing.IsLicenced)
             {
-                return LicenseStatus.Licenced;
+                return LicenseStatus.OK;
             }
             else
             {
-                //Edge will still use Hasp, but will be fixed licences so don't need to check for them, always return OK
-                if (ServiceLocator.ProductCode == ProductCode.EDGE)
-                {
-                    return LicenseStatus.Licenced;
-                }
-                else
                 {
                     // Null means use the configured server, falling back to localhost; an empty
                     // string is passed through as given.
@@ -121,7 +115,7 @@ namespace Cydaria.HolebaseSI.Manager.License
                     {
                         Log.Information("Successfully got license");
                         
-                        return LicenseStatus.Licenced;
+                        return LicenseStatus.OK;
                     }
 
                     Log.Information("Failed to get license : status : " + status.ToString());   
@@ -213,7 +207,7 @@ namespace Cydaria.HolebaseSI.Manager.License
             // Upon completition a new session is initiated
             this.LogOut();
 
-            LicenseStatus licenseStatus = LicenseStatus.Unknown;
+            LicenseStatus licenseStatus = LicenseStatus.UnknownError;
 
             // acknowledge is passed by reference so the import can report the name of the
             // acknowledgement file.
@@ -251,33 +245,33 @@ namespace Cydaria.HolebaseSI.Manager.License
         
         private LicenseStatus HaspStatusToLicenseStatus(HaspStatus status)
         {
-            LicenseStatus returnStatus = LicenseStatus.Unknown;
+            LicenseStatus returnStatus = LicenseStatus.UnknownError;
 
             switch (status)
             {
                 case HaspStatus.LocalCommunicationError:
-                    returnStatus = LicenseStatus.DriverProblems;
+                    returnStatus = LicenseStatus.LocalServerNotFound;
                     break;
                 case HaspStatus.LicenseInvalid:
-                    returnStatus = LicenseStatus.NoLicenseFound;
+                    returnStatus = LicenseStatus.ProductNotFound;
                     break;
                 case HaspStatus.InvalidVendorCode:
-                    returnStatus = LicenseStatus.LicenceNumberInvalid;
+                    returnStatus = LicenseStatus.NoKeyIds;
                     break;
                 case HaspStatus.InsufficientMemory:
-                    returnStatus = LicenseStatus.NoLocalKeyMemory;
+                    returnStatus = LicenseStatus.UnknownError;
                     break;
                 case HaspStatus.StatusOk:
-                    returnStatus = LicenseStatus.Licenced;
+                    returnStatus = LicenseStatus.OK;
                     break;
                 // All three mean the licence exists but none can be taken now.
                 case HaspStatus.NoUsersAvailable:
                 case HaspStatus.TooManySessions:
                 case HaspStatus.LicenseInUse:
-                    returnStatus = LicenseStatus.NoLicenseAvailable;
+                    returnStatus = LicenseStatus.AllLicensesInUse;
                     break;
                 case HaspStatus.LicenseExpired:
-                    returnStatus = LicenseStatus.LicenseExpired;
+                    returnStatus = LicenseStatus.Expired;
                     break;
                 default:
                     break;
@@ -288,17 +282,17 @@ namespace Cydaria.HolebaseSI.Manager.License
 
         private LicenseStatus HaspAdminStatusToLicenseStatus(AdminStatus status)
         {
-            LicenseStatus returnStatus = LicenseStatus.Unknown;
+            LicenseStatus returnStatus = LicenseStatus.UnknownError;
 
             switch (status)
             {
 
                 // Any other admin status, including failures, maps to Unknown.
                 case AdminStatus.OK:
-                    returnStatus = LicenseStatus.Licenced;
+                    returnStatus = LicenseStatus.OK;
                     break;
                 case AdminStatus.NoRecordFound:
-                    returnStatus = LicenseStatus.NoLicenseFound;
+                    returnStatus = LicenseStatus.ProductNotFound;
                     break;
             }
 

@@ -74,7 +74,7 @@ namespace Cydaria.HolebaseSI.Manager.LocationGroup
             // also excludes rows with no location.
             FilterGroup mainFilterGroup = new FilterGroup() { And = true };
 
-            mainFilterGroup.Filters.Add(new Filter(property, Operator.NotNull, null));
+            mainFilterGroup.Filters.Add(new Filter(property, Operator.NotEquals, null));
 
             if (searchDefinition.PreFilterGroup != null)
             {

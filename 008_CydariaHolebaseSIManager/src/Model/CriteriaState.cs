@@ -752,40 +752,40 @@ namespace Cydaria.HolebaseSI.Manager.Model
 				#region text
 
 				case Operator.BeginsWith:
-				case Operator.BeginsWithCaseInsensitive:
+				case Operator.CaseInsensitiveBeginsWith:
 					sqlFormat = "{0} like {1} + '%'";
 					break;
 				case Operator.NotBeginsWith:
-				case Operator.NotBeginsWithCaseInsensitive:
+				case Operator.NotCaseInsensitiveBeginsWith:
 					isStringOperation = true;
 					sqlFormat = "{0} like {1} + '%'";
 					break;
 
 				case Operator.EndsWith:
-				case Operator.EndsWithCaseInsensitive:
+				case Operator.CaseInsensitiveEndsWith:
 					sqlFormat = "{0} like '%' + {1}";
 					break;
 				case Operator.NotEndsWith:
-				case Operator.NotEndsWithCaseInsensitive:
+				case Operator.NotCaseInsensitiveEndsWith:
 					isStringOperation = true;
 					sqlFormat = "{0} like '%' + {1}";
 					break;
 
 				case Operator.Contains:
-				case Operator.ContainsCaseInsensitive:
+				case Operator.CaseInsensitiveLike:
 					sqlFormat = "{0} like '%' + {1} + '%'";
 					break;
 				case Operator.NotContains:
-				case Operator.NotContainsCaseInsensitive:
+				case Operator.NotCaseInsensitiveLike:
 					isStringOperation = true;
 					sqlFormat = "{0} like '%' + {1} + '%'";
 					break;
 
 				case Operator.Equals:
-				case Operator.EqualsCaseInsensitive:
+				case Operator.CaseInsensitiveEquals:
 				case Operator.NotEquals:
-				case Operator.NotEqualsCaseInsensitive:
-					if (filter.Operator == Operator.NotEquals || filter.Operator == Operator.NotEqualsCaseInsensitive)
+				case Operator.NotCaseInsensitiveEquals:
+					if (filter.Operator == Operator.NotEquals || filter.Operator == Operator.NotCaseInsensitiveEquals)
 					{
 						isStringOperation = true;
 					}
@@ -806,31 +806,31 @@ namespace Cydaria.HolebaseSI.Manager.Model
 
 				#region numeric
 
-				case Operator.Greater:
+				case Operator.GreaterThan:
 					sqlFormat = "{0} > {1}";
 					break;
-				case Operator.NotGreater:
+				case Operator.NotGreaterThan:
 					isStringOperation = true;
 					sqlFormat = "{0} > {1}";
 					break;
-				case Operator.GreaterOrEqual:
+				case Operator.GreaterThanOrEqualTo:
 					sqlFormat = "{0} >= {1}";
 					break;
-				case Operator.NotGreaterOrEqual:
+				case Operator.NotGreaterThanEqualTo:
 					isStringOperation = true;
 					sqlFormat = "{0} >= {1}";
 					break;
-				case Operator.Less:
+				case Operator.LessThan:
 					sqlFormat = "{0} < {1}";
 					break;
-				case Operator.NotLess:
+				case Operator.NotLessThan:
 					isStringOperation = true;
 					sqlFormat = "{0} < {1}";
 					break;
-				case Operator.LessOrEqual:
+				case Operator.LessThanOrEqualTo:
 					sqlFormat = "{0} <= {1}";
 					break;
-				case Operator.NotLessOrEqual:
+				case Operator.NotLessThanOrEqualTo:
 					isStringOperation = true;
 					sqlFormat = "{0} <= {1}";
 					break;
@@ -839,21 +839,21 @@ namespace Cydaria.HolebaseSI.Manager.Model
 
 				#region inclusion
 
-				case Operator.WhereInKeys:
+				case Operator.InSubQuery:
 					{
-						var keyParameters = AddKeyParameters(filter.Value, query);
+						var keyParameters = filter.Value is string ? new List<string>() : AddKeyParameters(filter.Value, query);
 						// An empty key list would produce invalid SQL "in ()". Instead it becomes
 						// an always-false test, so nothing matches.
-						sqlFormat = keyParameters.Count > 0 ? "{0} in (" + String.Join(",", keyParameters) + ")" : "1 = 0";
+						sqlFormat = filter.Value is string ? "{0} in (" + filter.Value + ")" : keyParameters.Count > 0 ? "{0} in (" + String.Join(",", keyParameters) + ")" : "1 = 0";
 						whereInTreatment = true;
 					}
 					break;
-				case Operator.WhereNotInKeys:
+				case Operator.NotInSubQuery:
 					{
-						var keyParameters = AddKeyParameters(filter.Value, query);
+						var keyParameters = filter.Value is string ? new List<string>() : AddKeyParameters(filter.Value, query);
 						// An empty exclusion list excludes nothing, so it becomes an always-true
 						// test.
-						sqlFormat = keyParameters.Count > 0 ? "{0} not in (" + String.Join(",", keyParameters) + ")" : "1 = 1";
+						sqlFormat = filter.Value is string ? "{0} not in (" + filter.Value + ")" : keyParameters.Count > 0 ? "{0} not in (" + String.Join(",", keyParameters) + ")" : "1 = 1";
 						whereInTreatment = true;
 					}
 					break;

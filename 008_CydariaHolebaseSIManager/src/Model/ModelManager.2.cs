@@ -76,7 +76,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
                     using (var transaction = new HBSQLTransaction(HBSQLTransaction.DBType.Main))
                     {
 
-                        if (data.sysAction == SysAction.Delete || data.sysAction == SysAction.InvalidEntryDelete)
+                        if (data.sysAction == SysAction.delete || data.sysAction == SysAction.hardDelete)
                         {
                             //detecting persisted model, being send on sysAction=Delete
                             //leaving it in the linkeddata will cause re-persist the model with sysAction!=Delete

@@ -211,7 +211,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
             {
                 // The audit action list offers only Added and Updated, even though the dereference
                 // method can also describe deletions.
-                propertyDefinitionDereferenceList.AddRange(new[] { SysAction.Added, SysAction.Updated }.Select(GetPropertyDefinitionDereference));
+                propertyDefinitionDereferenceList.AddRange(new[] { SysAction.insert, SysAction.update }.Select(GetPropertyDefinitionDereference));
             }
             else
             {
@@ -296,7 +296,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
 
                                     if (existingValue != null && existingValue.GetType() == typeof(Guid))
                                     {
-                                        filterForExistingKeys.Filters.Add(new Filter(idProperty, Operator.And, existingValue));
+                                        filterForExistingKeys.Filters.Add(new Filter(idProperty, Operator.Equals, existingValue));
                                     }
                                 }
                                 
@@ -307,13 +307,13 @@ namespace Cydaria.HolebaseSI.Manager.Model
                                 if (keyEntityDefinition.EntityName == typeof(MapCoordinateSystem).Name)
                                 {
                                     var isActiveProperty = ServiceLocator.CPM.Model.GetProperty(keyEntityDefinition, ModelNames.GetPropertyName<MapCoordinateSystem>(m => m.IsActive));
-                                    filterForExistingKeys.Filters.Add(new Filter(isActiveProperty, Operator.And, true));
+                                    filterForExistingKeys.Filters.Add(new Filter(isActiveProperty, Operator.Equals, true));
                                     searchDefinitionKey.FilterGroup.FilterGroups.Add(filterForExistingKeys);
                                 }
                                 else if (keyEntityDefinition.EntityName == typeof(ConfigPack).Name)
                                 {
                                     var isActiveProperty = ServiceLocator.CPM.Model.GetProperty(keyEntityDefinition, ModelNames.GetPropertyName<ConfigPack>(m => m.IsActive));
-                                    filterForExistingKeys.Filters.Add(new Filter(isActiveProperty, Operator.And, true));
+                                    filterForExistingKeys.Filters.Add(new Filter(isActiveProperty, Operator.Equals, true));
                                     searchDefinitionKey.FilterGroup.FilterGroups.Add(filterForExistingKeys);
                                 }
 
@@ -391,19 +391,19 @@ namespace Cydaria.HolebaseSI.Manager.Model
 
             switch (sysAction)
             {
-                case SysAction.Deleted:
+                case SysAction.delete:
                     description = string.Format(description, "deleted");
                     name = "Delete";
                     break;
-                case SysAction.HardDeleted:
+                case SysAction.hardDelete:
                     description = string.Format(description, "removed permanently");
                     name = "Hard Delete";
                     break;
-                case SysAction.Added:
+                case SysAction.insert:
                     description = string.Format(description, "created and not yet modified");
                     name = "Insert";
                     break;
-                case SysAction.Updated:
+                case SysAction.update:
                     description = string.Format(description, "updated");
                     name = "Update";
                     break;

@@ -443,7 +443,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
 						// These parameters are numbered after the row parameters so their names
 						// never clash with them.
 						string deletedParameter = @"@p" + query.Parameters.Count;
-						query.Parameters.Add(deletedParameter, SysAction.Delete.ToString());
+						query.Parameters.Add(deletedParameter, SysAction.delete.ToString());
 
 						string projectParameter = @"@p" + query.Parameters.Count;
 						string configPackParameter = @"@p" + query.Parameters.Count + 1;
@@ -669,7 +669,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
 		public void ModelPropertyChanged(DynamicModel entity, string propertyname)
 		{
 			// A change to sysAction is ignored unless the entity is being created or deleted.
-			if (propertyname == ModelNames.Audit.SysAction && entity.sysAction != SysAction.Delete && entity.sysAction != SysAction.Create)
+			if (propertyname == ModelNames.Audit.SysAction && entity.sysAction != SysAction.delete && entity.sysAction != SysAction.insert)
 			{
 				// Nothing doing
 			}

@@ -898,7 +898,7 @@ WHERE {0}";
 
             // The Id-is-null filter is OR-ed with the per-entity filters so the group is never
             // empty when the report has no changes.
-            filters.Filters.Add(new Filter(locationProperty, Operator.SendNull, Guid.Empty));
+            filters.Filters.Add(new Filter(locationProperty, Operator.Equals, Guid.Empty));
 
             foreach (KeyValuePair<EntityDefinition, List<Guid>> entityRecord in map)
             {

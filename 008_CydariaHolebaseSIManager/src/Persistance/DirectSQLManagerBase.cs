@@ -1132,7 +1132,7 @@ DELETE FROM SYS_Temporary WHERE [session] = @session;";
                 {
                     // This may execute updates for the entity's linked data at once, so those rows
                     // are written before this batch of inserts runs.
-                    ApplyBusinessLogic(transaction, entity, SysAction.Insert);
+                    ApplyBusinessLogic(transaction, entity, SysAction.insert);
 
                     // The comma goes before every row except the first of a batch. It is added to
                     // every extension builder too, because each entity contributes exactly one row
@@ -1523,7 +1523,7 @@ DELETE FROM SYS_Temporary WHERE [session] = @session;";
             var criteria = new Criteria(iEnteryDefinition);
 
             PropertyDefinition idKey = ServiceLocator.CPM.Model.GetProperty(iEnteryDefinition, "Id");
-            criteria.SearchDefinition.FilterGroup.Filters.Add(new Filter(idKey, Operator.EqualTo, id));
+            criteria.SearchDefinition.FilterGroup.Filters.Add(new Filter(idKey, Operator.Equals, id));
 
             var result = ServiceLocator.Manager.Model.Build(criteria);
 
@@ -2794,7 +2794,7 @@ DELETE FROM SYS_Temporary WHERE [session] = @session;";
 
                 // sysUser and sysAction are set before values are read, so they are written to the
                 // temp table and then to the real tables.
-                ApplyBusinessLogic(entity, SysAction.Update);
+                ApplyBusinessLogic(entity, SysAction.update);
 
                 var values = new List<string>();
                 // The Id value comes first to match the leading [Id] column of the temp table.
@@ -2866,7 +2866,7 @@ DELETE FROM SYS_Temporary WHERE [session] = @session;";
 
                 // ApplyBusinessLogic runs per entity while batching, so linked-data updates are
                 // executed before the temp-table queries.
-                ApplyBusinessLogic(transaction, entity, SysAction.Update);
+                ApplyBusinessLogic(transaction, entity, SysAction.update);
 
                 var values = new List<string>();
                 var valueId = GetParameterName(entity.Id, parameterLookup, query, entity.GetType(), ref nullParameter);
@@ -3072,7 +3072,7 @@ DELETE FROM SYS_Temporary WHERE [session] = @session;";
 
                 // sysUser, sysAction and, for CPM entities, the config pack id are set before the
                 // entity's values are read.
-                ApplyBusinessLogic(entityCustom, SysAction.Insert);
+                ApplyBusinessLogic(entityCustom, SysAction.insert);
 
                 foreach (var tableName in columnsByTableLookup.Keys)
                 {

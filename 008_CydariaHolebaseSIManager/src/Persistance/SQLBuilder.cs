@@ -71,7 +71,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
 
             // Registered for every query so that filter text can refer to @PsysActionDelete
             // without adding it each time.
-            AddParameter("@PsysActionDelete", SysAction.DELETE.ToString());
+            AddParameter("@PsysActionDelete", SysAction.delete.ToString());
         }
 
         public void AddGroupBy(SQLProjection projection)

@@ -77,7 +77,7 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
                             Cydaria.HolebaseSI.Model.Common.Searching.SearchDefinition parentSearch = new Cydaria.HolebaseSI.Model.Common.Searching.SearchDefinition((Cydaria.HolebaseSI.Model.Common.IEntityDefinition)propertyDefinition);
                             Cydaria.HolebaseSI.Model.Common.Searching.Filter filter = new
                                 Cydaria.HolebaseSI.Model.Common.Searching.Filter((Cydaria.HolebaseSI.Model.Common.IPropertyDefinition)propertyDefinition, 
-                                Cydaria.HolebaseSI.Model.Common.Searching.Operator.Equal, (object)parentId);
+                                Cydaria.HolebaseSI.Model.Common.Searching.Operator.Equals, (object)parentId);
                             parentSearch.FilterGroup.Filters.Add(filter);
                             Cydaria.HolebaseSI.Model.Common.Searching.Criteria criteria = new Cydaria.HolebaseSI.Model.Common.Searching.Criteria(parentSearch);
                             var criteriaResult = ServiceLocator.Manager.Model.Execute<DynamicModel>(criteria);

@@ -585,7 +585,7 @@ namespace Cydaria.HolebaseSI.Manager.SavedSearch
                         }
 
                         // 3
-                        if (filter.Operator == Operator.SimpleSearch && valueType == typeof(string))
+                        if (filter.Operator == Operator.Contains && valueType == typeof(string))
                         {
                             typesMatch = true;
                         }

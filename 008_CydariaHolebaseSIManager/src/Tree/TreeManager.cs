@@ -110,7 +110,7 @@ namespace Cydaria.HolebaseSI.Manager.Tree
                 // Setting And to false joins the filters with OR, so a row matches any of the
                 // given ids; an empty list adds no filters.
                 newSearchDefinition.FilterGroup.And = false;
-                newSearchDefinition.FilterGroup.Filters.Add(new Filter(id, Operator.Equal, nodeFilter.Id));
+                newSearchDefinition.FilterGroup.Filters.Add(new Filter(id, Operator.Equals, nodeFilter.Id));
             }
 
 
@@ -303,7 +303,7 @@ namespace Cydaria.HolebaseSI.Manager.Tree
                     {
                         if (nodeFilter.EntityName == filterEntity)
                         {
-                            filterGroup.Filters.Add(new Filter(filterProperty, Operator.Equal, nodeFilter.Id));
+                            filterGroup.Filters.Add(new Filter(filterProperty, Operator.Equals, nodeFilter.Id));
                             filterIds.Add(nodeFilter.Id);
                         }
                         else

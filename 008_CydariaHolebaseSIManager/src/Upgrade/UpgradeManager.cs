@@ -1379,7 +1379,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
 
             // The map layer is not added for the Civil 3D extension, and the step stays pending
             // there. If the same database is later upgraded by another product, it still runs.
-            if (ServiceLocator.ProductCode != Model.License.ProductCode.AutocadCivil3DExtension && CheckHistory("BGS_AGS_WMS_Layer_Sys"))
+            if (ServiceLocator.ProductCode != Model.License.ProductCode.CIVIL3D_EXTENSION && CheckHistory("BGS_AGS_WMS_Layer_Sys"))
             {
                 if (doUpgrade)
                 {
@@ -1818,7 +1818,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                         ServiceLocator.Manager.Auth.GetGroupById(bgsMisDbManager),
                         ServiceLocator.Manager.Auth.GetGroupById(geotechManager)})
                     {
-                        if (targetGroup == null || targetGroup.sysAction == Model.SysAction.Delete)
+                        if (targetGroup == null || targetGroup.sysAction == Model.SysAction.delete)
                         {
                             continue;
                         }

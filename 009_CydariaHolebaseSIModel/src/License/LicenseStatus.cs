@@ -64,7 +64,7 @@ namespace Cydaria.HolebaseSI.Model.License
 
     /// <summary>
     /// Values are explicit and not in declaration order, so stored or transmitted codes stay
-    /// stable; GEOTECHNICAL_MODULE is 1, while the others run from 110 to 200 in steps of ten.
+    /// stable; GEOTECHNICAL_MODULE is 1, while the others run from 110 to 410 in steps of ten.
     /// </summary>
     public enum ProductCode
     {
@@ -83,5 +83,26 @@ namespace Cydaria.HolebaseSI.Model.License
         WEB_API = 180,
         TABLET_DATAENTRY = 190,
         SQLProxy = 200,
+        Tracker = 210,
+        Checker = 220,
+        Runtime = 230,
+        HSR = 240,
+        HBC = 250,
+        HBCD = 260,
+        HoleBASEXplore = 270,
+        SpatialImporter = 280,
+        MobileDesktop = 290,
+        Server_Online = 300,
+        Server_Portal = 310,
+        HolebaseMobileLocalAccess = 320,
+        HolebaseMobileToolboxAccess = 330,
+        HolebaseMobileSmartPhoneAccess = 340,
+        MapInfo = 350,
+        PortalCore = 360,
+        AuthorCore = 370,
+        EnterpriseCore = 380,
+        ServiceCore = 390,
+        InteractCore = 400,
+        IntegrityManagerCore = 410,
     }
 }

@@ -151,7 +151,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Parameters
                         {
                             // The pending record is written inside the transaction so the ancestor
                             // lookup sees its current state; the rollback afterwards discards it.
-                            if (_data.sysAction == SysAction.Delete || _data.sysAction == SysAction.Add)
+                            if (_data.sysAction == SysAction.delete || _data.sysAction == SysAction.insert)
                             {
                                 ServiceLocator.DirectSQLManager.Delete(transaction.Transaction, _data);
                             }
@@ -266,7 +266,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Parameters
 
                     // Records marked Add or Delete in memory are skipped and read from storage
                     // instead.
-                    if (foundInMemory != null && (foundInMemory.sysAction != SysAction.Delete && foundInMemory.sysAction != SysAction.Add))
+                    if (foundInMemory != null && (foundInMemory.sysAction != SysAction.delete && foundInMemory.sysAction != SysAction.insert))
                     {
                         currentItem = foundInMemory;
                     }
@@ -319,7 +319,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Parameters
                         currentItem.Get<decimal>(depthProperty.PropertyName) >= d.Get<decimal>(depthTopProperty.PropertyName) &&
                             (currentItem.Get<decimal>(depthProperty.PropertyName) < d.Get<decimal>(depthBaseProperty.PropertyName) ||
                              currentItem.Get<decimal>(depthProperty.PropertyName) == location.Get<decimal>(ModelNames.Location.FINAL_DEPTH)) &&
-                        (d.sysAction != SysAction.Delete && d.sysAction != SysAction.Add));
+                        (d.sysAction != SysAction.delete && d.sysAction != SysAction.insert));
 
                     if (foundInMemory != null)
                     {

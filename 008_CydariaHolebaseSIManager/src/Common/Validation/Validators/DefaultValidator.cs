@@ -442,7 +442,7 @@ WHERE A.Id IS NULL;
                                                                          // after the ones used for the row values, so the
                                                                          // names never clash.
                                                                          string sysActionParam = "@p" + query.Parameters.Count;
-                                                                         query.Parameters.Add(sysActionParam, SysAction.Insert.ToString());
+                                                                         query.Parameters.Add(sysActionParam, SysAction.insert.ToString());
 
                                                                          string reducedRunAcitivityProject = "@p" + query.Parameters.Count;
                                                                          query.Parameters.Add(reducedRunAcitivityProject, ServiceLocator.Manager.Project.CurrentProjectID);
@@ -515,7 +515,7 @@ WHERE A.Id IS NULL;
                                                                          if (query.Parameters.Count > 0)
                                                                          {
                                                                              string sysActionParam = "@p" + query.Parameters.Count;
-                                                                             query.Parameters.Add(sysActionParam, SysAction.Insert.ToString());
+                                                                             query.Parameters.Add(sysActionParam, SysAction.insert.ToString());
 
                                                                              string extraProjectJoin = null;
                                                                              // When the parent is the Project itself, the project
