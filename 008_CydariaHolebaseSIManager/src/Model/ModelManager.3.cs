@@ -102,13 +102,13 @@ namespace Cydaria.HolebaseSI.Manager.Model
                     break;
                 case DataType.Boolean:
                 case DataType.String:
-                case DataType.Binary:
+                case DataType.Image:
                 case DataType.Guid:
                 case DataType.PickList:
-                case DataType.ClassificationScheme:
-                case DataType.EnumType:
+                case DataType.BoreholeCADDefinition:
+                case DataType.QuickList:
                 case DataType.TimeSpan:
-                case DataType.Geography:
+                case DataType.Geometry:
                     break;
                 default:
                     throw new NotImplementedException();
@@ -161,7 +161,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
                     type = typeof(Decimal);
                     break;
                 case DataType.Guid:
-                case DataType.ClassificationScheme:
+                case DataType.BoreholeCADDefinition:
                 case DataType.PickList:
                     type = typeof(Guid);
                     break;
@@ -174,10 +174,10 @@ namespace Cydaria.HolebaseSI.Manager.Model
                 case DataType.TimeSpan:
                     type = typeof(TimeSpan);
                     break;
-                case DataType.Binary:
+                case DataType.Image:
                     type = typeof(byte[]);
                     break;
-                case DataType.Geography:
+                case DataType.Geometry:
                     type = typeof(SqlGeometry);
                     break;
                 // A new DataType must be added here and in GetPropertyDefinitionMetadata, or both
@@ -211,7 +211,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
             {
                 // The audit action list offers only Added and Updated, even though the dereference
                 // method can also describe deletions.
-                propertyDefinitionDereferenceList.AddRange(new[] { SysAction.Added, SysAction.Updated }.Select(GetPropertyDefinitionDereference));
+                propertyDefinitionDereferenceList.AddRange(new[] { SysAction.insert, SysAction.update }.Select(GetPropertyDefinitionDereference));
             }
             else
             {
@@ -236,7 +236,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
 
                 switch (propertyDefinition.DisplayType)
                 {
-                    case DisplayType.TriggerTheme:
+                    case DisplayType.Trigger:
                         var triggerSetThemes = ServiceLocator.CPM.TriggerSet.GetTriggerSetThemesForName(propertyDefinition.PropertyName);
                         propertyDefinitionDereferenceList.AddRange(triggerSetThemes.Select(GetPropertyDefinitionDereference));
                         break;
@@ -296,7 +296,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
 
                                     if (existingValue != null && existingValue.GetType() == typeof(Guid))
                                     {
-                                        filterForExistingKeys.Filters.Add(new Filter(idProperty, Operator.And, existingValue));
+                                        filterForExistingKeys.Filters.Add(new Filter(idProperty, Operator.Equals, existingValue));
                                     }
                                 }
                                 
@@ -307,13 +307,13 @@ namespace Cydaria.HolebaseSI.Manager.Model
                                 if (keyEntityDefinition.EntityName == typeof(MapCoordinateSystem).Name)
                                 {
                                     var isActiveProperty = ServiceLocator.CPM.Model.GetProperty(keyEntityDefinition, ModelNames.GetPropertyName<MapCoordinateSystem>(m => m.IsActive));
-                                    filterForExistingKeys.Filters.Add(new Filter(isActiveProperty, Operator.And, true));
+                                    filterForExistingKeys.Filters.Add(new Filter(isActiveProperty, Operator.Equals, true));
                                     searchDefinitionKey.FilterGroup.FilterGroups.Add(filterForExistingKeys);
                                 }
                                 else if (keyEntityDefinition.EntityName == typeof(ConfigPack).Name)
                                 {
                                     var isActiveProperty = ServiceLocator.CPM.Model.GetProperty(keyEntityDefinition, ModelNames.GetPropertyName<ConfigPack>(m => m.IsActive));
-                                    filterForExistingKeys.Filters.Add(new Filter(isActiveProperty, Operator.And, true));
+                                    filterForExistingKeys.Filters.Add(new Filter(isActiveProperty, Operator.Equals, true));
                                     searchDefinitionKey.FilterGroup.FilterGroups.Add(filterForExistingKeys);
                                 }
 
@@ -391,19 +391,19 @@ namespace Cydaria.HolebaseSI.Manager.Model
 
             switch (sysAction)
             {
-                case SysAction.Deleted:
+                case SysAction.delete:
                     description = string.Format(description, "deleted");
                     name = "Delete";
                     break;
-                case SysAction.HardDeleted:
+                case SysAction.hardDelete:
                     description = string.Format(description, "removed permanently");
                     name = "Hard Delete";
                     break;
-                case SysAction.Added:
+                case SysAction.insert:
                     description = string.Format(description, "created and not yet modified");
                     name = "Insert";
                     break;
-                case SysAction.Updated:
+                case SysAction.update:
                     description = string.Format(description, "updated");
                     name = "Update";
                     break;

@@ -52,5 +52,8 @@ namespace Cydaria.HolebaseSI.Model.Documents
         PublishDescriptor,
         MapTool,
         CustomClient,
+        ModelXMLFile,
+        UISchemaXMLFile,
+        Parameter,
     }
 }
