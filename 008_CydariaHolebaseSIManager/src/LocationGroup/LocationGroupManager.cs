@@ -9,7 +9,6 @@ using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.Dynamic;
-using Cydaria.HolebaseSI.Model.LocationGroup;
 using Cydaria.HolebaseSI.Model.Persistance;
 using NHibernate.Criterion;
 using System;
@@ -75,7 +74,7 @@ namespace Cydaria.HolebaseSI.Manager.LocationGroup
             // also excludes rows with no location.
             FilterGroup mainFilterGroup = new FilterGroup() { And = true };
 
-            mainFilterGroup.Filters.Add(new Filter(property, Operator.NotNull, null));
+            mainFilterGroup.Filters.Add(new Filter(property, Operator.NotEquals, null));
 
             if (searchDefinition.PreFilterGroup != null)
             {

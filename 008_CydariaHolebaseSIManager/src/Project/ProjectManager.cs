@@ -23,6 +23,7 @@ using Cydaria.HolebaseSI.Model.Security;
 
 namespace Cydaria.HolebaseSI.Manager.Project
 {
+    using Model = Cydaria.HolebaseSI.Model;
     [Serializable()]
 	public class ProjectManager
 	{
@@ -30,7 +31,7 @@ namespace Cydaria.HolebaseSI.Manager.Project
         private string _tempPLTableName;
 
         
-        private Model.Dynamic.DynamicModel _currentProject;
+        private HolebaseSI.Model.Dynamic.DynamicModel _currentProject;
 
         public ProjectManager()
         {
@@ -45,7 +46,7 @@ namespace Cydaria.HolebaseSI.Manager.Project
         /// Get current project.
         /// Will set the current project in the ProjectManager and call the Set delegate.
         /// </summary>
-        public Model.Dynamic.DynamicModel CurrentProject
+        public HolebaseSI.Model.Dynamic.DynamicModel CurrentProject
         {
             get
             {
@@ -65,23 +66,23 @@ namespace Cydaria.HolebaseSI.Manager.Project
             }
         }
 
-        private Func<Model.Dynamic.DynamicModel> _getCurrentProject;
+        private Func<HolebaseSI.Model.Dynamic.DynamicModel> _getCurrentProject;
 
         /// <summary>
         /// This is a delegate that should be provided by service users to point the project manager at the correct, local version of the project.
         /// </summary>
-        public Func<Model.Dynamic.DynamicModel> GetCurrentProject
+        public Func<HolebaseSI.Model.Dynamic.DynamicModel> GetCurrentProject
         {
             get { return _getCurrentProject; }
             set { _getCurrentProject = value; }
         }
 
-        private Action<Model.Dynamic.DynamicModel> _setCurrentProject;
+        private Action<HolebaseSI.Model.Dynamic.DynamicModel> _setCurrentProject;
 
         /// <summary>
         /// This is a delegate that can be provided by service users to point the project manager at the correct, local version of the project.
         /// </summary>
-        public Action<Model.Dynamic.DynamicModel> SetCurrentProject
+        public Action<HolebaseSI.Model.Dynamic.DynamicModel> SetCurrentProject
         {
             get { return _setCurrentProject; }
             set { _setCurrentProject = value; }
@@ -243,7 +244,7 @@ namespace Cydaria.HolebaseSI.Manager.Project
         /// Load in memory project into the current project, then call load or create project
         /// </summary>
         /// <param name="projectId"></param>
-        public void LoadProjectConfigPack(Dynamic.DynamicModel project)
+        public void LoadProjectConfigPack(HolebaseSI.Model.Dynamic.DynamicModel project)
         {
             if (ProgressFeedback != null)
             {
@@ -483,7 +484,7 @@ namespace Cydaria.HolebaseSI.Manager.Project
         /// </summary>
         /// <param name="ConfigPack"></param>
         /// <returns></returns>
-        public Model.Dynamic.DynamicModel[] GetAllProjects(Guid? ConfigPack = null)
+        public HolebaseSI.Model.Dynamic.DynamicModel[] GetAllProjects(Guid? ConfigPack = null)
         {
             var sc = SQLCriteria.ForEntity("Project", "p");
             if (ConfigPack != null)
@@ -680,7 +681,7 @@ namespace Cydaria.HolebaseSI.Manager.Project
         /// </summary>
         /// <param name="Proj"></param>
         /// <returns></returns>
-        public ValidationErrors ValidateProject(Dynamic.DynamicModel Proj)
+        public ValidationErrors ValidateProject(HolebaseSI.Model.Dynamic.DynamicModel Proj)
         {
             ValidationErrors errors = new ValidationErrors();
             // A missing id throws instead of being reported as a validation error. Range problems
@@ -739,7 +740,7 @@ namespace Cydaria.HolebaseSI.Manager.Project
         /// </summary>
         /// <param name="id"></param>
         /// <returns></returns>
-        public Dynamic.DynamicModel GetProject(string projectId)
+        public HolebaseSI.Model.Dynamic.DynamicModel GetProject(string projectId)
         {
             return ServiceLocator.Persistance.List<Dynamic.DynamicModel>(GetProjectIDCriteria(projectId)).FirstOrDefault();
         }
@@ -764,7 +765,7 @@ namespace Cydaria.HolebaseSI.Manager.Project
         /// Add a new project
         /// </summary>
         /// <param name="id"></param>
-        public void AddProject(Dynamic.DynamicModel proj)
+        public void AddProject(HolebaseSI.Model.Dynamic.DynamicModel proj)
         {
             var errors = ValidateProject(proj);
 
@@ -816,7 +817,7 @@ namespace Cydaria.HolebaseSI.Manager.Project
         /// Update an existing project
         /// </summary>
         /// <param name="id"></param>
-        public void UpdateProject(Dynamic.DynamicModel proj)
+        public void UpdateProject(HolebaseSI.Model.Dynamic.DynamicModel proj)
         {
             // This updates without the config-pack default and without the centroid handling that
             // AddProject applies.

@@ -9,16 +9,10 @@ using Cydaria.HolebaseSI.Model.Common;
 using Cydaria.HolebaseSI.Model.Common.Searching;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.Report;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Tree;
-using Cydaria.HolebaseSI.Model.Data;
 using Cydaria.HolebaseSI.Model.Dynamic;
-using Cydaria.HolebaseSI.Model.Entities;
-using Cydaria.HolebaseSI.Model.Extensions;
 using Cydaria.HolebaseSI.Model.Model;
-using Cydaria.HolebaseSI.Model.Reports;
 using Cydaria.HolebaseSI.Model.Tree;
-using Cydaria.HolebaseSI.Model.User;
 using Cydaria.HolebaseSI.Manager.Tree;
 
 namespace Cydaria.HolebaseSI.Manager.Tree
@@ -116,7 +110,7 @@ namespace Cydaria.HolebaseSI.Manager.Tree
                 // Setting And to false joins the filters with OR, so a row matches any of the
                 // given ids; an empty list adds no filters.
                 newSearchDefinition.FilterGroup.And = false;
-                newSearchDefinition.FilterGroup.Filters.Add(new Filter(id, Operator.Equal, nodeFilter.Id));
+                newSearchDefinition.FilterGroup.Filters.Add(new Filter(id, Operator.Equals, nodeFilter.Id));
             }
 
 
@@ -309,7 +303,7 @@ namespace Cydaria.HolebaseSI.Manager.Tree
                     {
                         if (nodeFilter.EntityName == filterEntity)
                         {
-                            filterGroup.Filters.Add(new Filter(filterProperty, Operator.Equal, nodeFilter.Id));
+                            filterGroup.Filters.Add(new Filter(filterProperty, Operator.Equals, nodeFilter.Id));
                             filterIds.Add(nodeFilter.Id);
                         }
                         else

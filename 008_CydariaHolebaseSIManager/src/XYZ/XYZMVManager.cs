@@ -10,7 +10,7 @@ using System.Data;
 
 namespace Cydaria.HolebaseSI.Manager.XYZ
 {
-    using Model.Persistance;
+    using HolebaseSI.Model.Persistance;
     using System;
 
     /// <summary>
@@ -134,7 +134,7 @@ namespace Cydaria.HolebaseSI.Manager.XYZ
 
                     // Pick lists are returned as text for these columns, overriding the Value
                     // setting on the criteria.
-                    if (apd.PropertyDefinition.DisplayType == DisplayType.LIST)
+                    if (apd.PropertyDefinition.DisplayType == DisplayType.PickList)
                     {
                         mvg.TreatPickListAs = TreatPickListAs.Text;
                     }

@@ -42,6 +42,7 @@ namespace Cydaria.HolebaseSI.Model.Documents
         webApiImportValidationResults,
         webApiImportPreparationData,
         usernamePassword,
+        PointMarker,
         Dictionary,
         LogSearchExpression,
         LogPickList,
@@ -50,6 +51,9 @@ namespace Cydaria.HolebaseSI.Model.Documents
         LogList,
         PublishDescriptor,
         MapTool,
-        CustomClient
+        CustomClient,
+        ModelXMLFile,
+        UISchemaXMLFile,
+        Parameter,
     }
 }

@@ -4,34 +4,19 @@ using System.Linq;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.DrawingHelpers;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.GraphicelHelpers;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.Images;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Criterias;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Enums;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.FilteredCollections;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.RasterSupport;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
-using Cydaria.HolebaseSI.Manager.Common.Utilities;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Model;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.View;
 using Cydaria.HolebaseSI.Model.Dynamic;
-using Cydaria.HolebaseSI.Model.Location.PointVector.LinealPointVectors;
 using Operator = Cydaria.HolebaseSI.Model.Common.Searching.Operator;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.LogProperties;
-using Cydaria.HolebaseSI.Model.SourceFiles;
 using Cydaria.HolebaseSI.Model.Common;
 using BaseModel = Cydaria.HolebaseSI.Model.Entity;
-using Cydaria.HolebaseSI.Model.Location.AGSStandardMaterial;
-using Cydaria.HolebaseSI.Manager.Common.Mapping;
-using Cydaria.HolebaseSI.Manager.Sites.Rasters;
 using Cydaria.HolebaseSI.Model.Common.Searching;
-using Cydaria.HolebaseSI.Model.Location.Boreholes;
-using Cydaria.HolebaseSI.Model.Rasters;
 using Entity = Cydaria.HolebaseSI.Model.Dynamic.DynamicModel;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.ConfiguationConverter;
 using Cydaria.HolebaseSI.Manager.Common;
 
 namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
@@ -49,8 +34,8 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
             Log.Debug("[Borehole Logs, DataReader] Retrieve default images");
             _imageMapper = new Dictionary<EntityPropertyValue, ImageBrush>();
 
-            var awaitingImage = ServiceLocator.Manager.Document.GetDocument("AwaitingImage", Cydaria.HolebaseSI.Model.Documents.DocumentType.Image);
-            var keyHasNotBeenSetDocument = ServiceLocator.Manager.Document.GetDocument("KeyHasNotBeenSet", Cydaria.HolebaseSI.Model.Documents.DocumentType.Image);
+            var awaitingImage = ServiceLocator.Manager.Document.GetDocument("AwaitingImage", Cydaria.HolebaseSI.Model.Documents.DocumentType.boreholeLog_images);
+            var keyHasNotBeenSetDocument = ServiceLocator.Manager.Document.GetDocument("KeyHasNotBeenSet", Cydaria.HolebaseSI.Model.Documents.DocumentType.boreholeLog_images);
 
             // If a placeholder document is absent, the matching brush keeps its earlier value.
             if (awaitingImage != null)

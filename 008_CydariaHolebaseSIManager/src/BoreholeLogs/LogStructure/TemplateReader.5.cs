@@ -5,14 +5,13 @@ using System.Collections.Generic;
 using System.Xml;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.Expressions;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Components;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.LogProperties;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Splitters;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItemStyles;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Templates;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.XmlEnums;
-using Cydaria.HolebaseSI.Manager.Persistance.ModelNames;
+using static Cydaria.HolebaseSI.Manager.Persistance.ModelNames;
 
 #endregion
 
@@ -112,7 +111,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 				_distinctReferences.Add(entityAndProperty[1], new EntityLookup());
 			}
 
-			AliasEntityProperty aliasEntityProperty = null;
+			AliasEntityProperty aliasEntityProperty;
 
 			// A filtered lookup reads from its filtered collection's entity. The alias name stays
 			// the same, so expressions keep their token.

@@ -1,17 +1,13 @@
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogSettings;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Errors;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Evaluations;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.FilteredCollections;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.LogProperties;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Templates;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems;
-using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.UnitConversions;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.XmlEnums;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.PageSettings;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Model.Common.Searching;
-using Cydaria.HolebaseSI.Model.Common.Units;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -106,7 +102,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
         /// <param name="xmlDocument">Log data contained within XMLDocument</param>
         /// <param name="templateName">Name of the template file/stored file</param>
         /// <returns></returns>
-        public Templates.BaseTemplate GetTemplate(XmlDocument xmlDocument, string templateName, Func<LogMeasurableArea> logSetup)
+        public Templates.BaseTemplate GetTemplate(XmlDocument xmlDocument, string templateName, Func<LogMeasurableArea> logSetup = null)
         {
             Cydaria.HolebaseSI.Manager.Common.Logging.Log.Debug("[Borehole Logs, Template Reader] Reading borehole xml template from database named as '{0}'", templateName);
 

@@ -29,10 +29,13 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Model
         Bytes,
 
 		Geometry,
+		User,
+		UserDateTime,
+		Document,
 
         DataEntry,
         Distance,
         SmallDistance,
-        Measurement
+        Measurement,
     }
 }

@@ -5,10 +5,10 @@ using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Manager.TaskService.Options.Validation.Common;
 using Cydaria.HolebaseSI.Model.Common.Validation;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.Common;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.XMLMapping;
 using Cydaria.HolebaseSI.Model.TaskService.Options;
 using NHibernate.Criterion;
+using ValidationMessages = Cydaria.HoleBASESI.CoreResources.ValidationMessages;
 
 namespace Cydaria.HolebaseSI.Manager.TaskService.Options.Validation
 {
