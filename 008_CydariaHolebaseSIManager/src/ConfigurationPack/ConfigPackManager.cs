@@ -259,7 +259,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack
 
                 //run the configpack upgrade code as project doesnt request the databases are at the latest verison
                 UpgradeStatus upgradeStatus = ServiceLocator.Manager.UpgradeConfigPack.Upgrade();
-                if (upgradeStatus != UpgradeStatus.Success)
+                if (upgradeStatus != UpgradeStatus.Ok)
                 {
                     errors.Add(new ValidationError("Error upgrading configpack : " + upgradeStatus.ToString(), ValidationStatus.Error, ValidationSource.ConfigPackException));
                 }
@@ -540,7 +540,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack
                 if (keyFields != null && keyFields.Any())
                 {
                     var mappedProperties = ServiceLocator.Persistance.GetMappedPropertiesForSavingType(t);
-                    string mainTable = mappedProperties.First(x => x.PropertyName == ModelNames.Entity.Id).TableName;
+                    string mainTable = mappedProperties.First(x => x.PropertyName == ModelNames.GetPropertyName<HolebaseSI.Model.Entity>(e => e.Id)).TableName;
                     var mappedKeyProperties = mappedProperties.Where(x => keyFields.Contains(x.PropertyName, StringComparer.InvariantCultureIgnoreCase));
                     // Every key field must map to a persisted column. Otherwise the duplicate
                     // grouping would quietly match on fewer columns than the key.

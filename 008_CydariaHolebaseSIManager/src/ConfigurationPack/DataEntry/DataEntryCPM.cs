@@ -121,7 +121,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.DataEntry
                 if (!link.IsController)
                 {
                     //Get all child grids of this grid
-                    var childGrids = ServiceLocator.CPM.Model.GetAllChildEntitiesInTree(grid, once: true);
+                    var childGrids = ServiceLocator.CPM.Model.GetAllChildEntitiesInTree(grid, includeRootEntity: true);
 
                     //Get a list of all grids in Step
                     var grids = this.GetGridsForStep(link.uui_DataEntryStepDefinition.Value);

@@ -97,7 +97,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
             Dictionary<Type, List<CPMEntity>> lists = ServiceLocator.CPM.QuickList.GetExportItems();
             Dictionary<Type, List<CPMEntity>> triggers = ServiceLocator.CPM.TriggerSet.GetExportItems();
             SendFeedback("Exporting PickList Sets", 1, _totalProgressSteps, 38);
-            Dictionary<Type, List<CPMEntity>> pickListSets = ServiceLocator.CPM.PickListSet.GetExportItems(new PickListGroup.PickListSetDefinition[0]);
+            Dictionary<Type, List<CPMEntity>> pickListSets = ServiceLocator.CPM.PickListSet.GetExportItems(new HolebaseSI.Model.ConfigurationPack.PickListGroup.PickListSetDefinition[0]);
             SendFeedback("Exporting Expressions", 1, _totalProgressSteps, 42);
             Dictionary<Type, List<CPMEntity>> expressions = ServiceLocator.CPM.ExpressionLibrary.GetExportItems();
             Dictionary<Type, List<CPMEntity>> symbols = ServiceLocator.CPM.VectorSymbols.GetExportItems();

@@ -195,7 +195,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Map
             {
                 case "Project":
                 {
-                    var uui_MapCoordinateSystem = dynamicModel.Get<Guid>(nameof(Project.uui_MapCoordinateSystem));
+                    var uui_MapCoordinateSystem = dynamicModel.Get<Guid>(ModelNames.Project.CoordinateSystem);
                     LoadMapCoordinateSystem(uui_MapCoordinateSystem, out mapCoordinateSystem);
                     break;
                 }                

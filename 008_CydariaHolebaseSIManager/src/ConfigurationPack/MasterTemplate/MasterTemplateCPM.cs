@@ -139,10 +139,10 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.MasterTemplate
             HolebaseSI.Model.Common.Validation.ValidationErrors r = ServiceLocator.CPM.Manager.ValidateIsUnique(stripSet);
 
             if (!stripSet.Strips.Any())
-                r.Add(new HolebaseSI.Model.Common.Validation.ValidationError(MasterStripSetResources.NoStrips, HolebaseSI.Model.Common.Validation.ValidationStatus.InValid));
+                r.Add(new HolebaseSI.Model.Common.Validation.ValidationError(MasterStripSetResources.NoStrips, HolebaseSI.Model.Common.Validation.ValidationStatus.Error));
 
             if (stripSet.Strips.Any(strip => strip.Width <= 0))
-                r.Add(new HolebaseSI.Model.Common.Validation.ValidationError(MasterStripSetResources.NegativeStripWidthMultiple, HolebaseSI.Model.Common.Validation.ValidationStatus.InValid));
+                r.Add(new HolebaseSI.Model.Common.Validation.ValidationError(MasterStripSetResources.NegativeStripWidthMultiple, HolebaseSI.Model.Common.Validation.ValidationStatus.Error));
              
             return r;
         }

@@ -11,7 +11,6 @@ using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using log4net;
-using BooleanExpression = Cydaria.HolebaseSI.Model.ConfigurationPack.Model.BooleanExpression;
 
 namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
 {

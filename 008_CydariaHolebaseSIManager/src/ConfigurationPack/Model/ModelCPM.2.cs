@@ -382,7 +382,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
 
                 // On the Project group, "Current" is refused in any case because it matches the
                 // Current property of ViewProjectUser.
-                if (property.EntityName == nameof(Cydaria.HolebaseSI.Model.Project.Project))
+                if (property.EntityName == ModelNames.Project.EntityName)
                 {
                     if (property.PropertyName.ToLower() == ModelNames.GetPropertyName<Cydaria.HolebaseSI.Model.Project.ViewProjectUser>(x => x.Current).ToLower())
                     {

@@ -372,7 +372,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                 {
                     errors.Add(new ValidationError(ValidationMessages.CPM.ModelResources.EntityCannotDeleteAsContainsData));
                 }
-                HierarchyEntityDefinition[] childCheck = GetChildrenForEntity(entity, true);
+                EntityDefinition[] childCheck = GetChildrenForEntity(entity, true);
                 if (childCheck.Length > 0)
                 {
                     errors.Add(new ValidationError(ValidationMessages.CPM.ModelResources.EntityCannotDelete));

@@ -83,7 +83,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                 // The entity is persisted and the model refreshed before the rename checks below,
                 // so the comparisons run against the stored state.
                 ServiceLocator.Persistance.Update(entity);
-                ModelChanged(persisting: false);
+                ModelChanged(force: false);
                 //this call, though innefficient (it causes a read of the database) allows us to check if relevant
                 //properties have been updated on the entity, such as title change which means we must recreate the
                 //grids and forms and renames entities in tree structure
@@ -186,7 +186,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                 if (originalEntity.Title != entity.Title)
                 {
                     //update form & grid definitions
-                    foreach (var gridDefinition in ServiceLocator.CPM.Grid.Load(entity, loadColumns: true))
+                    foreach (var gridDefinition in ServiceLocator.CPM.Grid.Load(entity))
                     {
                         // Only grids and forms whose name still equals the old title are renamed;
                         // ones given a custom name keep it.
@@ -197,7 +197,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                         }
                     }
 
-                    foreach (var formDefinition in ServiceLocator.CPM.Form.Load(entity, loadSections: true))
+                    foreach (var formDefinition in ServiceLocator.CPM.Form.Load(entity))
                     {
                         if (formDefinition.Name == originalEntity.Title)
                         {
@@ -360,7 +360,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                         ServiceLocator.DirectSQLManager.AddColumnToDatabase(property);
                     }
                     ServiceLocator.Persistance.Save(property);
-                    ModelChanged(persisting: false);
+                    ModelChanged(force: false);
                 }
 
                 // Separate clones go to the flat list and the hierarchy, so later changes to the
@@ -385,7 +385,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                         }
                         else
                         {
-                            gridDefinitions = ServiceLocator.CPM.Grid.Load(entity, loadColumns: true);
+                            gridDefinitions = ServiceLocator.CPM.Grid.Load(entity);
                             if (_bulkImport)
                             {
                                 _gridDefinitionCache.Add(entity.Id, gridDefinitions);
@@ -456,7 +456,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                     }
                     else
                     {
-                        formDefinitions = ServiceLocator.CPM.Form.Load(entity, loadSections: true);
+                        formDefinitions = ServiceLocator.CPM.Form.Load(entity);
                         if (_bulkImport)
                         {
                             _formDefinitionCache.Add(entity.Id, formDefinitions);

@@ -156,14 +156,14 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                 parentPropertyDefinition.IsReference = AddAsReference;
                 parentPropertyDefinition.IsIndexed = true;
 
-                // Reference links take their nullability and key flag from referenceSettings: Key
+                // Reference links take their nullability and key flag from referenceSettings: KeyField
                 // gives a non-null key column, Required gives a non-null column, and any other
                 // setting leaves it nullable.
                 if (AddAsReference)
                 {
                     parentPropertyDefinition.DisplayNameShort = one.Title;
 
-                    if (referenceSettings == ReferenceFieldSetting.Key)
+                    if (referenceSettings == ReferenceFieldSetting.KeyField)
                     {
                         parentPropertyDefinition.IsKeyColumn = true;
                         parentPropertyDefinition.IsNullable = false;

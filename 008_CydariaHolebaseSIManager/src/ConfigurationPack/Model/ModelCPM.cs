@@ -335,7 +335,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
 					if (matchingEntity.Entity.Title != entity.Title)
 					{
 						//The user is renaming this group.  We should check that the mapping works for all xml mappings that have been associated with this group
-                        foreach (XMLMappingDefinition mapping in ServiceLocator.CPM.XMLMapping.GetMappingsForType(Import.ImportManager.ImportSourceCSV.XMLType, true))
+                        foreach (XMLMappingDefinition mapping in ServiceLocator.CPM.XMLMapping.GetMappingsForType(Manager.Import.ImportManager.ImportSourceCSV.XMLType, true))
 						{
 							// Each mapping is populated before reading its source group; mappings
 							// with no source group for this entity are skipped.

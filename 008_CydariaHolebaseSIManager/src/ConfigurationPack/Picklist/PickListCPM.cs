@@ -1209,7 +1209,7 @@ where 1 = 1
                     var units = ServiceLocator.CPM.Unit.GetAllUnits();
                     if (uniquePicklistIDs != null)
                     {
-                        units = units.Where(u => uniquePicklistIDs.Contains(u.Id));
+                        units = units.Where(u => uniquePicklistIDs.Contains(u.Id)).ToList();
                     }
                     picklists = units.ToArray();
 
@@ -1628,7 +1628,7 @@ where 1 = 1
         public IEnumerable<PickListAlias> GetPicklistAliases(PickList picklist)
         {
             DetachedCriteria criteria = DetachedCriteria.For<PickListAlias>()
-                .Add(Restrictions.Eq(nameof(PickListAlias.PickList), picklist));
+                .Add(Restrictions.Eq(nameof(PickListAlias.uui_PickList), picklist.Id));
 
             return ServiceLocator.Persistance.List<PickListAlias>(criteria);
         }

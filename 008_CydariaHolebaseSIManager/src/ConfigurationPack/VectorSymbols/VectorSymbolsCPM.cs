@@ -11,6 +11,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.VectorSymbols
     using Cydaria.HolebaseSI.Manager.Common.Logging;
     using Cydaria.HolebaseSI.Manager.IOC;
     using Cydaria.HolebaseSI.Manager.Persistance;
+    using Cydaria.HolebaseSI.Model;
     using Cydaria.HolebaseSI.Model.Common.Validation;
     using Cydaria.HolebaseSI.Model.ConfigurationPack;
     using Cydaria.HolebaseSI.Model.ConfigurationPack.VectorSymbols;

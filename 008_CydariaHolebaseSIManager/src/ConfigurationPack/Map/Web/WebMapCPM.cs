@@ -322,6 +322,14 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Map.Web
             }
         }
 
+        protected override void LoadMapLayerThemeWithoutValidation<TMapLayerTheme>(Guid id, out TMapLayerTheme mapLayerTheme)
+        {
+            lock (CacheLock)
+            {
+                mapLayerTheme = CurrentMapCache.MapLayerThemes.OfType<TMapLayerTheme>().FirstOrDefault(x => x.Id == id);
+            }
+        }
+
         #endregion MapLayerTheme
 
         #region MapLayerThemeCondition
