@@ -1,4 +1,5 @@
 using Cydaria.HolebaseSI.Manager.Common;
+using Cydaria.HolebaseSI.Manager.Common.DataContract;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model;

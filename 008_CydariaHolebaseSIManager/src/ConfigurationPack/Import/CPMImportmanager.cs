@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Cydaria.HolebaseSI.Manager.Common.DataContract;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions;
 using Cydaria.HolebaseSI.Manager.IOC;
@@ -132,7 +133,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
         {
             // Only the entry names are read here. The same stream is kept in the package and read
             // again in PopulatePackage, so it must stay open until population has run.
-            IEnumerable<string> folderContents = Common.ZipUtil.ListFiles(sourceHBCFile, "ZIP_PASSWORD_PLACEHOLDER");
+            IEnumerable<string> folderContents = Common.ZipUtil.ListFiles(sourceHBCFile, "h0lebaseData");
 
             return new CPMImportPackage(sourceHBCFile, folderContents);
         }
@@ -151,7 +152,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
                     // extracted or logged.
                     if (knownType != null)
                     {
-                        System.IO.MemoryStream entityData = Common.ZipUtil.UnzipFileToSteam(package.PackageData, filename, "ZIP_PASSWORD_PLACEHOLDER");
+                        System.IO.MemoryStream entityData = Common.ZipUtil.UnzipFileToSteam(package.PackageData, filename, "h0lebaseData");
 
                         // The CPMEntity check comes before the Entity check, so a type assignable
                         // to both is read as a list of CPMEntity.

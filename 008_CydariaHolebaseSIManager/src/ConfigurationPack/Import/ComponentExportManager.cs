@@ -148,7 +148,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
             ZipUtil zip = new ZipUtil();
             // Every entry goes into one compressed, password-protected archive at the path given;
             // the streams in the lookup are not disposed here.
-            zip.ZipFiles(fileLookup, exportFile.FullName, "ZIP_PASSWORD_PLACEHOLDER", 9);
+            zip.ZipFiles(fileLookup, exportFile.FullName, "h0lebaseData", 9);
         }
 
         /// <summary>
@@ -203,7 +203,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
             }
 
             ZipUtil zip = new ZipUtil();
-            zip.ZipFiles(fileLookup, exportFile.FullName, "ZIP_PASSWORD_PLACEHOLDER", 9);
+            zip.ZipFiles(fileLookup, exportFile.FullName, "h0lebaseData", 9);
         }
 
         #endregion Public Methods
