@@ -202,7 +202,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
 
 								switch (propertyDefinition.Type)
 								{
-									case DataType.Date:
+									case DataType.DateTime:
 										// 1753-01-01 is the smallest value a SQL Server datetime
 										// column accepts.
 										if (valid && (DateTime)value < new DateTime(1753, 1, 1))
@@ -257,7 +257,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
 											}
 										}
 										break;
-									case DataType.KeyIndex:
+									case DataType.PickList:
 										if (valid = value is Guid)
 										{
 											Guid val = (Guid)value;
@@ -366,7 +366,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
 									case DataType.Boolean:
 										break;
 
-									case DataType.Identity:
+									case DataType.Dynamic:
 										break;
 								}
 
@@ -378,7 +378,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
 										case DataType.Boolean:
 											expected = Cydaria.HoleBASESI.CoreResources.ValidationMessages.ModelResources.TrueOrFalse;
 											break;
-										case DataType.Date:
+										case DataType.DateTime:
 											expected = Cydaria.HoleBASESI.CoreResources.ValidationMessages.ModelResources.ADateTime;
 											break;
 										case DataType.Decimal:
@@ -388,10 +388,10 @@ namespace Cydaria.HolebaseSI.Manager.Model
 										case DataType.Guid:
 											expected = Cydaria.HoleBASESI.CoreResources.ValidationMessages.ModelResources.SetCorrectly;
 											break;
-										case DataType.Identity:
+										case DataType.Dynamic:
 											expected = Cydaria.HoleBASESI.CoreResources.ValidationMessages.ModelResources.AnIdentifier;
 											break;
-										case DataType.KeyIndex:
+										case DataType.PickList:
 											expected = Cydaria.HoleBASESI.CoreResources.ValidationMessages.ModelResources.APickList;
 											break;
 										case DataType.String:
@@ -443,7 +443,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
 						// These parameters are numbered after the row parameters so their names
 						// never clash with them.
 						string deletedParameter = @"@p" + query.Parameters.Count;
-						query.Parameters.Add(deletedParameter, SysAction.Delete.ToString());
+						query.Parameters.Add(deletedParameter, SysAction.delete.ToString());
 
 						string projectParameter = @"@p" + query.Parameters.Count;
 						string configPackParameter = @"@p" + query.Parameters.Count + 1;
@@ -669,7 +669,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
 		public void ModelPropertyChanged(DynamicModel entity, string propertyname)
 		{
 			// A change to sysAction is ignored unless the entity is being created or deleted.
-			if (propertyname == ModelNames.Audit.SysAction && entity.sysAction != SysAction.Delete && entity.sysAction != SysAction.Create)
+			if (propertyname == ModelNames.Audit.SysAction && entity.sysAction != SysAction.delete && entity.sysAction != SysAction.insert)
 			{
 				// Nothing doing
 			}

@@ -3,7 +3,6 @@ using Autodesk.AutoCAD.Geometry;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
 using Cydaria.HoleBASESI_CAD.Manager.ExtendedTransactions;
 using Cydaria.HoleBASESI_CAD.Manager.ExtensionDictionary;
-using Cydaria.HoleBASESI_CAD.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance.ModelNames;
 using Cydaria.HolebaseSI.Model.Map;
@@ -82,7 +81,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
 
         private static void SaveExtentsGroupToExtentsionDictionary(Entity entity, Guid id, Transaction transaction)
         {
-            XValue xValue = ExtensionDictionaryManager.CreateGuidXValue(id);
+            TypedValue xValue = ExtensionDictionaryManager.CreateGuidXValue(id);
             Xrecord xrecord = ExtensionDictionaryManager.CreateXRecord(xValue);
             ExtensionDictionaryManager.AddXRecord(HBSI_GROUP_EXTENTS_XREF, entity, xrecord, transaction);
         }

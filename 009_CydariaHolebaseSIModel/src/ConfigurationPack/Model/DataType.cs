@@ -20,6 +20,10 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Model
         Image,
         Geometry,
         PlaneCollection,
-        ScanCollection
+        ScanCollection,
+        /// <summary>
+        /// Values of this type are passed through unconverted by the borehole log data reader.
+        /// </summary>
+        White,
     }
 }
