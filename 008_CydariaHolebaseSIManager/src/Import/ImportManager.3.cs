@@ -526,7 +526,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                             }
 
                             //Perform reindexing of layers
-                            if (ServiceLocator.ProductCode == ProductCode.GEOTECHNICAL_MODULE || ServiceLocator.ProductCode == ProductCode.TABLET_DATAENTRY)
+                            if (ServiceLocator.ProductCode == ProductCode.SpatialImporter || ServiceLocator.ProductCode == ProductCode.MobileDesktop)
                             {
                                 ImportProgressChanged.Invoke(this, new ImportProgressChangeEventArgs(4, 6));
                                 PerformReindexing();
