@@ -26,6 +26,15 @@ namespace Cydaria.HolebaseSI.Manager.Common.CSV
         }
 
         /// <summary>
+        /// The text of one cell. Delimit puts in quotes a value that needs them, so the value is
+        /// kept as it is here and reads back unchanged.
+        /// </summary>
+        public string Quote(string value)
+        {
+            return value;
+        }
+
+        /// <summary>
         /// The property's short display name, or Entity_Property when it has none.
         /// </summary>
         public string GetHeader(PropertyDefinition propertyDefinition)
