@@ -97,7 +97,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
         /// <param name="locations"></param>
         /// <param name="filePerLocation"></param>
         /// <returns></returns>
-        public abstract Task<ValidationErrors> Export(Guid projectId, SourceFormat format, Guid? inputMapping, string path, TransmissionOptions transmissionOptions, IEnumerable<EntityDefinition> groups = null, IEnumerable<LocationEntry> locations = null, bool filePerLocation = false, bool exportDocuments = false, SearchDefinition searchDefinition = null, DataSet prereadSource = null);
+        public abstract Task<ValidationErrors> Export(Guid projectId, SourceFormat format, Guid? inputMapping, string path, HolebaseSI.Model.Export.TransmissionOptions transmissionOptions, IEnumerable<EntityDefinition> groups = null, IEnumerable<LocationEntry> locations = null, bool filePerLocation = false, bool exportDocuments = false, SearchDefinition searchDefinition = null, DataSet prereadSource = null);
         public abstract Task<IEnumerable<WebTransferMapping>> GetExportMappings();
         public abstract IList<LocationEntry> GetAvailableLocations();
         public abstract Task<IList<LocationGroupEntry>> GetLocationGroups();

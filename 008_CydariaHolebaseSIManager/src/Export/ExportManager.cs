@@ -265,7 +265,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
             return locationGroups;
         }
 
-        public override async Task<ValidationErrors> Export(Guid projectId, SourceFormat format, Guid? inputMapping, string filePath, TransmissionOptions transmissionOptions, IEnumerable<EntityDefinition> groups = null, IEnumerable<LocationEntry> locations = null, bool filePerLocation = false, bool exportDocuments = false, SearchDefinition searchDefinition = null, DataSet prereadSource = null)
+        public override async Task<ValidationErrors> Export(Guid projectId, SourceFormat format, Guid? inputMapping, string filePath, HolebaseSI.Model.Export.TransmissionOptions transmissionOptions, IEnumerable<EntityDefinition> groups = null, IEnumerable<LocationEntry> locations = null, bool filePerLocation = false, bool exportDocuments = false, SearchDefinition searchDefinition = null, DataSet prereadSource = null)
         {
             IEnumerable<LocationEntry> instanceIds = null;
             ValidationErrors exportErrors = null;
@@ -312,7 +312,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
             AgsFunctionProcessor.ResetUnitTable();
         }
 
-        public void WriteAgs3(DataSet source, TransmissionOptions transmissionOptions, string path)
+        public void WriteAgs3(DataSet source, HolebaseSI.Model.Export.TransmissionOptions transmissionOptions, string path)
         {
             AGSConversion conversion = new AGSConversion(null);
             Dict ags3Dictionary = new Dict { Version = Dict.VersionType.AGS31 };
@@ -351,7 +351,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
             conversion.CreateAGSFile(path, true);
         }
 
-        public void WriteAgs4(DataSet source, string path, TransmissionOptions transmissionOptions, SourceFormat format = SourceFormat.AGS4)
+        public void WriteAgs4(DataSet source, string path, HolebaseSI.Model.Export.TransmissionOptions transmissionOptions, SourceFormat format = SourceFormat.AGS4)
         {
             AGSConversion conversion = new AGSConversion(null);
             Dict ags4Dictionary = new Dict { Version = Dict.VersionType.AGS4 };
@@ -389,7 +389,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
             conversion.CreateAGSFile(path, true);
         }
 
-        private async Task ExportCSV(Guid projectId, SourceFormat format, string path, TransmissionOptions transmissionOptions, IEnumerable<EntityDefinition> groups = null, IEnumerable<LocationEntry> locations = null)
+        private async Task ExportCSV(Guid projectId, SourceFormat format, string path, HolebaseSI.Model.Export.TransmissionOptions transmissionOptions, IEnumerable<EntityDefinition> groups = null, IEnumerable<LocationEntry> locations = null)
         {
             Log.Debug("Export Project {0} Format {1} Path {2}", projectId, format, path);
            
@@ -430,7 +430,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
             RaiseProgressEvent(EXPORT_STAGE_FINISHED, 6, 0, 0);
         }
 
-        private async Task ExportAGS(Guid projectId, SourceFormat format, Guid inputMapping, string path, TransmissionOptions transmissionOptions, IEnumerable<EntityDefinition> groups = null, IEnumerable<LocationEntry> locations = null,
+        private async Task ExportAGS(Guid projectId, SourceFormat format, Guid inputMapping, string path, HolebaseSI.Model.Export.TransmissionOptions transmissionOptions, IEnumerable<EntityDefinition> groups = null, IEnumerable<LocationEntry> locations = null,
             bool filePerLocation = false, bool exportDocuments = false, SearchDefinition searchDefinition = null, DataSet prereadSource = null,
             Dictionary<DataColumn, Func<object, string>> filteredColumnFormatStrings = null, Dictionary<string, Dictionary<string, string>> filteredformatTable = null,
             Dictionary<string, List<DocumentEntityLinkData>> filteredlinkedDocuments = null)
@@ -996,7 +996,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
             return GetAgs4DataSet(KEYAGS_AGS4_NZ_XSD);
         }
 
-        private void PopulateProjectDetails(DataTable dict, DataTable project, TransmissionOptions transmissionOptions)
+        private void PopulateProjectDetails(DataTable dict, DataTable project, HolebaseSI.Model.Export.TransmissionOptions transmissionOptions)
         {
             dict.Rows.Add(DICT_ENTRY_HEADING, PROJ_TABLE, PROJ_PROD, AGS_STATUS_COMMON, "Data file producer");
             dict.Rows.Add(DICT_ENTRY_HEADING, PROJ_TABLE, PROJ_RECV, AGS_STATUS_COMMON, "Data file recipient");
@@ -1261,7 +1261,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
             }
         }
 
-        private void WriteToFile(SourceFormat format, TransmissionOptions transmissionOptions, string path, DataSet target)
+        private void WriteToFile(SourceFormat format, HolebaseSI.Model.Export.TransmissionOptions transmissionOptions, string path, DataSet target)
         {
             if (string.IsNullOrWhiteSpace(path)) throw new ExportException(ExportException.Type.ArgumentNull, "path");
             if (target == null) throw new ExportException(ExportException.Type.ArgumentNull, "target");
@@ -1821,7 +1821,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
             }
         }
         
-        private void PopulateTran(DataTable tranTable, TransmissionOptions transmissionOptions, SourceFormat format)
+        private void PopulateTran(DataTable tranTable, HolebaseSI.Model.Export.TransmissionOptions transmissionOptions, SourceFormat format)
         {
             DataRow row = tranTable.NewRow();
 

@@ -26,6 +26,7 @@ using Cydaria.HolebaseSI.Manager.Import.Mapping.Events;
 using Cydaria.HolebaseSI.Manager.Import.pLog;
 using Cydaria.HolebaseSI.Manager.Import.UnitConversion;
 using Cydaria.HolebaseSI.Manager.Persistance;
+using DocumentEntry = Cydaria.HolebaseSI.Model.Import.Files.DocumentEntry;
 
 namespace Cydaria.HolebaseSI.Manager.Import
 {

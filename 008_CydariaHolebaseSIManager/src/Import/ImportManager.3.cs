@@ -22,6 +22,7 @@ using Cydaria.HolebaseSI.Model.Import;
 using Cydaria.HolebaseSI.Model.Import.Files;
 using Cydaria.HolebaseSI.Model.License;
 using Cydaria.HolebaseSI.Model.Snapshots;
+using DocumentEntry = Cydaria.HolebaseSI.Model.Import.Files.DocumentEntry;
 
 namespace Cydaria.HolebaseSI.Manager.Import
 {

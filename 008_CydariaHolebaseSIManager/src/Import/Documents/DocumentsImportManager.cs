@@ -77,8 +77,8 @@ namespace Cydaria.HolebaseSI.Manager.Import.Documents
             readResultTable = new Dictionary<string, ReadResult>();
 
             ValidationErrors validationErrors;
-            IEnumerable<DocumentEntry> entries;
-            IEnumerable<DocumentEntry> missingEntries;
+            IEnumerable<HolebaseSI.Model.Import.Files.DocumentEntry> entries;
+            IEnumerable<HolebaseSI.Model.Import.Files.DocumentEntry> missingEntries;
 
             ReadResult tempResult;
             foreach (var csvFile in Directory.GetFiles(directory, CSV_FILTER, SearchOption.TopDirectoryOnly))
@@ -126,7 +126,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Documents
         /// <param name="locationIDs">An optional collection of locationIDs that can be used to limit the information imported
         /// if there is only the one supertype explorer open</param>
         /// <returns></returns>
-        public bool TryGetEntries(string path, out ValidationErrors validationErrors, out IEnumerable<DocumentEntry> entries, out IEnumerable<DocumentEntry> missingEntries, DataSet target = null, IEnumerable<string> locationIDs = null)
+        public bool TryGetEntries(string path, out ValidationErrors validationErrors, out IEnumerable<HolebaseSI.Model.Import.Files.DocumentEntry> entries, out IEnumerable<HolebaseSI.Model.Import.Files.DocumentEntry> missingEntries, DataSet target = null, IEnumerable<string> locationIDs = null)
         {
             CsvValidator csvValidator = new CsvValidator(path, ',', '"');
             validationErrors = new ValidationErrors();
@@ -134,7 +134,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Documents
             ValidationResult result = null;
             // The out values start empty so callers can still enumerate them when the CSV check
             // fails early.
-            entries = missingEntries = Enumerable.Empty<DocumentEntry>();
+            entries = missingEntries = Enumerable.Empty<HolebaseSI.Model.Import.Files.DocumentEntry>();
             if (!csvValidator.IsValid(out result))
             {
                 return false;
@@ -162,8 +162,8 @@ namespace Cydaria.HolebaseSI.Manager.Import.Documents
                 row["OBJECT_ID"] = Guid.NewGuid();
             }
 
-            List<DocumentEntry> foundInstances = new List<DocumentEntry>();
-            List<DocumentEntry> missingInstances = new List<DocumentEntry>();
+            List<HolebaseSI.Model.Import.Files.DocumentEntry> foundInstances = new List<HolebaseSI.Model.Import.Files.DocumentEntry>();
+            List<HolebaseSI.Model.Import.Files.DocumentEntry> missingInstances = new List<HolebaseSI.Model.Import.Files.DocumentEntry>();
 
             entries = foundInstances;
             missingEntries = missingInstances;
@@ -248,7 +248,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Documents
         /// <param name="locationIDs">An optional collection of locationIDs that can be used to limit the information imported
         /// if there is only the one supertype explorer open</param>
         /// <returns></returns>
-        private bool DoDocumentLinking(string path, ValidationErrors validationErrors, DataTable csvTable, string entity, List<DocumentEntry> foundInstances, List<DocumentEntry> missingInstances, string projectId, bool inProjectMode = false, DataSet target = null, IEnumerable<string> locationIDs = null)
+        private bool DoDocumentLinking(string path, ValidationErrors validationErrors, DataTable csvTable, string entity, List<HolebaseSI.Model.Import.Files.DocumentEntry> foundInstances, List<HolebaseSI.Model.Import.Files.DocumentEntry> missingInstances, string projectId, bool inProjectMode = false, DataSet target = null, IEnumerable<string> locationIDs = null)
         {
             try
             {
@@ -332,7 +332,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Documents
                 if (sourceInstanceTable.Count > 0)
                 {
                     Guid instanceId = Guid.Empty;
-                    DocumentEntry tempEntry = null;
+                    HolebaseSI.Model.Import.Files.DocumentEntry tempEntry = null;
                     string projectRoot = Path.Combine(Path.GetDirectoryName(path), FILE_SUBDIRECTORY);
                     string absolutePath = null;
                     IEnumerable<DataRow> rows;
@@ -363,7 +363,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Documents
                             }
                         }
 
-                        tempEntry = new DocumentEntry();
+                        tempEntry = new HolebaseSI.Model.Import.Files.DocumentEntry();
                         tempEntry.EntityName = entity;
                         tempEntry.ProjectId = projectId;
 
@@ -493,7 +493,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Documents
             return bytesValue / BYTES_PER_MEGABYTE;
         }
 
-        private bool ValidatePicklist(Dictionary<string, PickList> knownValues, string value, DocumentEntry documentEntry, ValidationErrors validationErrors, string errorMessageFormat, Action<DocumentEntry, PickList> validAction)
+        private bool ValidatePicklist(Dictionary<string, PickList> knownValues, string value, HolebaseSI.Model.Import.Files.DocumentEntry documentEntry, ValidationErrors validationErrors, string errorMessageFormat, Action<HolebaseSI.Model.Import.Files.DocumentEntry, PickList> validAction)
         {
             // Matching uses the dictionary's default comparer, so case and spacing must match the
             // picklist value exactly. On success the callback copies the picklist id onto the
@@ -516,7 +516,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Documents
             }
         }
 
-        private static string GetKeyFieldsString(DocumentEntry tempEntry)
+        private static string GetKeyFieldsString(HolebaseSI.Model.Import.Files.DocumentEntry tempEntry)
         {
             // Entries are KeyValuePairs, so each one prints as [key, value] and they are joined
             // with commas.
@@ -621,7 +621,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Documents
         /// </summary>
         /// <param name="documents">document entries already parsed from dataset</param>
         /// <param name="inProjectMode">Is a project already open</param>
-        public void Import(IEnumerable<DocumentEntry> documents, bool inProjectMode = false)
+        public void Import(IEnumerable<HolebaseSI.Model.Import.Files.DocumentEntry> documents, bool inProjectMode = false)
         {
             string projectId = null;
             DynamicModel project = null;
@@ -653,7 +653,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Documents
                         RaiseMessage(DocumentImportMessages.OpeningProject, DocumentImportEventArgs.MessageType.Information, projectId);
                         ServiceLocator.Manager.Project.OpenProject(project.Id);
                     }
-                    foreach (DocumentEntry document in projectEntries)
+                    foreach (HolebaseSI.Model.Import.Files.DocumentEntry document in projectEntries)
                     {
                         //we need to find the linked files for this document to see if it already exists and needs versioning
                         entityDefinition = ServiceLocator.CPM.Model.GetEntity(document.EntityName);
@@ -726,7 +726,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Documents
 
         }
 
-        public FileInfo CreateCSVDocumentFileForEntity(string filePath, EntityDefinition entityDefinition, List<DocumentEntry> documents)
+        public FileInfo CreateCSVDocumentFileForEntity(string filePath, EntityDefinition entityDefinition, List<HolebaseSI.Model.Import.Files.DocumentEntry> documents)
         {
             FileInfo fileInfo = new FileInfo(filePath);
             // FileMode.Create overwrites any existing file at this path.
@@ -739,7 +739,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Documents
                     // The header row is written first, then one row per entry in the order given.
                     writer.WriteLine(ServiceLocator.Manager.CSV.Delimit(headers));
 
-                    foreach (DocumentEntry document in documents)
+                    foreach (HolebaseSI.Model.Import.Files.DocumentEntry document in documents)
                     {
                         string[] row = GetCSVRow(document).ToArray();
                         writer.WriteLine( ServiceLocator.Manager.CSV.Delimit(row));
@@ -750,7 +750,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Documents
             return fileInfo;
         }
 
-        private List<string> GetCSVRow(DocumentEntry document)
+        private List<string> GetCSVRow(HolebaseSI.Model.Import.Files.DocumentEntry document)
         {
             // All key fields are joined into a single cell, followed by name, category, status and
             // path.

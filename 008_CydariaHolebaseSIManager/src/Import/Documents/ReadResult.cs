@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Cydaria.HolebaseSI.Model.Common.Validation;
-using Cydaria.HolebaseSI.Model.Import.Files;
 
 namespace Cydaria.HolebaseSI.Manager.Import.Documents
 {
@@ -16,8 +15,8 @@ namespace Cydaria.HolebaseSI.Manager.Import.Documents
 
         public ValidationErrors ValidationErrors { get; set; }
 
-        public IEnumerable<DocumentEntry> Entries { get; set; }
+        public IEnumerable<HolebaseSI.Model.Import.Files.DocumentEntry> Entries { get; set; }
 
-        public IEnumerable<DocumentEntry> InvalidEntries { get; set; }
+        public IEnumerable<HolebaseSI.Model.Import.Files.DocumentEntry> InvalidEntries { get; set; }
     }
 }
