@@ -22,6 +22,7 @@ using Cydaria.HolebaseSI.Model.Import;
 using Cydaria.HolebaseSI.Model.Import.Files;
 using Cydaria.HolebaseSI.Model.License;
 using Cydaria.HolebaseSI.Model.Snapshots;
+using DocumentEntry = Cydaria.HolebaseSI.Model.Import.Files.DocumentEntry;
 
 namespace Cydaria.HolebaseSI.Manager.Import
 {
@@ -526,7 +527,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                             }
 
                             //Perform reindexing of layers
-                            if (ServiceLocator.ProductCode == ProductCode.GEOTECHNICAL_MODULE || ServiceLocator.ProductCode == ProductCode.TABLET_DATAENTRY)
+                            if (ServiceLocator.ProductCode == ProductCode.SpatialImporter || ServiceLocator.ProductCode == ProductCode.MobileDesktop)
                             {
                                 ImportProgressChanged.Invoke(this, new ImportProgressChangeEventArgs(4, 6));
                                 PerformReindexing();
