@@ -103,7 +103,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
 
         public bool UserIsActive(DynamicModel user)
         {
-            var isActive = user.Get<bool?>(ModelNames.Auth.AuthUser.IsActive);
+            var isActive = user.Get<bool?>(ModelNames.AuthUser.IS_ACTIVE);
             // A null flag counts as active; only an explicit false is inactive.
             // GetActiveUsersFilterGroup uses the same rule.
             return !(isActive == false);
@@ -111,7 +111,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
 
         public bool UserIsCurrent(DynamicModel user)
         {
-            var expiryDate = user.Get<DateTime?>(ModelNames.Auth.AuthUser.ExpiryDate);
+            var expiryDate = user.Get<DateTime?>(ModelNames.AuthUser.EXPIRY_DATE);
             if (expiryDate == null)
             {
                 return true;
@@ -127,7 +127,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
 
         public bool UserIsSysAdmin(DynamicModel user)
         {
-            var isSysAdmin = user.Get<bool?>(ModelNames.Auth.AuthUser.IsSysAdmin);
+            var isSysAdmin = user.Get<bool?>(ModelNames.AuthUser.IS_SYS_ADMIN);
             // Null and false both mean not a sys admin.
             return isSysAdmin == true;
         }
@@ -167,8 +167,8 @@ namespace Cydaria.HolebaseSI.Manager.Auth
         /// <returns>A user with the id, or null if that user doesn't exist</returns>
         public DynamicModel GetUserById(Guid userId, bool includeDeleted = false)
         {
-            var sqlCriteria = SQLCriteria.ForEntity(Cydaria.HolebaseSI.Manager.Persistance.ModelNames.Auth.AuthUser.Alias, "a");
-            sqlCriteria.AddWhere("a." + ModelNames.Id, userId);
+            var sqlCriteria = SQLCriteria.ForEntity(Cydaria.HolebaseSI.Manager.Persistance.ModelNames.AuthUser.EntityName, "a");
+            sqlCriteria.AddWhere("a." + ModelNames.DYNAMIC_INSTANCE_IDENTIFIER, userId);
             if (!includeDeleted)
             {
                 // Soft-deleted rows carry sysAction 'delete'; a null sysAction counts as not
@@ -184,7 +184,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
         /// </summary>
         public IEnumerable<DynamicModel> GetAllUsers(bool activeUsersOnly = false)
         {
-            var authUserEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.Auth.AuthUser.Alias);
+            var authUserEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.AuthUser.EntityName);
 
             var searchDef = new SearchDefinition(authUserEntity);
 
@@ -198,7 +198,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             // uui_AuthGroup from these results as a Guid, which needs the stored value.
             var criteria = new Criteria(searchDef)
             {
-                TreatPickListAs = TreatPickListAs.ActualValue
+                TreatPickListAs = TreatPickListAs.Id
             };
 
             return ServiceLocator.Manager.Model.Execute<DynamicModel>(criteria).Results;
@@ -218,7 +218,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
         /// </summary>
         public IEnumerable<AuthUserBasicDetails> GetAllUsersBasicDetails(bool activeUsersOnly = false)
         {
-            var authUserEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.Auth.AuthUser.Alias);
+            var authUserEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.AuthUser.EntityName);
 
             var searchDef = new SearchDefinition(authUserEntity);
 
@@ -230,17 +230,17 @@ namespace Cydaria.HolebaseSI.Manager.Auth
 
             var criteria = new Criteria(searchDef);
 
-            var idProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, Cydaria.HolebaseSI.Manager.Persistance.ModelNames.Id);
-            var usernameProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.Auth.AuthUser.Username);
+            var idProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, Cydaria.HolebaseSI.Manager.Persistance.ModelNames.DYNAMIC_INSTANCE_IDENTIFIER);
+            var usernameProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.AuthUser.USERNAME);
             var titleProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, "uui_Title");
-            var firstNameProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.Auth.AuthUser.FirstName);
-            var surnameProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.Auth.AuthUser.Surname);
+            var firstNameProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.AuthUser.FIRST_NAME);
+            var surnameProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.AuthUser.SURNAME);
 
             // These aliases and the DisplayValue title match GetUsersWhoHaveAuditOnEntity, which
             // fills the same AuthUserBasicDetails type.
             criteria.Projections.Add(new Projection(idProp, "Id"));
             criteria.Projections.Add(new Projection(usernameProp, "Username"));
-            criteria.Projections.Add(new Projection(titleProp, "Title", Cydaria.HolebaseSI.Model.Common.Searching.TreatPickListAs.DisplayValue));
+            criteria.Projections.Add(new Projection(titleProp, "Title", Cydaria.HolebaseSI.Model.Common.Searching.TreatPickListAs.Value));
             criteria.Projections.Add(new Projection(firstNameProp, "FirstName"));
             criteria.Projections.Add(new Projection(surnameProp, "Surname"));
 
@@ -316,7 +316,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
         /// <returns>list of users</returns>
         public IEnumerable<DynamicModel> GetUsersForProject(Guid projectId)
         {
-            var authUserEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.Auth.AuthUser.Alias);
+            var authUserEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.AuthUser.EntityName);
             var authUserGroupEntity = ServiceLocator.CPM.Model.GetEntity(typeof(AuthUserGroup).Name);
 
             var searchDef = new SearchDefinition(authUserEntity);
@@ -331,7 +331,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             
             var criteria = new Criteria(searchDef)
             {
-                TreatPickListAs = TreatPickListAs.ActualValue,
+                TreatPickListAs = TreatPickListAs.Id,
                 IsDistinct = true
             };
 
@@ -505,12 +505,12 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             var projectEntity = ServiceLocator.CPM.Model.GetEntity("Project");
             var projectSearchDef = new SearchDefinition(projectEntity);
 
-            var projectIdProperty = ServiceLocator.CPM.Model.GetProperty(projectEntity, ModelNames.Id);
+            var projectIdProperty = ServiceLocator.CPM.Model.GetProperty(projectEntity, ModelNames.DYNAMIC_INSTANCE_IDENTIFIER);
             projectSearchDef.FilterGroup.Filters.Add(new Filter(projectIdProperty, Operator.In, projectIDs));
 
             var criteria = new Criteria(projectSearchDef)
             {
-                TreatPickListAs = TreatPickListAs.ActualValue
+                TreatPickListAs = TreatPickListAs.Id
             };
 
             // The id projection comes first, so it is the first alias in every row dictionary.
@@ -558,9 +558,9 @@ namespace Cydaria.HolebaseSI.Manager.Auth
         public IEnumerable<Guid> GetUserIDsForGroup(Guid groupId)
         {
             var sqlCriteria = SQLCriteria.For<AuthUserGroup>("e");
-            sqlCriteria.AddWhere("e.[" + ModelNames.Auth.AuthUserGroup.AuthGroup + "]", groupId);
+            sqlCriteria.AddWhere("e.[" + ModelNames.AuthUserGroup.AUTH_GROUP + "]", groupId);
             sqlCriteria.AddWhere("e.sysAction != 'delete'");
-            sqlCriteria.Projections.Add(new SQLProjection(ModelNames.Auth.AuthUser.Alias, "e.[" + ModelNames.Auth.AuthUserGroup.AuthUser + "]"));
+            sqlCriteria.Projections.Add(new SQLProjection(ModelNames.AuthUser.EntityName, "e.[" + ModelNames.AuthUserGroup.AUTH_USER + "]"));
             return ServiceLocator.DirectSQLManager.List<Guid>(sqlCriteria);
         }
 
@@ -721,7 +721,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             {
                 var encryptedPassword = CryptoManager.EncryptUsersPassword(username, password);
                 var status = LoginStatus.IncorrectUsernameOrPassword;
-                var sqlCriteria = SQLCriteria.ForEntity(Cydaria.HolebaseSI.Manager.Persistance.ModelNames.Auth.AuthUser.Alias, "u");
+                var sqlCriteria = SQLCriteria.ForEntity(Cydaria.HolebaseSI.Manager.Persistance.ModelNames.AuthUser.EntityName, "u");
 
                 var passwordMatch = false;
                 var activeDirectoryMatch = false;
@@ -933,17 +933,17 @@ namespace Cydaria.HolebaseSI.Manager.Auth
         /// </summary>
         public IEnumerable<Guid> GetAllSysAdminUserIDs()
         {
-            var authUserEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.Auth.AuthUser.Alias);
+            var authUserEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.AuthUser.EntityName);
             var searchDef = new SearchDefinition(authUserEntity);
 
-            var sysAdminProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.Auth.AuthUser.IsSysAdmin);
+            var sysAdminProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.AuthUser.IS_SYS_ADMIN);
             searchDef.FilterGroup.Filters.Add(new Cydaria.HolebaseSI.Model.Common.Searching.Filter(sysAdminProp, Operator.Equals, true));
             // Only active, unexpired admins are listed. The last-admin guard in
             // UpdateSysAdminFieldForUsers counts all non-deleted admins.
             searchDef.FilterGroup.FilterGroups.Add(this.GetActiveUsersFilterGroup());
             searchDef.FilterGroup.FilterGroups.Add(this.GetNonExpiredUsersFilterGroup());
             var criteria = new Criteria(searchDef);
-            var userIdProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, Cydaria.HolebaseSI.Manager.Persistance.ModelNames.Id);
+            var userIdProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, Cydaria.HolebaseSI.Manager.Persistance.ModelNames.DYNAMIC_INSTANCE_IDENTIFIER);
             criteria.Projections.Add(new Projection(userIdProp));
 
             return ServiceLocator.Manager.Model.Execute<Guid>(criteria).Results;
@@ -964,7 +964,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
 
         public FilterGroup GetActiveUsersFilterGroup()
         {
-            var isActiveProp = ServiceLocator.CPM.Model.GetProperty(Cydaria.HolebaseSI.Manager.Persistance.ModelNames.Auth.AuthUser.Alias, Cydaria.HolebaseSI.Manager.Persistance.ModelNames.Auth.AuthUser.IsActive);
+            var isActiveProp = ServiceLocator.CPM.Model.GetProperty(Cydaria.HolebaseSI.Manager.Persistance.ModelNames.AuthUser.EntityName, Cydaria.HolebaseSI.Manager.Persistance.ModelNames.AuthUser.IS_ACTIVE);
 
             return new FilterGroup
             {
@@ -982,7 +982,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             // The timestamp is fixed when the group is built, and the test is strictly
             // greater-than, as in UserIsCurrent.
             var todaysDate = ServiceLocator.Audit.GetServerTimestamp();
-            var expiryDateProp = ServiceLocator.CPM.Model.GetProperty(Cydaria.HolebaseSI.Manager.Persistance.ModelNames.Auth.AuthUser.Alias, Cydaria.HolebaseSI.Manager.Persistance.ModelNames.Auth.AuthUser.ExpiryDate);
+            var expiryDateProp = ServiceLocator.CPM.Model.GetProperty(Cydaria.HolebaseSI.Manager.Persistance.ModelNames.AuthUser.EntityName, Cydaria.HolebaseSI.Manager.Persistance.ModelNames.AuthUser.EXPIRY_DATE);
 
             return new FilterGroup
             {
@@ -997,7 +997,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
 
         public FilterGroup GetNonSysAdminUsersFilterGroup()
         {
-            var sysAdmintypeProp = ServiceLocator.CPM.Model.GetProperty(Cydaria.HolebaseSI.Manager.Persistance.ModelNames.Auth.AuthUser.Alias, ModelNames.Auth.AuthUser.IsSysAdmin);
+            var sysAdmintypeProp = ServiceLocator.CPM.Model.GetProperty(Cydaria.HolebaseSI.Manager.Persistance.ModelNames.AuthUser.EntityName, ModelNames.AuthUser.IS_SYS_ADMIN);
 
             return new FilterGroup
             {
@@ -1152,22 +1152,22 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             // as the IN subquery on user ids.
             string subQuery = ServiceLocator.Manager.Model.Build(entityCriteria).DataCriteria.EstimatedExecuteSQL;
 
-            var authUserEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.Auth.AuthUser.Alias);
+            var authUserEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.AuthUser.EntityName);
             var searchDef = new SearchDefinition(authUserEntity);
 
-            var idProperty = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.Id);
+            var idProperty = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.DYNAMIC_INSTANCE_IDENTIFIER);
             searchDef.FilterGroup.Filters.Add(new Filter(idProperty, Operator.InSubQuery, subQuery));
 
             var criteria = new Criteria(searchDef);
 
-            var usernameProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.Auth.AuthUser.Username);
+            var usernameProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.AuthUser.USERNAME);
             var titleProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, "uui_Title");
-            var firstNameProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.Auth.AuthUser.FirstName);
-            var surnameProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.Auth.AuthUser.Surname);
+            var firstNameProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.AuthUser.FIRST_NAME);
+            var surnameProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.AuthUser.SURNAME);
 
             criteria.Projections.Add(new Projection(idProperty, "Id"));
             criteria.Projections.Add(new Projection(usernameProp, "Username"));
-            criteria.Projections.Add(new Projection(titleProp, "Title", Cydaria.HolebaseSI.Model.Common.Searching.TreatPickListAs.DisplayValue));
+            criteria.Projections.Add(new Projection(titleProp, "Title", Cydaria.HolebaseSI.Model.Common.Searching.TreatPickListAs.Value));
             criteria.Projections.Add(new Projection(firstNameProp, "FirstName"));
             criteria.Projections.Add(new Projection(surnameProp, "Surname"));
 
@@ -1371,9 +1371,9 @@ namespace Cydaria.HolebaseSI.Manager.Auth
         public bool AreWindowsAuthenticationUsers()
         {
             var areADUsers = false;
-            var sqlCriteria = SQLCriteria.ForEntity(Cydaria.HolebaseSI.Manager.Persistance.ModelNames.Auth.AuthUser.Alias, "u");
+            var sqlCriteria = SQLCriteria.ForEntity(Cydaria.HolebaseSI.Manager.Persistance.ModelNames.AuthUser.EntityName, "u");
 
-            sqlCriteria.AddWhere("u." + ModelNames.Auth.AuthUser.WindowsAuthentication, true);
+            sqlCriteria.AddWhere("u." + ModelNames.AuthUser.WINDOWS_AUTHENTICATION, true);
             sqlCriteria.AddWhere("u.[sysAction] != 'delete'");
 
             var users = ServiceLocator.DirectSQLManager.List<DynamicModel>(sqlCriteria);
@@ -1399,7 +1399,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
         #region AuthUserGroup
         protected ValidationErrors ValidateAuthUserGroups(IEnumerable<AuthUserGroup> authUserGroups, bool isNewGroup)
         {
-            ValidationErrors validationErrors = ServiceLocator.Manager.Model.ValidateEntityExists(ModelNames.Auth.AuthUser.Alias, authUserGroups.Select(x => x.uui_AuthUser).Distinct());
+            ValidationErrors validationErrors = ServiceLocator.Manager.Model.ValidateEntityExists(ModelNames.AuthUser.EntityName, authUserGroups.Select(x => x.uui_AuthUser).Distinct());
             validationErrors.AddRange(ServiceLocator.Manager.Model.ValidateEntityExists<AuthGroup>(authUserGroups.Select(x => x.uui_AuthGroup).Distinct()));
 
             // Link ids are only checked for links that already exist.
@@ -1412,7 +1412,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
 
             if (users.Any())
             {
-                validationErrors.AddRange(ServiceLocator.Manager.Model.ValidateEntityExists(ModelNames.Auth.AuthUser.Alias, users));
+                validationErrors.AddRange(ServiceLocator.Manager.Model.ValidateEntityExists(ModelNames.AuthUser.EntityName, users));
             }
 
             return validationErrors;
@@ -1467,7 +1467,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
 
         protected bool DoAnyUsersHaveGroupSetAsDefault(Guid groupId)
         {
-            var sqlCriteria = SQLCriteria.ForEntity(ModelNames.Auth.AuthUser.Alias, "a");
+            var sqlCriteria = SQLCriteria.ForEntity(ModelNames.AuthUser.EntityName, "a");
             // The default group is held in a column named after the AuthGroup type. Any
             // non-deleted user pointing at the group counts.
             sqlCriteria.Sql += string.Format("WHERE [{0}] = @groupId and (sysAction is null or sysAction != 'delete')", typeof(AuthGroup).Name);
@@ -1479,17 +1479,17 @@ namespace Cydaria.HolebaseSI.Manager.Auth
 
         protected void UpdateSysAdminFieldForUsers(IEnumerable<Guid> userIDs, bool setToSysAdmin)
         {
-            var authUserEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.Auth.AuthUser.Alias);
+            var authUserEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.AuthUser.EntityName);
 
             var tableName = authUserEntity.TableName;
 
-            var sysAdminField = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.Auth.AuthUser.IsSysAdmin);
+            var sysAdminField = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.AuthUser.IS_SYS_ADMIN);
             var sysAdminfieldSQL = ServiceLocator.Manager.Model.GetColumnSQL(sysAdminField);
             
-            var idField = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.Id);
+            var idField = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.DYNAMIC_INSTANCE_IDENTIFIER);
             var idFieldSQL = ServiceLocator.Manager.Model.GetColumnSQL(idField);
 
-            var expiryDateField = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.Auth.AuthUser.ExpiryDate);
+            var expiryDateField = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.AuthUser.EXPIRY_DATE);
             var expiryDateFieldSQL = ServiceLocator.Manager.Model.GetColumnSQL(expiryDateField);
 
             var numSysAdminUsersQuery = new DirectSQLQuery(@"select count(*)

@@ -294,13 +294,13 @@ namespace Cydaria.HolebaseSI.Manager.ChainOfCustody
 
             // The mapping is looked up by this exact name; if it is absent, a
             // ChainOfCustodyException is thrown, which also logs the error.
-            XMLMappingDefinition exportMapping = ServiceLocator.CPM.XMLMapping.GetMapping("AGS 4 Chain Of Custody", XMLMappingType.ChainOfCustodyReport);
+            XMLMappingDefinition exportMapping = ServiceLocator.CPM.XMLMapping.GetMapping("AGS 4 Chain Of Custody", XMLMappingType.ExportAGS4);
 
             if (exportMapping == null)
                 throw new ChainOfCustodyException(ChainOfCustodyException.ErrorType.ExportMapping, "Could not find 'AGS 4 Chain Of Custody' AGS Export mapping");
             TransmissionOptions options = new TransmissionOptions();
             // .Value throws if there is no current project.
-            ServiceLocator.Manager.Export.Export(ServiceLocator.Manager.Project.CurrentProjectID.Value, SourceFormat.Database, exportMapping.Id, exportFile.FullName, options,  null, null, false, false, search);
+            ServiceLocator.Manager.Export.Export(ServiceLocator.Manager.Project.CurrentProjectID.Value, SourceFormat.AGS4, exportMapping.Id, exportFile.FullName, options,  null, null, false, false, search);
         }
 
         /// <summary>
@@ -327,7 +327,7 @@ namespace Cydaria.HolebaseSI.Manager.ChainOfCustody
         /// <returns></returns>
         public XMLMappingDefinition GetExportMapping()
         {
-            var exportMapping = ServiceLocator.CPM.XMLMapping.GetMapping("AGS 4 Chain Of Custody", XMLMappingType.ChainOfCustodyReport);
+            var exportMapping = ServiceLocator.CPM.XMLMapping.GetMapping("AGS 4 Chain Of Custody", XMLMappingType.ExportAGS4);
             ServiceLocator.CPM.XMLMapping.Populate(exportMapping, false);
             return exportMapping;
         }

@@ -194,7 +194,7 @@ namespace Cydaria.HolebaseSI.Manager.DatabaseBackup
 
 					// Get test result
 					DatabaseConnectionStatusDetails details = manager.TestConnection();
-					if (details.Status != DatabaseConnectionStatus.Success)
+					if (details.Status != DatabaseConnectionStatus.Ok)
 					{
 						statusFormat += details.Message;
 						throw new DatabaseBackupException(DatabaseBackupException.ErrorType.Other, statusFormat);
@@ -270,7 +270,7 @@ namespace Cydaria.HolebaseSI.Manager.DatabaseBackup
 					// SQL Server such as Map and Docs can be connected yet no databases selected
 					// This needs to be checked (otherwise references a NULL database name)
 					status = manager.TestConnection();
-					if (status.Status != DatabaseConnectionStatus.Success)
+					if (status.Status != DatabaseConnectionStatus.Ok)
 					{
 						isFailure = true;
 						failureReason = $"Connection error whilst attempting database backup: {status.Message}";

@@ -1510,7 +1510,7 @@ ORDER BY    D.Name";
                 IncludeFilteredCountCriteria = false,
                 IncludeTotalCountCriteria = false,
                 IncludeMainEntityId = false,
-                TreatPickListAs = TreatPickListAs.DefaultDisplayValue
+                TreatPickListAs = TreatPickListAs.Value
 
             };
 

@@ -35,7 +35,7 @@ namespace Cydaria.HolebaseSI.Manager.Form
                 IncludeFilteredCountCriteria = true,
                 IncludeGroupCount = true,
                 IncludeMainEntityId = false,
-                TreatPickListAs = TreatPickListAs.Code
+                TreatPickListAs = TreatPickListAs.Value
             };
 
             // Each projection follows the form's field order, so callers can index each row's

@@ -67,7 +67,7 @@ namespace Cydaria.HolebaseSI.Manager.Grid
                     IncludeFilteredCountCriteria = false,
                     IncludeGroupCount = false,
                     IncludeTotalCountCriteria = false,
-                    TreatPickListAs = TreatPickListAs.Unaliased
+                    TreatPickListAs = TreatPickListAs.Id
                 };
 
                 // 302552 - Does not work with packs where the ID property of any entity is not the Guid field.
@@ -129,7 +129,7 @@ namespace Cydaria.HolebaseSI.Manager.Grid
                         IncludeFilteredCountCriteria = false,
                         IncludeTotalCountCriteria = false,
                         IncludeMainEntityId = true,
-                        TreatPickListAs = TreatPickListAs.Aliased
+                        TreatPickListAs = TreatPickListAs.Value
                     };
 
                     foreach (PropertyDefinition pd in propertyDefinitions)

@@ -167,7 +167,7 @@ namespace Cydaria.HolebaseSI.Manager.Grid
 			return iGridDefinition.GridColumnDefinitions.Single(x => ServiceLocator.Manager.Model.GetAlias(x).Equals(gridColumnDefinitionAlias));
 		}
 
-		public Criteria GetGridCriteria (IGridDefinition iGridDefinition, SearchDefinition searchDefinition, TreatPickListAs treatPickListAs = TreatPickListAs.Text)
+		public Criteria GetGridCriteria (IGridDefinition iGridDefinition, SearchDefinition searchDefinition, TreatPickListAs treatPickListAs = TreatPickListAs.Value)
 		{
 			// Grid definitions must be validated first. A blank entity name is rejected.
 			if (string.IsNullOrWhiteSpace(iGridDefinition.EntityName))
@@ -256,7 +256,7 @@ namespace Cydaria.HolebaseSI.Manager.Grid
 			return criteria;
 		}
 
-		public CriteriaResult<object[]> GetGridData (IGridDefinition iGridDefinition, SearchDefinition searchDefinition, TreatPickListAs treatPickListAs = TreatPickListAs.Text , UnitsMode unitsMode=UnitsMode.Default, Dictionary<string, UnitValueConverter> unitConvertersByAlias=null)
+		public CriteriaResult<object[]> GetGridData (IGridDefinition iGridDefinition, SearchDefinition searchDefinition, TreatPickListAs treatPickListAs = TreatPickListAs.Value , UnitsMode unitsMode=UnitsMode.Default, Dictionary<string, UnitValueConverter> unitConvertersByAlias=null)
 		{
 			Criteria criteria = GetGridCriteria(iGridDefinition, searchDefinition, treatPickListAs);
 
@@ -350,7 +350,7 @@ namespace Cydaria.HolebaseSI.Manager.Grid
 			{
 				try
 				{
-					Criteria criteria = GetGridCriteria(iGridDefinition, new SearchDefinition(iGridDefinition), TreatPickListAs.Text);
+					Criteria criteria = GetGridCriteria(iGridDefinition, new SearchDefinition(iGridDefinition), TreatPickListAs.Value);
 					PropertyDefinition idProperty = ServiceLocator.CPM.Model.GetProperty(iGridDefinition, "Id");
 					if (criteria.Projections.FirstOrDefault(p => p.EntityName != idProperty.EntityName && p.PropertyName != idProperty.PropertyName) == null)
 					{

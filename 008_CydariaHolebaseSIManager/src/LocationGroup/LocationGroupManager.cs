@@ -92,7 +92,7 @@ namespace Cydaria.HolebaseSI.Manager.LocationGroup
             criteria.IncludeFilteredCountCriteria = false;
             criteria.IncludeGroupCount = false;
             criteria.IncludeTotalCountCriteria = false;
-            criteria.TreatPickListAs = TreatPickListAs.Ignore;
+            criteria.TreatPickListAs = TreatPickListAs.Id;
             criteria.Projections.Add(new Projection(locationIdProperty, null));
 
             CriteriaResult<Guid> Result = ServiceLocator.Manager.Model.Execute<Guid>(criteria);

@@ -59,7 +59,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
                 IncludeFilteredCountCriteria = false,
                 IncludeMainEntityId = false,
                 IncludeTotalCountCriteria = false,
-                TreatPickListAs = TreatPickListAs.NameAndShortCode
+                TreatPickListAs = TreatPickListAs.Description
             };
 
             return ServiceLocator.Manager.Model.Execute<DynamicModel>(criteria).Results;
@@ -166,7 +166,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
                     IncludeFilteredCountCriteria = false,
                     IncludeMainEntityId = true,
                     IncludeTotalCountCriteria = false,
-                    TreatPickListAs = TreatPickListAs.NameAndShortCode
+                    TreatPickListAs = TreatPickListAs.Description
                 };
 
                 // The main entity id is requested so each result is the parent's id.
@@ -238,7 +238,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
                     // saved values before its config pack and centroid are handled.
                     ServiceLocator.Manager.Project.ReloadProject();
 
-                    if (!Convert.ToBoolean(dynamicModel[ModelNames.Project.HasData]))
+                    if (!Convert.ToBoolean(dynamicModel[ModelNames.Project.HAS_DATA]))
                     {
                         // The config pack is loaded and users are linked only for a project that
                         // has no data and no audit date set.
@@ -383,7 +383,7 @@ WHERE PL.Id IS NULL;
             {
                 if (iPropertyDefinition.DisplayType == DisplayType.Password)
                 {
-                    String username = dynamicModel.Get<string>(ModelNames.AuthUser.Username);
+                    String username = dynamicModel.Get<string>(ModelNames.AuthUser.USERNAME);
 
                     // The plain value is kept in a separate field for validation, while the
                     // property itself stores the encrypted form.
@@ -393,7 +393,7 @@ WHERE PL.Id IS NULL;
                     dynamicModel[iPropertyDefinition.PropertyName] = CryptoManager.EncryptUsersPassword(username, value.ToString());                    
                 }
                 // #4528 - enforce emails to be saved as lowercase
-                else if (iPropertyDefinition.EntityName == ModelNames.AuthUser.EntityName && iPropertyDefinition.PropertyName == ModelNames.AuthUser.Email)
+                else if (iPropertyDefinition.EntityName == ModelNames.AuthUser.EntityName && iPropertyDefinition.PropertyName == ModelNames.AuthUser.EMAIL)
                 {
                     String valueAsStringToLower = Convert.ToString(value).ToLower();
                     dynamicModel[iPropertyDefinition.PropertyName] = valueAsStringToLower;

@@ -438,7 +438,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
 
                     // Retries up to three more times with waits of 1, 2 and 3 seconds (6 seconds
                     // in all) while the new database does not yet accept connections.
-                    while (attempt <= 3 && databaseConnectionStatus.Status != DatabaseConnectionStatus.Connected)
+                    while (attempt <= 3 && databaseConnectionStatus.Status != DatabaseConnectionStatus.Ok)
                     {
                         Thread.Sleep(1000 * attempt);
                         attempt++;
@@ -448,7 +448,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                         Cydaria.HolebaseSI.Manager.Common.Logging.Log.Information("Testing db connection after creation. Attempt : " + attempt  + " Status : " + databaseConnectionStatus.Status + " : " + databaseConnectionStatus.Message, System.Array.Empty<object>());
                     }
 
-                    if (databaseConnectionStatus.Status != DatabaseConnectionStatus.Connected)
+                    if (databaseConnectionStatus.Status != DatabaseConnectionStatus.Ok)
                     {
                         Cydaria.HolebaseSI.Manager.Common.Logging.Log.Error("Database created, but still reporting as missing. Status : " + databaseConnectionStatus.Status.ToString(), System.Array.Empty<object>());
                         throw new Common.Exceptions.HBBaseException("Database created, but still reporting as missing");
@@ -642,22 +642,22 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                 // snapshot isolation, and snapshot isolation outranks read committed snapshot.
                 if (!IOC.ServiceLocator.IsSteamPowered && !isReadCommittedSnapshotOn && !DatabaseName.Equals("master", StringComparison.OrdinalIgnoreCase))
                 {
-                    result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.IncompatableSQLServerReadCommittedSnapshotSetting, "The SQL Server database does not have is_read_committed_snapshot_on enabled");
+                    result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.InvalidReadCommittedSnapshot, "The SQL Server database does not have is_read_committed_snapshot_on enabled");
                 }
 
                 if (!IOC.ServiceLocator.IsSteamPowered && snapshotIsolation == 0 && !DatabaseName.Equals("master", StringComparison.OrdinalIgnoreCase))
                 {
-                    result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.IncompatableSQLServerSnapshotSetting, "The SQL Server database does not have snapshot_isolation_state enabled");
+                    result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.InvalidSnapshotIsolation, "The SQL Server database does not have snapshot_isolation_state enabled");
                 }
 
                 if (dbOwner == 0)
                 {
-                    result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.InvalidSQLServerAuthentication, "The SQL Server database does not have snapshot_isolation_state enabled");
+                    result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.NotDBOwner, "The SQL Server database does not have snapshot_isolation_state enabled");
                 }
 
                 if (sqlVersion == null)
                 {
-                    result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.VersionNotSupported, "Server found, but unable to determine the version number");
+                    result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.IncorrectSQLVersion, "Server found, but unable to determine the version number");
                 }
                 else
                 {
@@ -671,20 +671,20 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                     //supported (10 = 2008, 11 = 2012, 12 = 2014, 13 = 2016)
                     if (majorVersion < 10 || majorVersion > 14)
                     {
-                        result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.VersionNotSupported, "Server found, but the version of SQL Server is not supported");
+                        result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.IncorrectSQLVersion, "Server found, but the version of SQL Server is not supported");
                     }
                     else if (majorVersion == 10 && minorVersion < 50)
                     {
-                        result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.VersionNotSupported, "Server found, but the version of SQL Server is not supported");
+                        result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.IncorrectSQLVersion, "Server found, but the version of SQL Server is not supported");
                     }
                     else if (majorVersion == 11 && minorVersion >= 50)
                     {
-                        result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.VersionNotSupported, "Server found, but the version of SQL Server is not supported");
+                        result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.IncorrectSQLVersion, "Server found, but the version of SQL Server is not supported");
 
                     }
                     else if (majorVersion == 11 && servicePackNumber < 3000)
                     {
-                        result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.VersionNotSupported, "Server found, but SQL Server requires a service pack to be applied before it is compatible");
+                        result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.IncorrectSQLVersion, "Server found, but SQL Server requires a service pack to be applied before it is compatible");
                     }
                 }
 
@@ -695,13 +695,13 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
 
                     if (cmd.ExecuteScalar().ToString() != "dbo")
                     {
-                        result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.IncorrectDefaultSchema, "The SQL Server user account default schema is not set to DBO");
+                        result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.IncorrectSchema, "The SQL Server user account default schema is not set to DBO");
                     }
                 }
 
                 if (result == null)
                 {
-                    result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.Connected);
+                    result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.Ok);
                 }
 
                 conn.Close();
@@ -729,11 +729,11 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                 // branch decides the status.
                 if (errorNumbers.Contains(28)) //error: 2874 - VS Not found. bit part of sql error for tcp/ip disabled
                 {
-                    result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.TCPDisabled, "Server found, but TCP/IP protocol is disabled,Please use the 'SQL Server Configuration Manager' on the SQL Server to enable this");
+                    result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.ProtocolDisabled, "Server found, but TCP/IP protocol is disabled,Please use the 'SQL Server Configuration Manager' on the SQL Server to enable this");
                 }
                 else if (errorNumbers.Contains(1326)) //error: 2 - SqlException: A connection was successfully established with the server, but then an error occurred during the login process. (provider: SQL Network Interfaces, error: 26 - Error Locating Server/Instance specified).
                 {
-                    result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.NotDefaultInstance, "Server found, but no default SQL instance. Please specifiy a SQL instance name eg: server\\instance");
+                    result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.MissingInstanceName, "Server found, but no default SQL instance. Please specifiy a SQL instance name eg: server\\instance");
                 }
                 else if (errorNumbers.Contains(-1) || errorNumbers.Contains(2) || errorNumbers.Contains(53)) //TCP Provider, error: 0 - No such host is known -1 | TCP Provider, error: 2 - The network path was not found 2|Named Pipes Provider, error: 53 - Could not open a connection to SQL Server [53]. 53
                 {
@@ -741,11 +741,11 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                 }
                 else if (errorNumbers.Contains(4060)) //SQL server reachable - database not found
                 {
-                    result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.NoDatabase, "Successfully connected to database server, but could not find the database.");
+                    result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.DatabaseNotFound, "Successfully connected to database server, but could not find the database.");
                 }
                 else if (errorNumbers.Contains(18452) || errorNumbers.Contains(18456)) // Log in failed 18452=windows,18456=sql server username/passwords
                 {
-                    result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.InvalidUser, "Database username or password is incorrect.");
+                    result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.IncorrectUsernamePassword, "Database username or password is incorrect.");
                 }
                 else if (errorNumbers.Contains(-2)) // Log in failed -2=timeout
                 {
@@ -753,13 +753,13 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                 }
                 else
                 {
-                    result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.Unknown, "Unkown error connecting to database : " + sqlEx.Message);
+                    result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.UnknownError, "Unkown error connecting to database : " + sqlEx.Message);
                 }
             }
             catch (Exception ex)
             {
                 Cydaria.HolebaseSI.Manager.Common.Logging.Log.Error("Test connection failed, non sql exception", ex);
-                result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.Unknown, "Unkown error connecting to database : " + ex.Message);
+                result = new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.UnknownError, "Unkown error connecting to database : " + ex.Message);
             }
 
             return result;

@@ -182,7 +182,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
         public override HolebaseSI.Model.Persistance.DatabaseConnectionStatusDetails TestConnection()
         {
 
-            Model.Persistance.DatabaseConnectionStatusDetails dbstatus = new Model.Persistance.DatabaseConnectionStatusDetails(Model.Persistance.DatabaseConnectionStatus.WrongDatabaseEdition);
+            Model.Persistance.DatabaseConnectionStatusDetails dbstatus = new Model.Persistance.DatabaseConnectionStatusDetails(Model.Persistance.DatabaseConnectionStatus.IncorrectSQLVersion);
 
             try
             {
@@ -196,7 +196,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
             {
                 if (ex.ExceptionType == HBSocketException.SocketExceptionType.RevieveFailed)
                 {
-                    dbstatus = new Model.Persistance.DatabaseConnectionStatusDetails(Model.Persistance.DatabaseConnectionStatus.ServerError, "Server found but responded with an error");
+                    dbstatus = new Model.Persistance.DatabaseConnectionStatusDetails(Model.Persistance.DatabaseConnectionStatus.UnknownError, "Server found but responded with an error");
                 }
                 else
                 {
@@ -209,7 +209,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                 // so the users knows exactly what is happening.
 
                 Log.Error("Unknown error connecting to sql socket", ex);
-                dbstatus = new Model.Persistance.DatabaseConnectionStatusDetails(Model.Persistance.DatabaseConnectionStatus.ServerError, "Unknown error, please contact support");
+                dbstatus = new Model.Persistance.DatabaseConnectionStatusDetails(Model.Persistance.DatabaseConnectionStatus.UnknownError, "Unknown error, please contact support");
             }
 
             return dbstatus;

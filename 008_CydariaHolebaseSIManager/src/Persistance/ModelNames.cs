@@ -418,6 +418,12 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
             public const string PLOG_PASSWORD = "PLogPassword";
         }
 
+        public static class AuthUserGroup
+        {
+            public const string AUTH_USER = "AuthUser";
+            public const string AUTH_GROUP = "AuthGroup";
+        }
+
         public static class Backfill
         {
 

@@ -177,7 +177,7 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
                         throw new HBSIPluginActionException(ErrorType.Configuration, "Could not find property for projection : " + prj.EntityName + ", " + prj.PropertyName);
                     }
 
-                    var modelProjection = new Cydaria.HolebaseSI.Model.Common.Searching.Projection(propertyDefinition, prj.TransformerAlias, TreatPickListAs.AsPickedItem);
+                    var modelProjection = new Cydaria.HolebaseSI.Model.Common.Searching.Projection(propertyDefinition, prj.TransformerAlias, TreatPickListAs.Value);
                     criteria.Projections.Add(modelProjection);
 
                     DataColumn column = PluginDataTableFunctions.PropertyDefinitionToDataColumn(propertyDefinition);
@@ -197,7 +197,7 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
 
                 foreach (PropertyDefinition propertyDefinition in ServiceLocator.CPM.Model.GetPropertiesForEntity(searchDef))
                 {
-                    var modelProjection = new Cydaria.HolebaseSI.Model.Common.Searching.Projection(propertyDefinition, null, TreatPickListAs.AsPickedItem);
+                    var modelProjection = new Cydaria.HolebaseSI.Model.Common.Searching.Projection(propertyDefinition, null, TreatPickListAs.Value);
                     criteria.Projections.Add(modelProjection);
 
                     DataColumn column = PluginDataTableFunctions.PropertyDefinitionToDataColumn(propertyDefinition);
@@ -280,7 +280,7 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
                                                         grp.PropertyName);
                 }
 
-                var modelGrouping = new Cydaria.HolebaseSI.Model.Common.Searching.Grouping(propertyDefinition) {Aggregate = grp.Aggregate, TreatPickListAs = TreatPickListAs.AsPickedItem};
+                var modelGrouping = new Cydaria.HolebaseSI.Model.Common.Searching.Grouping(propertyDefinition) {Aggregate = grp.Aggregate, TreatPickListAs = TreatPickListAs.Value};
                 hbsiFilterGroup.Groupings.Add(modelGrouping);
 
                 DataColumn column = PluginDataTableFunctions.PropertyDefinitionToDataColumn(propertyDefinition);

@@ -53,7 +53,7 @@ namespace Cydaria.HolebaseSI.Manager.Reporting
 
             criteria.IncludeDataCriteria = true; //sqlCriteria
             // Pick-list values are projected as their codes rather than their display text.
-            criteria.TreatPickListAs = TreatPickListAs.Code;
+            criteria.TreatPickListAs = TreatPickListAs.Value;
 
             var criteriaResult = ServiceLocator.Manager.Model.Build(criteria);
 

@@ -45,7 +45,7 @@ namespace Cydaria.HolebaseSI.Manager.SavedSearch
                 IncludeGroupCount = false,
                 IncludeMainEntityId = true,
                 IncludeTotalCountCriteria = false,
-                TreatPickListAs = TreatPickListAs.EnumValue
+                TreatPickListAs = TreatPickListAs.Value
             };
 
             var criteriaResult = ServiceLocator.Manager.Model.Build(sqlBuilderCriteria);
@@ -78,7 +78,7 @@ namespace Cydaria.HolebaseSI.Manager.SavedSearch
                     IncludeGroupCount = false,
                     IncludeMainEntityId = false,
                     IncludeTotalCountCriteria = false,
-                    TreatPickListAs = TreatPickListAs.EnumValue
+                    TreatPickListAs = TreatPickListAs.Value
                 };
 
                 var criteriaResult = ServiceLocator.Manager.Model.Build(sqlBuilderCriteria);

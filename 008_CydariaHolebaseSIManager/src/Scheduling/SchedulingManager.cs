@@ -403,7 +403,7 @@ namespace Cydaria.HolebaseSI.Manager.Scheduling
         {
             // The mapping is looked up by this exact name and type, so renaming the mapping breaks
             // the export.
-            XMLMappingDefinition mapping = ServiceLocator.CPM.XMLMapping.GetMapping("AGS 4 Testing Schedule", XMLMappingType.AGSExport);
+            XMLMappingDefinition mapping = ServiceLocator.CPM.XMLMapping.GetMapping("AGS 4 Testing Schedule", XMLMappingType.ExportAGS4);
 
             if (mapping == null)
             {

@@ -123,8 +123,8 @@ namespace Cydaria.HolebaseSI.Manager.SystemTools
             {
                 uui_MapCoordinateSystem = Guid.Parse("30A2C42B-253C-E511-80B9-00155D0A0305"),
                 ResourceName = "ASTM_Imperial_SampleProject.zip",
-                MappingType = XMLMappingType.BGS,
-                SourceFormat = SourceFormat.Zipped_CSV,
+                MappingType = XMLMappingType.ImportCSV,
+                SourceFormat = SourceFormat.CSV,
                 ImportMappingName = "Default - ASTM"
             });
 
@@ -132,8 +132,8 @@ namespace Cydaria.HolebaseSI.Manager.SystemTools
             {
                 uui_MapCoordinateSystem = Guid.Parse("682f0f8f-07cd-4f24-85da-4110ee733ee4"),
                 ResourceName = "ASTM_Metric_SampleProject.zip",
-                MappingType = XMLMappingType.BGS,
-                SourceFormat = SourceFormat.Zipped_CSV,
+                MappingType = XMLMappingType.ImportCSV,
+                SourceFormat = SourceFormat.CSV,
                 ImportMappingName = "Default - ASTM"
             });
 
@@ -141,8 +141,8 @@ namespace Cydaria.HolebaseSI.Manager.SystemTools
             {
                 uui_MapCoordinateSystem = Guid.Parse("C554CA8E-CBDB-4A95-A31B-83C5CB7E617E"),
                 ResourceName = "Australian - Sample Project.ags",
-                MappingType = XMLMappingType.GENERIC,
-                SourceFormat = SourceFormat.AGS,
+                MappingType = XMLMappingType.ImportAGS4,
+                SourceFormat = SourceFormat.AGS4,
                 ImportMappingName = "RTA Default"
             });
 
@@ -151,8 +151,8 @@ namespace Cydaria.HolebaseSI.Manager.SystemTools
             {
                 uui_MapCoordinateSystem = Guid.Parse("9D0E3B23-6E2B-4F09-99B3-40319186D582"),
                 ResourceName = "SampleProject.ags",
-                MappingType = XMLMappingType.GENERIC,
-                SourceFormat = SourceFormat.AGS,
+                MappingType = XMLMappingType.ImportAGS4,
+                SourceFormat = SourceFormat.AGS4,
                 ImportMappingName = "Default"
             };
         }
@@ -444,7 +444,7 @@ namespace Cydaria.HolebaseSI.Manager.SystemTools
                 // BGS samples are zipped binaries read under the SampleData namespace. Other
                 // samples are text read by their bare resource name and written out as ASCII,
                 // which replaces any non-ASCII characters with '?'.
-                if (sampleProject.MappingType == XMLMappingType.BGS)
+                if (sampleProject.MappingType == XMLMappingType.ImportCSV)
                 {
                     content = ServiceLocator.GetBinaryFromDataProject("Cydaria.HolebaseSI.StartupData.SampleData." + sampleProject.ResourceName);
                 }
@@ -482,11 +482,11 @@ namespace Cydaria.HolebaseSI.Manager.SystemTools
 
                     ImportPreparationResult prep = null;
 
-                    if (sampleProject.MappingType == XMLMappingType.BGS)
+                    if (sampleProject.MappingType == XMLMappingType.ImportCSV)
                     {
                         // The zipped CSV path imports into the currently open project. That is the
                         // same project as section.Id, because it was opened just above.
-                        prep = ServiceLocator.Manager.Import.ImportZippedCsv(ServiceLocator.Manager.Project.CurrentProjectID.Value, SourceFormat.Zipped_CSV, mapping, tempPath, options);
+                        prep = ServiceLocator.Manager.Import.ImportZippedCsv(ServiceLocator.Manager.Project.CurrentProjectID.Value, SourceFormat.CSV, mapping, tempPath, options);
                     }
                     else
                     {

@@ -316,7 +316,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                         }
 
                         // Mappings for well logs export need updating
-                        foreach (XMLMappingDefinition mapping in ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportWellLogs, true).ToList())
+                        foreach (XMLMappingDefinition mapping in ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportCSV, true).ToList())
                         {
                             try
                             {
@@ -410,8 +410,8 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     // Index 999 places it after the existing columns of the Location default grid.
                     GridColumnDefinition histProjRefCol = new GridColumnDefinition(ServiceLocator.Manager.Model.GetPropertyDefinitionMetadata(histProjectProp))
                     {
-                        Availability = GridColumnMode.ReadOnly,
-                        Visibility = GridColumnMode.ReadOnly,
+                        Availability = GridColumnMode.View,
+                        Visibility = GridColumnMode.View,
                         Index = 999,
                         Header = "Historic Project Reference",
                         uui_GridDefinition = locationGridDef.Id
@@ -559,13 +559,13 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
 
                 EntityDefinition projectDefinition = ServiceLocator.CPM.Model.GetEntity("Project");
 
-                IList<XMLMappingDefinition> exportAgsMappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportAGS, true);
+                IList<XMLMappingDefinition> exportAgsMappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportAGS4, true);
                 UpdateXMLExportMappingForOffice(projectDefinition, exportAgsMappings);
 
-                IList<XMLMappingDefinition> exportEnviroCsvMappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportEnviroCSV, true);
+                IList<XMLMappingDefinition> exportEnviroCsvMappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportCSV, true);
                 UpdateXMLExportMappingForOffice(projectDefinition, exportEnviroCsvMappings);
 
-                IList<XMLMappingDefinition> exportGINTMappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportGINT, true);
+                IList<XMLMappingDefinition> exportGINTMappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportCSV, true);
                 UpdateXMLExportMappingForOffice(projectDefinition, exportGINTMappings);
 
                 SetHistory("Office_Joint_Venture_XML_Mapping");
@@ -710,7 +710,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 if (doUpgrade == false)
                     return UpgradeStatus.UpgradeRequired;
 
-                IEnumerable<XMLMappingDefinition> mappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.WLSExport, true);
+                IEnumerable<XMLMappingDefinition> mappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportCSV, true);
                 // Both properties are expected to exist after LatLong_DD. A null here is passed
                 // straight to the mapping calls.
                 PropertyDefinition concatenatedLatitudeProperty = ServiceLocator.CPM.Model.GetProperty(ModelNames.Location.EntityName, ModelNames.Location.LATITUDE_NUMERIC);
@@ -912,7 +912,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                         XMLMappingFieldDefinition fieldDef = groupFields.FirstOrDefault(field => field.Destination == "PROJ_OFFC");
                         if (fieldDef != null)
                         {
-                            fieldDef.Mode = XMLMappingMode.MANUAL_EXPRESSION;
+                            fieldDef.Mode = XMLMappingMode.Evaluate;
                             fieldDef.Expression = "getofficename(OBJECT_ID)";
                             fieldDef.Source = null;
                             ServiceLocator.Persistance.Update(fieldDef);

@@ -1358,11 +1358,11 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     }
                     var pickListSetFormField = new FormFieldDefinition(projectForm, modelprop)
                     {
-                        Availability = GridColumnMode.ReadWrite,
+                        Availability = GridColumnMode.ViewAndEdit,
                         Header = "Picklist Set",
                         Index = 3.3M,
                         SectionName = "Configurations",
-                        Visibility = GridColumnMode.ReadWrite
+                        Visibility = GridColumnMode.ViewAndEdit
                     };
                     ServiceLocator.CPM.Form.AddField(projectForm, pickListSetFormField);
 
@@ -1625,8 +1625,8 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     // shows the office name rather than its id.
                     var projectOfficeColumn = new GridColumnDefinition(ServiceLocator.Manager.Model.GetPropertyDefinitionMetadata(officeName))
                     {
-                        Availability = GridColumnMode.ReadWrite,
-                        Visibility = GridColumnMode.ReadWrite,
+                        Availability = GridColumnMode.ViewAndEdit,
+                        Visibility = GridColumnMode.ViewAndEdit,
                         Index = 997,
                         Header = "Office",
                         uui_GridDefinition = projectGrid.Id
@@ -1639,10 +1639,10 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     var officeReferenceProperty = ServiceLocator.CPM.Model.GetReferencePropertyForEntity(projectEntity, officeEntity);
                     var projectOfficeField = new FormFieldDefinition(projectForm, officeReferenceProperty)
                     {
-                        Availability = GridColumnMode.ReadWrite,
+                        Availability = GridColumnMode.ViewAndEdit,
                         Header = "Office",
                         Index = 9,
-                        Visibility = GridColumnMode.ReadWrite
+                        Visibility = GridColumnMode.ViewAndEdit
                     };
                     ServiceLocator.CPM.Form.AddField(projectForm, projectOfficeField);
 
@@ -1927,25 +1927,25 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                         TablePrefix = "VIEW"
                     };
 
-                    var documentName = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.Name), 255, Model.ConfigurationPack.Model.DisplayType.ShortText);
-                    var documentDescription = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.Description), 400, Model.ConfigurationPack.Model.DisplayType.LongText);
-                    var documentExtension = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.Extension), 255, Model.ConfigurationPack.Model.DisplayType.ShortText);
-                    var documentFileSize = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyIntegar(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.FileSize), "File Size");
+                    var documentName = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, ModelNames.LinkedDocumentsMetadata.NAME, 255, Model.ConfigurationPack.Model.DisplayType.ShortText);
+                    var documentDescription = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, ModelNames.LinkedDocumentsMetadata.DESCRIPTION, 400, Model.ConfigurationPack.Model.DisplayType.LongText);
+                    var documentExtension = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, ModelNames.LinkedDocumentsMetadata.EXTENSION, 255, Model.ConfigurationPack.Model.DisplayType.ShortText);
+                    var documentFileSize = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyIntegar(documentsMetadataEntity, ModelNames.LinkedDocumentsMetadata.FILESIZE, "File Size");
                     documentFileSize.DisplayType = Model.ConfigurationPack.Model.DisplayType.Number;
-                    var documentVersion = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyIntegar(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.Version), null);
-                    var documentCategory = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.CategoryValue), 255, Model.ConfigurationPack.Model.DisplayType.ShortText, "Category");
-                    var documentStatus = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.StatusValue), 255, Model.ConfigurationPack.Model.DisplayType.ShortText, "Status");
-                    var documentFSETReference = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.FileFSETReference), 255, Model.ConfigurationPack.Model.DisplayType.ShortText, "Reference");
-                    var documentUploadedDate = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyDateTime(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.DateUploaded), Model.ConfigurationPack.Model.DisplayType.Date);
+                    var documentVersion = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyIntegar(documentsMetadataEntity, ModelNames.LinkedDocumentsMetadata.VERSION, null);
+                    var documentCategory = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, ModelNames.LinkedDocumentsMetadata.CATEGORY_VALUE, 255, Model.ConfigurationPack.Model.DisplayType.ShortText, "Category");
+                    var documentStatus = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, ModelNames.LinkedDocumentsMetadata.STATUS_VALUE, 255, Model.ConfigurationPack.Model.DisplayType.ShortText, "Status");
+                    var documentFSETReference = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, ModelNames.LinkedDocumentsMetadata.FILE_FSET_REFERENCE, 255, Model.ConfigurationPack.Model.DisplayType.ShortText, "Reference");
+                    var documentUploadedDate = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyDateTime(documentsMetadataEntity, ModelNames.LinkedDocumentsMetadata.DATE_UPLOADED, Model.ConfigurationPack.Model.DisplayType.Date);
                     documentUploadedDate.DisplayNameShort = "Date Uploaded";
-                    var documentUploadedUser = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.UserUploadedName), 255, Model.ConfigurationPack.Model.DisplayType.ShortText, "Uploaded By");
-                    var documentSecured = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyBoolean(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.Secured));
+                    var documentUploadedUser = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, ModelNames.LinkedDocumentsMetadata.USER_UPLOADED, 255, Model.ConfigurationPack.Model.DisplayType.ShortText, "Uploaded By");
+                    var documentSecured = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyBoolean(documentsMetadataEntity, ModelNames.LinkedDocumentsMetadata.SECURED);
                     documentSecured.DisplayNameShort = "Secure";
-                    var documentIncludeInAGSExport = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyBoolean(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.IncludeInAGSExport));
+                    var documentIncludeInAGSExport = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyBoolean(documentsMetadataEntity, ModelNames.LinkedDocumentsMetadata.INCLUDE_IN_AGS_EXPORT);
                     documentIncludeInAGSExport.DisplayNameShort = "AGS Export";
-                    var documentReportOutput = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyBoolean(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.ReportOutput));
+                    var documentReportOutput = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyBoolean(documentsMetadataEntity, ModelNames.LinkedDocumentsMetadata.REPORT_OUTPUT);
                     documentReportOutput.DisplayNameShort = "Report Output";
-                    var documentObjectId = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyGuid(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.ObjectId));
+                    var documentObjectId = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyGuid(documentsMetadataEntity, ModelNames.LinkedDocumentsMetadata.OBJECT_ID);
                     documentObjectId.DisplayType = Model.ConfigurationPack.Model.DisplayType.None;
                     var documentEntity = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.EntityName), 255, Model.ConfigurationPack.Model.DisplayType.None);
 
@@ -1986,10 +1986,10 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     {
                         // Every editable column becomes read-only, because a view cannot be
                         // written to.
-                        if (item.Visibility == Model.ConfigurationPack.Grid.GridColumnMode.ReadWrite)
+                        if (item.Visibility == Model.ConfigurationPack.Grid.GridColumnMode.ViewAndEdit)
                         {
-                            item.Visibility = Model.ConfigurationPack.Grid.GridColumnMode.ReadOnly;
-                            item.Availability = Model.ConfigurationPack.Grid.GridColumnMode.ReadOnly;
+                            item.Visibility = Model.ConfigurationPack.Grid.GridColumnMode.View;
+                            item.Availability = Model.ConfigurationPack.Grid.GridColumnMode.View;
                         }
                     }
                     ServiceLocator.CPM.Grid.UpdateColumns(documentStandardGrid);
@@ -2040,7 +2040,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
 					var documentEntity = ServiceLocator.CPM.Model.GetEntity(nameof(ModelNames.LinkedDocumentsMetadata));
 					// UserUploaded holds the uploader's id and is hidden. UserUploadedName, added
 					// with the entity, remains the visible value.
-					var documentUploaded = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyGuid(documentEntity, nameof(ModelNames.LinkedDocumentsMetadata.UserUploaded));
+					var documentUploaded = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyGuid(documentEntity, ModelNames.LinkedDocumentsMetadata.USER_UPLOADED_ID);
 					documentUploaded.DisplayType = Model.ConfigurationPack.Model.DisplayType.None;
 
 					ServiceLocator.CPM.Model.AddProperty(documentUploaded);

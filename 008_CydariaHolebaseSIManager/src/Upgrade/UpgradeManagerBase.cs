@@ -223,7 +223,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             if (result == UpgradeStatus.Ok)
             {
                 DatabaseConnectionStatusDetails status = ServiceLocator.DirectSQLManager.TestConnection();
-                if (status.Status != DatabaseConnectionStatus.Connected)
+                if (status.Status != DatabaseConnectionStatus.Ok)
                 {
                     Log.Error("Invalid DB connection : " + status.ToString());
                     result = UpgradeStatus.DatabaseInvalid;

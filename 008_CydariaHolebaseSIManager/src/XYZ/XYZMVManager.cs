@@ -136,7 +136,7 @@ namespace Cydaria.HolebaseSI.Manager.XYZ
                     // setting on the criteria.
                     if (apd.PropertyDefinition.DisplayType == DisplayType.PickList)
                     {
-                        mvg.TreatPickListAs = TreatPickListAs.Text;
+                        mvg.TreatPickListAs = TreatPickListAs.Value;
                     }
 
                     // Keys are column positions, in the same order as VColumns, which

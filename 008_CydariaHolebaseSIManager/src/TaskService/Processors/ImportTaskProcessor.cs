@@ -383,12 +383,12 @@ namespace Cydaria.HolebaseSI.Manager.TaskService.Processors
             // list, which the caller reports as no files.
             switch (sourceFormat)
             {
-                case SourceFormat.Ags:
-                case SourceFormat.AgsModified:
-                case SourceFormat.AgsModifiedPlus:
+                case SourceFormat.AGS31:
+                case SourceFormat.AGS4:
+                case SourceFormat.AGS4_NZ:
                     searchPattern = AGS_FILE_SEARCH_PATTERN;
                     break;
-                case SourceFormat.Csv:
+                case SourceFormat.CSV:
                     searchPattern = CSV_FILE_SEARCH_PATTERN;
                     break;
             }

@@ -16,10 +16,10 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade
 
         public PressureMeterUpgrade()
         {
-            _import31 = ServiceLocator.CPM.XMLMapping.GetMapping("Default", Model.ConfigurationPack.XMLMapping.XMLMappingType.ImportXML31);
-            _export31 = ServiceLocator.CPM.XMLMapping.GetMapping("Default", Model.ConfigurationPack.XMLMapping.XMLMappingType.ExportXML31);
-            _import4 = ServiceLocator.CPM.XMLMapping.GetMapping("Default", Model.ConfigurationPack.XMLMapping.XMLMappingType.ImportXML4);
-            _export4 = ServiceLocator.CPM.XMLMapping.GetMapping("Default", Model.ConfigurationPack.XMLMapping.XMLMappingType.ExportXML4);
+            _import31 = ServiceLocator.CPM.XMLMapping.GetMapping("Default", Model.ConfigurationPack.XMLMapping.XMLMappingType.ImportAGS31);
+            _export31 = ServiceLocator.CPM.XMLMapping.GetMapping("Default", Model.ConfigurationPack.XMLMapping.XMLMappingType.ExportAGS31);
+            _import4 = ServiceLocator.CPM.XMLMapping.GetMapping("Default", Model.ConfigurationPack.XMLMapping.XMLMappingType.ImportAGS4);
+            _export4 = ServiceLocator.CPM.XMLMapping.GetMapping("Default", Model.ConfigurationPack.XMLMapping.XMLMappingType.ExportAGS4);
         }
 
         /// <summary>
@@ -189,28 +189,28 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade
             ServiceLocator.CPM.Manager.SetConfigPackId(mappingPressuremeterResultsIndividualLoopsRow);
 
             var mappingPressuremeterResultsIndividualLoopsFieldLocationID = new Model.ConfigurationPack.XMLMapping.XMLMappingFieldDefinition(mapping, mappingPressuremeterResultsIndividualLoopsRow,false);
-            mappingPressuremeterResultsIndividualLoopsFieldLocationID.Mode = Model.ConfigurationPack.XMLMapping.XMLMappingMode.Database;
+            mappingPressuremeterResultsIndividualLoopsFieldLocationID.Mode = Model.ConfigurationPack.XMLMapping.XMLMappingMode.Copy;
             mappingPressuremeterResultsIndividualLoopsFieldLocationID.Destination = "LocationID";
             mappingPressuremeterResultsIndividualLoopsFieldLocationID.Source = "HOLE_ID";
             mappingPressuremeterResultsIndividualLoopsFieldLocationID.Key = true;
             ServiceLocator.CPM.Manager.SetConfigPackId(mappingPressuremeterResultsIndividualLoopsFieldLocationID);
 
              var mappingPressuremeterResultsIndividualLoopsFieldDepth = new Model.ConfigurationPack.XMLMapping.XMLMappingFieldDefinition(mapping, mappingPressuremeterResultsIndividualLoopsRow,false);
-             mappingPressuremeterResultsIndividualLoopsFieldDepth.Mode = Model.ConfigurationPack.XMLMapping.XMLMappingMode.Database;
+             mappingPressuremeterResultsIndividualLoopsFieldDepth.Mode = Model.ConfigurationPack.XMLMapping.XMLMappingMode.Copy;
              mappingPressuremeterResultsIndividualLoopsFieldDepth.Destination = "Depth";
              mappingPressuremeterResultsIndividualLoopsFieldDepth.Source = "PRTD_DPTH";
              mappingPressuremeterResultsIndividualLoopsFieldDepth.Key = true;
              ServiceLocator.CPM.Manager.SetConfigPackId(mappingPressuremeterResultsIndividualLoopsFieldDepth);
 
              var mappingPressuremeterResultsIndividualLoopsFieldTestNumber = new Model.ConfigurationPack.XMLMapping.XMLMappingFieldDefinition(mapping, mappingPressuremeterResultsIndividualLoopsRow,false);
-             mappingPressuremeterResultsIndividualLoopsFieldTestNumber.Mode = Model.ConfigurationPack.XMLMapping.XMLMappingMode.Database;
+             mappingPressuremeterResultsIndividualLoopsFieldTestNumber.Mode = Model.ConfigurationPack.XMLMapping.XMLMappingMode.Copy;
              mappingPressuremeterResultsIndividualLoopsFieldTestNumber.Destination = "TestNumber";
              mappingPressuremeterResultsIndividualLoopsFieldTestNumber.Source = "PRTD_TREF";
              mappingPressuremeterResultsIndividualLoopsFieldTestNumber.Key = true;
              ServiceLocator.CPM.Manager.SetConfigPackId(mappingPressuremeterResultsIndividualLoopsFieldTestNumber);
 
              var mappingPressuremeterResultsIndividualLoopsFieldSequenceNumber = new Model.ConfigurationPack.XMLMapping.XMLMappingFieldDefinition(mapping, mappingPressuremeterResultsIndividualLoopsRow,false);
-             mappingPressuremeterResultsIndividualLoopsFieldSequenceNumber.Mode = Model.ConfigurationPack.XMLMapping.XMLMappingMode.Database;
+             mappingPressuremeterResultsIndividualLoopsFieldSequenceNumber.Mode = Model.ConfigurationPack.XMLMapping.XMLMappingMode.Copy;
              mappingPressuremeterResultsIndividualLoopsFieldSequenceNumber.Destination = "SequenceNumber";
              mappingPressuremeterResultsIndividualLoopsFieldSequenceNumber.Source = "PRTD_SEQ";
              // Sequence number is carried across but is not part of the key. Matching therefore
@@ -254,42 +254,42 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade
             ServiceLocator.CPM.Manager.SetConfigPackId(mappingPressuremeterResultsIndividualLoopsRow);
 
             var mappingPressuremeterResultsIndividualLoopsFieldLocationID = new Model.ConfigurationPack.XMLMapping.XMLMappingFieldDefinition(mapping, mappingPressuremeterResultsIndividualLoopsRow,false);
-            mappingPressuremeterResultsIndividualLoopsFieldLocationID.Mode = Model.ConfigurationPack.XMLMapping.XMLMappingMode.Database;
+            mappingPressuremeterResultsIndividualLoopsFieldLocationID.Mode = Model.ConfigurationPack.XMLMapping.XMLMappingMode.Copy;
             mappingPressuremeterResultsIndividualLoopsFieldLocationID.Destination = "HOLE_ID";
             mappingPressuremeterResultsIndividualLoopsFieldLocationID.Source = "LocationID";
             mappingPressuremeterResultsIndividualLoopsFieldLocationID.Key = true;
             ServiceLocator.CPM.Manager.SetConfigPackId(mappingPressuremeterResultsIndividualLoopsFieldLocationID);
 
              var mappingPressuremeterResultsIndividualLoopsFieldDepth = new Model.ConfigurationPack.XMLMapping.XMLMappingFieldDefinition(mapping, mappingPressuremeterResultsIndividualLoopsRow,false);
-             mappingPressuremeterResultsIndividualLoopsFieldDepth.Mode = Model.ConfigurationPack.XMLMapping.XMLMappingMode.Database;
+             mappingPressuremeterResultsIndividualLoopsFieldDepth.Mode = Model.ConfigurationPack.XMLMapping.XMLMappingMode.Copy;
              mappingPressuremeterResultsIndividualLoopsFieldDepth.Destination = "PRTD_DPTH";
              mappingPressuremeterResultsIndividualLoopsFieldDepth.Source = "Depth";
              mappingPressuremeterResultsIndividualLoopsFieldDepth.Key = true;
              ServiceLocator.CPM.Manager.SetConfigPackId(mappingPressuremeterResultsIndividualLoopsFieldDepth);
 
              var mappingPressuremeterResultsIndividualLoopsFieldTestNumber = new Model.ConfigurationPack.XMLMapping.XMLMappingFieldDefinition(mapping, mappingPressuremeterResultsIndividualLoopsRow,false);
-             mappingPressuremeterResultsIndividualLoopsFieldTestNumber.Mode = Model.ConfigurationPack.XMLMapping.XMLMappingMode.Database;
+             mappingPressuremeterResultsIndividualLoopsFieldTestNumber.Mode = Model.ConfigurationPack.XMLMapping.XMLMappingMode.Copy;
              mappingPressuremeterResultsIndividualLoopsFieldTestNumber.Destination = "PRTD_TREF";
              mappingPressuremeterResultsIndividualLoopsFieldTestNumber.Source = "TestNumber";
              mappingPressuremeterResultsIndividualLoopsFieldTestNumber.Key = true;
              ServiceLocator.CPM.Manager.SetConfigPackId(mappingPressuremeterResultsIndividualLoopsFieldTestNumber);
 
              var mappingPressuremeterResultsIndividualLoopsFieldTestDate = new Model.ConfigurationPack.XMLMapping.XMLMappingFieldDefinition(mapping, mappingPressuremeterResultsIndividualLoopsRow,false);
-             mappingPressuremeterResultsIndividualLoopsFieldTestDate.Mode = Model.ConfigurationPack.XMLMapping.XMLMappingMode.Database;
+             mappingPressuremeterResultsIndividualLoopsFieldTestDate.Mode = Model.ConfigurationPack.XMLMapping.XMLMappingMode.Copy;
              mappingPressuremeterResultsIndividualLoopsFieldTestDate.Destination = "PRTD_DATE";
              mappingPressuremeterResultsIndividualLoopsFieldTestDate.Source = "DateTest";
              mappingPressuremeterResultsIndividualLoopsFieldTestDate.Key = false;
              ServiceLocator.CPM.Manager.SetConfigPackId(mappingPressuremeterResultsIndividualLoopsFieldTestDate);
 
              var mappingPressuremeterResultsIndividualLoopsFieldTestType = new Model.ConfigurationPack.XMLMapping.XMLMappingFieldDefinition(mapping, mappingPressuremeterResultsIndividualLoopsRow,false);
-             mappingPressuremeterResultsIndividualLoopsFieldTestType.Mode = Model.ConfigurationPack.XMLMapping.XMLMappingMode.Database;
+             mappingPressuremeterResultsIndividualLoopsFieldTestType.Mode = Model.ConfigurationPack.XMLMapping.XMLMappingMode.Copy;
              mappingPressuremeterResultsIndividualLoopsFieldTestType.Destination = "PRTD_TYPE";
              mappingPressuremeterResultsIndividualLoopsFieldTestType.Source = "TestType";
              mappingPressuremeterResultsIndividualLoopsFieldTestType.Key = false;
              ServiceLocator.CPM.Manager.SetConfigPackId(mappingPressuremeterResultsIndividualLoopsFieldTestType);
 
              var mappingPressuremeterResultsIndividualLoopsFieldDiameter = new Model.ConfigurationPack.XMLMapping.XMLMappingFieldDefinition(mapping, mappingPressuremeterResultsIndividualLoopsRow,false);
-             mappingPressuremeterResultsIndividualLoopsFieldDiameter.Mode = Model.ConfigurationPack.XMLMapping.XMLMappingMode.Database;
+             mappingPressuremeterResultsIndividualLoopsFieldDiameter.Mode = Model.ConfigurationPack.XMLMapping.XMLMappingMode.Copy;
              mappingPressuremeterResultsIndividualLoopsFieldDiameter.Destination = "PRTD_DIA";
              mappingPressuremeterResultsIndividualLoopsFieldDiameter.Source = "Diameter";
              mappingPressuremeterResultsIndividualLoopsFieldDiameter.Key = false;
@@ -318,7 +318,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade
             string mapping3or4 = string.Empty;
 
             // Any type that is not 3.1 import or 3.1 export uses Mapping4.
-            if (mapping.Type == Model.ConfigurationPack.XMLMapping.XMLMappingType.ExportXML31 || mapping.Type == Model.ConfigurationPack.XMLMapping.XMLMappingType.ImportXML31)
+            if (mapping.Type == Model.ConfigurationPack.XMLMapping.XMLMappingType.ExportAGS31 || mapping.Type == Model.ConfigurationPack.XMLMapping.XMLMappingType.ImportAGS31)
             {
                 mapping3or4 = field.Mapping3;
             }
@@ -364,7 +364,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade
                 mappingPressuremeterResultsIndividualLoopsFieldLocationID.Source = mapping3or4;
                 mappingPressuremeterResultsIndividualLoopsFieldLocationID.Destination = field.PropertyName;
                 mappingPressuremeterResultsIndividualLoopsFieldLocationID.Key = field.IsKey;
-                mappingPressuremeterResultsIndividualLoopsFieldLocationID.Mode = Model.ConfigurationPack.XMLMapping.XMLMappingMode.Database;
+                mappingPressuremeterResultsIndividualLoopsFieldLocationID.Mode = Model.ConfigurationPack.XMLMapping.XMLMappingMode.Copy;
                 ServiceLocator.CPM.Manager.SetConfigPackId(mappingPressuremeterResultsIndividualLoopsFieldLocationID);
                 ServiceLocator.Persistance.Save(mappingPressuremeterResultsIndividualLoopsFieldLocationID);
             }
@@ -379,7 +379,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade
         {
             string mapping3or4 = string.Empty;
 
-            if (mapping.Type == Model.ConfigurationPack.XMLMapping.XMLMappingType.ExportXML31 || mapping.Type == Model.ConfigurationPack.XMLMapping.XMLMappingType.ImportXML31)
+            if (mapping.Type == Model.ConfigurationPack.XMLMapping.XMLMappingType.ExportAGS31 || mapping.Type == Model.ConfigurationPack.XMLMapping.XMLMappingType.ImportAGS31)
             {
                 mapping3or4 = field.Mapping3;
             }

@@ -286,13 +286,13 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade
         {
             // AGS2 export reuses the AGS4 group and field names (LOCA, MONG). Only AGS3 uses HOLE
             // and MONP.
-            var exportAGS4Mappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.XMLMappingAGS4, true);
-            var exportAGS3Mappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.XMLMappingAGS3, true);
-            var exportAGS2Mappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.XMLMappingAGS2, true);
+            var exportAGS4Mappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportAGS4, true);
+            var exportAGS3Mappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportAGS31, true);
+            var exportAGS2Mappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportAGS4_NZ, true);
             // These import mapping sets are the HBSIXML and AGS3ZIP types. Their group names match
             // AGS4 and AGS3 respectively.
-            var importAGS4Mappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.XMLMappingHBSIXML, true);
-            var importAGS3Mappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.XMLMappingAGS3ZIP, true);
+            var importAGS4Mappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ImportAGS4, true);
+            var importAGS3Mappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ImportAGS31, true);
 
             // The well cap maps to LOCA_WELL or HOLE_WELL. The group argument selects which
             // mappings already contain that group.

@@ -22,6 +22,7 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.XMLMapping
         ExportAGS31 = 0x0008,
         ExportAGS4 = 0x0010,
         ExportAGS4_NZ = 0x0020,
+        ExportCSV = 0x0400,
         Export=0x0008|0x0010|0x0020,
         /// <summary>
         /// AGS covers both AGS imports and all three AGS exports: bits 1, 2, 8, 16 and 32.

@@ -242,7 +242,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions
                 criteria.IncludeMainEntityId = false;
                 criteria.IncludeTotalCountCriteria = false;
                 // Pick list values are handled as strings when the criteria is built.
-                criteria.TreatPickListAs = TreatPickListAs.STRING;
+                criteria.TreatPickListAs = TreatPickListAs.Value;
 
                 Model.CriteriaResult result = ServiceLocator.Manager.Model.Build(criteria);
 

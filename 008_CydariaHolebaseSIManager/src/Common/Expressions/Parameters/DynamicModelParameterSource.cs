@@ -182,7 +182,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Parameters
                                 criteria.IncludeFilteredCountCriteria = false;
                                 criteria.IncludeTotalCountCriteria = false;
                                 criteria.IncludeMainEntityId = false;
-                                criteria.TreatPickListAs = TreatPickListAs.ChildEntities;
+                                criteria.TreatPickListAs = TreatPickListAs.Id;
                                 criteria.Projections.Add(new Projection(property, null));
                                 criteria.Transaction = transaction.Transaction;
 

@@ -337,8 +337,8 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade.SecurityUpgrade
                 foreach (var columnToModify in gridDefinition.GridColumnDefinitions.Where(gcd => nonBulkUpdatePropertyNames.Contains(gcd.PropertyName)))
                 {
                     columnToModify.IsReadonly = true;
-                    columnToModify.Availability = GridColumnMode.NotApplicable;
-                    columnToModify.Visibility = GridColumnMode.ReadOnly;
+                    columnToModify.Availability = GridColumnMode.None;
+                    columnToModify.Visibility = GridColumnMode.View;
                     ServiceLocator.CPM.Grid.UpdateColumn(gridDefinition, columnToModify);
                 }
             }
@@ -432,7 +432,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade.SecurityUpgrade
                 if (friendlyPropertyNames[i] == "System Level")
                 {
                     // The System Level field is put on the form but not exposed.
-                    ff.Availability = GridColumnMode.NotExposed;
+                    ff.Availability = GridColumnMode.None;
                 }
                 ServiceLocator.CPM.Form.AddField(groupFormDefinition, ff);
             }

@@ -257,7 +257,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Validation.Validators.Rules
             EntityDefinition authUserEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.AuthUser.EntityName);
 
             // Rows marked as deleted in sysAction are ignored, so a deleted user counts as new.
-            DirectSQLQuery query = new DirectSQLQuery(string.Format("SELECT {0} FROM {1} WHERE {2} = @Id AND sysAction != 'delete'", ModelNames.AuthUser.USERNAME, authUserEntity.TableName, ModelNames.AuthUser.ID));
+            DirectSQLQuery query = new DirectSQLQuery(string.Format("SELECT {0} FROM {1} WHERE {2} = @Id AND sysAction != 'delete'", ModelNames.AuthUser.USERNAME, authUserEntity.TableName, ModelNames.DYNAMIC_INSTANCE_IDENTIFIER));
             query.AddParameter("@Id", id);
 
             // using -> ensure the IDataReader connection to the database is closed
@@ -276,7 +276,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Validation.Validators.Rules
         {
             EntityDefinition authUserEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.AuthUser.EntityName);
 
-            DirectSQLQuery query = new DirectSQLQuery(string.Format("SELECT {0} FROM {1} WHERE {2} = @Id AND sysAction != 'delete'", ModelNames.AuthUser.USERNAME, authUserEntity.TableName, ModelNames.AuthUser.ID));
+            DirectSQLQuery query = new DirectSQLQuery(string.Format("SELECT {0} FROM {1} WHERE {2} = @Id AND sysAction != 'delete'", ModelNames.AuthUser.USERNAME, authUserEntity.TableName, ModelNames.DYNAMIC_INSTANCE_IDENTIFIER));
             query.AddParameter("@Id", id);
 
             // using -> ensure the IDataReader connection to the database is closed
@@ -303,7 +303,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Validation.Validators.Rules
             EntityDefinition authUserEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.AuthUser.EntityName);
             bool isWindowsAuth = false;
 
-            DirectSQLQuery query = new DirectSQLQuery(string.Format("SELECT {0} FROM {1} WHERE {2} = @Id AND sysAction != 'delete'", ModelNames.AuthUser.WINDOWS_AUTHENTICATION, authUserEntity.TableName, ModelNames.AuthUser.ID));
+            DirectSQLQuery query = new DirectSQLQuery(string.Format("SELECT {0} FROM {1} WHERE {2} = @Id AND sysAction != 'delete'", ModelNames.AuthUser.WINDOWS_AUTHENTICATION, authUserEntity.TableName, ModelNames.DYNAMIC_INSTANCE_IDENTIFIER));
             query.AddParameter("@Id", id);
 
             // using -> ensure the IDataReader connection to the database is closed

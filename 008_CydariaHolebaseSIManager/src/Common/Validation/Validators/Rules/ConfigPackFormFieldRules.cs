@@ -31,7 +31,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Validation.Validators.Rules
                 // validate project
                 if (item.Type == ModelNames.Project.EntityName)
                 {
-                    var configPack = item.Get<Guid?>(ModelNames.Project.UUI_CONFIG_PACK);
+                    var configPack = item.Get<Guid?>(ModelNames.Project.CONFIG_PACK_ID);
 
                     // A missing or null pack id gives the same error.
                     if (!configPack.HasValue)
