@@ -47,7 +47,7 @@ namespace Cydaria.HolebaseSI.Manager
                 Log.Error("Error getting validation errors via AppDomain", ex);
                 // Any failure comes back as a single error entry rather than an exception, so the
                 // caller in the other domain always gets a list.
-                errors.Add(new ValidationError("Error running field calculation, please check the syntax", ValidationStatus.Error,ValidationSource.Rest_Api));
+                errors.Add(new ValidationError("Error running field calculation, please check the syntax", ValidationStatus.Error,ValidationSource.Rest));
             }
             return errors;
         }
@@ -79,7 +79,7 @@ namespace Cydaria.HolebaseSI.Manager
                     if (iocStatus != IOCStatus.Success)
                     {
                         Log.Error("Error running check validation rule via AppDomain, unable to initialise IOC : " + iocStatus.ToString());
-                        errors.Add(new ValidationError("Error running check validation rule", ValidationStatus.Error, ValidationSource.Rest_Api));
+                        errors.Add(new ValidationError("Error running check validation rule", ValidationStatus.Error, ValidationSource.Rest));
                     }
                 }
 
@@ -91,7 +91,7 @@ namespace Cydaria.HolebaseSI.Manager
             catch (Exception ex)
             {
                 Log.Error("Error running check validation rule via AppDomain", ex);
-                errors.Add(new ValidationError("Error running check validation rule", ValidationStatus.Error, ValidationSource.Rest_Api));
+                errors.Add(new ValidationError("Error running check validation rule", ValidationStatus.Error, ValidationSource.Rest));
             }
             return errors;
         }

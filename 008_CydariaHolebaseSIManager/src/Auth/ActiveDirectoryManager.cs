@@ -33,8 +33,8 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             // default: disabled, with null domain and group.
             try
             {
-                _isActiveDirectoryEnabled = Convert.ToBoolean(ServiceLocator.CPM.Option.GetOption(Model.ConfigurationPack.Options.OptionKey.IsActiveDirectoryEnabled));
-                _isActiveDirectoryHBLoginEnabled = Convert.ToBoolean(ServiceLocator.CPM.Option.GetOption(Model.ConfigurationPack.Options.OptionKey.IsActiveDirectoryHBLoginEnabled));
+                _isActiveDirectoryEnabled = Convert.ToBoolean(ServiceLocator.CPM.Option.GetOption(Model.ConfigurationPack.Options.OptionKey.WindowsAuthenticationEnabled));
+                _isActiveDirectoryHBLoginEnabled = Convert.ToBoolean(ServiceLocator.CPM.Option.GetOption(Model.ConfigurationPack.Options.OptionKey.WindowsAuthenticationHBLoginEnabled));
                 _defaultDomain = ServiceLocator.CPM.Option.GetOption(Model.ConfigurationPack.Options.OptionKey.DefaultDomain);
                 _activeDirectoryGroup = ServiceLocator.CPM.Option.GetOption(Model.ConfigurationPack.Options.OptionKey.ActiveDirectoryGroup);
 
@@ -117,13 +117,13 @@ namespace Cydaria.HolebaseSI.Manager.Auth
         /// </summary>
         public void SetActiveDirectoryEnabled(bool isEnabled)
         {
-            ServiceLocator.CPM.Option.SetOption(Model.ConfigurationPack.Options.OptionKey.IsActiveDirectoryEnabled, isEnabled.ToString());
+            ServiceLocator.CPM.Option.SetOption(Model.ConfigurationPack.Options.OptionKey.WindowsAuthenticationEnabled, isEnabled.ToString());
             _isActiveDirectoryEnabled = isEnabled;
         }
 
         public void SetActiveDirectoryHBLoginEnabled(bool isEnabled)
         {
-            ServiceLocator.CPM.Option.SetOption(Model.ConfigurationPack.Options.OptionKey.IsActiveDirectoryHBLoginEnabled, isEnabled.ToString());
+            ServiceLocator.CPM.Option.SetOption(Model.ConfigurationPack.Options.OptionKey.WindowsAuthenticationHBLoginEnabled, isEnabled.ToString());
             _isActiveDirectoryHBLoginEnabled = isEnabled;
         }
 

@@ -157,7 +157,7 @@ namespace Cydaria.HolebaseSI.Manager.DatabaseBackup
 			}
 			else
 			{
-				status = sc.Status == ServiceControllerStatus.Running ? BackupServiceStatus.Running : BackupServiceStatus.Stopped;
+				status = sc.Status == ServiceControllerStatus.Running ? BackupServiceStatus.InstalledRunning : BackupServiceStatus.InstalledNotRunning;
 			}
 
 			return status;

@@ -146,7 +146,7 @@ namespace Cydaria.HolebaseSI.Manager.Documents
                 // A BadDigest error code means S3 rejected the part because its content did not
                 // match the MD5 sent. It gets its own error type, so callers can tell a corrupted
                 // chunk apart from other AWS failures.
-                var errorType = ex.ErrorCode == "BadDigest" ? DocumentException.ErrorType.BadDigestOnS3UploadContent : DocumentException.ErrorType.AWSError;
+                var errorType = ex.ErrorCode == "BadDigest" ? DocumentException.ErrorType.ChecksumMismatch : DocumentException.ErrorType.AWSError;
 
                 string ErrorMessage = $"Unable to write chunk to AWS bucket {bucket} for object with Key: {key} for Document Id: {docId.ToString()} with UploadId: {uploadId}," +
                     $"  part number: {position} and checksum: {md5Digest} AWS Status Code: {ex.StatusCode}; Error Code: {ex.ErrorCode}; Message: {ex.Message}.";

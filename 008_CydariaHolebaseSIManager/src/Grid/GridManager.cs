@@ -39,7 +39,7 @@ namespace Cydaria.HolebaseSI.Manager.Grid
 			// With both Z and the operator it is 4. Location IDs add one more, so ZAndOperator
 			// with IDs gives 5.
 			int buffer = 3;
-			if (exportColumns == ExportColumns.ZAndOperator)
+			if (exportColumns == ExportColumns.ZColumnAndValueColumn)
             {
 				buffer = 4;
             }
@@ -84,16 +84,16 @@ namespace Cydaria.HolebaseSI.Manager.Grid
 								contents[1] = xyzValue.X;
 							}
 							contents[2] = xyzValue.Y;
-							if (exportColumns == ExportColumns.ZAndOperator)
+							if (exportColumns == ExportColumns.ZColumnAndValueColumn)
 							{
 								contents[3] = xyzValue.Z;
 								contents[4] = xyzValue.OperatorValue;
 							}
-							else if (exportColumns == ExportColumns.Z)
+							else if (exportColumns == ExportColumns.ZColumn)
 							{
 								contents[3] = xyzValue.Z;
 							}
-							else if (exportColumns == ExportColumns.Operator)
+							else if (exportColumns == ExportColumns.ValueColumn)
 							{
 								contents[3] = xyzValue.OperatorValue;
 							}
@@ -110,16 +110,16 @@ namespace Cydaria.HolebaseSI.Manager.Grid
 								contents[0] = xyzValue.X;
 							}
 							contents[1] = xyzValue.Y;
-							if (exportColumns == ExportColumns.ZAndOperator)
+							if (exportColumns == ExportColumns.ZColumnAndValueColumn)
 							{
 								contents[2] = xyzValue.Z;
 								contents[3] = xyzValue.OperatorValue;
 							}
-							else if (exportColumns == ExportColumns.Z)
+							else if (exportColumns == ExportColumns.ZColumn)
 							{
 								contents[2] = xyzValue.Z;
 							}
-							else if (exportColumns == ExportColumns.Operator)
+							else if (exportColumns == ExportColumns.ValueColumn)
 							{
 								contents[2] = xyzValue.OperatorValue;
 							}
@@ -195,7 +195,7 @@ namespace Cydaria.HolebaseSI.Manager.Grid
 			// case every column becomes a grouping rather than a projection, and any aggregate is
 			// taken from the column's property name.
 			bool hasAggregateColumns = 
-				(iGridDefinition.GridType == GridType.View) ?
+				(iGridDefinition.GridType == GridType.ViewGrid) ?
 					hasNoGroupings && iGridDefinition.GridColumnDefinitions.Any(IsAggregateViewColumn) :
 					false;
 			IPropertyDefinition mainEntityIdProperty = ServiceLocator.Manager.Model.GetIdentifierPropertyDefinition(iGridDefinition);
@@ -256,7 +256,7 @@ namespace Cydaria.HolebaseSI.Manager.Grid
 			return criteria;
 		}
 
-		public CriteriaResult<object[]> GetGridData (IGridDefinition iGridDefinition, SearchDefinition searchDefinition, TreatPickListAs treatPickListAs = TreatPickListAs.Value , UnitsMode unitsMode=UnitsMode.Default, Dictionary<string, UnitValueConverter> unitConvertersByAlias=null)
+		public CriteriaResult<object[]> GetGridData (IGridDefinition iGridDefinition, SearchDefinition searchDefinition, TreatPickListAs treatPickListAs = TreatPickListAs.Value , UnitsMode unitsMode=UnitsMode.Primary, Dictionary<string, UnitValueConverter> unitConvertersByAlias=null)
 		{
 			Criteria criteria = GetGridCriteria(iGridDefinition, searchDefinition, treatPickListAs);
 
@@ -268,7 +268,7 @@ namespace Cydaria.HolebaseSI.Manager.Grid
 				// Conversion happens in place, column by column, matched on result alias. Columns
 				// with no converter keep their stored units. It is skipped entirely unless the
 				// mode is Display and converters are supplied.
-				if (unitsMode == UnitsMode.Display && unitConvertersByAlias != null)
+				if (unitsMode == UnitsMode.Secondary && unitConvertersByAlias != null)
 				{
 					for (int j = 0; j < result.Aliases.Length; j++)
 					{

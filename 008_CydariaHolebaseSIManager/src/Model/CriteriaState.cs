@@ -216,7 +216,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
 									_sqlBuilder.AddGroupBy(groupingProjection);
 									break;
 
-								case Cydaria.HolebaseSI.Model.Common.Searching.Aggregate.Average:
+								case Cydaria.HolebaseSI.Model.Common.Searching.Aggregate.Avg:
 									string functionAverage = "AVG(" + projectionSQL + ")";
 									// Aggregates are projected with the extra flag and are never
 									// added to GROUP BY. Only Aggregate.None columns are grouped.

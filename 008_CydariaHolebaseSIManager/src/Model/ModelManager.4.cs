@@ -125,7 +125,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
                     // Entered values in secondary units are converted back before being stored or
                     // used as filters, so the model and the parent search both see primary-unit
                     // values. Aliases with no converter pass through unchanged.
-                    if (unitsMode == UnitsMode.SecondaryUnits && unitConvertersByPropertyAlias.TryGetValue(alias, out UnitValueConverter unitValueConverter))
+                    if (unitsMode == UnitsMode.Secondary && unitConvertersByPropertyAlias.TryGetValue(alias, out UnitValueConverter unitValueConverter))
                     {
                         extractedValue = unitValueConverter.ConvertFromSecondaryUnits(extractedValue);
                     }
@@ -492,7 +492,7 @@ WHERE PL.Id IS NULL;
         public string GetSQL()
         {
             /* get the group bys based on the sql properties */
-            var groupings = _groupings.Where(grouping => grouping.Aggregate == Aggregate.GroupBy)
+            var groupings = _groupings.Where(grouping => grouping.Aggregate == Aggregate.None)
                                         .Select(grouping => ServiceLocator.Manager.Model.GetColumnSQL(ServiceLocator.CPM.Model.GetProperty(grouping))).ToArray();
             // With no group-by columns, a plain count(*) is rendered instead of a RANK()
             // expression.

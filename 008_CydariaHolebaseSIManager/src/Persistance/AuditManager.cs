@@ -730,14 +730,14 @@ WHERE {0}";
 
                     switch (item.Action)
                     {
-                        case AuditAction.Insert:
+                        case AuditAction.insert:
                             list.AddInsertedItem(def, item.uui_Entity);
                             break;
-                        case AuditAction.Update:
+                        case AuditAction.update:
                             list.AddUpdatedItem(def, item.uui_Entity);
                             break;
-                        case AuditAction.Delete:
-                        case AuditAction.HardDelete:
+                        case AuditAction.delete:
+                        case AuditAction.hardDelete:
                             list.AddDeletedItem(def, item.uui_Entity);
                             break;
                         default:

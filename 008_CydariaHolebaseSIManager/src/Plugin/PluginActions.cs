@@ -122,7 +122,7 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
             // rather than returning partial results.
             if (inMemoryDataSource != null && inMemoryDataSource.Any())
             {
-                throw new HBSIPluginActionException(ErrorType.Business, "Searching is not supported during a data import");
+                throw new HBSIPluginActionException(ErrorType.NotSupported, "Searching is not supported during a data import");
             }
 
             string groupName = searchDefinition.EntityName;
@@ -130,7 +130,7 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
 
             if (entity == null)
             {
-                throw new HBSIPluginActionException(ErrorType.Configuration, "Could not find entity : " + groupName);
+                throw new HBSIPluginActionException(ErrorType.FieldNotFound, "Could not find entity : " + groupName);
             }
             var searchDef = new Cydaria.HolebaseSI.Model.Common.Searching.SearchDefinition(entity);
             HBSIDataTable result = new HBSIDataTable("query", sessionId);
@@ -174,7 +174,7 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
                     PropertyDefinition propertyDefinition = ServiceLocator.CPM.Model.GetProperty(prj.EntityName, prj.PropertyName);
                     if (propertyDefinition == null)
                     {
-                        throw new HBSIPluginActionException(ErrorType.Configuration, "Could not find property for projection : " + prj.EntityName + ", " + prj.PropertyName);
+                        throw new HBSIPluginActionException(ErrorType.FieldNotFound, "Could not find property for projection : " + prj.EntityName + ", " + prj.PropertyName);
                     }
 
                     var modelProjection = new Cydaria.HolebaseSI.Model.Common.Searching.Projection(propertyDefinition, prj.TransformerAlias, TreatPickListAs.Value);
@@ -224,7 +224,7 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
                 {
                     if (!(resultRow[idPos] is Guid))
                     {
-                        throw new HBSIPluginActionException(ErrorType.Configuration, "Id column in result is not a Guid, Group : " + groupName);
+                        throw new HBSIPluginActionException(ErrorType.FieldNotFound, "Id column in result is not a Guid, Group : " + groupName);
                     }
                     Guid id = (Guid)resultRow[idPos];
                     hbsiRow = result.NewRow(id);
@@ -275,7 +275,7 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
                 PropertyDefinition propertyDefinition = ServiceLocator.CPM.Model.GetProperty(grp.EntityName, grp.PropertyName);
                 if (propertyDefinition == null)
                 {
-                    throw new HBSIPluginActionException(ErrorType.Configuration,
+                    throw new HBSIPluginActionException(ErrorType.FieldNotFound,
                                                         "Could not find property for grouping : " + grp.EntityName + ", " +
                                                         grp.PropertyName);
                 }
@@ -300,7 +300,7 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
                                                                                              ordering.PropertyName);
                 if (propertyDefinition == null)
                 {
-                    throw new HBSIPluginActionException(ErrorType.Configuration,
+                    throw new HBSIPluginActionException(ErrorType.FieldNotFound,
                                                         "Could not find property for ordering : " + ordering.EntityName + ", " +
                                                         ordering.PropertyName);
                 }
@@ -326,7 +326,7 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
                                                                                              filter.PropertyName);
                 if (propertyDefinition == null)
                 {
-                    throw new HBSIPluginActionException(ErrorType.Configuration, "Could not find property : " + filter.EntityName + ", " + filter.PropertyName);
+                    throw new HBSIPluginActionException(ErrorType.FieldNotFound, "Could not find property : " + filter.EntityName + ", " + filter.PropertyName);
                 }
                 var modelFilter = new Cydaria.HolebaseSI.Model.Common.Searching.Filter(propertyDefinition, filter.Operator, filter.Value);
 
@@ -471,12 +471,12 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
                 DynamicModel dynamicModel = PluginManager.SessionDataCache[row.Session][row.Id];
                 if (!dynamicModel.ContainsKey(ModelNames.PROJECT_ID_PROPERTY_NAME))
                 {
-                    throw new HBSIPluginActionException(ErrorType.Configuration, "Cannot get current project from : " + dynamicModel.Type + ", as it doesn't have a project id property");
+                    throw new HBSIPluginActionException(ErrorType.FieldNotFound, "Cannot get current project from : " + dynamicModel.Type + ", as it doesn't have a project id property");
                 }
 
                 if (dynamicModel[ModelNames.PROJECT_ID_PROPERTY_NAME] == null)
                 {
-                    throw new HBSIPluginActionException(ErrorType.Configuration, "Cannot get current project from : " + dynamicModel.Type + ", as the project id isn't set");
+                    throw new HBSIPluginActionException(ErrorType.FieldNotFound, "Cannot get current project from : " + dynamicModel.Type + ", as the project id isn't set");
                 }
 
                 Guid projectId = dynamicModel.Get<Guid>(ModelNames.PROJECT_ID_PROPERTY_NAME);

@@ -65,7 +65,7 @@ namespace Cydaria.HolebaseSI.Manager.Scheduling
 
             // The service URL is read from options on every connect, so a changed option takes
             // effect without a restart.
-            var url = ServiceLocator.CPM.Option.GetOption(OptionKey.AtMisWSUri);
+            var url = ServiceLocator.CPM.Option.GetOption(OptionKey.AtMisWebServiceUrl);
 
             _webService.Url = url;
 
@@ -377,7 +377,7 @@ namespace Cydaria.HolebaseSI.Manager.Scheduling
 
             GetCredentials(out username, out password);
 
-            var url = ServiceLocator.CPM.Option.GetOption(OptionKey.AtMisWebEntry);
+            var url = ServiceLocator.CPM.Option.GetOption(OptionKey.AtMisUrl);
 
             string language = "en-gb";
             string holebasePage = "terrabase";

@@ -528,9 +528,9 @@ namespace Cydaria.HolebaseSI.Manager.Snapshots
             // A first snapshot for a project cannot be incremental because there is no earlier tag
             // to diff against, so an Auto snapshot with no current snapshot becomes Manual before
             // any SQL is built.
-            if (ss.Type == SnapshotType.Auto && this.GetCurrentSS(ss.uui_Project) == null)
+            if (ss.Type == SnapshotType.Incremental && this.GetCurrentSS(ss.uui_Project) == null)
             {
-                ss.Type = SnapshotType.Manual;
+                ss.Type = SnapshotType.Full;
                 ServiceLocator.Persistance.Update(ss);
             }
             var ssQry = new StringBuilder();
@@ -672,7 +672,7 @@ namespace Cydaria.HolebaseSI.Manager.Snapshots
 
             // Auto snapshots only claim rows with no snapshot tag yet, i.e. rows changed since the
             // last snapshot; Manual claims every project row.
-            if (ss.Type == SnapshotType.Auto)
+            if (ss.Type == SnapshotType.Incremental)
             {
                 if (extension)
                 {
@@ -765,7 +765,7 @@ namespace Cydaria.HolebaseSI.Manager.Snapshots
                 ";
             }
 
-            if (ss.Type == SnapshotType.Auto)
+            if (ss.Type == SnapshotType.Incremental)
             {
                 whereClause += " AND [Snapshot] is null ";
             }
@@ -794,7 +794,7 @@ namespace Cydaria.HolebaseSI.Manager.Snapshots
             // Walks parents until a Manual snapshot is reached; a chain of Auto snapshots whose
             // parent is not in this project's list leaves ssTree null and the next Type read
             // throws.
-            while (ssTree.Type != SnapshotType.Manual)
+            while (ssTree.Type != SnapshotType.Full)
             {
                 historyItems.Add(ssTree);
                 var findSS = snapShots.Find(s => s.Id == ssTree.uui_parent);

@@ -437,7 +437,7 @@ namespace Cydaria.HolebaseSI.Manager.SystemConfiguration
                         new DatabaseConnectionWeb(
                             connectionName,
                             socketAddress,
-                            TargetDatabase.Undefined);
+                            TargetDatabase.Main);
                 }
 
                 if (connection != null)

@@ -561,7 +561,7 @@ namespace Cydaria.HolebaseSI.Manager.SystemConfiguration
 
             if (baseConnection is DatabaseConnectionWeb)
             {
-                newConnection = (baseConnection as DatabaseConnectionWeb).Clone(TargetDatabase.Mapping);
+                newConnection = (baseConnection as DatabaseConnectionWeb).Clone(TargetDatabase.Map);
             }
 
             return newConnection;

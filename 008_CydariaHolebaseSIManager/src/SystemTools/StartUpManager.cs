@@ -374,10 +374,10 @@ namespace Cydaria.HolebaseSI.Manager.SystemTools
         /// </summary>
         private void AddDBMetaData()
         {
-            About about = new About(AboutKey.DataGenerationTime, DateTime.Now.ToString());
+            About about = new About(AboutKey.SetupDate, DateTime.Now.ToString());
             About idAbout = new About(AboutKey.DatabaseId, Guid.NewGuid().ToString());
 
-            ServiceLocator.DirectSQLManager.ExecuteNonQuery("DELETE FROM SYS_About WHERE [Key] != '" + AboutKey.Version + "'");
+            ServiceLocator.DirectSQLManager.ExecuteNonQuery("DELETE FROM SYS_About WHERE [Key] != '" + AboutKey.DatabaseVersion + "'");
             ServiceLocator.Persistance.Save(about);
             ServiceLocator.Persistance.Save(idAbout);
         }

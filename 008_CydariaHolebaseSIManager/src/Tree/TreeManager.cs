@@ -157,7 +157,7 @@ namespace Cydaria.HolebaseSI.Manager.Tree
             foreach (var node in searchList)
             {
                 // Only folders bound to an entity are checked; other nodes are always kept.
-                if (node.NodeType == TreeNodeDefinition.NodeTypes.Folder && !string.IsNullOrEmpty(node.EntityName))
+                if (node.NodeType == TreeNodeDefinition.NodeTypes.folder && !string.IsNullOrEmpty(node.EntityName))
                 {
                     var entity = ServiceLocator.CPM.Model.GetEntity(node.EntityName);
                     if (!entity.IsActive)
@@ -190,7 +190,7 @@ namespace Cydaria.HolebaseSI.Manager.Tree
             foreach (TreeNodeDefinition nodeDefinition in parentNode.ChildNodeDefinitions)
             {
                 // Check activation rule
-                if (nodeDefinition.NodeType == TreeNodeDefinition.NodeTypes.Folder && !string.IsNullOrEmpty(nodeDefinition.EntityName))
+                if (nodeDefinition.NodeType == TreeNodeDefinition.NodeTypes.folder && !string.IsNullOrEmpty(nodeDefinition.EntityName))
                 {
                     var entity = ServiceLocator.CPM.Model.GetEntity(nodeDefinition.EntityName);
                     if (!entity.IsActive)
@@ -211,8 +211,8 @@ namespace Cydaria.HolebaseSI.Manager.Tree
                 // if the node is a folder or groundmodel, then embed the children
                 switch (nodeDefinition.NodeType)
                 {
-                    case TreeNodeDefinition.NodeTypes.Folder:
-                    case TreeNodeDefinition.NodeTypes.HoleDataSetFolder:
+                    case TreeNodeDefinition.NodeTypes.folder:
+                    case TreeNodeDefinition.NodeTypes.data:
                     {
                         // Process the node
                         childNode = this.ProcessFolderNode(childNode, nodeDefinition);
@@ -343,7 +343,7 @@ namespace Cydaria.HolebaseSI.Manager.Tree
                 return 0;
             }
             TreeNodeDefinition nodeDefinition = node.NodeDefinition;
-            if (!string.IsNullOrEmpty(nodeDefinition.EntityName) && nodeDefinition.NodeType == TreeNodeDefinition.NodeTypes.Folder)
+            if (!string.IsNullOrEmpty(nodeDefinition.EntityName) && nodeDefinition.NodeType == TreeNodeDefinition.NodeTypes.folder)
             {
                 CacheDataCount cdc = null;
                 var search = await Task.Run(() => BuildSearchDefinition(node));

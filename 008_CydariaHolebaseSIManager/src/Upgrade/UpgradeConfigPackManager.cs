@@ -290,9 +290,9 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                         ServiceLocator.CPM.PickList.AddPickListDefinition(boundaryCondition);
 
                         GeologyLineStyleDefinition noBoundary = new GeologyLineStyleDefinition { Name = "No Boundary", LinePattern = GeologyLinePattern.Solid };
-                        GeologyLineStyleDefinition observedBoundary = new GeologyLineStyleDefinition { Name = "Observed Boundary", LinePattern = GeologyLinePattern.Dashed };
-                        GeologyLineStyleDefinition inferredBoundary = new GeologyLineStyleDefinition { Name = "Inferred Boundary", LinePattern = GeologyLinePattern.DashedSpaced };
-                        GeologyLineStyleDefinition artificialBoundary = new GeologyLineStyleDefinition { Name = "Artificial Boundary", LinePattern = GeologyLinePattern.Dotted };
+                        GeologyLineStyleDefinition observedBoundary = new GeologyLineStyleDefinition { Name = "Observed Boundary", LinePattern = GeologyLinePattern.Dash };
+                        GeologyLineStyleDefinition inferredBoundary = new GeologyLineStyleDefinition { Name = "Inferred Boundary", LinePattern = GeologyLinePattern.Dash };
+                        GeologyLineStyleDefinition artificialBoundary = new GeologyLineStyleDefinition { Name = "Artificial Boundary", LinePattern = GeologyLinePattern.RoundDot };
 
                         List<GeologyLineStyleDefinition> lineStyles = new List<GeologyLineStyleDefinition>();
                         lineStyles.Add(noBoundary);
@@ -777,11 +777,11 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 IEnumerable<CivilElementTerm> terms = ServiceLocator.CPM.CivilLayers.GetTerms<CivilElementTerm>();
 
                 // Boundaries Minor versions don't always have the 'X-' charachter in the legend code. This creates an exact sub string match to the WML or DXF layer check.
-                if (terms.FirstOrDefault(x => x.ElementName == CivilElement.Boundaries) is null)
+                if (terms.FirstOrDefault(x => x.ElementName == CivilElement.CrossingBoundaries) is null)
                 {
                     CivilElementTerm boundariesTerm = new CivilElementTerm
                     {
-                        ElementName = CivilElement.Boundaries,
+                        ElementName = CivilElement.CrossingBoundaries,
                         Term = "X-BOUNDS",
                         KeyId = Guid.Parse("712D6749-8359-4690-90F5-A8CC009E6863")
                     };
@@ -790,11 +790,11 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 }
 
                 // Alignments Minor versions don't always have the 'X-' charachter in the legend code. This creates an exact sub string match to the WML or DXF layer check.
-                if (terms.FirstOrDefault(x => x.ElementName == CivilElement.Alignments) is null)
+                if (terms.FirstOrDefault(x => x.ElementName == CivilElement.CrossingAlignments) is null)
                 {
                     CivilElementTerm alignmentsTerm = new CivilElementTerm
                     {
-                        ElementName = CivilElement.Alignments,
+                        ElementName = CivilElement.CrossingAlignments,
                         Term = "X-ALIGNMENTS",
                         KeyId = Guid.Parse("50863E89-2590-4B39-9B00-A8CC009E6ADC"),
                     };
@@ -821,11 +821,11 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     civilLayerNamingPattern = new CivilLayerNamingPattern
                     {
                         Prefix = "CYTEZA_",
-                        Component1 = CivilLayerNamingComponent.LegendRefinery,
+                        Component1 = CivilLayerNamingComponent.Stratum,
                         Delimiter1 = "_",
-                        Component2 = CivilLayerNamingComponent.SequenceNumber,
+                        Component2 = CivilLayerNamingComponent.Object,
                         Delimiter2 = "_",
-                        Component3 = CivilLayerNamingComponent.ComponentCode,
+                        Component3 = CivilLayerNamingComponent.Element,
                         Suffix = "_V1",
                         RefineByHatch = true,
                         KeyId = Guid.Parse("BCC7C71A-B9A0-42EA-92C7-EACE6474918D")

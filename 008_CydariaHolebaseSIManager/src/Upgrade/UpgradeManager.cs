@@ -117,7 +117,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
         protected override void SetUpgradeDate()
         {
             DetachedCriteria criteria = DetachedCriteria.ForEntityName("About");
-            criteria.Add(Restrictions.Eq("Key", AboutKey.LastUpgradeDate));
+            criteria.Add(Restrictions.Eq("Key", AboutKey.UpgradeDate));
             // The date is kept as a preformatted display string, so it is never parsed back as a
             // date.
             About upgradeDate = ServiceLocator.Persistance.Load<About>(criteria);
@@ -126,7 +126,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             {
                 // The LastUpgradeDate row is created on first use. This differs from
                 // SetNewVersion, which requires its row to exist.
-                upgradeDate = new About(AboutKey.LastUpgradeDate, DateTime.Now.ToString("dd MMM yyyy HH:mm"));
+                upgradeDate = new About(AboutKey.UpgradeDate, DateTime.Now.ToString("dd MMM yyyy HH:mm"));
                 ServiceLocator.Persistance.Save(upgradeDate);
             }
             else
@@ -1101,7 +1101,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     ServiceLocator.ResetToSystemLevel();
 
                     //update the link to the context sensitive help
-                    ServiceLocator.CPM.Option.SetOption(OptionKey.userGuideAssistBaseAddress, "http://help.vendor.example");
+                    ServiceLocator.CPM.Option.SetOption(OptionKey.AssistRootURL, "http://help.vendor.example");
 
                     //upgrade completed
                     SetHistory("Assist Link");
@@ -1120,11 +1120,11 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     ServiceLocator.ResetToSystemLevel();
 
                     //update the link to the context sensitive help
-                    ServiceLocator.CPM.Option.SetOption(OptionKey.userGuideHoleBASESIAddress, "http://help.vendor.example/Content/Pages/UserGuide/HoleBASE%20SI.htm");
-                    ServiceLocator.CPM.Option.SetOption(OptionKey.userGuideDataEntryAddress, "http://help.vendor.example/Content/Pages/UserGuide/Data%20Entry%20Module.htm");
-                    ServiceLocator.CPM.Option.SetOption(OptionKey.userGuideExcelExtensionAddress, "http://help.vendor.example/Content/Pages/UserGuide/Excel%20Extension.htm");
-                    ServiceLocator.CPM.Option.SetOption(OptionKey.userGuideTemplateStudioAddress, "http://help.vendor.example/Content/Pages/UserGuide/Template%20Studio.htm");
-                    ServiceLocator.CPM.Option.SetOption(OptionKey.userGuideAutoCADCivil3DAddress, "http://help.vendor.example/Content/Pages/UserGuide/HoleBASE%20SI%20Extension%20for%20AutoCAD%20Civil%203D.htm");
+                    ServiceLocator.CPM.Option.SetOption(OptionKey.UserGuideURLHBSI, "http://help.vendor.example/Content/Pages/UserGuide/HoleBASE%20SI.htm");
+                    ServiceLocator.CPM.Option.SetOption(OptionKey.UserGuideURLDataEntry, "http://help.vendor.example/Content/Pages/UserGuide/Data%20Entry%20Module.htm");
+                    ServiceLocator.CPM.Option.SetOption(OptionKey.UserGuideURLExcel, "http://help.vendor.example/Content/Pages/UserGuide/Excel%20Extension.htm");
+                    ServiceLocator.CPM.Option.SetOption(OptionKey.UserGuideURLStudio, "http://help.vendor.example/Content/Pages/UserGuide/Template%20Studio.htm");
+                    ServiceLocator.CPM.Option.SetOption(OptionKey.UserGuideURLCivil, "http://help.vendor.example/Content/Pages/UserGuide/HoleBASE%20SI%20Extension%20for%20AutoCAD%20Civil%203D.htm");
 
                     //upgrade completed
                     SetHistory("Userguide Links");
@@ -1323,7 +1323,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             {
                 if (doUpgrade)
                 {
-                    ServiceLocator.CPM.Option.SetOption(OptionKey.userGuideGeoModAddress, "http://help.vendor.example/Content/Pages/GeoTechModule.htm");
+                    ServiceLocator.CPM.Option.SetOption(OptionKey.UserGuideURLGeoMod, "http://help.vendor.example/Content/Pages/GeoTechModule.htm");
 
                     SetHistory("GeoMod_Help_Url");
                 }
@@ -1448,7 +1448,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     ServiceLocator.CPM.Model.UpdateProperty(windowsAuthenticationProperty);
 
                     //default the option to false
-                    ServiceLocator.CPM.Option.SetOption(OptionKey.ActiveDirectoryAuthenticationEnable, "false");
+                    ServiceLocator.CPM.Option.SetOption(OptionKey.WindowsAuthenticationEnabled, "false");
 
                     //default the administrator to not be windowsAuthenticated
                     var q = new DirectSQLQuery($"UPDATE COR_AuthUser SET WindowsAuthentication = 'false' WHERE Username = 'administrator'");
@@ -1568,7 +1568,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                                 // Rows marked as deleted are ignored.
                                 officeOptionQuery.Sql = "From CPM_OptionDefinition WHERE (sysAction is NULL OR sysAction != 'delete') AND Project = @projectId and [Key] = @key";
                                 officeOptionQuery.AddParameter("@projectId", project.Id);
-                                officeOptionQuery.AddParameter("@key", OptionKey.ConfigurationContactDetails);
+                                officeOptionQuery.AddParameter("@key", OptionKey.CompanyAddress);
                             var officeOption = ServiceLocator.DirectSQLManager.Load<OptionDefinition>(officeOptionQuery);
 
                             // Projects with no contact details option contribute an empty address.

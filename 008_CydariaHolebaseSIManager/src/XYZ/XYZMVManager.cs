@@ -71,12 +71,12 @@ namespace Cydaria.HolebaseSI.Manager.XYZ
             PropertyDefinition inclinationDef = ServiceLocator.CPM.Model.GetProperty("OrientationAndInclination", "Inclination");
             Grouping inclinationGrouping = new Grouping(inclinationDef);
             // Minimum reduces a location's several inclination records to a single value.
-            inclinationGrouping.Aggregate = Aggregate.Minimum;
+            inclinationGrouping.Aggregate = Aggregate.Min;
             criteria.Groupings.Add(inclinationGrouping);
 
             PropertyDefinition orientationDef = ServiceLocator.CPM.Model.GetProperty("OrientationAndInclination", "Orientation");
             Grouping orientationGrouping = new Grouping(orientationDef);
-            orientationGrouping.Aggregate = Aggregate.Minimum;
+            orientationGrouping.Aggregate = Aggregate.Min;
             criteria.Groupings.Add(orientationGrouping);
 
             // First free column after the six fixed ones.
@@ -159,8 +159,8 @@ namespace Cydaria.HolebaseSI.Manager.XYZ
             
             // Right joins on the orientation entity so that the join type does not drop rows for
             // it.
-            newCriteria.OverrideJoinTypes[inclinationDef.EntityName] = JoinType.Right;
-            newCriteria.OverrideJoinTypes[orientationDef.EntityName] = JoinType.Right;
+            newCriteria.OverrideJoinTypes[inclinationDef.EntityName] = JoinType.RightOuterJoin;
+            newCriteria.OverrideJoinTypes[orientationDef.EntityName] = JoinType.RightOuterJoin;
 
             DateTime timestamp = ServiceLocator.Audit.GetServerTimestamp();
 
@@ -229,7 +229,7 @@ namespace Cydaria.HolebaseSI.Manager.XYZ
             var xformat = result.XYZOptions.XColumn.DisplayFormat;
             var yformat = result.XYZOptions.YColumn.DisplayFormat;
             var zformat = hasZ ? result.XYZOptions.ZColumn.DisplayFormat : string.Empty;
-            if (result.XYZOptions.Function == Aggregate.Counter)
+            if (result.XYZOptions.Function == Aggregate.Count)
             {
                 // Counts show with no decimals whatever the column format.
                 zformat = "F0";
@@ -246,7 +246,7 @@ namespace Cydaria.HolebaseSI.Manager.XYZ
                 int i = 0;
                 foreach (var apd in result.XYZOptions.VColumns)
                 {
-                    vformats[i] = apd.Function == Aggregate.Counter ? "F0" : apd.PropertyDefinition.DisplayFormat;
+                    vformats[i] = apd.Function == Aggregate.Count ? "F0" : apd.PropertyDefinition.DisplayFormat;
                     vdataTypes[i] = apd.PropertyDefinition.Type;
                     ++i;
                 }

@@ -11,6 +11,12 @@ namespace Cydaria.HolebaseSI.Model.Import
         Queued,
         Processed,
         Processing,
-        Failed
+        Failed,
+        Temporary,
+        Uploaded,
+        Imported,
+        Completed,
+        CompletedWithWarnings,
+        CancelledWithWarnings
     }
 }

@@ -41,7 +41,7 @@ namespace Cydaria.HolebaseSI.Manager.Scheduling.ChemTest
             // The option lookup falls back to the public service address when it returns null; a
             // relative path such as "api/ChemtestApi/Authentication" resolves against this base
             // and needs its trailing slash.
-            _chemTestBaseUrl = ServiceLocator.CPM.Option.GetOption(OptionKey.ChemTestWebApiBaseUrl, false) ?? "https://api.chemtest.com/";
+            _chemTestBaseUrl = ServiceLocator.CPM.Option.GetOption(OptionKey.ChemTestAPI_URL, false) ?? "https://api.chemtest.com/";
         }
 
         /// <summary>

@@ -35,7 +35,7 @@ namespace Cydaria.HolebaseSI.Manager.TaskService.Processors
         public virtual bool ChangeToCompletedStatus(Task task, ITaskResult result, bool successful = true)
         {
             task.Completed = DateTime.Now;
-            task.Status = successful ? TaskStatus.Completed : TaskStatus.Failed;
+            task.Status = successful ? TaskStatus.Completed : TaskStatus.CompletedWithErrors;
 
             ServiceLocator.Manager.Tasks.SetResults(task, result);
 

@@ -171,7 +171,7 @@ namespace Cydaria.HolebaseSI.Manager.TaskService.Processors
                         }
                         else
                         {
-                            task.Status = TaskStatus.Failed;
+                            task.Status = TaskStatus.CompletedWithErrors;
                             importResult.Errors.Add(string.Format(ValidationMessages.TaskResources.ImportTaskCompletionError, preparationResult.Result));
                         }
                     }
@@ -254,13 +254,13 @@ namespace Cydaria.HolebaseSI.Manager.TaskService.Processors
                 // options passed in.
                 AssignCsvOptions(formatOptions);
                 // Merge is always used here, so existing records are updated rather than replaced.
-                var importMode = ImportMode.Merge;
+                var importMode = ImportMode.InsertNewMergeExisting;
                 var importProcessOptions = GetImportOptions(importOptions, resultWrapper, locationsFilter, importMode);
                 PerformImportPreparation(task, combined, importProcessOptions, mapping, sourceFormat, resultWrapper, out preparationResult);
             }
             else
             {
-                task.Status = TaskStatus.Failed;
+                task.Status = TaskStatus.CompletedWithErrors;
             }
             // The first run stores what the user needs to review; the second run passes false so
             // that stored review data stays as it was.
@@ -270,7 +270,7 @@ namespace Cydaria.HolebaseSI.Manager.TaskService.Processors
             }
             // Only AwaitingUserInput counts as success; a Failed status from validation or
             // preparation returns false, so the second run skips the actual import.
-            return task.Status == TaskStatus.AwaitingUserInput;
+            return task.Status == TaskStatus.Waiting;
         }
 
         /// <summary>
@@ -294,13 +294,13 @@ namespace Cydaria.HolebaseSI.Manager.TaskService.Processors
             if (preparationResult.MissingPicklists.Count == 0 && preparationResult.ValidationErrors.Count == 0)
             {
                 resultWrapper.GroupStatistics = GetGroupStatistics(task.Project.Value, preparationResult);
-                task.Status = TaskStatus.AwaitingUserInput;
+                task.Status = TaskStatus.Waiting;
             }
             else
             {
                 resultWrapper.MissingPicklists = GetMissingPicklists(preparationResult);
                 resultWrapper.ModelValidationErrors = GetModelValidationErrors(preparationResult);
-                task.Status = TaskStatus.Failed;
+                task.Status = TaskStatus.CompletedWithErrors;
             }
         }
 
@@ -410,8 +410,8 @@ namespace Cydaria.HolebaseSI.Manager.TaskService.Processors
             //Assign from the configuration
             var formatOptions = new FormatOptions
             {
-                CsvDelimiter = ServiceLocator.CPM.Option.GetOption(Model.ConfigurationPack.Options.OptionKey.ImportCSVDelimiter).First(),
-                CsvQuote = ServiceLocator.CPM.Option.GetOption(Model.ConfigurationPack.Options.OptionKey.ImportCSVQuote).First()
+                CsvDelimiter = ServiceLocator.CPM.Option.GetOption(Model.ConfigurationPack.Options.OptionKey.CSVDelimiter).First(),
+                CsvQuote = ServiceLocator.CPM.Option.GetOption(Model.ConfigurationPack.Options.OptionKey.CSVQuoteCharacter).First()
             };
 
             string csvDelimiter = importOptions.CsvDelimiter;

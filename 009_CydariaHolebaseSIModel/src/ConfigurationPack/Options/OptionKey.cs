@@ -40,5 +40,12 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Options
         ActiveDirectoryGroup,
         CPTServiceUrl,
         ChemTestAPI_URL,
+        ActiveDirectoryAuthenticationLogAuditEvents,
+        MapInfoUserManualUrl,
+        PortalCoreUserManualUrl,
+        AuthorCoreUserManualUrl,
+        EnterpriseCoreUserManualUrl,
+        InteractWebUserManualUrl,
+        IntegrityWebUserManualUrl,
     }
 }

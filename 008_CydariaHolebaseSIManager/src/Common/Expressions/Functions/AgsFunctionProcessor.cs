@@ -693,12 +693,12 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions
 
         private object ExtractDate(object[] parameters)
         {
-            return ExtractDateTimeElement(parameters, OptionKey.OutputSystemDateDisplay);
+            return ExtractDateTimeElement(parameters, OptionKey.DateFormat);
         }
 
         private object ExtractTime(object[] parameters)
         {
-            return ExtractDateTimeElement(parameters, OptionKey.OutputSystemTimeDisplay);
+            return ExtractDateTimeElement(parameters, OptionKey.TimeFormat);
         }
 
         /// <summary>

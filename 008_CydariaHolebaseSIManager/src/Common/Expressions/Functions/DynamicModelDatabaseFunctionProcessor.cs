@@ -131,7 +131,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions
         public object Avg(object[] parameters)
         {
             IPropertyDefinition property = GetPropertyDefinitionFromParameters(parameters);
-            return RunAggregateQuery(property, Aggregate.Average);
+            return RunAggregateQuery(property, Aggregate.Avg);
         }
 
         public object MaxAll(object[] parameters)
@@ -161,7 +161,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions
         public object AvgAll(object[] parameters)
         {
             IPropertyDefinition property = GetPropertyDefinitionFromParameters(parameters);
-            return RunAggregateQuery(property, Aggregate.Average, false);
+            return RunAggregateQuery(property, Aggregate.Avg, false);
         }
 
         #endregion

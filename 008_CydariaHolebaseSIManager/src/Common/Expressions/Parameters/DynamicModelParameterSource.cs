@@ -256,7 +256,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Parameters
 
             foreach (ModelRelationship mr in walkPath)
             {
-                if(mr.Type == ModelRelationshipType.OneToMany || mr.Type == ModelRelationshipType.OneToOne)
+                if(mr.Type == ModelRelationshipType.ParentChild || mr.Type == ModelRelationshipType.Reference)
                 {
                     string entityName = mr.Source.EntityName;
                     // Parent links are read from the "uui_" + parent entity name field.
@@ -297,7 +297,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Parameters
                     }
                 }
 
-                if (mr.Type == ModelRelationshipType.DepthJoin)
+                if (mr.Type == ModelRelationshipType.Depth)
                 {
                     string joinEntityName = mr.Source.EntityName;
                     EntityDefinition sourceEntity = mr.Source;
