@@ -7,7 +7,6 @@ using Cydaria.HolebaseSI.Model.Import;
 using System.IO;
 using Cydaria.HolebaseSI.Manager.Common;
 using Cydaria.HolebaseSI.Model;
-using Cydaria.HolebaseSI.Model.Models;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using MimeDetective;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
@@ -31,7 +30,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
         /// Inserts a new entry for the current project and, when storeFiles is true, links the
         /// override documents or zips the existing files into a new document.
         /// </summary>
-        public static Tuple<ImportEntry, IEnumerable<Document>> StoreEntry(string dataOrigin, string comment, IEnumerable<string> files = null, Guid? user = null, ImportStatus status = ImportStatus.Staged, bool storeFiles = true, IEnumerable<Document> documentOverrides = null, bool isSourceCompressed = true)
+        public static Tuple<ImportEntry, IEnumerable<Document>> StoreEntry(string dataOrigin, string comment, IEnumerable<string> files = null, Guid? user = null, ImportStatus status = ImportStatus.Unspecified, bool storeFiles = true, IEnumerable<Document> documentOverrides = null, bool isSourceCompressed = true)
         {
             var entry = new ImportEntry
                 {
@@ -89,7 +88,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                     // Named from the project ID plus server time, such as
                     // "P1.2024-01-31-09-05-00.zip"; without a project a GUID is used.
                     var filename = ServiceLocator.Manager.Project.HasCurrentProject
-                        ? ServiceLocator.Manager.Project.CurrentProject.Get<string>(nameof(Project.ProjectID)) + "." + ServiceLocator.Audit.GetServerTimestamp().ToString("yyyy-MM-dd-HH-mm-ss")
+                        ? ServiceLocator.Manager.Project.CurrentProject.Get<string>(Persistance.ModelNames.Project.PROJ_ID) + "." + ServiceLocator.Audit.GetServerTimestamp().ToString("yyyy-MM-dd-HH-mm-ss")
                         : Guid.NewGuid().ToString();
                     filename += ".zip";
 
@@ -138,14 +137,14 @@ namespace Cydaria.HolebaseSI.Manager.Import
                                 zipPath = Path.Combine(userTempFolder, filename);
 
                                 var packer = new ZipUtil();
-                                packer.ZipFiles(zipFiles.ToArray(), zipPath, null, zipCompression: MAXIMUM_COMPRESSION);
+                                packer.ZipFiles(zipFiles.ToArray(), zipPath, null, compressionLevel: MAXIMUM_COMPRESSION);
                             }
 
                             var fileInfo = new FileInfo(zipPath);
                             var doc = new Document
                             {
                                 Name = filename,
-                                Type = DocumentType.HoleBASE,
+                                Type = DocumentType.importedFile,
                                 uui_Project = ServiceLocator.Manager.Project.CurrentProjectID,
                                 FileSize = fileInfo.Length,
                             };
@@ -174,12 +173,11 @@ namespace Cydaria.HolebaseSI.Manager.Import
             var timestamp = ServiceLocator.Audit.GetServerTimestamp();
             switch (status)
             {
-                case ImportStatus.Temporary:
-                case ImportStatus.Uploaded:
+                case ImportStatus.Queued:
                     importEntry.UploadUser = user;
                     importEntry.UploadTime = timestamp;
                     break;
-                case ImportStatus.Imported:
+                case ImportStatus.Success:
                     importEntry.ImportUser = user;
                     importEntry.ImportTime = timestamp;
                     break;

@@ -1,31 +1,23 @@
 #region Using declarations
 
 using Ionic.Zip;
-using Cydaria.HolebaseSI.Manager.Common.IoC;
-using Cydaria.HolebaseSI.Manager.DesignerIOC;
-using Cydaria.HolebaseSI.Manager.Fields;
 using Cydaria.HolebaseSI.Manager.Import;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Map.Import;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model;
-using Cydaria.HolebaseSI.Model.Admin.ProjectArchive;
 using Cydaria.HolebaseSI.Model.Common;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.Dynamic;
-using Cydaria.HolebaseSI.Model.Enums;
-using Cydaria.HolebaseSI.Model.HBSIDataSource;
 using Cydaria.HolebaseSI.Model.Map;
 using LumenWorks.Framework.IO.Csv;
-using MapSuiteCore.Geometries;
 using Microsoft.SqlServer.Types;
 using NCalc;
 using NHibernate;
 using NHibernate.Criterion;
-using OSGeo.OGR;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -38,7 +30,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using x = Cydaria.HoleBASESI.GDAL;
-using Point = MapSuiteCore.Geometries.Point;
 
 #endregion
 
@@ -58,20 +49,20 @@ namespace Cydaria.HolebaseSI.Manager.Map
                 case DataType.Boolean:
                     return new BooleanMapLayerPropertyType();
 
-                case DataType.Category:
+                case DataType.PickList:
                     return null;
 
-                case DataType.Currency:
+                case DataType.Decimal:
                     return new RealNumberMapLayerPropertyType();
 
                 case DataType.Integer:
                     return new NaturalNumberMapLayerPropertyType();
 
-                case DataType.Text:
-                case DataType.Treeview:
+                case DataType.String:
+                case DataType.QuickList:
                     return new StringMapLayerPropertyType();
 
-                case DataType.Date:
+                case DataType.DateTime:
                 case DataType.Image:
                 default:
                     return null;
@@ -142,7 +133,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
         /// <returns>
         /// The result of the import process.
         /// </returns>
-        public ImportResult Import(AbstractImport abstractImport, System.Threading.CancellationToken cancellationToken, ImportProgressHandler importProgressHandler) => abstractImport.Execute(cancellationToken, importProgressHandler);
+        public Map.Import.ImportResult Import(AbstractImport abstractImport, System.Threading.CancellationToken cancellationToken, ImportProgressHandler importProgressHandler) => abstractImport.Execute(cancellationToken, importProgressHandler);
 
         /// <summary>
         /// Reader settings for DXF files. Only the layer and text attributes are read, alongside
@@ -589,18 +580,18 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
             // Dataset layers use their own imported coordinate system and no geometry column
             // suffix.
-            return new MapCoordinateSystemConfiguration(GeometryColumnSuffix.NONE, mapCoordinateSystem);
+            return new MapCoordinateSystemConfiguration(GeometryColumnSuffix.Geometry, mapCoordinateSystem);
         }
 
         /// <summary>
         /// Location-based layers use the project coordinate system. Centroid layers read the
         /// centroid geometry column, while bounds layers read the geometry column.
         /// </summary>
-        internal static MapCoordinateSystemConfiguration GetMapCoordinateSystemConfiguration(LocationCentroidSqlMapLayerDefinition locationCentroidSqlMapLayerDefinition) => new MapCoordinateSystemConfiguration(GeometryColumnSuffix.CENTROID, GetProjectMapCoordinateSystem());
+        internal static MapCoordinateSystemConfiguration GetMapCoordinateSystemConfiguration(LocationCentroidSqlMapLayerDefinition locationCentroidSqlMapLayerDefinition) => new MapCoordinateSystemConfiguration(GeometryColumnSuffix.Centroid, GetProjectMapCoordinateSystem());
 
-        internal static MapCoordinateSystemConfiguration GetMapCoordinateSystemConfiguration(LocationGroupBoundsSqlMapLayerDefinition locationGroupBoundsSqlMapLayerDefinition) => new MapCoordinateSystemConfiguration(GeometryColumnSuffix.GEOMETRY, GetProjectMapCoordinateSystem());
+        internal static MapCoordinateSystemConfiguration GetMapCoordinateSystemConfiguration(LocationGroupBoundsSqlMapLayerDefinition locationGroupBoundsSqlMapLayerDefinition) => new MapCoordinateSystemConfiguration(GeometryColumnSuffix.Geometry, GetProjectMapCoordinateSystem());
 
-        internal static MapCoordinateSystemConfiguration GetMapCoordinateSystemConfiguration(LocationGroupCentroidSqlMapLayerDefinition locationGroupCentroidSqlMapLayerDefinition) => new MapCoordinateSystemConfiguration(GeometryColumnSuffix.CENTROID, GetProjectMapCoordinateSystem());
+        internal static MapCoordinateSystemConfiguration GetMapCoordinateSystemConfiguration(LocationGroupCentroidSqlMapLayerDefinition locationGroupCentroidSqlMapLayerDefinition) => new MapCoordinateSystemConfiguration(GeometryColumnSuffix.Centroid, GetProjectMapCoordinateSystem());
 
         #endregion Methods
     }

@@ -43,8 +43,17 @@ namespace Cydaria.HolebaseSI.Model.Documents
         webApiImportPreparationData,
         usernamePassword,
         PointMarker,
+        Dictionary,
+        LogSearchExpression,
+        LogPickList,
+        LogPickListSet,
+        DroppedLogSession,
+        LogList,
+        PublishDescriptor,
+        MapTool,
+        CustomClient,
         ModelXMLFile,
         UISchemaXMLFile,
-        Parameter
+        Parameter,
     }
 }

@@ -7,12 +7,8 @@ using Cydaria.HoleBASESI_CAD.Manager.COGOPoints;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
 using Cydaria.HoleBASESI_CAD.Manager.Extensions;
 using Cydaria.HoleBASESI_CAD.Manager.ExtendedTransactions;
-using Cydaria.HoleBASESI_CAD.Manager.Importation;
-using Cydaria.HoleBASESI_CAD.Manager.Interfaces;
-using Cydaria.HoleBASESI_CAD.Manager.Map;
 using Cydaria.HoleBASESI_CAD.Manager.Modelling;
 using Cydaria.HoleBASESI_CAD.Manager.Profiles;
-using Cydaria.HoleBASESI_CAD.Manager.Profiles.Settings;
 using Cydaria.HoleBASESI_CAD.Manager.PropertySets;
 using Cydaria.HoleBASESI_CAD.Manager.Settings;
 using Cydaria.HoleBASESI_CAD.Manager.Strata;
@@ -22,10 +18,10 @@ using Cydaria.HoleBASESI_CAD.Model.XYZ;
 using Cydaria.HoleBASESI_CAD.Resources.UI.Strata;
 using Cydaria.HolebaseSI.Manager;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
+using Cydaria.HolebaseSI.Manager.Common.Serialization;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model;
-using Cydaria.HolebaseSI.Model.CommonProfiles;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.PickListGroup;
@@ -78,7 +74,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.BGS
             {
                 string tempfile = @"D:\temp\bgs.xml";
                 Log.Information("Web request did not returned any data. Using temp file for Demo. Temp file location: {0}", tempfile);
-                geologicalObjects = ParseHelpers.ParseXML<GeologicalObjects>(File.ReadAllText(tempfile));
+                geologicalObjects = (GeologicalObjects)Serialize.XMLDeSerialze<GeologicalObjects>(File.ReadAllText(tempfile));
                 isexample = true;
 
                 // The polygon string holds alternating x,y values; they are paired into "x y"
@@ -722,7 +718,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.BGS
 
                 try
                 {
-                    respObj = ParseHelpers.ParseXML<T>(responseStream);
+                    respObj = (T)Serialize.XMLDeSerialze<T>(new StreamReader(responseStream).ReadToEnd());
                 }
                 catch (Exception ex)
                 {

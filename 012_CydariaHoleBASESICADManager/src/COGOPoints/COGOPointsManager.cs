@@ -12,7 +12,6 @@ using Cydaria.HoleBASESI_CAD.Manager.Locations;
 using Cydaria.HoleBASESI_CAD.Manager.Profiles;
 using Cydaria.HoleBASESI_CAD.Manager.Style;
 using Cydaria.HoleBASESI_CAD.Manager.XYZ;
-using Cydaria.HoleBASESI_CAD.Model.DTO;
 using Cydaria.HoleBASESI_CAD.Model.HBSIEntities;
 using Cydaria.HoleBASESI_CAD.Model.XYZ;
 using Cydaria.HolebaseSI.Model;
@@ -30,9 +29,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
 {
     using Classification;
     using Common;
-    using ConfigurationPack.Surfaces;
     using Strata;
-    using Community.CommandLine;
     using Extensions;
     using Cydaria.HolebaseSI.Manager.Persistance;
     using Cydaria.HolebaseSI.Model.Common.Searching;
@@ -102,7 +99,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
         /// </summary>
         public static void UpdatedPre2_8_0_8()
         {
-            var verticalExaggeration = Settings.Settings.VerticalExaggeration;
+            var verticalExaggeration = Settings.VerticalExaggeration;
 
             using (Transaction t = Document.DocumentManager.Database.TransactionManager.StartTransaction())
             {
@@ -173,7 +170,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
         public static List<ACADLocation> GetLocationsAndMasterPointsFromTheDrawing()
         {
             var boreholes = new List<ACADLocation>();
-            var verticalExaggeration = Settings.Settings.VerticalExaggeration;
+            var verticalExaggeration = Settings.VerticalExaggeration;
 
             using (Transaction t = Document.DocumentManager.Database.TransactionManager.StartTransaction())
             {
@@ -515,19 +512,19 @@ namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
                         {
                             settings = new StrataGroupMetadata(surfaceName, group.Name, group.Description, retrievalDate.Value, holebaseDBId, holebaseProjectId);
 
-                            settings.XYZOptions = GetHBSISurfaceSearchMetadata(group, transaction);
+                            ((IXYZGroup)settings).XYZOptions = GetHBSISurfaceSearchMetadata(group, transaction);
                         }
                         break;
                     case PointGroupType.Surface:
                         {
                             settings = new SurfaceGroupMetadata(surfaceName, group.Name, group.Description, retrievalDate.Value, holebaseDBId, holebaseProjectId);
-                            settings.XYZOptions = GetHBSISurfaceSearchMetadata(group, transaction);
+                            ((IXYZGroup)settings).XYZOptions = GetHBSISurfaceSearchMetadata(group, transaction);
                         }
                         break;
                     case PointGroupType.PointGroup:
                         {
                             settings = new PointGroupMetadata(group.Name, group.Description, retrievalDate.Value, holebaseDBId, holebaseProjectId);
-                            settings.XYZOptions = GetHBSISurfaceSearchMetadata(group, transaction);
+                            ((IXYZGroup)settings).XYZOptions = GetHBSISurfaceSearchMetadata(group, transaction);
                         }
                         break;
                 }

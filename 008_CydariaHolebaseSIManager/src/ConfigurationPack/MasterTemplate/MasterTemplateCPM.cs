@@ -4,9 +4,7 @@ using System.Linq;
 using System.Xml;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
 using Cydaria.HolebaseSI.Manager.Documents;
-using Cydaria.HolebaseSI.Manager.Environment;
 using Cydaria.HolebaseSI.Manager.IOC;
-using Cydaria.HolebaseSI.Manager.ConfigurationPack.Persistence;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
@@ -15,7 +13,6 @@ using Cydaria.HolebaseSI.Model.ConfigurationPack.MasterTemplate;
 using Cydaria.HolebaseSI.Model.Documents;
 using Cydaria.HoleBASESI.CoreResources.ValidationMessages.CPM;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions;
-using Cydaria.HolebaseSI.Model.Base.Persistence;
 
 namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.MasterTemplate
 {
@@ -126,7 +123,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.MasterTemplate
 
         public IEnumerable<Document> GetStrips()
         {
-            return ServiceLocator.Manager.Document.GetDocuments(DocumentType.Strip);
+            return ServiceLocator.Manager.Document.GetDocuments(DocumentType.MasterTemplateStrip);
         }
 
         public IEnumerable<Document> GetStripsForStripSet(MasterTemplateStripSet stripSet)
@@ -425,7 +422,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.MasterTemplate
             var dictionaryToReturn = new Dictionary<Type, List<CPMEntity>>();
 
             var masterTemplates = ServiceLocator.Manager.Document.GetExportItems(DocumentType.MasterTemplate);
-            var strips = ServiceLocator.Manager.Document.GetExportItems(DocumentType.Strip);
+            var strips = ServiceLocator.Manager.Document.GetExportItems(DocumentType.MasterTemplateStrip);
 
             dictionaryToReturn.Add(typeof(MasterTemplateStripSet), new List<CPMEntity>());
             dictionaryToReturn.Add(typeof(MasterTemplateStripSetLink), new List<CPMEntity>());

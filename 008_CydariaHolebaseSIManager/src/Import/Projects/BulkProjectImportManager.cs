@@ -29,7 +29,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Projects
 			Mappings projectMappings = GetProjectMappings();
 			MappingProcessor mappingProcessor = new MappingProcessor(projectMappings, csvDataSet, dataSet);
 			mappingProcessor.Process();
-			IModelValueConverter modelValueConverter = ServiceLocator.Manager.Import.GetModelValueConverter(csvDataSet, SourceFormat.Delimited, projectMappings);
+			IModelValueConverter modelValueConverter = ServiceLocator.Manager.Import.GetModelValueConverter(csvDataSet, SourceFormat.CSV, projectMappings);
 			// The mapped table is named "Project" in CreateDataset, so this lookup always finds
 			// it.
 			return StoreIntoModel(dataSet.Tables["Project"], projectMappings, modelValueConverter);
@@ -69,7 +69,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Projects
 			foreach (PropertyDefinition propertyDefinition in ServiceLocator.CPM.Model.GetPropertiesForEntity(dictionary4[table.TableName]))
 			{
 				dictionary2.Add(propertyDefinition.PropertyName, propertyDefinition);
-				if (propertyDefinition.Type == DataType.Picklist)
+				if (propertyDefinition.Type == DataType.PickList)
 				{
 					hashSet.Add(propertyDefinition.PropertyName);
 				}
@@ -85,7 +85,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Projects
 			dictionary2.Add(item3.PropertyName, item3);
 			// Picklist columns are filled before rows are read, so StoreValue sees their resolved
 			// values.
-			ServiceLocator.Manager.Import.PopulatePickListFields(table, hashSet, caseSensitive: true);
+			ServiceLocator.Manager.Import.PopulatePickListFields(table, hashSet);
 			dictionary[table.TableName] = dictionary2;
 			List<DynamicModel> list = new List<DynamicModel>();
 			foreach (DataRow row in table.Rows)
@@ -147,7 +147,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Projects
 		private Mappings GetProjectMappings()
 		{
 			InputGroup inputGroup = new InputGroup("Project");
-			OutputGroup outputGroup = new OutputGroup("Project", primaryKey: true, inputGroup);
+			OutputGroup outputGroup = new OutputGroup("Project", preventDuplicates: true, inputGroup);
 			List<InputGroup> inputs = new List<InputGroup>
 			{
 				inputGroup

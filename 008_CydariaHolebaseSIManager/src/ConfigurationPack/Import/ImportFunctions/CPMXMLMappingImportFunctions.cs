@@ -5,13 +5,9 @@ using System.Linq;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model.Common;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.Actions;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Import;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.PrintTemplates;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.Forms;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Grid;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.XMLMapping;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.CustomActions;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 
 namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
@@ -66,12 +62,12 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
                 {
                     // The type group decides the direction. Import compares output groups against
                     // model entities, and export compares input groups against them.
-                    if (ServiceLocator.CPM.XMLMapping.GetTypeGroup(XMLMappingDefinition.Type) == XMLMappingTypeGroup.Import)
+                    if (ServiceLocator.CPM.XMLMapping.GetTypeGroup(XMLMappingDefinition.Type) == XMLMappingType.Import)
                     {
                         ValidationErrors importErrors = ImportImportMappings(XMLMappingDefinition, existingXMLMappingDefinition);
                         itemValidationErrors.AddRange(importErrors);
                     }
-                    if (ServiceLocator.CPM.XMLMapping.GetTypeGroup(XMLMappingDefinition.Type) == XMLMappingTypeGroup.Export)
+                    if (ServiceLocator.CPM.XMLMapping.GetTypeGroup(XMLMappingDefinition.Type) == XMLMappingType.Export)
                     {
                         ValidationErrors exportErrors = ImportExportMappings(XMLMappingDefinition, existingXMLMappingDefinition);
                         itemValidationErrors.AddRange(exportErrors);
