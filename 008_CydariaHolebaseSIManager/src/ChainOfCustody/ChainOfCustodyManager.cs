@@ -15,6 +15,7 @@ using Cydaria.HolebaseSI.Model.Export;
 using Cydaria.HolebaseSI.Model.Import;
 using Cydaria.HolebaseSI.Model.Persistance;
 using NHibernate.Criterion;
+using SQLProjection = Cydaria.HolebaseSI.Model.Persistance.SQLProjection;
 
 namespace Cydaria.HolebaseSI.Manager.ChainOfCustody
 {

@@ -45,6 +45,7 @@ using System.Xml;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
 using Cydaria.HolebaseSI.Model.Documents;
+using SQLProjection = Cydaria.HolebaseSI.Model.Persistance.SQLProjection;
 #endif
 
 namespace Cydaria.HolebaseSI.Manager.Documents

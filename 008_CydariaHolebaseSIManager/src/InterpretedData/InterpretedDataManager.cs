@@ -7,6 +7,7 @@ using NHibernate.Criterion;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model.Persistance;
+using SQLProjection = Cydaria.HolebaseSI.Model.Persistance.SQLProjection;
 
 namespace Cydaria.HolebaseSI.Manager.InterpretedData
 {

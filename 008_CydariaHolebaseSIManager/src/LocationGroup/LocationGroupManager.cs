@@ -14,6 +14,7 @@ using NHibernate.Criterion;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using SQLProjection = Cydaria.HolebaseSI.Model.Persistance.SQLProjection;
 
 
 namespace Cydaria.HolebaseSI.Manager.LocationGroup

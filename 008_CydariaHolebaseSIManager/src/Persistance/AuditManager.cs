@@ -15,6 +15,7 @@ using System.Globalization;
 using Cydaria.HolebaseSI.Manager.Import;
 using Cydaria.HolebaseSI.Model.Security;
 using Cydaria.HolebaseSI.Model.Common.Searching;
+using SQLProjection = Cydaria.HolebaseSI.Model.Persistance.SQLProjection;
 
 namespace Cydaria.HolebaseSI.Manager.Persistance
 {

@@ -47,7 +47,7 @@ namespace Cydaria.HolebaseSI.Manager.Reporting
             //select 'Style', [Style]
             criteria.Projections.Add(new Projection(ServiceLocator.CPM.Model.GetProperty(location, Cydaria.HolebaseSI.Manager.Persistance.ModelNames.Location.STYLE), "Style"));
 
-            searchDefinition.Orderings.Add(new Ordering(idProperty));
+            searchDefinition.Orderings.Add(new Ordering(idProperty, true));
 
             #endregion
 

@@ -20,6 +20,8 @@ using Cydaria.HolebaseSI.Model.Common.Searching;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.XMLMapping;
 using NHibernate.SqlCommand;
 using Cydaria.HolebaseSI.Model.Persistance;
+using SQLProjection = Cydaria.HolebaseSI.Model.Persistance.SQLProjection;
+using JoinType = Cydaria.HolebaseSI.Model.Persistance.JoinType;
 
 namespace Cydaria.HolebaseSI.Manager.Scheduling
 {

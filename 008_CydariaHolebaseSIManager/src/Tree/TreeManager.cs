@@ -114,7 +114,7 @@ namespace Cydaria.HolebaseSI.Manager.Tree
             }
 
 
-            newSearchDefinition.Orderings.Add(new Ordering(displayProperty));
+            newSearchDefinition.Orderings.Add(new Ordering(displayProperty, true));
 
             // With IncludeMainEntityId set, each row holds the projected display value at index 0
             // and the main entity id at index 1.

@@ -645,7 +645,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 PropertyDefinition latitudeNumericProperty = ServiceLocator.CPM.Model.GetProperty(geologyLocationDetailsEntity, ModelNames.Location.LATITUDE_NUMERIC);
                 PropertyDefinition longitudeNumericProperty = ServiceLocator.CPM.Model.GetProperty(geologyLocationDetailsEntity, ModelNames.Location.LONGITUDE_NUMERIC);
 
-                UnitDefinition unitDef = ServiceLocator.CPM.Unit.GetUnitFromValue("-");
+                UnitDefinition unitDef = ServiceLocator.CPM.Unit.GetUnitFromValue("-", null);
                 // If no unit with the value "-" exists, the properties get a null unit.
                 Guid? noUnitId = unitDef == null ? (System.Guid?)null : unitDef.Id;
 

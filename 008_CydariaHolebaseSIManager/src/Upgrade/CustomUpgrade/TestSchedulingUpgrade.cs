@@ -58,7 +58,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade
             accreditation.Order = 6;
             name.KeyId = new Guid("39850c29-57e0-481a-97f8-a7b9e89ff910");
 
-            ServiceLocator.CPM.Model.AddEntityWithGrid(eDef);
+            ServiceLocator.CPM.Model.AddEntityWithGrid(eDef, null);
             ServiceLocator.CPM.Model.AddProperty(name);
             ServiceLocator.CPM.Model.AddProperty(address);
             ServiceLocator.CPM.Model.AddProperty(phone);
@@ -104,7 +104,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade
             testCategory.Order = 5;
             testCategory.KeyId = new Guid("15a8f366-ce6b-426d-960b-1873636d6692");
 
-            ServiceLocator.CPM.Model.AddEntityWithGrid(ttDef);
+            ServiceLocator.CPM.Model.AddEntityWithGrid(ttDef, null);
             ServiceLocator.CPM.Model.AddProperty(ttName);
             ServiceLocator.CPM.Model.AddProperty(code);
             ServiceLocator.CPM.Model.AddProperty(description);

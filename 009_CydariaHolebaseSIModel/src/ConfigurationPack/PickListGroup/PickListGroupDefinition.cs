@@ -22,7 +22,7 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.PickListGroup
         /// <summary>
         /// A null ProjectId leaves the group without a project.
         /// </summary>
-        public PickListGroupDefinition(string name, Guid? ProjectId)
+        public PickListGroupDefinition(string name, Guid? ProjectId = null)
             : this()
         {
             this.Name = name;

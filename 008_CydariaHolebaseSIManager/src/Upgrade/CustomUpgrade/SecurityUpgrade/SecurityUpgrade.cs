@@ -22,6 +22,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using SQLProjection = Cydaria.HolebaseSI.Model.Persistance.SQLProjection;
 
 namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade.SecurityUpgrade
 {
@@ -284,7 +285,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade.SecurityUpgrade
 
             // AddEntityWithGrid runs before the form and properties are added. The grid is loaded
             // again after the properties are added, so it picks up their columns.
-            ServiceLocator.CPM.Model.AddEntityWithGrid(entityDefinition);
+            ServiceLocator.CPM.Model.AddEntityWithGrid(entityDefinition, null);
 
             // User Form (Grid Popup)
             FormDefinition formDefinition = new FormDefinition("User", entityDefinition);
