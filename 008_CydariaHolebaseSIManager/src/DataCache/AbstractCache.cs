@@ -2,6 +2,7 @@ using Cydaria.HolebaseSI.Manager.IOC;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Cydaria.HolebaseSI.Model.License;
 
 namespace Cydaria.HolebaseSI.Manager.DataCache
 {

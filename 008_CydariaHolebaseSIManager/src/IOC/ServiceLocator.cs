@@ -1203,6 +1203,17 @@ namespace Cydaria.HolebaseSI.Manager.IOC
                 }
             }
 
+            /// <summary>
+            /// The task service's manager: the queued tasks' options, results and progress
+            /// </summary>
+            public static TaskService.TaskManager Tasks
+            {
+                get
+                {
+                    return _instances[SessionId].Manager.Tasks;
+                }
+            }
+
             public static RedisManager Redis
             {
                 get

@@ -454,6 +454,7 @@ namespace Cydaria.HolebaseSI.Manager.IOC
             private InterpretedData.InterpretedDataManager _interpretedData;
             private WebMap.WebMapManager _webMap;
             private TaskManager _task;
+            private TaskService.TaskManager _tasks;
             private RedisManager _redis;
             private Scheduling.ChemTest.ChemTestManager _chemTest;
 
@@ -516,6 +517,7 @@ namespace Cydaria.HolebaseSI.Manager.IOC
             public InterpretedData.InterpretedDataManager InterpretedData => _interpretedData ?? (_interpretedData = new InterpretedData.InterpretedDataManager());
             public WebMap.WebMapManager WebMap => _webMap ?? (_webMap = new WebMap.WebMapManager());
             public TaskManager Task => _task ?? (_task = new TaskManager());
+            public TaskService.TaskManager Tasks => _tasks ?? (_tasks = new TaskService.TaskManager());
             public RedisManager Redis => _redis ?? (_redis = new RedisManager());
             public Scheduling.ChemTest.ChemTestManager ChemTest => _chemTest ?? (_chemTest = new Scheduling.ChemTest.ChemTestManager());
         }

@@ -12,6 +12,7 @@ using Cydaria.HolebaseSI.Model.Persistance;
 using Cydaria.HolebaseSI.Model.SystemConfiguration;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
 using Cydaria.HolebaseSI.Manager.Common;
+using Cydaria.HolebaseSI.Model.License;
 
 namespace Cydaria.HolebaseSI.Manager.Persistance
 {

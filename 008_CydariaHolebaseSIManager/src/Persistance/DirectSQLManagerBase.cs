@@ -20,6 +20,7 @@ using Cydaria.HolebaseSI.Model.Dynamic;
 using System.Linq;
 using System.Reflection;
 using System.Collections;
+using Cydaria.HolebaseSI.Manager.Extensions;
 
 
 namespace Cydaria.HolebaseSI.Manager.Persistance

@@ -141,7 +141,7 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
                         if (plugin.IsActive && (plugin.OnSave || plugin.OnLoad || plugin.OnCreate)) {
                             var assembly = GetPlugin(plugin);
                             if (assembly != null) {
-                                var sourceData = dynamicModel.DynamicModelToDataRow(sessionId);
+                                var sourceData = PluginDataTableFunctions.DynamicModelToDataRow(dynamicModel, sessionId);
 
                                 var parameter = new ProcessPluginThreadParameter(sourceData, plugin, assembly);
                                 // Results are copied back only when the module finished in time;

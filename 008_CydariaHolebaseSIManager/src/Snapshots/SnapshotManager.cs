@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
+using Cydaria.HolebaseSI.Model.License;
 
 namespace Cydaria.HolebaseSI.Manager.Snapshots
 {
@@ -54,7 +55,7 @@ namespace Cydaria.HolebaseSI.Manager.Snapshots
             }
 
             // The Lite product never creates or extends mirror tables.
-            if (ServiceLocator.ProductCode != Products.PcCode_Lite)
+            if (ServiceLocator.ProductCode != ProductCode.STANDARD)
             {
                 this.CreateTables();
                 this.CreateColumns();

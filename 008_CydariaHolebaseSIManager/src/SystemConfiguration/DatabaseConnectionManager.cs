@@ -280,7 +280,7 @@ namespace Cydaria.HolebaseSI.Manager.SystemConfiguration
 
             // The flag passed on to the setters is true only for the BASESICloud product and false
             // for every other product code.
-            var encrypt = (ProductCodeEnum)ServiceLocator.ProductCode == ProductCodeEnum.BASESICloud ? false : true;
+            var encrypt = ServiceLocator.ProductCode == ProductCode.WEB_API ? false : true;
 
             // The name list and all four SQL keys share the same product-dependent flag, so they
             // are written consistently.

@@ -495,12 +495,12 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions
 
                 if (timeUnit != null && timeUnit.Length > 0 && timeUnit[0] != null)
                 {
-                    timeFormatKey = timeUnit[0].ToLower().NormaliseFormat();
+                    timeFormatKey = ValueConversion.NormaliseFormat(timeUnit[0].ToLower());
                 }
 
                 if (dateUnit != null && dateUnit.Length > 0 && dateUnit[0] != null)
                 {
-                    dateFormatKey = dateUnit[0].ToLower().NormaliseFormat();
+                    dateFormatKey = ValueConversion.NormaliseFormat(dateUnit[0].ToLower());
                 }
 
                 string timeFormat = null;
@@ -508,12 +508,12 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions
 
                 if (timeFormatKey != null && dateFormatKey != null && _formatTable.ContainsKey(timeFormatKey) && _formatTable.ContainsKey(dateFormatKey))
                 {
-                    timeFormat = _formatTable[timeFormatKey].NormaliseFormat();
-                    dateFormat = _formatTable[dateFormatKey].NormaliseFormat();
+                    timeFormat = ValueConversion.NormaliseFormat(_formatTable[timeFormatKey]);
+                    dateFormat = ValueConversion.NormaliseFormat(_formatTable[dateFormatKey]);
                 }
                 else if (dateFormatKey != null && _formatTable.ContainsKey(dateFormatKey))
                 {
-                    dateFormat = _formatTable[dateFormatKey].NormaliseFormat();
+                    dateFormat = ValueConversion.NormaliseFormat(_formatTable[dateFormatKey]);
                 }
                 else
                 {
@@ -526,7 +526,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions
                 {
                     return DBNull.Value;
                 }
-                if (DateTime.TryParseExact(Row[dateColumn].ToString().NormaliseValue(), dateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out dateValue))
+                if (DateTime.TryParseExact(ValueConversion.NormaliseValue(Row[dateColumn].ToString()), dateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out dateValue))
                 {
                     // A date at or before MINIMUM_YEAR is returned without its time part.
                     if (dateValue.Year > MINIMUM_YEAR)
@@ -535,7 +535,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions
 
                         if (timeFormatKey != null)
                         {
-                            timeString = Row[timeColumn].ToString().Trim().NormaliseValue();
+                            timeString = ValueConversion.NormaliseValue(Row[timeColumn].ToString().Trim());
                         }
 
                         if (string.IsNullOrWhiteSpace(timeString))
