@@ -29,7 +29,6 @@ using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model.Import.Validation;
 using Cydaria.HoleBASESI.Web.Model.Import.Validation;
 using Cydaria.HolebaseSI.Model.Web.Configuration;
-using Cydaria.HoleBASESI.Web.Model.SDK.Filters;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using System.Collections;
 
@@ -425,7 +424,7 @@ namespace Cydaria.HolebaseSI.Manager.DTO
             return userGroupDTO;
         }
 
-        public static IEnumerable<HoleBASESI.Web.Model.Security.UserGroupProject> ToDTO(IEnumerable<AuthUserGroup> userGroup)
+        public static IEnumerable<HoleBASESI.Web.Model.Security.UserGroupProject> ToDTO(this IEnumerable<AuthUserGroup> userGroup)
         {
 
             List<HoleBASESI.Web.Model.Security.UserGroupProject> userGroups = new List<HoleBASESI.Web.Model.Security.UserGroupProject>();
@@ -455,7 +454,7 @@ namespace Cydaria.HolebaseSI.Manager.DTO
             return usergroup;
         }
 
-        public static IEnumerable<HoleBASESI.Web.Model.Security.UserGroup> ToSystemDTO(IEnumerable<AuthUserGroup> userGroup)
+        public static IEnumerable<HoleBASESI.Web.Model.Security.UserGroup> ToSystemDTO(this IEnumerable<AuthUserGroup> userGroup)
         {
             List<HoleBASESI.Web.Model.Security.UserGroup> usergroup = new List<HoleBASESI.Web.Model.Security.UserGroup>();
 
@@ -510,7 +509,7 @@ namespace Cydaria.HolebaseSI.Manager.DTO
             return webResult;
         }
 
-        public static IEnumerable<WebRole> ToDTO(IEnumerable<AuthRole> roles)
+        public static IEnumerable<WebRole> ToDTO(this IEnumerable<AuthRole> roles)
         {
             List<WebRole> webRoles = new List<WebRole>();
 

@@ -16,6 +16,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
+using Validators = Cydaria.HolebaseSI.Manager.Common.Validation.Validators;
 
 namespace Cydaria.HolebaseSI.Manager.Grid
 {

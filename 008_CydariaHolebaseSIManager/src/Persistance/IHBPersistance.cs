@@ -34,8 +34,8 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
         /// Takes several parameter tables, so one query can be run once per table supplied.
         /// </summary>
         void ExecuteUpdate(string query, params IDictionary<string, object>[] parameterTables);
-        IList<T> List<T>(DetachedCriteria detachedCriteria);
-        IList<T> List<T>(string entityType);
+        List<T> List<T>(DetachedCriteria detachedCriteria);
+        List<T> List<T>(string entityType);
         IList<T> List<T>(string type, string idFeildName, Guid id);
         IList List(params DetachedCriteria[] detachedCriterias);
         /// <summary>

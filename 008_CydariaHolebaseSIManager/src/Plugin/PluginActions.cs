@@ -280,7 +280,7 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
                                                         grp.PropertyName);
                 }
 
-                var modelGrouping = new Cydaria.HolebaseSI.Model.Common.Searching.Grouping(propertyDefinition) {Aggregate = grp.Aggregate, TreatPickListAs = TreatPickListAs.Value};
+                var modelGrouping = new Cydaria.HolebaseSI.Model.Common.Searching.Grouping(propertyDefinition) {Aggregate = (Cydaria.HolebaseSI.Model.Common.Searching.Aggregate)grp.Aggregate, TreatPickListAs = TreatPickListAs.Value};
                 hbsiFilterGroup.Groupings.Add(modelGrouping);
 
                 DataColumn column = PluginDataTableFunctions.PropertyDefinitionToDataColumn(propertyDefinition);
@@ -328,7 +328,7 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
                 {
                     throw new HBSIPluginActionException(ErrorType.FieldNotFound, "Could not find property : " + filter.EntityName + ", " + filter.PropertyName);
                 }
-                var modelFilter = new Cydaria.HolebaseSI.Model.Common.Searching.Filter(propertyDefinition, filter.Operator, filter.Value);
+                var modelFilter = new Cydaria.HolebaseSI.Model.Common.Searching.Filter(propertyDefinition, (Cydaria.HolebaseSI.Model.Common.Searching.Operator)filter.Operator, filter.Value);
 
                 hbsiFilterGroup.Filters.Add(modelFilter);
             }

@@ -8,7 +8,7 @@ using System.Threading;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.Common.Validation;
 using Cydaria.HolebaseSI.Manager.Common.Validation.Validators;
-using Cydaria.HolebaseSI.Manager.Common.Validation.Validators.Validations;
+using static Cydaria.HolebaseSI.Manager.Common.Validation.Validators.Validations;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model;
@@ -97,7 +97,7 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
                 }
                 ReportBulkProgress("Validating");
                 //OK, we should not call the transaction on the data store as this is completley replaced by the below actions.
-                var validationErrors = ServiceLocator.Manager.Model.Validate(datalist, DefaultValidator.DatabaseAndLocal(ParentIdAndKeyField.Get(), ParentIdAndKeyField.Get())).Where(kvp => kvp.Value.HasValidationErrors);
+                var validationErrors = ServiceLocator.Manager.Model.Validate(datalist, DefaultValidator.DatabaseAndLocal(ParentIdAndKeyField, ParentIdAndKeyField)).Where(kvp => kvp.Value.HasValidationErrors);
                 //If we have no validations, save and update
                 if (validationErrors.Count() == 0) {
                     ReportBulkProgress("Saving");
@@ -304,7 +304,7 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
 
         private static void AddValidationMessage(HBSIDataTable data, string message) {
             foreach (HBSIDataRow d in data.Rows) {
-                d.ValidationErrors.Add(new PluginValidationError(message, HoleBASESI.HBSIPluginInterface.Validation.ValidationStatus.Error));
+                d.ValidationErrors.Add(new PluginValidationError(message, HoleBASESI.HBSIPluginInterface.Validation.ValidationStatus.Critical));
             }
         }
 
@@ -422,7 +422,7 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
                 }
             } catch (Exception ex) {
                 Log.Error("Error executing plugin : " + pluginDef.ToString() + ", Entity : " + data.TableName + ", ID : " + data.Id.ToString(), ex);
-                data.ValidationErrors.Add(new PluginValidationError("Unknown error executing plugin", HoleBASESI.HBSIPluginInterface.Validation.ValidationStatus.Error));
+                data.ValidationErrors.Add(new PluginValidationError("Unknown error executing plugin", HoleBASESI.HBSIPluginInterface.Validation.ValidationStatus.Critical));
             }
         }
 

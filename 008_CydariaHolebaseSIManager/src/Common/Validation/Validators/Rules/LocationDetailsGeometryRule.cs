@@ -6,7 +6,6 @@ using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.Dynamic;
-using Cydaria.HoleBASESI.CoreResources.ValidationMessages.DAT;
 
 namespace Cydaria.HolebaseSI.Manager.Common.Validation.Validators.Rules
 {
