@@ -14,6 +14,7 @@ using NHibernate.Criterion;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using SQLProjection = Cydaria.HolebaseSI.Model.Persistance.SQLProjection;
 
 
 namespace Cydaria.HolebaseSI.Manager.LocationGroup
@@ -92,7 +93,7 @@ namespace Cydaria.HolebaseSI.Manager.LocationGroup
             criteria.IncludeFilteredCountCriteria = false;
             criteria.IncludeGroupCount = false;
             criteria.IncludeTotalCountCriteria = false;
-            criteria.TreatPickListAs = TreatPickListAs.Ignore;
+            criteria.TreatPickListAs = TreatPickListAs.Id;
             criteria.Projections.Add(new Projection(locationIdProperty, null));
 
             CriteriaResult<Guid> Result = ServiceLocator.Manager.Model.Execute<Guid>(criteria);

@@ -182,7 +182,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Parameters
                                 criteria.IncludeFilteredCountCriteria = false;
                                 criteria.IncludeTotalCountCriteria = false;
                                 criteria.IncludeMainEntityId = false;
-                                criteria.TreatPickListAs = TreatPickListAs.ChildEntities;
+                                criteria.TreatPickListAs = TreatPickListAs.Id;
                                 criteria.Projections.Add(new Projection(property, null));
                                 criteria.Transaction = transaction.Transaction;
 
@@ -256,7 +256,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Parameters
 
             foreach (ModelRelationship mr in walkPath)
             {
-                if(mr.Type == ModelRelationshipType.OneToMany || mr.Type == ModelRelationshipType.OneToOne)
+                if(mr.Type == ModelRelationshipType.ParentChild || mr.Type == ModelRelationshipType.Reference)
                 {
                     string entityName = mr.Source.EntityName;
                     // Parent links are read from the "uui_" + parent entity name field.
@@ -297,7 +297,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Parameters
                     }
                 }
 
-                if (mr.Type == ModelRelationshipType.DepthJoin)
+                if (mr.Type == ModelRelationshipType.Depth)
                 {
                     string joinEntityName = mr.Source.EntityName;
                     EntityDefinition sourceEntity = mr.Source;

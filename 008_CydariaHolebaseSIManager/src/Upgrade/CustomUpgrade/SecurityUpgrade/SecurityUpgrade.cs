@@ -22,6 +22,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using SQLProjection = Cydaria.HolebaseSI.Model.Persistance.SQLProjection;
 
 namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade.SecurityUpgrade
 {
@@ -284,7 +285,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade.SecurityUpgrade
 
             // AddEntityWithGrid runs before the form and properties are added. The grid is loaded
             // again after the properties are added, so it picks up their columns.
-            ServiceLocator.CPM.Model.AddEntityWithGrid(entityDefinition);
+            ServiceLocator.CPM.Model.AddEntityWithGrid(entityDefinition, null);
 
             // User Form (Grid Popup)
             FormDefinition formDefinition = new FormDefinition("User", entityDefinition);
@@ -337,8 +338,8 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade.SecurityUpgrade
                 foreach (var columnToModify in gridDefinition.GridColumnDefinitions.Where(gcd => nonBulkUpdatePropertyNames.Contains(gcd.PropertyName)))
                 {
                     columnToModify.IsReadonly = true;
-                    columnToModify.Availability = GridColumnMode.NotApplicable;
-                    columnToModify.Visibility = GridColumnMode.ReadOnly;
+                    columnToModify.Availability = GridColumnMode.None;
+                    columnToModify.Visibility = GridColumnMode.View;
                     ServiceLocator.CPM.Grid.UpdateColumn(gridDefinition, columnToModify);
                 }
             }
@@ -432,7 +433,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade.SecurityUpgrade
                 if (friendlyPropertyNames[i] == "System Level")
                 {
                     // The System Level field is put on the form but not exposed.
-                    ff.Availability = GridColumnMode.NotExposed;
+                    ff.Availability = GridColumnMode.None;
                 }
                 ServiceLocator.CPM.Form.AddField(groupFormDefinition, ff);
             }
