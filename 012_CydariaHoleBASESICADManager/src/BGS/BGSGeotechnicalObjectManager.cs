@@ -406,8 +406,8 @@ namespace Cydaria.HoleBASESI_CAD.Manager.BGS
                 YColumn = ServiceLocator.CPM.Model.GetProperty(locationEntityDef, ModelNames.Location.NORTHING),
                 ZColumn = ServiceLocator.CPM.Model.GetProperty(stratumEntityDef, "DepthTop"),
                 SecondaryZColumn = ServiceLocator.CPM.Model.GetProperty(stratumEntityDef, "DepthBase"),
-                Function = Aggregate.GreatestValue,
-                SecondaryFunction = Aggregate.LowestValue,
+                Function = Aggregate.Max,
+                SecondaryFunction = Aggregate.Min,
                 IsDepth = false,
                 SearchDefinition = topSearchDefinition,
                 LocationFilters = DocumentManager.SelectedLocationGroupsFilter
@@ -421,8 +421,8 @@ namespace Cydaria.HoleBASESI_CAD.Manager.BGS
                 YColumn = ServiceLocator.CPM.Model.GetProperty(locationEntityDef, ModelNames.Location.NORTHING),
                 ZColumn = ServiceLocator.CPM.Model.GetProperty(stratumEntityDef, "DepthBase"),
                 SecondaryZColumn = ServiceLocator.CPM.Model.GetProperty(stratumEntityDef, "DepthTop"),
-                Function = Aggregate.LowestValue,
-                SecondaryFunction = Aggregate.GreatestValue,
+                Function = Aggregate.Min,
+                SecondaryFunction = Aggregate.Max,
                 IsDepth = false,
                 SearchDefinition = baseSearchDefinition,
                 LocationFilters = DocumentManager.SelectedLocationGroupsFilter
@@ -432,7 +432,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.BGS
             {
                 PickList pickList = ServiceLocator.CPM.PickList.GetPickListFromValue(geologyCodePickListGroup, xyz.Key);
 
-                var filter = new Filter(geologyCodeProperty, Operator.EqualTo, pickList.Id);
+                var filter = new Filter(geologyCodeProperty, Operator.Equals, pickList.Id);
 
                 // The filter group is replaced for each type instead of appended to, so each
                 // surface is filtered by its own geology code only. Every metadata entry shares
@@ -463,7 +463,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.BGS
             {
                 PickList pickList = ServiceLocator.CPM.PickList.GetPickListFromValue(geologyCodePickListGroup, xyz.Key);
 
-                var filter = new Filter(geologyCodeProperty, Operator.EqualTo, pickList.Id);
+                var filter = new Filter(geologyCodeProperty, Operator.Equals, pickList.Id);
 
                 baseXyzOptions.SearchDefinition.FilterGroup = new FilterGroup();
 

@@ -532,7 +532,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Common
         /// Returns only the ids of layers created here; names already present are skipped and
         /// produce no id, so an empty list means nothing was added.
         /// </summary>
-        public static List<ObjectId> Ensure(List<string> names, int colour, byte transparency = 0)
+        public static List<ObjectId> Ensure(List<string> names, int colour = 7, byte transparency = 0)
         {
             List<ObjectId> ids = new List<ObjectId>();
             using (Transaction transaction = DocumentManager.Database.TransactionManager.StartTransaction())

@@ -29,8 +29,8 @@ namespace Cydaria.HoleBASESI_CAD.Manager.DatabaseSynchronisation
             _report = report;
             _hasChanges = hasChanges;
 
-            // The state follows the flag: true gives Modified and false gives NoChanges.
-            _state = hasChanges ? StratumState.Modified : StratumState.NoChanges;
+            // The state follows the flag: true gives OutOfDate and false gives UpToDate.
+            _state = hasChanges ? StratumState.OutOfDate : StratumState.UpToDate;
         }
     }
 }

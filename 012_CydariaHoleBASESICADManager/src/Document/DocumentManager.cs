@@ -412,7 +412,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Document
             var connectionXRecord = ExtensionDictionaryManager.CreateXRecord(ExtensionDictionaryManager.CreateTextXValue(connection), ExtensionDictionaryManager.CreateGuidXValue(ServiceLocator.System.About.GetDatabaseId()));
             // The project record holds four values in this order: guid, project id, title and
             // timestamp. GetProjectFromExtensionDictionary reads them back by position.
-            var projectXRecord = ExtensionDictionaryManager.CreateXRecord(ExtensionDictionaryManager.CreateGuidXValue(project.Id), ExtensionDictionaryManager.CreateTextXValue((project["ProjectID"]).ToString()), ExtensionDictionaryManager.CreateTextXValue((project["ProjectTitle"]).ToString()), ExtensionDictionaryManager.CreateDateXValue(((Entity)project).sysDate.Value) );
+            var projectXRecord = ExtensionDictionaryManager.CreateXRecord(ExtensionDictionaryManager.CreateGuidXValue(project.Id), ExtensionDictionaryManager.CreateTextXValue((project["ProjectID"]).ToString()), ExtensionDictionaryManager.CreateTextXValue((project["ProjectTitle"]).ToString()), ExtensionDictionaryManager.CreateDateXValue(((Cydaria.HolebaseSI.Model.Entity)project).sysDate.Value) );
             var versionXRecord = ExtensionDictionaryManager.CreateXRecord(ExtensionDictionaryManager.CreateTextXValue(version));
 
             using (Transaction transaction = Database.TransactionManager.StartTransaction())
@@ -480,11 +480,11 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Document
 
         /// <summary>
         /// The stored link only applies when its database guid matches the database currently
-        /// connected. Otherwise the result is DatabaseNotFound.
+        /// connected. Otherwise the result is IncorrectDatabase.
         /// </summary>
         public static ProjectConnectionState Connect(ProjectConnection connection)
         {
-            var state = ProjectConnectionState.Unknown;
+            var state = ProjectConnectionState.Success;
             var databaseId = ServiceLocator.System.About.GetDatabaseId();
             if (connection.Connection.DBGuid.Equals(databaseId))
             {
@@ -507,18 +507,18 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Document
                     // none is saved there.
                     Settings.Settings.PlanStripsVerticalExaggeration = GetVerticalExaggeration(false);
                     Settings.Settings.VerticalExaggeration = GetVerticalExaggeration(true);
-                    // The result is Correctness only when the timestamp has changed and the
+                    // The result is OutOfDate only when the timestamp has changed and the
                     // project id or title differs as well. A timestamp change alone leaves the
-                    // state as Unknown.
+                    // state as Success.
                     if (project.sysDate.Equals(connection.Project.TimeStamp) == false && ((project["ProjectID"]).Equals(connection.Project.ProjectId) == false || (project["ProjectTitle"]).Equals(connection.Project.Title) == false))
                     {
-                        state = ProjectConnectionState.Correctness;
+                        state = ProjectConnectionState.OutOfDate;
                     }
                 }
             }
             else
             {
-                state = ProjectConnectionState.DatabaseNotFound;
+                state = ProjectConnectionState.IncorrectDatabase;
             }
             return state;
         }

@@ -2,6 +2,7 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.GraphicsInterface;
+using Autodesk.Civil;
 using Autodesk.Civil.DatabaseServices;
 using Cydaria.HoleBASESI_CAD.Manager.ExtendedTransactions;
 using Cydaria.HoleBASESI_CAD.Manager.Extensions;
@@ -29,7 +30,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.DrawingInteractions
             featureLine = DrawPolyline();
             if (featureLine != ObjectId.Null)
             {
-                alignmentId = ProfileManager.CreateAlignment(featureLine, alignmentName);
+                alignmentId = ProfileManager.CreateAlignment(featureLine, alignmentName, true);
                 DocumentManager.Editor.UpdateScreen();
             }
             return alignmentId;

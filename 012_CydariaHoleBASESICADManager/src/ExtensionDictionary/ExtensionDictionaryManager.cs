@@ -190,7 +190,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.ExtensionDictionary
             return rec;
         }
 
-        public static Xrecord CreateXRecord(TypedValue[] typedValues)
+        public static Xrecord CreateXRecord(params TypedValue[] typedValues)
         {
             var rec = new Xrecord();
             var buffer = new ResultBuffer(typedValues);

@@ -164,7 +164,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.GeotechnicalLayers
         /// <returns>string</returns>
         public string GetValidPlanBoreholePointMarkerLayerName()
         {
-            return Common.Utilities.ReplaceInvalidChars(BuildLayerName(null, CivilObject.Point, CivilElement.Marker), "_");
+            return Common.Utilities.ReplaceInvalidChars(BuildLayerName(null, CivilObject.PlanBoreholes, CivilElement.PointMarkers), "_");
         }
 
         /// <summary>
@@ -173,7 +173,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.GeotechnicalLayers
         /// <returns>string</returns>
         public string GetValidPlanBoreholePointLabelLayerName()
         {
-            return Common.Utilities.ReplaceInvalidChars(BuildLayerName(null, CivilObject.Point, CivilElement.Label), "_");
+            return Common.Utilities.ReplaceInvalidChars(BuildLayerName(null, CivilObject.PlanBoreholes, CivilElement.PointLabels), "_");
         }
 
         /// <summary>
@@ -183,7 +183,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.GeotechnicalLayers
         /// <returns>string</returns>
         private string GetModelBoreholeLayerName(string stratum)
         {
-            return BuildLayerName(stratum, CivilObject.Borehole);
+            return BuildLayerName(stratum, CivilObject.ModelBoreholes);
         }
 
         /// <summary>
@@ -193,7 +193,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.GeotechnicalLayers
         /// <returns>string</returns>
         public string GetValidModelBoreholeLayerName(string stratum)
         {
-            return Common.Utilities.ReplaceInvalidChars(BuildLayerName(stratum, CivilObject.Borehole), "_");
+            return Common.Utilities.ReplaceInvalidChars(BuildLayerName(stratum, CivilObject.ModelBoreholes), "_");
         }
 
         /// <summary>
@@ -203,7 +203,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.GeotechnicalLayers
         /// <returns>string</returns>
         private string GetSurfaceLayerName(string stratum)
         {
-            return BuildLayerName(stratum, CivilObject.Surface);
+            return BuildLayerName(stratum, CivilObject.Surfaces);
         }
 
         /// <summary>
@@ -213,7 +213,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.GeotechnicalLayers
         /// <returns>string</returns>
         public string GetValidSurfaceLayerName(string stratum)
         {
-            return Common.Utilities.ReplaceInvalidChars(BuildLayerName(stratum, CivilObject.Surface), "_");
+            return Common.Utilities.ReplaceInvalidChars(BuildLayerName(stratum, CivilObject.Surfaces), "_");
         }
 
         /// <summary>
@@ -223,7 +223,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.GeotechnicalLayers
         /// <returns>string</returns>
         public string GetValidSurfaceUndefinedLayerName(string stratum)
         {
-            return Common.Utilities.ReplaceInvalidChars(BuildLayerName(stratum, CivilObject.Surface, CivilElement.Undefined), "_");
+            return Common.Utilities.ReplaceInvalidChars(BuildLayerName(stratum, CivilObject.Surfaces, CivilElement.Undefined), "_");
         }
 
         /// <summary>
@@ -233,7 +233,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.GeotechnicalLayers
         /// <returns>string</returns>
         private string GetFenceLayerName(string stratum)
         {
-            return BuildLayerName(stratum, CivilObject.Fence);
+            return BuildLayerName(stratum, CivilObject.Fences);
         }
 
         /// <summary>
@@ -243,7 +243,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.GeotechnicalLayers
         /// <returns>string</returns>
         public string GetValidFenceLayerName(string stratum)
         {
-            return Common.Utilities.ReplaceInvalidChars(BuildLayerName(stratum, CivilObject.Fence), "_");
+            return Common.Utilities.ReplaceInvalidChars(BuildLayerName(stratum, CivilObject.Fences), "_");
         }
 
         /// <summary>
@@ -253,7 +253,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.GeotechnicalLayers
         /// <returns>string</returns>
         public string GetValidCrossingBoundariesLayerName(string stratum)
         {
-            return Common.Utilities.ReplaceInvalidChars(BuildLayerName(stratum, CivilObject.Crossing, CivilElement.Boundary), "_");
+            return Common.Utilities.ReplaceInvalidChars(BuildLayerName(stratum, CivilObject.ProfileViews, CivilElement.CrossingBoundaries), "_");
         }
 
         /// <summary>
@@ -262,7 +262,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.GeotechnicalLayers
         /// <returns>string</returns>
         public string GetValidCrossingAlignmentsLayerName()
         {
-            return Common.Utilities.ReplaceInvalidChars(BuildLayerName(null, CivilObject.Crossing, CivilElement.Line), "_");
+            return Common.Utilities.ReplaceInvalidChars(BuildLayerName(null, CivilObject.ProfileViews, CivilElement.CrossingAlignments), "_");
         }
 
         /// <summary>
@@ -282,7 +282,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.GeotechnicalLayers
         /// <returns>string</returns>
         private string GetValidStripHeaderLabelLayerName(CivilObject stripObject)
         {
-            return Common.Utilities.ReplaceInvalidChars(BuildLayerName(null, stripObject, CivilElement.HeaderLabel), "_");
+            return Common.Utilities.ReplaceInvalidChars(BuildLayerName(null, stripObject, CivilElement.StripLabels), "_");
         }
 
         /// <summary>
@@ -292,7 +292,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.GeotechnicalLayers
         /// <returns>string</returns>
         public string GetValidStripTextLayerName(CivilObject stripObject)
         {
-            return Common.Utilities.ReplaceInvalidChars(BuildLayerName(null, stripObject, CivilElement.TextEntity), "_");
+            return Common.Utilities.ReplaceInvalidChars(BuildLayerName(null, stripObject, CivilElement.Text), "_");
         }
 
         /// <summary>
@@ -302,7 +302,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.GeotechnicalLayers
         /// <returns>string</returns>
         public string GetValidStripSymbolsLayerName(CivilObject stripObject)
         {
-            return Common.Utilities.ReplaceInvalidChars(BuildLayerName(null, stripObject, CivilElement.Symbol), "_");
+            return Common.Utilities.ReplaceInvalidChars(BuildLayerName(null, stripObject, CivilElement.Symbols), "_");
         }
 
         /// <summary>
@@ -313,7 +313,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.GeotechnicalLayers
         /// <returns>string</returns>
         public string GetValidStripHatchLayerName(string stratum, CivilObject stripObject)
         {
-            return Common.Utilities.ReplaceInvalidChars(BuildLayerName(stratum, stripObject, CivilElement.Hatch), "_");
+            return Common.Utilities.ReplaceInvalidChars(BuildLayerName(stratum, stripObject, CivilElement.Hatches), "_");
         }
 
         /// <summary>
@@ -328,7 +328,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.GeotechnicalLayers
             // result, the pattern suffix is added even when the stratum or object is not part of
             // the name.
             stratum = GetStratumWithPattern(stratum, pattern);
-            return Common.Utilities.ReplaceInvalidChars(BuildLayerName(stratum, CivilObject.Crossing, CivilElement.Hatch), "_");
+            return Common.Utilities.ReplaceInvalidChars(BuildLayerName(stratum, CivilObject.ProfileViews, CivilElement.Hatches), "_");
         }
 
         /// <summary>
@@ -337,7 +337,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.GeotechnicalLayers
         /// <param name="strata">List of strata</param>
         public void GetPlanStripHatchLayers(ref StrataLayer strata)
         {
-            MapLayersToStrata(ref strata, CivilObject.Strips);
+            MapLayersToStrata(ref strata, CivilObject.PlanStrips);
         }
 
         /// <summary>
@@ -346,7 +346,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.GeotechnicalLayers
         /// <param name="strata">List of strata</param>
         public void GetProfileStripHatchLayers(ref StrataLayer strata)
         {
-            MapLayersToStrata(ref strata, CivilObject.Profiles);
+            MapLayersToStrata(ref strata, CivilObject.ProfileStrips);
         }
 
         /// <summary>
@@ -383,10 +383,10 @@ namespace Cydaria.HoleBASESI_CAD.Manager.GeotechnicalLayers
         {
             switch (geotechnicalObject)
             {
-                case CivilObject.Strips:
+                case CivilObject.PlanStrips:
                     Common.Layer.AddStripLayersToTheGroup(createdLayers, Settings.Settings.PlanStripLayerGroupName);
                     break;
-                case CivilObject.Profiles:
+                case CivilObject.ProfileStrips:
                     Common.Layer.AddStripLayersToTheGroup(createdLayers, Settings.Settings.ProfileStripLayerGroupName);
                     break;
             }

@@ -95,7 +95,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Locations
                 IncludeGroupCount = false,
                 IncludeMainEntityId = false,
                 IncludeTotalCountCriteria = false,
-                TreatPickListAs = TreatPickListAs.Text,
+                TreatPickListAs = TreatPickListAs.Value,
             };
             //Projections
             criteria.Projections.Add(new Projection(idPropertyDefinition, ModelNames.GetPropertyName<Location>(x => x.Id)));
@@ -136,8 +136,8 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Locations
             {
                 And = true,
             };
-            result.Filters.Add(new Filter(eastingPropertyDefinition, Operator.IsNull, null));
-            result.Filters.Add(new Filter(northingPropertyDefinition, Operator.IsNull, null));
+            result.Filters.Add(new Filter(eastingPropertyDefinition, Operator.Equals, null));
+            result.Filters.Add(new Filter(northingPropertyDefinition, Operator.Equals, null));
             return result;
         }
 
@@ -168,7 +168,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Locations
                 IncludeGroupCount = false,
                 IncludeMainEntityId = false,
                 IncludeTotalCountCriteria = false,
-                TreatPickListAs = TreatPickListAs.Text,
+                TreatPickListAs = TreatPickListAs.Value,
             };
             //Projections
             criteria.Projections.Add(new Projection(ServiceLocator.CPM.Model.GetProperty(entity,"Id"), ModelNames.GetPropertyName<Geology>(x => x.Id)));
@@ -210,7 +210,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Locations
                 IncludeGroupCount = false,
                 IncludeMainEntityId = false,
                 IncludeTotalCountCriteria = false,
-                TreatPickListAs = TreatPickListAs.Text,
+                TreatPickListAs = TreatPickListAs.Value,
             };
             //Projections
             criteria.Projections.Add(new Projection(ServiceLocator.CPM.Model.GetProperty(entity, "Id"), ModelNames.GetPropertyName<InclinationAndOrientation>(x => x.Id)));

@@ -4,7 +4,7 @@ using Cydaria.HoleBASESI_CAD.Manager.Document;
 using Cydaria.HoleBASESI_CAD.Manager.ExtendedTransactions;
 using Cydaria.HoleBASESI_CAD.Manager.ExtensionDictionary;
 using Cydaria.HolebaseSI.Manager.IOC;
-using Cydaria.HolebaseSI.Manager.Persistance.ModelNames;
+using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model.Map;
 using System;
 using System.Collections.Generic;
@@ -183,9 +183,9 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
                     tableName = ModelNames.Location.EntityName;
                     isBounds = false;
                     break;
-                // GroupCentroid reads the group's Bounds column, not Centroid, so a group outline
+                // LocationGroupBounds reads the group's Bounds column, not Centroid, so a group outline
                 // is its stored bounds polygon.
-                case GeometryProperty.GroupCentroid:
+                case GeometryProperty.LocationGroupBounds:
                     tableName = "LocationGroup";
                     isBounds = true;
                     break;

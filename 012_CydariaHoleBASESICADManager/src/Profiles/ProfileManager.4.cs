@@ -15,6 +15,7 @@ using Cydaria.HoleBASESI_CAD.Manager.ExtendedTransactions;
 using Cydaria.HoleBASESI_CAD.Manager.ExtensionDictionary;
 using Cydaria.HoleBASESI_CAD.Manager.Extensions;
 using Cydaria.HoleBASESI_CAD.Manager.GeotechnicalLayers;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.CivilLayers;
 using Cydaria.HoleBASESI_CAD.Manager.Settings;
 using Cydaria.HoleBASESI_CAD.Manager.Strips;
 using Cydaria.HoleBASESI_CAD.Manager.Style;
@@ -293,7 +294,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
 			stripLayerId = default;
 			// Strips go on the configured strip layer, or on the default strip layer name when no
 			// naming setting is defined.
-			var layerNames = DocumentManager.GetLayerNamingSettings()?.GetStripLayerNames(CivilLayers.CivilObject.Strip)?.Undefined;
+			var layerNames = DocumentManager.GetLayerNamingSettings()?.GetStripLayerNames(CivilObject.ProfileStrips)?.Undefined;
 
 			if (string.IsNullOrEmpty(layerNames))
 				stripLayerId = GetLayerId(PROFILE_STRIPS_LAYER_NAME);

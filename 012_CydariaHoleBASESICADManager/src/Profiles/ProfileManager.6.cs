@@ -174,7 +174,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                     ObjectId layerId = ObjectId.Null;
                     // Uses the configured plan strip layer name when one is set. Otherwise it
                     // falls back to the built-in layer name.
-                    var layerName = DocumentManager.GetLayerNamingSettings()?.GetStripLayerNames(CivilObject.PlanningStrip)?.Undefined;
+                    var layerName = DocumentManager.GetLayerNamingSettings()?.GetStripLayerNames(CivilObject.PlanStrips)?.Undefined;
                     if (string.IsNullOrEmpty(layerName))
                     {
                         layerId = GetLayerId(PLAN_STRIPS_LAYER_NAME);
@@ -364,7 +364,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
         {
             List<StyledStrips> styledStrips = options.Strips;
 
-            var layerNaming = DocumentManager.GetLayerNamingSettings()?.GetStripLayerNames(CivilObject.PlanningStrip);
+            var layerNaming = DocumentManager.GetLayerNamingSettings()?.GetStripLayerNames(CivilObject.PlanStrips);
             using (Transaction transaction = HostApplicationServices.WorkingDatabase.TransactionManager.StartTransaction())
             {
                 var symbolCache = new SymbolCache(transaction);

@@ -13,6 +13,7 @@ using Cydaria.HolebaseSI.Manager;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model.Common.Searching;
+using Cydaria.HoleBASESI_CAD.Manager.GeotechnicalLayers;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.CivilLayers;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.CivilStyle;
 using Cydaria.HoleBASESI_CAD.Manager.Classification;
@@ -62,7 +63,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                         defaultLabelStyleId = tempLabelStyleId;
                     }
                 }
-                CivilLayers civilLayer = DocumentManager.GetLayerNamingSettings();
+                LayerNamingSettings civilLayer = DocumentManager.GetLayerNamingSettings();
                 string headerLayer = civilLayer.GetStripLayerNames(CivilObject.PlanStrips)?.HeaderLabelLayer;
                 // An empty layer name from the naming settings falls back to the plan strips
                 // layer.

@@ -383,7 +383,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                 //The proxy style for all other strip styles that may be used
                 Dictionary<string, ObjectId> pointLabelStyleIdByLocationType = new Dictionary<string, ObjectId>();
                 //Set the header label layer to use.
-                string layerName = DocumentManager.GetLayerNamingSettings().GetStripLayerNames(CivilObject.HEADER)?.HeaderLabelLayer;
+                string layerName = DocumentManager.GetLayerNamingSettings().GetStripLayerNames(CivilObject.ProfileStrips)?.HeaderLabelLayer;
                 // An empty or missing layer setting falls back to the fixed strips layer.
                 if (string.IsNullOrEmpty(layerName))
                 {

@@ -317,7 +317,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                 Dictionary<Guid, List<OrderedStrata>> projectedStrata = new Dictionary<Guid, List<OrderedStrata>>();
                 List<ProfileStripHeader> stripHeaders = new List<ProfileStripHeader>();
                 var stripServiceSettings = DocumentManager.GetLayerNamingSettings();
-                StripLayerNames layerNames = stripServiceSettings?.GetStripLayerNames(CivilObject.Location);
+                StripLayerNames layerNames = stripServiceSettings?.GetStripLayerNames(CivilObject.ProfileStrips);
                 // One symbol cache is shared by every builder in this redraw, so symbols are
                 // looked up once per transaction.
                 SymbolCache symbolCache = new SymbolCache(transaction);

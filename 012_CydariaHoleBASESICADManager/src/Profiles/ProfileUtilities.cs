@@ -129,7 +129,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                 searchDefinition.FilterGroup.Filters.Add(new Filter(idDef, Operator.In, locationIds));
                 var criteria = new Criteria(searchDefinition)
                 {
-                    TreatPickListAs = TreatPickListAs.Equal,
+                    TreatPickListAs = TreatPickListAs.Value,
                     IncludeDataCriteria = true,
                     IncludeGroupCount = false,
                     IncludeFilteredCountCriteria = false,
@@ -365,11 +365,11 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
         public static Filter GetIdsFilter(HolebaseSI.Model.ConfigurationPack.Model.PropertyDefinition propertyDefinition, 
             Guid[] ids)
         {
-            // When no ids are given, the filter falls back to a NotExists filter instead of an In
-            // filter on an empty list.
+            // When no ids are given, the filter falls back to an Equals filter on null, which
+            // matches no id, instead of an In filter on an empty list.
             if (ids == null || ids.Length == 0)
             {
-                return new Filter(propertyDefinition, Operator.NotExists, null);
+                return new Filter(propertyDefinition, Operator.Equals, null);
             }
             return new Filter(propertyDefinition, Operator.In, ids);
 

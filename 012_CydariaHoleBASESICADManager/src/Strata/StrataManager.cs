@@ -719,7 +719,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strata
             criteria.IncludeGroupCount = false;
             criteria.IncludeMainEntityId = false;
             criteria.IncludeTotalCountCriteria = false;
-            criteria.TreatPickListAs = TreatPickListAs.PickListId;
+            criteria.TreatPickListAs = TreatPickListAs.Id;
             // A left outer join keeps locations that have no orientation record, leaving
             // Inclination null so no scaling is applied to them.
             criteria.OverrideJoinTypes.Add(inclination.EntityName, JoinType.LeftOuterJoin);

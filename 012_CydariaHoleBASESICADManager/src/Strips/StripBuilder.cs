@@ -9,6 +9,7 @@ using System.Windows.Media;
 using System.Xml;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
+using Autodesk.AutoCAD.GraphicsInterface;
 using Cydaria.HoleBASESI_CAD.Manager.Common;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
 using Cydaria.HoleBASESI_CAD.Manager.Settings;
@@ -3367,7 +3368,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
         {
             XmlDocument doc = null;
 
-            var document = ServiceLocator.Manager.Document.GetDocument(name, DocumentType.LogTemplate);
+            var document = ServiceLocator.Manager.Document.GetDocument(name, DocumentType.civil_profile_strip_template);
             if (document != null)
             {
                 doc = ServiceLocator.Manager.Document.RetrieveDataToXML(document);
