@@ -13,7 +13,6 @@ using AcAp = Autodesk.AutoCAD.ApplicationServices;
 using AcDb = Autodesk.AutoCAD.DatabaseServices;
 using AcGi = Autodesk.AutoCAD.GraphicsInterface;
 using AcGe = Autodesk.AutoCAD.Geometry;
-using AeccRx = Autodesk.Civil.Runtime;
 using AeccAp = Autodesk.Civil.ApplicationServices;
 using AeccDb = Autodesk.Civil.DatabaseServices;
 using System.Windows;

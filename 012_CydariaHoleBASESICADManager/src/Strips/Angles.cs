@@ -22,7 +22,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
         /// Returns the alignment direction in radians at the station, or null when orientation is
         /// missing, the hole is vertical (inclination 90), or no entity spans the station.
         /// </summary>
-        public static double? GetAlignmentDirectionAtStation(OrientationAndInclination orientation, CV.Alignment alignment, double station)
+        public static double? GetAlignmentDirectionAtStation(this OrientationAndInclination orientation, CV.Alignment alignment, double station)
         {
             // Use alignmentDirectionInRadians to determine in the correct direction (angle) we should display the inclined boreholes
             // i.e. from well to badly laid out roads

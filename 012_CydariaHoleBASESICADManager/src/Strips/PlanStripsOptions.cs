@@ -15,7 +15,6 @@ using System;
 using System.Collections.Generic;
 using System.Transactions;
 using System.Windows.Forms;
-using DrawLabel = Cydaria.HoleBASESI_CAD.Manager.Symbols.DrawLabel;
 using System.Xml.Serialization;
 
 namespace Cydaria.HoleBASESI_CAD.Manager.Strips

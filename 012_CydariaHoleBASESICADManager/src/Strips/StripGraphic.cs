@@ -4,7 +4,6 @@ using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Colors;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure;
-using Cell = Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells.Cell;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
 using Cydaria.HoleBASESI_CAD.Resources;

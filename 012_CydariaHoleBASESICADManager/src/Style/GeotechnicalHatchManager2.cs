@@ -302,7 +302,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Style
             {
                 try
                 {
-                    ServiceLocator.CPM.CivilStyles.SaveHatch(hatch, hatch.Components);
+                    ServiceLocator.CPM.CivilStyles.SaveHatch(hatch, hatch.Components, ServiceLocator.Manager.Auth.CurrentUserId);
                 }
                 catch
                 {
