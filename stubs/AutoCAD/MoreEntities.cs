@@ -213,6 +213,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         private Point3d[] _corners = new Point3d[0];
 
+        public Solid3d() { }
+
+        internal Solid3d(IEnumerable<Point3d> corners) { _corners = corners.ToArray(); }
+
         public string Material { get; set; } = "ByLayer";
 
         internal override IEnumerable<Point3d> ExtentPoints => _corners;
@@ -411,6 +415,18 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 throw new Runtime.Exception(ErrorStatus.InvalidInput, "a loft needs two cross sections");
             _points = crossSectionCurves.SelectMany(c => c.Entity.ExtentPoints).ToArray();
             OnModified();
+        }
+
+        /// <summary>A solid holding the surface's points moved across it in plan by the thickness (half each way for both sides).</summary>
+        public Solid3d Thicken(double thickness, bool bothSides)
+        {
+            var along = _points.Length > 1 ? _points[_points.Length - 1] - _points[0] : new Vector3d();
+            var across = new Vector3d(-along.Y, along.X, 0);
+            if (thickness <= 0 || across.Length == 0)
+                throw new Runtime.Exception(ErrorStatus.InvalidInput, "nothing to thicken");
+            across = across.GetNormal() * thickness;
+            var start = bothSides ? -0.5 : 0.0;
+            return new Solid3d(_points.SelectMany(p => new[] { p + across * start, p + across * (start + 1) }));
         }
 
         public override void TransformBy(Matrix3d transform)
