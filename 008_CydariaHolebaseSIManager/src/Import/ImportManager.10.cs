@@ -1,12 +1,7 @@
 using LumenWorks.Framework.IO.Csv;
-using Cydaria.HolebaseSI.Manager.DataSource;
-using Cydaria.HolebaseSI.Manager.DataSource.AGS;
-using Cydaria.HolebaseSI.Manager.DataSource.CSV;
-using Cydaria.HolebaseSI.Manager.DynamicEntities.Utilities;
 using Cydaria.HolebaseSI.Manager.Import.Common;
 using Cydaria.HolebaseSI.Manager.Import.Documents;
 using Cydaria.HolebaseSI.Manager.Import.Mapping;
-using Cydaria.HolebaseSI.Manager.Import.Model;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.Model;
@@ -289,7 +284,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
             {
                 // Don't actually try and search for project, else there won't be a match as the entity will be a new one
                 // with no id.
-                if (pd.EntityName == ModelNames.PROJECT_ENTITY_NAME)
+                if (pd.EntityName == ModelNames.Project.EntityName)
                 {
                     // Ugly hack.
                     break;
@@ -303,7 +298,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                     // if we cannot convert we can't perform a lookup and we need to create the reference, so break;
                     break;
                 }
-                definition.FilterGroup.Filters.Add(new Filter(pd, Operator.Equal, modelValue));
+                definition.FilterGroup.Filters.Add(new Filter(pd, Operator.Equals, modelValue));
                 // The key joins each converted value behind a "|" separator, so rows with equal
                 // key values share one query. For example, the values 5 and "BH1" give "|5|BH1". A
                 // null value adds an empty segment, so null and an empty string produce the same
@@ -559,7 +554,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
 
             switch (format)
             {
-                case SourceFormat.AGS40:
+                case SourceFormat.AGS4:
                     mappingDirectory = Path.Combine(mappingDirectory, MAPPING_AGS_40);
                     document = new Document()
                     {
@@ -569,7 +564,6 @@ namespace Cydaria.HolebaseSI.Manager.Import
                     };
                     break;
                 case SourceFormat.CSV:
-                case SourceFormat.CustomCSVHole:
                     mappingDirectory = Path.Combine(mappingDirectory, MAPPING_CSV_TEST);
                     document = new Document()
                     {
@@ -606,7 +600,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
 
             switch (entity)
             {
-                case ModelNames.PROJECT_ENTITY_NAME:
+                case ModelNames.Project.EntityName:
                     // The project entity is filtered on its own id column. Every other entity is
                     // filtered by its project id property.
                     criteria.Add(Restrictions.Eq(TEMPORARY_TABLE_ID, projectId));
@@ -662,14 +656,14 @@ namespace Cydaria.HolebaseSI.Manager.Import
                     // use their SQL type. Both are named without the reference prefix.
                     builder.Append("[" + property.PropertyName.Replace(REFERENCE_GUID_PREFIX, string.Empty) + "] nvarchar(255)");
                 }
-                else if (property.Type == DataType.ParentReference)
+                else if (property.Type == DataType.Dynamic)
                 {
                     builder.Append("[" + property.PropertyName.Replace(REFERENCE_GUID_PREFIX, string.Empty) + "] " + property.SQLType);
                 }
                 else
                 {
                     builder.Append("[" + property.PropertyName + "] " + property.SQLType);
-                    if (property.SQLType == SQLDataType.NVarChar)
+                    if (property.SQLType == SQLDataType.Nvarchar)
                     {
                         // Only NVarChar takes a length and only Decimal takes a precision and
                         // scale. Other SQL types are written bare.
@@ -709,7 +703,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
             {
                 key = keyFields[i];
 
-                if (key.Type == DataType.PickList || key.Type == DataType.ParentReference)
+                if (key.Type == DataType.PickList || key.Type == DataType.Dynamic)
                 {
                     builder.Append("[" + key.PropertyName.Replace(REFERENCE_GUID_PREFIX, string.Empty) + "]");
                 }
@@ -791,7 +785,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                 EntityDefinition parentEntity = ServiceLocator.CPM.Model.GetEntity(parentProperty.NHibernateType);
                 // The project and ConfigPack entities are excluded, and each entity is added only
                 // once. That also stops cycles in the recursion.
-                if (parentEntity.EntityName != ModelNames.PROJECT_ENTITY_NAME && parentEntity.EntityName != "ConfigPack" &&
+                if (parentEntity.EntityName != ModelNames.Project.EntityName && parentEntity.EntityName != "ConfigPack" &&
                     !joinDictionary.ContainsKey(parentEntity))
                 {
                     joinDictionary.Add(parentEntity, parentProperty);
@@ -806,7 +800,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                 if (property != null && property.IsKeyColumn)
                 {
                     EntityDefinition referenceEntity = ServiceLocator.CPM.Model.GetEntity(property.NHibernateType);
-                    if (referenceEntity.EntityName != ModelNames.PROJECT_ENTITY_NAME && referenceEntity.EntityName != "ConfigPack" &&
+                    if (referenceEntity.EntityName != ModelNames.Project.EntityName && referenceEntity.EntityName != "ConfigPack" &&
                         !joinDictionary.ContainsKey(referenceEntity))
                     {
                         joinDictionary.Add(referenceEntity, property);

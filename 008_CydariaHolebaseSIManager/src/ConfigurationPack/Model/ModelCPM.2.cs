@@ -1,11 +1,7 @@
 using System.Collections.Generic;
-using Cydaria.HolebaseSI.Manager.Data.Project;
 using Cydaria.HolebaseSI.Manager.IOC;
-using Cydaria.HolebaseSI.Manager.Logging;
 using System.Linq;
-using Cydaria.HolebaseSI.Manager.ConfigurationPack.ModelChangeClasses;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
-using Cydaria.HolebaseSI.ModelChanges;
 
 namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
 {
@@ -13,13 +9,8 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
     using log4net;
     using FileIOPermission = System.Security.Permissions.FileIOPermission;
     using FileIOPermissionAccess = System.Security.Permissions.FileIOPermissionAccess;
-    using Cydaria.HoleBASESI.CoreResources.Logging;
     using Cydaria.HolebaseSI.Manager.Common;
-    using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model.FailedLoadingClasses;
-    using Cydaria.HolebaseSI.Manager.ConfigurationPack.ModelDefinitionClasses;
-    using Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLStorage.ModelV5;
     using Cydaria.HolebaseSI.Manager.Persistance;
-    using Cydaria.HolebaseSI.Manager.ReportWriter.FilterWriterClasses;
     using Cydaria.HolebaseSI.Model.Common.Validation;
     using Cydaria.HolebaseSI.Model.ConfigurationPack;
 
@@ -151,7 +142,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                 valErrors.Add(new ValidationError(HoleBASESI.CoreResources.ValidationMessages.CPM.ModelResources.PropertyName, HoleBASESI.CoreResources.ValidationMessages.CPM.ModelResources.PropertyNumberNotAllowAsFirstChar));
             }
 
-            if (!valErrors.HasValidationErrors && property.Type != DataType.Grouping)
+            if (!valErrors.HasValidationErrors && property.Type != DataType.Dynamic)
             {
                 // Grouping fields need no display type. Every other type does.
                 if (property.DisplayType is null)
@@ -162,7 +153,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
 
             if (!valErrors.HasValidationErrors)
             {
-                if (property.Type == DataType.Undefined)
+                if (property.Type == DataType.None)
                 {
                     valErrors.Add(new ValidationError(HoleBASESI.CoreResources.ValidationMessages.CPM.ModelResources.Type, HoleBASESI.CoreResources.ValidationMessages.CPM.ModelResources.PropertyDataTypeNotSet));
                 }
@@ -170,7 +161,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
 
             if (!valErrors.HasValidationErrors)
             {
-                if (property.Type == DataType.Text || property.Type == DataType.Real)
+                if (property.Type == DataType.String || property.Type == DataType.Decimal)
                 {
                     // For Text and Real, a length of zero counts the same as no length.
                     if (property.Length == null || property.Length == 0)
@@ -179,7 +170,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                     }
                 }
 
-                if (property.Type == DataType.Real)
+                if (property.Type == DataType.Decimal)
                 {
                     // Only presence is checked, so zero decimal places is accepted.
                     if (!property.DecimalPlaces.HasValue)

@@ -41,6 +41,13 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Options
         CPTServiceUrl,
         ChemTestAPI_URL,
         WMSProviderBGSServiceURL,
-        WMSProviderBGSCapabilitiesURL
+        WMSProviderBGSCapabilitiesURL,
+        DefaultPlaneUnit,
+        DefaultLevelUnit,
+        ImportMappingDefaultDatePattern,
+        ImportMappingDefaultTimespanFormat,
+        DistanceUnit,
+        SmallDistanceUnit,
+        MeasurementUnit,
     }
 }
