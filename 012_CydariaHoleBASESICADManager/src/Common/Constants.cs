@@ -21,6 +21,8 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Common
 
         public static readonly string NULL_TYPE = String.Empty;
 
+        public const double HalfCircleInRadians = Math.PI;
+
         public static bool IsGeotechnicalModule { get; private set; }
 
         public static string Title { get; private set; }

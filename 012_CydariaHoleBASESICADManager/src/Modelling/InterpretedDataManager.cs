@@ -997,8 +997,8 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
             Geometry.Point3dCollection pointCollection = SqlGeometryManager.GetPointsFromSingleGeometry(boundaryLine.Geometry);
 
             // Outer boundaries are added straight from the points and return early, so the switch
-            // case for OperationOuter below is never reached.
-            if (boundaryLine.BoundaryType == InterpretedData.BoundaryType.OperationOuter)
+            // case for Outer below is never reached.
+            if (boundaryLine.BoundaryType == InterpretedData.BoundaryType.Outer)
             {
                 tin.BoundariesDefinition.AddBoundaries(pointCollection, Convert.ToDouble(boundaryLine.MidOrdinateDistance), Autodesk.Civil.SurfaceBoundaryType.Outer, false);
                 return;
@@ -1014,13 +1014,13 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
             Autodesk.Civil.SurfaceBoundaryType boundaryType;
             switch (boundaryLine.BoundaryType)
             {
-                case InterpretedData.BoundaryType.OperationOuter:
+                case InterpretedData.BoundaryType.Outer:
                     boundaryType = Autodesk.Civil.SurfaceBoundaryType.Outer;
                     break;
-                case InterpretedData.BoundaryType.OperationMasked:
+                case InterpretedData.BoundaryType.Show:
                     boundaryType = Autodesk.Civil.SurfaceBoundaryType.Show;
                     break;
-                case InterpretedData.BoundaryType.OperationErase:
+                case InterpretedData.BoundaryType.Hide:
                     boundaryType = Autodesk.Civil.SurfaceBoundaryType.Hide;
                     break;
                 default:
@@ -1095,7 +1095,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
                         Convert.ToDouble(correlationLine.WeedingDistance),
                         Convert.ToDouble(correlationLine.WeedingAngle));
                     break;
-                case InterpretedData.CorrelationLineType.Non_Destructive:
+                case InterpretedData.CorrelationLineType.NonDestructive:
                     tin.BreaklinesDefinition.AddNonDestructiveBreaklines(featureLineIdCollection, Convert.ToDouble(correlationLine.MidOrdinateDistance));
                     break;
                 // Destructive lines, and any type not handled above, are recorded but not added
@@ -1141,7 +1141,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
                     break;
 
                 case Autodesk.Civil.SurfaceBreaklineType.NonDest:
-                    surfaceBreakline.CorrelationLineType = InterpretedData.CorrelationLineType.Non_Destructive;
+                    surfaceBreakline.CorrelationLineType = InterpretedData.CorrelationLineType.NonDestructive;
                     break;
 
                 default:
@@ -1171,19 +1171,19 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
             switch (surfaceOperation.BoundaryType)
             {
                 case Autodesk.Civil.SurfaceBoundaryType.Outer:
-                    boundaryLine.BoundaryType = InterpretedData.BoundaryType.OperationOuter;
+                    boundaryLine.BoundaryType = InterpretedData.BoundaryType.Outer;
                     break;
 
                 case Autodesk.Civil.SurfaceBoundaryType.Show:
-                    boundaryLine.BoundaryType = InterpretedData.BoundaryType.OperationMasked;
+                    boundaryLine.BoundaryType = InterpretedData.BoundaryType.Show;
                     break;
 
                 case Autodesk.Civil.SurfaceBoundaryType.Hide:
-                    boundaryLine.BoundaryType = InterpretedData.BoundaryType.OperationErase;
+                    boundaryLine.BoundaryType = InterpretedData.BoundaryType.Hide;
                     break;
 
                 default:
-                    boundaryLine.BoundaryType = InterpretedData.BoundaryType.Other;
+                    boundaryLine.BoundaryType = InterpretedData.BoundaryType.DataClip;
                     break;
             }
 

@@ -469,7 +469,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
             {
                 foreach (var item in cells[i].TemplateItems)
                 {
-                    if (item.PresentationType == PresentationType.Table)
+                    if (item.PresentationType == PresentationType.Image)
                     {
                         presentationTypeCells.Add(i);
                         break;
@@ -619,7 +619,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
             {
                 foreach (var item in cells[i].TemplateItems)
                 {
-                    if (item.PresentationType == PresentationType.Table && item is TemplateDepthRelatedItem)
+                    if (item.PresentationType == PresentationType.Image && item is TemplateDepthRelatedItem)
                     {
                         var tableItem = item as TemplateDepthRelatedItem;
 
@@ -629,7 +629,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
                             Property = tableItem.LegendCode
                         };
 
-                        foreach (SingleTypeData data in cells[i].GetContent())
+                        foreach (SingleTypeData data in cells[i].GetContent(null))
                         {
                             string legendPrevEntry = null;
                             foreach (var depthRelatedItem in data.DepthRelatedData)
@@ -720,14 +720,14 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
             var paddingApplied = ApplyGraphPadding(cell.TextPresentation, width, out paddedWidth, out paddingOffset);
             if (cell.Group <= 0 && cell.TableTypeDataItem == null)
             {
-                foreach (SingleTypeData sortedData in cell.GetContent())
+                foreach (SingleTypeData sortedData in cell.GetContent(null))
                 {
                     switch (sortedData.PresentationType)
                     {
                         case PresentationType.Text:
                             DrawTextColumn(sortedData, cell, width, xOffset);
                             break;
-                        case PresentationType.Table:
+                        case PresentationType.Image:
                             DrawImageColumn(sortedData, width, xOffset);
                             // Strata columns set the hatch origin, so hatching starts at the
                             // leftmost strata column.
@@ -739,13 +739,13 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
                         case PresentationType.WaterStrike:
                             DrawWaterStrikeColumn(sortedData, width, xOffset, cell.Width);
                             break;
-                        case PresentationType.GraphLinear:
+                        case PresentationType.Graph:
                             DrawGraph(sortedData, paddedWidth, xOffset + paddingOffset);
                             break;
-                        case PresentationType.Connector:
+                        case PresentationType.ConnectorBarGraph:
                             DrawConnectorBarGraph(sortedData, paddedWidth, xOffset + paddingOffset);
                             break;
-                        case PresentationType.GraphScatter:
+                        case PresentationType.ScatterGraph:
                             DrawScatterGraph(sortedData, paddedWidth, xOffset + paddingOffset);
                             break;
                         case PresentationType.BarChart:
@@ -754,7 +754,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
                         case PresentationType.PointSymbol:
                             DrawPointSymbols(sortedData, width, xOffset);
                             break;
-                        case PresentationType.LineSymbol:
+                        case PresentationType.HorizontalLine:
                             DrawLineColumn(sortedData, width, xOffset);
                             break;
                     }
@@ -1068,7 +1068,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
             var offset = 0d;
             switch (verticalAlignment)
             {
-                case (VerticalContentAlignment.Middle):
+                case (VerticalContentAlignment.Centre):
                     offset = height / 2;
                     break;
                 case (VerticalContentAlignment.Bottom):
@@ -1094,7 +1094,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
                 case VerticalContentAlignment.Bottom:
                     offset = -height /2;
                     break;
-                case VerticalContentAlignment.Middle:
+                case VerticalContentAlignment.Centre:
                     break;
             }
 
@@ -1119,7 +1119,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
         private double GetXOffsetBasedOnHorizontalContentAlignment(HorizontalContentAlignment alignment, double width)
         {
             var offset = 0d;
-            if (alignment == HorizontalContentAlignment.Center)
+            if (alignment == HorizontalContentAlignment.Centre)
             {
                 offset = width / 2;
             }
@@ -1205,7 +1205,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
             {
                 switch (verticalAlignment)
                 {
-                    case (VerticalContentAlignment.Middle):
+                    case (VerticalContentAlignment.Centre):
                         attachmentType = AttachmentPoint.MiddleRight;
                         break;
                     case (VerticalContentAlignment.Top):
@@ -1222,7 +1222,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
             {
                 switch (verticalAlignment)
                 {
-                    case (VerticalContentAlignment.Middle):
+                    case (VerticalContentAlignment.Centre):
                         attachmentType = AttachmentPoint.MiddleCenter;
                         break;
                     case (VerticalContentAlignment.Top):
@@ -1242,7 +1242,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
                     case (VerticalContentAlignment.Top):
                         attachmentType = AttachmentPoint.TopLeft;
                         break;
-                    case (VerticalContentAlignment.Middle):
+                    case (VerticalContentAlignment.Centre):
                         attachmentType = AttachmentPoint.MiddleLeft;
                         break;
                     case (VerticalContentAlignment.Bottom):
@@ -1730,7 +1730,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
 
             switch (legendKey.Settings.HorizontalAlignment)
             {
-                case HorizontalContentAlignment.Center:
+                case HorizontalContentAlignment.Centre:
                     xOffset = paddingLeft + (width - (paddingLeft + paddingRight)) / 2 - legendWidth / 2;
                     break;
                 case HorizontalContentAlignment.Right:
@@ -2500,7 +2500,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
                             {
                                 if (innerdepthitem.Legend != null)
                                 {
-                                    string pointSymbol = innerSortedData.TemplateItem.DataReader.PointVectorReader.GetSymbolAssociatedWithPicklist(innerdepthitem.Legend, SymbolType.ProgressiveStrataDescription);
+                                    string pointSymbol = innerSortedData.TemplateItem.DataReader.PointVectorReader.GetSymbolAssociatedWithPicklist(innerdepthitem.Legend, SymbolType.Connector);
 
                                     Guid pointSymbolId;
                                     if (!string.IsNullOrEmpty(pointSymbol) && Guid.TryParse(pointSymbol, out pointSymbolId))
@@ -2540,10 +2540,10 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
                             foreach (var innerdepthitem in innerSortedData.DepthRelatedData)
                             {
                                 string pointSymbol = null;
-                                VerticalContentAlignment verticalAlignment = VerticalContentAlignment.Middle;
+                                VerticalContentAlignment verticalAlignment = VerticalContentAlignment.Centre;
                                 if (innerdepthitem.Legend != null)
                                 {
-                                    pointSymbol = innerSortedData.TemplateItem.DataReader.PointVectorReader.GetSymbolAssociatedWithPicklist(innerdepthitem.Legend, SymbolType.MonitoringPoint);
+                                    pointSymbol = innerSortedData.TemplateItem.DataReader.PointVectorReader.GetSymbolAssociatedWithPicklist(innerdepthitem.Legend, SymbolType.Point);
 
                                     if (string.IsNullOrWhiteSpace(pointSymbol))
                                     {
@@ -2551,11 +2551,11 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
                                         // the middle, liner seals on top, and other symbols at the
                                         // bottom.
                                         verticalAlignment = VerticalContentAlignment.Top;
-                                        pointSymbol = innerSortedData.TemplateItem.DataReader.PointVectorReader.GetSymbolAssociatedWithPicklist(innerdepthitem.Legend, SymbolType.LinerSeals);
+                                        pointSymbol = innerSortedData.TemplateItem.DataReader.PointVectorReader.GetSymbolAssociatedWithPicklist(innerdepthitem.Legend, SymbolType.Top);
                                         if (string.IsNullOrWhiteSpace(pointSymbol))
                                         {
                                             verticalAlignment = VerticalContentAlignment.Bottom;
-                                            pointSymbol = innerSortedData.TemplateItem.DataReader.PointVectorReader.GetSymbolAssociatedWithPicklist(innerdepthitem.Legend, SymbolType.None);
+                                            pointSymbol = innerSortedData.TemplateItem.DataReader.PointVectorReader.GetSymbolAssociatedWithPicklist(innerdepthitem.Legend, SymbolType.Base);
                                         }
                                     }
                                 }
@@ -2575,7 +2575,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
                                 // item still shows.
                                 if (string.IsNullOrEmpty(pointSymbol) && progressiveStrataLegends.Count == 0)
                                 {
-                                    verticalAlignment = VerticalContentAlignment.Middle;
+                                    verticalAlignment = VerticalContentAlignment.Centre;
                                     pointSymbol = "Other_Monitoring_Point";
                                     Scale3d scale = new Scale3d(1, 1, 1);
                                     scale = GetAdjustedScale(scale, true, true);
@@ -2679,7 +2679,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
                             var yOffsbasedOnVSymbolAlignment = 0d;
                             switch (linearItem.Mode)
                             {
-                                case SymbolMode.Scale:
+                                case SymbolMode.Stretch:
                                     double ys = 1;
                                     var depth = ((sortedData.DepthRelatedData[sortedDataCounter] as RangeDataItem).BaseDepth - sortedData.DepthRelatedData[sortedDataCounter].TopDepth);
                                     if (depth > 0)
@@ -3188,6 +3188,22 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
             }
             return polyline;
         } 
+
+        /// <summary>
+        /// Line columns draw in the pen colour of their item: slanted lines for a line-by-angle
+        /// item, horizontal lines otherwise.
+        /// </summary>
+        private void DrawLineColumn(SingleTypeData sortedData, double width, double xOffset)
+        {
+            if (sortedData.TemplateItem is TemplateLineByAngleItem angleItem)
+            {
+                DrawLinesBasedOnAngle(sortedData, width, xOffset, _graphic.GetACADColourFromHexStringOrDefault(angleItem.Pen?.ColourString));
+            }
+            else
+            {
+                DrawHorizontalLines(sortedData, width, xOffset, _graphic.GetACADColourFromHexStringOrDefault((sortedData.TemplateItem as TemplateHorizontalLineItem)?.Pen?.ColourString));
+            }
+        }
 
         /// <summary>
         /// Draws one line across the column at each top depth, from NextToBeUsed up to but not
