@@ -41,6 +41,19 @@ namespace Cydaria.HolebaseSI.Model.Documents
         webApiImportPreparationResults,
         webApiImportValidationResults,
         webApiImportPreparationData,
-        usernamePassword
+        usernamePassword,
+        PointMarker,
+        Dictionary,
+        LogSearchExpression,
+        LogPickList,
+        LogPickListSet,
+        DroppedLogSession,
+        LogList,
+        PublishDescriptor,
+        MapTool,
+        CustomClient,
+        ModelXMLFile,
+        UISchemaXMLFile,
+        Parameter,
     }
 }

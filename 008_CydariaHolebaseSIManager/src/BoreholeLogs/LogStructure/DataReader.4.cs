@@ -7,16 +7,10 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
     using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems;
     using Cydaria.HolebaseSI.Manager.BoreholeLogs.SitePlan;
     using Cydaria.HolebaseSI.Manager.Common;
-    using Cydaria.HolebaseSI.Manager.Common.Extensions;
     using Cydaria.HolebaseSI.Manager.Common.Logging;
-    using Cydaria.HolebaseSI.Manager.Common.Plugins;
     using Cydaria.HolebaseSI.Manager.Expressions.NCalc;
-    using Cydaria.HolebaseSI.Manager.Expressions.NCalc.Functions;
-    using Cydaria.HolebaseSI.Manager.Expressions.NCalc.ResultBuilders;
-    using Cydaria.HolebaseSI.Manager.Interface;
     using Cydaria.HolebaseSI.Manager.IOC;
     using Cydaria.HolebaseSI.Manager.Model;
-    using Cydaria.HolebaseSI.Manager.Model.Plugins;
     using Cydaria.HolebaseSI.Manager.Persistance;
     using Cydaria.HolebaseSI.Model;
     using Cydaria.HolebaseSI.Model.BoreholeLogs;
@@ -371,13 +365,13 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                 var Flt = new FilterGroup() { And = true };
                 // The gallery entity is searched for rows whose Location Id equals this borehole's
                 // source ID.
-                Flt.Filters.Add(new Filter(prop, Operator.EQUALS, this._batchMaker.SourceId));
+                Flt.Filters.Add(new Filter(prop, Operator.Equals, this._batchMaker.SourceId));
                 var SD = new SearchDefinition(galleryEntity) { FilterGroup = Flt };
                 if (photoGrid.Orderings?.Count > 0)
                 {
                     AddOrderings(photoGrid.Orderings, ref SD);
                 }
-                var criteria = new Criteria(SD) { IncludeDataCriteria = true, IncludeFilteredCountCriteria = false, IncludeGroupCount = false, IncludeMainEntityId = false, IncludeTotalCountCriteria = false, TreatPickListAs = TreatPickListAs.RealValues };
+                var criteria = new Criteria(SD) { IncludeDataCriteria = true, IncludeFilteredCountCriteria = false, IncludeGroupCount = false, IncludeMainEntityId = false, IncludeTotalCountCriteria = false, TreatPickListAs = TreatPickListAs.Value };
                 if (photoGrid.Orderings?.Count > 0)
                 {
                     foreach (var order in photoGrid.Orderings)

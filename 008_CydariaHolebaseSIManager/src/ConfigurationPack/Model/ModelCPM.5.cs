@@ -1,24 +1,15 @@
-using Cydaria.HolebaseSI.Manager.Common.MapSuite;
 using System;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
-using Cydaria.HolebaseSI.Manager.Common.Files;
 using Cydaria.HolebaseSI.Manager.IOC;
-using Cydaria.HolebaseSI.Manager.Common.ProjectTypes.Environment;
-using Cydaria.HolebaseSI.Model.Called;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.Common;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Form;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Grid;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.Trigger;
 using Cydaria.HolebaseSI.Model.Common;
 using Cydaria.HolebaseSI.Model.Security;
 using System.Linq;
 using System.Collections.Generic;
-using Cydaria.HolebaseSI.Model.Persistance.Projects;
-using Cydaria.HolebaseSI.Model.Persistance.References;
-using Cydaria.HolebaseSI.Model.Persistance.Tables;
 using System.Configuration;
 using NCalc;
 using DataType = Cydaria.HolebaseSI.Model.ConfigurationPack.Model.DataType;
@@ -201,7 +192,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                         {
                             // A Measure field is dropped from every grid instead of being updated.
                             // Forms keep it.
-                            if (property.DisplayType == DisplayType.Measure)
+                            if (property.DisplayType == DisplayType.Measurement)
                             {
                                 //Remove the column from grid definition
                                 IOC.ServiceLocator.CPM.Grid.DeleteColumn(gridDef, column);
@@ -216,13 +207,13 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                                 // together; an inactive field is hidden in every grid and form.
                                 if (property.IsActive)
                                 {
-                                    column.Availability = GridColumnMode.Visible;
-                                    column.Visibility = GridColumnMode.Visible;
+                                    column.Availability = GridColumnMode.ViewAndEdit;
+                                    column.Visibility = GridColumnMode.ViewAndEdit;
                                 }
                                 else
                                 {
-                                    column.Availability = GridColumnMode.Hidden;
-                                    column.Visibility = GridColumnMode.Hidden;
+                                    column.Availability = GridColumnMode.None;
+                                    column.Visibility = GridColumnMode.None;
                                 }
 
                                 IOC.ServiceLocator.CPM.Grid.UpdateColumn(gridDef, column);
@@ -242,13 +233,13 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
 
                             if (property.IsActive)
                             {
-                                column.Availability = GridColumnMode.Visible;
-                                column.Visibility = GridColumnMode.Visible;
+                                column.Availability = GridColumnMode.ViewAndEdit;
+                                column.Visibility = GridColumnMode.ViewAndEdit;
                             }
                             else
                             {
-                                column.Availability = GridColumnMode.Hidden;
-                                column.Visibility = GridColumnMode.Hidden;
+                                column.Availability = GridColumnMode.None;
+                                column.Visibility = GridColumnMode.None;
                             }
 
                             IOC.ServiceLocator.CPM.Form.UpdateField(formDef, column);

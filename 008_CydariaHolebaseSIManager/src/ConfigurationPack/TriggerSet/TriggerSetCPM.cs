@@ -20,7 +20,6 @@ using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.TriggerSet;
-using Cydaria.HolebaseSI.Model.Core;
 using Cydaria.HolebaseSI.Model.Dynamic;
 
 namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.TriggerSet
@@ -1645,8 +1644,8 @@ FROM		" + mainTableName + @" " + mainTableAlias + @"
 			property.DisplayNameShort = triggerSet.Name;
 			property.Order = triggerSet.Order;
 			property.Description = triggerSet.Description;
-			property.DisplayType = DisplayType.Decimal;
-			property.Type = DataType.Double;
+			property.DisplayType = DisplayType.Number;
+			property.Type = DataType.Decimal;
 			property.Length = 9;
 			property.DecimalPlaces = 3;
 			property.DisplayFormat = "F2";

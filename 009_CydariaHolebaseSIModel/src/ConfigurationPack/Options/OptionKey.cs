@@ -40,5 +40,14 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Options
         ActiveDirectoryGroup,
         CPTServiceUrl,
         ChemTestAPI_URL,
+        WMSProviderBGSServiceURL,
+        WMSProviderBGSCapabilitiesURL,
+        DefaultPlaneUnit,
+        DefaultLevelUnit,
+        ImportMappingDefaultDatePattern,
+        ImportMappingDefaultTimespanFormat,
+        DistanceUnit,
+        SmallDistanceUnit,
+        MeasurementUnit,
     }
 }
