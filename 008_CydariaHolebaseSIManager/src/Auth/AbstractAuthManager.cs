@@ -1,5 +1,6 @@
 namespace Cydaria.HolebaseSI.Manager.Auth
 {
+    using Model = Cydaria.HolebaseSI.Model;
     using System;
     using System.Collections.Generic;
     using System.Data.SqlClient;
@@ -102,7 +103,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
 
         public bool UserIsActive(DynamicModel user)
         {
-            var isActive = user.Get<bool?>(ModelNames.Auth.AuthUser.IsActive);
+            var isActive = user.Get<bool?>(ModelNames.AuthUser.IS_ACTIVE);
             // A null flag counts as active; only an explicit false is inactive.
             // GetActiveUsersFilterGroup uses the same rule.
             return !(isActive == false);
@@ -110,7 +111,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
 
         public bool UserIsCurrent(DynamicModel user)
         {
-            var expiryDate = user.Get<DateTime?>(ModelNames.Auth.AuthUser.ExpiryDate);
+            var expiryDate = user.Get<DateTime?>(ModelNames.AuthUser.EXPIRY_DATE);
             if (expiryDate == null)
             {
                 return true;
@@ -126,7 +127,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
 
         public bool UserIsSysAdmin(DynamicModel user)
         {
-            var isSysAdmin = user.Get<bool?>(ModelNames.Auth.AuthUser.IsSysAdmin);
+            var isSysAdmin = user.Get<bool?>(ModelNames.AuthUser.IS_SYS_ADMIN);
             // Null and false both mean not a sys admin.
             return isSysAdmin == true;
         }
@@ -166,8 +167,8 @@ namespace Cydaria.HolebaseSI.Manager.Auth
         /// <returns>A user with the id, or null if that user doesn't exist</returns>
         public DynamicModel GetUserById(Guid userId, bool includeDeleted = false)
         {
-            var sqlCriteria = SQLCriteria.ForEntity(Cydaria.HolebaseSI.Manager.Persistance.ModelNames.Auth.AuthUser.Alias, "a");
-            sqlCriteria.AddWhere("a." + ModelNames.Id, userId);
+            var sqlCriteria = SQLCriteria.ForEntity(Cydaria.HolebaseSI.Manager.Persistance.ModelNames.AuthUser.EntityName, "a");
+            sqlCriteria.AddWhere("a." + ModelNames.DYNAMIC_INSTANCE_IDENTIFIER, userId);
             if (!includeDeleted)
             {
                 // Soft-deleted rows carry sysAction 'delete'; a null sysAction counts as not
@@ -183,7 +184,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
         /// </summary>
         public IEnumerable<DynamicModel> GetAllUsers(bool activeUsersOnly = false)
         {
-            var authUserEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.Auth.AuthUser.Alias);
+            var authUserEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.AuthUser.EntityName);
 
             var searchDef = new SearchDefinition(authUserEntity);
 
@@ -197,7 +198,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             // uui_AuthGroup from these results as a Guid, which needs the stored value.
             var criteria = new Criteria(searchDef)
             {
-                TreatPickListAs = TreatPickListAs.ActualValue
+                TreatPickListAs = TreatPickListAs.Id
             };
 
             return ServiceLocator.Manager.Model.Execute<DynamicModel>(criteria).Results;
@@ -217,7 +218,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
         /// </summary>
         public IEnumerable<AuthUserBasicDetails> GetAllUsersBasicDetails(bool activeUsersOnly = false)
         {
-            var authUserEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.Auth.AuthUser.Alias);
+            var authUserEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.AuthUser.EntityName);
 
             var searchDef = new SearchDefinition(authUserEntity);
 
@@ -229,17 +230,17 @@ namespace Cydaria.HolebaseSI.Manager.Auth
 
             var criteria = new Criteria(searchDef);
 
-            var idProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, Cydaria.HolebaseSI.Manager.Persistance.ModelNames.Id);
-            var usernameProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.Auth.AuthUser.Username);
+            var idProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, Cydaria.HolebaseSI.Manager.Persistance.ModelNames.DYNAMIC_INSTANCE_IDENTIFIER);
+            var usernameProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.AuthUser.USERNAME);
             var titleProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, "uui_Title");
-            var firstNameProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.Auth.AuthUser.FirstName);
-            var surnameProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.Auth.AuthUser.Surname);
+            var firstNameProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.AuthUser.FIRST_NAME);
+            var surnameProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.AuthUser.SURNAME);
 
             // These aliases and the DisplayValue title match GetUsersWhoHaveAuditOnEntity, which
             // fills the same AuthUserBasicDetails type.
             criteria.Projections.Add(new Projection(idProp, "Id"));
             criteria.Projections.Add(new Projection(usernameProp, "Username"));
-            criteria.Projections.Add(new Projection(titleProp, "Title", Cydaria.HolebaseSI.Model.Common.Searching.TreatPickListAs.DisplayValue));
+            criteria.Projections.Add(new Projection(titleProp, "Title", Cydaria.HolebaseSI.Model.Common.Searching.TreatPickListAs.Value));
             criteria.Projections.Add(new Projection(firstNameProp, "FirstName"));
             criteria.Projections.Add(new Projection(surnameProp, "Surname"));
 
@@ -315,7 +316,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
         /// <returns>list of users</returns>
         public IEnumerable<DynamicModel> GetUsersForProject(Guid projectId)
         {
-            var authUserEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.Auth.AuthUser.Alias);
+            var authUserEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.AuthUser.EntityName);
             var authUserGroupEntity = ServiceLocator.CPM.Model.GetEntity(typeof(AuthUserGroup).Name);
 
             var searchDef = new SearchDefinition(authUserEntity);
@@ -323,14 +324,14 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             var filterProp = ServiceLocator.CPM.Model.GetProperty(authUserGroupEntity, ModelNames.GetPropertyName<AuthUserGroup>(x => x.uui_Project));
             // The filter is on the user-group link while the search is on users. IsDistinct
             // collapses users linked to the project more than once.
-            searchDef.FilterGroup.Filters.Add(new Filter(filterProp, Operator.Equal, projectId));
+            searchDef.FilterGroup.Filters.Add(new Filter(filterProp, Operator.Equals, projectId));
 
             searchDef.FilterGroup.FilterGroups.Add(this.GetActiveUsersFilterGroup());
             searchDef.FilterGroup.FilterGroups.Add(this.GetNonExpiredUsersFilterGroup());
             
             var criteria = new Criteria(searchDef)
             {
-                TreatPickListAs = TreatPickListAs.ActualValue,
+                TreatPickListAs = TreatPickListAs.Id,
                 IsDistinct = true
             };
 
@@ -344,7 +345,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             var searchDef = new SearchDefinition(authUserGroupEntity);
 
             var filterProp = ServiceLocator.CPM.Model.GetProperty(authUserGroupEntity, ModelNames.GetPropertyName<AuthUserGroup>(x => x.uui_Project));
-            searchDef.FilterGroup.Filters.Add(new Filter(filterProp, Operator.Equal, projectId));
+            searchDef.FilterGroup.Filters.Add(new Filter(filterProp, Operator.Equals, projectId));
             searchDef.FilterGroup.FilterGroups.Add(this.GetActiveUsersFilterGroup());
             searchDef.FilterGroup.FilterGroups.Add(this.GetNonExpiredUsersFilterGroup());
             // Sys admins are left out, along with inactive and expired users. GetUserIDsForProject
@@ -363,7 +364,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             var filterProp = ServiceLocator.CPM.Model.GetProperty(authGroupEntity, ModelNames.GetPropertyName<AuthGroup>(x => x.IsSystemLevel));
             // The search is on links, filtered by the linked group's system-level flag. IsDistinct
             // removes repeats from that join.
-            searchDef.FilterGroup.Filters.Add(new Filter(filterProp, Operator.Equal, true));
+            searchDef.FilterGroup.Filters.Add(new Filter(filterProp, Operator.Equals, true));
             searchDef.FilterGroup.FilterGroups.Add(this.GetActiveUsersFilterGroup());
             searchDef.FilterGroup.FilterGroups.Add(this.GetNonExpiredUsersFilterGroup());
             var criteria = new Criteria(searchDef)
@@ -389,12 +390,12 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             var userFilterProp = ServiceLocator.CPM.Model.GetProperty(
                 authUserGroupEntity,
                 ModelNames.GetPropertyName<AuthUserGroup>(x => x.uui_AuthUser));
-            searchDef.FilterGroup.Filters.Add(new Filter(userFilterProp, Operator.Equal, userId));
+            searchDef.FilterGroup.Filters.Add(new Filter(userFilterProp, Operator.Equals, userId));
 
             var authGroupEntity = ServiceLocator.CPM.Model.GetEntity(typeof(AuthGroup).Name);
 
             var isSysLevelFilterProp = ServiceLocator.CPM.Model.GetProperty(authGroupEntity, ModelNames.GetPropertyName<AuthGroup>(x => x.IsSystemLevel));
-            searchDef.FilterGroup.Filters.Add(new Filter(isSysLevelFilterProp, Operator.Equal, isSystemLevel));
+            searchDef.FilterGroup.Filters.Add(new Filter(isSysLevelFilterProp, Operator.Equals, isSystemLevel));
             var criteria = new Criteria(searchDef)
             {
                 IsDistinct = true
@@ -417,12 +418,12 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             var userFilterProp = ServiceLocator.CPM.Model.GetProperty(
                 authUserGroupEntity,
                 ModelNames.GetPropertyName<AuthUserGroup>(x => x.uui_AuthUser));
-            searchDef.FilterGroup.Filters.Add(new Filter(userFilterProp, Operator.Equal, userId));
+            searchDef.FilterGroup.Filters.Add(new Filter(userFilterProp, Operator.Equals, userId));
 
             var projectFilterProp = ServiceLocator.CPM.Model.GetProperty(
     authUserGroupEntity,
     ModelNames.GetPropertyName<AuthUserGroup>(x => x.uui_Project));
-            searchDef.FilterGroup.Filters.Add(new Filter(projectFilterProp, Operator.Equal, projectId));
+            searchDef.FilterGroup.Filters.Add(new Filter(projectFilterProp, Operator.Equals, projectId));
 
             var criteria = new Criteria(searchDef);
             var userSecurityGroupFieldProp = ServiceLocator.CPM.Model.GetProperty(authUserGroupEntity, ModelNames.GetPropertyName<AuthUserGroup>(x => x.uui_AuthGroup));
@@ -504,12 +505,12 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             var projectEntity = ServiceLocator.CPM.Model.GetEntity("Project");
             var projectSearchDef = new SearchDefinition(projectEntity);
 
-            var projectIdProperty = ServiceLocator.CPM.Model.GetProperty(projectEntity, ModelNames.Id);
+            var projectIdProperty = ServiceLocator.CPM.Model.GetProperty(projectEntity, ModelNames.DYNAMIC_INSTANCE_IDENTIFIER);
             projectSearchDef.FilterGroup.Filters.Add(new Filter(projectIdProperty, Operator.In, projectIDs));
 
             var criteria = new Criteria(projectSearchDef)
             {
-                TreatPickListAs = TreatPickListAs.ActualValue
+                TreatPickListAs = TreatPickListAs.Id
             };
 
             // The id projection comes first, so it is the first alias in every row dictionary.
@@ -521,7 +522,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             }
 
             var authUserProperty = ServiceLocator.CPM.Model.GetProperty(typeof(ViewProjectUser).Name, ModelNames.GetPropertyName<ViewProjectUser>(x => x.uui_User));
-            projectSearchDef.FilterGroup.Filters.Add(new Filter(authUserProperty, Operator.Equal, userId));
+            projectSearchDef.FilterGroup.Filters.Add(new Filter(authUserProperty, Operator.Equals, userId));
 
             criteria.IsDistinct = true;
 
@@ -557,9 +558,9 @@ namespace Cydaria.HolebaseSI.Manager.Auth
         public IEnumerable<Guid> GetUserIDsForGroup(Guid groupId)
         {
             var sqlCriteria = SQLCriteria.For<AuthUserGroup>("e");
-            sqlCriteria.AddWhere("e.[" + ModelNames.Auth.AuthUserGroup.AuthGroup + "]", groupId);
+            sqlCriteria.AddWhere("e.[" + ModelNames.AuthUserGroup.AUTH_GROUP + "]", groupId);
             sqlCriteria.AddWhere("e.sysAction != 'delete'");
-            sqlCriteria.Projections.Add(new SQLProjection(ModelNames.Auth.AuthUser.Alias, "e.[" + ModelNames.Auth.AuthUserGroup.AuthUser + "]"));
+            sqlCriteria.Projections.Add(new SQLProjection(ModelNames.AuthUser.EntityName, "e.[" + ModelNames.AuthUserGroup.AUTH_USER + "]"));
             return ServiceLocator.DirectSQLManager.List<Guid>(sqlCriteria);
         }
 
@@ -587,7 +588,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
         /// <returns>The web service user</returns>
         public async Task<SDKUserResult> GetWebUserDetailsAsync(string username, bool windowsAuthentication, Cydaria.HolebaseSI.Model.SystemConfiguration.DatabaseConnectionWeb connection)
         {
-            var status = LoginStatus.Success;
+            var status = LoginStatus.LoginSuccess;
 
             Cydaria.HoleBASESI.Web.SDK.OAuth.AccessCredentials accessCredentials = ServiceLocator.Manager.Token.GetToken(username, connection);
 
@@ -597,7 +598,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             {
                 // Windows authentication isn't offered over a web connection. The token is still
                 // fetched above, but it isn't used on this path.
-                status = LoginStatus.AuthenticationNotAllowed;
+                status = LoginStatus.ActiveDirectoryNotAvailableCloud;
             }
             else
             {
@@ -605,7 +606,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
                 {
                     if (accessCredentials == null)
                     {
-                        status = LoginStatus.Unauthorized;
+                        status = LoginStatus.NoTokenAvalible;
                     }
                     else
                     {
@@ -637,7 +638,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
                         // token is kept.
                         if (sdkUser == null)
                         {
-                            status = LoginStatus.InvalidLogin;
+                            status = LoginStatus.IncorrectUsernameOrPassword;
                         }
                     }
                 }
@@ -646,12 +647,12 @@ namespace Cydaria.HolebaseSI.Manager.Auth
                     if (httpException.httpStatusCode == System.Net.HttpStatusCode.Unauthorized)
                     {
                         Log.Error("User unauthorized", httpException);
-                        status = LoginStatus.InvalidLogin;
+                        status = LoginStatus.IncorrectUsernameOrPassword;
                     }
                     else
                     {
                         Log.Error("Error retriveing user details", httpException);
-                        status = LoginStatus.ServerError;
+                        status = LoginStatus.WebAPIError;
                     }
                     // On any failure the stored token is deleted, so the next attempt asks for a
                     // fresh one.
@@ -660,7 +661,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
                 catch (Exception ex)
                 {
                     Log.Error("Error retriveing user details", ex);
-                    status = LoginStatus.ServerError;
+                    status = LoginStatus.WebAPIError;
                     ServiceLocator.Manager.Token.DeleteToken(username, connection);
                 }
             }
@@ -675,7 +676,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
         {
             var result = await GetWebUserDetailsAsync(username, windowsAuthentication, connection);
             var loginStatus = result.Status;
-            if (loginStatus == LoginStatus.Success)
+            if (loginStatus == LoginStatus.LoginSuccess)
             {
                 // The local user is looked up by the id of the web user, so both sides must share
                 // user ids.
@@ -684,12 +685,12 @@ namespace Cydaria.HolebaseSI.Manager.Auth
 
                 if (!this.UserIsActive(user))
                 {
-                    return LoginStatus.Inactive;
+                    return LoginStatus.LoginIsInactive;
                 }
 
                 if (!this.UserIsCurrent(user))
                 {
-                    return LoginStatus.Expired;
+                    return LoginStatus.LoginHasExpired;
                 }
 
                 // The current user is set, cached and announced only when every check passes.
@@ -719,8 +720,8 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             else
             {
                 var encryptedPassword = CryptoManager.EncryptUsersPassword(username, password);
-                var status = LoginStatus.InvalidLogin;
-                var sqlCriteria = SQLCriteria.ForEntity(Cydaria.HolebaseSI.Manager.Persistance.ModelNames.Auth.AuthUser.Alias, "u");
+                var status = LoginStatus.IncorrectUsernameOrPassword;
+                var sqlCriteria = SQLCriteria.ForEntity(Cydaria.HolebaseSI.Manager.Persistance.ModelNames.AuthUser.EntityName, "u");
 
                 var passwordMatch = false;
                 var activeDirectoryMatch = false;
@@ -752,7 +753,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
                     catch (Exception ex)
                     {
                         Log.Warning("Active Directory has encounted a problem", ex);
-                        return LoginStatus.ActiveDirectoryEncounteredProblem;
+                        return LoginStatus.ActiveDirectoryNotAvailable;
                     }
                 }
                 else
@@ -788,40 +789,40 @@ namespace Cydaria.HolebaseSI.Manager.Auth
                     // last branch signs the user in.
                     if (!this.UserIsActive(user))
                     {
-                        status = LoginStatus.Inactive;
+                        status = LoginStatus.LoginIsInactive;
                     }
                     else if (!this.UserIsCurrent(user))
                     {
-                        status = LoginStatus.Expired;
+                        status = LoginStatus.LoginHasExpired;
                     }
                     else if (isActiveDirectory && (!passwordMatch))
                     {
                         user.Set<bool?>("IsActive", false);
-                        status = LoginStatus.ActiveDirectoryDeact;
+                        status = LoginStatus.ActiveDirectoryUserInactive;
                     }
                     else if (isActiveDirectory && (windowsAuthentication == false))
                     {
-                        status = LoginStatus.WindowsAuthenticationNotAllowed;
+                        status = LoginStatus.NotActiveDirectoryUser;
                     }
                     else if (!isActiveDirectory && windowsAuthentication)
                     {
-                        status = LoginStatus.PasswordAuthenticationNotAllowed;
+                        status = LoginStatus.NotStandardUser;
                     }
                     else if (isActiveDirectory && hasPasswordAndSecurityGroups && !activeDirectoryMatch)
                     {
-                        status = LoginStatus.ActiveDirectoryGroupMismatch;
+                        status = LoginStatus.ActiveDirectoryGroupNotFound;
                     }
                     else
                     {
                         this._currentUserId = user.Id;
                         this._userCache[user.Id] = new Model.Auth.UserDetails(user);
                         ServiceLocator.Events.RaiseUserChanged();
-                        status = LoginStatus.Success;
+                        status = LoginStatus.LoginSuccess;
                     }
                 }
                 else if ((user == null) && isActiveDirectory)
                 {
-                    status = LoginStatus.UserNotFound;
+                    status = LoginStatus.ActiveDirectoryUserNotFound;
                 }
 
                 return status;
@@ -932,17 +933,17 @@ namespace Cydaria.HolebaseSI.Manager.Auth
         /// </summary>
         public IEnumerable<Guid> GetAllSysAdminUserIDs()
         {
-            var authUserEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.Auth.AuthUser.Alias);
+            var authUserEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.AuthUser.EntityName);
             var searchDef = new SearchDefinition(authUserEntity);
 
-            var sysAdminProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.Auth.AuthUser.IsSysAdmin);
-            searchDef.FilterGroup.Filters.Add(new Cydaria.HolebaseSI.Model.Common.Searching.Filter(sysAdminProp, Operator.Equal, true));
+            var sysAdminProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.AuthUser.IS_SYS_ADMIN);
+            searchDef.FilterGroup.Filters.Add(new Cydaria.HolebaseSI.Model.Common.Searching.Filter(sysAdminProp, Operator.Equals, true));
             // Only active, unexpired admins are listed. The last-admin guard in
             // UpdateSysAdminFieldForUsers counts all non-deleted admins.
             searchDef.FilterGroup.FilterGroups.Add(this.GetActiveUsersFilterGroup());
             searchDef.FilterGroup.FilterGroups.Add(this.GetNonExpiredUsersFilterGroup());
             var criteria = new Criteria(searchDef);
-            var userIdProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, Cydaria.HolebaseSI.Manager.Persistance.ModelNames.Id);
+            var userIdProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, Cydaria.HolebaseSI.Manager.Persistance.ModelNames.DYNAMIC_INSTANCE_IDENTIFIER);
             criteria.Projections.Add(new Projection(userIdProp));
 
             return ServiceLocator.Manager.Model.Execute<Guid>(criteria).Results;
@@ -958,20 +959,20 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             var authGroupEntity = ServiceLocator.CPM.Model.GetEntity(typeof(AuthGroup).Name);
             var filterProp = ServiceLocator.CPM.Model.GetProperty(authGroupEntity, ModelNames.GetPropertyName<AuthGroup>(x => x.IsSystemLevel));
 
-            return new Filter(filterProp, Operator.Equal, isSystemLevel);
+            return new Filter(filterProp, Operator.Equals, isSystemLevel);
         }
 
         public FilterGroup GetActiveUsersFilterGroup()
         {
-            var isActiveProp = ServiceLocator.CPM.Model.GetProperty(Cydaria.HolebaseSI.Manager.Persistance.ModelNames.Auth.AuthUser.Alias, Cydaria.HolebaseSI.Manager.Persistance.ModelNames.Auth.AuthUser.IsActive);
+            var isActiveProp = ServiceLocator.CPM.Model.GetProperty(Cydaria.HolebaseSI.Manager.Persistance.ModelNames.AuthUser.EntityName, Cydaria.HolebaseSI.Manager.Persistance.ModelNames.AuthUser.IS_ACTIVE);
 
             return new FilterGroup
             {
                 Or = true, // Allow users with a null or true active flag
                 Filters = 
                 {
-                    new Filter(isActiveProp, Operator.Equal, null),
-                    new Filter(isActiveProp, Operator.Equal, true),
+                    new Filter(isActiveProp, Operator.Equals, null),
+                    new Filter(isActiveProp, Operator.Equals, true),
                 }
             };
         }
@@ -981,14 +982,14 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             // The timestamp is fixed when the group is built, and the test is strictly
             // greater-than, as in UserIsCurrent.
             var todaysDate = ServiceLocator.Audit.GetServerTimestamp();
-            var expiryDateProp = ServiceLocator.CPM.Model.GetProperty(Cydaria.HolebaseSI.Manager.Persistance.ModelNames.Auth.AuthUser.Alias, Cydaria.HolebaseSI.Manager.Persistance.ModelNames.Auth.AuthUser.ExpiryDate);
+            var expiryDateProp = ServiceLocator.CPM.Model.GetProperty(Cydaria.HolebaseSI.Manager.Persistance.ModelNames.AuthUser.EntityName, Cydaria.HolebaseSI.Manager.Persistance.ModelNames.AuthUser.EXPIRY_DATE);
 
             return new FilterGroup
             {
                 Or = true, // Allow users with a null expiry or not expired
                 Filters = 
                 {
-                    new Filter(expiryDateProp, Operator.Equal, null),
+                    new Filter(expiryDateProp, Operator.Equals, null),
                     new Filter(expiryDateProp, Operator.GreaterThan, todaysDate),
                 }
             };
@@ -996,15 +997,15 @@ namespace Cydaria.HolebaseSI.Manager.Auth
 
         public FilterGroup GetNonSysAdminUsersFilterGroup()
         {
-            var sysAdmintypeProp = ServiceLocator.CPM.Model.GetProperty(Cydaria.HolebaseSI.Manager.Persistance.ModelNames.Auth.AuthUser.Alias, ModelNames.Auth.AuthUser.IsSysAdmin);
+            var sysAdmintypeProp = ServiceLocator.CPM.Model.GetProperty(Cydaria.HolebaseSI.Manager.Persistance.ModelNames.AuthUser.EntityName, ModelNames.AuthUser.IS_SYS_ADMIN);
 
             return new FilterGroup
             {
                 Or = true, // Allow users with a null or False sysAdmin type 
                 Filters = 
                 {
-                    new Filter(sysAdmintypeProp, Operator.Equal, null),
-                    new Filter(sysAdmintypeProp, Operator.Equal, false),
+                    new Filter(sysAdmintypeProp, Operator.Equals, null),
+                    new Filter(sysAdmintypeProp, Operator.Equals, false),
                 }
             };
         }
@@ -1151,22 +1152,22 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             // as the IN subquery on user ids.
             string subQuery = ServiceLocator.Manager.Model.Build(entityCriteria).DataCriteria.EstimatedExecuteSQL;
 
-            var authUserEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.Auth.AuthUser.Alias);
+            var authUserEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.AuthUser.EntityName);
             var searchDef = new SearchDefinition(authUserEntity);
 
-            var idProperty = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.Id);
+            var idProperty = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.DYNAMIC_INSTANCE_IDENTIFIER);
             searchDef.FilterGroup.Filters.Add(new Filter(idProperty, Operator.InSubQuery, subQuery));
 
             var criteria = new Criteria(searchDef);
 
-            var usernameProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.Auth.AuthUser.Username);
+            var usernameProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.AuthUser.USERNAME);
             var titleProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, "uui_Title");
-            var firstNameProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.Auth.AuthUser.FirstName);
-            var surnameProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.Auth.AuthUser.Surname);
+            var firstNameProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.AuthUser.FIRST_NAME);
+            var surnameProp = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.AuthUser.SURNAME);
 
             criteria.Projections.Add(new Projection(idProperty, "Id"));
             criteria.Projections.Add(new Projection(usernameProp, "Username"));
-            criteria.Projections.Add(new Projection(titleProp, "Title", Cydaria.HolebaseSI.Model.Common.Searching.TreatPickListAs.DisplayValue));
+            criteria.Projections.Add(new Projection(titleProp, "Title", Cydaria.HolebaseSI.Model.Common.Searching.TreatPickListAs.Value));
             criteria.Projections.Add(new Projection(firstNameProp, "FirstName"));
             criteria.Projections.Add(new Projection(surnameProp, "Surname"));
 
@@ -1370,9 +1371,9 @@ namespace Cydaria.HolebaseSI.Manager.Auth
         public bool AreWindowsAuthenticationUsers()
         {
             var areADUsers = false;
-            var sqlCriteria = SQLCriteria.ForEntity(Cydaria.HolebaseSI.Manager.Persistance.ModelNames.Auth.AuthUser.Alias, "u");
+            var sqlCriteria = SQLCriteria.ForEntity(Cydaria.HolebaseSI.Manager.Persistance.ModelNames.AuthUser.EntityName, "u");
 
-            sqlCriteria.AddWhere("u." + ModelNames.Auth.AuthUser.WindowsAuthentication, true);
+            sqlCriteria.AddWhere("u." + ModelNames.AuthUser.WINDOWS_AUTHENTICATION, true);
             sqlCriteria.AddWhere("u.[sysAction] != 'delete'");
 
             var users = ServiceLocator.DirectSQLManager.List<DynamicModel>(sqlCriteria);
@@ -1398,7 +1399,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
         #region AuthUserGroup
         protected ValidationErrors ValidateAuthUserGroups(IEnumerable<AuthUserGroup> authUserGroups, bool isNewGroup)
         {
-            ValidationErrors validationErrors = ServiceLocator.Manager.Model.ValidateEntityExists(ModelNames.Auth.AuthUser.Alias, authUserGroups.Select(x => x.uui_AuthUser).Distinct());
+            ValidationErrors validationErrors = ServiceLocator.Manager.Model.ValidateEntityExists(ModelNames.AuthUser.EntityName, authUserGroups.Select(x => x.uui_AuthUser).Distinct());
             validationErrors.AddRange(ServiceLocator.Manager.Model.ValidateEntityExists<AuthGroup>(authUserGroups.Select(x => x.uui_AuthGroup).Distinct()));
 
             // Link ids are only checked for links that already exist.
@@ -1411,7 +1412,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
 
             if (users.Any())
             {
-                validationErrors.AddRange(ServiceLocator.Manager.Model.ValidateEntityExists(ModelNames.Auth.AuthUser.Alias, users));
+                validationErrors.AddRange(ServiceLocator.Manager.Model.ValidateEntityExists(ModelNames.AuthUser.EntityName, users));
             }
 
             return validationErrors;
@@ -1466,7 +1467,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
 
         protected bool DoAnyUsersHaveGroupSetAsDefault(Guid groupId)
         {
-            var sqlCriteria = SQLCriteria.ForEntity(ModelNames.Auth.AuthUser.Alias, "a");
+            var sqlCriteria = SQLCriteria.ForEntity(ModelNames.AuthUser.EntityName, "a");
             // The default group is held in a column named after the AuthGroup type. Any
             // non-deleted user pointing at the group counts.
             sqlCriteria.Sql += string.Format("WHERE [{0}] = @groupId and (sysAction is null or sysAction != 'delete')", typeof(AuthGroup).Name);
@@ -1478,17 +1479,17 @@ namespace Cydaria.HolebaseSI.Manager.Auth
 
         protected void UpdateSysAdminFieldForUsers(IEnumerable<Guid> userIDs, bool setToSysAdmin)
         {
-            var authUserEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.Auth.AuthUser.Alias);
+            var authUserEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.AuthUser.EntityName);
 
             var tableName = authUserEntity.TableName;
 
-            var sysAdminField = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.Auth.AuthUser.IsSysAdmin);
+            var sysAdminField = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.AuthUser.IS_SYS_ADMIN);
             var sysAdminfieldSQL = ServiceLocator.Manager.Model.GetColumnSQL(sysAdminField);
             
-            var idField = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.Id);
+            var idField = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.DYNAMIC_INSTANCE_IDENTIFIER);
             var idFieldSQL = ServiceLocator.Manager.Model.GetColumnSQL(idField);
 
-            var expiryDateField = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.Auth.AuthUser.ExpiryDate);
+            var expiryDateField = ServiceLocator.CPM.Model.GetProperty(authUserEntity, ModelNames.AuthUser.EXPIRY_DATE);
             var expiryDateFieldSQL = ServiceLocator.Manager.Model.GetColumnSQL(expiryDateField);
 
             var numSysAdminUsersQuery = new DirectSQLQuery(@"select count(*)
@@ -1499,7 +1500,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             // count is run only on this branch.
             if (!setToSysAdmin)
             {
-                numSysAdminUsersQuery.Parameters["@delete"] = SysAction.Delete.ToString();
+                numSysAdminUsersQuery.Parameters["@delete"] = SysAction.delete.ToString();
 
                 var numSysAdminUsers = Convert.ToInt32(ServiceLocator.DirectSQLManager.ExecuteScalar(numSysAdminUsersQuery));
                 // The count covers every non-deleted row with the admin flag set, and it is

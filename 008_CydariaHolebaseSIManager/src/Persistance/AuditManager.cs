@@ -15,6 +15,7 @@ using System.Globalization;
 using Cydaria.HolebaseSI.Manager.Import;
 using Cydaria.HolebaseSI.Model.Security;
 using Cydaria.HolebaseSI.Model.Common.Searching;
+using SQLProjection = Cydaria.HolebaseSI.Model.Persistance.SQLProjection;
 
 namespace Cydaria.HolebaseSI.Manager.Persistance
 {
@@ -730,14 +731,14 @@ WHERE {0}";
 
                     switch (item.Action)
                     {
-                        case AuditAction.Insert:
+                        case AuditAction.insert:
                             list.AddInsertedItem(def, item.uui_Entity);
                             break;
-                        case AuditAction.Update:
+                        case AuditAction.update:
                             list.AddUpdatedItem(def, item.uui_Entity);
                             break;
-                        case AuditAction.Delete:
-                        case AuditAction.HardDelete:
+                        case AuditAction.delete:
+                        case AuditAction.hardDelete:
                             list.AddDeletedItem(def, item.uui_Entity);
                             break;
                         default:
@@ -898,7 +899,7 @@ WHERE {0}";
 
             // The Id-is-null filter is OR-ed with the per-entity filters so the group is never
             // empty when the report has no changes.
-            filters.Filters.Add(new Filter(locationProperty, Operator.SendNull, Guid.Empty));
+            filters.Filters.Add(new Filter(locationProperty, Operator.Equals, Guid.Empty));
 
             foreach (KeyValuePair<EntityDefinition, List<Guid>> entityRecord in map)
             {

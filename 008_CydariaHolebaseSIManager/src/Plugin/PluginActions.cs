@@ -77,7 +77,7 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
                             Cydaria.HolebaseSI.Model.Common.Searching.SearchDefinition parentSearch = new Cydaria.HolebaseSI.Model.Common.Searching.SearchDefinition((Cydaria.HolebaseSI.Model.Common.IEntityDefinition)propertyDefinition);
                             Cydaria.HolebaseSI.Model.Common.Searching.Filter filter = new
                                 Cydaria.HolebaseSI.Model.Common.Searching.Filter((Cydaria.HolebaseSI.Model.Common.IPropertyDefinition)propertyDefinition, 
-                                Cydaria.HolebaseSI.Model.Common.Searching.Operator.Equal, (object)parentId);
+                                Cydaria.HolebaseSI.Model.Common.Searching.Operator.Equals, (object)parentId);
                             parentSearch.FilterGroup.Filters.Add(filter);
                             Cydaria.HolebaseSI.Model.Common.Searching.Criteria criteria = new Cydaria.HolebaseSI.Model.Common.Searching.Criteria(parentSearch);
                             var criteriaResult = ServiceLocator.Manager.Model.Execute<DynamicModel>(criteria);
@@ -122,7 +122,7 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
             // rather than returning partial results.
             if (inMemoryDataSource != null && inMemoryDataSource.Any())
             {
-                throw new HBSIPluginActionException(ErrorType.Business, "Searching is not supported during a data import");
+                throw new HBSIPluginActionException(ErrorType.NotSupported, "Searching is not supported during a data import");
             }
 
             string groupName = searchDefinition.EntityName;
@@ -130,7 +130,7 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
 
             if (entity == null)
             {
-                throw new HBSIPluginActionException(ErrorType.Configuration, "Could not find entity : " + groupName);
+                throw new HBSIPluginActionException(ErrorType.FieldNotFound, "Could not find entity : " + groupName);
             }
             var searchDef = new Cydaria.HolebaseSI.Model.Common.Searching.SearchDefinition(entity);
             HBSIDataTable result = new HBSIDataTable("query", sessionId);
@@ -174,10 +174,10 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
                     PropertyDefinition propertyDefinition = ServiceLocator.CPM.Model.GetProperty(prj.EntityName, prj.PropertyName);
                     if (propertyDefinition == null)
                     {
-                        throw new HBSIPluginActionException(ErrorType.Configuration, "Could not find property for projection : " + prj.EntityName + ", " + prj.PropertyName);
+                        throw new HBSIPluginActionException(ErrorType.FieldNotFound, "Could not find property for projection : " + prj.EntityName + ", " + prj.PropertyName);
                     }
 
-                    var modelProjection = new Cydaria.HolebaseSI.Model.Common.Searching.Projection(propertyDefinition, prj.TransformerAlias, TreatPickListAs.AsPickedItem);
+                    var modelProjection = new Cydaria.HolebaseSI.Model.Common.Searching.Projection(propertyDefinition, prj.TransformerAlias, TreatPickListAs.Value);
                     criteria.Projections.Add(modelProjection);
 
                     DataColumn column = PluginDataTableFunctions.PropertyDefinitionToDataColumn(propertyDefinition);
@@ -197,7 +197,7 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
 
                 foreach (PropertyDefinition propertyDefinition in ServiceLocator.CPM.Model.GetPropertiesForEntity(searchDef))
                 {
-                    var modelProjection = new Cydaria.HolebaseSI.Model.Common.Searching.Projection(propertyDefinition, null, TreatPickListAs.AsPickedItem);
+                    var modelProjection = new Cydaria.HolebaseSI.Model.Common.Searching.Projection(propertyDefinition, null, TreatPickListAs.Value);
                     criteria.Projections.Add(modelProjection);
 
                     DataColumn column = PluginDataTableFunctions.PropertyDefinitionToDataColumn(propertyDefinition);
@@ -224,7 +224,7 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
                 {
                     if (!(resultRow[idPos] is Guid))
                     {
-                        throw new HBSIPluginActionException(ErrorType.Configuration, "Id column in result is not a Guid, Group : " + groupName);
+                        throw new HBSIPluginActionException(ErrorType.FieldNotFound, "Id column in result is not a Guid, Group : " + groupName);
                     }
                     Guid id = (Guid)resultRow[idPos];
                     hbsiRow = result.NewRow(id);
@@ -275,12 +275,12 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
                 PropertyDefinition propertyDefinition = ServiceLocator.CPM.Model.GetProperty(grp.EntityName, grp.PropertyName);
                 if (propertyDefinition == null)
                 {
-                    throw new HBSIPluginActionException(ErrorType.Configuration,
+                    throw new HBSIPluginActionException(ErrorType.FieldNotFound,
                                                         "Could not find property for grouping : " + grp.EntityName + ", " +
                                                         grp.PropertyName);
                 }
 
-                var modelGrouping = new Cydaria.HolebaseSI.Model.Common.Searching.Grouping(propertyDefinition) {Aggregate = grp.Aggregate, TreatPickListAs = TreatPickListAs.AsPickedItem};
+                var modelGrouping = new Cydaria.HolebaseSI.Model.Common.Searching.Grouping(propertyDefinition) {Aggregate = (Cydaria.HolebaseSI.Model.Common.Searching.Aggregate)grp.Aggregate, TreatPickListAs = TreatPickListAs.Value};
                 hbsiFilterGroup.Groupings.Add(modelGrouping);
 
                 DataColumn column = PluginDataTableFunctions.PropertyDefinitionToDataColumn(propertyDefinition);
@@ -300,7 +300,7 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
                                                                                              ordering.PropertyName);
                 if (propertyDefinition == null)
                 {
-                    throw new HBSIPluginActionException(ErrorType.Configuration,
+                    throw new HBSIPluginActionException(ErrorType.FieldNotFound,
                                                         "Could not find property for ordering : " + ordering.EntityName + ", " +
                                                         ordering.PropertyName);
                 }
@@ -326,9 +326,9 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
                                                                                              filter.PropertyName);
                 if (propertyDefinition == null)
                 {
-                    throw new HBSIPluginActionException(ErrorType.Configuration, "Could not find property : " + filter.EntityName + ", " + filter.PropertyName);
+                    throw new HBSIPluginActionException(ErrorType.FieldNotFound, "Could not find property : " + filter.EntityName + ", " + filter.PropertyName);
                 }
-                var modelFilter = new Cydaria.HolebaseSI.Model.Common.Searching.Filter(propertyDefinition, filter.Operator, filter.Value);
+                var modelFilter = new Cydaria.HolebaseSI.Model.Common.Searching.Filter(propertyDefinition, (Cydaria.HolebaseSI.Model.Common.Searching.Operator)filter.Operator, filter.Value);
 
                 hbsiFilterGroup.Filters.Add(modelFilter);
             }
@@ -471,12 +471,12 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
                 DynamicModel dynamicModel = PluginManager.SessionDataCache[row.Session][row.Id];
                 if (!dynamicModel.ContainsKey(ModelNames.PROJECT_ID_PROPERTY_NAME))
                 {
-                    throw new HBSIPluginActionException(ErrorType.Configuration, "Cannot get current project from : " + dynamicModel.Type + ", as it doesn't have a project id property");
+                    throw new HBSIPluginActionException(ErrorType.FieldNotFound, "Cannot get current project from : " + dynamicModel.Type + ", as it doesn't have a project id property");
                 }
 
                 if (dynamicModel[ModelNames.PROJECT_ID_PROPERTY_NAME] == null)
                 {
-                    throw new HBSIPluginActionException(ErrorType.Configuration, "Cannot get current project from : " + dynamicModel.Type + ", as the project id isn't set");
+                    throw new HBSIPluginActionException(ErrorType.FieldNotFound, "Cannot get current project from : " + dynamicModel.Type + ", as the project id isn't set");
                 }
 
                 Guid projectId = dynamicModel.Get<Guid>(ModelNames.PROJECT_ID_PROPERTY_NAME);

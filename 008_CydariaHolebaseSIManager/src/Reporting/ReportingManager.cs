@@ -47,13 +47,13 @@ namespace Cydaria.HolebaseSI.Manager.Reporting
             //select 'Style', [Style]
             criteria.Projections.Add(new Projection(ServiceLocator.CPM.Model.GetProperty(location, Cydaria.HolebaseSI.Manager.Persistance.ModelNames.Location.STYLE), "Style"));
 
-            searchDefinition.Orderings.Add(new Ordering(idProperty));
+            searchDefinition.Orderings.Add(new Ordering(idProperty, true));
 
             #endregion
 
             criteria.IncludeDataCriteria = true; //sqlCriteria
             // Pick-list values are projected as their codes rather than their display text.
-            criteria.TreatPickListAs = TreatPickListAs.Code;
+            criteria.TreatPickListAs = TreatPickListAs.Value;
 
             var criteriaResult = ServiceLocator.Manager.Model.Build(criteria);
 

@@ -45,7 +45,7 @@ namespace Cydaria.HolebaseSI.Manager.SavedSearch
                 IncludeGroupCount = false,
                 IncludeMainEntityId = true,
                 IncludeTotalCountCriteria = false,
-                TreatPickListAs = TreatPickListAs.EnumValue
+                TreatPickListAs = TreatPickListAs.Value
             };
 
             var criteriaResult = ServiceLocator.Manager.Model.Build(sqlBuilderCriteria);
@@ -78,7 +78,7 @@ namespace Cydaria.HolebaseSI.Manager.SavedSearch
                     IncludeGroupCount = false,
                     IncludeMainEntityId = false,
                     IncludeTotalCountCriteria = false,
-                    TreatPickListAs = TreatPickListAs.EnumValue
+                    TreatPickListAs = TreatPickListAs.Value
                 };
 
                 var criteriaResult = ServiceLocator.Manager.Model.Build(sqlBuilderCriteria);
@@ -568,7 +568,7 @@ namespace Cydaria.HolebaseSI.Manager.SavedSearch
 
                                         // Exception to the rule: 
                                         // Ids for links are Guids, but search UI passes strings in the options
-                                        if(property.Type == DataType.Link)
+                                        if(property.Type == DataType.Dynamic)
                                         {
                                             if(valueItemType == typeof(string) || valueItemType == typeof(Guid))
                                             {
@@ -585,13 +585,13 @@ namespace Cydaria.HolebaseSI.Manager.SavedSearch
                         }
 
                         // 3
-                        if (filter.Operator == Operator.SimpleSearch && valueType == typeof(string))
+                        if (filter.Operator == Operator.Contains && valueType == typeof(string))
                         {
                             typesMatch = true;
                         }
                         
                         // 3
-                        if (property.Type == DataType.Link && valueType == typeof(string))
+                        if (property.Type == DataType.Dynamic && valueType == typeof(string))
                         {
                             typesMatch = true;
                         }

@@ -15,6 +15,7 @@ using System.Text;
 
 namespace Cydaria.HolebaseSI.Manager.Scheduling
 {
+    using Model = Cydaria.HolebaseSI.Model;
     /// <summary>
     /// Wraps the AtMis order web service: login, client and project lookup, order submission,
     /// status and results. Every call sends the fixed laboratory ID and the current user's stored
@@ -64,7 +65,7 @@ namespace Cydaria.HolebaseSI.Manager.Scheduling
 
             // The service URL is read from options on every connect, so a changed option takes
             // effect without a restart.
-            var url = ServiceLocator.CPM.Option.GetOption(OptionKey.AtMisWSUri);
+            var url = ServiceLocator.CPM.Option.GetOption(OptionKey.AtMisWebServiceUrl);
 
             _webService.Url = url;
 
@@ -376,7 +377,7 @@ namespace Cydaria.HolebaseSI.Manager.Scheduling
 
             GetCredentials(out username, out password);
 
-            var url = ServiceLocator.CPM.Option.GetOption(OptionKey.AtMisWebEntry);
+            var url = ServiceLocator.CPM.Option.GetOption(OptionKey.AtMisUrl);
 
             string language = "en-gb";
             string holebasePage = "terrabase";

@@ -20,6 +20,8 @@ using Cydaria.HolebaseSI.Model.Common.Searching;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.XMLMapping;
 using NHibernate.SqlCommand;
 using Cydaria.HolebaseSI.Model.Persistance;
+using SQLProjection = Cydaria.HolebaseSI.Model.Persistance.SQLProjection;
+using JoinType = Cydaria.HolebaseSI.Model.Persistance.JoinType;
 
 namespace Cydaria.HolebaseSI.Manager.Scheduling
 {
@@ -403,7 +405,7 @@ namespace Cydaria.HolebaseSI.Manager.Scheduling
         {
             // The mapping is looked up by this exact name and type, so renaming the mapping breaks
             // the export.
-            XMLMappingDefinition mapping = ServiceLocator.CPM.XMLMapping.GetMapping("AGS 4 Testing Schedule", XMLMappingType.AGSExport);
+            XMLMappingDefinition mapping = ServiceLocator.CPM.XMLMapping.GetMapping("AGS 4 Testing Schedule", XMLMappingType.ExportAGS4);
 
             if (mapping == null)
             {

@@ -28,6 +28,7 @@ using Cydaria.HolebaseSI.Model.Import;
 
 namespace Cydaria.HolebaseSI.Manager.SystemTools
 {
+    using Model = Cydaria.HolebaseSI.Model;
     /// <summary>
     /// Prepares a new database: runs the schema scripts, upgrades, loads standard images, templates
     /// and the chosen config pack, and can import a sample project matching that pack.
@@ -122,8 +123,8 @@ namespace Cydaria.HolebaseSI.Manager.SystemTools
             {
                 uui_MapCoordinateSystem = Guid.Parse("30A2C42B-253C-E511-80B9-00155D0A0305"),
                 ResourceName = "ASTM_Imperial_SampleProject.zip",
-                MappingType = XMLMappingType.BGS,
-                SourceFormat = SourceFormat.Zipped_CSV,
+                MappingType = XMLMappingType.ImportCSV,
+                SourceFormat = SourceFormat.CSV,
                 ImportMappingName = "Default - ASTM"
             });
 
@@ -131,8 +132,8 @@ namespace Cydaria.HolebaseSI.Manager.SystemTools
             {
                 uui_MapCoordinateSystem = Guid.Parse("682f0f8f-07cd-4f24-85da-4110ee733ee4"),
                 ResourceName = "ASTM_Metric_SampleProject.zip",
-                MappingType = XMLMappingType.BGS,
-                SourceFormat = SourceFormat.Zipped_CSV,
+                MappingType = XMLMappingType.ImportCSV,
+                SourceFormat = SourceFormat.CSV,
                 ImportMappingName = "Default - ASTM"
             });
 
@@ -140,8 +141,8 @@ namespace Cydaria.HolebaseSI.Manager.SystemTools
             {
                 uui_MapCoordinateSystem = Guid.Parse("C554CA8E-CBDB-4A95-A31B-83C5CB7E617E"),
                 ResourceName = "Australian - Sample Project.ags",
-                MappingType = XMLMappingType.GENERIC,
-                SourceFormat = SourceFormat.AGS,
+                MappingType = XMLMappingType.ImportAGS4,
+                SourceFormat = SourceFormat.AGS4,
                 ImportMappingName = "RTA Default"
             });
 
@@ -150,8 +151,8 @@ namespace Cydaria.HolebaseSI.Manager.SystemTools
             {
                 uui_MapCoordinateSystem = Guid.Parse("9D0E3B23-6E2B-4F09-99B3-40319186D582"),
                 ResourceName = "SampleProject.ags",
-                MappingType = XMLMappingType.GENERIC,
-                SourceFormat = SourceFormat.AGS,
+                MappingType = XMLMappingType.ImportAGS4,
+                SourceFormat = SourceFormat.AGS4,
                 ImportMappingName = "Default"
             };
         }
@@ -261,15 +262,15 @@ namespace Cydaria.HolebaseSI.Manager.SystemTools
                 UpgradeStatus status = ServiceLocator.Manager.Upgrade.Check();
                 // A Critical status after the critical pass triggers one full upgrade; any status
                 // other than Success or Critical stops setup.
-                if (status == UpgradeStatus.Critical)
+                if (status == UpgradeStatus.UpgradeRequired)
                 {
-                    if (ServiceLocator.Manager.Upgrade.Upgrade() != UpgradeStatus.Success)
+                    if (ServiceLocator.Manager.Upgrade.Upgrade() != UpgradeStatus.Ok)
                     {
                         throw new HBBaseException("Error upgrading database");
                     }
                     ServiceLocator.Reset();
                 }
-                else if (status != UpgradeStatus.Success)
+                else if (status != UpgradeStatus.Ok)
                 {
                     throw new HBBaseException("Upgrade failed : " + status.ToString());
                 }
@@ -281,13 +282,13 @@ namespace Cydaria.HolebaseSI.Manager.SystemTools
                 ServiceLocator.CPM.Map.CreateProjectMap();
                 // These calls need the document folders that exist only after the schema and the
                 // upgrade have run.
-                AddDocumentFromResource("AwaitingImage", DocumentType.BoreholeLog, "Cydaria.HolebaseSI.StartupData.BoreholeLogs.AwaitingImage.png");
-                AddDocumentFromResource("KeyHasNotBeenSet", DocumentType.BoreholeLog, "Cydaria.HolebaseSI.StartupData.BoreholeLogs.KeyHasNotBeenSet.png");
-                AddDocumentFromResource("CPT Geology Code", DocumentType.StripLog, "Cydaria.HolebaseSI.StartupData.BoreholeLogTemplates.CivilProfiles.CPT Geology Code.xml");
-                AddDocumentFromResource("Geology Code", DocumentType.StripLog, "Cydaria.HolebaseSI.StartupData.BoreholeLogTemplates.CivilProfiles.Geology Code.xml");
-                AddDocumentFromResource("Legend Code", DocumentType.StripLog, "Cydaria.HolebaseSI.StartupData.BoreholeLogTemplates.CivilProfiles.Legend Code.xml");
-                AddDocumentFromResource("Geology Code2", DocumentType.StripLog, "Cydaria.HolebaseSI.StartupData.BoreholeLogTemplates.CivilProfiles.Geology Code2.xml");
-                AddDocumentFromResource("SPT N Value", DocumentType.StripLog, "Cydaria.HolebaseSI.StartupData.BoreholeLogTemplates.CivilProfiles.SPT N Value.xml");
+                AddDocumentFromResource("AwaitingImage", DocumentType.boreholeLog_images, "Cydaria.HolebaseSI.StartupData.BoreholeLogs.AwaitingImage.png");
+                AddDocumentFromResource("KeyHasNotBeenSet", DocumentType.boreholeLog_images, "Cydaria.HolebaseSI.StartupData.BoreholeLogs.KeyHasNotBeenSet.png");
+                AddDocumentFromResource("CPT Geology Code", DocumentType.civil_profile_strip_template, "Cydaria.HolebaseSI.StartupData.BoreholeLogTemplates.CivilProfiles.CPT Geology Code.xml");
+                AddDocumentFromResource("Geology Code", DocumentType.civil_profile_strip_template, "Cydaria.HolebaseSI.StartupData.BoreholeLogTemplates.CivilProfiles.Geology Code.xml");
+                AddDocumentFromResource("Legend Code", DocumentType.civil_profile_strip_template, "Cydaria.HolebaseSI.StartupData.BoreholeLogTemplates.CivilProfiles.Legend Code.xml");
+                AddDocumentFromResource("Geology Code2", DocumentType.civil_profile_strip_template, "Cydaria.HolebaseSI.StartupData.BoreholeLogTemplates.CivilProfiles.Geology Code2.xml");
+                AddDocumentFromResource("SPT N Value", DocumentType.civil_profile_strip_template, "Cydaria.HolebaseSI.StartupData.BoreholeLogTemplates.CivilProfiles.SPT N Value.xml");
 
                 // The pack loads after the core documents, so AddDocumentFromResource tags them
                 // with the default config pack id set before the pack is created.
@@ -373,10 +374,10 @@ namespace Cydaria.HolebaseSI.Manager.SystemTools
         /// </summary>
         private void AddDBMetaData()
         {
-            About about = new About(AboutKey.DataGenerationTime, DateTime.Now.ToString());
+            About about = new About(AboutKey.SetupDate, DateTime.Now.ToString());
             About idAbout = new About(AboutKey.DatabaseId, Guid.NewGuid().ToString());
 
-            ServiceLocator.DirectSQLManager.ExecuteNonQuery("DELETE FROM SYS_About WHERE [Key] != '" + AboutKey.Version + "'");
+            ServiceLocator.DirectSQLManager.ExecuteNonQuery("DELETE FROM SYS_About WHERE [Key] != '" + AboutKey.DatabaseVersion + "'");
             ServiceLocator.Persistance.Save(about);
             ServiceLocator.Persistance.Save(idAbout);
         }
@@ -443,7 +444,7 @@ namespace Cydaria.HolebaseSI.Manager.SystemTools
                 // BGS samples are zipped binaries read under the SampleData namespace. Other
                 // samples are text read by their bare resource name and written out as ASCII,
                 // which replaces any non-ASCII characters with '?'.
-                if (sampleProject.MappingType == XMLMappingType.BGS)
+                if (sampleProject.MappingType == XMLMappingType.ImportCSV)
                 {
                     content = ServiceLocator.GetBinaryFromDataProject("Cydaria.HolebaseSI.StartupData.SampleData." + sampleProject.ResourceName);
                 }
@@ -481,11 +482,11 @@ namespace Cydaria.HolebaseSI.Manager.SystemTools
 
                     ImportPreparationResult prep = null;
 
-                    if (sampleProject.MappingType == XMLMappingType.BGS)
+                    if (sampleProject.MappingType == XMLMappingType.ImportCSV)
                     {
                         // The zipped CSV path imports into the currently open project. That is the
                         // same project as section.Id, because it was opened just above.
-                        prep = ServiceLocator.Manager.Import.ImportZippedCsv(ServiceLocator.Manager.Project.CurrentProjectID.Value, SourceFormat.Zipped_CSV, mapping, tempPath, options);
+                        prep = ServiceLocator.Manager.Import.ImportZippedCsv(ServiceLocator.Manager.Project.CurrentProjectID.Value, SourceFormat.CSV, mapping, tempPath, options);
                     }
                     else
                     {
@@ -533,12 +534,12 @@ namespace Cydaria.HolebaseSI.Manager.SystemTools
                     // duplicate.
                     if (unselectedContent != null)
                     {
-                        var document = ServiceLocator.Manager.Document.GetDocument(picklist.Value, DocumentType.UnSelectedPickListImage);
+                        var document = ServiceLocator.Manager.Document.GetDocument(picklist.Value, DocumentType.mapImages);
                         if (document != null)
                         {
                             ServiceLocator.Manager.Document.DeleteDocument(document);
                         }
-                        document = new Document { Name = picklist.Value, Type = DocumentType.UnSelectedPickListImage };
+                        document = new Document { Name = picklist.Value, Type = DocumentType.mapImages };
                         ServiceLocator.Manager.Document.SaveDocumentAsync(document, unselectedContent).Wait();
                         ServiceLocator.Manager.Document.LinkDocument(picklist.Id, "PickList", document);
                     }
@@ -546,12 +547,12 @@ namespace Cydaria.HolebaseSI.Manager.SystemTools
 
                     if (selectedContent != null)
                     {
-                        var document = ServiceLocator.Manager.Document.GetDocument(picklist.Value, DocumentType.SelectedPickListImage);
+                        var document = ServiceLocator.Manager.Document.GetDocument(picklist.Value, DocumentType.mapImagesSelected);
                         if (document != null)
                         {
                             ServiceLocator.Manager.Document.DeleteDocument(document);
                         }
-                        document = new Document { Name = picklist.Value, Type = DocumentType.SelectedPickListImage };
+                        document = new Document { Name = picklist.Value, Type = DocumentType.mapImagesSelected };
                         ServiceLocator.Manager.Document.SaveDocumentAsync(document, selectedContent).Wait();
                         ServiceLocator.Manager.Document.LinkDocument(picklist.Id, "PickList", document);
                     }

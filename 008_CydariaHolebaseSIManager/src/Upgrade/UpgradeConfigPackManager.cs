@@ -107,18 +107,18 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
         {
             Version currentVersion = GetCurrentVersion(true);
             long currentVersionNumber = VersionNumberToLong(currentVersion);
-            UpgradeStatus status = UpgradeStatus.NoUpgradeRequired;
+            UpgradeStatus status = UpgradeStatus.Ok;
 
             // No step runs on a pack that has no Location entity, and the status returned is then
             // NoUpgradeRequired.
             if (ServiceLocator.CPM.Model.GetEntity(ModelNames.Location.EntityName) != null)
             {
-                if (status == UpgradeStatus.NoUpgradeRequired && currentVersionNumber < VersionNumberToLong(new Version(1, 30, 0, 0)))
+                if (status == UpgradeStatus.Ok && currentVersionNumber < VersionNumberToLong(new Version(1, 30, 0, 0)))
                 {
                     status = UpgradeTo_1_30_0_X(doUpgrade);
                 }
 
-                if (status == UpgradeStatus.NoUpgradeRequired && currentVersionNumber < VersionNumberToLong(new Version(1, 32, 0, 0)))
+                if (status == UpgradeStatus.Ok && currentVersionNumber < VersionNumberToLong(new Version(1, 32, 0, 0)))
                 {
                     // This uses the same 1.32 threshold as the next step, not a 1.30.2 threshold.
                     // A pack below 1.32 therefore runs both this step and UpgradeTo_1_32_0_X, and
@@ -126,7 +126,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     status = UpgradeTo_1_30_2_50(doUpgrade);
                 }
 
-                if (status == UpgradeStatus.NoUpgradeRequired && currentVersionNumber < VersionNumberToLong(new Version(1, 32, 0, 0)))
+                if (status == UpgradeStatus.Ok && currentVersionNumber < VersionNumberToLong(new Version(1, 32, 0, 0)))
                 {
                     status = UpgradeTo_1_32_0_X(doUpgrade);
                 }
@@ -134,17 +134,17 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 // The 2.2 step sits between the 1.32 and 1.34 steps and is gated by product code.
                 // For a pack below 1.34, every step below 2.2 runs as well, and this step is
                 // skipped entirely when the product is HoleBASEXplore.
-                if (status == UpgradeStatus.NoUpgradeRequired && currentVersionNumber < VersionNumberToLong(new Version(2, 2, 0, 0)) && ServiceLocator.ProductCode != ProductCode.HoleBASEXplore)
+                if (status == UpgradeStatus.Ok && currentVersionNumber < VersionNumberToLong(new Version(2, 2, 0, 0)) && ServiceLocator.ProductCode != ProductCode.HoleBASEXplore)
                 {
                     status = UpgradeTo_2_2_0_X(doUpgrade);
                 }
 
-                if (status == UpgradeStatus.NoUpgradeRequired && currentVersionNumber < VersionNumberToLong(new Version(1, 34, 0, 0)))
+                if (status == UpgradeStatus.Ok && currentVersionNumber < VersionNumberToLong(new Version(1, 34, 0, 0)))
                 {
                     status = UpgradeTo_1_34_0_X(doUpgrade);
                 }
 
-                if (status == UpgradeStatus.NoUpgradeRequired && currentVersionNumber < VersionNumberToLong(new Version(1, 36, 0, 0)))
+                if (status == UpgradeStatus.Ok && currentVersionNumber < VersionNumberToLong(new Version(1, 36, 0, 0)))
                 {
                     status = UpgradeTo_1_36_0_X(doUpgrade);
                 }
@@ -154,7 +154,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
 
         protected override UpgradeStatus PostUpgradeTasks(bool doUpgrade)
         {
-            return UpgradeStatus.NoUpgradeRequired;
+            return UpgradeStatus.Ok;
         }
 
         protected override Dictionary<string, object> GetSQLParameters()
@@ -209,7 +209,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 }
                 else
                 {
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
                 }
             }
             if (this.CheckHistory("GraphSeriesStyleUpgrade"))
@@ -232,10 +232,10 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 }
                 else
                 {
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
                 }
             }
-            return UpgradeStatus.NoUpgradeRequired;
+            return UpgradeStatus.Ok;
         }
 
         private UpgradeStatus UpgradeTo_1_30_2_50(bool doUpgrade)
@@ -290,9 +290,9 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                         ServiceLocator.CPM.PickList.AddPickListDefinition(boundaryCondition);
 
                         GeologyLineStyleDefinition noBoundary = new GeologyLineStyleDefinition { Name = "No Boundary", LinePattern = GeologyLinePattern.Solid };
-                        GeologyLineStyleDefinition observedBoundary = new GeologyLineStyleDefinition { Name = "Observed Boundary", LinePattern = GeologyLinePattern.Dashed };
-                        GeologyLineStyleDefinition inferredBoundary = new GeologyLineStyleDefinition { Name = "Inferred Boundary", LinePattern = GeologyLinePattern.DashedSpaced };
-                        GeologyLineStyleDefinition artificialBoundary = new GeologyLineStyleDefinition { Name = "Artificial Boundary", LinePattern = GeologyLinePattern.Dotted };
+                        GeologyLineStyleDefinition observedBoundary = new GeologyLineStyleDefinition { Name = "Observed Boundary", LinePattern = GeologyLinePattern.Dash };
+                        GeologyLineStyleDefinition inferredBoundary = new GeologyLineStyleDefinition { Name = "Inferred Boundary", LinePattern = GeologyLinePattern.Dash };
+                        GeologyLineStyleDefinition artificialBoundary = new GeologyLineStyleDefinition { Name = "Artificial Boundary", LinePattern = GeologyLinePattern.RoundDot };
 
                         List<GeologyLineStyleDefinition> lineStyles = new List<GeologyLineStyleDefinition>();
                         lineStyles.Add(noBoundary);
@@ -316,7 +316,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                         }
 
                         // Mappings for well logs export need updating
-                        foreach (XMLMappingDefinition mapping in ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportWellLogs, true).ToList())
+                        foreach (XMLMappingDefinition mapping in ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportCSV, true).ToList())
                         {
                             try
                             {
@@ -340,10 +340,10 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 }
                 else
                 {
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
                 }
             }
-            return UpgradeStatus.NoUpgradeRequired;
+            return UpgradeStatus.Ok;
         }
 
         private UpgradeStatus UpgradeTo_1_32_0_X(bool doUpgrade)
@@ -410,8 +410,8 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     // Index 999 places it after the existing columns of the Location default grid.
                     GridColumnDefinition histProjRefCol = new GridColumnDefinition(ServiceLocator.Manager.Model.GetPropertyDefinitionMetadata(histProjectProp))
                     {
-                        Availability = GridColumnMode.ReadOnly,
-                        Visibility = GridColumnMode.ReadOnly,
+                        Availability = GridColumnMode.View,
+                        Visibility = GridColumnMode.View,
                         Index = 999,
                         Header = "Historic Project Reference",
                         uui_GridDefinition = locationGridDef.Id
@@ -423,7 +423,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 }
                 else
                 {
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
                 }
             }
             #endregion
@@ -463,7 +463,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 }
                 else
                 {
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
                 }
             }
             #endregion
@@ -521,12 +521,12 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 }
                 else
                 {
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
                 }
             }
             #endregion
 
-            return UpgradeStatus.NoUpgradeRequired;
+            return UpgradeStatus.Ok;
         }
 
         private UpgradeStatus UpgradeTo_2_2_0_X(bool doUpgrade)
@@ -543,10 +543,10 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 }
                 else
                 {
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
                 }
             }
-            return UpgradeStatus.NoUpgradeRequired;
+            return UpgradeStatus.Ok;
         }
 
         private UpgradeStatus UpgradeTo_1_34_0_X(bool doUpgrade)
@@ -555,17 +555,17 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             {
                 // This block has no else branch: on a real run it falls through to the next key
                 // within the same call.
-                if (!doUpgrade) return UpgradeStatus.RequiresUpgrade;
+                if (!doUpgrade) return UpgradeStatus.UpgradeRequired;
 
                 EntityDefinition projectDefinition = ServiceLocator.CPM.Model.GetEntity("Project");
 
-                IList<XMLMappingDefinition> exportAgsMappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportAGS, true);
+                IList<XMLMappingDefinition> exportAgsMappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportAGS4, true);
                 UpdateXMLExportMappingForOffice(projectDefinition, exportAgsMappings);
 
-                IList<XMLMappingDefinition> exportEnviroCsvMappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportEnviroCSV, true);
+                IList<XMLMappingDefinition> exportEnviroCsvMappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportCSV, true);
                 UpdateXMLExportMappingForOffice(projectDefinition, exportEnviroCsvMappings);
 
-                IList<XMLMappingDefinition> exportGINTMappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportGINT, true);
+                IList<XMLMappingDefinition> exportGINTMappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportCSV, true);
                 UpdateXMLExportMappingForOffice(projectDefinition, exportGINTMappings);
 
                 SetHistory("Office_Joint_Venture_XML_Mapping");
@@ -586,10 +586,10 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 }
                 else
                 {
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
                 }
             }
-            return UpgradeStatus.NoUpgradeRequired;
+            return UpgradeStatus.Ok;
         }
 
         private UpgradeStatus UpgradeTo_1_36_0_X(bool doUpgrade)
@@ -599,7 +599,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             if (CheckHistory("LatLong_Revert"))
             {
                 if (doUpgrade == false)
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
 
                 EntityDefinition geologyLocationDetailsEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.Location.EntityName);
                 PropertyDefinition latitudeProperty = ServiceLocator.CPM.Model.GetProperty(geologyLocationDetailsEntity, ModelNames.Location.LATITUDE);
@@ -639,13 +639,13 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             if (CheckHistory("LatLong_DD"))
             {
                 if (doUpgrade == false)
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
 
                 EntityDefinition geologyLocationDetailsEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.Location.EntityName);
                 PropertyDefinition latitudeNumericProperty = ServiceLocator.CPM.Model.GetProperty(geologyLocationDetailsEntity, ModelNames.Location.LATITUDE_NUMERIC);
                 PropertyDefinition longitudeNumericProperty = ServiceLocator.CPM.Model.GetProperty(geologyLocationDetailsEntity, ModelNames.Location.LONGITUDE_NUMERIC);
 
-                UnitDefinition unitDef = ServiceLocator.CPM.Unit.GetUnitFromValue("-");
+                UnitDefinition unitDef = ServiceLocator.CPM.Unit.GetUnitFromValue("-", null);
                 // If no unit with the value "-" exists, the properties get a null unit.
                 Guid? noUnitId = unitDef == null ? (System.Guid?)null : unitDef.Id;
 
@@ -708,9 +708,9 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             if (CheckHistory(upgradeKey))
             {
                 if (doUpgrade == false)
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
 
-                IEnumerable<XMLMappingDefinition> mappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.WLSExport, true);
+                IEnumerable<XMLMappingDefinition> mappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportCSV, true);
                 // Both properties are expected to exist after LatLong_DD. A null here is passed
                 // straight to the mapping calls.
                 PropertyDefinition concatenatedLatitudeProperty = ServiceLocator.CPM.Model.GetProperty(ModelNames.Location.EntityName, ModelNames.Location.LATITUDE_NUMERIC);
@@ -742,7 +742,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             if (CheckHistory(upgradeKey))
             {
                 if (doUpgrade == false)
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
 
                 PropertyDefinition longitudeNumericProperty = ServiceLocator.CPM.Model.GetProperty(ModelNames.Location.EntityName, ModelNames.Location.LONGITUDE_NUMERIC);
                 Guid longitudeNumericKeyId = Guid.Parse("1886C2C4-79D3-4C4C-A4A6-D7190C03A58B");
@@ -761,7 +761,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             if (CheckHistory(upgradeKey))
             {
                 if (doUpgrade == false)
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
 
                 WellStickups.AddWellStickups();
 
@@ -772,16 +772,16 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             if (CheckHistory(upgradeKey))
             {
                 if (doUpgrade == false)
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
 
                 IEnumerable<CivilElementTerm> terms = ServiceLocator.CPM.CivilLayers.GetTerms<CivilElementTerm>();
 
                 // Boundaries Minor versions don't always have the 'X-' charachter in the legend code. This creates an exact sub string match to the WML or DXF layer check.
-                if (terms.FirstOrDefault(x => x.ElementName == CivilElement.Boundaries) is null)
+                if (terms.FirstOrDefault(x => x.ElementName == CivilElement.CrossingBoundaries) is null)
                 {
                     CivilElementTerm boundariesTerm = new CivilElementTerm
                     {
-                        ElementName = CivilElement.Boundaries,
+                        ElementName = CivilElement.CrossingBoundaries,
                         Term = "X-BOUNDS",
                         KeyId = Guid.Parse("712D6749-8359-4690-90F5-A8CC009E6863")
                     };
@@ -790,11 +790,11 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 }
 
                 // Alignments Minor versions don't always have the 'X-' charachter in the legend code. This creates an exact sub string match to the WML or DXF layer check.
-                if (terms.FirstOrDefault(x => x.ElementName == CivilElement.Alignments) is null)
+                if (terms.FirstOrDefault(x => x.ElementName == CivilElement.CrossingAlignments) is null)
                 {
                     CivilElementTerm alignmentsTerm = new CivilElementTerm
                     {
-                        ElementName = CivilElement.Alignments,
+                        ElementName = CivilElement.CrossingAlignments,
                         Term = "X-ALIGNMENTS",
                         KeyId = Guid.Parse("50863E89-2590-4B39-9B00-A8CC009E6ADC"),
                     };
@@ -810,7 +810,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             if (CheckHistory(upgradeKey))
             {
                 if (doUpgrade == false)
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
 
                 CivilLayerNamingPattern civilLayerNamingPattern = ServiceLocator.CPM.CivilLayers.GetLayerNamingPattern();
 
@@ -821,11 +821,11 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     civilLayerNamingPattern = new CivilLayerNamingPattern
                     {
                         Prefix = "CYTEZA_",
-                        Component1 = CivilLayerNamingComponent.LegendRefinery,
+                        Component1 = CivilLayerNamingComponent.Stratum,
                         Delimiter1 = "_",
-                        Component2 = CivilLayerNamingComponent.SequenceNumber,
+                        Component2 = CivilLayerNamingComponent.Object,
                         Delimiter2 = "_",
-                        Component3 = CivilLayerNamingComponent.ComponentCode,
+                        Component3 = CivilLayerNamingComponent.Element,
                         Suffix = "_V1",
                         RefineByHatch = true,
                         KeyId = Guid.Parse("BCC7C71A-B9A0-42EA-92C7-EACE6474918D")
@@ -841,7 +841,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             if (CheckHistory(upgradeKey))
             {
                 if (doUpgrade == false)
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
 
                 // Rows are marked with sysAction 'delete' rather than removed. This statement has
                 // no config pack filter.
@@ -854,7 +854,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             if (CheckHistory("UK_Missing_Legend_Codes"))
             {
                 if (doUpgrade == false)
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
 
                 // Packs outside the UK region record the key without importing anything.
                 if (string.Equals(ServiceLocator.CPM.Manager.GetConfigPack((Guid)ServiceLocator.ConfigPackId).Region, "UK"))
@@ -879,7 +879,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             if (CheckHistory("ChemTest_API_CPM"))
             {
                 if (doUpgrade == false)
-                    return UpgradeStatus.RequiresUpgrade;
+                    return UpgradeStatus.UpgradeRequired;
 
                 PickListGroupDefinition testScheduleTypeGroupDef = ServiceLocator.CPM.PickList.GetGroupDefinition("Test Schedule Type");
                 // The group is used without a null check, and the item is added without first
@@ -890,7 +890,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 SetHistory("ChemTest_API_CPM");
             }
 
-            return UpgradeStatus.NoUpgradeRequired;
+            return UpgradeStatus.Ok;
         }
 
         /// <summary>
@@ -912,7 +912,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                         XMLMappingFieldDefinition fieldDef = groupFields.FirstOrDefault(field => field.Destination == "PROJ_OFFC");
                         if (fieldDef != null)
                         {
-                            fieldDef.Mode = XMLMappingMode.MANUAL_EXPRESSION;
+                            fieldDef.Mode = XMLMappingMode.Evaluate;
                             fieldDef.Expression = "getofficename(OBJECT_ID)";
                             fieldDef.Source = null;
                             ServiceLocator.Persistance.Update(fieldDef);

@@ -2,12 +2,11 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.GraphicsInterface;
+using Autodesk.Civil;
 using Autodesk.Civil.DatabaseServices;
 using Cydaria.HoleBASESI_CAD.Manager.ExtendedTransactions;
 using Cydaria.HoleBASESI_CAD.Manager.Extensions;
 using Cydaria.HoleBASESI_CAD.Manager.Profiles;
-using Cydaria.HoleBASESI_CAD.Manager.ProfileView;
-using Cydaria.HoleBASESI_CAD.Manager.Wrappers;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
 using System;
@@ -31,7 +30,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.DrawingInteractions
             featureLine = DrawPolyline();
             if (featureLine != ObjectId.Null)
             {
-                alignmentId = ProfileManager.CreateAlignment(featureLine, alignmentName);
+                alignmentId = ProfileManager.CreateAlignment(featureLine, alignmentName, true);
                 DocumentManager.Editor.UpdateScreen();
             }
             return alignmentId;

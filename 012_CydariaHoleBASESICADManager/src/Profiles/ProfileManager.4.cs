@@ -3,13 +3,11 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.Civil.ApplicationServices;
 using Autodesk.Civil.DatabaseServices;
 using Autodesk.Civil.DatabaseServices.Styles;
-using Cydaria.HolebaseSI.Manager.Common.Collections;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Model.Common.Searching;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
 using Cydaria.HoleBASESI_CAD.Manager;
 using Cydaria.HoleBASESI_CAD.Manager.ACADObject;
-using Cydaria.HoleBASESI_CAD.Manager.Alignments;
 using Cydaria.HoleBASESI_CAD.Manager.COGOPoints;
 using Cydaria.HoleBASESI_CAD.Manager.Common;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
@@ -17,12 +15,10 @@ using Cydaria.HoleBASESI_CAD.Manager.ExtendedTransactions;
 using Cydaria.HoleBASESI_CAD.Manager.ExtensionDictionary;
 using Cydaria.HoleBASESI_CAD.Manager.Extensions;
 using Cydaria.HoleBASESI_CAD.Manager.GeotechnicalLayers;
-using Cydaria.HoleBASESI_CAD.Manager.Profiles.Strips;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.CivilLayers;
 using Cydaria.HoleBASESI_CAD.Manager.Settings;
-using Cydaria.HoleBASESI_CAD.Manager.Settings.ACADSettings;
 using Cydaria.HoleBASESI_CAD.Manager.Strips;
 using Cydaria.HoleBASESI_CAD.Manager.Style;
-using Cydaria.HoleBASESI_CAD.Manager.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -298,7 +294,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
 			stripLayerId = default;
 			// Strips go on the configured strip layer, or on the default strip layer name when no
 			// naming setting is defined.
-			var layerNames = DocumentManager.GetLayerNamingSettings()?.GetStripLayerNames(CivilLayers.CivilObject.Strip)?.Undefined;
+			var layerNames = DocumentManager.GetLayerNamingSettings()?.GetStripLayerNames(CivilObject.ProfileStrips)?.Undefined;
 
 			if (string.IsNullOrEmpty(layerNames))
 				stripLayerId = GetLayerId(PROFILE_STRIPS_LAYER_NAME);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using Autodesk.AutoCAD.ApplicationServices;
-using Autodesk.AutoCAD.Customization;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
@@ -11,31 +10,22 @@ using Autodesk.AutoCAD.GraphicsInterface;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.Civil.DatabaseServices;
 using Cydaria.HolebaseSI.Manager;
-using Cydaria.HolebaseSI.Manager.Common.Configuration;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.IOC;
-using Cydaria.HolebaseSI.Model.Common.Configuration;
 using Cydaria.HolebaseSI.Model.Common.Searching;
+using Cydaria.HoleBASESI_CAD.Manager.GeotechnicalLayers;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.CivilLayers;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.CivilStyle;
-using Cydaria.HolebaseSI.Model.LocationModule.HKCSV2Optimised;
 using Cydaria.HoleBASESI_CAD.Manager.Classification;
-using Cydaria.HoleBASESI_CAD.Manager.Cogos;
 using Cydaria.HoleBASESI_CAD.Manager.COGOPoints;
-using Cydaria.HoleBASESI_CAD.Manager.CustomisationProcessing;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
 using Cydaria.HoleBASESI_CAD.Manager.ExtendedTransactions;
 using Cydaria.HoleBASESI_CAD.Manager.ExtensionDictionary;
 using Cydaria.HoleBASESI_CAD.Manager.Locations;
-using Cydaria.HoleBASESI_CAD.Manager.Logging;
-using Cydaria.HoleBASESI_CAD.Manager.Section;
 using Cydaria.HoleBASESI_CAD.Manager.Serialisation;
 using Cydaria.HoleBASESI_CAD.Manager.Style;
-using Cydaria.HoleBASESI_CAD.Manager.Survey;
-using Cydaria.HoleBASESI_CAD.Manager.XData;
 using Cydaria.HoleBASESI_CAD.Manager.Strips;
 using Cydaria.HoleBASESI_CAD.Model;
-using Cydaria.HoleBASESI_CAD.Resources.Localization;
 using AcadException = Autodesk.AutoCAD.Runtime.Exception;
 
 namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
@@ -73,7 +63,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                         defaultLabelStyleId = tempLabelStyleId;
                     }
                 }
-                CivilLayers civilLayer = DocumentManager.GetLayerNamingSettings();
+                LayerNamingSettings civilLayer = DocumentManager.GetLayerNamingSettings();
                 string headerLayer = civilLayer.GetStripLayerNames(CivilObject.PlanStrips)?.HeaderLabelLayer;
                 // An empty layer name from the naming settings falls back to the plan strips
                 // layer.

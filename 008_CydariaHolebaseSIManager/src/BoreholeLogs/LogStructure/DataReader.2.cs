@@ -1,11 +1,9 @@
-using Cydaria.HoleBASESI.Web.Model.Wrappers;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.DrawingHelpers;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.Expressions;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.DataItems;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.LogProperties;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.XmlEnums;
-using Cydaria.HolebaseSI.Manager.Common.Constants;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.Expressions;
 using Cydaria.HolebaseSI.Manager.Expressions.NCalc;
@@ -115,12 +113,12 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                     Document document = null;
                     // Only pick-list backed properties can have images. Every other property type
                     // ends with the missing-image brush.
-                    if (property2.Type == DataType.BoreholeTypeKeyGeologyModified)
+                    if (property2.Type == DataType.PickList)
                     {
                         Guid? pickListIDFromValue = ServiceLocator.CPM.PickList.GetPickListIDFromValue(property2, item.Legend);
                         if (pickListIDFromValue.HasValue)
                         {
-                            document = ServiceLocator.Manager.Document.GetDocument(pickListIDFromValue.Value, "PickList", DocumentType.Undefined);
+                            document = ServiceLocator.Manager.Document.GetDocument(pickListIDFromValue.Value, "PickList", DocumentType.template_images);
                         }
                     }
                     if (document == null)
@@ -146,7 +144,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
         public void MapInstallationSymbols(string entity, string property, List<DepthRelatedItem> items)
         {
             PropertyDefinition property2 = ServiceLocator.CPM.Model.GetProperty(entity, property);
-            if (property2 != null && property2.Type == DataType.BoreholeTypeKeyGeologyModified)
+            if (property2 != null && property2.Type == DataType.PickList)
             {
                 foreach (DepthRelatedItem item in items)
                 {
@@ -170,7 +168,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
             {
                 propertyDefinition = GetProperty(entity, property);
             }
-            if (propertyDefinition != null && propertyDefinition.Type == DataType.BoreholeTypeKeyGeologyModified)
+            if (propertyDefinition != null && propertyDefinition.Type == DataType.PickList)
             {
                 foreach (DepthRelatedItem item in items)
                 {

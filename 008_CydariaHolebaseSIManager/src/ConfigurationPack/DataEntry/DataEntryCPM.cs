@@ -8,7 +8,6 @@ using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model;
-using Cydaria.HolebaseSI.Model.Archive;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.DataEntry;
@@ -122,7 +121,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.DataEntry
                 if (!link.IsController)
                 {
                     //Get all child grids of this grid
-                    var childGrids = ServiceLocator.CPM.Model.GetAllChildEntitiesInTree(grid, once: true);
+                    var childGrids = ServiceLocator.CPM.Model.GetAllChildEntitiesInTree(grid, includeRootEntity: true);
 
                     //Get a list of all grids in Step
                     var grids = this.GetGridsForStep(link.uui_DataEntryStepDefinition.Value);

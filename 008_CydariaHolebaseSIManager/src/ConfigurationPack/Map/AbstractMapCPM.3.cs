@@ -289,7 +289,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Map
                 var mapLayerTheme = new AreaMapLayerTheme
                 {
                     Colour = "B91BE0",
-                    HatchStyle = HatchStyle.HorizontalAndVerticalCross,
+                    HatchStyle = HatchStyle.Cross,
                     Name = interestingKId.Name,
                     Opacity = 150,
                     OutlineColour = "B91BE0",

@@ -1,14 +1,12 @@
 using System.Collections.Generic;
 using System.Linq;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
-using Cydaria.HolebaseSI.Manager.ExtensionMethods;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.Common.Searching;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.Dynamic;
-using Cydaria.HolebaseSI.Model.Linq;
 using Cydaria.HolebaseSI.Model.Map;
 
 namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Map
@@ -20,12 +18,6 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Map
         /// together.
         /// </summary>
         public static readonly object CacheLock = new object();
-
-        /// <summary>
-        /// Implemented by each concrete CPM; the two overloads below only build a selector and pass
-        /// it here.
-        /// </summary>
-        public abstract void LoadMapLegendGroups(MapDefinition mapDefinition, MapLayerDefinitionSelector mapLayerDefinitionSelector, out ICollection<MapLegendGroup> mapLegendGroups);
 
         #region MapLayerThemeToolTip
 

@@ -5,7 +5,6 @@ using System.Net;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.Dynamic;
-using Cydaria.HolebaseSI.Model.Location;
 using Cydaria.HolebaseSI.Model.Map;
 using Cydaria.HolebaseSI.Model.Project;
 using NHibernate;
@@ -89,11 +88,11 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Map
 
 		#region Common methods of data access
 
-		protected abstract void MapCPMSave(Model.Entity entity);
+		protected abstract void MapCPMSave(HolebaseSI.Model.Entity entity);
 
-		protected abstract void MapCPMUpdate(Model.Entity entity);
+		protected abstract void MapCPMUpdate(HolebaseSI.Model.Entity entity);
 
-		protected abstract void MapCPMDelete(Model.Entity entity);
+		protected abstract void MapCPMDelete(HolebaseSI.Model.Entity entity);
 
 		#endregion Common methods of data access
 

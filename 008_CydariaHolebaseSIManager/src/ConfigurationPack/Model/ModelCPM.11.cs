@@ -11,20 +11,11 @@ using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Reporting;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Reporting.Graphing;
-using Cydaria.HolebaseSI.Model.Reporting.Graphing;
 using Cydaria.HolebaseSI.Manager.Auth;
-using Cydaria.HolebaseSI.Manager.Core;
-using Cydaria.HolebaseSI.Manager.Reporting.Graphing;
-using Cydaria.HolebaseSI.Manager.Reporting.Graphing.Interfaces;
-using Cydaria.HolebaseSI.Manager.NhibernateMapping;
-using Cydaria.HolebaseSI.Manager.NhibernateMapping.Model;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model.Auth;
 using Cydaria.HolebaseSI.Model.Common;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Grid;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.Query;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.Rule;
-using Cydaria.HolebaseSI.Model.Custom;
 using Cydaria.HolebaseSI.Model.Documents;
 
 namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
@@ -48,7 +39,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
             if (!item2.IsCalculatedFieldActive)
                 return;
 
-            if (item2.sysAction == SysAction.Delete)
+            if (item2.sysAction == SysAction.delete)
             {
                 return;
             }
@@ -67,7 +58,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                     // can refer to a foreign-key column by its short name.
                     var inScopeProperty = _properties.FirstOrDefault(sp => string.Equals(sp.EntityName, entityName, StringComparison.OrdinalIgnoreCase)
                                                                     && (string.Equals(sp.PropertyName, propertyName, StringComparison.OrdinalIgnoreCase)
-                                                                        || (sp.Type == DataType.Int && string.Equals(RemoveIdPrefixFromPropertyName(sp.PropertyName), propertyName, StringComparison.OrdinalIgnoreCase))
+                                                                        || (sp.Type == DataType.Integer && string.Equals(RemoveIdPrefixFromPropertyName(sp.PropertyName), propertyName, StringComparison.OrdinalIgnoreCase))
                                                                        )
                                                                         
                                                                        );
@@ -110,7 +101,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                                     item1.CalculatedFieldParameters.Add(new Tuple<PropertyDefinition, PropertyDefinition>(item2, baseDepth));
                                     CalculatedFieldParameters.Add(new Tuple<PropertyDefinition, PropertyDefinition>(item2, baseDepth));
                                     break;
-                                case ModelRelationshipType.Parent:
+                                case ModelRelationshipType.ParentChild:
                                     var parentProp = GetParentPropertyForEntity(relationship.Source);
                                     // The source's parent property is used only if it points at
                                     // the destination entity; otherwise the relationship runs the
@@ -270,7 +261,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                         Description = "Location Bing Centroid",
                         Type = DataType.Geometry,
                         DisplayNameShort = "Location Bing Centroid",
-                        DisplayType = DisplayType.PointPicker,
+                        DisplayType = DisplayType.Geometry,
                         IsSystemProperty = true,
                         KeyId = new Guid("443749B4-DA52-4E65-8B45-CBF7CD1F8663")
                     };
@@ -286,7 +277,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                         Description = "Location Centroid",
                         Type = DataType.Geometry,
                         DisplayNameShort = "Location Centroid",
-                        DisplayType = DisplayType.PointPicker,
+                        DisplayType = DisplayType.Geometry,
                         IsSystemProperty = true,
                         KeyId = new Guid("1721274A-4E13-4C63-841E-0A5C43BAA3C3")
                     };
@@ -302,7 +293,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                         Description = "Location LatLong Centroid",
                         Type = DataType.Geometry,
                         DisplayNameShort = "Location LatLong Centroid",
-                        DisplayType = DisplayType.PointPicker,
+                        DisplayType = DisplayType.Geometry,
                         IsSystemProperty = true,
                         KeyId = new Guid("332937E9-F63F-423B-B726-03E49906D581")
                     };

@@ -9,6 +9,7 @@ using Cydaria.HolebaseSI.Model.Security;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HoleBASESI.CoreResources;
+using ValidationMessages = Cydaria.HoleBASESI.CoreResources.ValidationMessages;
 using Cydaria.HolebaseSI.Model;
 
 namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
@@ -371,7 +372,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                 {
                     errors.Add(new ValidationError(ValidationMessages.CPM.ModelResources.EntityCannotDeleteAsContainsData));
                 }
-                HierarchyEntityDefinition[] childCheck = GetChildrenForEntity(entity, true);
+                EntityDefinition[] childCheck = GetChildrenForEntity(entity, true);
                 if (childCheck.Length > 0)
                 {
                     errors.Add(new ValidationError(ValidationMessages.CPM.ModelResources.EntityCannotDelete));

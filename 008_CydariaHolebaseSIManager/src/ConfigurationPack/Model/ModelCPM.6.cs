@@ -7,14 +7,9 @@ using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using NHibernate.Criterion;
 using Cydaria.HolebaseSI.Model.Common.Validation;
-using Cydaria.HolebaseSI.Model.Common.CustomTacks;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
-using Cydaria.HolebaseSI.Model.WorkflowPack.Model;
 using Cydaria.HolebaseSI.Model.Common;
 using Cydaria.HolebaseSI.Model;
-using Cydaria.HolebaseSI.Model.WorkflowPack;
-using Cydaria.HolebaseSI.Manager.DataFactory.NHibernate;
-using Cydaria.HolebaseSI.DataFactory.NHibernate.Interfaces;
 
 namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
 {
@@ -161,14 +156,14 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                 parentPropertyDefinition.IsReference = AddAsReference;
                 parentPropertyDefinition.IsIndexed = true;
 
-                // Reference links take their nullability and key flag from referenceSettings: Key
+                // Reference links take their nullability and key flag from referenceSettings: KeyField
                 // gives a non-null key column, Required gives a non-null column, and any other
                 // setting leaves it nullable.
                 if (AddAsReference)
                 {
                     parentPropertyDefinition.DisplayNameShort = one.Title;
 
-                    if (referenceSettings == ReferenceFieldSetting.Key)
+                    if (referenceSettings == ReferenceFieldSetting.KeyField)
                     {
                         parentPropertyDefinition.IsKeyColumn = true;
                         parentPropertyDefinition.IsNullable = false;

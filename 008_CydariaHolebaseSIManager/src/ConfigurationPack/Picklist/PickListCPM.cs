@@ -8,9 +8,9 @@ using System.Linq;
 using NHibernate.Criterion;
 
 using Cydaria.HoleBASESI.CoreResources;
+using ValidationMessages = Cydaria.HoleBASESI.CoreResources.ValidationMessages;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
-using Cydaria.HolebaseSI.Manager.ConfigurationPack.Common;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Manager.IOC;
@@ -747,8 +747,8 @@ where 1 = 1
             }
 
             // Remove any attached documents.
-            Document imageDocument = ServiceLocator.Manager.Document.GetDocument(pickList.Id, "PickList", DocumentType.Image);
-            Document symbolDocument = ServiceLocator.Manager.Document.GetDocument(pickList.Id, "PickList", DocumentType.Symbol);
+            Document imageDocument = ServiceLocator.Manager.Document.GetDocument(pickList.Id, "PickList", DocumentType.objectImages);
+            Document symbolDocument = ServiceLocator.Manager.Document.GetDocument(pickList.Id, "PickList", DocumentType.objectImagesSelected);
 
             if (imageDocument != null)
             {
@@ -1209,7 +1209,7 @@ where 1 = 1
                     var units = ServiceLocator.CPM.Unit.GetAllUnits();
                     if (uniquePicklistIDs != null)
                     {
-                        units = units.Where(u => uniquePicklistIDs.Contains(u.Id));
+                        units = units.Where(u => uniquePicklistIDs.Contains(u.Id)).ToList();
                     }
                     picklists = units.ToArray();
 
@@ -1628,7 +1628,7 @@ where 1 = 1
         public IEnumerable<PickListAlias> GetPicklistAliases(PickList picklist)
         {
             DetachedCriteria criteria = DetachedCriteria.For<PickListAlias>()
-                .Add(Restrictions.Eq(nameof(PickListAlias.PickList), picklist));
+                .Add(Restrictions.Eq(nameof(PickListAlias.uui_PickList), picklist.Id));
 
             return ServiceLocator.Persistance.List<PickListAlias>(criteria);
         }

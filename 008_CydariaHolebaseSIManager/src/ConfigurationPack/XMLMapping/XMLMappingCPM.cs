@@ -1,8 +1,6 @@
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
-using Cydaria.HolebaseSI.Manager.Common.Extensions;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;
-using Cydaria.HolebaseSI.Manager.ConfigurationPack.Services.Abstract;
 using Cydaria.HolebaseSI.Manager.Import.Mapping;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
@@ -49,7 +47,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             this.Populate(mappingDef);
 
             //Read xml mappings
-            Import.Mapping.Mappings mapping = Import.Mapping.Mappings.Read (xmlDoc);
+            Manager.Import.Mapping.Mappings mapping = Manager.Import.Mapping.Mappings.Read (xmlDoc);
 
             //Delete all current mappings, key fields will be included only once
             ServiceLocator.Persistance.Delete (mappingDef.InputMappings.ToArray ());
@@ -115,7 +113,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                             {
                                 Destination = outputField.Destination,
                                 Key = outputField.IsKey,
-                                Mode = outputField.Mode,
+                                Mode = (XMLMappingMode)outputField.Mode,
                                 Source = outputField.Source,
                                 Condition = outputField.Condition,
                                 Default = outputField.Default,
@@ -230,7 +228,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             this.Populate (mappingDef);
 
             // populate entities being copied
-            if (this.GetTypeGroup (mappingDef.Type) == XMLMappingType.ResultOut)
+            if (this.GetTypeGroup (mappingDef.Type) == XMLMappingType.Import)
             {
                 foreach (IEntityDefinition entity in filterEntity)
                 {
@@ -246,7 +244,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                     }
                 }
             }
-            else if (this.GetTypeGroup (mappingDef.Type) == XMLMappingType.AnyExport)
+            else if (this.GetTypeGroup (mappingDef.Type) == XMLMappingType.Export)
             {
                 foreach (IEntityDefinition entity in filterEntity)
                 {
@@ -543,7 +541,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             String group = null;
 
             XMLMappingType group_type = GetTypeGroup (mappingDefinition.Type);
-            if (group_type == XMLMappingType.ResultOut)
+            if (group_type == XMLMappingType.Import)
             {
                 XMLMappingOutputDefinition output = mappingDefinition.OutputMappings.FirstOrDefault (o => o.Group == entity.EntityName);
                 if (output != null)
@@ -552,7 +550,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                     group = output.Parent.Group;
                 }
             }
-            else if (group_type == XMLMappingType.AnyExport)
+            else if (group_type == XMLMappingType.Export)
             {
                 XMLMappingOutputDefinition output = mappingDefinition.OutputMappings.FirstOrDefault (o => o.Parent.Group == entity.EntityName);
                 if (output != null)
@@ -577,13 +575,13 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             IEnumerable<XMLMappingFieldDefinition> fields = null;
 
             XMLMappingType group_type = GetTypeGroup (mappingDefinition.Type);
-            if (group_type == XMLMappingType.ResultOut)
+            if (group_type == XMLMappingType.Import)
             {
                 // In ResultOut the entity is the output group, two levels up from a field. In
                 // AnyExport it is the input group, three levels up.
                 fields = mappingDefinition.FieldMappings.Where (f => f.Parent.Parent.Group == entity.EntityName);
             }
-            else if (group_type == XMLMappingType.AnyExport)
+            else if (group_type == XMLMappingType.Export)
             {
                 fields = mappingDefinition.FieldMappings.Where (f => f.Parent.Parent.Parent.Group == entity.EntityName);
             }
@@ -607,11 +605,11 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             XMLMappingFieldDefinition result = null;
             string destination = null;
 
-            if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.ResultOut)
+            if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.Import)
             {
                 // Only the first match is used, so a property mapped in more than one row gives
                 // the column from the earliest field in Order.
-                result = xmlMapping.FieldMappings.FirstOrDefault (f => f.Destination == property.PropertyName.RemoveIdPrefixFromPropertyName () &&
+                result = xmlMapping.FieldMappings.FirstOrDefault (f => f.Destination == ModelCPM.RemoveIdPrefixFromPropertyName (property.PropertyName) &&
                     f.Parent.Parent.Group == property.EntityName);
                 if (result != null)
                 {
@@ -620,7 +618,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             }
             else
             {
-                result = xmlMapping.FieldMappings.FirstOrDefault (f => f.Source == property.PropertyName.RemoveIdPrefixFromPropertyName () &&
+                result = xmlMapping.FieldMappings.FirstOrDefault (f => f.Source == ModelCPM.RemoveIdPrefixFromPropertyName (property.PropertyName) &&
                     f.Parent.Parent.Parent.Group == property.EntityName);
                 if (result != null)
                 {
@@ -656,7 +654,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             List<EntityDefinition> entityDefs = new List<EntityDefinition> ();
             XMLMappingType group_type = GetTypeGroup (xmlMappingDoc.Type);
 
-            if (group_type == XMLMappingType.ResultOut)
+            if (group_type == XMLMappingType.Import)
             {
                 foreach (XMLMappingOutputDefinition output in xmlMappingDoc.OutputMappings)
                 {
@@ -709,14 +707,14 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                     {
                         // The project and config pack roots and the entity itself never need their
                         // own group. Project is compared twice, which has no further effect.
-                        if (parentEntity.EntityName != KnownEntityNames.Project
+                        if (parentEntity.EntityName != ModelNames.Project.EntityName
                             && parentEntity.EntityName != typeof (ConfigPack).Name
                             && parentEntity.EntityName != entity.EntityName
-                            && parentEntity.EntityName != KnownEntityNames.Project)
+                            && parentEntity.EntityName != ModelNames.Project.EntityName)
                         {
                             IEnumerable<XMLMappingItem> mappings = new List<XMLMappingItem>();
 
-                            if (group_type == XMLMappingType.ResultOut)
+                            if (group_type == XMLMappingType.Import)
                             {
                                 mappings = xmlMappingDoc.OutputMappings
                                     .Where(i => i.Group == parentEntity.EntityName);
@@ -746,15 +744,15 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
 
                         foreach (EntityDefinition parentEntity in hierarchy2)
                         {
-                            if (parentEntity.EntityName != KnownEntityNames.Project
+                            if (parentEntity.EntityName != ModelNames.Project.EntityName
                             && parentEntity.EntityName != typeof (ConfigPack).Name
                             && parentEntity.EntityName != entity.EntityName
-                            && parentEntity.EntityName != KnownEntityNames.Project
+                            && parentEntity.EntityName != ModelNames.Project.EntityName
                             && parentEntity.EntityName != typeof (MapCoordinateSystem).Name)
                             {
                                 IEnumerable<XMLMappingItem> mappings = new List<XMLMappingItem> ();
 
-                                if (group_type == XMLMappingType.ResultOut)
+                                if (group_type == XMLMappingType.Import)
                                 {
                                     mappings = xmlMappingDoc.OutputMappings
                                         .Where(i => i.Group == parentEntity.EntityName);
@@ -776,13 +774,13 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                 }
             }
 
-            // Validate each field that is not concatenated: it needs a property or an expression, and the property must exist
+            // Validate each field that is not a constant: it needs a property or an expression, and the property must exist
             List<Guid> rowsWithLocation = new List<Guid>();
             foreach (XMLMappingFieldDefinition field in xmlMappingDoc.FieldMappings)
             {
-                // Concatenate fields are not checked, since they need neither a property nor an
+                // Constant fields are not checked, since they need neither a property nor an
                 // expression.
-                if (field.Mode != XMLMappingMode.Concatenate)
+                if (field.Mode != XMLMappingMode.Constant)
                 {
                     string entityName = string.Empty;
                     string propertyName = string.Empty;
@@ -790,7 +788,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                     string fieldName = string.Empty;
                     string expression = field.Expression;
 
-                    if (group_type == XMLMappingType.ResultOut)
+                    if (group_type == XMLMappingType.Import)
                     {
                         entityName = field.Parent.Parent.Group;
                         groupName = field.Parent.Parent.Parent.Group;
@@ -866,7 +864,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             }
 
             // Locations Rows need to be validated for IsLocationValid in either the Row Condition
-            if (group_type == XMLMappingType.ResultOut)
+            if (group_type == XMLMappingType.Import)
             {
                 String locationFieldName = String.Empty;
 
@@ -949,14 +947,14 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                 // key fields for every parent
                 foreach (EntityDefinition parentEntity in hierarchy)
                 {
-                    if (parentEntity.EntityName != KnownEntityNames.Project
+                    if (parentEntity.EntityName != ModelNames.Project.EntityName
                         && parentEntity.EntityName != typeof(ConfigPack).Name
                         && parentEntity.EntityName != entity.EntityName
-                        && parentEntity.EntityName != KnownEntityNames.Project)
+                        && parentEntity.EntityName != ModelNames.Project.EntityName)
                     {
                         IEnumerable<XMLMappingItem> mappings = new List<XMLMappingItem> ();
 
-                        if (this.GetTypeGroup(xmlMappingDoc.Type) == XMLMappingType.ResultOut)
+                        if (this.GetTypeGroup(xmlMappingDoc.Type) == XMLMappingType.Import)
                         {
                             mappings = xmlMappingDoc.OutputMappings.Where (i => i.Group == parentEntity.EntityName);
                         }
@@ -1035,7 +1033,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                 {
                     IEnumerable<XMLMappingOutputDefinition> childMappings = new List<XMLMappingOutputDefinition> ();
 
-                    if (this.GetTypeGroup(xmlMappingDoc.Type) == XMLMappingType.ResultOut)
+                    if (this.GetTypeGroup(xmlMappingDoc.Type) == XMLMappingType.Import)
                     {
                         childMappings =  xmlMappingDoc.OutputMappings.Where (o => o.Group == childEntity.EntityName);
                     }
@@ -1129,7 +1127,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                 if (currentFieldName != newFieldName)
                 {
                     IEnumerable<XMLMappingFieldDefinition> endFields = null;
-                    if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.ResultOut)
+                    if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.Import)
                     {
                         endFields = xmlMapping.FieldMappings.Where (f => f.Source == newFieldName && f.Parent.Parent.Group == property.EntityName);
                     }
@@ -1220,7 +1218,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
 
             // Check if we already have that group mapped - just update name
             XMLMappingGroup group = null;
-            if (this.GetTypeGroup (xmlMappingDoc.Type) == XMLMappingType.ResultOut)
+            if (this.GetTypeGroup (xmlMappingDoc.Type) == XMLMappingType.Import)
             {
                 // ResultOut file groups are inputs and AnyExport file groups are outputs, so the
                 // rename targets the side that holds the external name.
@@ -1244,7 +1242,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                 XMLMappingRowDefinition row = new XMLMappingRowDefinition (xmlMappingDoc, outputGroup, entity.IsCustom);
 
                 // Set the default mapping values inline
-                if (this.GetTypeGroup (xmlMappingDoc.Type) == XMLMappingType.ResultOut)
+                if (this.GetTypeGroup (xmlMappingDoc.Type) == XMLMappingType.Import)
                 {
                     inputGroup.Group = newGroupName;
                     outputGroup.Group = entity.EntityName;
@@ -1307,7 +1305,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             }
 
             String entityName = property.EntityName;
-            String propertyName = property.PropertyName.RemoveIdPrefixFromPropertyName ();
+            String propertyName = ModelCPM.RemoveIdPrefixFromPropertyName (property.PropertyName);
             bool isKey = property.IsKeyColumn;
 
             // Handle a delete
@@ -1362,7 +1360,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
 
             // Get all the outputs mapped to the entity
             IEnumerable<XMLMappingOutputDefinition> outputsToDelete = null;
-            if (this.GetTypeGroup (xmlMappingDoc.Type) == XMLMappingType.ResultOut)
+            if (this.GetTypeGroup (xmlMappingDoc.Type) == XMLMappingType.Import)
             {
                 outputsToDelete = xmlMappingDoc.OutputMappings.Where (o => o.Group == entity.EntityName);
             }
@@ -1429,18 +1427,18 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                 foreach (EntityDefinition childEntity in ServiceLocator.CPM.Model.GetAllEntitiesInTree(ed))
                 {
                     IEnumerable<XMLMappingFieldDefinition> fieldsToDelete = null;
-                    if (this.GetTypeGroup (xmlMappingDoc.Type) == XMLMappingType.ResultOut)
+                    if (this.GetTypeGroup (xmlMappingDoc.Type) == XMLMappingType.Import)
                     {
                         // ToList takes a snapshot, so the loop below can remove from the same
                         // collections.
                         fieldsToDelete = xmlMappingDoc.FieldMappings
-                        .Where (f => f.Destination == property.PropertyName.RemoveIdPrefixFromPropertyName () &&
+                        .Where (f => f.Destination == ModelCPM.RemoveIdPrefixFromPropertyName (property.PropertyName) &&
                         f.Parent.Parent.Group == childEntity.EntityName).ToList ();
                     }
                     else
                     {
                         fieldsToDelete = xmlMappingDoc.FieldMappings
-                        .Where (f => f.Source == property.PropertyName.RemoveIdPrefixFromPropertyName () &&
+                        .Where (f => f.Source == ModelCPM.RemoveIdPrefixFromPropertyName (property.PropertyName) &&
                         f.Parent.Parent.Parent.Group == childEntity.EntityName).ToList ();
                     }
 
@@ -1454,16 +1452,16 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             }
 
             IEnumerable<XMLMappingFieldDefinition> mappingsToDelete = null;
-            if (this.GetTypeGroup (xmlMappingDoc.Type) == XMLMappingType.ResultOut)
+            if (this.GetTypeGroup (xmlMappingDoc.Type) == XMLMappingType.Import)
             {
                 mappingsToDelete = xmlMappingDoc.FieldMappings
-                .Where (f => f.Destination == property.PropertyName.RemoveIdPrefixFromPropertyName () &&
+                .Where (f => f.Destination == ModelCPM.RemoveIdPrefixFromPropertyName (property.PropertyName) &&
                 f.Parent.Parent.Group == property.EntityName).ToList ();
             }
             else
             {
                 mappingsToDelete = xmlMappingDoc.FieldMappings
-                .Where (f => f.Source == property.PropertyName.RemoveIdPrefixFromPropertyName () &&
+                .Where (f => f.Source == ModelCPM.RemoveIdPrefixFromPropertyName (property.PropertyName) &&
                 f.Parent.Parent.Parent.Group == property.EntityName).ToList ();
             }
 
@@ -1649,14 +1647,14 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             // The ResultOut test is made first, so a type whose flags overlap both ResultOut and
             // AnyExport is treated as ResultOut. Any type with neither flag throws, so every
             // caller that branches on the type group can rely on one of the two.
-            if ((type & XMLMappingType.ResultOut) != 0)
+            if ((type & XMLMappingType.Import) != 0)
             {
-                return XMLMappingType.ResultOut;
+                return XMLMappingType.Import;
             }
 
-            if ((type & XMLMappingType.AnyExport) != 0)
+            if ((type & XMLMappingType.Export) != 0)
             {
-                return XMLMappingType.AnyExport;
+                return XMLMappingType.Export;
             }
 
             // There is no space before "is", so the message reads as the type name run straight
@@ -1668,7 +1666,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
         {
             // This is true when any AnySGA flag is set. AGS-style types get upper-cased names and
             // are limited to 4-character group names and 9-character field names.
-            return (type & XMLMappingType.AnySGA) != 0;
+            return (type & XMLMappingType.AGS) != 0;
         }
 
         public bool TryReadXmlDocument(String path, out XmlDocument document)
@@ -1712,19 +1710,19 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
         {
             List<XMLMappingDefinition> mappingDefinitions = new List<XMLMappingDefinition> ();
 
-            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ResultOutAbbreviations));
-            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ResultOutHole));
-            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ResultOutSample));
-            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ResultOutTest));
+            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ImportAGS31));
+            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ImportAGS4));
+            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ImportGint));
+            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ImportGeodasy));
 
-            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ImportTest));
+            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ImportPLog));
             mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ImportCSV));
 
-            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ExportCSV));
+            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ImportRapidCPT));
 
-            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ExportAnySGA));
-            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ExportRawLabResult));
-            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ExportAnySGAHole));
+            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ExportAGS31));
+            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ExportAGS4));
+            mappingDefinitions.AddRange (this.GetMappingsForType (XMLMappingType.ExportAGS4_NZ));
 
             if (populate)
             {
@@ -1763,19 +1761,19 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
 
             foreach (PropertyDefinition propertyDef in ServiceLocator.CPM.Model.GetKeyPropertiesForTree (entity, false, false))
             {
-                if (propertyDef.EntityName != entity.EntityName && propertyDef.EntityName != KnownEntityNames.Project)
+                if (propertyDef.EntityName != entity.EntityName && propertyDef.EntityName != ModelNames.Project.EntityName)
                 {
                     IEnumerable<XMLMappingFieldDefinition> foundFields = new List<XMLMappingFieldDefinition> ();
 
-                    if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.ResultOut)
+                    if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.Import)
                     {
                         foundFields = xmlMapping.FieldMappings.Where (f => f.Parent.Parent.Group == propertyDef.EntityName &&
-                        f.Destination == propertyDef.PropertyName.RemoveIdPrefixFromPropertyName ());
+                        f.Destination == ModelCPM.RemoveIdPrefixFromPropertyName (propertyDef.PropertyName));
                     }
                     else
                     {
                         foundFields = xmlMapping.FieldMappings.Where (f => f.Parent.Parent.Parent.Group == propertyDef.EntityName &&
-                        f.Source == propertyDef.PropertyName.RemoveIdPrefixFromPropertyName ());
+                        f.Source == ModelCPM.RemoveIdPrefixFromPropertyName (propertyDef.PropertyName));
                     }
 
                     if (foundFields.Count () == 0)
@@ -1797,7 +1795,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             // Get the parent key field groups for this xml mapping
             IEnumerable<XMLMappingFieldDefinition> parentKeyFields = null;
 
-            if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.ResultOut)
+            if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.Import)
             {
                 parentKeyFields = xmlMapping.FieldMappings.Where (f => f.Key && f.Parent.Parent.Group == entity.EntityName && f.Parent.Parent.Parent.Group == groupName);
             }
@@ -1812,11 +1810,11 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                 bool foundKeys = false;
 
                 // Is there a single property for an entity that doesnt exist?
-                if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.ResultOut)
+                if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.Import)
                 {
                     foreach (XMLMappingFieldDefinition xmlField in parentKeyFields)
                     {
-                        if (xmlField.Destination == propertyDef.PropertyName.RemoveIdPrefixFromPropertyName ())
+                        if (xmlField.Destination == ModelCPM.RemoveIdPrefixFromPropertyName (propertyDef.PropertyName))
                         {
                             foundKeys = true;
                         }
@@ -1826,7 +1824,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                 {
                     foreach (XMLMappingFieldDefinition xmlField in parentKeyFields)
                     {
-                        if (xmlField.Source == propertyDef.PropertyName.RemoveIdPrefixFromPropertyName ())
+                        if (xmlField.Source == ModelCPM.RemoveIdPrefixFromPropertyName (propertyDef.PropertyName))
                         {
                             foundKeys = true;
                         }
@@ -1837,24 +1835,24 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                 if (!foundKeys && propertyDef.EntityName != entity.EntityName)
                 {
                     XMLMappingFieldDefinition existingField = null;
-                    if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.ResultOut)
+                    if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.Import)
                     {
                         existingField = xmlMapping.FieldMappings.FirstOrDefault (f => f.Parent.Parent.Group == propertyDef.EntityName &&
-                        f.Destination == propertyDef.PropertyName.RemoveIdPrefixFromPropertyName ());
+                        f.Destination == ModelCPM.RemoveIdPrefixFromPropertyName (propertyDef.PropertyName));
                     }
                     else
                     {
                         existingField = xmlMapping.FieldMappings.FirstOrDefault (f => f.Parent.Parent.Parent.Group == propertyDef.EntityName &&
-                        f.Source == propertyDef.PropertyName.RemoveIdPrefixFromPropertyName ());
+                        f.Source == ModelCPM.RemoveIdPrefixFromPropertyName (propertyDef.PropertyName));
                     }
 
                     if (null == existingField)
                     {
-                        throw new Import.Mapping.MappingException (Import.Mapping.MappingException.Type.MalformedXml, "Could not find parent key field for property : " + propertyDef.ToString ());
+                        throw new Manager.Import.Mapping.MappingException (Manager.Import.Mapping.MappingException.Type.MalformedXml, "Could not find parent key field for property : " + propertyDef.ToString ());
                     }
 
                     string fieldName = null;
-                    if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.ResultOut)
+                    if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.Import)
                     {
                         fieldName = existingField.Source;
                     }
@@ -1863,7 +1861,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                         fieldName = existingField.Destination;
                     }
 
-                    this.UpdateFieldXML (xmlMapping, groupName, entity.EntityName, propertyDef.PropertyName.RemoveIdPrefixFromPropertyName (),
+                    this.UpdateFieldXML (xmlMapping, groupName, entity.EntityName, ModelCPM.RemoveIdPrefixFromPropertyName (propertyDef.PropertyName),
                     fieldName, fieldName, true);
                 }
             }
@@ -1877,7 +1875,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             // Get the parent key field groups for this xml mapping
             IEnumerable<XMLMappingFieldDefinition> keyFields = null;
 
-            if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.ResultOut)
+            if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.Import)
             {
                 keyFields = xmlMapping.FieldMappings.Where (f => f.Key && f.Parent.Parent.Parent.Group == groupName && f.Parent.Parent.Group == entity.EntityName);
             }
@@ -1892,7 +1890,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             foreach (XMLMappingFieldDefinition field in keyFields)
             {
                 string destinationProp = null;
-                if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.ResultOut)
+                if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.Import)
                 {
                     destinationProp = field.Destination;
                 }
@@ -1957,12 +1955,12 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             }
 
             // Remove the ID prefix from the property name
-            String trimmedPropertyName = propertyName.RemoveIdPrefixFromPropertyName ();
+            String trimmedPropertyName = ModelCPM.RemoveIdPrefixFromPropertyName (propertyName);
 
             // Construct the field mapping.
             IEnumerable<XMLMappingFieldDefinition> foundFields = null;
             XMLMappingRowDefinition locationRow = null;
-            if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.ResultOut)
+            if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.Import)
             {
                 if (currentFieldName != null)
                 {
@@ -1983,7 +1981,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
 
             if (locationRow == null)
             {
-                throw new Import.Mapping.MappingException (Import.Mapping.MappingException.Type.RowMissing, "Could not find row for entity : " + entityName);
+                throw new Manager.Import.Mapping.MappingException (Manager.Import.Mapping.MappingException.Type.RowMissing, "Could not find row for entity : " + entityName);
             }
 
             if (foundFields != null && foundFields.Count () != 0)
@@ -1991,7 +1989,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                 // When several fields share the current name, only the first is changed.
                 XMLMappingFieldDefinition mtd = foundFields.First();
 
-                if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.ResultOut)
+                if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.Import)
                 {
                     mtd.Source = newFieldName;
                     mtd.Destination = trimmedPropertyName;
@@ -2009,16 +2007,16 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             {
                 // Add it to the row mappings
                 XMLMappingFieldDefinition fd = new XMLMappingFieldDefinition (xmlMapping, locationRow, isCustom);
-                fd.Mode = XMLMappingMode.Simple;
+                fd.Mode = XMLMappingMode.Copy;
 
-                if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.ResultOut)
+                if (this.GetTypeGroup (xmlMapping.Type) == XMLMappingType.Import)
                 {
                     fd.Source = newFieldName;
-                    fd.Destination = trimmedPropertyName.RemoveIdPrefixFromPropertyName ();
+                    fd.Destination = ModelCPM.RemoveIdPrefixFromPropertyName (trimmedPropertyName);
                 }
                 else
                 {
-                    fd.Source = trimmedPropertyName.RemoveIdPrefixFromPropertyName ();
+                    fd.Source = ModelCPM.RemoveIdPrefixFromPropertyName (trimmedPropertyName);
                     fd.Destination = newFieldName;
                 }
 

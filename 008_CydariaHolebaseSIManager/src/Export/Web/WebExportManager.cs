@@ -33,6 +33,9 @@ using Cydaria.HoleBASESI.Web.SDK.Transfer.Projects;
 using Cydaria.HoleBASESI.Web.SDK.Transfer.Documents;
 
 using Microsoft.SqlServer.Types;
+using ExportOptions = Cydaria.HoleBASESI.Web.Model.Export.ExportOptions;
+using ModelNames = Cydaria.HoleBASESI.Web.Model.ModelNames;
+using Projection = Cydaria.HoleBASESI.Web.Model.Query.Projection;
 
 namespace Cydaria.HolebaseSI.Manager.Export.Web
 {
@@ -186,10 +189,10 @@ namespace Cydaria.HolebaseSI.Manager.Export.Web
 
             switch (format)
             {
-                case SourceFormat.AGS31File:
+                case SourceFormat.AGS31:
                     _options.Format = ExportOptions.FileFormat.Ags31File;
                     break;
-                case SourceFormat.AGS4File:
+                case SourceFormat.AGS4:
                     _options.Format = ExportOptions.FileFormat.Ags4File;
                     break;
                 case SourceFormat.BGSFile:

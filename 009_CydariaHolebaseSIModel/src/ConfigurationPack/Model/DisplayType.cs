@@ -28,6 +28,14 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Model
 
         Bytes,
 
-		Geometry
+		Geometry,
+		User,
+		UserDateTime,
+		Document,
+
+        DataEntry,
+        Distance,
+        SmallDistance,
+        Measurement,
     }
 }

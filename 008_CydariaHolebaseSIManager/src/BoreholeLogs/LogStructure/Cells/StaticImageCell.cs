@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Media;
 using Cydaria.HolebaseSI.Manager.IOC;
-using Cydaria.HolebaseSI.Manager.Logic;
-using Cydaria.Shared.Encoding;
 using Cydaria.HolebaseSI.Model.Documents;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 
@@ -19,7 +17,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells
 
         public StaticImageCell(string value) : base(value)
         {
-            _document = ServiceLocator.Manager.Document.GetDocument(Value, DocumentType.Logo, null, null);
+            _document = ServiceLocator.Manager.Document.GetDocument(Value, DocumentType.template_images, null, null);
         }
 
         protected override ImageSource GetImageSource()

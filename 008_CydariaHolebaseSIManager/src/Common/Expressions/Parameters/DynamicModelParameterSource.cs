@@ -151,7 +151,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Parameters
                         {
                             // The pending record is written inside the transaction so the ancestor
                             // lookup sees its current state; the rollback afterwards discards it.
-                            if (_data.sysAction == SysAction.Delete || _data.sysAction == SysAction.Add)
+                            if (_data.sysAction == SysAction.delete || _data.sysAction == SysAction.insert)
                             {
                                 ServiceLocator.DirectSQLManager.Delete(transaction.Transaction, _data);
                             }
@@ -182,7 +182,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Parameters
                                 criteria.IncludeFilteredCountCriteria = false;
                                 criteria.IncludeTotalCountCriteria = false;
                                 criteria.IncludeMainEntityId = false;
-                                criteria.TreatPickListAs = TreatPickListAs.ChildEntities;
+                                criteria.TreatPickListAs = TreatPickListAs.Id;
                                 criteria.Projections.Add(new Projection(property, null));
                                 criteria.Transaction = transaction.Transaction;
 
@@ -256,7 +256,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Parameters
 
             foreach (ModelRelationship mr in walkPath)
             {
-                if(mr.Type == ModelRelationshipType.OneToMany || mr.Type == ModelRelationshipType.OneToOne)
+                if(mr.Type == ModelRelationshipType.ParentChild || mr.Type == ModelRelationshipType.Reference)
                 {
                     string entityName = mr.Source.EntityName;
                     // Parent links are read from the "uui_" + parent entity name field.
@@ -266,7 +266,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Parameters
 
                     // Records marked Add or Delete in memory are skipped and read from storage
                     // instead.
-                    if (foundInMemory != null && (foundInMemory.sysAction != SysAction.Delete && foundInMemory.sysAction != SysAction.Add))
+                    if (foundInMemory != null && (foundInMemory.sysAction != SysAction.delete && foundInMemory.sysAction != SysAction.insert))
                     {
                         currentItem = foundInMemory;
                     }
@@ -297,7 +297,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Parameters
                     }
                 }
 
-                if (mr.Type == ModelRelationshipType.DepthJoin)
+                if (mr.Type == ModelRelationshipType.Depth)
                 {
                     string joinEntityName = mr.Source.EntityName;
                     EntityDefinition sourceEntity = mr.Source;
@@ -319,7 +319,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Parameters
                         currentItem.Get<decimal>(depthProperty.PropertyName) >= d.Get<decimal>(depthTopProperty.PropertyName) &&
                             (currentItem.Get<decimal>(depthProperty.PropertyName) < d.Get<decimal>(depthBaseProperty.PropertyName) ||
                              currentItem.Get<decimal>(depthProperty.PropertyName) == location.Get<decimal>(ModelNames.Location.FINAL_DEPTH)) &&
-                        (d.sysAction != SysAction.Delete && d.sysAction != SysAction.Add));
+                        (d.sysAction != SysAction.delete && d.sysAction != SysAction.insert));
 
                     if (foundInMemory != null)
                     {

@@ -5,13 +5,9 @@ using System.Linq;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model.Common;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.Actions;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Import;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.PrintTemplates;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.Forms;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Grid;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.XMLMapping;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.CustomActions;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 
 namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
@@ -66,12 +62,12 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
                 {
                     // The type group decides the direction. Import compares output groups against
                     // model entities, and export compares input groups against them.
-                    if (ServiceLocator.CPM.XMLMapping.GetTypeGroup(XMLMappingDefinition.Type) == XMLMappingTypeGroup.Import)
+                    if (ServiceLocator.CPM.XMLMapping.GetTypeGroup(XMLMappingDefinition.Type) == XMLMappingType.Import)
                     {
                         ValidationErrors importErrors = ImportImportMappings(XMLMappingDefinition, existingXMLMappingDefinition);
                         itemValidationErrors.AddRange(importErrors);
                     }
-                    if (ServiceLocator.CPM.XMLMapping.GetTypeGroup(XMLMappingDefinition.Type) == XMLMappingTypeGroup.Export)
+                    if (ServiceLocator.CPM.XMLMapping.GetTypeGroup(XMLMappingDefinition.Type) == XMLMappingType.Export)
                     {
                         ValidationErrors exportErrors = ImportExportMappings(XMLMappingDefinition, existingXMLMappingDefinition);
                         itemValidationErrors.AddRange(exportErrors);
@@ -99,7 +95,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
                 {
                     // An unknown entity is reported and skipped, and the other output mappings are
                     // still processed.
-                    Model.ConfigurationPack.Model.EntityDefinition SIEntity = ServiceLocator.CPM.Model.GetEntity(outputMappingToUpdate.Group);
+                    HolebaseSI.Model.ConfigurationPack.Model.EntityDefinition SIEntity = ServiceLocator.CPM.Model.GetEntity(outputMappingToUpdate.Group);
                     if (SIEntity == null)
                     {
                         validationErrors.Add(new ValidationError("Could not find group : " + outputMappingToUpdate.Group + ", mapped to : " + inputMappingToUpdate.Group, ValidationStatus.Error, ValidationSource.AGS));
@@ -126,7 +122,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
                         {
                             foreach (XMLMappingFieldDefinition fieldMappingToUpdate in rowMappingToUpdate.FieldMappings)
                             {
-                                Model.ConfigurationPack.Model.PropertyDefinition SIProperty = ServiceLocator.CPM.Model.GetProperty(SIEntity, fieldMappingToUpdate.Destination);
+                                HolebaseSI.Model.ConfigurationPack.Model.PropertyDefinition SIProperty = ServiceLocator.CPM.Model.GetProperty(SIEntity, fieldMappingToUpdate.Destination);
                                 if (SIProperty != null)
                                 {
                                     string sourceField = ServiceLocator.CPM.XMLMapping.GetSourceField(localMapping, SIProperty);
@@ -165,7 +161,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
 
             foreach (XMLMappingInputDefinition inputMappingToUpdate in XMLMapping.InputMappings)
             {
-                Model.ConfigurationPack.Model.EntityDefinition SIEntity = ServiceLocator.CPM.Model.GetEntity(inputMappingToUpdate.Group);
+                HolebaseSI.Model.ConfigurationPack.Model.EntityDefinition SIEntity = ServiceLocator.CPM.Model.GetEntity(inputMappingToUpdate.Group);
                 if (SIEntity == null)
                 {
                     validationErrors.Add(new ValidationError("Could not find group : " + inputMappingToUpdate.Group, ValidationStatus.Error, ValidationSource.AGS));
@@ -197,7 +193,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
                         {
                             foreach (XMLMappingFieldDefinition fieldMappingToUpdate in rowMappingToUpdate.FieldMappings)
                             {
-                                Model.ConfigurationPack.Model.PropertyDefinition SIProperty = ServiceLocator.CPM.Model.GetProperty(SIEntity, fieldMappingToUpdate.Source);
+                                HolebaseSI.Model.ConfigurationPack.Model.PropertyDefinition SIProperty = ServiceLocator.CPM.Model.GetProperty(SIEntity, fieldMappingToUpdate.Source);
                                 if (SIProperty != null)
                                 {
                                     string sourceField = ServiceLocator.CPM.XMLMapping.GetSourceField(localMapping, SIProperty);

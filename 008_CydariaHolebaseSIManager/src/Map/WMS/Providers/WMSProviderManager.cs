@@ -1,9 +1,9 @@
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.IOC;
-using Cydaria.HolebaseSI.Model.Map.Wms.Providers;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
+using Cydaria.HolebaseSI.Model.Map.Wms.Providers;
 using System.IO;
 using System.Linq;
 using System.Net;
