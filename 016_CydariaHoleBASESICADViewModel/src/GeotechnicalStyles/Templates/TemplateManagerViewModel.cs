@@ -94,7 +94,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.GeotechnicalStyles.Templates
 		private void Refresh()
 		{
 			var templates = new List<TemplateViewModel>();
-			var documents = ServiceLocator.Manager.Document.GetDocuments(DocumentType.Template, false, null);
+			var documents = ServiceLocator.Manager.Document.GetDocuments(DocumentType.civil_profile_strip_template, false, null);
 			foreach (var document in documents)
 			{
 				var model = new TemplateViewModel(document);
