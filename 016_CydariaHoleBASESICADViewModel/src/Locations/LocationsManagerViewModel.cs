@@ -2,15 +2,23 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.Civil.DatabaseServices;
+using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
+using Cydaria.HoleBASESI_CAD.Manager.DrawingInteractions;
+using Cydaria.HoleBASESI_CAD.Manager.Locations;
+using Cydaria.HoleBASESI_CAD.Resources.UI.Boreholes;
+using Cydaria.HoleBASESI_CAD.ViewModel.Common.Interaction;
 using Cydaria.HoleBASESI_CAD.ViewModel.ServiceInterfaces;
 
 namespace Cydaria.HoleBASESI_CAD.ViewModel.Locations
 {
 	/// <summary>
 	/// The locations palette: the locations in the drawing, read again whenever the drawing's
-	/// locations change, and the geology property that strips and sticks are banded by.
+	/// locations change, and the geology property that strips and sticks are banded by. A location
+	/// can be picked in the drawing, and deleted from it.
 	/// </summary>
 	public class LocationsManagerViewModel : HBViewModel, IDisposable
 	{
@@ -21,6 +29,8 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Locations
 		private bool _isVisible = true;
 		private bool _refreshRequired;
 		private RelayCommand _refreshCommand;
+		private RelayCommand _selectCommand;
+		private RelayCommand _deleteCommand;
 
 		public LocationsManagerViewModel(INotifications notifications, ILocationsPaletteManager manager)
 		{
@@ -87,6 +97,22 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Locations
 			get { return _refreshCommand ?? (_refreshCommand = new RelayCommand(Refresh)); }
 		}
 
+		/// <summary>
+		/// Selects the location of a point picked in the drawing.
+		/// </summary>
+		public RelayCommand SelectCommand
+		{
+			get { return _selectCommand ?? (_selectCommand = new RelayCommand(Select)); }
+		}
+
+		/// <summary>
+		/// Takes the selected location, with all it shows, out of the drawing.
+		/// </summary>
+		public RelayCommand DeleteCommand
+		{
+			get { return _deleteCommand ?? (_deleteCommand = new RelayCommand(Delete, () => _selectedLocation != null)); }
+		}
+
 		public void Refresh()
 		{
 			_refreshRequired = false;
@@ -97,6 +123,40 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Locations
 				Locations.Add(new LocationViewModel(location));
 			}
 			SelectedLocation = Locations.FirstOrDefault(x => x.LocationId == selectedId);
+		}
+
+		private void Select()
+		{
+			var selection = Selector.SelectCogoPoints();
+			if (selection != null)
+			{
+				var pointIds = selection.GetObjectIds();
+				SelectedLocation = Locations.FirstOrDefault(x => pointIds.Contains(x.Location.CogoPointId)) ?? _selectedLocation;
+			}
+		}
+
+		private void Delete()
+		{
+			if (Interactions.ShowMessage(BoreholesView.BoreholeManager, BoreholesView.DeleteMessage, MessageType.Question) != MessageResult.Yes)
+			{
+				return;
+			}
+			try
+			{
+				using (DocumentManager.Document.LockDocument())
+				using (Transaction transaction = DocumentManager.Database.TransactionManager.StartTransaction())
+				{
+					var point = (CogoPoint)transaction.GetObject(_selectedLocation.Location.CogoPointId, OpenMode.ForRead);
+					LocationManager.RemoveMasterLocationsFromTheDrawing(new List<CogoPoint> { point }, transaction);
+					transaction.Commit();
+				}
+			}
+			catch (Exception e)
+			{
+				Log.Error("Deleting a location from the drawing failed", e);
+				Interactions.ShowMessage(BoreholesView.BoreholeManager, string.Format(BoreholesView.UnableToDeleteMessage, _selectedLocation.LocationId, BoreholesView.StripViewColumn), MessageType.Warning);
+			}
+			_notifications.NotifyLocationsChanged();
 		}
 
 		public void Dispose()

@@ -24,7 +24,9 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Strata
 		private PropertyDefinition _selectedBand;
 		private bool _isVisible = true;
 		private bool _refreshRequired;
+		private StratumViewModel _selectedStratum;
 		private RelayCommand _refreshCommand;
+		private RelayCommand _showStratumLocationsCommand;
 
 		public StrataManagerViewModel(INotifications notifications, IStrataPaletteManager manager)
 		{
@@ -48,6 +50,12 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Strata
 		public event EventHandler<StratumLocationsEventArgs> StratumLocationsReloadRequested;
 
 		public ObservableCollection<StratumViewModel> Strata { get; private set; }
+
+		public StratumViewModel SelectedStratum
+		{
+			get { return _selectedStratum; }
+			set { SetProperty(ref _selectedStratum, value); }
+		}
 
 		public IList<PropertyDefinition> Bands { get; private set; }
 
@@ -83,6 +91,19 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Strata
 			get { return _refreshCommand ?? (_refreshCommand = new RelayCommand(Refresh)); }
 		}
 
+		/// <summary>
+		/// Lists the locations of the selected stratum in the stratum locations palette.
+		/// </summary>
+		public RelayCommand ShowStratumLocationsCommand
+		{
+			get
+			{
+				return _showStratumLocationsCommand ?? (_showStratumLocationsCommand = new RelayCommand(
+					() => StratumLocationsLoadRequested?.Invoke(this, new StratumLocationsEventArgs(GetOptions(_selectedStratum))),
+					() => _selectedStratum != null && _selectedStratum.HasLocations));
+			}
+		}
+
 		public void Refresh()
 		{
 			_refreshRequired = false;
@@ -103,7 +124,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Strata
 					surfaces.TryGetValue(group.TypePickList, out stratumSurfaces);
 					strata.Add(new StratumViewModel(group, _selectedBand, stratumSurfaces,
 						stratumSurfaces == null ? StratumState.None : stratumSurfaces.Any(x => x.OutOfDate) ? StratumState.OutOfDate : StratumState.UpToDate,
-						OnLocationsRequested));
+						OnStratumChanged));
 					surfaces.Remove(group.TypePickList);
 				}
 			}
@@ -113,14 +134,16 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Strata
 			foreach (var stratum in surfaces)
 			{
 				var geology = new GeologyLayer { Type = GetName(stratum.Value), TypePickList = stratum.Key };
-				strata.Add(new StratumViewModel(geology, null, stratum.Value, StratumState.NotFound, OnLocationsRequested));
+				strata.Add(new StratumViewModel(geology, null, stratum.Value, StratumState.NotFound, OnStratumChanged));
 			}
 
+			string selectedName = _selectedStratum?.Name;
 			Strata.Clear();
 			foreach (var stratum in strata.OrderBy(x => x.Name))
 			{
 				Strata.Add(stratum);
 			}
+			SelectedStratum = Strata.FirstOrDefault(x => x.Name == selectedName);
 		}
 
 		public void Dispose()
@@ -144,10 +167,9 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Strata
 			}
 		}
 
-		private void OnLocationsRequested(StratumViewModel stratum, bool reload)
+		private void OnStratumChanged(StratumViewModel stratum)
 		{
-			var handler = reload ? StratumLocationsReloadRequested : StratumLocationsLoadRequested;
-			handler?.Invoke(this, new StratumLocationsEventArgs(GetOptions(stratum)));
+			StratumLocationsReloadRequested?.Invoke(this, new StratumLocationsEventArgs(GetOptions(stratum)));
 		}
 
 		private static StratumLocationsOptions GetOptions(StratumViewModel stratum)

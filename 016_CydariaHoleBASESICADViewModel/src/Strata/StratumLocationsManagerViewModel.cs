@@ -25,6 +25,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Strata
 		private bool _isVisible = true;
 		private bool _isBusy;
 		private bool _refreshRequired;
+		private StratumLocationViewModel _selectedLocation;
 
 		public StratumLocationsManagerViewModel(INotifications notifications, IStratumLocationsPaletteManager manager)
 		{
@@ -36,6 +37,12 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Strata
 		}
 
 		public ObservableCollection<StratumLocationViewModel> Locations { get; private set; }
+
+		public StratumLocationViewModel SelectedLocation
+		{
+			get { return _selectedLocation; }
+			set { SetProperty(ref _selectedLocation, value); }
+		}
 
 		/// <summary>
 		/// The geology type whose locations are listed.
@@ -175,6 +182,31 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Strata
 		public string LocationId
 		{
 			get { return GeologyLocation.LocationId; }
+		}
+
+		public decimal DepthTop
+		{
+			get { return GeologyLocation.DepthTop; }
+		}
+
+		public decimal DepthBase
+		{
+			get { return GeologyLocation.DepthBase; }
+		}
+
+		public decimal LevelTop
+		{
+			get { return GeologyLocation.LevelTop; }
+		}
+
+		public decimal LevelBase
+		{
+			get { return GeologyLocation.LevelBase; }
+		}
+
+		public decimal Thickness
+		{
+			get { return GeologyLocation.Thickness; }
 		}
 
 		public StratumPointStatus Status { get; private set; }

@@ -13,22 +13,21 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Strata
 {
 	/// <summary>
 	/// One stratum of the strata palette: its geology summary and its top and base surfaces in the
-	/// drawing. Showing a stratum without surfaces creates them; otherwise it shows or hides them.
-	/// It asks the palette to list, or list again, its locations.
+	/// drawing. Showing a stratum without surfaces creates them; otherwise it shows or hides them,
+	/// and a listing of its locations is read again.
 	/// </summary>
 	public class StratumViewModel : HBViewModel
 	{
 		private readonly PropertyDefinition _band;
-		private readonly Action<StratumViewModel, bool> _locationsRequested;
+		private readonly Action<StratumViewModel> _changed;
 		private ExistingStratumSurface _topSurface;
 		private ExistingStratumSurface _baseSurface;
-		private RelayCommand _showLocationsCommand;
 
-		public StratumViewModel(GeologyLayer geology, PropertyDefinition band, List<ExistingStratumSurface> surfaces, StratumState state, Action<StratumViewModel, bool> locationsRequested)
+		public StratumViewModel(GeologyLayer geology, PropertyDefinition band, List<ExistingStratumSurface> surfaces, StratumState state, Action<StratumViewModel> changed)
 		{
 			Geology = geology;
 			_band = band;
-			_locationsRequested = locationsRequested;
+			_changed = changed;
 			State = state;
 			if (surfaces != null && surfaces.Count > 0)
 			{
@@ -53,6 +52,24 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Strata
 		public ExistingStratumSurface BaseSurface
 		{
 			get { return _baseSurface; }
+		}
+
+		public string TopSurfaceName
+		{
+			get { return _topSurface?.SurfaceName; }
+		}
+
+		public string BaseSurfaceName
+		{
+			get { return _baseSurface?.SurfaceName; }
+		}
+
+		/// <summary>
+		/// Only a stratum of the project has locations to list.
+		/// </summary>
+		public bool HasLocations
+		{
+			get { return _band != null; }
 		}
 
 		/// <summary>
@@ -88,18 +105,15 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Strata
 					}
 				}
 				RaisePropertyChanged(nameof(IsVisible));
+				RaisePropertyChanged(nameof(TopSurfaceName));
+				RaisePropertyChanged(nameof(BaseSurfaceName));
 				// A listing of this stratum's locations shows whether each is in the surfaces, so
 				// it is read again.
 				if (_band != null)
 				{
-					_locationsRequested(this, true);
+					_changed(this);
 				}
 			}
-		}
-
-		public RelayCommand ShowLocationsCommand
-		{
-			get { return _showLocationsCommand ?? (_showLocationsCommand = new RelayCommand(() => _locationsRequested(this, false), () => _band != null)); }
 		}
 
 		/// <summary>
