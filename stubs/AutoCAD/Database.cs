@@ -174,6 +174,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public ObjectId Clayer { get; set; }
         public ObjectId LayerZero { get; }
         public ObjectId MaterialDictionaryId { get; }
+        /// <summary>The current table style; null in this stand-in, which has no table styles.</summary>
+        public ObjectId Tablestyle { get; set; }
         public bool LineWeightDisplay { get; set; }
         public double Plinewid { get; set; }
         public bool AnnotativeDwg { get; set; }
