@@ -1,0 +1,144 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.Civil.DatabaseServices;
+using Cydaria.HolebaseSI.Model.Common.Searching;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
+using Cydaria.HolebaseSI.Model.XYZ;
+using Cydaria.HoleBASESI_CAD.Manager.COGOPoints;
+using Cydaria.HoleBASESI_CAD.Manager.Document;
+using Cydaria.HoleBASESI_CAD.Manager.Locations;
+using Cydaria.HoleBASESI_CAD.Manager.Settings;
+using Cydaria.HoleBASESI_CAD.Manager.Strata;
+using Cydaria.HoleBASESI_CAD.Manager.XYZ;
+using Cydaria.HoleBASESI_CAD.Model.Strata;
+using Cydaria.HoleBASESI_CAD.Model.XYZ;
+using Cydaria.HoleBASESI_CAD.ViewModel.Locations;
+using Cydaria.HoleBASESI_CAD.ViewModel.ServiceInterfaces;
+using Cydaria.HoleBASESI_CAD.ViewModel.Strata;
+using Xunit;
+using HBSI = Cydaria.HoleBASESI_CAD.Model.HBSIEntities;
+
+namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
+{
+	/// <summary>
+	/// The locations and strata palettes on a fresh drawing of the CAD host stand-in, served as
+	/// the plug-in serves them: locations read from the drawing, no project connected.
+	/// </summary>
+	public class PaletteTests
+	{
+		public PaletteTests()
+		{
+			var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".dwg");
+			new Database(true, false).SaveAs(path, DwgVersion.Newest);
+			Application.DocumentManager.MdiActiveDocument = Application.DocumentManager.Open(path, false);
+			DocumentManager.Reset();
+		}
+
+		[Fact]
+		public void LocationsPaletteListsTheDrawingsLocationsAndFollowsTheirChanges()
+		{
+			var host = new PaletteHost();
+			PlaceLocation("BH2", 160, 210);
+			PlaceLocation("BH1", 100, 200);
+			var palette = new LocationsManagerViewModel(host, host);
+
+			Assert.Equal(new[] { "BH1", "BH2" }, palette.Locations.Select(x => x.LocationId));
+			Assert.Equal(210m, palette.Locations[1].Northing);
+
+			PlaceLocation("BH3", 120, 220);
+			host.NotifyLocationsChanged();
+
+			Assert.Equal(new[] { "BH1", "BH2", "BH3" }, palette.Locations.Select(x => x.LocationId));
+		}
+
+		// A hidden palette does not read the drawing on a change, but does once it is shown again.
+		[Fact]
+		public void HiddenLocationsPaletteCatchesUpWhenShown()
+		{
+			var host = new PaletteHost();
+			PlaceLocation("BH1", 100, 200);
+			var palette = new LocationsManagerViewModel(host, host) { IsVisible = false };
+
+			PlaceLocation("BH2", 160, 210);
+			host.NotifyLocationsChanged();
+			Assert.Single(palette.Locations);
+
+			palette.IsVisible = true;
+			Assert.Equal(2, palette.Locations.Count);
+		}
+
+		[Fact]
+		public void StrataPaletteListsTheDrawingsStrataAndHidesOne()
+		{
+			var clay = Guid.NewGuid();
+			var clayTop = StratumSurface(clay, "CLAY - Top", true, 47);
+			var clayBase = StratumSurface(clay, "CLAY - Base", false, 44);
+			StratumSurface(Guid.NewGuid(), "SAND - Top", true, 44);
+			var host = new PaletteHost();
+			var palette = new StrataManagerViewModel(host, host);
+
+			Assert.Equal(new[] { "CLAY", "SAND" }, palette.Strata.Select(x => x.Name));
+			var stratum = palette.Strata[0];
+			Assert.Equal((clayTop, clayBase, StratumState.NotFound), (stratum.TopSurface.SurfaceId, stratum.BaseSurface.SurfaceId, stratum.State));
+			Assert.True(stratum.IsVisible);
+
+			stratum.IsVisible = false;
+
+			using (var transaction = DocumentManager.Database.TransactionManager.StartTransaction())
+			{
+				Assert.False(((TinSurface)transaction.GetObject(clayTop, OpenMode.ForRead)).Visible);
+				Assert.False(((TinSurface)transaction.GetObject(clayBase, OpenMode.ForRead)).Visible);
+			}
+			host.NotifyStrataChanged();
+			Assert.False(palette.Strata[0].IsVisible);
+			Assert.True(palette.Strata[1].IsVisible);
+		}
+
+		private static void PlaceLocation(string id, decimal easting, decimal northing)
+		{
+			var location = new HBSI.Location { Id = Guid.NewGuid(), LocationId = id, LocationType = "CP", Easting = easting, Northing = northing, GroundLevel = 50 };
+			COGOPointsManager.AddMasterCOGOPoints(LocationManager.GetLocationsAsBoreholes(new[] { location }, Settings.VerticalExaggeration), new LocationGroupMetadata("Locations"));
+		}
+
+		private static ObjectId StratumSurface(Guid stratumId, string name, bool isTop, double level)
+		{
+			var values = new[] { (0, 0), (100, 0), (0, 100), (100, 100) }
+				.Select(p => new XYZMVPointValues { LocationDBId = Guid.NewGuid(), LocationId = name + p, X = p.Item1, Y = p.Item2, Z = level, Vs = new object[0] })
+				.ToList();
+			var group = new StrataGroupMetadata(name)
+			{
+				XYZOptions = new XYZOptions { SearchDefinition = new SearchDefinition(new EntityDefinition("StratumDetails")) },
+				StratumId = new StratumSurfaceId { StratumId = stratumId, IsTop = isTop }
+			};
+			return XYZManager.CreateSurface(group, values);
+		}
+
+		/// <summary>
+		/// Serves the palettes as the plug-in does with no project connected: the drawing's
+		/// locations, no geology pick lists, and its notifications.
+		/// </summary>
+		private sealed class PaletteHost : INotifications, ILocationsPaletteManager, IStrataPaletteManager
+		{
+			public event EventHandler LocationsChanged;
+			public event EventHandler StrataChanged;
+			public event EventHandler StratumLocationsChanged;
+			public event EventHandler<StratumLocationsEventArgs> StratumLocationsLoad;
+			public event EventHandler ModellingChanged;
+
+			public void NotifyLocationsChanged() => LocationsChanged?.Invoke(null, EventArgs.Empty);
+			public void NotifyStrataChanged() => StrataChanged?.Invoke(null, EventArgs.Empty);
+			public void NotifyStratumLocationsChanged() => StratumLocationsChanged?.Invoke(null, EventArgs.Empty);
+			public void NotifyStratumLocationsLoad(StratumLocationsEventArgs args) => StratumLocationsLoad?.Invoke(null, args);
+			public void NotifyModellingChanged() => ModellingChanged?.Invoke(null, EventArgs.Empty);
+
+			public List<ACADLocation> GetACADLocationsFromTheDrawing() => COGOPointsManager.GetLocationsAndMasterPointsFromTheDrawing();
+
+			public IEnumerable<PropertyDefinition> GetGeologyPickLists() => Enumerable.Empty<PropertyDefinition>();
+		}
+	}
+}
