@@ -1,8 +1,6 @@
 using ACAD = Autodesk.AutoCAD;
 using AcadDbServices = Autodesk.AutoCAD.DatabaseServices;
 using AcadGeo = Autodesk.AutoCAD.Geometry;
-using AcadInterOps = Autodesk.AutoCAD.Interop;
-using AcadIntUtil = Autodesk.AutoCAD.Interop.Util;
 using CivilDbServices = Autodesk.Civil.DatabaseServices;
 using System;
 using System.Collections.Generic;
@@ -35,7 +33,6 @@ using Cydaria.HoleBASESI_CAD.Manager.ExtensionDictionary;
 using Cydaria.HoleBASESI_CAD.Manager.Profiles;
 using Cydaria.HoleBASESI_CAD.Manager.Strata;
 using Cydaria.HoleBASESI_CAD.Manager.XYZ;
-using KeyMesh = Cydaria.HoleBASESI_CAD.Manager.Mashes;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
 using Microsoft.SqlServer.Types;
 
@@ -150,7 +147,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
             var settings = COGOPointsManager.GetPointGroupSettings();
             if ((settings.StrataSurfaces.Count > 0 || settings.XYZSurfaces.Count > 0))
             {
-                var surfaceOperations = new List<Model.InterpretedData.InterpretedSurface>();
+                var surfaceOperations = new List<InterpretedData.InterpretedSurface>();
 
                 using (var transaction = new NestedAcadTransaction())
                 {                  
@@ -166,7 +163,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
                             if(surface != null)
                             {
                                 var surfaceRootId = ExtensionDictionaryManager.GetXRecordAsGuid(surface, HBSI_INTERPRETED_SURFACE_ID_XREF, transaction);
-                                Model.InterpretedData.InterpretedSurface interpretedSurface = null;
+                                InterpretedData.InterpretedSurface interpretedSurface = null;
                                 if(surfaceRootId.HasValue)
                                 {
                                     interpretedSurface = ServiceLocator.Manager.InterpretedData.GetInterpretedSurface(surfaceRootId.Value);
@@ -176,7 +173,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
                                 if(interpretedSurface == null)
                                 {
                                     //This surface is new to PC
-                                    interpretedSurface = new Model.InterpretedData.InterpretedSurface(groupMetadata.Name, groupMetadata.StratumId.IsTop);
+                                    interpretedSurface = new InterpretedData.InterpretedSurface(groupMetadata.Name, groupMetadata.StratumId.IsTop);
                                     interpretedSurface.Version = 1;
 
                                     //Save resulting TIN surface on extended dictionary
@@ -190,8 +187,8 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
                                 }
                                 
 
-                                var correlationLines = new List<Model.InterpretedData.InterpretedCorrelationLine>();
-                                var boundaryLines = new List<Model.InterpretedData.InterpretedBoundaryLine>();
+                                var correlationLines = new List<InterpretedData.InterpretedCorrelationLine>();
+                                var boundaryLines = new List<InterpretedData.InterpretedBoundaryLine>();
 
                                 // Operations are read in drawing order, and the index is stored as
                                 // Order so they can be replayed in the same order.
@@ -338,9 +335,9 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
             {                
                 var sites = SiteManager.GetSites();
 
-                var modelledSurfaces = new List<Tuple<StrataGroupMetadata, Model.InterpretedData.InterpretedSurface>>();
+                var modelledSurfaces = new List<Tuple<StrataGroupMetadata, InterpretedData.InterpretedSurface>>();
                 
-                foreach(Model.InterpretedData.InterpretedSurface surface in surfaceOperations)
+                foreach(InterpretedData.InterpretedSurface surface in surfaceOperations)
                 {
                     var modelledSurface = GetStrataGroupMetadataAndSurface(surface);
                     if (modelledSurface != null)
