@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
+using Autodesk.Civil.DatabaseServices;
+using Cydaria.HoleBASESI_CAD.Manager.ACADObject;
+using Cydaria.HoleBASESI_CAD.Manager.COGOPoints;
+using Cydaria.HoleBASESI_CAD.Manager.Document;
+using Cydaria.HoleBASESI_CAD.Manager.ExtendedTransactions;
+using Cydaria.HoleBASESI_CAD.Manager.Fences;
+using Cydaria.HoleBASESI_CAD.Manager.GeotechnicalLayers;
+using Cydaria.HoleBASESI_CAD.Manager.Locations;
+using Cydaria.HoleBASESI_CAD.Manager.Profiles;
+using Cydaria.HoleBASESI_CAD.Manager.Settings;
+using Cydaria.HoleBASESI_CAD.Manager.Strata;
+using Cydaria.HoleBASESI_CAD.Manager.XYZ;
+using Cydaria.HoleBASESI_CAD.Model.XYZ;
+using Cydaria.HolebaseSI.Model.Common.Searching;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.CivilLayers;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
+using Cydaria.HolebaseSI.Model.XYZ;
+using Xunit;
+using HBSI = Cydaria.HoleBASESI_CAD.Model.HBSIEntities;
+
+namespace Cydaria.HoleBASESI_CAD.Manager.Tests
+{
+    /// <summary>
+    /// The drawing jobs of the CAD manager, each on a fresh drawing of the CAD host stand-in. No
+    /// database is connected, so the styles and layers fall back to the ones the manager makes.
+    /// </summary>
+    public class DrawingJobsTests
+    {
+        public DrawingJobsTests()
+        {
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".dwg");
+            new Database(true, false).SaveAs(path, DwgVersion.Newest);
+            Application.DocumentManager.MdiActiveDocument = Application.DocumentManager.Open(path, false);
+            DocumentManager.Reset();
+        }
+
+        private static HBSI.Location Borehole(string id, decimal easting, decimal northing, params (decimal top, decimal bottom, string type)[] strata)
+        {
+            var location = new HBSI.Location { Id = Guid.NewGuid(), LocationId = id, LocationType = "CP", Easting = easting, Northing = northing, GroundLevel = 50 };
+            location.Geologies.AddRange(strata.Select(s => new HBSI.Geology { LocationId = location.Id, Top = s.top, Base = s.bottom, Type = s.type }));
+            return location;
+        }
+
+        private static List<ACADLocation> PlaceLocations(params HBSI.Location[] locations)
+        {
+            COGOPointsManager.AddMasterCOGOPoints(LocationManager.GetLocationsAsBoreholes(locations, Settings.Settings.VerticalExaggeration), new LocationGroupMetadata("Locations"));
+            return COGOPointsManager.GetLocationsAndMasterPointsFromTheDrawing();
+        }
+
+        [Fact]
+        public void LocationRowsArePlacedAsPointsAndReadBack()
+        {
+            var placed = PlaceLocations(Borehole("BH1", 100, 200), Borehole("BH2", 160, 210));
+
+            Assert.Equal(new[] { "BH1", "BH2" }, placed.Select(x => x.Location.LocationId).OrderBy(x => x));
+            var bh2 = placed.Single(x => x.Location.LocationId == "BH2");
+            Assert.Equal(new Point3d(160, 210, 50), bh2.Point);
+            Assert.True(bh2.IsLocationVisible);
+        }
+
+        // With no layer naming settings each stratum goes on the prefixed layer of its name.
+        [Fact]
+        public void StrataOfALocationAreBuiltOnTheirStratumLayers()
+        {
+            var location = PlaceLocations(Borehole("BH1", 0, 0, (0, 2, "CLAY"), (2, 5, "SAND"), (5, 5, "GRAVEL"))).Single();
+
+            using (var transaction = new SpecialisedTransaction<ShowStickOptions>())
+            {
+                LocationManager.ShowStick(transaction, location);
+            }
+
+            Assert.Equal(2, location.StickIds.Count);
+            using (var transaction = DocumentManager.Database.TransactionManager.StartTransaction())
+            {
+                var layers = location.StickIds.Select(id => ((Entity)transaction.GetObject(id, OpenMode.ForRead)).Layer).ToList();
+                Assert.Equal(new[] { "CYTEZA_CLAY", "CYTEZA_SAND" }, layers);
+                var layerTable = (LayerTable)transaction.GetObject(DocumentManager.Database.LayerTableId, OpenMode.ForRead);
+                Assert.All(layers, name => Assert.True(layerTable.Has(name)));
+            }
+        }
+
+        [Fact]
+        public void LayersNamedByTheNamingSettingsAreCreated()
+        {
+            var settings = new LayerNamingSettings
+            {
+                NamingPattern = new CivilLayerNamingPattern { Prefix = "G-", Component1 = CivilLayerNamingComponent.Object, Component2 = CivilLayerNamingComponent.Element, Delimiter1 = "-" },
+                ObjectTerms = new Dictionary<CivilObject, string> { { CivilObject.PlanStrips, "STRIP" } },
+                ElementTerms = new Dictionary<CivilElement, string> { { CivilElement.Symbols, "SYM" }, { CivilElement.Text, "TXT" }, { CivilElement.StripLabels, "LBL" }, { CivilElement.Undefined, "GEN" } }
+            };
+            DocumentManager.SetLayerNamingSettings(settings);
+
+            var names = DocumentManager.GetLayerNamingSettings().GetStripLayerNames(CivilObject.PlanStrips);
+
+            Assert.Equal(("G-STRIP-SYM", "G-STRIP-TXT", "G-STRIP-LBL", "G-STRIP-GEN"), (names.SymbolsLayer, names.TextLayer, names.HeaderLabelLayer, names.Undefined));
+            Assert.All(new[] { "G-STRIP-SYM", "G-STRIP-TXT", "G-STRIP-LBL", "G-STRIP-GEN" }, name => Assert.True(Common.Layer.Exists(name)));
+        }
+
+        // The stratum's top and base surfaces are profiled along an alignment from BH1 to BH2; the
+        // band between the profiles is lofted and thickened into one solid.
+        [Fact]
+        public void FenceDiagramIsBuiltBetweenTwoLocations()
+        {
+            PlaceLocations(Borehole("BH1", 0, 50), Borehole("BH2", 100, 50));
+            var stratumId = Guid.NewGuid();
+            var geology = new Geology { StratumId = stratumId, StratumName = "CLAY", Hatch = true, TopSurface = StratumSurface(stratumId, true, 47), BaseSurface = StratumSurface(stratumId, false, 44) };
+
+            ObjectId polylineId;
+            using (var transaction = new NestedAcadTransaction())
+            {
+                var polyline = new Polyline();
+                polyline.AddVertexAt(0, new Point2d(0, 50), 0, 0, 0);
+                polyline.AddVertexAt(1, new Point2d(100, 50), 0, 0, 0);
+                polylineId = transaction.Save(polyline);
+            }
+            var alignmentId = ProfileManager.CreateAlignment(polylineId, "BH1 - BH2", true);
+            var options = new ProfileViewOptions { Alignment = new ObjectIdToName(alignmentId, "BH1 - BH2") };
+            options.CheckedGeotechnicalSurfaces.Geologies.Add(geology);
+            ProfileManager.CreateProfiles(ref options);
+
+            var errors = new FenceCreationErrors();
+            var fences = new FenceDiagramManager();
+            fences.CreateLoftedSurface(new FenceDiagramOptions { Thickness = 1, AlignmentIds = new List<ObjectId> { alignmentId } }, alignmentId, errors);
+
+            Assert.Null(errors.GetFormattedErrorMessage());
+            var fence = fences.GetVerifiedFenceComponentOptionsFromMetadata(alignmentId);
+            Assert.Equal((1, 1.0), (fence.FenceComponentIds.Count, fence.Thickness.Value));
+            using (var transaction = DocumentManager.Database.TransactionManager.StartTransaction())
+            {
+                Assert.IsType<Solid3d>(transaction.GetObject(fence.FenceComponentIds[0], OpenMode.ForRead));
+            }
+        }
+
+        private static ExistingStratumSurface StratumSurface(Guid stratumId, bool isTop, double level)
+        {
+            var values = new[] { (0, 0), (100, 0), (0, 100), (100, 100) }
+                .Select(p => new XYZMVPointValues { LocationDBId = Guid.NewGuid(), LocationId = $"P{p.Item1}_{p.Item2}", X = p.Item1, Y = p.Item2, Z = level, Vs = new object[0] })
+                .ToList();
+            var name = isTop ? "CLAY - Top" : "CLAY - Base";
+            var group = new StrataGroupMetadata(name)
+            {
+                XYZOptions = new XYZOptions { SearchDefinition = new SearchDefinition(new EntityDefinition("StratumDetails")) },
+                StratumId = new StratumSurfaceId { StratumId = stratumId, IsTop = isTop }
+            };
+            return new ExistingStratumSurface { StratumId = group.StratumId, SurfaceId = XYZManager.CreateSurface(group, values), SurfaceName = name };
+        }
+
+        // A drawing without a saved radius gets the default of 7.
+        [Fact]
+        public void StickRadiusSavedInTheDrawingIsRestored()
+        {
+            SettingsManager.RestoreSettings();
+            Assert.Equal(7.0, Settings.Settings.BoreholeStickRadius);
+
+            Settings.Settings.BoreholeStickRadius = 3.5;
+            SettingsManager.PersistSticksRadius();
+            Settings.Settings.BoreholeStickRadius = 1;
+            SettingsManager.RestoreSettings();
+
+            Assert.Equal(3.5, Settings.Settings.BoreholeStickRadius);
+        }
+    }
+}
