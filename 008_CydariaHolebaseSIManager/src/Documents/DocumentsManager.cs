@@ -45,6 +45,7 @@ using System.Xml;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
 using Cydaria.HolebaseSI.Model.Documents;
+using SQLProjection = Cydaria.HolebaseSI.Model.Persistance.SQLProjection;
 #endif
 
 namespace Cydaria.HolebaseSI.Manager.Documents
@@ -1510,7 +1511,7 @@ ORDER BY    D.Name";
                 IncludeFilteredCountCriteria = false,
                 IncludeTotalCountCriteria = false,
                 IncludeMainEntityId = false,
-                TreatPickListAs = TreatPickListAs.DefaultDisplayValue
+                TreatPickListAs = TreatPickListAs.Value
 
             };
 

@@ -290,9 +290,9 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                         ServiceLocator.CPM.PickList.AddPickListDefinition(boundaryCondition);
 
                         GeologyLineStyleDefinition noBoundary = new GeologyLineStyleDefinition { Name = "No Boundary", LinePattern = GeologyLinePattern.Solid };
-                        GeologyLineStyleDefinition observedBoundary = new GeologyLineStyleDefinition { Name = "Observed Boundary", LinePattern = GeologyLinePattern.Dashed };
-                        GeologyLineStyleDefinition inferredBoundary = new GeologyLineStyleDefinition { Name = "Inferred Boundary", LinePattern = GeologyLinePattern.DashedSpaced };
-                        GeologyLineStyleDefinition artificialBoundary = new GeologyLineStyleDefinition { Name = "Artificial Boundary", LinePattern = GeologyLinePattern.Dotted };
+                        GeologyLineStyleDefinition observedBoundary = new GeologyLineStyleDefinition { Name = "Observed Boundary", LinePattern = GeologyLinePattern.Dash };
+                        GeologyLineStyleDefinition inferredBoundary = new GeologyLineStyleDefinition { Name = "Inferred Boundary", LinePattern = GeologyLinePattern.Dash };
+                        GeologyLineStyleDefinition artificialBoundary = new GeologyLineStyleDefinition { Name = "Artificial Boundary", LinePattern = GeologyLinePattern.RoundDot };
 
                         List<GeologyLineStyleDefinition> lineStyles = new List<GeologyLineStyleDefinition>();
                         lineStyles.Add(noBoundary);
@@ -316,7 +316,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                         }
 
                         // Mappings for well logs export need updating
-                        foreach (XMLMappingDefinition mapping in ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportWellLogs, true).ToList())
+                        foreach (XMLMappingDefinition mapping in ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportCSV, true).ToList())
                         {
                             try
                             {
@@ -410,8 +410,8 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     // Index 999 places it after the existing columns of the Location default grid.
                     GridColumnDefinition histProjRefCol = new GridColumnDefinition(ServiceLocator.Manager.Model.GetPropertyDefinitionMetadata(histProjectProp))
                     {
-                        Availability = GridColumnMode.ReadOnly,
-                        Visibility = GridColumnMode.ReadOnly,
+                        Availability = GridColumnMode.View,
+                        Visibility = GridColumnMode.View,
                         Index = 999,
                         Header = "Historic Project Reference",
                         uui_GridDefinition = locationGridDef.Id
@@ -559,13 +559,13 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
 
                 EntityDefinition projectDefinition = ServiceLocator.CPM.Model.GetEntity("Project");
 
-                IList<XMLMappingDefinition> exportAgsMappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportAGS, true);
+                IList<XMLMappingDefinition> exportAgsMappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportAGS4, true);
                 UpdateXMLExportMappingForOffice(projectDefinition, exportAgsMappings);
 
-                IList<XMLMappingDefinition> exportEnviroCsvMappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportEnviroCSV, true);
+                IList<XMLMappingDefinition> exportEnviroCsvMappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportCSV, true);
                 UpdateXMLExportMappingForOffice(projectDefinition, exportEnviroCsvMappings);
 
-                IList<XMLMappingDefinition> exportGINTMappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportGINT, true);
+                IList<XMLMappingDefinition> exportGINTMappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportCSV, true);
                 UpdateXMLExportMappingForOffice(projectDefinition, exportGINTMappings);
 
                 SetHistory("Office_Joint_Venture_XML_Mapping");
@@ -645,7 +645,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 PropertyDefinition latitudeNumericProperty = ServiceLocator.CPM.Model.GetProperty(geologyLocationDetailsEntity, ModelNames.Location.LATITUDE_NUMERIC);
                 PropertyDefinition longitudeNumericProperty = ServiceLocator.CPM.Model.GetProperty(geologyLocationDetailsEntity, ModelNames.Location.LONGITUDE_NUMERIC);
 
-                UnitDefinition unitDef = ServiceLocator.CPM.Unit.GetUnitFromValue("-");
+                UnitDefinition unitDef = ServiceLocator.CPM.Unit.GetUnitFromValue("-", null);
                 // If no unit with the value "-" exists, the properties get a null unit.
                 Guid? noUnitId = unitDef == null ? (System.Guid?)null : unitDef.Id;
 
@@ -710,7 +710,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 if (doUpgrade == false)
                     return UpgradeStatus.UpgradeRequired;
 
-                IEnumerable<XMLMappingDefinition> mappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.WLSExport, true);
+                IEnumerable<XMLMappingDefinition> mappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportCSV, true);
                 // Both properties are expected to exist after LatLong_DD. A null here is passed
                 // straight to the mapping calls.
                 PropertyDefinition concatenatedLatitudeProperty = ServiceLocator.CPM.Model.GetProperty(ModelNames.Location.EntityName, ModelNames.Location.LATITUDE_NUMERIC);
@@ -777,11 +777,11 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 IEnumerable<CivilElementTerm> terms = ServiceLocator.CPM.CivilLayers.GetTerms<CivilElementTerm>();
 
                 // Boundaries Minor versions don't always have the 'X-' charachter in the legend code. This creates an exact sub string match to the WML or DXF layer check.
-                if (terms.FirstOrDefault(x => x.ElementName == CivilElement.Boundaries) is null)
+                if (terms.FirstOrDefault(x => x.ElementName == CivilElement.CrossingBoundaries) is null)
                 {
                     CivilElementTerm boundariesTerm = new CivilElementTerm
                     {
-                        ElementName = CivilElement.Boundaries,
+                        ElementName = CivilElement.CrossingBoundaries,
                         Term = "X-BOUNDS",
                         KeyId = Guid.Parse("712D6749-8359-4690-90F5-A8CC009E6863")
                     };
@@ -790,11 +790,11 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 }
 
                 // Alignments Minor versions don't always have the 'X-' charachter in the legend code. This creates an exact sub string match to the WML or DXF layer check.
-                if (terms.FirstOrDefault(x => x.ElementName == CivilElement.Alignments) is null)
+                if (terms.FirstOrDefault(x => x.ElementName == CivilElement.CrossingAlignments) is null)
                 {
                     CivilElementTerm alignmentsTerm = new CivilElementTerm
                     {
-                        ElementName = CivilElement.Alignments,
+                        ElementName = CivilElement.CrossingAlignments,
                         Term = "X-ALIGNMENTS",
                         KeyId = Guid.Parse("50863E89-2590-4B39-9B00-A8CC009E6ADC"),
                     };
@@ -821,11 +821,11 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     civilLayerNamingPattern = new CivilLayerNamingPattern
                     {
                         Prefix = "CYTEZA_",
-                        Component1 = CivilLayerNamingComponent.LegendRefinery,
+                        Component1 = CivilLayerNamingComponent.Stratum,
                         Delimiter1 = "_",
-                        Component2 = CivilLayerNamingComponent.SequenceNumber,
+                        Component2 = CivilLayerNamingComponent.Object,
                         Delimiter2 = "_",
-                        Component3 = CivilLayerNamingComponent.ComponentCode,
+                        Component3 = CivilLayerNamingComponent.Element,
                         Suffix = "_V1",
                         RefineByHatch = true,
                         KeyId = Guid.Parse("BCC7C71A-B9A0-42EA-92C7-EACE6474918D")
@@ -912,7 +912,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                         XMLMappingFieldDefinition fieldDef = groupFields.FirstOrDefault(field => field.Destination == "PROJ_OFFC");
                         if (fieldDef != null)
                         {
-                            fieldDef.Mode = XMLMappingMode.MANUAL_EXPRESSION;
+                            fieldDef.Mode = XMLMappingMode.Evaluate;
                             fieldDef.Expression = "getofficename(OBJECT_ID)";
                             fieldDef.Source = null;
                             ServiceLocator.Persistance.Update(fieldDef);

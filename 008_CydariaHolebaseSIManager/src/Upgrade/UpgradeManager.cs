@@ -117,7 +117,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
         protected override void SetUpgradeDate()
         {
             DetachedCriteria criteria = DetachedCriteria.ForEntityName("About");
-            criteria.Add(Restrictions.Eq("Key", AboutKey.LastUpgradeDate));
+            criteria.Add(Restrictions.Eq("Key", AboutKey.UpgradeDate));
             // The date is kept as a preformatted display string, so it is never parsed back as a
             // date.
             About upgradeDate = ServiceLocator.Persistance.Load<About>(criteria);
@@ -126,7 +126,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             {
                 // The LastUpgradeDate row is created on first use. This differs from
                 // SetNewVersion, which requires its row to exist.
-                upgradeDate = new About(AboutKey.LastUpgradeDate, DateTime.Now.ToString("dd MMM yyyy HH:mm"));
+                upgradeDate = new About(AboutKey.UpgradeDate, DateTime.Now.ToString("dd MMM yyyy HH:mm"));
                 ServiceLocator.Persistance.Save(upgradeDate);
             }
             else
@@ -1101,7 +1101,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     ServiceLocator.ResetToSystemLevel();
 
                     //update the link to the context sensitive help
-                    ServiceLocator.CPM.Option.SetOption(OptionKey.userGuideAssistBaseAddress, "http://help.vendor.example");
+                    ServiceLocator.CPM.Option.SetOption(OptionKey.AssistRootURL, "http://help.vendor.example");
 
                     //upgrade completed
                     SetHistory("Assist Link");
@@ -1120,11 +1120,11 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     ServiceLocator.ResetToSystemLevel();
 
                     //update the link to the context sensitive help
-                    ServiceLocator.CPM.Option.SetOption(OptionKey.userGuideHoleBASESIAddress, "http://help.vendor.example/Content/Pages/UserGuide/HoleBASE%20SI.htm");
-                    ServiceLocator.CPM.Option.SetOption(OptionKey.userGuideDataEntryAddress, "http://help.vendor.example/Content/Pages/UserGuide/Data%20Entry%20Module.htm");
-                    ServiceLocator.CPM.Option.SetOption(OptionKey.userGuideExcelExtensionAddress, "http://help.vendor.example/Content/Pages/UserGuide/Excel%20Extension.htm");
-                    ServiceLocator.CPM.Option.SetOption(OptionKey.userGuideTemplateStudioAddress, "http://help.vendor.example/Content/Pages/UserGuide/Template%20Studio.htm");
-                    ServiceLocator.CPM.Option.SetOption(OptionKey.userGuideAutoCADCivil3DAddress, "http://help.vendor.example/Content/Pages/UserGuide/HoleBASE%20SI%20Extension%20for%20AutoCAD%20Civil%203D.htm");
+                    ServiceLocator.CPM.Option.SetOption(OptionKey.UserGuideURLHBSI, "http://help.vendor.example/Content/Pages/UserGuide/HoleBASE%20SI.htm");
+                    ServiceLocator.CPM.Option.SetOption(OptionKey.UserGuideURLDataEntry, "http://help.vendor.example/Content/Pages/UserGuide/Data%20Entry%20Module.htm");
+                    ServiceLocator.CPM.Option.SetOption(OptionKey.UserGuideURLExcel, "http://help.vendor.example/Content/Pages/UserGuide/Excel%20Extension.htm");
+                    ServiceLocator.CPM.Option.SetOption(OptionKey.UserGuideURLStudio, "http://help.vendor.example/Content/Pages/UserGuide/Template%20Studio.htm");
+                    ServiceLocator.CPM.Option.SetOption(OptionKey.UserGuideURLCivil, "http://help.vendor.example/Content/Pages/UserGuide/HoleBASE%20SI%20Extension%20for%20AutoCAD%20Civil%203D.htm");
 
                     //upgrade completed
                     SetHistory("Userguide Links");
@@ -1323,7 +1323,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             {
                 if (doUpgrade)
                 {
-                    ServiceLocator.CPM.Option.SetOption(OptionKey.userGuideGeoModAddress, "http://help.vendor.example/Content/Pages/GeoTechModule.htm");
+                    ServiceLocator.CPM.Option.SetOption(OptionKey.UserGuideURLGeoMod, "http://help.vendor.example/Content/Pages/GeoTechModule.htm");
 
                     SetHistory("GeoMod_Help_Url");
                 }
@@ -1358,11 +1358,11 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     }
                     var pickListSetFormField = new FormFieldDefinition(projectForm, modelprop)
                     {
-                        Availability = GridColumnMode.ReadWrite,
+                        Availability = GridColumnMode.ViewAndEdit,
                         Header = "Picklist Set",
                         Index = 3.3M,
                         SectionName = "Configurations",
-                        Visibility = GridColumnMode.ReadWrite
+                        Visibility = GridColumnMode.ViewAndEdit
                     };
                     ServiceLocator.CPM.Form.AddField(projectForm, pickListSetFormField);
 
@@ -1448,7 +1448,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     ServiceLocator.CPM.Model.UpdateProperty(windowsAuthenticationProperty);
 
                     //default the option to false
-                    ServiceLocator.CPM.Option.SetOption(OptionKey.ActiveDirectoryAuthenticationEnable, "false");
+                    ServiceLocator.CPM.Option.SetOption(OptionKey.WindowsAuthenticationEnabled, "false");
 
                     //default the administrator to not be windowsAuthenticated
                     var q = new DirectSQLQuery($"UPDATE COR_AuthUser SET WindowsAuthentication = 'false' WHERE Username = 'administrator'");
@@ -1568,7 +1568,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                                 // Rows marked as deleted are ignored.
                                 officeOptionQuery.Sql = "From CPM_OptionDefinition WHERE (sysAction is NULL OR sysAction != 'delete') AND Project = @projectId and [Key] = @key";
                                 officeOptionQuery.AddParameter("@projectId", project.Id);
-                                officeOptionQuery.AddParameter("@key", OptionKey.ConfigurationContactDetails);
+                                officeOptionQuery.AddParameter("@key", OptionKey.CompanyAddress);
                             var officeOption = ServiceLocator.DirectSQLManager.Load<OptionDefinition>(officeOptionQuery);
 
                             // Projects with no contact details option contribute an empty address.
@@ -1625,8 +1625,8 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     // shows the office name rather than its id.
                     var projectOfficeColumn = new GridColumnDefinition(ServiceLocator.Manager.Model.GetPropertyDefinitionMetadata(officeName))
                     {
-                        Availability = GridColumnMode.ReadWrite,
-                        Visibility = GridColumnMode.ReadWrite,
+                        Availability = GridColumnMode.ViewAndEdit,
+                        Visibility = GridColumnMode.ViewAndEdit,
                         Index = 997,
                         Header = "Office",
                         uui_GridDefinition = projectGrid.Id
@@ -1639,10 +1639,10 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     var officeReferenceProperty = ServiceLocator.CPM.Model.GetReferencePropertyForEntity(projectEntity, officeEntity);
                     var projectOfficeField = new FormFieldDefinition(projectForm, officeReferenceProperty)
                     {
-                        Availability = GridColumnMode.ReadWrite,
+                        Availability = GridColumnMode.ViewAndEdit,
                         Header = "Office",
                         Index = 9,
-                        Visibility = GridColumnMode.ReadWrite
+                        Visibility = GridColumnMode.ViewAndEdit
                     };
                     ServiceLocator.CPM.Form.AddField(projectForm, projectOfficeField);
 
@@ -1927,25 +1927,25 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                         TablePrefix = "VIEW"
                     };
 
-                    var documentName = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.Name), 255, Model.ConfigurationPack.Model.DisplayType.ShortText);
-                    var documentDescription = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.Description), 400, Model.ConfigurationPack.Model.DisplayType.LongText);
-                    var documentExtension = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.Extension), 255, Model.ConfigurationPack.Model.DisplayType.ShortText);
-                    var documentFileSize = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyIntegar(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.FileSize), "File Size");
+                    var documentName = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, ModelNames.LinkedDocumentsMetadata.NAME, 255, Model.ConfigurationPack.Model.DisplayType.ShortText);
+                    var documentDescription = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, ModelNames.LinkedDocumentsMetadata.DESCRIPTION, 400, Model.ConfigurationPack.Model.DisplayType.LongText);
+                    var documentExtension = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, ModelNames.LinkedDocumentsMetadata.EXTENSION, 255, Model.ConfigurationPack.Model.DisplayType.ShortText);
+                    var documentFileSize = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyIntegar(documentsMetadataEntity, ModelNames.LinkedDocumentsMetadata.FILESIZE, "File Size");
                     documentFileSize.DisplayType = Model.ConfigurationPack.Model.DisplayType.Number;
-                    var documentVersion = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyIntegar(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.Version), null);
-                    var documentCategory = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.CategoryValue), 255, Model.ConfigurationPack.Model.DisplayType.ShortText, "Category");
-                    var documentStatus = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.StatusValue), 255, Model.ConfigurationPack.Model.DisplayType.ShortText, "Status");
-                    var documentFSETReference = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.FileFSETReference), 255, Model.ConfigurationPack.Model.DisplayType.ShortText, "Reference");
-                    var documentUploadedDate = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyDateTime(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.DateUploaded), Model.ConfigurationPack.Model.DisplayType.Date);
+                    var documentVersion = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyIntegar(documentsMetadataEntity, ModelNames.LinkedDocumentsMetadata.VERSION, null);
+                    var documentCategory = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, ModelNames.LinkedDocumentsMetadata.CATEGORY_VALUE, 255, Model.ConfigurationPack.Model.DisplayType.ShortText, "Category");
+                    var documentStatus = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, ModelNames.LinkedDocumentsMetadata.STATUS_VALUE, 255, Model.ConfigurationPack.Model.DisplayType.ShortText, "Status");
+                    var documentFSETReference = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, ModelNames.LinkedDocumentsMetadata.FILE_FSET_REFERENCE, 255, Model.ConfigurationPack.Model.DisplayType.ShortText, "Reference");
+                    var documentUploadedDate = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyDateTime(documentsMetadataEntity, ModelNames.LinkedDocumentsMetadata.DATE_UPLOADED, Model.ConfigurationPack.Model.DisplayType.Date);
                     documentUploadedDate.DisplayNameShort = "Date Uploaded";
-                    var documentUploadedUser = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.UserUploadedName), 255, Model.ConfigurationPack.Model.DisplayType.ShortText, "Uploaded By");
-                    var documentSecured = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyBoolean(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.Secured));
+                    var documentUploadedUser = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, ModelNames.LinkedDocumentsMetadata.USER_UPLOADED, 255, Model.ConfigurationPack.Model.DisplayType.ShortText, "Uploaded By");
+                    var documentSecured = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyBoolean(documentsMetadataEntity, ModelNames.LinkedDocumentsMetadata.SECURED);
                     documentSecured.DisplayNameShort = "Secure";
-                    var documentIncludeInAGSExport = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyBoolean(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.IncludeInAGSExport));
+                    var documentIncludeInAGSExport = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyBoolean(documentsMetadataEntity, ModelNames.LinkedDocumentsMetadata.INCLUDE_IN_AGS_EXPORT);
                     documentIncludeInAGSExport.DisplayNameShort = "AGS Export";
-                    var documentReportOutput = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyBoolean(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.ReportOutput));
+                    var documentReportOutput = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyBoolean(documentsMetadataEntity, ModelNames.LinkedDocumentsMetadata.REPORT_OUTPUT);
                     documentReportOutput.DisplayNameShort = "Report Output";
-                    var documentObjectId = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyGuid(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.ObjectId));
+                    var documentObjectId = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyGuid(documentsMetadataEntity, ModelNames.LinkedDocumentsMetadata.OBJECT_ID);
                     documentObjectId.DisplayType = Model.ConfigurationPack.Model.DisplayType.None;
                     var documentEntity = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyString(documentsMetadataEntity, nameof(ModelNames.LinkedDocumentsMetadata.EntityName), 255, Model.ConfigurationPack.Model.DisplayType.None);
 
@@ -1986,10 +1986,10 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     {
                         // Every editable column becomes read-only, because a view cannot be
                         // written to.
-                        if (item.Visibility == Model.ConfigurationPack.Grid.GridColumnMode.ReadWrite)
+                        if (item.Visibility == Model.ConfigurationPack.Grid.GridColumnMode.ViewAndEdit)
                         {
-                            item.Visibility = Model.ConfigurationPack.Grid.GridColumnMode.ReadOnly;
-                            item.Availability = Model.ConfigurationPack.Grid.GridColumnMode.ReadOnly;
+                            item.Visibility = Model.ConfigurationPack.Grid.GridColumnMode.View;
+                            item.Availability = Model.ConfigurationPack.Grid.GridColumnMode.View;
                         }
                     }
                     ServiceLocator.CPM.Grid.UpdateColumns(documentStandardGrid);
@@ -2040,7 +2040,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
 					var documentEntity = ServiceLocator.CPM.Model.GetEntity(nameof(ModelNames.LinkedDocumentsMetadata));
 					// UserUploaded holds the uploader's id and is hidden. UserUploadedName, added
 					// with the entity, remains the visible value.
-					var documentUploaded = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyGuid(documentEntity, nameof(ModelNames.LinkedDocumentsMetadata.UserUploaded));
+					var documentUploaded = Model.ConfigurationPack.Model.PropertyDefinition.NewPropertyGuid(documentEntity, ModelNames.LinkedDocumentsMetadata.USER_UPLOADED_ID);
 					documentUploaded.DisplayType = Model.ConfigurationPack.Model.DisplayType.None;
 
 					ServiceLocator.CPM.Model.AddProperty(documentUploaded);

@@ -49,5 +49,12 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Options
         DistanceUnit,
         SmallDistanceUnit,
         MeasurementUnit,
+        ActiveDirectoryAuthenticationLogAuditEvents,
+        MapInfoUserManualUrl,
+        PortalCoreUserManualUrl,
+        AuthorCoreUserManualUrl,
+        EnterpriseCoreUserManualUrl,
+        InteractWebUserManualUrl,
+        IntegrityWebUserManualUrl,
     }
 }

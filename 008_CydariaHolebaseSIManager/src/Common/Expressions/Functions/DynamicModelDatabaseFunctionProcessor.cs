@@ -131,7 +131,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions
         public object Avg(object[] parameters)
         {
             IPropertyDefinition property = GetPropertyDefinitionFromParameters(parameters);
-            return RunAggregateQuery(property, Aggregate.Average);
+            return RunAggregateQuery(property, Aggregate.Avg);
         }
 
         public object MaxAll(object[] parameters)
@@ -161,7 +161,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions
         public object AvgAll(object[] parameters)
         {
             IPropertyDefinition property = GetPropertyDefinitionFromParameters(parameters);
-            return RunAggregateQuery(property, Aggregate.Average, false);
+            return RunAggregateQuery(property, Aggregate.Avg, false);
         }
 
         #endregion
@@ -242,7 +242,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions
                 criteria.IncludeMainEntityId = false;
                 criteria.IncludeTotalCountCriteria = false;
                 // Pick list values are handled as strings when the criteria is built.
-                criteria.TreatPickListAs = TreatPickListAs.STRING;
+                criteria.TreatPickListAs = TreatPickListAs.Value;
 
                 Model.CriteriaResult result = ServiceLocator.Manager.Model.Build(criteria);
 
