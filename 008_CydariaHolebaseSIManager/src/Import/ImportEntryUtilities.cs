@@ -173,11 +173,12 @@ namespace Cydaria.HolebaseSI.Manager.Import
             var timestamp = ServiceLocator.Audit.GetServerTimestamp();
             switch (status)
             {
-                case ImportStatus.Queued:
+                case ImportStatus.Temporary:
+                case ImportStatus.Uploaded:
                     importEntry.UploadUser = user;
                     importEntry.UploadTime = timestamp;
                     break;
-                case ImportStatus.Success:
+                case ImportStatus.Imported:
                     importEntry.ImportUser = user;
                     importEntry.ImportTime = timestamp;
                     break;

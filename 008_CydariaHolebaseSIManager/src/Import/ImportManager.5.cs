@@ -228,7 +228,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                                         , string.Empty
                                         , new[] { file }
                                         , ServiceLocator.Manager.Auth.CurrentUserId
-                                        , HolebaseSI.Model.Import.ImportStatus.Success 
+                                        , HolebaseSI.Model.Import.ImportStatus.Imported 
                                         , storeFiles 
                                         , documents
                                         , true
