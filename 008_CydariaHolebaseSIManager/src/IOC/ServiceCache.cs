@@ -633,7 +633,7 @@ namespace Cydaria.HolebaseSI.Manager.IOC
                     fileStream.Write(fileData, 0, fileData.Length);
                     fileStream.Position = 0;
 
-                    var setOfByes = Common.ZipUtil.UnzipFileToSteam(fileStream, "data");
+                    var setOfByes = Common.ZipUtil.UnzipFileToSteam(fileStream, "data", null);
 
                     var objectParsedFromDB = (ServiceCachePackage)ServiceLocator.ServiceCache.DeSerialise(setOfByes.ToArray());
 
@@ -673,7 +673,7 @@ namespace Cydaria.HolebaseSI.Manager.IOC
                         fileStream.Write(fileData, 0, fileData.Length);
                         fileStream.Position = 0;
 
-                        var setOfByes = Common.ZipUtil.UnzipFileToSteam(fileStream, "data");
+                        var setOfByes = Common.ZipUtil.UnzipFileToSteam(fileStream, "data", null);
 
                         T objectParsedFromDB = (T)Serialize.BinaryDeSerialze(setOfByes);
 

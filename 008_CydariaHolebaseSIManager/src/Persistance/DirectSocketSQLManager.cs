@@ -87,7 +87,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
             //this is also done by factory later but might as well be consistant... ewww
             if (!string.IsNullOrWhiteSpace(ServiceLocator.DatabaseConnectionName))
             {
-                SystemConfiguration.DatabaseConnection conn = ServiceLocator.Manager.DatabaseConnection.GetDatabaseConnection(ServiceLocator.DatabaseConnectionName);
+                HolebaseSI.Model.SystemConfiguration.DatabaseConnection conn = ServiceLocator.Manager.DatabaseConnection.GetDatabaseConnection(ServiceLocator.DatabaseConnectionName);
                 SetConnection(conn);
             }
         }
@@ -103,12 +103,12 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
 
         void SetConnection(DatabaseConnection connectionDetails)
         {
-            if (!(connectionDetails is SystemConfiguration.DatabaseConnectionWeb))
+            if (!(connectionDetails is HolebaseSI.Model.SystemConfiguration.DatabaseConnectionWeb))
             {
                 throw new HBPersistanceException(connectionDetails.GetType().ToString() + " is incorrect type for Socket Manager");
             }
 
-            _connectionDetails = connectionDetails as SystemConfiguration.DatabaseConnectionWeb;
+            _connectionDetails = connectionDetails as HolebaseSI.Model.SystemConfiguration.DatabaseConnectionWeb;
 
             if (_dataBaseConnection != null)
             {

@@ -3,6 +3,7 @@ using NHibernate;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
 using System.Text;
 
 namespace Cydaria.HolebaseSI.Manager.Persistance
@@ -24,7 +25,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
             set { _recordSql = value; }
         }
 
-        public override void AdjustCommand(IDbCommand command)
+        public override void AdjustCommand(DbCommand command)
         {
             base.AdjustCommand(command);
             AdjustCommandAsync(command);

@@ -1,0 +1,663 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Security;
+using System.Text;
+using Cydaria.HolebaseSI.Manager.Common.Exceptions;
+using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;
+using Cydaria.HolebaseSI.Manager.IOC;
+using Cydaria.HolebaseSI.Model;
+using Cydaria.HolebaseSI.Model.Common.Validation;
+using Cydaria.HolebaseSI.Model.ConfigurationPack;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
+using Cydaria.HolebaseSI.Model.Dynamic;
+using Cydaria.HolebaseSI.Model.Persistance;
+using Cydaria.HolebaseSI.Model.SystemConfiguration;
+using Microsoft.SqlServer.Types;
+using NHibernate;
+using NHibernate.Cfg;
+using NHibernate.Criterion;
+using NHibernate.Engine;
+using NHibernate.Id;
+using NHibernate.Impl;
+using NHibernate.Loader.Criteria;
+using NHibernate.Mapping;
+using NHibernate.Persister.Entity;
+using NHibernate.Tool.hbm2ddl;
+
+namespace Cydaria.HolebaseSI.Manager.Persistance
+{
+    /// <summary>
+    /// The session's NHibernate persistence. The model's entity classes are mapped by convention:
+    /// one table a class, named SYS_ (entities) or CPM_ (configuration pack entities) and the class
+    /// name, the class name its entity name, a subclass in its own table joined on Id, one column a property of a plain type named
+    /// as the property without the reference prefix (uui_Project is column Project), enums stored
+    /// as their names. The configuration pack's entities are mapped as dynamic models on the
+    /// tables the model gives them. The configuration is kept when the object is cached
+    /// (serialised); the session factory is built again from it by MakeSessionFactory.
+    /// </summary>
+    [Serializable]
+    public class HBPersistance : IHBPersistance
+    {
+        private const string HBM_NAMESPACE = "urn:nhibernate-mapping-2.2";
+        private static readonly GuidCombGenerator GUID_COMB_GENERATOR = new GuidCombGenerator();
+        private static readonly string[] SYS_PROPERTIES = { "sysAction", "sysActionDesc", "sysDate", "sysUser", "uui_Snapshot" };
+
+        private Configuration _configuration;
+        private readonly List<Guid> _mappedEntities = new List<Guid>();
+        private readonly List<Guid> _mappedProperties = new List<Guid>();
+
+        [NonSerialized]
+        private ISessionFactory _sessionFactory;
+
+        #region Set up
+
+        public void Init()
+        {
+            _configuration = new Configuration();
+            _configuration.SetProperty(NHibernate.Cfg.Environment.Dialect, typeof(NHibernate.Dialect.MsSql2008Dialect).AssemblyQualifiedName);
+            _configuration.SetProperty(NHibernate.Cfg.Environment.ConnectionDriver, typeof(SqlClientDriver).AssemblyQualifiedName);
+            _configuration.SetProperty(NHibernate.Cfg.Environment.ConnectionProvider, typeof(NHibernate.Connection.DriverConnectionProvider).AssemblyQualifiedName);
+            // Names are quoted in the mappings, so the database need not be asked for its keywords.
+            _configuration.SetProperty(NHibernate.Cfg.Environment.Hbm2ddlKeyWords, "none");
+            var sqlConnection = ServiceLocator.DatabaseConnection as DatabaseConnectionSQL;
+            if (sqlConnection != null)
+            {
+                _configuration.SetProperty(NHibernate.Cfg.Environment.ConnectionString, DirectSQLManager.BuildConnectionString(sqlConnection));
+            }
+
+            _configuration.AddXmlString(BuildStaticMapping(typeof(Entity).Assembly));
+            LoadDynamicMapping();
+        }
+
+        /// <summary>
+        /// Builds the session factory from the configuration, replacing any factory built before.
+        /// </summary>
+        public void MakeSessionFactory()
+        {
+            _sessionFactory?.Dispose();
+            _sessionFactory = _configuration.BuildSessionFactory();
+        }
+
+        public void LoadDynamicMapping()
+        {
+            var entities = ServiceLocator.CPM.Model.GetAllEntities()
+                .Where(e => !e.IsStatic && !e.IsView && !e.IsSystemView)
+                .Select(e => ServiceLocator.CPM.Model.GetHierarchy(e))
+                .ToArray();
+            LoadDynamicMapping("DynamicModelMapping", entities);
+        }
+
+        public void LoadDynamicMapping(string name, params HierarchyEntityDefinition[] entities)
+        {
+            var xml = new StringBuilder();
+            foreach (var entity in entities.Where(e => e != null && _configuration.GetClassMapping(e.EntityName) == null))
+            {
+                xml.Append(BuildDynamicClassMapping(entity));
+                _mappedEntities.Add(entity.Entity.Id);
+                _mappedProperties.AddRange(entity.Properties.Select(p => p.Id));
+            }
+
+            if (xml.Length > 0)
+            {
+                // name only tells the mapping documents apart in NHibernate's errors
+                _configuration.AddXmlString("<!-- " + name + " -->" + Document(xml.ToString()));
+            }
+            MakeSessionFactory();
+        }
+
+        public void ResetSchema()
+        {
+            Init();
+        }
+
+        public void UpdateSchema()
+        {
+            new SchemaUpdate(_configuration).Execute(false, true);
+        }
+
+        public List<Guid> GetMappedProperties()
+        {
+            return _mappedProperties;
+        }
+
+        public List<Guid> GetMappedEntities()
+        {
+            return _mappedEntities;
+        }
+
+        public Guid GenerateGuidComb()
+        {
+            return (Guid)GUID_COMB_GENERATOR.Generate(null, null);
+        }
+
+        #endregion
+
+        #region Queries
+
+        public int Count<T>(DetachedCriteria detachedCriteria)
+        {
+            using (var session = OpenSession())
+            {
+                var criteria = CriteriaTransformer.Clone(detachedCriteria).GetExecutableCriteria(session);
+                return Convert.ToInt32(criteria.SetProjection(Projections.RowCount()).UniqueResult());
+            }
+        }
+
+        public int Count(string entityType)
+        {
+            using (var session = OpenSession())
+            {
+                return Convert.ToInt32(session.CreateCriteria(entityType).SetProjection(Projections.RowCount()).UniqueResult());
+            }
+        }
+
+        /// <summary>
+        /// The SQL NHibernate would run for the criteria, built without reaching the database.
+        /// </summary>
+        public string GetSql(DetachedCriteria detachedCriteria)
+        {
+            using (var session = OpenSession())
+            {
+                var criteria = (CriteriaImpl)detachedCriteria.GetExecutableCriteria(session);
+                var factory = (ISessionFactoryImplementor)_sessionFactory;
+                var persister = (IOuterJoinLoadable)factory.GetEntityPersister(criteria.EntityOrClassName);
+                var loader = new CriteriaLoader(persister, factory, criteria, criteria.EntityOrClassName, new Dictionary<string, IFilter>());
+                return loader.SqlString.ToString();
+            }
+        }
+
+        public List<T> List<T>(DetachedCriteria detachedCriteria)
+        {
+            using (var session = OpenSession())
+            {
+                return detachedCriteria.GetExecutableCriteria(session).List<T>().ToList();
+            }
+        }
+
+        public List<T> List<T>(string entityType)
+        {
+            using (var session = OpenSession())
+            {
+                return session.CreateCriteria(entityType).List<T>().ToList();
+            }
+        }
+
+        public IList<T> List<T>(string type, string idFeildName, Guid id)
+        {
+            using (var session = OpenSession())
+            {
+                return session.CreateCriteria(type).Add(Restrictions.Eq(idFeildName, id)).List<T>();
+            }
+        }
+
+        public IList List(params DetachedCriteria[] detachedCriterias)
+        {
+            using (var session = OpenSession())
+            {
+                var results = new ArrayList();
+                foreach (var detachedCriteria in detachedCriterias)
+                {
+                    results.Add(detachedCriteria.GetExecutableCriteria(session).List());
+                }
+                return results;
+            }
+        }
+
+        public IList List(params Tuple<Type, DetachedCriteria>[] detachedCriterias)
+        {
+            using (var session = OpenSession())
+            {
+                var results = new ArrayList();
+                foreach (var typeAndCriteria in detachedCriterias)
+                {
+                    var list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(typeAndCriteria.Item1));
+                    typeAndCriteria.Item2.GetExecutableCriteria(session).List(list);
+                    results.Add(list);
+                }
+                return results;
+            }
+        }
+
+        /// <summary>
+        /// The rows of the entity that belong to the current project, or all its rows when the
+        /// entity holds no project id.
+        /// </summary>
+        public IList<T> ListForProject<T>(string entityType)
+        {
+            var criteria = DetachedCriteria.ForEntityName(entityType);
+            string projectProperty = ModelNames.PROJECT_ID_PROPERTY_NAME;
+            var mapping = _configuration.GetClassMapping(entityType);
+            if (ServiceLocator.Manager.Project.HasCurrentProject && mapping != null && mapping.PropertyClosureIterator.Any(p => p.Name == projectProperty))
+            {
+                criteria.Add(Restrictions.Eq(projectProperty, ServiceLocator.Manager.Project.CurrentProjectID.Value));
+            }
+            return List<T>(criteria);
+        }
+
+        public IList<object> ListProjection(DetachedCriteria detachedCriteria)
+        {
+            return List<object>(detachedCriteria);
+        }
+
+        public T Load<T>(DetachedCriteria detachedCriteria)
+        {
+            using (var session = OpenSession())
+            {
+                return detachedCriteria.GetExecutableCriteria(session).SetMaxResults(1).List<T>().FirstOrDefault();
+            }
+        }
+
+        public T Load<T>(string type, Guid id)
+        {
+            using (var session = OpenSession())
+            {
+                return (T)session.Get(type, id);
+            }
+        }
+
+        #endregion
+
+        #region Changes
+
+        public void Save(Entity entity)
+        {
+            Save(new[] { entity });
+        }
+
+        public void Save(params Entity[] entites)
+        {
+            Save(entites, 0);
+        }
+
+        /// <summary>
+        /// Inserts the entities in one transaction, flushing after every flushEvery entities
+        /// (0: once at the end).
+        /// </summary>
+        public void Save(Entity[] entites, int flushEvery)
+        {
+            Write(entites, SysAction.insert, flushEvery, (session, entity) => session.Save(EntityName(entity), entity));
+        }
+
+        public void Update(params Entity[] entites)
+        {
+            Write(entites, SysAction.update, 0, (session, entity) => session.SaveOrUpdate(EntityName(entity), entity));
+        }
+
+        /// <summary>
+        /// Marks the entities deleted: the rows stay, with sysAction delete, and the queries leave
+        /// them out.
+        /// </summary>
+        public void Delete(params Entity[] entities)
+        {
+            Write(entities, SysAction.delete, 0, (session, entity) => session.Update(EntityName(entity), entity));
+        }
+
+        /// <summary>
+        /// Removes the entities' rows.
+        /// </summary>
+        public void HardDelete(params Entity[] entities)
+        {
+            using (var session = OpenSession())
+            using (var transaction = session.BeginTransaction())
+            {
+                foreach (var entity in entities)
+                {
+                    session.Delete(EntityName(entity), entity);
+                }
+                transaction.Commit();
+            }
+        }
+
+        /// <summary>
+        /// Runs the HQL update once for each table of named parameters, in one transaction.
+        /// </summary>
+        public void ExecuteUpdate(string query, params IDictionary<string, object>[] parameterTables)
+        {
+            using (var session = OpenSession())
+            using (var transaction = session.BeginTransaction())
+            {
+                foreach (var parameters in parameterTables)
+                {
+                    var hql = session.CreateQuery(query);
+                    foreach (var parameter in parameters)
+                    {
+                        hql.SetParameter(parameter.Key, parameter.Value);
+                    }
+                    hql.ExecuteUpdate();
+                }
+                transaction.Commit();
+            }
+        }
+
+        public void TruncateTable(string entityName)
+        {
+            ServiceLocator.DirectSQLManager.ExecuteNonQuery("TRUNCATE TABLE [" + GetMappedTableNameForType(entityName) + "]");
+        }
+
+        /// <summary>
+        /// Compares each text value of the object with the length of the column it is stored in.
+        /// </summary>
+        public ValidationErrors ValidateFieldLengths(object data)
+        {
+            var errors = new ValidationErrors();
+            var mapping = data == null ? null : ClassMapping(data);
+            if (mapping == null)
+            {
+                return errors;
+            }
+
+            foreach (var property in mapping.PropertyClosureIterator)
+            {
+                var column = property.ColumnIterator.OfType<Column>().FirstOrDefault();
+                var value = (data is DynamicModel model ? model[property.Name] : data.GetType().GetProperty(property.Name)?.GetValue(data, null)) as string;
+                if (column != null && value != null && value.Length > column.Length)
+                {
+                    errors.Add(new ValidationError(property.Name + " is longer than " + column.Length + " characters", ValidationStatus.Error, ValidationSource.Persistency));
+                }
+            }
+            return errors;
+        }
+
+        #endregion
+
+        #region Mapping lookups
+
+        public IEnumerable<SQLColumnDetail> GetMappedPropertiesForType(string entityName)
+        {
+            return ColumnDetails(_configuration.GetClassMapping(entityName));
+        }
+
+        public IEnumerable<SQLColumnDetail> GetMappedPropertiesForType(Type t)
+        {
+            return ColumnDetails(_configuration.GetClassMapping(t.Name));
+        }
+
+        public IEnumerable<SQLColumnDetail> GetMappedPropertiesForSavingType(Type t)
+        {
+            return ColumnDetails(_configuration.GetClassMapping(t.Name));
+        }
+
+        public string GetMappedTableNameForType(Type t)
+        {
+            return _configuration.GetClassMapping(t.Name)?.Table.Name;
+        }
+
+        public string GetMappedTableNameForType(string entityName)
+        {
+            return _configuration.GetClassMapping(entityName)?.Table.Name;
+        }
+
+        public string GetMappedSuperClassTableNameForType(Type t)
+        {
+            var mapping = _configuration.GetClassMapping(t.Name);
+            return mapping != null && mapping.Superclass != null ? mapping.Superclass.Table.Name : null;
+        }
+
+        /// <summary>
+        /// Subclasses are kept in tables of their own, so no class is told apart by a
+        /// discriminator.
+        /// </summary>
+        public bool TryGetDiscriminatorColumnAndValue(Type t, out string discriminatorTableName, out string discriminatorColumn, out string discriminatorValue)
+        {
+            discriminatorTableName = null;
+            discriminatorColumn = null;
+            discriminatorValue = null;
+            return false;
+        }
+
+        #endregion
+
+        public void Dispose()
+        {
+            _sessionFactory?.Dispose();
+            _sessionFactory = null;
+        }
+
+        #region Private
+
+        private ISession OpenSession()
+        {
+            if (_sessionFactory == null)
+            {
+                throw new HBPersistanceException("The persistence has no session factory: Init or MakeSessionFactory first");
+            }
+            return _sessionFactory.OpenSession();
+        }
+
+        private void Write(Entity[] entities, SysAction sysAction, int flushEvery, Action<ISession, Entity> write)
+        {
+            using (var session = OpenSession())
+            using (var transaction = session.BeginTransaction())
+            {
+                int count = 0;
+                foreach (var entity in entities)
+                {
+                    ApplyBusinessLogic(entity, sysAction);
+                    write(session, entity);
+                    if (flushEvery > 0 && ++count % flushEvery == 0)
+                    {
+                        session.Flush();
+                        session.Clear();
+                    }
+                }
+                transaction.Commit();
+            }
+        }
+
+        /// <summary>
+        /// Stamps the user and the action, and puts configuration pack entities in the current
+        /// configuration pack, as the direct SQL manager does.
+        /// </summary>
+        private static void ApplyBusinessLogic(Entity entity, SysAction sysAction)
+        {
+            entity.sysUser = ServiceLocator.Manager.Auth.CurrentUserId;
+            entity.sysAction = sysAction;
+            var cpmEntity = entity as ICPMEntity;
+            if (cpmEntity != null && !cpmEntity.DisableConfigPackIdReset)
+            {
+                ServiceLocator.CPM.Manager.SetConfigPackId(cpmEntity);
+            }
+        }
+
+        private static string EntityName(Entity entity)
+        {
+            return entity is DynamicModel model ? model.Type : entity.GetType().Name;
+        }
+
+        private PersistentClass ClassMapping(object data)
+        {
+            return _configuration.GetClassMapping(data is DynamicModel model ? model.Type : data.GetType().Name);
+        }
+
+        private static IEnumerable<SQLColumnDetail> ColumnDetails(PersistentClass mapping)
+        {
+            if (mapping == null)
+            {
+                return Enumerable.Empty<SQLColumnDetail>();
+            }
+
+            var details = new List<SQLColumnDetail> { new SQLColumnDetail(mapping.Table.Name, "Id", "Id") };
+            foreach (var property in mapping.PropertyClosureIterator)
+            {
+                var column = property.ColumnIterator.OfType<Column>().FirstOrDefault();
+                if (column != null)
+                {
+                    details.Add(new SQLColumnDetail(property.Value.Table.Name, property.Name, column.Name));
+                }
+            }
+            return details;
+        }
+
+        private static string Document(string classes)
+        {
+            return "<hibernate-mapping xmlns=\"" + HBM_NAMESPACE + "\" default-lazy=\"false\">" + classes + "</hibernate-mapping>";
+        }
+
+        private static string Quote(string name)
+        {
+            return "`" + SecurityElement.Escape(name) + "`";
+        }
+
+        #region Static classes
+
+        /// <summary>
+        /// The mapping of every entity class of the model assembly, each class under its nearest
+        /// mapped base class.
+        /// </summary>
+        private static string BuildStaticMapping(Assembly assembly)
+        {
+            var types = assembly.GetTypes()
+                .Where(t => t.IsClass && !t.IsGenericTypeDefinition && typeof(Entity).IsAssignableFrom(t)
+                            && t != typeof(Entity) && t != typeof(CPMEntity) && t != typeof(DynamicModel))
+                .ToList();
+
+            var xml = new StringBuilder();
+            foreach (var root in types.Where(t => t.BaseType == typeof(Entity) || t.BaseType == typeof(CPMEntity)))
+            {
+                xml.Append("<class name=\"").Append(SecurityElement.Escape(root.AssemblyQualifiedName)).Append("\" entity-name=\"").Append(root.Name).Append("\" table=\"").Append(Quote(TableName(root)))
+                   .Append("\"").Append(root.IsAbstract ? " abstract=\"true\"" : string.Empty).Append(">");
+                xml.Append("<id name=\"Id\" column=\"Id\" type=\"Guid\"><generator class=\"assigned\"/></id>");
+                AppendProperties(xml, root, true);
+                AppendSubclasses(xml, root, types);
+                xml.Append("</class>");
+            }
+            return Document(xml.ToString());
+        }
+
+        private static void AppendSubclasses(StringBuilder xml, Type parent, List<Type> types)
+        {
+            foreach (var subclass in types.Where(t => t.BaseType == parent))
+            {
+                xml.Append("<joined-subclass name=\"").Append(SecurityElement.Escape(subclass.AssemblyQualifiedName)).Append("\" entity-name=\"").Append(subclass.Name).Append("\" table=\"").Append(Quote(TableName(subclass)))
+                   .Append("\"").Append(subclass.IsAbstract ? " abstract=\"true\"" : string.Empty).Append(">");
+                xml.Append("<key column=\"Id\"/>");
+                AppendProperties(xml, subclass, false);
+                AppendSubclasses(xml, subclass, types);
+                xml.Append("</joined-subclass>");
+            }
+        }
+
+        private static string TableName(Type type)
+        {
+            return (typeof(CPMEntity).IsAssignableFrom(type) ? "CPM_" : "SYS_") + type.Name;
+        }
+
+        /// <summary>
+        /// The properties the class introduces (with those of the unmapped Entity and CPMEntity
+        /// bases for a root) that have a getter and a setter and a type a column can hold.
+        /// </summary>
+        private static void AppendProperties(StringBuilder xml, Type type, bool isRoot)
+        {
+            var declaringTypes = new HashSet<Type> { type };
+            if (isRoot)
+            {
+                declaringTypes.Add(typeof(Entity));
+                declaringTypes.Add(typeof(CPMEntity));
+            }
+
+            foreach (var property in type.GetProperties(BindingFlags.Instance | BindingFlags.Public))
+            {
+                var getter = property.GetGetMethod(true);
+                var setter = property.GetSetMethod(true);
+                if (property.Name == "Id" || getter == null || setter == null || property.GetIndexParameters().Length > 0
+                    || !declaringTypes.Contains(getter.GetBaseDefinition().DeclaringType))
+                {
+                    continue;
+                }
+
+                string mappingType = MappingType(property.PropertyType);
+                if (mappingType != null)
+                {
+                    AppendProperty(xml, property.Name, mappingType, property.PropertyType == typeof(SqlGeometry) ? "geometry" : null, null);
+                }
+            }
+        }
+
+        #endregion
+
+        #region Dynamic models
+
+        /// <summary>
+        /// A configuration pack entity as a dynamic model: its properties in the entity's table,
+        /// and those the model keeps in other tables joined on Id.
+        /// </summary>
+        private static string BuildDynamicClassMapping(HierarchyEntityDefinition entity)
+        {
+            var xml = new StringBuilder();
+            xml.Append("<class entity-name=\"").Append(SecurityElement.Escape(entity.EntityName)).Append("\" table=\"").Append(Quote(entity.Entity.TableName)).Append("\">");
+            xml.Append("<tuplizer entity-mode=\"dynamic-map\" class=\"").Append(SecurityElement.Escape(typeof(DynamicModel).Assembly.GetType("Cydaria.HolebaseSI.Model.Dynamic.DynamicModelTuplizer").AssemblyQualifiedName)).Append("\"/>");
+            xml.Append("<id name=\"Id\" column=\"Id\" type=\"Guid\"><generator class=\"assigned\"/></id>");
+
+            var byTable = entity.Properties
+                .Where(p => p.PropertyName != "Id" && !SYS_PROPERTIES.Contains(p.PropertyName) && !p.IsCollection && MappingType(p.CLRType) != null)
+                .GroupBy(p => ServiceLocator.CPM.Model.GetTableNameForProperty(p));
+            foreach (var table in byTable.OrderBy(g => g.Key == entity.Entity.TableName ? 0 : 1))
+            {
+                bool isJoined = table.Key != entity.Entity.TableName;
+                if (isJoined)
+                {
+                    xml.Append("<join table=\"").Append(Quote(table.Key)).Append("\" optional=\"true\"><key column=\"Id\"/>");
+                }
+                foreach (var property in table)
+                {
+                    AppendProperty(xml, property.PropertyName, MappingType(property.CLRType), property.CLRType == typeof(SqlGeometry) ? "geometry" : null, property.Type == DataType.String ? property.Length : null);
+                }
+                if (isJoined)
+                {
+                    xml.Append("</join>");
+                }
+            }
+            foreach (var name in SYS_PROPERTIES)
+            {
+                AppendProperty(xml, name, MappingType(typeof(Entity).GetProperty(name).PropertyType), null, null);
+            }
+            xml.Append("</class>");
+            return xml.ToString();
+        }
+
+        #endregion
+
+        private static void AppendProperty(StringBuilder xml, string propertyName, string mappingType, string sqlType, int? length)
+        {
+            xml.Append("<property name=\"").Append(SecurityElement.Escape(propertyName)).Append("\" type=\"").Append(SecurityElement.Escape(mappingType)).Append("\">");
+            xml.Append("<column name=\"").Append(Quote(ModelCPM.RemoveIdPrefixFromPropertyName(propertyName))).Append("\"");
+            if (sqlType != null)
+            {
+                xml.Append(" sql-type=\"").Append(sqlType).Append("\"");
+            }
+            if (length.HasValue && length.Value > 0)
+            {
+                xml.Append(" length=\"").Append(length.Value).Append("\"");
+            }
+            xml.Append("/></property>");
+        }
+
+        /// <summary>
+        /// The NHibernate type of a column holding values of the type; null for types no column
+        /// holds (collections, other entities).
+        /// </summary>
+        private static string MappingType(Type type)
+        {
+            var plain = Nullable.GetUnderlyingType(type) ?? type;
+            if (plain.IsEnum)
+            {
+                return typeof(NHibernate.Type.EnumStringType<>).MakeGenericType(plain).AssemblyQualifiedName;
+            }
+            if (plain == typeof(SqlGeometry))
+            {
+                return typeof(SqlGeometryUserType).AssemblyQualifiedName;
+            }
+            if (plain.IsPrimitive || plain == typeof(string) || plain == typeof(decimal) || plain == typeof(DateTime)
+                || plain == typeof(Guid) || plain == typeof(TimeSpan) || plain == typeof(byte[]))
+            {
+                return plain.FullName;
+            }
+            return null;
+        }
+
+        #endregion
+    }
+}
