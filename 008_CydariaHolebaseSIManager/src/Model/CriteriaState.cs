@@ -309,7 +309,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
 
 			if (_criteria.IncludeTotalCountCriteria)
 			{
-				totalCountCriteria = _sqlBuilder.BuildCount();
+				totalCountCriteria = _sqlBuilder.BuildCount(false);
 			}
 
 			if (_criteria.IncludeFilteredCountCriteria)
@@ -332,7 +332,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
 		/// <param name="start">The start.</param>
 		/// <param name="end">The end.</param>
 		/// <returns></returns>
-		private static LinkedList<PropertyDefinition> FindAnyPath(IEntityDefinition start, IEntityDefinition end)
+		internal static LinkedList<PropertyDefinition> FindAnyPath(IEntityDefinition start, IEntityDefinition end)
 		{
 			// This is a depth-first search over the entity hierarchy. Candidates are tried in
 			// order: the parent, then reference entities, then children. The first route that

@@ -198,7 +198,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
         {
             // Every list starts with a null "Empty" entry, so a user can choose "not set". Boolean
             // clears the list further down, so booleans only ever offer Yes and No.
-            var propertyDefinitionDereferenceList = new List<PropertyDefinitionDereference> { GetPropertyDefinitionDereference(null) };
+            var propertyDefinitionDereferenceList = new List<PropertyDefinitionDereference> { GetPropertyDefinitionDereference((object)null) };
 
             if (propertyDefinition.IsSystemProperty && propertyDefinition.PropertyName.Equals(ModelNames.Audit.SysUser))
             {

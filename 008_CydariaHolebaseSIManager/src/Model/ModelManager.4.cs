@@ -142,7 +142,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
                         // as a filter, so the whole parent lookup is abandoned instead of
                         // searching on a partial or mistyped key. A null value is still accepted
                         // as a filter.
-                        if (extractedValue == null || this.GetType(propertyDefinition).Equals(extractedValue.GetType()))
+                        if (extractedValue == null || GetType(propertyDefinition).Equals(extractedValue.GetType()))
                         {
                             // Filters on the parent data that determine the id of the parent dyanmic model.
                             searchDefinitionParent.FilterGroup.Filters.Add(new Filter(iPropertyViewDefinition, Operator.Equals, extractedValue));
