@@ -40,12 +40,13 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Media.Imaging;
 using System.Xml;
+using SQLProjection = Cydaria.HolebaseSI.Model.Persistance.SQLProjection;
+using Checksum = Cydaria.HoleBASESI.Web.SDK.Transfer.Documents.Checksum;
 
 #if NETSTANDARD
 using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
 using Cydaria.HolebaseSI.Model.Documents;
-using SQLProjection = Cydaria.HolebaseSI.Model.Persistance.SQLProjection;
 #endif
 
 namespace Cydaria.HolebaseSI.Manager.Documents
@@ -1541,7 +1542,7 @@ ORDER BY    D.Name";
             string potIdSql = ServiceLocator.Manager.Model.GetColumnSQL(idPropertyDefinition);
             cr.DataCriteria.AddWhere(potIdSql + " IN (" + docLinkSql.Sql + ")");
 
-            IList<object[]> pots = ServiceLocator.DirectSQLManager.List(cr.DataCriteria);
+            IList<object[]> pots = (IList<object[]>)ServiceLocator.DirectSQLManager.List(cr.DataCriteria);
             // The criteria is executed so that the bounding box is calculated
             var res = ServiceLocator.Manager.Model.Execute<object[]>(searchCriteria);
 
@@ -2659,6 +2660,60 @@ ORDER BY    D.Name";
             sql.Parameters.Add("@Id", docId);
 
             _sqlManager.ExecuteNonQuery(sql);
+        }
+
+        /// <summary>
+        /// Chunks written to the documents database need no abort step.
+        /// </summary>
+        public virtual Task AbortWriteChunksAsync(Guid docId)
+        {
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// Chunks written to the documents database need no finalise step.
+        /// </summary>
+        public virtual Task FinaliseWriteChunksAsync(Guid docId)
+        {
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// Moves an uploaded temporary document's data into the document, taking its name,
+        /// extension and size.
+        /// </summary>
+        public virtual async Task TransferTemporaryDocumentAsync(Guid temporaryDocumentId, Guid documentId)
+        {
+            Document doc = GetDocument(documentId);
+            if (doc == null)
+            {
+                throw new DocumentException(DocumentException.ErrorType.NullDocument, string.Format("No document can be found with id: {0}.", documentId));
+            }
+
+            Cydaria.HolebaseSI.Model.Documents.Temporary.TemporaryDocument tempDoc = ServiceLocator.Manager.TemporaryDocument.GetDocument(temporaryDocumentId);
+            if (tempDoc == null)
+            {
+                throw new DocumentException(DocumentException.ErrorType.NullDocument, string.Format("No document can be found with id: {0}.", temporaryDocumentId));
+            }
+
+            long length;
+            if (ServiceLocator.Manager.TemporaryDocument.TryGetDocumentDataLength(tempDoc, out length))
+            {
+                doc.FileSize = length;
+            }
+            doc.Extension = Path.GetExtension(tempDoc.Name).Trim(new[] { '.' });
+            doc.FileName = tempDoc.Name;
+            doc.DisableConfigPackIdReset = true;
+            await SaveDocumentAsync(doc);
+
+            using (Stream temporaryDocStream = await ServiceLocator.Manager.TemporaryDocument.GetDocumentStreamAsync(temporaryDocumentId))
+            {
+                if (temporaryDocStream == null)
+                {
+                    throw new DocumentException(DocumentException.ErrorType.NullData, $"There is no data available for document: {temporaryDocumentId}");
+                }
+                await SaveDocumentStreamAsync(doc.Id, temporaryDocStream);
+            }
         }
 
         private async Task WriteChunks(Guid documentId, string fileName, long fileSize)

@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
+using Checksum = Cydaria.HoleBASESI.Web.SDK.Transfer.Documents.Checksum;
 
 namespace Cydaria.HolebaseSI.Manager.Documents
 {
