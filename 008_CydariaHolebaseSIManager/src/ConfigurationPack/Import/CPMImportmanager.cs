@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Cydaria.HolebaseSI.Manager.Common.DataContract;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions;
 using Cydaria.HolebaseSI.Manager.IOC;
@@ -132,7 +133,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
         {
             // Only the entry names are read here. The same stream is kept in the package and read
             // again in PopulatePackage, so it must stay open until population has run.
-            IEnumerable<string> folderContents = Common.ZipUtil.ListFiles(sourceHBCFile, "ZIP_PASSWORD_PLACEHOLDER");
+            IEnumerable<string> folderContents = Common.ZipUtil.ListFiles(sourceHBCFile, "h0lebaseData");
 
             return new CPMImportPackage(sourceHBCFile, folderContents);
         }
@@ -151,7 +152,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
                     // extracted or logged.
                     if (knownType != null)
                     {
-                        System.IO.MemoryStream entityData = Common.ZipUtil.UnzipFileToSteam(package.PackageData, filename, "ZIP_PASSWORD_PLACEHOLDER");
+                        System.IO.MemoryStream entityData = Common.ZipUtil.UnzipFileToSteam(package.PackageData, filename, "h0lebaseData");
 
                         // The CPMEntity check comes before the Entity check, so a type assignable
                         // to both is read as a list of CPMEntity.
@@ -237,7 +238,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
                 // whole package. For example, pick list groups and pick lists are handled before
                 // units, entities, the tree and properties. Moving a step changes what earlier
                 // steps have already done when it runs.
-                List<Func<CPMImportPackage, Model.Common.Validation.ValidationErrors>> actions = new List<Func<CPMImportPackage, Model.Common.Validation.ValidationErrors>>(17);
+                List<Func<CPMImportPackage, HolebaseSI.Model.Common.Validation.ValidationErrors>> actions = new List<Func<CPMImportPackage, HolebaseSI.Model.Common.Validation.ValidationErrors>>(17);
 
                 actions.Add(CPMVectorSymbolImportFunctions.ImportVectors);
                 actions.Add(CPMGeologyLineStyleImportFunctions.ImportStyles);
@@ -339,7 +340,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
             return knownTypes;
         }
 
-        private ValidationErrors RunImportFunctions(List<Func<CPMImportPackage, Model.Common.Validation.ValidationErrors>> importActions, CPMImportPackage package)
+        private ValidationErrors RunImportFunctions(List<Func<CPMImportPackage, HolebaseSI.Model.Common.Validation.ValidationErrors>> importActions, CPMImportPackage package)
         {
             ValidationErrors errors = new ValidationErrors();
 
@@ -359,7 +360,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
                 }
                 // Errors from a step do not stop later steps. An exception ends the remaining
                 // steps and reaches the caller after the cache has been turned off.
-                foreach (Func<CPMImportPackage, Model.Common.Validation.ValidationErrors> action in importActions)
+                foreach (Func<CPMImportPackage, HolebaseSI.Model.Common.Validation.ValidationErrors> action in importActions)
                 {
                     ValidationErrors newErrors = action(package);
                     errors.AddRange(newErrors);
