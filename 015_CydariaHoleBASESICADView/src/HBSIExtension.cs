@@ -1863,7 +1863,7 @@ namespace Cydaria.HoleBASESI_CAD.View
                         bool pointsExisted = false;
                         using (var transaction = DocumentManager.Database.TransactionManager.StartOpenCloseTransaction())
                         {
-                            pointsExisted = COGOPointsManager.GetMasterPointCount(MasterGroupType.Actual, transaction) > 0;
+                            pointsExisted = COGOPointsManager.GetMasterPointCount(MasterGroupType.Locations, transaction) > 0;
                             transaction.Commit();
                         }
 
@@ -1885,7 +1885,7 @@ namespace Cydaria.HoleBASESI_CAD.View
                             bool pointsExistedPostImport = false;
                             using (var transaction = DocumentManager.Database.TransactionManager.StartOpenCloseTransaction())
                             {
-                                pointsExistedPostImport = COGOPointsManager.GetMasterPointCount(MasterGroupType.Actual, transaction) > 0;
+                                pointsExistedPostImport = COGOPointsManager.GetMasterPointCount(MasterGroupType.Locations, transaction) > 0;
                                 transaction.Commit();
                             }
 
@@ -2188,8 +2188,8 @@ namespace Cydaria.HoleBASESI_CAD.View
 
         /// <summary>
         /// Opens the project stored in the drawing and, when that succeeds, runs the drawing
-        /// upgrades. Relocated and NotFound clear the service initialisation, so the next command
-        /// shows the log-in window again. Disconnected (an out-of-date project) is still accepted
+        /// upgrades. IncorrectDatabase and ProjectNotFound clear the service initialisation, so the next command
+        /// shows the log-in window again. OutOfDate is still accepted
         /// as a live connection and only logs a warning. Any other state leaves the connection
         /// invalid.
         /// </summary>
@@ -2203,13 +2203,13 @@ namespace Cydaria.HoleBASESI_CAD.View
             // unchanged.
             switch (connectState)
             {
-                case ProjectConnectionState.Relocated:
+                case ProjectConnectionState.IncorrectDatabase:
                     {
                         Interactions.ShowMessage(_moduleTitle, "Project has been created on the different database.");
                         ServiceLocator.IsInitalised = false;
                     }
                     break;
-                case ProjectConnectionState.NotFound:
+                case ProjectConnectionState.ProjectNotFound:
                     {
                         string identity = string.Empty;
                         if (connection != null && connection.Project != null)
@@ -2220,14 +2220,14 @@ namespace Cydaria.HoleBASESI_CAD.View
                         ServiceLocator.IsInitalised = false;
                     }
                     break;
-                case ProjectConnectionState.Disconnected:
+                case ProjectConnectionState.OutOfDate:
                     {
                         Log.Warning("Project is out of date: {0}.", (connection != null && connection.Project != null ? string.Format("{0} - {1}", connection.Project.ProjectId, connection.Project.Title) : string.Empty));
                         isValidConnection = true;
                         this.LiveConnection = connection;
                     }
                     break;
-                case ProjectConnectionState.Connected:
+                case ProjectConnectionState.Success:
                     {
                         Interactions.ShowMessage(_moduleTitle, string.Format(Resources.SystemResources.ConnectedToProjectMessage, connection.Project.ProjectId));
                         this.LiveConnection = connection;
