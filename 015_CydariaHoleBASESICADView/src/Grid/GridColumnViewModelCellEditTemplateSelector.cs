@@ -83,11 +83,10 @@ namespace Cydaria.HoleBASESI_CAD.View.Grid
                                 break;
                         }
                         break;
-                    case DataType.I2:
-                    case DataType.I4:
+                    case DataType.Integer:
                         template = this.Numeric;
                         break;
-                    case DataType.Reference:
+                    case DataType.PickList:
                     case DataType.ReferenceList:
                         template = this.Reference;
                         break;
@@ -96,10 +95,10 @@ namespace Cydaria.HoleBASESI_CAD.View.Grid
                         // display types fall through with a null template.
                         switch (column.DisplayType)
                         {
-                            case DisplayType.SingleLine:
+                            case DisplayType.ShortText:
                                 template = this.SinglelineString;
                                 break;
-                            case DisplayType.MultiLine:
+                            case DisplayType.LongText:
                                 template = this.MultilineString;
                                 break;
                         }

@@ -68,8 +68,7 @@ namespace Cydaria.HoleBASESI_CAD.View.Grid {
 							break;
 					}
 					break;
-				case DataType.I2:
-				case DataType.I4:
+				case DataType.Integer:
 					// Integer columns shown as rich text take the reference style, not the numeric
 					// one.
 					if (model.DisplayType == DisplayType.RichText) {
@@ -78,16 +77,16 @@ namespace Cydaria.HoleBASESI_CAD.View.Grid {
 					}
 					style = this.Numeric;
 					break;
-				case DataType.Reference:
+				case DataType.PickList:
 				case DataType.ReferenceList:
 					style = this.Reference;
 					break;
 				case DataType.String:
 					switch (model.DisplayType) {
-						case DisplayType.MultiLine:
+						case DisplayType.LongText:
 							style = this.MultilineString;
 							break;
-						case DisplayType.SingleLine:
+						case DisplayType.ShortText:
 							style = this.SinglelineString;
 							break;
 						// Unlike the cell edit selector, soil builder strings have their own style

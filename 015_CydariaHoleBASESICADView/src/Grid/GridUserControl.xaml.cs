@@ -176,7 +176,7 @@ namespace Cydaria.HoleBASESI_CAD.View.Grid
 
                 if (prop.Type == DataType.Boolean)
                     isList = true;
-                if (prop.Type == DataType.GUID)
+                if (prop.Type == DataType.Guid)
                     isList = true;
                 if (prop.DisplayType == DisplayType.OptionList)
                     isList = true;
@@ -217,10 +217,10 @@ namespace Cydaria.HoleBASESI_CAD.View.Grid
                                     {
                                         // Any SysAction text other than Insert is mapped to
                                         // Update.
-                                        if (item == HolebaseSI.Model.SysAction.Insert.ToString())
-                                            valuesInUse.Add(HolebaseSI.Model.SysAction.Insert);
+                                        if (item == HolebaseSI.Model.SysAction.insert.ToString())
+                                            valuesInUse.Add(HolebaseSI.Model.SysAction.insert);
                                         else
-                                            valuesInUse.Add(HolebaseSI.Model.SysAction.Update);
+                                            valuesInUse.Add(HolebaseSI.Model.SysAction.update);
                                     }
                                     
                                     else if (prop.DisplayType == DisplayType.OptionList)

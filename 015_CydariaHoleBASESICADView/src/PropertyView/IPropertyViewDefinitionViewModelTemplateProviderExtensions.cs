@@ -35,7 +35,6 @@ namespace Cydaria.HoleBASESI_CAD.View.PropertyView
 				case DataType.Decimal:
 					return provider.Numeric;
 				case DataType.PickList:
-				case DataType.QuickList:
 					return provider.Reference;
 				case DataType.String:
 					return definition.DisplayType == DisplayType.LongText ? provider.MultilineString : provider.SinglelineString;

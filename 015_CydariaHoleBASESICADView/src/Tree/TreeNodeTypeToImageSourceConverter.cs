@@ -19,10 +19,10 @@ namespace Cydaria.HoleBASESI_CAD.View.Tree
                 // A value that is not a NodeTypes throws an InvalidCastException here.
                 switch ((NodeTypes)value)
                 {
-                    case NodeTypes.DataSource:
+                    case NodeTypes.data:
                         imageUri = @"\Images\table.png";
                         break;
-                    case NodeTypes.Category:
+                    case NodeTypes.folder:
                         imageUri = @"\Images\Folder_16x16.png";
                         break;
                 }

@@ -44,7 +44,7 @@ namespace Cydaria.HoleBASESI_CAD.View.Import.Wizard
 
             // Only the LandLcsv format looks under several group names for geology, including case
             // variants; every other format checks the single GEOL group.
-            if (vm.ImportOptions.Format != SourceFormat.LandLcsv)
+            if (vm.ImportOptions.Format != SourceFormat.LLv3)
             {
                 geologyMissingHeaders = vm.GetMissingHeadersForGroup("GEOL");
             }
