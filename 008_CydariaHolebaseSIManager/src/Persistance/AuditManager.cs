@@ -15,6 +15,7 @@ using System.Globalization;
 using Cydaria.HolebaseSI.Manager.Import;
 using Cydaria.HolebaseSI.Model.Security;
 using Cydaria.HolebaseSI.Model.Common.Searching;
+using SQLProjection = Cydaria.HolebaseSI.Model.Persistance.SQLProjection;
 
 namespace Cydaria.HolebaseSI.Manager.Persistance
 {
@@ -730,14 +731,14 @@ WHERE {0}";
 
                     switch (item.Action)
                     {
-                        case AuditAction.Insert:
+                        case AuditAction.insert:
                             list.AddInsertedItem(def, item.uui_Entity);
                             break;
-                        case AuditAction.Update:
+                        case AuditAction.update:
                             list.AddUpdatedItem(def, item.uui_Entity);
                             break;
-                        case AuditAction.Delete:
-                        case AuditAction.HardDelete:
+                        case AuditAction.delete:
+                        case AuditAction.hardDelete:
                             list.AddDeletedItem(def, item.uui_Entity);
                             break;
                         default:
