@@ -270,6 +270,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.XYZ
                         continue;
                     }
 
+                    group.Update();
                     var visibleDescription = group.Description;
                     var hiddenDescription = COGOPointsManager.BuildExcludedPointsDescription(visibleDescription);
                     var from = visible ? hiddenDescription : visibleDescription;
