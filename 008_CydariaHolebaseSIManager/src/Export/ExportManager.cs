@@ -193,7 +193,8 @@ namespace Cydaria.HolebaseSI.Manager.Export
          public override async Task<IEnumerable<WebTransferMapping>> GetExportMappings()
         {
             IEnumerable<XMLMappingDefinition> allMappings =
-                ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.Export, true);
+                ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.Export, true).Concat(
+                    ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.ExportCSV, true));
 
             List<WebTransferMapping> models = new List<WebTransferMapping>();
             foreach (XMLMappingDefinition map in allMappings)
