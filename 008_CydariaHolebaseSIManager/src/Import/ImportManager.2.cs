@@ -514,7 +514,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
 
                 if (docErrors.Count == 0)
                 {
-                    if ((format == SourceFormat.pLog && options.ImportDocuments) || (format == SourceFormat.AGS31))
+                    if ((format == SourceFormat.pLog && options.ImportDocuments) || (format == SourceFormat.AGS31 || format == SourceFormat.AGS4 || format == SourceFormat.AGS4_NZ))
                     {
                         string path2 = GetCSVDocumentsPath(options.FilesPath);
 
