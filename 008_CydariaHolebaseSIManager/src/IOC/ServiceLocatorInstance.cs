@@ -52,6 +52,7 @@ using Cydaria.HolebaseSI.Model.License;
 using Cydaria.HolebaseSI.Model.SystemConfiguration;
 using Cydaria.HolebaseSI.Model.Upgrade;
 using Cydaria.HoleBASESI.CoreResources.Manager;
+using Cydaria.HolebaseSI.Manager.ConfigurationPack.Map.Web;
 
 namespace Cydaria.HolebaseSI.Manager.IOC
 {

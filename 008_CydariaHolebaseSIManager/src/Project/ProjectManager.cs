@@ -173,7 +173,7 @@ namespace Cydaria.HolebaseSI.Manager.Project
         {
             // Load returning null means no Project row has this id; the manager then throws and
             // leaves the current project unchanged.
-            Dynamic.DynamicModel proj = ServiceLocator.DirectSQLManager.Load("Project", projectId);
+            DynamicModel proj = ServiceLocator.DirectSQLManager.Load("Project", projectId);
             if (proj == null) throw new ProjectManagerException(ProjectManagerException.ErrorType.NullProject, string.Format(ProjectResources.ProjectNotFoundWithID, projectId.ToString()));
             CurrentProject = proj;
 
@@ -743,7 +743,7 @@ namespace Cydaria.HolebaseSI.Manager.Project
         /// <returns></returns>
         public HolebaseSI.Model.Dynamic.DynamicModel GetProject(string projectId)
         {
-            return ServiceLocator.Persistance.List<Dynamic.DynamicModel>(GetProjectIDCriteria(projectId)).FirstOrDefault();
+            return ServiceLocator.Persistance.List<DynamicModel>(GetProjectIDCriteria(projectId)).FirstOrDefault();
         }
 
         /// <summary>
@@ -755,7 +755,7 @@ namespace Cydaria.HolebaseSI.Manager.Project
         {
             bool valid = false;
 
-            if (ServiceLocator.Persistance.List<Dynamic.DynamicModel>(GetProjectIDCriteria(projectID)).Count == 0)
+            if (ServiceLocator.Persistance.List<DynamicModel>(GetProjectIDCriteria(projectID)).Count == 0)
             {
                 valid = true;
             }

@@ -21,7 +21,7 @@ using Cydaria.HolebaseSI.Model.ConfigurationPack.XMLMapping;
 using NHibernate.SqlCommand;
 using Cydaria.HolebaseSI.Model.Persistance;
 using SQLProjection = Cydaria.HolebaseSI.Model.Persistance.SQLProjection;
-using JoinType = Cydaria.HolebaseSI.Model.Persistance.JoinType;
+using JoinType = NHibernate.SqlCommand.JoinType;
 
 namespace Cydaria.HolebaseSI.Manager.Scheduling
 {

@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Cydaria.HolebaseSI.Model.Common.Validation;
+using Cydaria.HolebaseSI.Model.License;
 
 namespace Cydaria.HolebaseSI.Manager.SystemConfiguration
 {

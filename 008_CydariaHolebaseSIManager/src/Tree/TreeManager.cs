@@ -270,7 +270,7 @@ namespace Cydaria.HolebaseSI.Manager.Tree
             if ((node.FilterItems != null && node.FilterItems.Count > 0) || node.NodeDefinition.uui_SearchDefinition != null)
             {
                 TreeNodeDefinition nodeDefinition = node.NodeDefinition;
-                Guid projectId = ServiceLocator.Manager.Project.CurrentProjectID;
+                Guid? projectId = ServiceLocator.Manager.Project.CurrentProjectID;
                 var entity = ServiceLocator.CPM.Model.GetEntity(nodeDefinition.EntityName);
                 if (node.NodeDefinition.uui_SearchDefinition != null)
                 {

@@ -21,6 +21,7 @@ using Cydaria.HolebaseSI.Model.TaskService.Results;
 using Cydaria.Shared.IO.Compression;
 using Cydaria.HoleBASESI.CoreResources.ValidationMessages;
 using NHibernate.Criterion;
+using TransmissionOptions = Cydaria.HolebaseSI.Model.Export.TransmissionOptions;
 
 
 namespace Cydaria.HolebaseSI.Manager.TaskService.Processors
@@ -121,7 +122,7 @@ namespace Cydaria.HolebaseSI.Manager.TaskService.Processors
             ServiceLocator.Manager.Export.Export(
                 task.Project.Value,
                 format.Format,
-                mappingDefinition,
+                mappingDefinition.Id,
                 filename,
                 transmissionOptions,
                 entityDefinitions,
@@ -207,7 +208,7 @@ namespace Cydaria.HolebaseSI.Manager.TaskService.Processors
                 document.IsActive = true;
                 document.Version = 1;
 
-                ServiceLocator.Manager.Document.SaveDocument(document, File.ReadAllBytes(zipFile));
+                ServiceLocator.Manager.Document.SaveDocumentAsync(document, File.ReadAllBytes(zipFile)).Wait();
 
                 return true;
             }

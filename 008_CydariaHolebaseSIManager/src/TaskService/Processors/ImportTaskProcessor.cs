@@ -166,7 +166,7 @@ namespace Cydaria.HolebaseSI.Manager.TaskService.Processors
                         ServiceLocator.Manager.Import.Import(preparationResult, importOptions.ImportDocuments);
                         if (preparationResult.Result == ImportPreparationResult.ImportResult.Success)
                         {
-                            Import.ImportEntryUtilities.StoreEntry(string.Empty, discoveredFiles, ServiceLocator.Manager.Security.CurrentUserId, ImportStatus.Completed, recordAudit: true);
+                            Import.ImportEntryUtilities.StoreEntry(string.Empty, string.Empty, discoveredFiles, ServiceLocator.Manager.Auth.CurrentUserId, ImportStatus.Completed);
                             task.Status = TaskStatus.Completed;
                         }
                         else
@@ -630,7 +630,7 @@ namespace Cydaria.HolebaseSI.Manager.TaskService.Processors
                 IsActive = true,
                 Version = 1
             };
-            ServiceLocator.Manager.Document.SaveDocument(document, serialised);
+            ServiceLocator.Manager.Document.SaveDocumentAsync(document, serialised).Wait();
             return document;
         }
 
@@ -685,7 +685,7 @@ namespace Cydaria.HolebaseSI.Manager.TaskService.Processors
                 File.Delete(filePath);
             }
 
-            ServiceLocator.Manager.Document.WriteDocumentToFile(document, new FileInfo(filePath));
+            ServiceLocator.Manager.Document.WriteDocumentToFileAsync(document, new FileInfo(filePath)).Wait();
             return filePath;
         }
     }

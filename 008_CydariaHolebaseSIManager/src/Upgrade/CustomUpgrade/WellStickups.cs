@@ -1,4 +1,3 @@
-using Cydaria.HolebaseSI.Manager.ConfigurationPack.Cache;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
