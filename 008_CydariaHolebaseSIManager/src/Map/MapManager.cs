@@ -140,7 +140,7 @@ namespace Cydaria.HolebaseSI.Manager.Map {
             get {
                 // GDAL is only created for the HoleBASESI product; for other products this stays
                 // null. Creation is lazy and not synchronised.
-                if ((_iGdal == null) && (ServiceLocator.ProductCode == ProductCode.HoleBASESI)) {
+                if ((_iGdal == null) && (ServiceLocator.ProductCode == ProductCode.PROFESSIONAL)) {
                     _iGdal = GdalFactory.Create();
                 }
                 return _iGdal;

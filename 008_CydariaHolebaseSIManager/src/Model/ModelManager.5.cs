@@ -184,7 +184,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
             return ServiceLocator.CPM.Model.GetAllEntitiesInTree(iEntityDefinition).Any(e => e.EntityName == ModelNames.Location.EntityName);
         }
 
-        public bool IsAlreadyPersisted(Entity entity)
+        public bool IsAlreadyPersisted(IEntity entity)
         {
             string tableName = entity is DynamicModel model
                 ? ServiceLocator.CPM.Model.GetEntity(model).TableName
