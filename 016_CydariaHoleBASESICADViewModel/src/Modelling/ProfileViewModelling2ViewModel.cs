@@ -1642,9 +1642,9 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Modelling
                             {
                                 ShapeStyle shapeStyle = transaction.GetObject(pha.ShapeStyleId, OpenMode.ForRead) as ShapeStyle;
 
-                                ObjectId newShapeStyleId = shapeStyle.GetShapeStyleFromSource(_settings.TransparencyStrata, transaction);
+                                ObjectId newShapeStyleId = Manager.Style.ShapeStyleManager.GetShapeStyleFromSource(shapeStyle, _settings.TransparencyStrata, transaction);
 
-                                String newLayerName = newShapeStyleId.GetLayerNameFromShapeStyle(transaction);
+                                String newLayerName = Manager.Style.ShapeStyleManager.GetLayerNameFromShapeStyle(newShapeStyleId, transaction);
 
                                 // Edit layers that are already off are collected so that the
                                 // matching strata can start with their hatch hidden.
