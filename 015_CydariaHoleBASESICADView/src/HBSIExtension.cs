@@ -351,9 +351,9 @@ namespace Cydaria.HoleBASESI_CAD.View
                     if (!boundary.IsNull && boundary.IsValid)
                     {
                         var model = new BGSDownloadViewModel(boundary, groundSurface);
-                        Interactions.ShowMessage(null, model, MessageType.Window);
+                        Interactions.ShowMessage(null, model, MessageType.Custom);
                     }
-                    else if (Interactions.ShowMessage(_moduleTitle, Resources.UI.BGS.BGSView.BoundaryNotSet, MessageType.Confirmation) == MessageResult.OK)
+                    else if (Interactions.ShowMessage(_moduleTitle, Resources.UI.BGS.BGSView.BoundaryNotSet, MessageType.Question) == MessageResult.OK)
                     {
                         this.ShowExtentManager();
 
@@ -363,7 +363,7 @@ namespace Cydaria.HoleBASESI_CAD.View
                         if (!boundary.IsNull && boundary.IsValid)
                         {
                             var model = new BGSDownloadViewModel(boundary, groundSurface);
-                            Interactions.ShowMessage(null, model, MessageType.Window);
+                            Interactions.ShowMessage(null, model, MessageType.Custom);
                         }
                     }
                 }
@@ -550,7 +550,7 @@ namespace Cydaria.HoleBASESI_CAD.View
                 if (IsConnected())
                 {
                     var model = new InterpretedDataCreateSectionViewModel();
-                    Interactions.ShowMessage(null, model, MessageType.Window);
+                    Interactions.ShowMessage(null, model, MessageType.Custom);
                     if (model.Finished && model.SelectedAlignment != null)
                     {
                         if (model.SelectedAlignment.Id != ObjectId.Null)
@@ -727,7 +727,7 @@ namespace Cydaria.HoleBASESI_CAD.View
                 if (IsConnected())
                 {
                     var model = new ModellingDefaultsViewModel();
-                    Interactions.ShowMessage(null, model, MessageType.Window);
+                    Interactions.ShowMessage(null, model, MessageType.Custom);
                 }
             }
             catch (Exception ex)
@@ -747,7 +747,7 @@ namespace Cydaria.HoleBASESI_CAD.View
                 if (IsConnected())
                 {
                     var model = new BoundaryManagerViewModel();
-                    Interactions.ShowMessage(null, model, MessageType.Window);
+                    Interactions.ShowMessage(null, model, MessageType.Custom);
                 }
             }
             catch (Exception ex)
@@ -914,7 +914,7 @@ namespace Cydaria.HoleBASESI_CAD.View
                     { 
                         var model = new InterpretedDataSaveViewModel(resultsToProcess);
 
-                        Interactions.ShowMessage(null, model, MessageType.Window);
+                        Interactions.ShowMessage(null, model, MessageType.Custom);
                         selecting = model.SelectMode;
 
 
@@ -977,7 +977,7 @@ namespace Cydaria.HoleBASESI_CAD.View
 
         internal void ReloadSurfaceOperations()
         {
-            if (Interactions.ShowMessage(_moduleTitle, Resources.UI.InterpretedData.InterpretedDataView.ReloadIntrepretationMessage, MessageType.Confirmation) == MessageResult.OK)
+            if (Interactions.ShowMessage(_moduleTitle, Resources.UI.InterpretedData.InterpretedDataView.ReloadIntrepretationMessage, MessageType.Question) == MessageResult.OK)
             {
                 using (var lockDoc = DocumentManager.Document.LockDocument())
                 {
@@ -1021,7 +1021,7 @@ namespace Cydaria.HoleBASESI_CAD.View
                             (alignmentIds.Count == 1 ? Resources.UI.InterpretedData.InterpretedDataView.TheSelectedText : alignmentIds.Count.ToString()),
                             (alignmentIds.Count > 1 ? Resources.UI.InterpretedData.InterpretedDataView.PluralCrossSectionText : Resources.UI.InterpretedData.InterpretedDataView.SingularCrossSectionText));
 
-                        if (Interactions.ShowMessage(null, message, MessageType.Confirmation) == MessageResult.OK)
+                        if (Interactions.ShowMessage(null, message, MessageType.Question) == MessageResult.OK)
                         {
                             if (alignmentIds != null)
                             {
@@ -1055,7 +1055,7 @@ namespace Cydaria.HoleBASESI_CAD.View
                 {
                     var options = new StrataExportOptions() { PlanBoreholes = true, ModelBoreholes = true, FenceDiagrams = true };
                     var exportModel = new StrataExportViewModel(options);
-                    Interactions.ShowMessage(null, exportModel, MessageType.Window);
+                    Interactions.ShowMessage(null, exportModel, MessageType.Custom);
                     if (exportModel.Finished)
                     {
                         if (!string.IsNullOrWhiteSpace(options.Path))
@@ -1092,7 +1092,7 @@ namespace Cydaria.HoleBASESI_CAD.View
                     if (SecurityRoles.HasLayerManagerRole())
                     {
                         LayerNamingViewModel viewModel = new LayerNamingViewModel();
-                        Interactions.ShowMessage(null, viewModel, MessageType.Window);
+                        Interactions.ShowMessage(null, viewModel, MessageType.Custom);
                         viewModel = null;
                     }
                     else
@@ -1118,7 +1118,7 @@ namespace Cydaria.HoleBASESI_CAD.View
                     if (SecurityRoles.HasLayerManagerRole())
                     {
                         TermManagerViewModel viewModel = new TermManagerViewModel(true);
-                        Interactions.ShowMessage(null, viewModel, MessageType.Window);
+                        Interactions.ShowMessage(null, viewModel, MessageType.Custom);
                         viewModel = null;
                     }
                     else
@@ -1148,7 +1148,7 @@ namespace Cydaria.HoleBASESI_CAD.View
 
                     using (var viewModel = new CreateFencesViewModel())
                     {
-                        Interactions.ShowMessage(null, viewModel, MessageType.Window);
+                        Interactions.ShowMessage(null, viewModel, MessageType.Custom);
 
                         if (viewModel.Finished)
                         {
@@ -1204,7 +1204,7 @@ namespace Cydaria.HoleBASESI_CAD.View
                     List<FenceComponentOptions> rebuildFences = null;
                     using (var viewModel = new FenceUpdateManagerViewModel())
                     {
-                        Interactions.ShowMessage(null, viewModel, MessageType.Window);
+                        Interactions.ShowMessage(null, viewModel, MessageType.Custom);
                         rebuildFences = viewModel.RebuildFences;
                     }
 
@@ -1474,7 +1474,7 @@ namespace Cydaria.HoleBASESI_CAD.View
                         // This branch is reached only when LiveConnection equals a non-null
                         // connection, so _liveConnection.Project is read from a live connection.
                         var message = string.Format(Resources.UI.Main.MainResource.DisconnectMessage, _liveConnection.Project.Title);
-                        if (Interactions.ShowMessage(_moduleTitle, message, MessageType.Confirmation) == MessageResult.OK)
+                        if (Interactions.ShowMessage(_moduleTitle, message, MessageType.Question) == MessageResult.OK)
                         {
                             Disconnect();
                         }
@@ -1786,7 +1786,7 @@ namespace Cydaria.HoleBASESI_CAD.View
                     using (var createLegendModel = new LegendViewModel(this.GetGeologyPickLists().ToList()))
                     {
 
-                        Interactions.ShowMessage(null, createLegendModel, MessageType.Window);
+                        Interactions.ShowMessage(null, createLegendModel, MessageType.Custom);
 
                         if (createLegendModel.Finished)
                         {
@@ -2550,7 +2550,7 @@ namespace Cydaria.HoleBASESI_CAD.View
                 {
                     var sourceFolderName = "UpgradeSource_NonVersioned";
                     var message = string.Format(Resources.UI.Upgrade.Upgrade.UpgradeNeededMessage, Path.Combine(ServiceLocator.UserDataDirectory, sourceFolderName));
-                    update = Interactions.ShowMessage(null, message, MessageType.Confirmation) == MessageResult.OK;
+                    update = Interactions.ShowMessage(null, message, MessageType.Question) == MessageResult.OK;
                     if (update.Value)
                     {
                         bool backUpTried = CreateFileBackup(sourceFolderName);
@@ -2558,7 +2558,7 @@ namespace Cydaria.HoleBASESI_CAD.View
                         // stops the upgrade.
                         if (!backUpTried)
                         {
-                            update = Interactions.ShowMessage(null, Resources.UI.Upgrade.Upgrade.FailedToCreateBackupMessage, MessageType.Confirmation) == MessageResult.OK;
+                            update = Interactions.ShowMessage(null, Resources.UI.Upgrade.Upgrade.FailedToCreateBackupMessage, MessageType.Question) == MessageResult.OK;
                         }
                     }
                     if (update.Value)

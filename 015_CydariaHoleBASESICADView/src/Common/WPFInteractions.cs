@@ -112,10 +112,10 @@ namespace Cydaria.HoleBASESI_CAD.View.Common
                 message = new StringViewModel(message as string);
             }
 
-            MessageResult retryMessageResult = MessageResult.Ok;
-            // This stays RetryCanceled unless the Closed handler runs. Custom windows never attach
+            MessageResult retryMessageResult = MessageResult.OK;
+            // This stays NoResponse unless the Closed handler runs. Custom windows never attach
             // that handler.
-            MessageResult result = MessageResult.RetryCanceled;
+            MessageResult result = MessageResult.NoResponse;
             // The lambda reads retryMessageResult when the window closes, not when it is created.
             // That is why the Retry case can change it before showing the dialog. A true
             // DialogResult maps to Ok, or to Retry for retry prompts; false or null maps to
@@ -150,12 +150,12 @@ namespace Cydaria.HoleBASESI_CAD.View.Common
 
             switch (messageType)
             {
-                case MessageType.Alert:
+                case MessageType.Information:
                     dialogParameters.ContentStyle = RadWindowStyleHelperClass.GetMasterResources()[typeof(RadAlert)] as Style;
                     dialogParameters.CancelButtonContent = null;
                     RadWindow.Alert(dialogParameters);
                     break;
-                case MessageType.Confirm:
+                case MessageType.Question:
                     dialogParameters.ContentStyle = RadWindowStyleHelperClass.GetMasterResources()[typeof(RadConfirm)] as Style;
                     // With Confirm, the OK button acts as Yes, so Yes yields Ok and No yields
                     // Cancel.

@@ -40,7 +40,7 @@ namespace Cydaria.HoleBASESI_CAD.View.Import.Wizard
 
         void vm_SubmissionCompleted(object sender, ImportEntrySubmissionEventArgs e)
         {
-            Interactions.ShowMessage(ImportWizardResources.ProductName, e.Message, MessageType.Info);
+            Interactions.ShowMessage(ImportWizardResources.ProductName, e.Message, MessageType.Information);
 
             // DialogResult is true only after the submission completes, which makes the wizard
             // cancel and close.
