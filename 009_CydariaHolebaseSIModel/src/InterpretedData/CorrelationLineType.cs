@@ -9,6 +9,6 @@ namespace Cydaria.HolebaseSI.Model.InterpretedData
         /// Each value selects a kind of correlation line; members are listed without explicit
         /// numbers.
         /// </summary>
-        Standard, Wall, NonDestructive
+        Standard, Wall, NonDestructive, Destructive
     }
 }

@@ -9,6 +9,11 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.XmlEnums {
         AboveTop,
         AboveBottom,
         BelowTop,
-        BelowBottom
+        BelowBottom,
+        BottomLeftAndRotate,
+        BottomRightAndRotate,
+        BottomLeftAndCenterAndRotate,
+        BottomRightAndCenterAndRotate,
+        ToTopAndRotate
     }
 }
