@@ -139,7 +139,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         private IEnumerable<KeyValuePair<string, ObjectId>> Live =>
             _order.Select(k => new KeyValuePair<string, ObjectId>(k, _entries[k])).Where(e => !e.Value.IsErased);
 
-        public bool Contains(string key) => _entries.TryGetValue(key, out var id) && !id.IsErased;
+        public bool Contains(string key) => key != null && _entries.TryGetValue(key, out var id) && !id.IsErased;
 
         public ObjectId GetAt(string key)
         {

@@ -135,19 +135,26 @@ namespace Autodesk.AutoCAD.DatabaseServices
             }
         }
 
-        /// <summary>Area enclosed by the path in plan (closing it if it is open).</summary>
+        /// <summary>
+        /// Area enclosed by the path in its own plane (closing it if it is open); a path that does
+        /// not lie in one plane has no area and throws.
+        /// </summary>
         public virtual double Area
         {
             get
             {
                 var p = Path;
-                double a = 0;
+                var n = new Vector3d(0, 0, 0);
                 for (int i = 0; i < p.Count; i++)
                 {
-                    var q = p[(i + 1) % p.Count];
-                    a += p[i].X * q.Y - q.X * p[i].Y;
+                    n += (p[i] - Point3d.Origin).CrossProduct(p[(i + 1) % p.Count] - Point3d.Origin);
                 }
-                return Math.Abs(a) / 2;
+                var unit = n.GetNormal();
+                if (n.Length > 1e-9 && p.Any(q => Math.Abs((q - p[0]).DotProduct(unit)) > 1e-6))
+                {
+                    throw new Runtime.Exception(ErrorStatus.InvalidInput, "the curve is not planar");
+                }
+                return n.Length / 2;
             }
         }
 

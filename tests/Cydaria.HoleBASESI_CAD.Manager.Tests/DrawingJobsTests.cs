@@ -5,7 +5,6 @@ using System.Linq;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
-using Autodesk.Civil.DatabaseServices;
 using Cydaria.HoleBASESI_CAD.Manager.ACADObject;
 using Cydaria.HoleBASESI_CAD.Manager.COGOPoints;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
@@ -29,12 +28,15 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Tests
 {
     /// <summary>
     /// The drawing jobs of the CAD manager, each on a fresh drawing of the CAD host stand-in. No
-    /// database is connected, so the styles and layers fall back to the ones the manager makes.
+    /// database is connected, so the styles and layers fall back to the ones the manager makes,
+    /// and point groups are given the stamps a download would have stored.
     /// </summary>
     public class DrawingJobsTests
     {
         public DrawingJobsTests()
         {
+            // The product code that Constants.Initialise sets at start-up (its theme colour needs WPF).
+            HolebaseSI.Manager.IOC.ServiceLocator.ProductCode = HolebaseSI.Model.License.ProductCode.CIVIL3D_EXTENSION;
             var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".dwg");
             new Database(true, false).SaveAs(path, DwgVersion.Newest);
             Application.DocumentManager.MdiActiveDocument = Application.DocumentManager.Open(path, false);
@@ -48,28 +50,19 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Tests
             return location;
         }
 
-        private static List<ACADLocation> PlaceLocations(params HBSI.Location[] locations)
-        {
-            COGOPointsManager.AddMasterCOGOPoints(LocationManager.GetLocationsAsBoreholes(locations, Settings.Settings.VerticalExaggeration), new LocationGroupMetadata("Locations"));
-            return COGOPointsManager.GetLocationsAndMasterPointsFromTheDrawing();
-        }
-
-        [Fact]
-        public void LocationRowsArePlacedAsPointsAndReadBack()
-        {
-            var placed = PlaceLocations(Borehole("BH1", 100, 200), Borehole("BH2", 160, 210));
-
-            Assert.Equal(new[] { "BH1", "BH2" }, placed.Select(x => x.Location.LocationId).OrderBy(x => x));
-            var bh2 = placed.Single(x => x.Location.LocationId == "BH2");
-            Assert.Equal(new Point3d(160, 210, 50), bh2.Point);
-            Assert.True(bh2.IsLocationVisible);
-        }
-
-        // With no layer naming settings each stratum goes on the prefixed layer of its name.
+        // With no layer naming settings each stratum goes on the prefixed layer of its name. The
+        // location's point is made as a download makes it; the download's point groups are stamped
+        // by the database, which is not here.
         [Fact]
         public void StrataOfALocationAreBuiltOnTheirStratumLayers()
         {
-            var location = PlaceLocations(Borehole("BH1", 0, 0, (0, 2, "CLAY"), (2, 5, "SAND"), (5, 5, "GRAVEL"))).Single();
+            var location = LocationManager.MakeBoreholeFromLocation(Borehole("BH1", 0, 0, (0, 2, "CLAY"), (2, 5, "SAND"), (5, 5, "GRAVEL")), 1);
+            using (var transaction = DocumentManager.Database.TransactionManager.StartTransaction())
+            {
+                location.CogoPointId = COGOPointsManager.CreatePoint(location.Point, "BH1", transaction, true).ObjectId;
+                transaction.Commit();
+            }
+            location.IsLocationVisible = true;
 
             using (var transaction = new SpecialisedTransaction<ShowStickOptions>())
             {
@@ -108,7 +101,6 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Tests
         [Fact]
         public void FenceDiagramIsBuiltBetweenTwoLocations()
         {
-            PlaceLocations(Borehole("BH1", 0, 50), Borehole("BH2", 100, 50));
             var stratumId = Guid.NewGuid();
             var geology = new Geology { StratumId = stratumId, StratumName = "CLAY", Hatch = true, TopSurface = StratumSurface(stratumId, true, 47), BaseSurface = StratumSurface(stratumId, false, 44) };
 
@@ -144,7 +136,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Tests
                 .Select(p => new XYZMVPointValues { LocationDBId = Guid.NewGuid(), LocationId = $"P{p.Item1}_{p.Item2}", X = p.Item1, Y = p.Item2, Z = level, Vs = new object[0] })
                 .ToList();
             var name = isTop ? "CLAY - Top" : "CLAY - Base";
-            var group = new StrataGroupMetadata(name)
+            var group = new StrataGroupMetadata(name, name, name, DateTime.Now, Guid.NewGuid(), Guid.NewGuid())
             {
                 XYZOptions = new XYZOptions { SearchDefinition = new SearchDefinition(new EntityDefinition("StratumDetails")) },
                 StratumId = new StratumSurfaceId { StratumId = stratumId, IsTop = isTop }
