@@ -122,11 +122,19 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         private TypedValue[] _data = new TypedValue[0];
 
-        /// <summary>Each read hands out a new buffer over the stored values.</summary>
+        /// <summary>
+        /// Each read hands out a new buffer over the stored values. Boolean flags (group codes 290
+        /// to 299) are stored, and so read back, as 16-bit integers.
+        /// </summary>
         public ResultBuffer Data
         {
             get => new ResultBuffer(_data);
-            set { _data = value?.AsArray() ?? new TypedValue[0]; OnModified(); }
+            set
+            {
+                _data = (value?.AsArray() ?? new TypedValue[0])
+                    .Select(v => v.TypeCode >= 290 && v.TypeCode <= 299 ? new TypedValue(v.TypeCode, Convert.ToInt16(v.Value)) : v).ToArray();
+                OnModified();
+            }
         }
     }
 

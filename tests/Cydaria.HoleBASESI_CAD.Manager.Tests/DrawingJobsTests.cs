@@ -50,19 +50,36 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Tests
             return location;
         }
 
-        // With no layer naming settings each stratum goes on the prefixed layer of its name. The
-        // location's point is made as a download makes it; the download's point groups are stamped
-        // by the database, which is not here.
+        // The drawing already holds the master point group of an earlier download: a first
+        // download has the database stamp its point groups, and the database is not here.
+        private static List<ACADLocation> PlaceLocations(params HBSI.Location[] locations)
+        {
+            var group = new LocationGroupMetadata("Locations", "CYTEZA_Locations", DateTime.Now, Guid.NewGuid(), Guid.NewGuid());
+            using (var transaction = DocumentManager.Database.TransactionManager.StartTransaction())
+            {
+                DocumentManager.StoreMasterGroups(COGOPointsManager.CreatePointGroup(group, transaction), ObjectId.Null);
+                transaction.Commit();
+            }
+            COGOPointsManager.AddMasterCOGOPoints(LocationManager.GetLocationsAsBoreholes(locations, Settings.Settings.VerticalExaggeration), group);
+            return COGOPointsManager.GetLocationsAndMasterPointsFromTheDrawing();
+        }
+
+        [Fact]
+        public void LocationRowsArePlacedAsPointsAndReadBack()
+        {
+            var placed = PlaceLocations(Borehole("BH1", 100, 200), Borehole("BH2", 160, 210));
+
+            Assert.Equal(new[] { "BH1", "BH2" }, placed.Select(x => x.Location.LocationId).OrderBy(x => x));
+            var bh2 = placed.Single(x => x.Location.LocationId == "BH2");
+            Assert.Equal(new Point3d(160, 210, 50), bh2.Point);
+            Assert.True(bh2.IsLocationVisible);
+        }
+
+        // With no layer naming settings each stratum goes on the prefixed layer of its name.
         [Fact]
         public void StrataOfALocationAreBuiltOnTheirStratumLayers()
         {
-            var location = LocationManager.MakeBoreholeFromLocation(Borehole("BH1", 0, 0, (0, 2, "CLAY"), (2, 5, "SAND"), (5, 5, "GRAVEL")), 1);
-            using (var transaction = DocumentManager.Database.TransactionManager.StartTransaction())
-            {
-                location.CogoPointId = COGOPointsManager.CreatePoint(location.Point, "BH1", transaction, true).ObjectId;
-                transaction.Commit();
-            }
-            location.IsLocationVisible = true;
+            var location = PlaceLocations(Borehole("BH1", 0, 0, (0, 2, "CLAY"), (2, 5, "SAND"), (5, 5, "GRAVEL"))).Single();
 
             using (var transaction = new SpecialisedTransaction<ShowStickOptions>())
             {
