@@ -159,7 +159,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             source.Tables["TRAN"].Rows.Clear();
             string output = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".ags");
 
-            new ExportManager().WriteAgs4(source, output, new TransmissionOptions
+            new ExportManager().WriteAgs4(source, output, new HolebaseSI.Model.Export.TransmissionOptions
             {
                 IssueSequenceNumber = 3,
                 Producer = "Tests",
