@@ -17,6 +17,11 @@ namespace Cydaria.HolebaseSI.Manager.Tests
     /// </summary>
     public class BoreholeLogsTests
     {
+        public BoreholeLogsTests()
+        {
+            Start.Initialise();
+        }
+
         // A template keeps its page settings as attributes of its root element.
         [Fact]
         public void TemplateSettingsAndScaleAreReadFromTheTemplateXml()

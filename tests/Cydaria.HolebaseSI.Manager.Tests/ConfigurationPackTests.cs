@@ -30,6 +30,11 @@ namespace Cydaria.HolebaseSI.Manager.Tests
 {
     public class ConfigurationPackTests
     {
+        public ConfigurationPackTests()
+        {
+            Start.Initialise();
+        }
+
         private const string PackPassword = "h0lebaseData";
 
         [Fact]

@@ -21,6 +21,11 @@ namespace Cydaria.HolebaseSI.Manager.Tests
 {
     public class ImportExportTests
     {
+        public ImportExportTests()
+        {
+            Start.Initialise();
+        }
+
         private const string GRAVEL = "\"DATA\",\"BH2\",\"0.00\",\"2.00\",\"Gravel\"";
 
         private static string Write(string name, IEnumerable<string> lines)

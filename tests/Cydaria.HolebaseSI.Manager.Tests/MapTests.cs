@@ -15,6 +15,11 @@ namespace Cydaria.HolebaseSI.Manager.Tests
 {
     public class MapTests
     {
+        public MapTests()
+        {
+            Start.Initialise();
+        }
+
         private static TableColumnMapLayerProperty TextColumn()
         {
             return new TableColumnMapLayerProperty("SHP_T", new TableColumn("Name", null), new StringMapLayerPropertyType(), "Name", "Name");

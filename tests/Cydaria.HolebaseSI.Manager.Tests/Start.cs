@@ -1,25 +1,21 @@
 using Cydaria.HolebaseSI.Manager.IOC;
 
-namespace System.Runtime.CompilerServices
-{
-    [AttributeUsage(AttributeTargets.Method)]
-    internal sealed class ModuleInitializerAttribute : Attribute
-    {
-    }
-}
-
 namespace Cydaria.HolebaseSI.Manager.Tests
 {
+    /// <summary>
+    /// As the plug-in's start does (Constants.Initialise), the configuration is set up once before
+    /// the first log line, since the Log facade reads ServiceLocator.GlobalLogger once. Test classes
+    /// that log call Initialise from their constructor; the static constructor runs on one thread only.
+    /// </summary>
     internal static class Start
     {
-        /// <summary>
-        /// As the plug-in's start does (Constants.Initialise), the configuration is set up
-        /// before the first log line, since the Log facade reads ServiceLocator.GlobalLogger once.
-        /// </summary>
-        [System.Runtime.CompilerServices.ModuleInitializer]
-        internal static void Initialise()
+        static Start()
         {
             ServiceLocator.IsSteamPowered = true;
+        }
+
+        internal static void Initialise()
+        {
         }
     }
 }
