@@ -26,19 +26,45 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Import.Steps
 			_options = options;
 			StepName = ImportWizard.FileSelectionStep;
 			Files = new ObservableCollection<string>(options.Files);
-			Formats = Enum.GetValues(typeof(SourceFormat)).Cast<SourceFormat>().ToList();
-			Mappings = ServiceLocator.CPM.XMLMapping.GetMappingsForType(XMLMappingType.Import, true);
-			SelectedMapping = Mappings.FirstOrDefault();
+			Formats = MappingTypes.Keys.ToList();
+			SelectedFormat = options.Format;
 		}
+
+		/// <summary>
+		/// The formats that can be imported, with the kind of mapping each is read with.
+		/// </summary>
+		private static readonly Dictionary<SourceFormat, XMLMappingType> MappingTypes = new Dictionary<SourceFormat, XMLMappingType>
+		{
+			{ SourceFormat.AGS31, XMLMappingType.ImportAGS31 },
+			{ SourceFormat.AGS4, XMLMappingType.ImportAGS4 },
+			{ SourceFormat.CSV, XMLMappingType.ImportCSV },
+			{ SourceFormat.gINT, XMLMappingType.ImportGint },
+			{ SourceFormat.pLog, XMLMappingType.ImportPLog },
+			{ SourceFormat.Geodasy, XMLMappingType.ImportGeodasy },
+			{ SourceFormat.RapidCPT, XMLMappingType.ImportRapidCPT }
+		};
 
 		public ObservableCollection<string> Files { get; private set; }
 
 		public IList<SourceFormat> Formats { get; private set; }
 
+		/// <summary>
+		/// Choosing a format offers its mappings, the first chosen.
+		/// </summary>
 		public SourceFormat SelectedFormat
 		{
 			get { return _options.Format; }
-			set { _options.Format = value; OnPropertyChanged(nameof(SelectedFormat)); }
+			set
+			{
+				_options.Format = value;
+				OnPropertyChanged(nameof(SelectedFormat));
+				XMLMappingType mappingType;
+				Mappings = MappingTypes.TryGetValue(value, out mappingType)
+					? ServiceLocator.CPM.XMLMapping.GetMappingsForType(mappingType, true)
+					: new List<XMLMappingDefinition>();
+				OnPropertyChanged(nameof(Mappings));
+				SelectedMapping = Mappings.FirstOrDefault();
+			}
 		}
 
 		public IList<XMLMappingDefinition> Mappings { get; private set; }
