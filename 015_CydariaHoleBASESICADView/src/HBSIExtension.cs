@@ -444,7 +444,7 @@ namespace Cydaria.HoleBASESI_CAD.View
                             }
                         }
 
-                        Utilities.RegenAllViewPorts();
+                        Utilities.RegenBySendStringToExecute();
                     }
                 }
             }
@@ -530,7 +530,7 @@ namespace Cydaria.HoleBASESI_CAD.View
                                 {
                                     _modellingManager2ViewModel.ExitEditMode();
                                 }
-                                Utilities.RegenAllViewPorts();
+                                Utilities.RegenBySendStringToExecute();
                             }
                             catch (Exception ex)
                             {
