@@ -18,6 +18,7 @@ namespace CadHost
             var plugIn = typeof(CivilExtensionCommands).Assembly;
             Console.WriteLine("Drawing: " + Application.DocumentManager.MdiActiveDocument.Name);
 
+            // Where the views' WPF base classes cannot load (Mono), the other types still can.
             Type[] types;
             try
             {
@@ -25,9 +26,9 @@ namespace CadHost
             }
             catch (ReflectionTypeLoadException ex)
             {
-                // Where the views' WPF base classes cannot load (Mono), the other types still can.
                 types = ex.Types.Where(t => t != null).ToArray();
             }
+            types = types.Where(Loads).ToArray();
 
             var extension = (IExtensionApplication)Activator.CreateInstance(
                 types.Single(t => typeof(IExtensionApplication).IsAssignableFrom(t) && !t.IsAbstract));
@@ -79,6 +80,18 @@ namespace CadHost
 
             extension.Terminate();
             return result;
+        }
+
+        private static bool Loads(Type type)
+        {
+            try
+            {
+                return typeof(IExtensionApplication).IsAssignableFrom(type) || type.GetMethods() != null;
+            }
+            catch (System.Exception)
+            {
+                return false;
+            }
         }
     }
 }
