@@ -30,7 +30,8 @@ using NHibernate.Tool.hbm2ddl;
 namespace Cydaria.HolebaseSI.Manager.Persistance
 {
     /// <summary>
-    /// The session's NHibernate persistence. The model's entity classes are mapped by convention:
+    /// The session's NHibernate persistence. The model's entity classes (those NHibernate can
+    /// build: abstract, or with a constructor without arguments) are mapped by convention:
     /// one table a class, named SYS_ (entities) or CPM_ (configuration pack entities) and the class
     /// name, the class name its entity name, a subclass in its own table joined on Id, one column a property of a plain type named
     /// as the property without the reference prefix (uui_Project is column Project), enums stored
@@ -62,11 +63,10 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
             _configuration.SetProperty(NHibernate.Cfg.Environment.ConnectionProvider, typeof(NHibernate.Connection.DriverConnectionProvider).AssemblyQualifiedName);
             // Names are quoted in the mappings, so the database need not be asked for its keywords.
             _configuration.SetProperty(NHibernate.Cfg.Environment.Hbm2ddlKeyWords, "none");
+            // Sessions reach SQL Server connections only; without one the factory is still built
+            // (mappings, criteria SQL) and a session fails when it first needs the database.
             var sqlConnection = ServiceLocator.DatabaseConnection as DatabaseConnectionSQL;
-            if (sqlConnection != null)
-            {
-                _configuration.SetProperty(NHibernate.Cfg.Environment.ConnectionString, DirectSQLManager.BuildConnectionString(sqlConnection));
-            }
+            _configuration.SetProperty(NHibernate.Cfg.Environment.ConnectionString, sqlConnection != null ? DirectSQLManager.BuildConnectionString(sqlConnection) : string.Empty);
 
             _configuration.AddXmlString(BuildStaticMapping(typeof(Entity).Assembly));
             LoadDynamicMapping();
@@ -163,8 +163,10 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
             {
                 var criteria = (CriteriaImpl)detachedCriteria.GetExecutableCriteria(session);
                 var factory = (ISessionFactoryImplementor)_sessionFactory;
-                var persister = (IOuterJoinLoadable)factory.GetEntityPersister(criteria.EntityOrClassName);
-                var loader = new CriteriaLoader(persister, factory, criteria, criteria.EntityOrClassName, new Dictionary<string, IFilter>());
+                // A class name (DetachedCriteria.For<T>) resolves to the entity mapped for it
+                string entityName = factory.GetImplementors(criteria.EntityOrClassName).First();
+                var persister = (IOuterJoinLoadable)factory.GetEntityPersister(entityName);
+                var loader = new CriteriaLoader(persister, factory, criteria, entityName, new Dictionary<string, IFilter>());
                 return loader.SqlString.ToString();
             }
         }
@@ -511,7 +513,9 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
         {
             var types = assembly.GetTypes()
                 .Where(t => t.IsClass && !t.IsGenericTypeDefinition && typeof(Entity).IsAssignableFrom(t)
-                            && t != typeof(Entity) && t != typeof(CPMEntity) && t != typeof(DynamicModel))
+                            && t != typeof(Entity) && t != typeof(CPMEntity) && t != typeof(DynamicModel)
+                            // NHibernate builds entities through a constructor without arguments
+                            && (t.IsAbstract || t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null))
                 .ToList();
 
             var xml = new StringBuilder();
@@ -547,7 +551,8 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
 
         /// <summary>
         /// The properties the class introduces (with those of the unmapped Entity and CPMEntity
-        /// bases for a root) that have a getter and a setter and a type a column can hold.
+        /// bases for a root) that have a getter, a setter, a value of their own and a type a column
+        /// can hold; the flag that keeps a configuration pack entity's pack id is not stored.
         /// </summary>
         private static void AppendProperties(StringBuilder xml, Type type, bool isRoot)
         {
@@ -562,8 +567,8 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
             {
                 var getter = property.GetGetMethod(true);
                 var setter = property.GetSetMethod(true);
-                if (property.Name == "Id" || getter == null || setter == null || property.GetIndexParameters().Length > 0
-                    || !declaringTypes.Contains(getter.GetBaseDefinition().DeclaringType))
+                if (property.Name == "Id" || property.Name == "DisableConfigPackIdReset" || getter == null || setter == null || property.GetIndexParameters().Length > 0
+                    || !declaringTypes.Contains(getter.GetBaseDefinition().DeclaringType) || !HasOwnField(property))
                 {
                     continue;
                 }
@@ -574,6 +579,22 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                     AppendProperty(xml, property.Name, mappingType, property.PropertyType == typeof(SqlGeometry) ? "geometry" : null, null);
                 }
             }
+        }
+
+        /// <summary>
+        /// Whether the property keeps its own value (an automatic property, or a field named after
+        /// it), rather than being another name for a value kept elsewhere (Scale for DecimalPlaces).
+        /// </summary>
+        private static bool HasOwnField(PropertyInfo property)
+        {
+            var fields = DeclaredFieldNames(property.GetGetMethod(true).GetBaseDefinition().DeclaringType);
+            return fields.Contains("<" + property.Name + ">k__BackingField") || fields.Contains("_" + property.Name.ToLowerInvariant());
+        }
+
+        private static HashSet<string> DeclaredFieldNames(Type type)
+        {
+            return new HashSet<string>(type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)
+                .Select(f => f.Name.StartsWith("<") ? f.Name : f.Name.ToLowerInvariant()));
         }
 
         #endregion

@@ -1,0 +1,223 @@
+using System;
+using System.IO;
+using System.Linq;
+using Cydaria.HolebaseSI.Manager.Auth;
+using Cydaria.HolebaseSI.Manager.Common.Expressions.Functions;
+using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;
+using Cydaria.HolebaseSI.Manager.Common.Expressions.Parameters;
+using Cydaria.HolebaseSI.Manager.Expressions.NCalc;
+using Cydaria.HolebaseSI.Manager.IOC;
+using Cydaria.HolebaseSI.Manager.License;
+using Cydaria.HolebaseSI.Manager.Persistance;
+using Cydaria.HolebaseSI.Model.Common.Searching;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.PickListGroup;
+using Cydaria.HolebaseSI.Model.License;
+using Cydaria.HolebaseSI.Model.Persistance;
+using Cydaria.HolebaseSI.Model.SystemConfiguration;
+using NHibernate.Criterion;
+using WebService;
+using Xunit;
+
+// The tests below change the process-wide ServiceLocator.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Cydaria.HolebaseSI.Manager.Tests
+{
+    /// <summary>
+    /// The session's services started as the program starts them, on a program-data folder each
+    /// test makes; the database is the in-memory stand-in.
+    /// </summary>
+    public class CoreTests : IDisposable
+    {
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "hb-core-" + Guid.NewGuid().ToString("N"));
+
+        public CoreTests()
+        {
+            UseProgramDataFolder();
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_folder, true);
+        }
+
+        private void UseProgramDataFolder()
+        {
+            ServiceLocator.ProgramDataDirectory = _folder;
+            ServiceLocator.DefaultConfigPath = Path.Combine(_folder, "HoleBASE.config");
+            ServiceLocator.SetConfigPath(ServiceLocator.DefaultConfigPath);
+        }
+
+        [Fact]
+        public void ServiceLocatorStartsFromTheProgramDataFolderItIsGiven()
+        {
+            Assert.Equal("uui_", ServiceLocator.GlobalConfiguration.GetConfiguration("REFERENCE_COL_PREFIX"));
+            Assert.Equal(IOCStatus.DatabaseInvalid, ServiceLocator.Initialise());
+            Assert.False(ServiceLocator.IsInitalised);
+            Assert.Same(ServiceLocator.Manager.Tasks, ServiceLocator.Manager.Tasks);
+
+            ServiceLocator.Manager.DatabaseConnection.SaveDatabaseConnection(new DatabaseConnectionSQL("Site", "localhost", "HB", "hb", "secret", true));
+            Assert.Equal("HB", ((DatabaseConnectionSQL)ServiceLocator.Manager.DatabaseConnection.GetDefaultDatabaseConnection()).Database);
+            Assert.DoesNotContain("secret", File.ReadAllText(ServiceLocator.DefaultConfigPath));
+        }
+
+        [Fact]
+        public void TheStartStopsAtTheLicenceCheck()
+        {
+            ServiceLocator.IsSteamPowered = true;
+            try
+            {
+                UseProgramDataFolder();
+                ServiceLocator.Manager.DatabaseConnection.SaveDatabaseConnection(new DatabaseConnectionSQL("Site", "localhost", "HB", "hb", "secret", true));
+
+                Assert.NotEqual(LicenseStatus.OK, new LicenseManager((int)ProductCode.PROFESSIONAL).GetLicense());
+                Assert.Equal(IOCStatus.LicenceUnavailable, ServiceLocator.Initialise());
+            }
+            finally
+            {
+                ServiceLocator.IsSteamPowered = false;
+                UseProgramDataFolder();
+            }
+        }
+
+        [Fact]
+        public void PersistenceMapsTheModelClassesByConvention()
+        {
+            var persistance = StartPersistance();
+
+            Assert.Equal("CPM_MapLayerTheme", persistance.GetMappedSuperClassTableNameForType(typeof(PointMapLayerTheme)));
+            var columns = persistance.GetMappedPropertiesForType(typeof(PointMapLayerTheme)).ToList();
+            Assert.Contains(columns, c => c.TableName == "CPM_PointMapLayerTheme" && c.PropertyName == "uui_ToolTipMapLayerTheme" && c.ColumnName == "ToolTipMapLayerTheme");
+            Assert.Contains(columns, c => c.TableName == "CPM_MapLayerTheme" && c.PropertyName == "Name");
+            Assert.DoesNotContain(columns, c => c.PropertyName == "DisableConfigPackIdReset");
+
+            string sql = persistance.GetSql(DetachedCriteria.For<PickListDefinition>().Add(Restrictions.Eq("uui_pickListGroupDefinition", Guid.Empty)));
+            Assert.Matches(@"FROM \[CPM_PickListDefinition\] this_ WHERE this_\.\[pickListGroupDefinition\] = \?", sql);
+        }
+
+        [Fact]
+        public void SearchSqlJoinsTheFilteredEntityOrdersAndProjects()
+        {
+            LoadModel();
+            var search = new SearchDefinition(ServiceLocator.CPM.Model.GetEntity("LocationDetails"));
+            search.FilterGroup.Filters.Add(new Filter(ServiceLocator.CPM.Model.GetProperty("SampleInformation", "DepthTop"), Operator.GreaterThan, 2.5m));
+            search.Orderings.Add(new Ordering(ServiceLocator.CPM.Model.GetProperty("LocationDetails", "LocationID"), false));
+            var criteria = new Criteria(search) { IncludeFilteredCountCriteria = true };
+            criteria.Projections.Add(new Projection(ServiceLocator.CPM.Model.GetProperty("LocationDetails", "LocationID")));
+            criteria.Projections.Add(new Projection(ServiceLocator.CPM.Model.GetProperty("SampleInformation", "SampleReference"), "Ref"));
+
+            var result = ServiceLocator.Manager.Model.Build(criteria);
+
+            Assert.Equal(new[] { "LocationDetails_LocationID", "Ref" }, result.Aliases);
+            Assert.Equal(new[] { "[dbo].[COR_LocationDetails].[LocationID]", "[dbo].[COR_SampleInformation].[SampleReference]" }, result.DataCriteria.Projections.Select(p => p.SQL));
+            string join = "INNER JOIN [dbo].[COR_SampleInformation] ON [dbo].[COR_SampleInformation].[LocationDetails] = [dbo].[COR_LocationDetails].[Id]";
+            Assert.Contains(join, result.DataCriteria.Sql);
+            Assert.Contains("[dbo].[COR_SampleInformation].[DepthTop] > @p1@", result.DataCriteria.Sql);
+            Assert.EndsWith("ORDER BY [LocationDetails_LocationID] DESC", result.DataCriteria.Sql);
+            Assert.Equal(2.5m, result.DataCriteria.Parameters["@p1@"]);
+            Assert.Contains(join, result.FilteredCountCriteria.Sql);
+            Assert.Equal("count(DISTINCT [dbo].[COR_LocationDetails].[Id])", result.FilteredCountCriteria.Projections.Single().SQL);
+        }
+
+        [Fact]
+        public void SubQueryFiltersTakeSqlOrKeys()
+        {
+            LoadModel();
+            var id = ServiceLocator.CPM.Model.GetProperty("LocationDetails", "Id");
+            var search = new SearchDefinition(ServiceLocator.CPM.Model.GetEntity("LocationDetails"));
+            search.FilterGroup.Filters.Add(new Filter(id, Operator.InSubQuery, "select Id from COR_LocationDetails"));
+            search.FilterGroup.Filters.Add(new Filter(id, Operator.NotInSubQuery, new[] { Guid.NewGuid(), Guid.NewGuid() }));
+            search.FilterGroup.Filters.Add(new Filter(id, Operator.NotInSubQuery, new Guid[0]));
+
+            string sql = ServiceLocator.Manager.Model.Build(new Criteria(search) { IncludeMainEntityId = true }).DataCriteria.Sql;
+
+            Assert.Contains("[dbo].[COR_LocationDetails].[Id] in (select Id from COR_LocationDetails)", sql);
+            Assert.Contains("[dbo].[COR_LocationDetails].[Id] not in (@p1@,@p2@)", sql);
+            Assert.Contains("1 = 1", sql);
+        }
+
+        [Fact]
+        public void ExpressionFunctionsEvaluateAFormula()
+        {
+            var evaluator = new Evaluator("concatenate(left(Sample_Description, 8), ' ', Sample_BaseDepth - Sample_TopDepth)");
+            evaluator.ParameterSources.Add(new FixedParameterSource());
+            evaluator.FunctionProcessors.Add(new ExcelFunctionProcessor());
+            Assert.Equal("A sample 10", evaluator.Evaluate());
+
+            evaluator.Expression = "nosuchfunction(Missing)";
+            evaluator.Evaluate();
+            Assert.Contains("nosuchfunction", evaluator.UnrecognisedFunctions);
+        }
+
+        [Fact]
+        public void TokensAreStoredEncryptedAndReadBack()
+        {
+            using (var server = new WebServiceStandIn())
+            {
+                server.AddUser("ada", "secret", "acme");
+                ServiceLocator.GlobalConfiguration.SetConfiguration("CLOUD_AUTH_URL", server.Url, false);
+                ServiceLocator.GlobalConfiguration.SetConfiguration("CLOUD_API_URL", server.Url, false);
+                var connection = new DatabaseConnectionWeb("Cloud", "acme", TargetDatabase.Main);
+
+                Assert.NotEqual(TokenManager.AuthorisationResult.Successful, new TokenManager().LoginAsync("ada", "wrong", connection).Result);
+                Assert.Equal(TokenManager.AuthorisationResult.Successful, new TokenManager().LoginAsync("ada", "secret", connection).Result);
+
+                var stored = new TokenManager().GetToken("ada", connection);
+                Assert.False(string.IsNullOrEmpty(stored.AccessToken));
+                string file = Directory.GetFiles(Path.Combine(ServiceLocator.UserDataDirectory, "Profile", "acme", "ada")).Single();
+                Assert.DoesNotContain(stored.AccessToken, File.ReadAllText(file));
+
+                new TokenManager().DeleteToken("ada", connection);
+                Assert.Null(new TokenManager().GetToken("ada", connection));
+            }
+        }
+
+        private static HBPersistance StartPersistance()
+        {
+            ServiceLocator.CPM.Model = new ModelCPM();
+            var persistance = new HBPersistance();
+            persistance.Init();
+            ServiceLocator.Persistance = persistance;
+            return persistance;
+        }
+
+        /// <summary>
+        /// A model of projects holding locations holding samples, read from the in-memory database
+        /// by the configuration pack's own loading.
+        /// </summary>
+        private static void LoadModel()
+        {
+            ServiceLocator.Persistance = new RecordingPersistance(StartPersistance());
+            var sql = new InMemorySqlManager();
+            ServiceLocator.DirectSQLManager = sql;
+
+            var project = new EntityDefinition("Project", "Project");
+            var location = new EntityDefinition("LocationDetails", "Location");
+            var sample = new EntityDefinition("SampleInformation", "Sample");
+            sql.Add(project, location, sample);
+            sql.Add(
+                Key(PropertyDefinition.NewPropertyString(project, "ProjectID", 50, DisplayType.ShortText)),
+                Link(project, "LocationDetails", location, isCollection: true),
+                Link(location, "uui_Project", project, isCollection: false),
+                Key(PropertyDefinition.NewPropertyString(location, "LocationID", 50, DisplayType.ShortText)),
+                Link(location, "SampleInformation", sample, isCollection: true),
+                Link(sample, "uui_LocationDetails", location, isCollection: false),
+                PropertyDefinition.NewPropertyString(sample, "SampleReference", 50, DisplayType.ShortText),
+                new PropertyDefinition(sample, "DepthTop") { Type = DataType.Decimal, Precision = 10, Scale = 2, DisplayType = DisplayType.Number });
+            ServiceLocator.CPM.Model.LoadMapping();
+        }
+
+        private static PropertyDefinition Key(PropertyDefinition property)
+        {
+            property.IsKeyColumn = true;
+            return property;
+        }
+
+        private static PropertyDefinition Link(EntityDefinition from, string name, EntityDefinition to, bool isCollection)
+        {
+            return new PropertyDefinition(from, name) { NHibernateType = to.EntityName, IsCollection = isCollection, IsParent = !isCollection, DisplayType = DisplayType.None };
+        }
+    }
+}
