@@ -2754,6 +2754,7 @@ ORDER BY    D.Name";
             sql.Sql = " UPDATE [Documents] SET [Data].WRITE(@data, @offset, @len) WHERE [Id]=@id";
             sql.Parameters.Add("@Id", docId);
 
+            long start = stream.CanSeek ? stream.Position : 0;
             long quickDbOffsetLength;
             int readSize = 0;
             byte[] bytes = new byte[bytesToRead];
@@ -2787,6 +2788,11 @@ ORDER BY    D.Name";
                 ++i;
 
                 SendProgress(Cydaria.HoleBASESI.CoreResources.ValidationMessages.DocumentResources.UploadingDocument, Convert.ToInt32((progressPercentage * i)));
+            }
+            // The checksum is of the data written, so the stream goes back to where it started.
+            if (stream.CanSeek)
+            {
+                stream.Position = start;
             }
             return Checksum.Compute(stream, Convert.ToBase64String);
 

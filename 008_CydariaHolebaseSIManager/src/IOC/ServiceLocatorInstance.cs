@@ -150,6 +150,9 @@ namespace Cydaria.HolebaseSI.Manager.IOC
                 DirectSQLManager = DirectSQLManagerBase.GetSQLManager(_databaseConnection);
                 DirectSQLManager.ConnectToDatabase();
                 Audit = new AuditManager();
+                // The set-up and upgrade checks below already read and write the model classes.
+                Persistance = new HBPersistance();
+                Persistance.Init();
 
                 if (System.StartUp.IsSetupRequired())
                 {
@@ -231,15 +234,17 @@ namespace Cydaria.HolebaseSI.Manager.IOC
             try
             {
                 CPM.Clear();
-                CPM.Model.LoadMapping(configPackId);
-                CPM.TriggerSet.Initialise();
-
                 if (Persistance != null)
                 {
                     Persistance.Dispose();
                 }
+                // The model classes are mapped first: loading the model reads and writes them.
                 Persistance = new HBPersistance();
                 Persistance.Init();
+
+                CPM.Model.LoadMapping(configPackId);
+                CPM.TriggerSet.Initialise();
+                Persistance.LoadDynamicMapping();
                 if (updateScheme)
                 {
                     Persistance.UpdateSchema();
