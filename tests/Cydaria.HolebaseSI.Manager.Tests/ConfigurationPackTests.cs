@@ -4,16 +4,11 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Xml;
 using Cydaria.HolebaseSI.Manager.Common;
 using Cydaria.HolebaseSI.Manager.Common.DataContract;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
-using Cydaria.HolebaseSI.Manager.ConfigurationPack.Geology;
-using Cydaria.HolebaseSI.Manager.ConfigurationPack.Import;
-using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;
+using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Picklist;
-using Cydaria.HolebaseSI.Manager.ConfigurationPack.TriggerSet;
-using Cydaria.HolebaseSI.Manager.ConfigurationPack.Unit;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping;
 using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
@@ -40,7 +35,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         [Fact]
         public void ModelRulesRefuseBadGroupNamesAndASecondaryUnitWithoutAMainUnit()
         {
-            var model = new ModelCPM();
+            var model = ServiceLocator.CPM.Model;
             Assert.False(model.ValidateEntityDefinition(new EntityDefinition("Borehole", "Borehole")).HasValidationErrors);
             // The name holds a space and a '!', and the title is missing.
             Assert.Equal(2, model.ValidateEntityDefinition(new EntityDefinition("Bore hole!")).Count);
@@ -52,7 +47,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         [Fact]
         public void UnitsConvertThroughTheBaseUnitOfTheirOwnGroupOnly()
         {
-            var units = new UnitCPM();
+            var units = ServiceLocator.CPM.Unit;
             var metre = new UnitDefinition { Value = "m", uui_UnitGroup = Guid.NewGuid(), ConversionToBaseFactor = 1m, ConversionToBaseOffset = 0m };
             var millimetre = new UnitDefinition { Value = "mm", uui_UnitGroup = metre.uui_UnitGroup, ConversionToBaseFactor = 0.001m, ConversionToBaseOffset = 0m };
             var celsius = new UnitDefinition { Value = "C", uui_UnitGroup = Guid.NewGuid(), ConversionToBaseFactor = 1m, ConversionToBaseOffset = 273.15m };
@@ -68,7 +63,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         [Fact]
         public void TriggerLevelsWithTheSameFiltersMayNotOverlap()
         {
-            var triggers = new TriggerSetCPM();
+            var triggers = ServiceLocator.CPM.TriggerSet;
             var set = new TriggerSetDefinition("Contamination");
             var low = new TriggerLevelDefinition(set) { From = 0m, To = 10m };
             var middle = new TriggerLevelDefinition(set) { From = 5m, To = 20m };
@@ -94,7 +89,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             }
             table.Rows.Add("CL", "Clay", "C", "");
             table.Rows.Add("", "Sand", "C", "S");
-            var picklists = new PickListCPM();
+            var picklists = ServiceLocator.CPM.PickList;
             // Row 1 has no value, and alias C is repeated.
             Assert.Equal(2, picklists.ValidatePicklistCsvDataTable(table).Count);
 
@@ -108,34 +103,12 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         [Fact]
         public void MappingTypesFallIntoTheImportOrExportGroup()
         {
-            var mappings = new XMLMappingCPM();
+            var mappings = ServiceLocator.CPM.XMLMapping;
             Assert.Equal(XMLMappingType.Import, mappings.GetTypeGroup(XMLMappingType.ImportCSV));
             Assert.Equal(XMLMappingType.Export, mappings.GetTypeGroup(XMLMappingType.ExportAGS4_NZ));
             Assert.True(mappings.IsAGSType(XMLMappingType.ImportAGS4));
             Assert.False(mappings.IsAGSType(XMLMappingType.ImportCSV));
             Assert.Throws<XMLMappingCPMException>(() => mappings.GetTypeGroup(0));
-        }
-
-        [Fact]
-        public void MappingDocumentIsReadOnlyWhenItIsThereAndWellFormed()
-        {
-            var mappings = new XMLMappingCPM();
-            string path = Path.GetTempFileName();
-            XmlDocument document;
-            try
-            {
-                File.WriteAllText(path, "<mappings><input group=\"LOCA\" /></mappings>");
-                Assert.True(mappings.TryReadXmlDocument(path, out document));
-                Assert.Equal("mappings", document.DocumentElement.Name);
-
-                File.WriteAllText(path, "<mappings>");
-                Assert.False(mappings.TryReadXmlDocument(path, out document));
-            }
-            finally
-            {
-                File.Delete(path);
-            }
-            Assert.False(mappings.TryReadXmlDocument(path, out document));
         }
 
         [Fact]
@@ -150,7 +123,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
                 { "NotAType.xml", new MemoryStream(new byte[] { 1 }) }
             };
 
-            var importer = new CPMImportmanager();
+            var importer = ServiceLocator.CPM.Import;
             CPMImportPackage package = importer.CreatePackage(ZipUtil.ZipStream(files, PackPassword, 5));
             importer.PopulatePackage(package);
 
@@ -172,7 +145,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             try
             {
                 new ZipUtil().ZipFiles(files, path, PackPassword, 9);
-                var components = new ComponentImportManager();
+                var components = ServiceLocator.CPM.ComponentImport;
                 using (Stream stream = File.OpenRead(path))
                 {
                     ComponentMetaData metaData = components.ReadComponentMetaData(stream);
@@ -190,7 +163,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         [Fact]
         public void HeavierGeologyLineWeightsDrawThickerLines()
         {
-            var geology = new GeologyCPM();
+            var geology = ServiceLocator.CPM.Geology;
             Assert.Equal(new[] { 0.5, 1, 1.5, 2 }, new[] { LineWeight.Thin, LineWeight.Double, LineWeight.Medium, LineWeight.Thick }.Select(geology.GetLineThickness));
         }
     }

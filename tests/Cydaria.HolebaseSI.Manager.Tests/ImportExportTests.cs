@@ -12,7 +12,6 @@ using Cydaria.HolebaseSI.Manager.Import.UnitConversion;
 using Cydaria.HolebaseSI.Manager.Import.Validation.AGS;
 using Cydaria.HolebaseSI.Manager.Import.Validation.CSV;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
-using Cydaria.HolebaseSI.Model.Export;
 using Cydaria.HolebaseSI.Model.Import;
 using Cydaria.HolebaseSI.Model.Import.Validation;
 using Xunit;

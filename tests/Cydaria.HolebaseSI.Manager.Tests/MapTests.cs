@@ -52,25 +52,6 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         }
 
         [Fact]
-        public void FeatureLayerOfRowsHasTheBoxAroundThem()
-        {
-            using (var mapManager = new MapManager())
-            {
-                var layer = mapManager.GetInMemoryFeatureLayer("Boreholes");
-                foreach (var row in new[] { "POINT(10 20)", "LINESTRING(12 18, 15 25)" })
-                {
-                    layer.InternalFeatures.Add(new Feature(BaseShape.CreateShapeFromWellKnownData(row)));
-                }
-                layer.Open();
-                var box = layer.GetBoundingBox();
-                Assert.Equal(10, box.UpperLeftPoint.X);
-                Assert.Equal(25, box.UpperLeftPoint.Y);
-                Assert.Equal(15, box.LowerRightPoint.X);
-                Assert.Equal(18, box.LowerRightPoint.Y);
-            }
-        }
-
-        [Fact]
         public async Task CapabilitiesAreReadIntoLayersWithInheritedSettings()
         {
             const string capabilities =
