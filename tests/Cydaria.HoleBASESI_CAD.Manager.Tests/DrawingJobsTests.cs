@@ -5,7 +5,6 @@ using System.Linq;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
-using Autodesk.Civil.DatabaseServices;
 using Cydaria.HoleBASESI_CAD.Manager.ACADObject;
 using Cydaria.HoleBASESI_CAD.Manager.COGOPoints;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
@@ -29,12 +28,15 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Tests
 {
     /// <summary>
     /// The drawing jobs of the CAD manager, each on a fresh drawing of the CAD host stand-in. No
-    /// database is connected, so the styles and layers fall back to the ones the manager makes.
+    /// database is connected, so the styles and layers fall back to the ones the manager makes,
+    /// and point groups are given the stamps a download would have stored.
     /// </summary>
     public class DrawingJobsTests
     {
         public DrawingJobsTests()
         {
+            // The product code that Constants.Initialise sets at start-up (its theme colour needs WPF).
+            HolebaseSI.Manager.IOC.ServiceLocator.ProductCode = HolebaseSI.Model.License.ProductCode.CIVIL3D_EXTENSION;
             var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".dwg");
             new Database(true, false).SaveAs(path, DwgVersion.Newest);
             Application.DocumentManager.MdiActiveDocument = Application.DocumentManager.Open(path, false);
@@ -48,9 +50,17 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Tests
             return location;
         }
 
+        // The drawing already holds the master point group of an earlier download: a first
+        // download has the database stamp its point groups, and the database is not here.
         private static List<ACADLocation> PlaceLocations(params HBSI.Location[] locations)
         {
-            COGOPointsManager.AddMasterCOGOPoints(LocationManager.GetLocationsAsBoreholes(locations, Settings.Settings.VerticalExaggeration), new LocationGroupMetadata("Locations"));
+            var group = new LocationGroupMetadata("Locations", "CYTEZA_Locations", DateTime.Now, Guid.NewGuid(), Guid.NewGuid());
+            using (var transaction = DocumentManager.Database.TransactionManager.StartTransaction())
+            {
+                DocumentManager.StoreMasterGroups(COGOPointsManager.CreatePointGroup(group, transaction), ObjectId.Null);
+                transaction.Commit();
+            }
+            COGOPointsManager.AddMasterCOGOPoints(LocationManager.GetLocationsAsBoreholes(locations, Settings.Settings.VerticalExaggeration), group);
             return COGOPointsManager.GetLocationsAndMasterPointsFromTheDrawing();
         }
 
@@ -108,7 +118,6 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Tests
         [Fact]
         public void FenceDiagramIsBuiltBetweenTwoLocations()
         {
-            PlaceLocations(Borehole("BH1", 0, 50), Borehole("BH2", 100, 50));
             var stratumId = Guid.NewGuid();
             var geology = new Geology { StratumId = stratumId, StratumName = "CLAY", Hatch = true, TopSurface = StratumSurface(stratumId, true, 47), BaseSurface = StratumSurface(stratumId, false, 44) };
 
@@ -144,7 +153,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Tests
                 .Select(p => new XYZMVPointValues { LocationDBId = Guid.NewGuid(), LocationId = $"P{p.Item1}_{p.Item2}", X = p.Item1, Y = p.Item2, Z = level, Vs = new object[0] })
                 .ToList();
             var name = isTop ? "CLAY - Top" : "CLAY - Base";
-            var group = new StrataGroupMetadata(name)
+            var group = new StrataGroupMetadata(name, name, name, DateTime.Now, Guid.NewGuid(), Guid.NewGuid())
             {
                 XYZOptions = new XYZOptions { SearchDefinition = new SearchDefinition(new EntityDefinition("StratumDetails")) },
                 StratumId = new StratumSurfaceId { StratumId = stratumId, IsTop = isTop }
