@@ -26,20 +26,28 @@ using Xunit;
 namespace Cydaria.HolebaseSI.Manager.Tests
 {
     /// <summary>
-    /// The session's services started as the program starts them, on a program-data folder each
-    /// test makes; the database is the in-memory stand-in.
+    /// The session's services started as the program starts them (steam-powered, as Start sets),
+    /// on a program-data folder each test makes; the database is the in-memory stand-in.
     /// </summary>
     public class CoreTests : IDisposable
     {
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "hb-core-" + Guid.NewGuid().ToString("N"));
+        private readonly string _previousFolder;
+        private readonly string _previousConfig;
 
         public CoreTests()
         {
+            Start.Initialise();
+            _previousFolder = ServiceLocator.ProgramDataDirectory;
+            _previousConfig = ServiceLocator.DefaultConfigPath;
             UseProgramDataFolder();
         }
 
         public void Dispose()
         {
+            ServiceLocator.ProgramDataDirectory = _previousFolder;
+            ServiceLocator.DefaultConfigPath = _previousConfig;
+            ServiceLocator.SetConfigPath(_previousConfig);
             Directory.Delete(_folder, true);
         }
 
@@ -66,20 +74,11 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         [Fact]
         public void TheStartStopsAtTheLicenceCheck()
         {
-            ServiceLocator.IsSteamPowered = true;
-            try
-            {
-                UseProgramDataFolder();
-                ServiceLocator.Manager.DatabaseConnection.SaveDatabaseConnection(new DatabaseConnectionSQL("Site", "localhost", "HB", "hb", "secret", true));
+            Assert.True(ServiceLocator.IsSteamPowered);
+            ServiceLocator.Manager.DatabaseConnection.SaveDatabaseConnection(new DatabaseConnectionSQL("Site", "localhost", "HB", "hb", "secret", true));
 
-                Assert.NotEqual(LicenseStatus.OK, new LicenseManager((int)ProductCode.PROFESSIONAL).GetLicense());
-                Assert.Equal(IOCStatus.LicenceUnavailable, ServiceLocator.Initialise());
-            }
-            finally
-            {
-                ServiceLocator.IsSteamPowered = false;
-                UseProgramDataFolder();
-            }
+            Assert.NotEqual(LicenseStatus.OK, new LicenseManager((int)ProductCode.PROFESSIONAL).GetLicense());
+            Assert.Equal(IOCStatus.LicenceUnavailable, ServiceLocator.Initialise());
         }
 
         [Fact]
