@@ -394,7 +394,6 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
     private static MapLayerStylePair CreateMapLayerStylePair(CustomStyle deSelectedStyle, CustomStyle selectedStyle, bool isLabelStyle, IMapZoomLevelRange preferredIMapZoomLevelRange, IMapZoomLevelRange alternativeIMapZoomLevelRange = null)
     {
-      preferredIMapZoomLevelRange = alternativeIMapZoomLevelRange;
       var maximumMapZoomLevel = (preferredIMapZoomLevelRange.MaximumMapZoomLevel == null) ? ((alternativeIMapZoomLevelRange == null) ? null : alternativeIMapZoomLevelRange.MaximumMapZoomLevel) : preferredIMapZoomLevelRange.MaximumMapZoomLevel;
       var minimumMapZoomLevel = (preferredIMapZoomLevelRange.MinimumMapZoomLevel == null) ? ((alternativeIMapZoomLevelRange == null) ? null : alternativeIMapZoomLevelRange.MinimumMapZoomLevel) : preferredIMapZoomLevelRange.MinimumMapZoomLevel;
       return new MapLayerStylePair(deSelectedStyle, selectedStyle, isLabelStyle, maximumMapZoomLevel, minimumMapZoomLevel);
