@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading.Tasks;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
 using Autodesk.Civil.DatabaseServices;
 using Cydaria.HolebaseSI.Model.Common.Searching;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
@@ -12,7 +12,6 @@ using Cydaria.HolebaseSI.Model.XYZ;
 using Cydaria.HoleBASESI_CAD.Manager.COGOPoints;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
 using Cydaria.HoleBASESI_CAD.Manager.Locations;
-using Cydaria.HoleBASESI_CAD.Manager.Settings;
 using Cydaria.HoleBASESI_CAD.Manager.Strata;
 using Cydaria.HoleBASESI_CAD.Manager.XYZ;
 using Cydaria.HoleBASESI_CAD.Model.Strata;
@@ -26,8 +25,8 @@ using HBSI = Cydaria.HoleBASESI_CAD.Model.HBSIEntities;
 namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 {
 	/// <summary>
-	/// The locations and strata palettes on a fresh drawing of the CAD host stand-in, served as
-	/// the plug-in serves them: locations read from the drawing, no project connected.
+	/// The locations and strata palettes on a fresh drawing of the CAD host stand-in, with no
+	/// project connected.
 	/// </summary>
 	public class PaletteTests
 	{
@@ -43,14 +42,14 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 		public void LocationsPaletteListsTheDrawingsLocationsAndFollowsTheirChanges()
 		{
 			var host = new PaletteHost();
-			PlaceLocation("BH2", 160, 210);
-			PlaceLocation("BH1", 100, 200);
+			host.PlaceLocation("BH2", 160, 210);
+			host.PlaceLocation("BH1", 100, 200);
 			var palette = new LocationsManagerViewModel(host, host);
 
 			Assert.Equal(new[] { "BH1", "BH2" }, palette.Locations.Select(x => x.LocationId));
 			Assert.Equal(210m, palette.Locations[1].Northing);
 
-			PlaceLocation("BH3", 120, 220);
+			host.PlaceLocation("BH3", 120, 220);
 			host.NotifyLocationsChanged();
 
 			Assert.Equal(new[] { "BH1", "BH2", "BH3" }, palette.Locations.Select(x => x.LocationId));
@@ -61,10 +60,10 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 		public void HiddenLocationsPaletteCatchesUpWhenShown()
 		{
 			var host = new PaletteHost();
-			PlaceLocation("BH1", 100, 200);
+			host.PlaceLocation("BH1", 100, 200);
 			var palette = new LocationsManagerViewModel(host, host) { IsVisible = false };
 
-			PlaceLocation("BH2", 160, 210);
+			host.PlaceLocation("BH2", 160, 210);
 			host.NotifyLocationsChanged();
 			Assert.Single(palette.Locations);
 
@@ -99,18 +98,12 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 			Assert.True(palette.Strata[1].IsVisible);
 		}
 
-		private static void PlaceLocation(string id, decimal easting, decimal northing)
-		{
-			var location = new HBSI.Location { Id = Guid.NewGuid(), LocationId = id, LocationType = "CP", Easting = easting, Northing = northing, GroundLevel = 50 };
-			COGOPointsManager.AddMasterCOGOPoints(LocationManager.GetLocationsAsBoreholes(new[] { location }, Settings.VerticalExaggeration), new LocationGroupMetadata("Locations"));
-		}
-
 		private static ObjectId StratumSurface(Guid stratumId, string name, bool isTop, double level)
 		{
 			var values = new[] { (0, 0), (100, 0), (0, 100), (100, 100) }
 				.Select(p => new XYZMVPointValues { LocationDBId = Guid.NewGuid(), LocationId = name + p, X = p.Item1, Y = p.Item2, Z = level, Vs = new object[0] })
 				.ToList();
-			var group = new StrataGroupMetadata(name)
+			var group = new StrataGroupMetadata(name, name + "_Point_Group", name + "_Visible", DateTime.Now, Guid.Empty, Guid.Empty)
 			{
 				XYZOptions = new XYZOptions { SearchDefinition = new SearchDefinition(new EntityDefinition("StratumDetails")) },
 				StratumId = new StratumSurfaceId { StratumId = stratumId, IsTop = isTop }
@@ -119,11 +112,19 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 		}
 
 		/// <summary>
-		/// Serves the palettes as the plug-in does with no project connected: the drawing's
-		/// locations, no geology pick lists, and its notifications.
+		/// Serves the palettes as the plug-in does with no project connected: the locations placed
+		/// in the drawing, no geology pick lists, and its notifications.
 		/// </summary>
 		private sealed class PaletteHost : INotifications, ILocationsPaletteManager, IStrataPaletteManager
 		{
+			private readonly List<ACADLocation> _locations = new List<ACADLocation>();
+
+			public void PlaceLocation(string id, double easting, double northing)
+			{
+				var location = new HBSI.Location { Id = Guid.NewGuid(), LocationId = id, LocationType = "CP", Easting = (decimal)easting, Northing = (decimal)northing, GroundLevel = 50 };
+				_locations.Add(new ACADLocation(location, new Point3d(easting, northing, 50)) { IsLocationVisible = true });
+			}
+
 			public event EventHandler LocationsChanged;
 			public event EventHandler StrataChanged;
 			public event EventHandler StratumLocationsChanged;
@@ -136,7 +137,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 			public void NotifyStratumLocationsLoad(StratumLocationsEventArgs args) => StratumLocationsLoad?.Invoke(null, args);
 			public void NotifyModellingChanged() => ModellingChanged?.Invoke(null, EventArgs.Empty);
 
-			public List<ACADLocation> GetACADLocationsFromTheDrawing() => COGOPointsManager.GetLocationsAndMasterPointsFromTheDrawing();
+			public List<ACADLocation> GetACADLocationsFromTheDrawing() => _locations.ToList();
 
 			public IEnumerable<PropertyDefinition> GetGeologyPickLists() => Enumerable.Empty<PropertyDefinition>();
 		}
