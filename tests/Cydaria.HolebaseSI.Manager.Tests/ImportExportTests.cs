@@ -12,7 +12,6 @@ using Cydaria.HolebaseSI.Manager.Import.UnitConversion;
 using Cydaria.HolebaseSI.Manager.Import.Validation.AGS;
 using Cydaria.HolebaseSI.Manager.Import.Validation.CSV;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
-using Cydaria.HolebaseSI.Model.Export;
 using Cydaria.HolebaseSI.Model.Import;
 using Cydaria.HolebaseSI.Model.Import.Validation;
 using Xunit;
@@ -21,6 +20,11 @@ namespace Cydaria.HolebaseSI.Manager.Tests
 {
     public class ImportExportTests
     {
+        public ImportExportTests()
+        {
+            Start.Initialise();
+        }
+
         private const string GRAVEL = "\"DATA\",\"BH2\",\"0.00\",\"2.00\",\"Gravel\"";
 
         private static string Write(string name, IEnumerable<string> lines)
@@ -159,7 +163,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             source.Tables["TRAN"].Rows.Clear();
             string output = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".ags");
 
-            new ExportManager().WriteAgs4(source, output, new TransmissionOptions
+            new ExportManager().WriteAgs4(source, output, new HolebaseSI.Model.Export.TransmissionOptions
             {
                 IssueSequenceNumber = 3,
                 Producer = "Tests",

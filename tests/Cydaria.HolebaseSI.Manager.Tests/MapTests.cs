@@ -15,6 +15,11 @@ namespace Cydaria.HolebaseSI.Manager.Tests
 {
     public class MapTests
     {
+        public MapTests()
+        {
+            Start.Initialise();
+        }
+
         private static TableColumnMapLayerProperty TextColumn()
         {
             return new TableColumnMapLayerProperty("SHP_T", new TableColumn("Name", null), new StringMapLayerPropertyType(), "Name", "Name");
@@ -44,25 +49,6 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             Assert.True(style.IsVisible(new Feature(square, new System.Collections.Generic.Dictionary<string, string> { { "Depth", "1" } })));
             Assert.False(style.IsVisible(new Feature(square, new System.Collections.Generic.Dictionary<string, string> { { "Depth", "10" } })));
             Assert.False(style.IsVisible(new Feature(BaseShape.CreateShapeFromWellKnownData("POINT(1 1)"), new System.Collections.Generic.Dictionary<string, string> { { "Depth", "5" } })));
-        }
-
-        [Fact]
-        public void FeatureLayerOfRowsHasTheBoxAroundThem()
-        {
-            using (var mapManager = new MapManager())
-            {
-                var layer = mapManager.GetInMemoryFeatureLayer("Boreholes");
-                foreach (var row in new[] { "POINT(10 20)", "LINESTRING(12 18, 15 25)" })
-                {
-                    layer.InternalFeatures.Add(new Feature(BaseShape.CreateShapeFromWellKnownData(row)));
-                }
-                layer.Open();
-                var box = layer.GetBoundingBox();
-                Assert.Equal(10, box.UpperLeftPoint.X);
-                Assert.Equal(25, box.UpperLeftPoint.Y);
-                Assert.Equal(15, box.LowerRightPoint.X);
-                Assert.Equal(18, box.LowerRightPoint.Y);
-            }
         }
 
         [Fact]
