@@ -20,9 +20,6 @@ using NHibernate.Criterion;
 using WebService;
 using Xunit;
 
-// The tests below change the process-wide ServiceLocator.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Cydaria.HolebaseSI.Manager.Tests
 {
     /// <summary>
