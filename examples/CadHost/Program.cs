@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.Runtime;
-using Cydaria.HoleBASESI_CAD.View;
 
 namespace CadHost
 {
@@ -15,7 +14,7 @@ namespace CadHost
         [STAThread]
         public static int Main(string[] commands)
         {
-            var plugIn = typeof(CivilExtensionCommands).Assembly;
+            var plugIn = Assembly.Load("Cydaria.HoleBASESI_CAD.View");
             Console.WriteLine("Drawing: " + Application.DocumentManager.MdiActiveDocument.Name);
 
             // Where the views' WPF base classes cannot load (Mono), the other types still can.

@@ -1,3 +1,4 @@
+using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HoleBASESI_CAD.Resources.UI.Licensing;
 using Cydaria.HoleBASESI_CAD.View.AutodeskLicensing;
 using Xunit;
@@ -9,6 +10,13 @@ namespace Cydaria.HoleBASESI_CAD.View.Tests
     /// </summary>
     public class ACADLicensingTests
     {
+        static ACADLicensingTests()
+        {
+            // As the plug-in starts (Constants.Initialise for the geotechnical module), before its
+            // first log line.
+            ServiceLocator.IsSteamPowered = true;
+        }
+
         [Fact]
         public void GetLicense_IsRefusedWithTheCannotCheckMessage()
         {
