@@ -180,6 +180,7 @@ namespace Cydaria.HoleBASESI_CAD.View
         {
             ConnectionType connectionType= GetConnectionType(isGeotechnicalModule, isCloud);
             _isGeotechnicalModule = (connectionType==ConnectionType.LocalDBGeomod);
+            _geotechnicalLicenseCheckRequiried = _isGeotechnicalModule;
 
             Constants.Initialise(connectionType);
             _moduleTitle = Constants.Title;
@@ -197,6 +198,10 @@ namespace Cydaria.HoleBASESI_CAD.View
             SettingsManager.RestoreSettings();
             InitialiseDocument();
             ProfileManager.InitialiseOverrule();
+            if (_geotechnicalLicenseCheckRequiried)
+            {
+                GetLicense();
+            }
 
             Log.Information("{0} initialised (2/2) ({1})", _moduleTitle, version);
         }
