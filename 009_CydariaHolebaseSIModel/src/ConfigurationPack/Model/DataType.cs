@@ -25,5 +25,6 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Model
         /// Values of this type are passed through unconverted by the borehole log data reader.
         /// </summary>
         White,
+        ReferenceList,
     }
 }

@@ -37,5 +37,8 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Model
         Distance,
         SmallDistance,
         Measurement,
+        OptionList,
+        RichText,
+        SoilBuilder,
     }
 }
