@@ -32,6 +32,8 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 	{
 		public PaletteTests()
 		{
+			// The product code that Constants.Initialise sets at start-up (its theme colour needs WPF).
+			HolebaseSI.Manager.IOC.ServiceLocator.ProductCode = HolebaseSI.Model.License.ProductCode.CIVIL3D_EXTENSION;
 			var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".dwg");
 			new Database(true, false).SaveAs(path, DwgVersion.Newest);
 			Application.DocumentManager.MdiActiveDocument = Application.DocumentManager.Open(path, false);
@@ -112,17 +114,27 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 		}
 
 		/// <summary>
-		/// Serves the palettes as the plug-in does with no project connected: the locations placed
-		/// in the drawing, no geology pick lists, and its notifications.
+		/// Serves the palettes as the plug-in does: the locations read from the drawing, no geology
+		/// pick lists, and its notifications. The drawing already holds the master point group of an
+		/// earlier download, whose stamps come from the database, which is not here.
 		/// </summary>
 		private sealed class PaletteHost : INotifications, ILocationsPaletteManager, IStrataPaletteManager
 		{
-			private readonly List<ACADLocation> _locations = new List<ACADLocation>();
+			private readonly LocationGroupMetadata _group = new LocationGroupMetadata("Locations", "CYTEZA_Locations", DateTime.Now, Guid.NewGuid(), Guid.NewGuid());
+
+			public PaletteHost()
+			{
+				using (var transaction = DocumentManager.Database.TransactionManager.StartTransaction())
+				{
+					DocumentManager.StoreMasterGroups(COGOPointsManager.CreatePointGroup(_group, transaction), ObjectId.Null);
+					transaction.Commit();
+				}
+			}
 
 			public void PlaceLocation(string id, double easting, double northing)
 			{
 				var location = new HBSI.Location { Id = Guid.NewGuid(), LocationId = id, LocationType = "CP", Easting = (decimal)easting, Northing = (decimal)northing, GroundLevel = 50 };
-				_locations.Add(new ACADLocation(location, new Point3d(easting, northing, 50)) { IsLocationVisible = true });
+				COGOPointsManager.AddMasterCOGOPoints(LocationManager.GetLocationsAsBoreholes(new[] { location }, Manager.Settings.Settings.VerticalExaggeration), _group);
 			}
 
 			public event EventHandler LocationsChanged;
@@ -137,7 +149,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 			public void NotifyStratumLocationsLoad(StratumLocationsEventArgs args) => StratumLocationsLoad?.Invoke(null, args);
 			public void NotifyModellingChanged() => ModellingChanged?.Invoke(null, EventArgs.Empty);
 
-			public List<ACADLocation> GetACADLocationsFromTheDrawing() => _locations.ToList();
+			public List<ACADLocation> GetACADLocationsFromTheDrawing() => COGOPointsManager.GetLocationsAndMasterPointsFromTheDrawing();
 
 			public IEnumerable<PropertyDefinition> GetGeologyPickLists() => Enumerable.Empty<PropertyDefinition>();
 		}
