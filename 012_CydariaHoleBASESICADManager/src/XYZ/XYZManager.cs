@@ -94,13 +94,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.XYZ
                 {
                     var excluded = COGOPointsManager.GetIncludedExcludedLocations(transaction)?.Excluded ?? new HashSet<Guid>();
                     COGOPointsManager.ResolvePointGroupName(group);
-                    var visibleDescription = group.GroupDescription;
-                    var hiddenDescription = COGOPointsManager.BuildExcludedPointsDescription(visibleDescription);
-                    foreach (var value in values)
-                    {
-                        var description = excluded.Contains(value.LocationDBId) ? hiddenDescription : visibleDescription;
-                        COGOPointsManager.CreatePointForPointGroup(value, description, classification, transaction).DowngradeOpen();
-                    }
+                    AddPoints(values, group.GroupDescription, excluded, classification, null, transaction);
 
                     var groupId = COGOPointsManager.CreatePointGroup(group, transaction);
 
@@ -234,10 +228,6 @@ namespace Cydaria.HoleBASESI_CAD.Manager.XYZ
 
         private static void AddPoints(SurfaceUpdateReport report, IEnumerable<XYZMVPointValues> values, GroupClassificationProperties properties, Transaction transaction)
         {
-            var visibleDescription = report.GroupSettings.GroupDescription;
-            var hiddenDescription = COGOPointsManager.BuildExcludedPointsDescription(visibleDescription);
-            var excluded = report.IncludeExcludeLocations?.Excluded ?? new HashSet<Guid>();
-
             Dictionary<int, UDP> udps = null;
             var xyzOptions = (report.GroupSettings as IXYZGroup)?.XYZOptions;
             if (report.VIndices != null && report.VIndices.Count > 0 && xyzOptions != null)
@@ -245,6 +235,16 @@ namespace Cydaria.HoleBASESI_CAD.Manager.XYZ
                 ClassificationManager.CreatePointGroupClassification(xyzOptions.MainEntity.EntityName, report.VIndices, out udps);
             }
 
+            AddPoints(values, report.GroupSettings.GroupDescription, report.IncludeExcludeLocations?.Excluded ?? new HashSet<Guid>(), properties, udps, transaction);
+        }
+
+        /// <summary>
+        /// Adds a point for each value; points of excluded locations get the group's hidden
+        /// description. The point carries the query's V values when udps are given.
+        /// </summary>
+        private static void AddPoints(IEnumerable<XYZMVPointValues> values, string visibleDescription, HashSet<Guid> excluded, GroupClassificationProperties properties, Dictionary<int, UDP> udps, Transaction transaction)
+        {
+            var hiddenDescription = COGOPointsManager.BuildExcludedPointsDescription(visibleDescription);
             foreach (var value in values)
             {
                 var description = excluded.Contains(value.LocationDBId) ? hiddenDescription : visibleDescription;
