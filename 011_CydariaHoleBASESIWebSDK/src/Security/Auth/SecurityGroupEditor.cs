@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using Cydaria.HoleBASESI.Web.Model.Security;
 using Cydaria.HoleBASESI.Web.SDK.Common;
 using Cydaria.HoleBASESI.Web.SDK.Common.Communication;
-using Newtonsoft.Json;
+using Cydaria.HoleBASESI.Web.SDK.Common.JSON;
 
 namespace Cydaria.HoleBASESI.Web.SDK.Security.Auth
 {
@@ -86,7 +86,7 @@ namespace Cydaria.HoleBASESI.Web.SDK.Security.Auth
         private async Task SendAsync(string path, HttpVerb verb, object content)
         {
             await Http.GetStringResponseAsync(CydariaSDK.WebAPIURL, path, verb, CydariaSDK.AccessCredentials,
-                content == null ? null : JsonConvert.SerializeObject(content)).ConfigureAwait(false);
+                content == null ? null : JSONSerialization.SerializeObject(content)).ConfigureAwait(false);
         }
     }
 }
