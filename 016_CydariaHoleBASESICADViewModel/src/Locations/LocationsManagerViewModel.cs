@@ -11,6 +11,7 @@ using Cydaria.HoleBASESI_CAD.Manager.DrawingInteractions;
 using Cydaria.HoleBASESI_CAD.Manager.Locations;
 using Cydaria.HoleBASESI_CAD.Resources.UI.Boreholes;
 using Cydaria.HoleBASESI_CAD.ViewModel.Common.Interaction;
+using Cydaria.HoleBASESI_CAD.ViewModel.Palettes;
 using Cydaria.HoleBASESI_CAD.ViewModel.ServiceInterfaces;
 
 namespace Cydaria.HoleBASESI_CAD.ViewModel.Locations
@@ -20,14 +21,12 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Locations
 	/// locations change, and the geology property that strips and sticks are banded by. A location
 	/// can be picked in the drawing, and deleted from it.
 	/// </summary>
-	public class LocationsManagerViewModel : HBViewModel, IDisposable
+	public class LocationsManagerViewModel : PaletteViewModel, IDisposable
 	{
 		private INotifications _notifications;
 		private readonly ILocationsPaletteManager _manager;
 		private LocationViewModel _selectedLocation;
 		private PropertyDefinition _selectedBand;
-		private bool _isVisible = true;
-		private bool _refreshRequired;
 		private RelayCommand _refreshCommand;
 		private RelayCommand _selectCommand;
 		private RelayCommand _deleteCommand;
@@ -37,7 +36,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Locations
 			_notifications = notifications;
 			_manager = manager;
 			Locations = new ObservableCollection<LocationViewModel>();
-			_notifications.LocationsChanged += LocationsChanged;
+			_notifications.LocationsChanged += DrawingChanged;
 
 			Bands = (_manager.GetGeologyPickLists() ?? Enumerable.Empty<PropertyDefinition>()).ToList();
 			string bandBy;
@@ -77,21 +76,6 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Locations
 			}
 		}
 
-		/// <summary>
-		/// While hidden, changes of the drawing are only noted; the list is read again once shown.
-		/// </summary>
-		public bool IsVisible
-		{
-			get { return _isVisible; }
-			set
-			{
-				if (SetProperty(ref _isVisible, value) && value && _refreshRequired)
-				{
-					Refresh();
-				}
-			}
-		}
-
 		public RelayCommand RefreshCommand
 		{
 			get { return _refreshCommand ?? (_refreshCommand = new RelayCommand(Refresh)); }
@@ -113,9 +97,9 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Locations
 			get { return _deleteCommand ?? (_deleteCommand = new RelayCommand(Delete, () => _selectedLocation != null)); }
 		}
 
-		public void Refresh()
+		public override void Refresh()
 		{
-			_refreshRequired = false;
+			RefreshRequired = false;
 			string selectedId = _selectedLocation?.LocationId;
 			Locations.Clear();
 			foreach (var location in _manager.GetACADLocationsFromTheDrawing().OrderBy(x => x.Location.LocationId))
@@ -163,20 +147,8 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Locations
 		{
 			if (_notifications != null)
 			{
-				_notifications.LocationsChanged -= LocationsChanged;
+				_notifications.LocationsChanged -= DrawingChanged;
 				_notifications = null;
-			}
-		}
-
-		private void LocationsChanged(object sender, EventArgs e)
-		{
-			if (_isVisible)
-			{
-				Refresh();
-			}
-			else
-			{
-				_refreshRequired = true;
 			}
 		}
 	}

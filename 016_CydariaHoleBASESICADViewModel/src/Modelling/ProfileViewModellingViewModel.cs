@@ -12,6 +12,7 @@ using Cydaria.HoleBASESI_CAD.Manager.Modelling;
 using Cydaria.HoleBASESI_CAD.Manager.Profiles;
 using Cydaria.HoleBASESI_CAD.Manager.Strata;
 using Cydaria.HoleBASESI_CAD.Manager.Strips;
+using Cydaria.HoleBASESI_CAD.ViewModel.Palettes;
 using Cydaria.HoleBASESI_CAD.ViewModel.ServiceInterfaces;
 using UI = Cydaria.HoleBASESI_CAD.Resources.UI;
 
@@ -22,14 +23,12 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Modelling
 	/// A drawn line replaces the selected strata's tops or bases, and a modelled line can be copied
 	/// onto others.
 	/// </summary>
-	public class ProfileViewModellingViewModel : HBViewModel, IDisposable
+	public class ProfileViewModellingViewModel : PaletteViewModel, IDisposable
 	{
 		private INotifications _notifications;
 		private readonly IProfileViewModellingPaletteManager _paletteManager;
 		private SectionProfileModel _sectionProfileModel;
 		private ProfileViewModellingStratum2ViewModel _selectedStratum;
-		private bool _isVisible = true;
-		private bool _refreshRequired;
 		private RelayCommand _refreshCommand;
 		private RelayCommand _enterEditModeCommand;
 		private RelayCommand _leaveEditModeCommand;
@@ -43,7 +42,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Modelling
 			_notifications = notifications;
 			_paletteManager = paletteManager;
 			Strata = new ObservableCollection<ProfileViewModellingStratum2ViewModel>();
-			_notifications.ModellingChanged += ModellingChanged;
+			_notifications.ModellingChanged += DrawingChanged;
 		}
 
 		public ObservableCollection<ProfileViewModellingStratum2ViewModel> Strata { get; private set; }
@@ -65,21 +64,6 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Modelling
 				if (SetProperty(ref _sectionProfileModel, value) && value == null)
 				{
 					Strata.Clear();
-				}
-			}
-		}
-
-		/// <summary>
-		/// While hidden, changes are only noted; the palette is read again once shown.
-		/// </summary>
-		public bool IsVisible
-		{
-			get { return _isVisible; }
-			set
-			{
-				if (SetProperty(ref _isVisible, value) && value && _refreshRequired)
-				{
-					Refresh();
 				}
 			}
 		}
@@ -137,14 +121,14 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Modelling
 			Refresh();
 		}
 
-		public void Refresh()
+		public override void Refresh()
 		{
-			if (!_isVisible)
+			if (!IsVisible)
 			{
-				_refreshRequired = true;
+				RefreshRequired = true;
 				return;
 			}
-			_refreshRequired = false;
+			RefreshRequired = false;
 
 			var model = _paletteManager.GetSectionProfileModel() as SectionProfileModel;
 			if (model != _sectionProfileModel || model == null)
@@ -178,7 +162,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Modelling
 			ExitEditMode();
 			if (_notifications != null)
 			{
-				_notifications.ModellingChanged -= ModellingChanged;
+				_notifications.ModellingChanged -= DrawingChanged;
 				_notifications = null;
 			}
 		}
@@ -272,11 +256,6 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Modelling
 					Strata.Move(index, 0);
 				}
 			}
-		}
-
-		private void ModellingChanged(object sender, EventArgs e)
-		{
-			Refresh();
 		}
 	}
 }

@@ -7,6 +7,7 @@ using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
 using Cydaria.HoleBASESI_CAD.Manager.Strata;
 using Cydaria.HoleBASESI_CAD.Model.Strata;
+using Cydaria.HoleBASESI_CAD.ViewModel.Palettes;
 using Cydaria.HoleBASESI_CAD.ViewModel.ServiceInterfaces;
 
 namespace Cydaria.HoleBASESI_CAD.ViewModel.Strata
@@ -17,13 +18,11 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Strata
 	/// follows the drawing's changes while visible, and asks for a stratum's locations to be
 	/// listed.
 	/// </summary>
-	public class StrataManagerViewModel : HBViewModel, IDisposable
+	public class StrataManagerViewModel : PaletteViewModel, IDisposable
 	{
 		private INotifications _notifications;
 		private readonly IStrataPaletteManager _manager;
 		private PropertyDefinition _selectedBand;
-		private bool _isVisible = true;
-		private bool _refreshRequired;
 		private StratumViewModel _selectedStratum;
 		private RelayCommand _refreshCommand;
 		private RelayCommand _showStratumLocationsCommand;
@@ -33,7 +32,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Strata
 			_notifications = notifications;
 			_manager = manager;
 			Strata = new ObservableCollection<StratumViewModel>();
-			_notifications.StrataChanged += StrataChanged;
+			_notifications.StrataChanged += DrawingChanged;
 
 			Bands = (_manager.GetGeologyPickLists() ?? Enumerable.Empty<PropertyDefinition>()).ToList();
 			string bandBy;
@@ -71,21 +70,6 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Strata
 			}
 		}
 
-		/// <summary>
-		/// While hidden, changes of the drawing are only noted; the list is read again once shown.
-		/// </summary>
-		public bool IsVisible
-		{
-			get { return _isVisible; }
-			set
-			{
-				if (SetProperty(ref _isVisible, value) && value && _refreshRequired)
-				{
-					Refresh();
-				}
-			}
-		}
-
 		public RelayCommand RefreshCommand
 		{
 			get { return _refreshCommand ?? (_refreshCommand = new RelayCommand(Refresh)); }
@@ -104,9 +88,9 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Strata
 			}
 		}
 
-		public void Refresh()
+		public override void Refresh()
 		{
-			_refreshRequired = false;
+			RefreshRequired = false;
 			Dictionary<Guid, List<ExistingStratumSurface>> surfaces;
 			using (DocumentManager.Document.LockDocument())
 			using (Transaction transaction = DocumentManager.Database.TransactionManager.StartTransaction())
@@ -150,20 +134,8 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Strata
 		{
 			if (_notifications != null)
 			{
-				_notifications.StrataChanged -= StrataChanged;
+				_notifications.StrataChanged -= DrawingChanged;
 				_notifications = null;
-			}
-		}
-
-		private void StrataChanged(object sender, EventArgs e)
-		{
-			if (_isVisible)
-			{
-				Refresh();
-			}
-			else
-			{
-				_refreshRequired = true;
 			}
 		}
 

@@ -7,6 +7,7 @@ using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
 using Cydaria.HoleBASESI_CAD.Manager.Strata;
 using Cydaria.HoleBASESI_CAD.Model.Strata;
+using Cydaria.HoleBASESI_CAD.ViewModel.Palettes;
 using Cydaria.HoleBASESI_CAD.ViewModel.ServiceInterfaces;
 
 namespace Cydaria.HoleBASESI_CAD.ViewModel.Strata
@@ -16,15 +17,13 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Strata
 	/// levels there and whether each location takes part in the stratum's surfaces. A location can
 	/// be taken out of the surfaces or put back.
 	/// </summary>
-	public class StratumLocationsManagerViewModel : HBViewModel, IDisposable
+	public class StratumLocationsManagerViewModel : PaletteViewModel, IDisposable
 	{
 		private INotifications _notifications;
 		private readonly IStratumLocationsPaletteManager _manager;
 		private StratumLocationsOptions _options;
 		private string _geologyType;
-		private bool _isVisible = true;
 		private bool _isBusy;
-		private bool _refreshRequired;
 		private StratumLocationViewModel _selectedLocation;
 
 		public StratumLocationsManagerViewModel(INotifications notifications, IStratumLocationsPaletteManager manager)
@@ -33,7 +32,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Strata
 			_manager = manager;
 			Locations = new ObservableCollection<StratumLocationViewModel>();
 			_notifications.StratumLocationsLoad += StratumLocationsLoad;
-			_notifications.StratumLocationsChanged += StratumLocationsChanged;
+			_notifications.StratumLocationsChanged += DrawingChanged;
 		}
 
 		public ObservableCollection<StratumLocationViewModel> Locations { get; private set; }
@@ -59,24 +58,12 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Strata
 			private set { SetProperty(ref _isBusy, value); }
 		}
 
-		public bool IsVisible
-		{
-			get { return _isVisible; }
-			set
-			{
-				if (SetProperty(ref _isVisible, value) && value && _refreshRequired)
-				{
-					Refresh();
-				}
-			}
-		}
-
 		/// <summary>
 		/// Reads the stratum's locations again, and from the drawing whether each is in its surfaces.
 		/// </summary>
-		public async void Refresh()
+		public override async void Refresh()
 		{
-			_refreshRequired = false;
+			RefreshRequired = false;
 			if (_options == null)
 			{
 				return;
@@ -137,7 +124,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Strata
 			if (_notifications != null)
 			{
 				_notifications.StratumLocationsLoad -= StratumLocationsLoad;
-				_notifications.StratumLocationsChanged -= StratumLocationsChanged;
+				_notifications.StratumLocationsChanged -= DrawingChanged;
 				_notifications = null;
 			}
 		}
@@ -147,18 +134,6 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Strata
 			_options = e.Options;
 			GeologyType = e.Options.GeologyType;
 			Refresh();
-		}
-
-		private void StratumLocationsChanged(object sender, EventArgs e)
-		{
-			if (_isVisible)
-			{
-				Refresh();
-			}
-			else
-			{
-				_refreshRequired = true;
-			}
 		}
 	}
 
