@@ -9,6 +9,7 @@ using Cydaria.HolebaseSI.Model.Map;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
 using Cydaria.HoleBASESI_CAD.Manager.DrawingInteractions;
 using Cydaria.HoleBASESI_CAD.Manager.ExtendedTransactions;
+using Cydaria.HoleBASESI_CAD.Manager.Extensions;
 using Cydaria.HoleBASESI_CAD.Manager.Modelling;
 using UI = Cydaria.HoleBASESI_CAD.Resources.UI;
 
@@ -134,10 +135,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Modelling
 				using (AcadTransaction transaction = new NestedAcadTransaction())
 				{
 					var polyline = new Polyline(points.Count);
-					for (int i = 0; i < points.Count; i++)
-					{
-						polyline.AddVertexAt(i, new Point2d(points[i].X, points[i].Y), 0.0, -1.0, -1.0);
-					}
+					polyline.AddPoints(new Point3dCollection(points.ToArray()));
 					polyline.Closed = true;
 					polylineId = transaction.Save(polyline);
 				}
