@@ -24,7 +24,6 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Grid
 		private readonly ObservableCollection<GridRowViewModel> _rows = new ObservableCollection<GridRowViewModel>();
 		private bool _loaded;
 		private int _deferCount;
-		private bool _refreshDeferred;
 
 		public GridViewModel(IGridDefinition iGridDefinition)
 			: base(iGridDefinition)
@@ -142,7 +141,6 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Grid
 		{
 			if (_deferCount > 0)
 			{
-				_refreshDeferred = true;
 				return;
 			}
 
@@ -273,13 +271,9 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Grid
 				if (_grid != null)
 				{
 					_grid._deferCount--;
-					if (_grid._deferCount == 0)
+					if (_grid._deferCount == 0 && _refreshOnDispose)
 					{
-						_grid._refreshDeferred = false;
-						if (_refreshOnDispose)
-						{
-							_grid.Refresh();
-						}
+						_grid.Refresh();
 					}
 					_grid = null;
 				}
