@@ -14,6 +14,12 @@ namespace Cydaria.AGS.excel
         public TValue this[TKey key]
         {
             get { return _items[key]; }
+            set
+            {
+                if (!_items.ContainsKey(key))
+                    _keys.Add(key);
+                _items[key] = value;
+            }
         }
 
         public List<TKey> Keys
