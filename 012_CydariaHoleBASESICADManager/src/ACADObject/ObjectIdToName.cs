@@ -55,6 +55,19 @@ namespace Cydaria.HoleBASESI_CAD.Manager.ACADObject
         }
 
         /// <summary>
+        /// Gets the id and name of every alignment in the drawing
+        /// </summary>
+        public static List<ObjectIdToName> GetAlignments()
+        {
+            using (var transaction = new OpenCloseAcadTransaction())
+            {
+                return CivilApplication.ActiveDocument.GetAlignmentIds().Cast<ObjectId>()
+                                       .Select(id => new ObjectIdToName(id, ((Alignment)transaction.GetObject(id, OpenMode.ForRead)).Name))
+                                       .ToList();
+            }
+        }
+
+        /// <summary>
         /// Gets the id and name of every surface in the drawing
         /// </summary>
         public static List<ObjectIdToName> GetSurfaceNames()

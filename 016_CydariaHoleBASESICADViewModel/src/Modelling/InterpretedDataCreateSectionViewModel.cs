@@ -26,16 +26,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Modelling
 
 		public InterpretedDataCreateSectionViewModel()
 		{
-			Alignments = new ObservableCollection<ObjectIdToName>();
-			using (var transaction = DocumentManager.Database.TransactionManager.StartOpenCloseTransaction())
-			{
-				foreach (ObjectId alignmentId in CivilApplication.ActiveDocument.GetAlignmentIds())
-				{
-					var alignment = (Autodesk.Civil.DatabaseServices.Alignment)transaction.GetObject(alignmentId, OpenMode.ForRead);
-					Alignments.Add(new ObjectIdToName(alignmentId, alignment.Name));
-				}
-				transaction.Commit();
-			}
+			Alignments = new ObservableCollection<ObjectIdToName>(ObjectIdToName.GetAlignments());
 		}
 
 		public ObservableCollection<ObjectIdToName> Alignments { get; private set; }

@@ -64,16 +64,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Profile.Wizard
 		public ProfileStepViewModel(ProfileViewOptions options)
 		{
 			_options = options;
-			Alignments = new List<ObjectIdToName>();
-			using (var transaction = DocumentManager.Database.TransactionManager.StartOpenCloseTransaction())
-			{
-				foreach (ObjectId alignmentId in CivilApplication.ActiveDocument.GetAlignmentIds())
-				{
-					var alignment = (Autodesk.Civil.DatabaseServices.Alignment)transaction.GetObject(alignmentId, OpenMode.ForRead);
-					Alignments.Add(new ObjectIdToName(alignmentId, alignment.Name));
-				}
-				transaction.Commit();
-			}
+			Alignments = ObjectIdToName.GetAlignments();
 			ProfileViewStyles = ObjectIdToName.GetProfileViewStyles();
 			ProfileViewBandSets = ObjectIdToName.GetProfileViewBands();
 

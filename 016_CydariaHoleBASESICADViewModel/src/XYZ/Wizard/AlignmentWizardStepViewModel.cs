@@ -22,16 +22,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.XYZ.Wizard
 
 		public AlignmentWizardStepViewModel()
 		{
-			Alignments = new List<ObjectIdToName>();
-			using (var transaction = DocumentManager.Database.TransactionManager.StartOpenCloseTransaction())
-			{
-				foreach (ObjectId alignmentId in CivilApplication.ActiveDocument.GetAlignmentIds())
-				{
-					var alignment = (Autodesk.Civil.DatabaseServices.Alignment)transaction.GetObject(alignmentId, OpenMode.ForRead);
-					Alignments.Add(new ObjectIdToName(alignmentId, alignment.Name));
-				}
-				transaction.Commit();
-			}
+			Alignments = ObjectIdToName.GetAlignments();
 		}
 
 		public IList<ObjectIdToName> Alignments { get; private set; }
