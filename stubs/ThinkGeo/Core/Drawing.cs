@@ -1,6 +1,6 @@
 // Stand-in for the ThinkGeo Map Suite map library (ThinkGeo.MapSuite.Core): the drawing values
 // that styles are described with (colours, pens, brushes, fonts, images) and the canvas. Nothing
-// here draws: the canvas only keeps the size, extent and resolution it is given.
+// here draws: the canvas only keeps the size and resolution it is given.
 using System;
 using System.Collections.ObjectModel;
 using System.Drawing;
@@ -148,11 +148,6 @@ namespace ThinkGeo.MapSuite.Core
             return new GeoColor(alpha, baseColor);
         }
 
-        public static GeoColor FromArgb(int alpha, int red, int green, int blue)
-        {
-            return new GeoColor(alpha, red, green, blue);
-        }
-
         /// <summary>
         /// Reads #RRGGBB or #AARRGGBB.
         /// </summary>
@@ -211,11 +206,6 @@ namespace ThinkGeo.MapSuite.Core
     [Serializable]
     public class GeoPen
     {
-        public GeoPen()
-            : this(GeoColor.StandardColors.Black, 1)
-        {
-        }
-
         public GeoPen(GeoColor color, float width)
         {
             Color = color;
@@ -255,10 +245,6 @@ namespace ThinkGeo.MapSuite.Core
     [Serializable]
     public class GeoSolidBrush : GeoBrush
     {
-        public GeoSolidBrush()
-        {
-        }
-
         public GeoSolidBrush(GeoColor color)
         {
             Color = color;
@@ -364,7 +350,7 @@ namespace ThinkGeo.MapSuite.Core
     }
 
     /// <summary>
-    /// What is drawn on: here only its size, extent and resolution are kept.
+    /// What is drawn on: here only its size and resolution are kept.
     /// </summary>
     public abstract class GeoCanvas
     {
@@ -374,13 +360,7 @@ namespace ThinkGeo.MapSuite.Core
 
         public float Dpi { get; set; } = 96;
 
-        public RectangleShape CurrentWorldExtent { get; private set; }
-
-        public GeographyUnit MapUnit { get; private set; }
-
         public DrawingQuality DrawingQuality { get; set; }
-
-        public bool IsDrawing { get; private set; }
 
         public void BeginDrawing(object nativeImage, RectangleShape worldExtent, GeographyUnit drawingMapUnit)
         {
@@ -390,14 +370,10 @@ namespace ThinkGeo.MapSuite.Core
                 Width = image.Width;
                 Height = image.Height;
             }
-            CurrentWorldExtent = worldExtent;
-            MapUnit = drawingMapUnit;
-            IsDrawing = true;
         }
 
         public void EndDrawing()
         {
-            IsDrawing = false;
         }
 
         /// <summary>

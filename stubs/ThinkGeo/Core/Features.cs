@@ -36,38 +36,22 @@ namespace ThinkGeo.MapSuite.Core
 
         public Dictionary<string, string> ColumnValues { get; }
 
-        public byte[] GetWellKnownBinary()
-        {
-            return _wellKnownBinary;
-        }
-
         public BaseShape GetShape()
         {
             var shape = BaseShape.CreateShapeFromWellKnownData(_wellKnownBinary);
             shape.Id = Id;
             return shape;
         }
-
-        public RectangleShape GetBoundingBox()
-        {
-            return GetShape().GetBoundingBox();
-        }
     }
 
+    /// <summary>
+    /// A column that a feature source reports; nothing reads the columns back.
+    /// </summary>
     public class FeatureSourceColumn
     {
         public FeatureSourceColumn(string columnName, string typeName, int maxLength)
         {
-            ColumnName = columnName;
-            TypeName = typeName;
-            MaxLength = maxLength;
         }
-
-        public string ColumnName { get; }
-
-        public string TypeName { get; }
-
-        public int MaxLength { get; }
     }
 
     public class TransactionBuffer
@@ -81,64 +65,17 @@ namespace ThinkGeo.MapSuite.Core
     [Serializable]
     public abstract class FeatureSource
     {
-        public bool IsOpen { get; private set; }
-
         public void Open()
         {
             OpenCore();
         }
 
-        public void Close()
-        {
-            CloseCore();
-        }
-
         protected virtual void OpenCore()
         {
-            IsOpen = true;
         }
 
         protected virtual void CloseCore()
         {
-            IsOpen = false;
-        }
-
-        public Collection<Feature> GetAllFeatures(IEnumerable<string> returningColumnNames)
-        {
-            return GetAllFeaturesCore(returningColumnNames);
-        }
-
-        public Collection<FeatureSourceColumn> GetColumns()
-        {
-            return GetColumnsCore();
-        }
-
-        public Collection<Feature> GetFeaturesByIds(IEnumerable<string> ids, IEnumerable<string> returningColumnNames)
-        {
-            return GetFeaturesByIdsCore(ids, returningColumnNames);
-        }
-
-        public Collection<Feature> GetFeaturesInsideBoundingBox(RectangleShape boundingBox, IEnumerable<string> returningColumnNames)
-        {
-            return GetFeaturesInsideBoundingBoxCore(ConvertToInternalProjection(boundingBox), returningColumnNames);
-        }
-
-        public Collection<Feature> SpatialQuery(BaseShape targetShape, QueryType queryType, IEnumerable<string> returningColumnNames)
-        {
-            return SpatialQueryCore(targetShape, queryType, returningColumnNames);
-        }
-
-        /// <summary>
-        /// The box around every feature, or null when there is none.
-        /// </summary>
-        public RectangleShape GetBoundingBox()
-        {
-            var boxes = GetAllFeaturesCore(new string[0]).Select(f => f.GetBoundingBox()).ToList();
-            if (boxes.Count == 0)
-            {
-                return null;
-            }
-            return new RectangleShape(boxes.Min(b => b.UpperLeftPoint.X), boxes.Max(b => b.UpperLeftPoint.Y), boxes.Max(b => b.LowerRightPoint.X), boxes.Min(b => b.LowerRightPoint.Y));
         }
 
         protected abstract Collection<Feature> GetAllFeaturesCore(IEnumerable<string> returningColumnNames);
@@ -150,7 +87,7 @@ namespace ThinkGeo.MapSuite.Core
 
         protected virtual RectangleShape GetBoundingBoxByIdCore(string id)
         {
-            return GetFeaturesByIdsCore(new[] { id }, new string[0]).Single().GetBoundingBox();
+            return GetFeaturesByIdsCore(new[] { id }, new string[0]).Single().GetShape().GetBoundingBox();
         }
 
         protected virtual Collection<Feature> GetFeaturesByIdsCore(IEnumerable<string> ids, IEnumerable<string> returningColumnNames)
@@ -213,16 +150,14 @@ namespace ThinkGeo.MapSuite.Core
     }
 
     /// <summary>
-    /// Features held in memory.
+    /// The source of an in-memory layer; the project adds no features to one.
     /// </summary>
     [Serializable]
     public class InMemoryFeatureSource : FeatureSource
     {
-        public Collection<Feature> InternalFeatures { get; } = new Collection<Feature>();
-
         protected override Collection<Feature> GetAllFeaturesCore(IEnumerable<string> returningColumnNames)
         {
-            return new Collection<Feature>(InternalFeatures.ToList());
+            return new Collection<Feature>();
         }
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for the ThinkGeo Map Suite map library (ThinkGeo.MapSuite.Core): layers and the zoom
-// levels that carry their styles. A layer keeps its settings and hands drawing to DrawCore; the
-// WMS layer asks its server for the capabilities when opened; nothing is rendered.
+// levels that carry their styles. A layer keeps its settings; the WMS layer asks its server for
+// the capabilities when opened; nothing is rendered.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -130,8 +130,6 @@ namespace ThinkGeo.MapSuite.Core
 
         public bool IsVisible { get; set; }
 
-        public bool IsOpen { get; private set; }
-
         public DrawingExceptionMode DrawingExceptionMode { get; set; }
 
         public DrawingQuality DrawingQuality { get; set; }
@@ -141,26 +139,10 @@ namespace ThinkGeo.MapSuite.Core
         public void Open()
         {
             OpenCore();
-            IsOpen = true;
-        }
-
-        public void Close()
-        {
-            CloseCore();
-            IsOpen = false;
         }
 
         protected virtual void OpenCore()
         {
-        }
-
-        protected virtual void CloseCore()
-        {
-        }
-
-        public void Draw(GeoCanvas canvas, Collection<SimpleCandidate> labelsInAllLayers)
-        {
-            DrawCore(canvas, labelsInAllLayers);
         }
 
         protected virtual void DrawCore(GeoCanvas canvas, Collection<SimpleCandidate> labelsInAllLayers)
@@ -173,8 +155,6 @@ namespace ThinkGeo.MapSuite.Core
     {
         public FeatureSource FeatureSource { get; set; }
 
-        public ZoomLevelSet ZoomLevelSet { get; set; } = new ZoomLevelSet();
-
         public double DrawingMarginPercentage { get; set; }
 
         public WrappingMode WrappingMode { get; set; }
@@ -182,16 +162,6 @@ namespace ThinkGeo.MapSuite.Core
         protected override void OpenCore()
         {
             FeatureSource.Open();
-        }
-
-        protected override void CloseCore()
-        {
-            FeatureSource.Close();
-        }
-
-        public RectangleShape GetBoundingBox()
-        {
-            return FeatureSource.GetBoundingBox();
         }
     }
 
@@ -202,8 +172,6 @@ namespace ThinkGeo.MapSuite.Core
         {
             FeatureSource = new InMemoryFeatureSource();
         }
-
-        public Collection<Feature> InternalFeatures => ((InMemoryFeatureSource)FeatureSource).InternalFeatures;
     }
 
     [Serializable]
@@ -251,8 +219,6 @@ namespace ThinkGeo.MapSuite.Core
     {
         public GeoImage Logo { get; set; }
 
-        public BingMapsMapType MapType { get; set; }
-
         public WebProxy Proxy { get; set; }
 
         public int TimeoutInSeconds { get; set; }
@@ -260,7 +226,7 @@ namespace ThinkGeo.MapSuite.Core
 
     /// <summary>
     /// Where a WMS layer's requests go. Opening it fetches the server's capabilities document
-    /// through SendWebRequest.
+    /// through SendWebRequestCore.
     /// </summary>
     [Serializable]
     public class WmsRasterSource
@@ -287,16 +253,11 @@ namespace ThinkGeo.MapSuite.Core
             {
                 webRequest.Proxy = Proxy;
             }
-            using (var webResponse = SendWebRequest(webRequest))
+            using (var webResponse = SendWebRequestCore(webRequest))
             using (var reader = new StreamReader(webResponse.GetResponseStream()))
             {
                 reader.ReadToEnd();
             }
-        }
-
-        public WebResponse SendWebRequest(WebRequest webRequest)
-        {
-            return SendWebRequestCore(webRequest);
         }
 
         protected virtual WebResponse SendWebRequestCore(WebRequest webRequest)

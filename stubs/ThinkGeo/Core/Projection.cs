@@ -82,22 +82,17 @@ namespace ThinkGeo.MapSuite.Core
             return Convert(baseShape, ConvertToInternalProjectionCore);
         }
 
-        /// <summary>
-        /// The box around the converted rectangle.
-        /// </summary>
-        public RectangleShape ConvertToExternalProjection(RectangleShape rectangleShape)
-        {
-            return Convert(rectangleShape, ConvertToExternalProjectionCore).GetBoundingBox();
-        }
-
         public RasterProjectionResult ConvertToExternalProjection(GeoImage image, RectangleShape imageExtent)
         {
             return ConvertToExternalProjectionCore(image, imageExtent);
         }
 
+        /// <summary>
+        /// The image as it is, with the box around its converted extent.
+        /// </summary>
         protected virtual RasterProjectionResult ConvertToExternalProjectionCore(GeoImage image, RectangleShape imageExtent)
         {
-            return new RasterProjectionResult(image, ConvertToExternalProjection(imageExtent));
+            return new RasterProjectionResult(image, Convert(imageExtent, ConvertToExternalProjectionCore).GetBoundingBox());
         }
 
         protected abstract Vertex[] ConvertToExternalProjectionCore(double[] x, double[] y);

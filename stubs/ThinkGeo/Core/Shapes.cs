@@ -30,8 +30,6 @@ namespace ThinkGeo.MapSuite.Core
     {
         public string Id { get; set; }
 
-        public object Tag { get; set; }
-
         public BaseShape CloneDeep()
         {
             return CloneDeepCore();
@@ -41,7 +39,6 @@ namespace ThinkGeo.MapSuite.Core
         {
             var clone = Nts.ToShape(ToGeometry());
             clone.Id = Id;
-            clone.Tag = Tag;
             return clone;
         }
 
@@ -140,17 +137,12 @@ namespace ThinkGeo.MapSuite.Core
         {
             double dx = Units.ToMapUnits(xOffsetDistance, distanceUnit, shapeUnit);
             double dy = Units.ToMapUnits(yOffsetDistance, distanceUnit, shapeUnit);
-            var geometry = ToGeometryCopy(targetShape);
+            var geometry = targetShape.ToGeometry().Copy();
             geometry.Apply(new Translation(dx, dy));
             geometry.GeometryChanged();
             var moved = Nts.ToShape(geometry);
             moved.Id = targetShape.Id;
             return moved;
-        }
-
-        private static Geometry ToGeometryCopy(BaseShape shape)
-        {
-            return shape.ToGeometry().Copy();
         }
 
         public override string ToString()
@@ -188,21 +180,11 @@ namespace ThinkGeo.MapSuite.Core
         {
             return MultipolygonShape.From(UnaryUnionOp.Union(areaShapes.Select(s => s.ToGeometry()).ToList()));
         }
-
-        public double GetArea(GeographyUnit shapeUnit, DistanceUnit distanceUnit)
-        {
-            double perUnit = Units.ToMapUnits(1, distanceUnit, shapeUnit);
-            return ToGeometry().Area / (perUnit * perUnit);
-        }
     }
 
     [Serializable]
     public abstract class LineBaseShape : BaseShape
     {
-        public double GetLength(GeographyUnit shapeUnit, DistanceUnit distanceUnit)
-        {
-            return ToGeometry().Length / Units.ToMapUnits(1, distanceUnit, shapeUnit);
-        }
     }
 
     [Serializable]
@@ -237,10 +219,6 @@ namespace ThinkGeo.MapSuite.Core
     [Serializable]
     public class PointShape : PointBaseShape
     {
-        public PointShape()
-        {
-        }
-
         public PointShape(double x, double y)
         {
             X = x;
@@ -281,10 +259,6 @@ namespace ThinkGeo.MapSuite.Core
     [Serializable]
     public class LineShape : LineBaseShape
     {
-        public LineShape()
-        {
-        }
-
         public LineShape(IEnumerable<Vertex> points)
         {
             foreach (var vertex in points)
@@ -386,11 +360,6 @@ namespace ThinkGeo.MapSuite.Core
             LowerRightPoint = new PointShape(maxX, minY);
         }
 
-        public RectangleShape(PointShape upperLeftPoint, PointShape lowerRightPoint)
-            : this(upperLeftPoint.X, upperLeftPoint.Y, lowerRightPoint.X, lowerRightPoint.Y)
-        {
-        }
-
         public PointShape UpperLeftPoint { get; set; }
 
         public PointShape LowerRightPoint { get; set; }
@@ -410,7 +379,7 @@ namespace ThinkGeo.MapSuite.Core
 
         protected override BaseShape CloneDeepCore()
         {
-            return new RectangleShape(UpperLeftPoint.X, UpperLeftPoint.Y, LowerRightPoint.X, LowerRightPoint.Y) { Id = Id, Tag = Tag };
+            return new RectangleShape(UpperLeftPoint.X, UpperLeftPoint.Y, LowerRightPoint.X, LowerRightPoint.Y) { Id = Id };
         }
 
         internal override Geometry ToGeometry()
@@ -420,49 +389,20 @@ namespace ThinkGeo.MapSuite.Core
     }
 
     /// <summary>
-    /// An ellipse about its centre, with its full width and height; drawn as a 64-sided polygon.
+    /// An ellipse about its centre. The project only asks whether a shape is one: nothing creates one.
     /// </summary>
     [Serializable]
     public class EllipseShape : AreaBaseShape
     {
-        public EllipseShape(PointShape center, double radius)
-            : this(center, radius * 2, radius * 2)
+        private EllipseShape()
         {
         }
 
-        public EllipseShape(PointShape center, double width, double height)
-        {
-            Center = center;
-            Width = width;
-            Height = height;
-        }
-
-        public PointShape Center { get; set; }
-
-        public double Width { get; set; }
-
-        public double Height { get; set; }
-
-        public override PointShape GetCenterPoint()
-        {
-            return new PointShape(Center.X, Center.Y);
-        }
-
-        protected override BaseShape CloneDeepCore()
-        {
-            return new EllipseShape(new PointShape(Center.X, Center.Y), Width, Height) { Id = Id, Tag = Tag };
-        }
+        public PointShape Center { get; }
 
         internal override Geometry ToGeometry()
         {
-            var coordinates = new Coordinate[65];
-            for (int i = 0; i < 64; i++)
-            {
-                double angle = 2 * Math.PI * i / 64;
-                coordinates[i] = new Coordinate(Center.X + Width / 2 * Math.Cos(angle), Center.Y + Height / 2 * Math.Sin(angle));
-            }
-            coordinates[64] = coordinates[0].Copy();
-            return Nts.Factory.CreatePolygon(coordinates);
+            throw new NotSupportedException();
         }
     }
 

@@ -67,8 +67,6 @@ namespace ThinkGeo.MapSuite.Core
 
         public bool IsActive { get; set; }
 
-        public Collection<string> RequiredColumnNames { get; private set; } = new Collection<string>();
-
         public float XOffsetInPixel { get; set; }
 
         public float YOffsetInPixel { get; set; }
@@ -79,13 +77,11 @@ namespace ThinkGeo.MapSuite.Core
         }
 
         /// <summary>
-        /// A copy with its own list of required columns; subclasses copy what else they own.
+        /// A shallow copy; subclasses copy what they own.
         /// </summary>
         protected virtual Style CloneDeepCore()
         {
-            var clone = (Style)MemberwiseClone();
-            clone.RequiredColumnNames = new Collection<string>(RequiredColumnNames.ToList());
-            return clone;
+            return (Style)MemberwiseClone();
         }
 
         public void Draw(IEnumerable<Feature> features, GeoCanvas canvas, Collection<SimpleCandidate> labelsInThisLayer, Collection<SimpleCandidate> labelsInAllLayers)
@@ -121,7 +117,7 @@ namespace ThinkGeo.MapSuite.Core
 
         protected virtual Collection<string> GetRequiredColumnNamesCore()
         {
-            return new Collection<string>(RequiredColumnNames.ToList());
+            return new Collection<string>();
         }
     }
 
@@ -222,11 +218,6 @@ namespace ThinkGeo.MapSuite.Core
     /// </summary>
     public class FormattingPositionStyleEventArgs : EventArgs
     {
-        public FormattingPositionStyleEventArgs(string text)
-        {
-            Text = text;
-        }
-
         public string Text { get; set; }
     }
 
