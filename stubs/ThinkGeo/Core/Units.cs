@@ -22,12 +22,6 @@ namespace ThinkGeo.MapSuite.Core
 
     internal static class Units
     {
-        /// <summary>
-        /// Metres in one degree of longitude at the equator (WGS 84), used to turn ground
-        /// distances into degrees on long/lat maps.
-        /// </summary>
-        internal const double METRES_PER_DEGREE = 111319.49079327357;
-
         private const double EARTH_RADIUS = 6371008.8;
 
         internal static double ToMetres(double distance, DistanceUnit distanceUnit)
@@ -48,18 +42,26 @@ namespace ThinkGeo.MapSuite.Core
         }
 
         /// <summary>
+        /// Metres in one unit of the map. A degree is one of longitude at the equator (WGS 84),
+        /// used to turn ground distances into degrees on long/lat maps.
+        /// </summary>
+        private static double MetresPerMapUnit(GeographyUnit geographyUnit)
+        {
+            switch (geographyUnit)
+            {
+                case GeographyUnit.DecimalDegree: return 111319.49079327357;
+                case GeographyUnit.Feet: return 0.3048;
+                case GeographyUnit.Meter: return 1;
+                default: throw new ArgumentOutOfRangeException(nameof(geographyUnit));
+            }
+        }
+
+        /// <summary>
         /// A ground distance as a distance in the map's own units.
         /// </summary>
         internal static double ToMapUnits(double distance, DistanceUnit distanceUnit, GeographyUnit geographyUnit)
         {
-            double metres = ToMetres(distance, distanceUnit);
-            switch (geographyUnit)
-            {
-                case GeographyUnit.DecimalDegree: return metres / METRES_PER_DEGREE;
-                case GeographyUnit.Feet: return metres / 0.3048;
-                case GeographyUnit.Meter: return metres;
-                default: throw new ArgumentOutOfRangeException(nameof(geographyUnit));
-            }
+            return ToMetres(distance, distanceUnit) / MetresPerMapUnit(geographyUnit);
         }
 
         /// <summary>
@@ -69,22 +71,16 @@ namespace ThinkGeo.MapSuite.Core
         internal static double Distance(double x1, double y1, double x2, double y2, GeographyUnit geographyUnit, DistanceUnit distanceUnit)
         {
             double metres;
-            switch (geographyUnit)
+            if (geographyUnit == GeographyUnit.DecimalDegree)
             {
-                case GeographyUnit.DecimalDegree:
-                    double lat1 = y1 * Math.PI / 180, lat2 = y2 * Math.PI / 180;
-                    double dLat = lat2 - lat1, dLon = (x2 - x1) * Math.PI / 180;
-                    double a = Math.Sin(dLat / 2) * Math.Sin(dLat / 2) + Math.Cos(lat1) * Math.Cos(lat2) * Math.Sin(dLon / 2) * Math.Sin(dLon / 2);
-                    metres = 2 * EARTH_RADIUS * Math.Asin(Math.Min(1, Math.Sqrt(a)));
-                    break;
-                case GeographyUnit.Feet:
-                    metres = Math.Sqrt((x2 - x1) * (x2 - x1) + (y2 - y1) * (y2 - y1)) * 0.3048;
-                    break;
-                case GeographyUnit.Meter:
-                    metres = Math.Sqrt((x2 - x1) * (x2 - x1) + (y2 - y1) * (y2 - y1));
-                    break;
-                default:
-                    throw new ArgumentOutOfRangeException(nameof(geographyUnit));
+                double lat1 = y1 * Math.PI / 180, lat2 = y2 * Math.PI / 180;
+                double dLat = lat2 - lat1, dLon = (x2 - x1) * Math.PI / 180;
+                double a = Math.Sin(dLat / 2) * Math.Sin(dLat / 2) + Math.Cos(lat1) * Math.Cos(lat2) * Math.Sin(dLon / 2) * Math.Sin(dLon / 2);
+                metres = 2 * EARTH_RADIUS * Math.Asin(Math.Min(1, Math.Sqrt(a)));
+            }
+            else
+            {
+                metres = Math.Sqrt((x2 - x1) * (x2 - x1) + (y2 - y1) * (y2 - y1)) * MetresPerMapUnit(geographyUnit);
             }
             return FromMetres(metres, distanceUnit);
         }
