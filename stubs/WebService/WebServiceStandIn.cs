@@ -3,8 +3,7 @@
 // answers the routes that part 011, the web SDK, calls: tokens and user info; entities, their
 // counts and queries of their properties; documents uploaded in parts and downloaded; queued tasks
 // and their status. A task moves on one step each time its status is read (Pending, Running,
-// Completed); an export task leaves a document holding the project's entities as JSON. Any other
-// GET returns what Store put at that path.
+// Completed); an export task leaves a document holding the project's entities as JSON.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -42,7 +41,6 @@ namespace WebService
         private readonly Dictionary<Guid, Tuple<Guid?, WebEntity>> _entities = new Dictionary<Guid, Tuple<Guid?, WebEntity>>();
         private readonly Dictionary<Guid, Document> _documents = new Dictionary<Guid, Document>();
         private readonly Dictionary<Guid, ServerTask> _tasks = new Dictionary<Guid, ServerTask>();
-        private readonly Dictionary<string, string> _resources = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
         public WebServiceStandIn()
         {
@@ -76,17 +74,6 @@ namespace WebService
             return id;
         }
 
-        /// <summary>
-        /// Keeps a value that a GET of this path (such as a configuration list) returns as JSON.
-        /// </summary>
-        public void Store(string path, object value)
-        {
-            lock (_lock)
-            {
-                _resources[path] = JsonConvert.SerializeObject(value);
-            }
-        }
-
         public void Dispose()
         {
             _listener.Close();
@@ -117,16 +104,6 @@ namespace WebService
             Route("GET", "/api/document/(?<id>" + ID + ")/Upload", true, r => Json(new FileTransferResult { Status = Find(r).Parts.Count == 0 }));
             Route("POST", "/api/document/(?<id>" + ID + ")/Upload/(?<part>\\d+)/(?<length>\\d+)", true, r => Json(StorePart(r, Convert.ToBase64String)));
             Route("GET", "/api/document/(?<id>" + ID + ")/Upload/Finalise", true, r => Json(new FileTransferResult { Status = JoinParts(Find(r)) }));
-            Route("GET", "/api/document/(?<id>" + ID + ")/Upload/Abort", true, r =>
-            {
-                Find(r).Parts.Clear();
-                return Json(new FileTransferResult { Status = true });
-            });
-            Route("GET", "/api/document/(?<id>" + ID + ")/AttachTemporary/(?<temporary>" + ID + ")", true, r =>
-            {
-                Find(r).File = _documents[r.Guid("temporary")].File;
-                return Json(new FileTransferResult { Status = true });
-            });
             Route("GET", "/api/document/(?<id>" + ID + ")/FileSize", true, r => Json(Find(r).File.LongLength));
             Route("GET", "/api/(transfer/)?documents?/(?<id>" + ID + ")/Download", true, r => Find(r).File == null ? Status(404) : new Reply(200, Find(r).File, "application/octet-stream"));
 
@@ -183,8 +160,6 @@ namespace WebService
 
                 return Json(response);
             });
-
-            Route("GET", "/.*", true, r => _resources.ContainsKey(r.Path) ? new Reply(200, Encoding.UTF8.GetBytes(_resources[r.Path]), "application/json") : Status(404));
         }
 
         private void Route(string method, string pattern, bool signedIn, Func<Request, Reply> handler)
