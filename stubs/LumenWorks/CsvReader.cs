@@ -91,11 +91,6 @@ namespace LumenWorks.Framework.IO.Csv
             return _headers == null ? new string[0] : (string[])_headers.Clone();
         }
 
-        public string this[int field]
-        {
-            get { return _record[field]; }
-        }
-
         public void CopyCurrentRecordTo(string[] array)
         {
             _record.CopyTo(array, 0);
