@@ -21,16 +21,13 @@ namespace Aladdin.HASP
 
     public class HaspFeature
     {
-        private HaspFeature(int feature)
+        private HaspFeature()
         {
-            Feature = feature;
         }
-
-        public int Feature { get; }
 
         public static HaspFeature FromFeature(int feature)
         {
-            return new HaspFeature(feature);
+            return new HaspFeature();
         }
     }
 
