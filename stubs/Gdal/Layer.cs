@@ -122,11 +122,18 @@ namespace OSGeo.OGR
             for (var r = 0; r < rows.Count; r++)
             {
                 var row = rows[r];
-                var values = fieldColumns.ConvertAll(c => c < row.Length && row[c].Length > 0 ? row[c] : null).ToArray();
-                var wkt = wktColumn >= 0 && wktColumn < row.Length && row[wktColumn].Length > 0 ? row[wktColumn] : null;
-                var style = styleColumn >= 0 && styleColumn < row.Length && row[styleColumn].Length > 0 ? row[styleColumn] : null;
-                _features.Add(new Feature(r + 1, values, wkt == null ? null : new Geometry(wkt), style));
+                var values = fieldColumns.ConvertAll(c => Value(row, c)).ToArray();
+                var wkt = Value(row, wktColumn);
+                _features.Add(new Feature(r + 1, values, wkt == null ? null : new Geometry(wkt), Value(row, styleColumn)));
             }
+        }
+
+        /// <summary>
+        /// A missing column, a short row and an empty value give null.
+        /// </summary>
+        private static string Value(string[] row, int column)
+        {
+            return column >= 0 && column < row.Length && row[column].Length > 0 ? row[column] : null;
         }
 
         public long GetFeatureCount(int force)
