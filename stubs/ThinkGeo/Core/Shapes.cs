@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using NetTopologySuite.Geometries;
+using NetTopologySuite.Geometries.Utilities;
 using NetTopologySuite.Operation.Buffer;
 using NetTopologySuite.Operation.Distance;
 using NetTopologySuite.Operation.Union;
@@ -137,10 +138,7 @@ namespace ThinkGeo.MapSuite.Core
         {
             double dx = Units.ToMapUnits(xOffsetDistance, distanceUnit, shapeUnit);
             double dy = Units.ToMapUnits(yOffsetDistance, distanceUnit, shapeUnit);
-            var geometry = targetShape.ToGeometry().Copy();
-            geometry.Apply(new Translation(dx, dy));
-            geometry.GeometryChanged();
-            var moved = Nts.ToShape(geometry);
+            var moved = Nts.ToShape(AffineTransformation.TranslationInstance(dx, dy).Transform(targetShape.ToGeometry()));
             moved.Id = targetShape.Id;
             return moved;
         }
@@ -148,28 +146,6 @@ namespace ThinkGeo.MapSuite.Core
         public override string ToString()
         {
             return GetWellKnownText();
-        }
-
-        private sealed class Translation : ICoordinateSequenceFilter
-        {
-            private readonly double _dx;
-            private readonly double _dy;
-
-            public Translation(double dx, double dy)
-            {
-                _dx = dx;
-                _dy = dy;
-            }
-
-            public bool Done => false;
-
-            public bool GeometryChanged => true;
-
-            public void Filter(CoordinateSequence seq, int i)
-            {
-                seq.SetX(i, seq.GetX(i) + _dx);
-                seq.SetY(i, seq.GetY(i) + _dy);
-            }
         }
     }
 
