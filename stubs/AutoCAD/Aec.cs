@@ -1,6 +1,6 @@
 // Stand-in for the architecture layer's property sets (not the real API): property set
-// definitions kept in a dictionary of the drawing, and property sets of values attached to
-// objects through their extension dictionaries.
+// definitions kept in a dictionary of the drawing, and property sets attached to objects through
+// their extension dictionaries. The values set on them are not kept, as nothing reads them back.
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -47,10 +47,6 @@ namespace Autodesk.Aec.PropertyData.DatabaseServices
 
     public class PropertySetDefinition : AcDb.DBObject
     {
-        private readonly Dictionary<PropertyDefinition, int> _displayOrder = new Dictionary<PropertyDefinition, int>();
-        private StringCollection _appliesTo = new StringCollection();
-        private bool _appliesToAll = true;
-
         public string Description { get; set; }
         public PropertyDefinitionCollection Definitions { get; } = new PropertyDefinitionCollection();
 
@@ -58,13 +54,9 @@ namespace Autodesk.Aec.PropertyData.DatabaseServices
 
         public void SubSetDatabaseDefaults(Database db) { }
 
-        public void SetAppliesToFilter(StringCollection filter, bool appliesToAll)
-        {
-            _appliesTo = filter;
-            _appliesToAll = appliesToAll;
-        }
+        public void SetAppliesToFilter(StringCollection filter, bool appliesToAll) { }
 
-        public void SetDisplayOrder(PropertyDefinition definition, int order) => _displayOrder[definition] = order;
+        public void SetDisplayOrder(PropertyDefinition definition, int order) { }
     }
 
     /// <summary>The drawing's property set definitions by name (a dictionary under the named objects).</summary>
@@ -88,30 +80,27 @@ namespace Autodesk.Aec.PropertyData.DatabaseServices
 
     public class PropertySetData
     {
-        internal PropertySetData(PropertyDefinition definition) { Definition = definition; Data = definition.DefaultData; }
+        internal PropertySetData(PropertyDefinition definition) { Definition = definition; }
 
         internal PropertyDefinition Definition { get; }
-        internal object Data { get; private set; }
 
-        public void SetData(object value) => Data = value;
+        public void SetData(object value) { }
 
-        public void ClearFieldData() => Data = null;
+        public void ClearFieldData() { }
     }
 
-    /// <summary>Values for one definition, attached to one object.</summary>
+    /// <summary>The properties of one definition, attached to one object.</summary>
     public class PropertySet : AcDb.DBObject
     {
-        private List<PropertySetData> _data = new List<PropertySetData>();
+        private readonly List<PropertySetData> _data = new List<PropertySetData>();
 
         internal PropertySet(PropertySetDefinition definition)
         {
             foreach (PropertyDefinition d in definition.Definitions) _data.Add(new PropertySetData(d));
         }
 
-        /// <summary>The value of the property with that id; null for none.</summary>
+        /// <summary>The property with that id; null for none.</summary>
         public PropertySetData GetPropertySetDataAt(int id) => _data.FirstOrDefault(d => d.Definition.Id == id);
-
-        protected override void CopyState() => _data = _data.ToList();
     }
 
     public static class PropertyDataServices

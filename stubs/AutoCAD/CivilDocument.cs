@@ -609,7 +609,6 @@ namespace Autodesk.Civil.DatabaseServices
         public string Description { get; set; }
         public ObjectId PointStyleId { get; set; }
         public ObjectId PointLabelStyleId { get; set; }
-        private string Classification { get; set; }
 
         internal CivilDocument Document { get; set; }
 
@@ -622,7 +621,7 @@ namespace Autodesk.Civil.DatabaseServices
 
         public void SetQuery(StandardPointGroupQuery query) => _query = query;
 
-        public void UseCustomClassification(string classificationName) => Classification = classificationName;
+        public void UseCustomClassification(string classificationName) { }
 
         /// <summary>Membership follows the points and the query at each read, so there is nothing to bring up to date.</summary>
         public void Update() { }

@@ -111,9 +111,9 @@ namespace Autodesk.Civil.DatabaseServices
     /// <summary>A curved piece of an alignment. Alignments made here from polylines have none.</summary>
     public class AlignmentArc : AlignmentCurve
     {
-        public double StartDirection { get; internal set; }
-        public double EndDirection { get; internal set; }
-        public double ChordDirection { get; internal set; }
+        public double StartDirection { get; }
+        public double EndDirection { get; }
+        public double ChordDirection { get; }
     }
 
     public class AlignmentEntityCollection : IEnumerable<AlignmentEntity>

@@ -21,10 +21,7 @@ namespace Autodesk.AutoCAD.EditorInput
         OK = 5100
     }
 
-    public class KeywordCollection : List<string>
-    {
-        public new void Add(string globalName) => base.Add(globalName);
-    }
+    public class KeywordCollection : List<string> { }
 
     public abstract class PromptOptions
     {

@@ -113,8 +113,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         /// <summary>The vertices of the path; a closed curve repeats its first vertex at the end.</summary>
         internal abstract IList<Point3d> Path { get; }
 
-        /// <summary>True for a line that runs on without end past its first (Ray) or both ends.</summary>
-        internal virtual bool UnboundedStart => false;
+        /// <summary>True for a line that runs on without end past its last point (Ray).</summary>
         internal virtual bool UnboundedEnd => false;
 
         internal override IEnumerable<Point3d> ExtentPoints => Path;
@@ -212,7 +211,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             var p = Path;
             var list = new List<Seg>();
             for (int i = 1; i < p.Count; i++)
-                list.Add(new Seg(p[i - 1], p[i], (extend && !ClosedPath || UnboundedStart) && i == 1, (extend && !ClosedPath || UnboundedEnd) && i == p.Count - 1));
+                list.Add(new Seg(p[i - 1], p[i], extend && !ClosedPath && i == 1, (extend && !ClosedPath || UnboundedEnd) && i == p.Count - 1));
             return list;
         }
 
@@ -502,12 +501,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public Circle(Point3d center, Vector3d normal, double radius)
         {
             Center = center;
-            Normal = normal;
             Radius = radius;
         }
 
         private Point3d Center { get; set; }
-        private Vector3d Normal { get; set; } = Vector3d.ZAxis;
         private double Radius { get; set; }
 
         /// <summary>The circle as 64 chords in plan.</summary>

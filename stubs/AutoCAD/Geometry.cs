@@ -23,7 +23,7 @@ namespace Autodesk.AutoCAD.Geometry
 
         internal bool IsEqualTo(Point2d p, Tolerance t) => (p - this).Length <= t.EqualPoint;
 
-        public static Point2d operator +(Point2d p, Vector2d v) => new Point2d(p.X + v.Dx, p.Y + v.Dy);
+        public static Point2d operator +(Point2d p, Vector2d v) => new Point2d(p.X + v.X, p.Y + v.Y);
         public static Vector2d operator -(Point2d a, Point2d b) => new Vector2d(a.X - b.X, a.Y - b.Y);
         public static bool operator ==(Point2d a, Point2d b) => a.X == b.X && a.Y == b.Y;
         public static bool operator !=(Point2d a, Point2d b) => !(a == b);
@@ -36,13 +36,10 @@ namespace Autodesk.AutoCAD.Geometry
     {
         internal Vector2d(double x, double y) { X = x; Y = y; }
 
-        private double X { get; }
-        private double Y { get; }
-        internal double Dx => X;
-        internal double Dy => Y;
+        internal double X { get; }
+        internal double Y { get; }
         public double Length => Math.Sqrt(X * X + Y * Y);
 
-        public static Vector2d operator *(Vector2d v, double f) => new Vector2d(v.X * f, v.Y * f);
         public static Vector2d operator /(Vector2d v, double f) => new Vector2d(v.X / f, v.Y / f);
         public override string ToString() => $"({X},{Y})";
     }

@@ -52,15 +52,7 @@ namespace Autodesk.AutoCAD.GraphicsInterface
 
     public struct FontDescriptor
     {
-        private readonly string _typeFace;
-        private readonly bool _bold, _italic;
-
-        public FontDescriptor(string typeFace, bool bold, bool italic, int characterSet, int pitchAndFamily)
-        {
-            _typeFace = typeFace;
-            _bold = bold;
-            _italic = italic;
-        }
+        public FontDescriptor(string typeFace, bool bold, bool italic, int characterSet, int pitchAndFamily) { }
     }
 
     public abstract class DrawableOverrule : Overrule

@@ -78,17 +78,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public double PatternAngle { get; set; }
         public double PatternScale { get; set; } = 1;
         public HatchObjectType HatchObjectType { get; set; }
-        private HatchPatternType PatternType { get; set; }
-        private string PatternName { get; set; } = "SOLID";
 
         internal override IEnumerable<Point3d> ExtentPoints => _loops.SelectMany(l => l);
 
-        public void SetHatchPattern(HatchPatternType patternType, string patternName)
-        {
-            PatternType = patternType;
-            PatternName = patternName;
-            OnModified();
-        }
+        public void SetHatchPattern(HatchPatternType patternType, string patternName) => OnModified();
 
         /// <summary>Adds the outline of each boundary object (curves or text) as a loop.</summary>
         public void AppendLoop(HatchLoopTypes loopType, ObjectIdCollection dbObjIds)
@@ -391,15 +384,12 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal Entity Entity { get; }
     }
 
-    public class LoftOptions
-    {
-        internal bool Ruled { get; set; }
-    }
+    public class LoftOptions { }
 
     public class LoftOptionsBuilder
     {
         public bool Ruled { get; set; }
-        public LoftOptions ToLoftOptions() => new LoftOptions { Ruled = Ruled };
+        public LoftOptions ToLoftOptions() => new LoftOptions();
     }
 
     /// <summary>A surface lofted through cross sections; it keeps their points for its extents.</summary>

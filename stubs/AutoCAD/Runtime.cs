@@ -1,5 +1,5 @@
-// Stand-in for the CAD host's runtime types (not the real API): the command and extension
-// attributes a host reads, the host's exception, and the class/overrule registry.
+// Stand-in for the CAD host's runtime types (not the real API): the command attribute and the
+// extension interface a host reads, the host's exception, and the class/overrule registry.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -41,22 +41,6 @@ namespace Autodesk.AutoCAD.Runtime
         public string GlobalName { get; }
     }
 
-    /// <summary>Names the class a host creates and initialises when it loads the assembly.</summary>
-    [AttributeUsage(AttributeTargets.Assembly)]
-    public sealed class ExtensionApplicationAttribute : Attribute
-    {
-        public ExtensionApplicationAttribute(Type type) { Type = type; }
-        public Type Type { get; }
-    }
-
-    /// <summary>Names the class whose command methods a host registers.</summary>
-    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
-    public sealed class CommandClassAttribute : Attribute
-    {
-        public CommandClassAttribute(Type type) { Type = type; }
-        public Type Type { get; }
-    }
-
     public interface IExtensionApplication
     {
         void Initialize();
@@ -82,11 +66,10 @@ namespace Autodesk.AutoCAD.Runtime
         public static RXClass GetClass(Type type) => RXClass.GetClass(type);
     }
 
-    /// <summary>A runtime class: the managed type it names, and the protocol extensions added to it.</summary>
+    /// <summary>A runtime class: the managed type it names.</summary>
     public sealed class RXClass : RXObject
     {
         private static readonly Dictionary<Type, RXClass> Classes = new Dictionary<Type, RXClass>();
-        private readonly Dictionary<RXClass, object> _extensions = new Dictionary<RXClass, object>();
 
         private RXClass(Type type) { Type = type; }
 
@@ -101,9 +84,10 @@ namespace Autodesk.AutoCAD.Runtime
             }
         }
 
-        public void AddX(RXClass protocolClass, object extension) => _extensions[protocolClass] = extension;
+        /// <summary>Protocol extensions are only asked for by a drawing engine, so none is kept.</summary>
+        public void AddX(RXClass protocolClass, object extension) { }
 
-        public void DelX(RXClass protocolClass) => _extensions.Remove(protocolClass);
+        public void DelX(RXClass protocolClass) { }
     }
 
     /// <summary>Overrules registered for a runtime class. Nothing is drawn, so the host only keeps the register.</summary>

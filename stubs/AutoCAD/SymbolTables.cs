@@ -126,8 +126,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public bool IsVertical { get; set; }
         public AnnotativeStates Annotative { get; set; }
         public Autodesk.AutoCAD.GraphicsInterface.FontDescriptor Font { get; set; }
-        private bool PaperOrientation { get; set; }
 
-        public void SetPaperOrientation(bool value) => PaperOrientation = value;
+        public void SetPaperOrientation(bool value) { }
     }
 }

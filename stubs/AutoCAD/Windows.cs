@@ -1,6 +1,6 @@
 // Stand-in for the CAD host's palette windows and UI data (not the real API): a palette set keeps
-// its controls and visibility and raises its state events; no host window is shown. Also the
-// host's internal utilities the plug-in calls.
+// its visibility and raises its state events; no host window is shown. Also the host's internal
+// utilities the plug-in calls.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -33,7 +33,6 @@ namespace Autodesk.AutoCAD.Windows
 
     public class PaletteSet
     {
-        private readonly List<System.Windows.Forms.Control> _palettes = new List<System.Windows.Forms.Control>();
         private bool _visible;
 
         public PaletteSet(string name, Guid toolId) { }
@@ -54,10 +53,7 @@ namespace Autodesk.AutoCAD.Windows
         public event PaletteSetStateEventHandler StateChanged;
         public event PalettePersistEventHandler Save;
 
-        public void Add(string name, System.Windows.Forms.Control control) => _palettes.Add(control);
-
-        /// <summary>A host calls this when it persists its palettes (on shut-down).</summary>
-        public void OnSave() => Save?.Invoke(this, new PalettePersistEventArgs());
+        public void Add(string name, System.Windows.Forms.Control control) { }
     }
 }
 
