@@ -520,7 +520,6 @@ namespace Autodesk.Civil.DatabaseServices
         public double Elevation { get => Location.Z; set => Location = new Point3d(Location.X, Location.Y, value); }
         public string RawDescription { get; set; } = string.Empty;
         public string FullDescription => RawDescription;
-        public ObjectId StyleId { get; set; }
         public ObjectId LabelStyleId { get; set; }
         public ObjectId VisualStyleId { get; set; }
 

@@ -638,8 +638,6 @@ namespace Autodesk.Civil.DatabaseServices
             }
         }
 
-        private static Point3d Flat(Point3d p) => new Point3d(p.X, p.Y, 0);
-
         /// <summary>A feature line through the curve's vertices, in the site.</summary>
         public static ObjectId Create(string featureLineName, ObjectId entityId, ObjectId siteId)
         {

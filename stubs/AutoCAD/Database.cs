@@ -219,20 +219,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 if (id.Object != null && id.Object.IsErased && id.Database == this) _objects.Remove(id.Handle);
         }
 
-        private Extents3d ModelExtents()
-        {
-            var ms = (BlockTableRecord)ModelSpaceId.Object;
-            Extents3d? ext = null;
-            foreach (ObjectId id in ms)
-            {
-                if (id.IsErased || !(id.Object is Entity e)) continue;
-                var b = e.Bounds;
-                if (!b.HasValue) continue;
-                if (ext.HasValue) { var x = ext.Value; x.AddExtents(b.Value); ext = x; }
-                else ext = b;
-            }
-            return ext ?? new Extents3d(Point3d.Origin, Point3d.Origin);
-        }
+        private Extents3d ModelExtents() =>
+            Extents3d.Of(((BlockTableRecord)ModelSpaceId.Object).Select(id => id.Object).OfType<Entity>().SelectMany(e => e.ExtentPoints))
+            ?? new Extents3d(Point3d.Origin, Point3d.Origin);
 
         private static readonly Dictionary<string, Database> SavedDrawings = new Dictionary<string, Database>(StringComparer.OrdinalIgnoreCase);
 

@@ -25,12 +25,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             new Point3d(Math.Min(MinPoint.X, p.X), Math.Min(MinPoint.Y, p.Y), Math.Min(MinPoint.Z, p.Z)),
             new Point3d(Math.Max(MaxPoint.X, p.X), Math.Max(MaxPoint.Y, p.Y), Math.Max(MaxPoint.Z, p.Z)));
 
-        internal void AddExtents(Extents3d e)
-        {
-            AddPoint(e.MinPoint);
-            AddPoint(e.MaxPoint);
-        }
-
         internal static Extents3d? Of(IEnumerable<Point3d> points)
         {
             Extents3d? ext = null;
@@ -121,8 +115,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public virtual Point3d StartPoint => Path[0];
         public virtual Point3d EndPoint => Path[Path.Count - 1];
 
-        private bool ClosedPath => Path.Count > 2 && Path[0] == Path[Path.Count - 1];
-
         public virtual double Length
         {
             get
@@ -203,15 +195,16 @@ namespace Autodesk.AutoCAD.DatabaseServices
             return best;
         }
 
-        private static Point3d Flat(Point3d p) => new Point3d(p.X, p.Y, 0);
+        internal static Point3d Flat(Point3d p) => new Point3d(p.X, p.Y, 0);
 
-        /// <summary>The path's segments; extending lets the first and last run on without end.</summary>
+        /// <summary>The path's segments; extending lets the first and last of an open path run on without end.</summary>
         internal List<Seg> Segments(bool extend)
         {
             var p = Path;
+            var open = extend && !(p.Count > 2 && p[0] == p[p.Count - 1]);
             var list = new List<Seg>();
             for (int i = 1; i < p.Count; i++)
-                list.Add(new Seg(p[i - 1], p[i], extend && !ClosedPath && i == 1, (extend && !ClosedPath || UnboundedEnd) && i == p.Count - 1));
+                list.Add(new Seg(p[i - 1], p[i], open && i == 1, (open || UnboundedEnd) && i == p.Count - 1));
             return list;
         }
 

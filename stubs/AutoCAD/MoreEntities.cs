@@ -184,8 +184,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
             get
             {
                 var block = (BlockTableRecord)BlockTableRecord.GetObject(OpenMode.ForRead);
+                var transform = BlockTransform;
                 var pts = block.Cast<ObjectId>().Select(id => id.GetObject(OpenMode.ForRead)).OfType<Entity>()
-                    .SelectMany(e => e.ExtentPoints).Select(p => p.TransformBy(BlockTransform)).ToList();
+                    .SelectMany(e => e.ExtentPoints).Select(p => p.TransformBy(transform)).ToList();
                 return pts.Count > 0 ? pts : new List<Point3d> { Position };
             }
         }
