@@ -355,10 +355,12 @@ namespace Autodesk.Civil.DatabaseServices.Styles
         protected override void CopyState()
         {
             base.CopyState();
-            _top = new ProfileViewBandSetItemCollection();
-            _top.AddRange(GetTopBandSetItems());
-            _bottom = new ProfileViewBandSetItemCollection();
-            _bottom.AddRange(GetBottomBandSetItems());
+            var top = new ProfileViewBandSetItemCollection();
+            top.AddRange(_top);
+            _top = top;
+            var bottom = new ProfileViewBandSetItemCollection();
+            bottom.AddRange(_bottom);
+            _bottom = bottom;
         }
     }
 
