@@ -168,15 +168,15 @@ namespace Telerik.Windows.Controls
             return new TextBox();
         }
 
+        /// <summary>Distinct values are listed only by the filter popup, which is not drawn here, so nothing sorts them.</summary>
         protected virtual IQueryable SortDistinctValues(IQueryable source)
         {
-            return source.Cast<object>().OrderBy(value => value).AsQueryable();
+            return source;
         }
 
         protected virtual IQueryable SortDistinctValuesByFilteringDisplay(IQueryable source)
         {
-            var display = FilteringDisplayFunc ?? (value => value);
-            return source.Cast<object>().OrderBy(value => Convert.ToString(display(value))).AsQueryable();
+            return source;
         }
     }
 
