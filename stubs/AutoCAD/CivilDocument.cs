@@ -355,10 +355,12 @@ namespace Autodesk.Civil.DatabaseServices.Styles
         protected override void CopyState()
         {
             base.CopyState();
-            _top = new ProfileViewBandSetItemCollection();
-            _top.AddRange(GetTopBandSetItems());
-            _bottom = new ProfileViewBandSetItemCollection();
-            _bottom.AddRange(GetBottomBandSetItems());
+            var top = new ProfileViewBandSetItemCollection();
+            top.AddRange(_top);
+            _top = top;
+            var bottom = new ProfileViewBandSetItemCollection();
+            bottom.AddRange(_bottom);
+            _bottom = bottom;
         }
     }
 
@@ -520,7 +522,6 @@ namespace Autodesk.Civil.DatabaseServices
         public double Elevation { get => Location.Z; set => Location = new Point3d(Location.X, Location.Y, value); }
         public string RawDescription { get; set; } = string.Empty;
         public string FullDescription => RawDescription;
-        public ObjectId StyleId { get; set; }
         public ObjectId LabelStyleId { get; set; }
         public ObjectId VisualStyleId { get; set; }
 
@@ -609,7 +610,6 @@ namespace Autodesk.Civil.DatabaseServices
         public string Description { get; set; }
         public ObjectId PointStyleId { get; set; }
         public ObjectId PointLabelStyleId { get; set; }
-        private string Classification { get; set; }
 
         internal CivilDocument Document { get; set; }
 
@@ -622,7 +622,7 @@ namespace Autodesk.Civil.DatabaseServices
 
         public void SetQuery(StandardPointGroupQuery query) => _query = query;
 
-        public void UseCustomClassification(string classificationName) => Classification = classificationName;
+        public void UseCustomClassification(string classificationName) { }
 
         /// <summary>Membership follows the points and the query at each read, so there is nothing to bring up to date.</summary>
         public void Update() { }
