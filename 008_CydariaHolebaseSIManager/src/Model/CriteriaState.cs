@@ -841,19 +841,19 @@ namespace Cydaria.HolebaseSI.Manager.Model
 
 				case Operator.InSubQuery:
 					{
-						var keyParameters = filter.Value is string ? new List<string>() : AddKeyParameters(filter.Value, query);
+						var keyParameters = filter.Value is string ? new List<string> { (string)filter.Value } : AddKeyParameters(filter.Value, query);
 						// An empty key list would produce invalid SQL "in ()". Instead it becomes
 						// an always-false test, so nothing matches.
-						sqlFormat = filter.Value is string ? "{0} in (" + filter.Value + ")" : keyParameters.Count > 0 ? "{0} in (" + String.Join(",", keyParameters) + ")" : "1 = 0";
+						sqlFormat = keyParameters.Count > 0 ? "{0} in (" + String.Join(",", keyParameters) + ")" : "1 = 0";
 						whereInTreatment = true;
 					}
 					break;
 				case Operator.NotInSubQuery:
 					{
-						var keyParameters = filter.Value is string ? new List<string>() : AddKeyParameters(filter.Value, query);
+						var keyParameters = filter.Value is string ? new List<string> { (string)filter.Value } : AddKeyParameters(filter.Value, query);
 						// An empty exclusion list excludes nothing, so it becomes an always-true
 						// test.
-						sqlFormat = filter.Value is string ? "{0} not in (" + filter.Value + ")" : keyParameters.Count > 0 ? "{0} not in (" + String.Join(",", keyParameters) + ")" : "1 = 1";
+						sqlFormat = keyParameters.Count > 0 ? "{0} not in (" + String.Join(",", keyParameters) + ")" : "1 = 1";
 						whereInTreatment = true;
 					}
 					break;
