@@ -2188,7 +2188,7 @@ DELETE FROM SYS_Temporary WHERE [session] = @session;";
         /// <summary>
         /// Apply business logic setting sysuser, sysaction, etc and also reset the config pack id
         /// </summary>        
-        private void ApplyBusinessLogic(Entity entity, SysAction sysAction)
+        internal static void ApplyBusinessLogic(Entity entity, SysAction sysAction)
         {
             entity.sysUser = ServiceLocator.Manager.Auth.CurrentUserId;
             entity.sysAction = sysAction;

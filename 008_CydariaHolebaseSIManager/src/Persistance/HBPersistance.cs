@@ -437,7 +437,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                 int count = 0;
                 foreach (var entity in entities)
                 {
-                    ApplyBusinessLogic(entity, sysAction);
+                    DirectSQLManagerBase.ApplyBusinessLogic(entity, sysAction);
                     write(session, entity);
                     if (flushEvery > 0 && ++count % flushEvery == 0)
                     {
@@ -446,21 +446,6 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                     }
                 }
                 transaction.Commit();
-            }
-        }
-
-        /// <summary>
-        /// Stamps the user and the action, and puts configuration pack entities in the current
-        /// configuration pack, as the direct SQL manager does.
-        /// </summary>
-        private static void ApplyBusinessLogic(Entity entity, SysAction sysAction)
-        {
-            entity.sysUser = ServiceLocator.Manager.Auth.CurrentUserId;
-            entity.sysAction = sysAction;
-            var cpmEntity = entity as ICPMEntity;
-            if (cpmEntity != null && !cpmEntity.DisableConfigPackIdReset)
-            {
-                ServiceLocator.CPM.Manager.SetConfigPackId(cpmEntity);
             }
         }
 
