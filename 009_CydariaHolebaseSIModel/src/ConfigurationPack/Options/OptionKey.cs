@@ -40,8 +40,6 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Options
         ActiveDirectoryGroup,
         CPTServiceUrl,
         ChemTestAPI_URL,
-        WMSProviderBGSServiceURL,
-        WMSProviderBGSCapabilitiesURL,
         DefaultPlaneUnit,
         DefaultLevelUnit,
         ImportMappingDefaultDatePattern,
@@ -56,5 +54,7 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Options
         EnterpriseCoreUserManualUrl,
         InteractWebUserManualUrl,
         IntegrityWebUserManualUrl,
+        WMSProviderBGSServiceURL = WMSProvider_BGS_URL,
+        WMSProviderBGSCapabilitiesURL = WMSProvider_BGS_ACCOUNT_URL,
     }
 }
