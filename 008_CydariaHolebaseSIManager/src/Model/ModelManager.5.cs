@@ -284,7 +284,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
         public ValidationErrors CheckValidationRule(ValidationDefinition validationDefinition, ref bool cancel)
         {
             var errors = new ValidationErrors();
-            Type ruleType = typeof(IValidationRule).Assembly.GetType(typeof(IValidationRule).Namespace + "." + validationDefinition.ClassName);
+            Type ruleType = typeof(IValidationRule).Assembly.GetType(ServiceLocator.CPM.Validation.GetFullName(validationDefinition));
             if (ruleType == null)
             {
                 errors.Add(new ValidationError("Validation rule not found : " + validationDefinition.ClassName, ValidationStatus.Error, ValidationSource.Validation));
