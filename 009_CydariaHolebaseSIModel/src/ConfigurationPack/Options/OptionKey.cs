@@ -40,6 +40,8 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Options
         ActiveDirectoryGroup,
         CPTServiceUrl,
         ChemTestAPI_URL,
+        WMSProviderBGSServiceURL,
+        WMSProviderBGSCapabilitiesURL,
         DefaultPlaneUnit,
         DefaultLevelUnit,
         ImportMappingDefaultDatePattern,
@@ -54,7 +56,5 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Options
         EnterpriseCoreUserManualUrl,
         InteractWebUserManualUrl,
         IntegrityWebUserManualUrl,
-        WMSProviderBGSServiceURL = WMSProvider_BGS_URL,
-        WMSProviderBGSCapabilitiesURL = WMSProvider_BGS_ACCOUNT_URL,
     }
 }
