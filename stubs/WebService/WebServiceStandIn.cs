@@ -1,9 +1,13 @@
 // Stand-in for the program's web service (its Web API and its authorisation server), which is not
 // part of this project. It listens on 127.0.0.1 at a free port (Url), keeps everything in memory and
-// answers the routes that part 011, the web SDK, calls: tokens and user info; entities, their
-// counts and queries of their properties; documents uploaded in parts and downloaded; queued tasks
-// and their status. A task moves on one step each time its status is read (Pending, Running,
-// Completed); an export task leaves a document holding the project's entities as JSON.
+// answers the routes that part 011, the web SDK, calls: tokens (which expire after
+// TokenLifetime), user info and log-out; entities, their counts and queries of their properties;
+// documents uploaded in parts, aborted, attached from a temporary document and downloaded; queued
+// tasks and their status; group memberships and roles; the lists that AddTo fills (paper sizes,
+// log scales, templates, report profiles, transfer mappings, saved searches). A task moves on one
+// step each time its status is read (Pending, Running, Completed); an export task leaves a
+// document holding the project's entities as JSON, a log report or Quicklog one holding the
+// request it was asked with. A Quicklog is run through to its end while the request waits.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -19,9 +23,12 @@ using Cydaria.HoleBASESI.Web.Model;
 using Cydaria.HoleBASESI.Web.Model.Documents;
 using Cydaria.HoleBASESI.Web.Model.Query;
 using Cydaria.HoleBASESI.Web.Model.Query.Searching;
+using Cydaria.HoleBASESI.Web.Model.Reporting;
 using Cydaria.HoleBASESI.Web.Model.Security;
 using Cydaria.HoleBASESI.Web.Model.Transfer;
+using Cydaria.HoleBASESI.Web.Model.Validation;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using TaskStatus = Cydaria.HoleBASESI.Web.Model.TaskStatus;
 
 namespace WebService
@@ -36,11 +43,14 @@ namespace WebService
         private readonly object _lock = new object();
 
         private readonly Dictionary<string, string[]> _users = new Dictionary<string, string[]>();
-        private readonly Dictionary<string, string> _accessTokens = new Dictionary<string, string>();
+        private readonly Dictionary<string, Tuple<string, DateTime>> _accessTokens = new Dictionary<string, Tuple<string, DateTime>>();
         private readonly Dictionary<string, string> _refreshTokens = new Dictionary<string, string>();
         private readonly Dictionary<Guid, Tuple<Guid?, WebEntity>> _entities = new Dictionary<Guid, Tuple<Guid?, WebEntity>>();
         private readonly Dictionary<Guid, Document> _documents = new Dictionary<Guid, Document>();
         private readonly Dictionary<Guid, ServerTask> _tasks = new Dictionary<Guid, ServerTask>();
+        private readonly Dictionary<Guid, UserGroup> _userGroups = new Dictionary<Guid, UserGroup>();
+        private readonly Dictionary<Guid, List<WebRole>> _groupRoles = new Dictionary<Guid, List<WebRole>>();
+        private readonly Dictionary<string, List<JObject>> _lists = new Dictionary<string, List<JObject>>(StringComparer.OrdinalIgnoreCase);
 
         public WebServiceStandIn()
         {
@@ -61,6 +71,11 @@ namespace WebService
         public string Url { get; private set; }
 
         /// <summary>
+        /// How long an access token issued from now on is accepted.
+        /// </summary>
+        public TimeSpan TokenLifetime { get; set; } = TimeSpan.FromHours(1);
+
+        /// <summary>
         /// Returns the id that the user is given.
         /// </summary>
         public Guid AddUser(string userName, string password, string customerId)
@@ -74,6 +89,23 @@ namespace WebService
             return id;
         }
 
+        /// <summary>
+        /// Adds the item to the list that a GET of this path returns; a GET of the path followed by
+        /// an item's Id returns that item.
+        /// </summary>
+        public void AddTo(string path, object item)
+        {
+            lock (_lock)
+            {
+                if (!_lists.ContainsKey(path))
+                {
+                    _lists[path] = new List<JObject>();
+                }
+
+                _lists[path].Add(JObject.FromObject(item));
+            }
+        }
+
         public void Dispose()
         {
             _listener.Close();
@@ -84,6 +116,11 @@ namespace WebService
             // Authorisation server
             Route("POST", "/connect/token", false, IssueToken);
             Route("GET", "/connect/userinfo", true, r => Json(new Dictionary<string, string> { { Claims.CLAIM_SUBJECT, r.User }, { Claims.CLAIM_CUSTOMER_ID, _users[r.User][1] }, { Claims.CLAIM_USER_ID, _users[r.User][2] } }));
+            Route("POST", "/api/licence/logout", true, r =>
+            {
+                _accessTokens.Remove(r.Token);
+                return Status(200);
+            });
 
             // Entities, system level and project level
             Route("POST", "/api/data(/projects/(?<project>" + ID + "))?/entity", true, CreateEntity);
@@ -104,6 +141,16 @@ namespace WebService
             Route("GET", "/api/document/(?<id>" + ID + ")/Upload", true, r => Json(new FileTransferResult { Status = Find(r).Parts.Count == 0 }));
             Route("POST", "/api/document/(?<id>" + ID + ")/Upload/(?<part>\\d+)/(?<length>\\d+)", true, r => Json(StorePart(r, Convert.ToBase64String)));
             Route("GET", "/api/document/(?<id>" + ID + ")/Upload/Finalise", true, r => Json(new FileTransferResult { Status = JoinParts(Find(r)) }));
+            Route("GET", "/api/document/(?<id>" + ID + ")/Upload/Abort", true, r =>
+            {
+                Find(r).Parts.Clear();
+                return Json(new FileTransferResult { Status = true });
+            });
+            Route("GET", "/api/document/(?<id>" + ID + ")/AttachTemporary/(?<temporary>" + ID + ")", true, r =>
+            {
+                Find(r).File = _documents[r.Guid("temporary")].File;
+                return Json(new FileTransferResult { Status = true });
+            });
             Route("GET", "/api/document/(?<id>" + ID + ")/FileSize", true, r => Json(Find(r).File.LongLength));
             Route("GET", "/api/(transfer/)?documents?/(?<id>" + ID + ")/Download", true, r => Find(r).File == null ? Status(404) : new Reply(200, Find(r).File, "application/octet-stream"));
 
@@ -130,10 +177,21 @@ namespace WebService
 
             // Tasks: queued by these requests, followed through any of the status routes
             Route("POST", "/api/(transfer/projects/(?<project>" + ID + ")/(?<kind>Export|Import)(/.*)?|data/projects/(?<project>" + ID + ")/bulkupdate"
-                + "|configuration/(packs/" + ID + "/clone|projects/" + ID + "/clone|import))", true, QueueTask);
+                + "|configuration/(packs/" + ID + "/clone|projects/" + ID + "/clone|import)|reporting/(?<kind>LogReports))", true,
+                r => Json(new QueuedTaskResponse { TaskId = Queue(r).Id, RecommendedPollingInterval = 1000 }));
+            Route("POST", "/api/reporting/(?<kind>QuickLog)", true, r =>
+            {
+                var task = Queue(r);
+                while (task.Status != TaskStatus.Completed)
+                {
+                    Advance(task);
+                }
+
+                return Json(new QuicklogDocumentResponse { Generated = task.Document.HasValue, Document = task.Document });
+            });
             Route("GET", "/api/task/(?<id>" + ID + ")/Status", true, r =>
             {
-                var task = Advance(r);
+                var task = Advance(FindTask(r));
                 return Json(new TaskStatusResponse { Status = task.Status, Progress = task.Progress });
             });
             Route("GET", "/api/task/(?<id>" + ID + ")/Cancel", true, r =>
@@ -147,9 +205,9 @@ namespace WebService
                 return Status(200);
             });
             Route("GET", "/api/(transfer/projects/" + ID + "/Export/(?<id>" + ID + ")|transfer/projects/" + ID + "/Import(/PLog)?/(?<id>" + ID + ")/Report"
-                + "|data/projects/" + ID + "/bulkupdate/(?<id>" + ID + ")|configuration/packs/create/(?<id>" + ID + "))", true, r =>
+                + "|data/projects/" + ID + "/bulkupdate/(?<id>" + ID + ")|configuration/packs/create/(?<id>" + ID + ")|reporting/LogReports/(?<id>" + ID + "))", true, r =>
             {
-                var task = Advance(r);
+                var task = Advance(FindTask(r));
                 var response = new ValidationStatusResponse { Errors = task.Errors };
                 response.Details["Status"] = task.Status.ToString();
                 response.Details["Progress"] = task.Progress;
@@ -159,6 +217,52 @@ namespace WebService
                 }
 
                 return Json(response);
+            });
+
+            // Group memberships, at system level or within projects (a refused change answers with
+            // the validation errors), and the roles of groups
+            Route("POST", "/api/security(?<projects>/projects)?/usergroups", true, r =>
+            {
+                foreach (var link in ReadLinks(r))
+                {
+                    _userGroups[link.Id] = link;
+                }
+
+                return Status(200);
+            });
+            Route("PUT", "/api/security(?<projects>/projects)?/usergroups", true, r => ChangeHeld(ReadLinks(r), l => _userGroups[l.Id] = l));
+            Route("PUT", "/api/security(?<projects>/projects)?/usergroups/Delete", true, r => ChangeHeld(ReadLinks(r), l => _userGroups.Remove(l.Id)));
+            Route("PUT", "/api/security/users/(?<user>" + ID + ")/usergroups/Delete", true,
+                r => ChangeHeld(_userGroups.Values.Where(l => l.User == r.Guid("user") && !(l is UserGroupProject)).ToList(), l => _userGroups.Remove(l.Id)));
+            Route("PUT", "/api/security/projects/(?<project>" + ID + ")/users/(?<user>" + ID + ")/usergroup/(?<group>" + ID + ")", true, r =>
+            {
+                var link = _userGroups.Values.OfType<UserGroupProject>().FirstOrDefault(l => l.Project == r.Guid("project") && l.User == r.Guid("user"));
+                if (link == null)
+                {
+                    return Refuse(new ValidationResponseEntry { Property = "User", Value = r.Guid("user"), Message = "The user is in no group of project " + r.Guid("project") });
+                }
+
+                link.Group = r.Guid("group");
+                return Status(200);
+            });
+            Route("PUT", "/api/security/groups/(?<group>" + ID + ")/Delete", true, r =>
+            {
+                _groupRoles.Remove(r.Guid("group"));
+                return ChangeHeld(_userGroups.Values.Where(l => l.Group == r.Guid("group")).ToList(), l => _userGroups.Remove(l.Id));
+            });
+            Route("PUT", "/api/security/groups/(?<group>" + ID + ")/roles", true, r =>
+            {
+                _groupRoles[r.Guid("group")] = r.Read<List<WebRole>>();
+                return Status(200);
+            });
+
+            // The lists that AddTo fills, and a saved search by its id
+            Route("GET", "/api/(configuration/(system/(PaperSizes|LogScales)|projects/" + ID + "/(Templates/BoreholeLogs|LogReports/Profiles|TransferMappings/Export))"
+                + "|query/projects/" + ID + "/SavedSearches)", true, r => Json(_lists.ContainsKey(r.Path) ? _lists[r.Path] : new List<JObject>()));
+            Route("GET", "(?<list>/api/query/projects/" + ID + "/SavedSearches)/(?<id>" + ID + ")", true, r =>
+            {
+                var item = _lists.ContainsKey(r.Match.Groups["list"].Value) ? _lists[r.Match.Groups["list"].Value].FirstOrDefault(i => (Guid)i["Id"] == r.Guid("id")) : null;
+                return item == null ? Status(404) : Json(item);
             });
         }
 
@@ -191,9 +295,9 @@ namespace WebService
 
             string accessToken = Guid.NewGuid().ToString("N");
             refreshToken = Guid.NewGuid().ToString("N");
-            _accessTokens[accessToken] = user;
+            _accessTokens[accessToken] = Tuple.Create(user, DateTime.UtcNow + TokenLifetime);
             _refreshTokens[refreshToken] = user;
-            return Json(new Dictionary<string, object> { { "access_token", accessToken }, { "refresh_token", refreshToken }, { "token_type", "Bearer" }, { "expires_in", 3600 } });
+            return Json(new Dictionary<string, object> { { "access_token", accessToken }, { "refresh_token", refreshToken }, { "token_type", "Bearer" }, { "expires_in", (int)TokenLifetime.TotalSeconds } });
         }
 
         private Reply CreateEntity(Request request)
@@ -287,6 +391,40 @@ namespace WebService
             return group.And ? results.All(r => r) : results.Count == 0 || results.Any(r => r);
         }
 
+        /// <summary>
+        /// Group memberships as sent, system-level or within projects.
+        /// </summary>
+        private static IEnumerable<UserGroup> ReadLinks(Request request)
+        {
+            return request.Match.Groups["projects"].Success ? request.Read<List<UserGroupProject>>() : request.Read<List<UserGroup>>();
+        }
+
+        /// <summary>
+        /// Changes every membership, or none when one of them is not held.
+        /// </summary>
+        private Reply ChangeHeld(IEnumerable<UserGroup> links, Action<UserGroup> change)
+        {
+            var missing = links.Where(l => !_userGroups.ContainsKey(l.Id)).ToList();
+            if (missing.Count > 0)
+            {
+                return Refuse(missing.Select(l => new ValidationResponseEntry { Property = "Id", Value = l.Id, Message = "No user group " + l.Id }).ToArray());
+            }
+
+            foreach (var link in links)
+            {
+                change(link);
+            }
+
+            return Status(200);
+        }
+
+        private static Reply Refuse(params ValidationResponseEntry[] errors)
+        {
+            var response = new ValidationResponse();
+            response.Errors.AddRange(errors);
+            return new Reply(400, Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(response)), "application/json");
+        }
+
         private FileTransferResult StorePart(Request request, Func<byte[], string> checksum)
         {
             var document = Find(request);
@@ -324,11 +462,11 @@ namespace WebService
             return document;
         }
 
-        private Reply QueueTask(Request request)
+        private ServerTask Queue(Request request)
         {
-            var task = new ServerTask { Id = Guid.NewGuid(), Project = request.GuidOrNull("project"), Kind = request.Match.Groups["kind"].Value };
+            var task = new ServerTask { Id = Guid.NewGuid(), Project = request.GuidOrNull("project"), Kind = request.Match.Groups["kind"].Value, Sent = request.Body };
             _tasks[task.Id] = task;
-            return Json(new QueuedTaskResponse { TaskId = task.Id, RecommendedPollingInterval = 1000 });
+            return task;
         }
 
         private ServerTask FindTask(Request request)
@@ -344,11 +482,10 @@ namespace WebService
 
         /// <summary>
         /// Returns the task as it stands, then moves it on one step. A finished export stores the
-        /// project's entities as a document.
+        /// project's entities as a document, a finished report the request it was asked with.
         /// </summary>
-        private ServerTask Advance(Request request)
+        private ServerTask Advance(ServerTask task)
         {
-            var task = FindTask(request);
             var reading = task.Copy();
             switch (task.Status)
             {
@@ -368,6 +505,11 @@ namespace WebService
                         var content = _entities.Values.Where(e => e.Item1 == task.Project).Select(e => e.Item2).ToList();
                         _documents[id] = new Document { File = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(content)) };
                         task.Document = id;
+                    }
+                    else if (task.Kind == "LogReports" || task.Kind == "QuickLog")
+                    {
+                        task.Document = Guid.NewGuid();
+                        _documents[task.Document.Value] = new Document { File = task.Sent };
                     }
 
                     break;
@@ -440,13 +582,14 @@ namespace WebService
 
                 if (route.Item3)
                 {
-                    string user = null;
-                    if (authorization == null || !authorization.StartsWith("Bearer ") || !_accessTokens.TryGetValue(authorization.Substring(7), out user))
+                    Tuple<string, DateTime> token = null;
+                    if (authorization == null || !authorization.StartsWith("Bearer ") || !_accessTokens.TryGetValue(authorization.Substring(7), out token) || token.Item2 <= DateTime.UtcNow)
                     {
                         return Status(401);
                     }
 
-                    request.User = user;
+                    request.User = token.Item1;
+                    request.Token = authorization.Substring(7);
                 }
 
                 return route.Item4(request);
@@ -471,6 +614,7 @@ namespace WebService
             public byte[] Body;
             public Match Match;
             public string User;
+            public string Token;
 
             public T Read<T>()
             {
@@ -525,6 +669,7 @@ namespace WebService
             public int Progress;
             public List<string> Errors = new List<string>();
             public Guid? Document;
+            public byte[] Sent;
         }
     }
 }

@@ -145,6 +145,19 @@ namespace Cydaria.HoleBASESI.Web.SDK.Tests
         }
 
         [Fact]
+        public async Task FailedUpload_IsAbortedAndReportedAsFailed()
+        {
+            // An empty file sends no parts, so the service refuses to finalise it.
+            string path = Path.GetTempFileName();
+            var options = new DocumentOptions { Id = Guid.NewGuid(), Name = "log", FileName = "log.pdf", Project = _project };
+
+            var failed = await Assert.ThrowsAsync<HttpException>(() => new Uploader().UploadAsync(path, options));
+
+            Assert.Equal("File Upload failed.", failed.Message);
+            File.Delete(path);
+        }
+
+        [Fact]
         public async Task StartedTask_IsFollowedToItsEnd()
         {
             var exporter = new ProjectExporter();
