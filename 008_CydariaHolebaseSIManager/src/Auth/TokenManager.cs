@@ -180,6 +180,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             else
             {
                 StoreToken(response, key);
+                InitialiseSDK(_tokenCache[key]);
                 authResult = AuthorisationResult.Successful;
             }
 
