@@ -365,10 +365,9 @@ namespace Cydaria.AGS
                 {
                     CompareInfo compareInfo = _data[i] as CompareInfo;
 
-                    // Compare messages are looked up by element tag name, not by ID, and the first
-                    // match is taken. A number with no element makes the index fail and aborts the
-                    // save.
-                    builder.Append(compareInfo.ToStringMissing(sw.NewLine) + compareDoc.GetElementsByTagName(compareInfo.MessageNumber.ToString())[0].InnerText.Replace("%%", compareInfo.ExtraMessage) + sw.NewLine + sw.NewLine);
+                    // Compare messages are looked up by ID, as the error messages are. A number
+                    // with no message throws and aborts the save.
+                    builder.Append(compareInfo.ToStringMissing(sw.NewLine) + compareDoc.GetElementById(compareInfo.MessageNumber.ToString()).InnerText.Replace("%%", compareInfo.ExtraMessage) + sw.NewLine + sw.NewLine);
 
                     if (SavePhase != null)
                         SavePhase();
@@ -528,10 +527,9 @@ namespace Cydaria.AGS
         /// <returns>string containing the Compare Information</returns>
         public override string ToString()
         {
-            // This looks up the resource without the ".ags." part used by SaveCompareMessages, so
-            // the two can resolve to different resources.
+            // The same resource that SaveCompareMessages reads.
             XmlDocument file = new XmlDocument();
-            string resourcePath = System.Reflection.Assembly.GetExecutingAssembly().GetName().Name + ".CompareMessages.xml";
+            string resourcePath = System.Reflection.Assembly.GetExecutingAssembly().GetName().Name + ".ags.CompareMessages.xml";
 
             using (Stream s = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(resourcePath))
             {
@@ -539,7 +537,7 @@ namespace Cydaria.AGS
             }
 
             // Fields are joined with '~' instead of newlines, which keeps the result on one line.
-            return "FilePath: " + FilePath + "~Group Name: " + GroupName + "~LineNumber: " + LineNumber + "~Character Start: " + CharacterStart + "~Character End: " + CharacterEnd + "~Message: " + file.GetElementsByTagName(messageNumber.ToString())[0].InnerText.Replace("%%", extraMessage);
+            return "FilePath: " + FilePath + "~Group Name: " + GroupName + "~LineNumber: " + LineNumber + "~Character Start: " + CharacterStart + "~Character End: " + CharacterEnd + "~Message: " + file.GetElementById(messageNumber.ToString()).InnerText.Replace("%%", extraMessage);
         }
 
         /// <summary>

@@ -72,16 +72,16 @@ namespace Cydaria.AGS
                     // Errors are in GroupError class
                     if ((int)warnErr[w].ObjectType == (int)GroupError.Type.Error)
                     {
-                        // Message text comes from the element named after the message number, with
-                        // %% replaced by the item's extra text. A missing element throws and the
+                        // Message text comes from the message whose id is the message number, with
+                        // %% replaced by the item's extra text. A missing message throws and the
                         // whole save fails.
-                        error += warnErr[w].ToStringMissing(sw.NewLine) + xmldoc.GetElementsByTagName(warnErr[w].MessageNumber.ToString())[0].InnerText.Replace("%%", warnErr[w].ExtraMessage) + sw.NewLine + sw.NewLine;
+                        error += warnErr[w].ToStringMissing(sw.NewLine) + xmldoc.GetElementById(warnErr[w].MessageNumber.ToString()).InnerText.Replace("%%", warnErr[w].ExtraMessage) + sw.NewLine + sw.NewLine;
                     }
 
                     // Warnings are in COMInformation
                     else if (warnErr[w].ObjectType == COMInformation.Type.Warning)
                     {
-                        warning += warnErr[w].ToStringMissing(sw.NewLine) + xmldoc.GetElementsByTagName(warnErr[w].MessageNumber.ToString())[0].InnerText.Replace("%%", warnErr[w].ExtraMessage) + sw.NewLine + sw.NewLine;
+                        warning += warnErr[w].ToStringMissing(sw.NewLine) + xmldoc.GetElementById(warnErr[w].MessageNumber.ToString()).InnerText.Replace("%%", warnErr[w].ExtraMessage) + sw.NewLine + sw.NewLine;
                     }
 
                     // Raised for every entry, including ones that are neither error nor warning,

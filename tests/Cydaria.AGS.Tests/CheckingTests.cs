@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -33,6 +34,24 @@ namespace Cydaria.AGS.Tests
             Information warning = Assert.Single(analyser.ReturnWarnings("site"));
             Assert.Equal(60, warning.MessageNumber);
             Assert.Equal("10.125", warning.ExtraMessage);
+        }
+
+        [Fact]
+        public void ErrorReportHoldsEachMessageTextUnderItsHeading()
+        {
+            string path = AgsText.Write(AgsText.Definitions()
+                .Concat(AgsText.Group("LOCA", "LOCA_ID,LOCA_TYPE,LOCA_FDEP", ",,km", "ID,PA,2DP", "BH1,CP,10.125")));
+            AGSAnalyser analyser = AgsText.Store(path);
+            string report = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".txt");
+
+            analyser.CreateErrorReport("site", report);
+
+            string text = File.ReadAllText(report);
+            int warning = text.IndexOf("Value '10.125' does not match the data type of its heading.");
+            int errors = text.IndexOf("Integrity Errors");
+            int error = text.IndexOf("Unit 'km' is not defined in the UNIT group.");
+            Assert.Contains(path, text);
+            Assert.True(0 < warning && warning < errors && errors < error, text);
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using Cydaria.AGS.dictionary;
 using Xunit;
@@ -22,6 +23,26 @@ namespace Cydaria.AGS.Tests
                 "1 [LOCA_ID:BH1] [GEOL_TOP:0.00] [GEOL_BASE:1.20] ",
                 "2 [LOCA_ID:BH2] [GEOL_TOP:0.00] [GEOL_BASE:2.00] ",
                 "3 [LOCA_ID:BH1] [GEOL_TOP:3.00] [GEOL_BASE:5.00] " }, differences.Select(d => d.MessageNumber + " " + d.ExtraMessage));
+        }
+
+        [Fact]
+        public void ComparisonReportHoldsEachDifferenceWithItsText()
+        {
+            AGSAnalyser analyser = AgsText.Store(AgsText.Write(AgsText.SiteFile()), "first");
+            AgsText.Store(AgsText.Write(AgsText.Definitions().Concat(AgsText.Loca("BH1,CP,10.00"))), "second", analyser);
+            analyser.Analysis.SetProject("first");
+            CompareInfo[] differences = analyser.Analysis.Compare("second").Cast<CompareInfo>().ToArray();
+            string report = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".txt");
+
+            var save = new SaveMessages(SaveMessages.MessageType.Compare, "first", analyser.ReturnSubmissionFiles("first"),
+                "second", analyser.ReturnSubmissionFiles("second"), differences);
+            save.Save(false, report);
+
+            Assert.True(save.Result());
+            string text = File.ReadAllText(report);
+            Assert.Contains("Record [LOCA_ID:BH2]  is in the first submission but not in the second.", text);
+            Assert.Contains("Record [LOCA_ID:BH1] [GEOL_TOP:1.20] [GEOL_BASE:3.00]  is in the first submission but not in the second.", text);
+            Assert.EndsWith("~Message: Record [LOCA_ID:BH2]  is in the first submission but not in the second.", differences.Single(d => d.GroupName == "LOCA").ToString());
         }
 
         [Fact]

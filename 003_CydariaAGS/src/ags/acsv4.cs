@@ -363,6 +363,8 @@ namespace Cydaria.AGS {
         }
 
         public void CreateErrorReport(string submissionName, string filepath){
+            SaveErrors report = new SaveErrors(filepath, ReturnErrorsWarnings(submissionName), ReturnSubmissionFiles(submissionName));
+            report.Save();
         }
 
         /// <summary>
