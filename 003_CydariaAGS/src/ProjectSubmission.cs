@@ -2420,9 +2420,9 @@ namespace Cydaria.AGS
             {
                 return "4";
             }
-            if (_agsVersion.Equals("AGSvRTA.xsd"))
+            if (_agsVersion.Equals("AGSv3.1_RTA.xsd"))
             {
-                return "RTA";
+                return "3.1 RTA";
             }
             return "3.1";
         }

@@ -35,6 +35,18 @@ namespace Cydaria.AGS.Tests
             yield return "";
         }
 
+        /// <summary>A version 3 group: "**" group line, "*" heading line, an optional units line, then the data lines and a blank line.</summary>
+        public static IEnumerable<string> Group3(string name, string headings, string units, params string[] rows)
+        {
+            yield return "\"**" + name + "\"";
+            yield return Line(null, "*" + headings.Replace(",", ",*"));
+            if (units != null)
+                yield return Line(null, "<UNITS>" + units);
+            foreach (string row in rows)
+                yield return Line(null, row);
+            yield return "";
+        }
+
         /// <summary>PROJ, TRAN, UNIT, TYPE and ABBR groups that define what the LOCA and GEOL groups below use.</summary>
         public static IEnumerable<string> Definitions(bool withTran = true)
         {

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -8,25 +7,14 @@ namespace Cydaria.AGS.Tests
 {
     public class ConversionTests
     {
-        private static IEnumerable<string> Group31(string name, string headings, string units, params string[] rows)
-        {
-            yield return "\"**" + name + "\"";
-            yield return AgsText.Line(null, "*" + headings.Replace(",", ",*"));
-            if (units != null)
-                yield return AgsText.Line(null, "<UNITS>" + units);
-            foreach (string row in rows)
-                yield return AgsText.Line(null, row);
-            yield return "";
-        }
-
         [Fact]
         public void Version31FileIsConvertedToVersion4()
         {
-            string path = AgsText.Write(Group31("PROJ", "PROJ_ID,PROJ_NAME,PROJ_AGS", ",,", "P1,Test site,3.1")
-                .Concat(Group31("UNIT", "UNIT_UNIT,UNIT_DESC", null, "m,metre"))
-                .Concat(Group31("ABBR", "ABBR_HDNG,ABBR_CODE,ABBR_DESC", null, "HOLE_TYPE,CP,Cable percussion"))
-                .Concat(Group31("HOLE", "HOLE_ID,HOLE_TYPE,HOLE_FDEP", ",,m", "BH1,CP,10.00", "BH2,CP,12.50"))
-                .Concat(Group31("GEOL", "HOLE_ID,GEOL_TOP,GEOL_BASE,GEOL_DESC", ",m,m,", "BH1,0.00,1.20,Clay", "BH1,1.20,,Sand", "BH2,0.00,2.00,Gravel")));
+            string path = AgsText.Write(AgsText.Group3("PROJ", "PROJ_ID,PROJ_NAME,PROJ_AGS", ",,", "P1,Test site,3.1")
+                .Concat(AgsText.Group3("UNIT", "UNIT_UNIT,UNIT_DESC", null, "m,metre"))
+                .Concat(AgsText.Group3("ABBR", "ABBR_HDNG,ABBR_CODE,ABBR_DESC", null, "HOLE_TYPE,CP,Cable percussion"))
+                .Concat(AgsText.Group3("HOLE", "HOLE_ID,HOLE_TYPE,HOLE_FDEP", ",,m", "BH1,CP,10.00", "BH2,CP,12.50"))
+                .Concat(AgsText.Group3("GEOL", "HOLE_ID,GEOL_TOP,GEOL_BASE,GEOL_DESC", ",m,m,", "BH1,0.00,1.20,Clay", "BH1,1.20,,Sand", "BH2,0.00,2.00,Gravel")));
             AGSAnalyser analyser = AgsText.Store(path, "ags3");
             Assert.Empty(analyser.ReturnErrors("ags3"));
             Assert.Equal("AGSfile", analyser.GetSubmissionDataset("ags3").DataSetName);

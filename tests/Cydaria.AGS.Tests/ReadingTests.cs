@@ -1,5 +1,6 @@
 using System.Data;
 using System.Linq;
+using Cydaria.AGS.dictionary;
 using Xunit;
 
 namespace Cydaria.AGS.Tests
@@ -24,6 +25,28 @@ namespace Cydaria.AGS.Tests
             string[,] strata = analysis.ReturnRecords("GEOL");
             Assert.Equal(3, strata.GetLength(0));
             Assert.Equal("Sand", strata[1, 3]);
+        }
+
+        [Theory]
+        [InlineData("3", Dict.VersionType.v3)]
+        [InlineData("3.1 RTA", Dict.VersionType.v3_1_RTA)]
+        [InlineData("07/94", Dict.VersionType.v2)]
+        public void Version2And3FilesAreReadIntoTheirGroupsWithTheirVersionsDictionary(string version, Dict.VersionType dictionary)
+        {
+            string path = AgsText.Write(AgsText.Group3("PROJ", "PROJ_ID,PROJ_NAME,PROJ_AGS", ",,", "P1,Test site," + version)
+                .Concat(AgsText.Group3("UNIT", "UNIT_UNIT,UNIT_DESC", null, "m,metre"))
+                .Concat(AgsText.Group3("HOLE", "HOLE_ID,HOLE_FDEP", ",m", "BH1,10.00", "BH2,12.50"))
+                .Concat(AgsText.Group3("GEOL", "HOLE_ID,GEOL_TOP,GEOL_BASE,GEOL_DESC", ",m,m,", "BH1,0.00,1.20,Clay", "BH2,0.00,2.00,Gravel")));
+
+            AGSAnalyser analyser = AgsText.Store(path);
+
+            Assert.Empty(analyser.ReturnErrors("site"));
+            DataAnalysis analysis = analyser.Analysis;
+            analysis.SetProject("site");
+            Assert.Equal(dictionary, analysis.Dictionary.Version);
+            Assert.Equal(new[] { "GEOL", "HOLE", "PROJ", "UNIT" }, analysis.ReturnGroupNames(true).Intersect(new[] { "GEOL", "HOLE", "PROJ", "UNIT" }).OrderBy(g => g));
+            Assert.Equal(new[] { "BH1|0.00|1.20|Clay", "BH2|0.00|2.00|Gravel" }, analyser.GetSubmissionDataset("site").Tables["GEOL"].Rows.Cast<DataRow>()
+                .Select(r => r["HOLE_ID"] + "|" + r["GEOL_TOP"] + "|" + r["GEOL_BASE"] + "|" + r["GEOL_DESC"]));
         }
 
         [Fact]
