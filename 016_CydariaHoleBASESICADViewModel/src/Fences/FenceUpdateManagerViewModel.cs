@@ -22,8 +22,9 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Fences
 		public FenceUpdateManagerViewModel()
 		{
 			var alignmentIds = CivilApplication.ActiveDocument.GetAlignmentIds().Cast<ObjectId>().ToList();
-			Fences = new ObservableCollection<FenceViewModel>(
-				new FenceDiagramManager().GetExistingFenceComponentOptionsFromMetadata(alignmentIds).Select(x => new FenceViewModel(x)));
+			// The manager gives null, not an empty list, when the drawing has no fences.
+			var existing = new FenceDiagramManager().GetExistingFenceComponentOptionsFromMetadata(alignmentIds) ?? new List<FenceComponentOptions>();
+			Fences = new ObservableCollection<FenceViewModel>(existing.Select(x => new FenceViewModel(x)));
 		}
 
 		public ObservableCollection<FenceViewModel> Fences { get; private set; }
