@@ -37,6 +37,20 @@ namespace Cydaria.HoleBASESI_CAD.View.Import.Wizard
             WPFInteractions.AddTopWindowToTheStack(sender as RadWindow);
         }
 
+        /// <summary>
+        /// Opens one validation result's entries in a window of their own, titled by the result.
+        /// </summary>
+        private void ErrorViewer_Click(object sender, RoutedEventArgs e)
+        {
+            var result = (ValidationResultViewModel)((FrameworkElement)sender).DataContext;
+            var viewer = new ErrorViewer(result.Entries)
+            {
+                Header = string.Format(Cydaria.HoleBASESI_CAD.Resources.UI.Import.ImportWizard.ErrorViewerTitle, result.Name),
+                Owner = this
+            };
+            viewer.ShowDialog();
+        }
+
         private void ManagePickLists_Click(object sender, RoutedEventArgs e)
         {
             ImportErrorsViewModel vm = DataContext as ImportErrorsViewModel;

@@ -83,6 +83,17 @@ namespace Cydaria.HoleBASESI_CAD.View.Import.Wizard
             }
         }
 
+        /// <summary>
+        /// Shows a validated file's errors and warnings. Pick lists added there change the model,
+        /// which the entry reports, and the validation step validates the files again.
+        /// </summary>
+        private void ErrorsClick(object sender, RoutedEventArgs e)
+        {
+            var entry = (FileValidationEntry)((FrameworkElement)sender).DataContext;
+            var errors = new ImportErrorsView(new ImportErrorsViewModel(entry)) { Owner = this };
+            errors.ShowDialog();
+        }
+
         private void NextFinishClick(object sender, RoutedEventArgs e)
         {
             // The Next and Finish steps share one button. Its content is compared with the Finish
