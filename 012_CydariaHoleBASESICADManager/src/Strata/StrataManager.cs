@@ -106,7 +106,15 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strata
             // The retrieval date comes from the query result, recorded before the surface is built
             // so later refreshes can compare against it.
             group.UpdateRetrievalDate(requestTime);
-            ObjectId id = XYZManager.CreateSurface(group, values);
+            // The surface goes on its stratum's surface layer; where the layer names don't tell the
+            // strata apart, the stratum's own style is given to the surface.
+            ObjectId layerId;
+            using (var transaction = new NestedAcadTransaction())
+            {
+                layerId = GetLayerId(DocumentManager.Get3dStickComponent(), name, transaction, out _, out GeologyStyle layerStickStyle);
+                stickStyle = stickStyle ?? layerStickStyle;
+            }
+            ObjectId id = XYZManager.CreateSurface(group, values, layerId);
 
             // Style and property set are applied after creation and both do nothing when the
             // returned id is null.

@@ -82,14 +82,23 @@ namespace Cydaria.HoleBASESI_CAD.Manager.XYZ
         /// <summary>
         /// Adds a point for each value, a point group holding them and a TIN surface built from the
         /// group. Points of excluded locations get the hidden description, so the group leaves them
-        /// out until the location is shown again. Returns the surface id.
+        /// out until the location is shown again. The surface goes on the given layer, or else on
+        /// the surface layer of its own name. Returns the surface id.
         /// </summary>
-        public static ObjectId CreateSurface(GroupMetadataBase group, List<XYZMVPointValues> values)
+        public static ObjectId CreateSurface(GroupMetadataBase group, List<XYZMVPointValues> values, ObjectId layerId = default(ObjectId))
         {
             ObjectId surfaceId;
             var classification = ClassificationManager.CreateBoreholeGroupClassification();
             using (DocumentManager.Document.LockDocument())
             {
+                if (layerId.IsNull)
+                {
+                    using (var layerTransaction = new NestedAcadTransaction())
+                    {
+                        layerId = StrataManager.GetLayerId(DocumentManager.Get3dStickComponent(), group.GetName(), layerTransaction, out _, out _);
+                    }
+                }
+
                 using (var transaction = DocumentManager.Database.TransactionManager.StartTransaction())
                 {
                     var excluded = COGOPointsManager.GetIncludedExcludedLocations(transaction)?.Excluded ?? new HashSet<Guid>();
@@ -101,6 +110,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.XYZ
                     surfaceId = TinSurface.Create(DocumentManager.Database, group.GetName());
                     var surface = transaction.GetObject(surfaceId, OpenMode.ForWrite) as TinSurface;
                     surface.StyleId = StyleManager.GetGeotechnicalSurfaceStyle();
+                    surface.LayerId = layerId;
                     surface.PointGroupsDefinition.AddPointGroup(groupId);
                     MarkSurface(surface, (group as StrataGroupMetadata)?.StratumId, transaction);
                     surface.Rebuild();
