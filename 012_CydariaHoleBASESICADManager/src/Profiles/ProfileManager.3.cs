@@ -289,8 +289,8 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
         private static void UpdateGroundSurfaceProfile(ProfileViewOptions options, SelectedSurfaceProfile newGroundGeology, StrataProfilesCreationOptions profileCreationOptions, ref GeotechnicalProfiles newProfiles, ref GeotechnicalProfiles selectedProfiles)
         {
             // There are four cases: the ground surface is removed, replaced, newly added, or kept
-            // with the same profile id. When it is kept, neither selectedProfiles nor newProfiles
-            // gets a ground surface.
+            // with the same profile id. When it is kept, it stays in selectedProfiles (which the
+            // view's metadata is saved from) but not in newProfiles.
             if (options.PreviousProfiles.GroundSurface != null && newGroundGeology == null)
             {
                 // Delete the Previous
@@ -320,6 +320,10 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                     var newProfile = CreateSurfaceProfile(profileCreationOptions, newGroundGeology);
                     selectedProfiles.GroundSurface = newProfile;
                     newProfiles.GroundSurface = newProfile;
+                }
+                else
+                {
+                    selectedProfiles.GroundSurface = options.PreviousProfiles.GroundSurface;
                 }
             }
             else if (options.PreviousProfiles.GroundSurface == null && newGroundGeology != null)

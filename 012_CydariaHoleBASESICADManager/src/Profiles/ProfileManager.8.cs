@@ -59,6 +59,8 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                 profileViewOptions.IsEditable = IsHBSIProfileViewEditable(profileView, transaction, out isEditableProfile);
                 profileViewOptions.Version = isEditableProfile;
                 profileViewOptions.IsHBSIProfileView = IsHBSIProfileView(profileView, transaction);
+                // The profiles the view already shows, which an update keeps, replaces or removes.
+                profileViewOptions.PreviousProfiles = GetExistingProfileSet(profileView, transaction);
             }
 
             // Strip options are read in a separate plain transaction after the nested one has
