@@ -5,19 +5,23 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.Civil.ApplicationServices;
 using Cydaria.HoleBASESI_CAD.Manager.ACADObject;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
+using Cydaria.HoleBASESI_CAD.Manager.ExtendedTransactions;
 using Cydaria.HoleBASESI_CAD.Manager.Profiles;
+using Cydaria.HoleBASESI_CAD.Manager.Strata;
 using Cydaria.HoleBASESI_CAD.ViewModel.Common;
 using UI = Cydaria.HoleBASESI_CAD.Resources.UI;
 
 namespace Cydaria.HoleBASESI_CAD.ViewModel.Profile.Wizard
 {
 	/// <summary>
-	/// Creates or edits a geotechnical profile view: its alignment, name and styles, then the
-	/// locations whose strips it shows. Finishing fills in the profile view options.
+	/// Creates or edits a geotechnical profile view: its alignment, name and styles, the ground
+	/// surface, strata and surfaces it shows profiles of, then the locations whose strips it shows.
+	/// Finishing fills in the profile view options.
 	/// </summary>
 	public class ProfileViewWizardViewModel : WizardViewModel, IDisposable
 	{
 		private readonly ProfileStepViewModel _profile;
+		private readonly GeotechnicalProfilesStepViewModel _geotechnicalProfiles;
 		private readonly LocationsStepViewModel _locations;
 		private bool _isFinished;
 
@@ -25,8 +29,10 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Profile.Wizard
 			: base(UI.Import.ImportWizard.Next, UI.Wizard.WizardView.FinishButton)
 		{
 			_profile = new ProfileStepViewModel(options);
+			_geotechnicalProfiles = new GeotechnicalProfilesStepViewModel(options);
 			_locations = new LocationsStepViewModel(options);
 			Steps.Add(_profile);
+			Steps.Add(_geotechnicalProfiles);
 			Steps.Add(_locations);
 			_profile.PropertyChanged += (sender, e) => RaisePropertyChanged(nameof(CanContinue));
 		}
@@ -138,6 +144,126 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Profile.Wizard
 			_options.PreviousProfileViewBandSet = _options.ProfileViewBandSet?.Id ?? ObjectId.Null;
 			_options.ProfileViewStyle = _profileViewStyle;
 			_options.ProfileViewBandSet = _profileViewBandSet;
+		}
+	}
+
+	/// <summary>
+	/// The ground surface, strata and surfaces of the drawing whose profiles the view shows. The
+	/// choice goes into the options as it is made; a view being edited starts from the profiles it
+	/// already has, which keep their profile ids so that they are kept rather than made again.
+	/// </summary>
+	public class GeotechnicalProfilesStepViewModel : WizardStepViewModel
+	{
+		private readonly ProfileViewOptions _options;
+		private GeotechnicalProfileData _groundSurface;
+
+		public GeotechnicalProfilesStepViewModel(ProfileViewOptions options)
+		{
+			_options = options;
+			var previous = options.PreviousProfiles ?? new GeotechnicalProfiles();
+
+			Dictionary<Guid, List<ExistingStratumSurface>> strata;
+			using (Transaction transaction = DocumentManager.Database.TransactionManager.StartTransaction())
+			{
+				strata = StrataManager.GetStrataSurfaces(transaction);
+				transaction.Commit();
+			}
+			List<ObjectIdToName> surfaces;
+			using (var transaction = new NestedAcadTransaction())
+			{
+				surfaces = StrataManager.GetNonStrataSurfaces(transaction);
+			}
+
+			Profiles = new List<GeotechnicalProfileData>();
+			foreach (var stratum in strata)
+			{
+				StrataManager.ExtractTopAndBaseSurfaces(stratum.Value, out ExistingStratumSurface topSurface, out ExistingStratumSurface baseSurface);
+				var existing = previous.StrataProfiles?.FirstOrDefault(x => x.StratumId == stratum.Key);
+				var geology = new Geology
+				{
+					StratumId = stratum.Key,
+					StratumName = GetStratumName(stratum.Value),
+					TopSurface = topSurface,
+					BaseSurface = baseSurface,
+					Hatch = existing?.Hatched ?? (topSurface != null && baseSurface != null)
+				};
+				Profiles.Add(new GeotechnicalProfileData(geology) { IsChecked = existing != null });
+			}
+
+			// The first choice, null, is no ground surface.
+			GroundSurfaces = new List<GeotechnicalProfileData> { null };
+			foreach (var surface in surfaces)
+			{
+				var existing = previous.SurfaceProfiles?.FirstOrDefault(x => x.SurfaceId == surface.Id);
+				Profiles.Add(new GeotechnicalProfileData(GeotechnicalProfileType.Surface, new SelectedSurfaceProfile { SurfaceId = surface.Id, SurfaceName = surface.Name, ProfileId = existing?.ProfileId ?? ObjectId.Null }) { IsChecked = existing != null });
+
+				bool isPreviousGround = previous.GroundSurface?.SurfaceId == surface.Id;
+				var ground = new GeotechnicalProfileData(GeotechnicalProfileType.GroundSurface, new SelectedSurfaceProfile { SurfaceId = surface.Id, SurfaceName = surface.Name, ProfileId = isPreviousGround ? previous.GroundSurface.ProfileId : ObjectId.Null });
+				GroundSurfaces.Add(ground);
+				// A new view starts from the drawing's ground surface; an edited one from its own.
+				if (isPreviousGround || (!options.Modifying && surface.Id == DocumentManager.GetGroundSurface()))
+				{
+					_groundSurface = ground;
+				}
+			}
+
+			foreach (var profile in Profiles)
+			{
+				profile.PropertyChanged += (sender, e) => Apply();
+			}
+			Apply();
+		}
+
+		public List<GeotechnicalProfileData> GroundSurfaces { get; private set; }
+
+		public GeotechnicalProfileData GroundSurface
+		{
+			get { return _groundSurface; }
+			set
+			{
+				if (SetProperty(ref _groundSurface, value))
+				{
+					Apply();
+				}
+			}
+		}
+
+		/// <summary>
+		/// The strata, then the other surfaces.
+		/// </summary>
+		public List<GeotechnicalProfileData> Profiles { get; private set; }
+
+		public override bool IsValid()
+		{
+			return true;
+		}
+
+		private void Apply()
+		{
+			var selected = new SelectedGeotechnicalProfiles { GroundSurface = _groundSurface?.Surface };
+			foreach (var profile in Profiles.Where(x => x.IsChecked))
+			{
+				if (profile.Type == GeotechnicalProfileType.Stratum)
+				{
+					profile.Geology.Hatch = profile.Hatch && profile.CanHatch;
+					selected.Geologies.Add(profile.Geology);
+				}
+				else
+				{
+					selected.Surfaces.Add(profile.Surface);
+				}
+			}
+			_options.CheckedGeotechnicalSurfaces = selected;
+		}
+
+		/// <summary>
+		/// A stratum's surfaces are named after it and their side, for example "Clay - Top".
+		/// </summary>
+		private static string GetStratumName(List<ExistingStratumSurface> surfaces)
+		{
+			string name = surfaces.First().SurfaceName ?? string.Empty;
+			int separator = name.LastIndexOf(" - ", StringComparison.Ordinal);
+			return separator > 0 ? name.Substring(0, separator) : name;
 		}
 	}
 
