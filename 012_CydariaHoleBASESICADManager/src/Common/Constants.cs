@@ -42,6 +42,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Common
                     // Only the geotechnical module sets this flag; other types leave it at its
                     // prior value.
                     IsGeotechnicalModule = true;
+                    IsLocalDB = true;
                     Title = GEOTECHNICAL_TITLE;
                     HBTitle = HBSI_TITLE;
                     GenericErrorMessage = SystemResources.GeotechnicalModuleGenericErrorMessage;
@@ -50,6 +51,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Common
                     ServiceLocator.ProductCode = ProductCode.GEOTECHNICAL_MODULE;
                     break;
                 case ConnectionType.LocalDBCivil3D:
+                    IsLocalDB = true;
                     Title = HBSIEXTENSION_TITLE;
                     HBTitle = HBSI_TITLE;
                     GenericErrorMessage = SystemResources.HBSIExtensionGenericErrorMessage;
@@ -60,6 +62,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Common
                 // The cloud edition shares the civil extension product code but is not steam
                 // powered and uses the shorter product title.
                 case ConnectionType.Cloud:
+                    IsLocalDB = false;
                     Title = HBSIAPP_TITLE;
                     HBTitle = HB_TITLE;
                     GenericErrorMessage = SystemResources.HBAppGenericErrorMessage;
