@@ -1761,10 +1761,10 @@ namespace Cydaria.HoleBASESI_CAD.View
                 ThemeHack.SetTheme();
                 var url = _isGeotechnicalModule ? "http://help.example/Content/Pages/GeoTechModule.htm" : "http://help.example/Content/Pages/Civils.htm";
                 // Once the services are initialised, the manual address comes from the help
-                // manager instead of the built-in default.
+                // manager instead of the built-in default, when it has one for this product.
                 if (ServiceLocator.IsInitalised)
                 {
-                    url = HelpManager.GetUserManualUrl();
+                    url = HelpManager.GetUserManualUrl() ?? url;
                 }
                 Process.Start(url);
             }
