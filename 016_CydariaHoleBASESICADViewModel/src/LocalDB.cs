@@ -4,6 +4,7 @@ using System.IO;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
+using Cydaria.HolebaseSI.Manager.SystemConfiguration;
 using Cydaria.HolebaseSI.Model.SystemConfiguration;
 
 namespace Cydaria.HoleBASESI_CAD.ViewModel
@@ -67,8 +68,9 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel
 		}
 
 		/// <summary>
-		/// Creates and starts the LocalDB instance, creates the database in it and saves it as the
-		/// default connection. Once the connection is saved there is nothing more to do.
+		/// Creates and starts the LocalDB instance, creates the database (with its documents and map
+		/// databases) in it and saves it as the default connection. Once the connection is saved
+		/// there is nothing more to do.
 		/// </summary>
 		private bool CreateDatabase(out string message)
 		{
@@ -91,7 +93,11 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel
 				}
 
 				var connection = new DatabaseConnectionSQL(CONNECTION_NAME, @"(localdb)\" + LOCALDB_INSTANCE, DATABASE_NAME, true);
-				new DirectSQLManager(ServiceLocator.GlobalConfiguration.GetMasterConnectionString(connection)).CreateDatabase(DATABASE_NAME);
+				var master = new DirectSQLManager(ServiceLocator.GlobalConfiguration.GetMasterConnectionString(connection));
+				master.CreateDatabase(DATABASE_NAME);
+				// The documents and the map layers are kept in databases of their own beside it.
+				master.CreateDatabase(DATABASE_NAME + HBConfigurationManager.DOCUMENTS_DB_NAME_EXTENSION);
+				master.CreateDatabase(DATABASE_NAME + HBConfigurationManager.MAP_DB_NAME_EXTENSION);
 				connections.SaveDatabaseConnection(connection);
 			}
 			catch (Exception e)
