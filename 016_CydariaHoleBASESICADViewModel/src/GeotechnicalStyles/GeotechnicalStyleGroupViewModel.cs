@@ -453,6 +453,23 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.GeotechnicalStyles
       return updates;
     }
 
+    /// <summary>
+    /// The group's changes have been stored: the group and the styles written with it are stored
+    /// rows from now on, dated as the database dates them, and nothing is left to save.
+    /// </summary>
+    internal void Saved()
+    {
+      var isNew = !_source.sysDate.HasValue;
+      var date = DateTime.Now;
+      _source.sysDate = date;
+      foreach (var geotechnicalStyle in _geotechnicalStyles.Where(x => isNew || x.HasChanges))
+      {
+        geotechnicalStyle.Saved(date);
+      }
+      _removedStyles.Clear();
+      _hasChanges = false;
+    }
+
     private void AddStyle()
     {
       var geotechnicalStyle = new GeotechnicalStyle()

@@ -128,6 +128,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.GeotechnicalStyles
 					{
 						var changes = group.GetNewGroup();
 						ServiceLocator.CPM.CivilStyles.SaveStyleGroup(changes.StyleGroup, changes.NewGeotechnicalStyles);
+						group.Saved();
 					}
 					else
 					{
@@ -136,6 +137,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.GeotechnicalStyles
 						{
 							ServiceLocator.CPM.CivilStyles.UpdateStyleGroup(changes.StyleGroup, changes.NewGeotechnicalStyles,
 								changes.UpdatedGeotechnicalStyles, changes.RemovedGeotechnicalStyles);
+							group.Saved();
 						}
 					}
 				}
@@ -192,6 +194,8 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.GeotechnicalStyles
 				}
 			}
 			DocumentManager.SaveStyleGroupMetadata(_selectedStyleGroup.Name, _selectedStyleGroup.Source.Id);
+			// The drawing's cached style components were read from the group applied before.
+			DocumentManager.ResetStyleComponents();
 			foreach (var group in StyleGroups)
 			{
 				group.Current = group == _selectedStyleGroup;

@@ -163,6 +163,15 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.GeotechnicalStyles
 			_validation = null;
 		}
 
+		/// <summary>
+		/// The style has been stored: it is a stored row from now on, dated as the database dates it.
+		/// </summary>
+		internal void Saved(DateTime date)
+		{
+			_source.sysDate = date;
+			_hasChanges = false;
+		}
+
 		private void Changed(string propertyName)
 		{
 			_hasChanges = true;

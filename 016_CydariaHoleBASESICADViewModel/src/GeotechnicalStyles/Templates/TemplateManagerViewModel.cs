@@ -23,6 +23,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.GeotechnicalStyles.Templates
 
 		private RelayCommand _importCommand;
 		private RelayCommand _deleteCommand;
+		private RelayCommand _closeCommand;
 		#endregion
 
 		#region Properties
@@ -74,6 +75,11 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.GeotechnicalStyles.Templates
 		public RelayCommand DeleteCommand
 		{
 			get { return _deleteCommand ?? (_deleteCommand = new RelayCommand(Delete, CanDelete)); }
+		}
+
+		public RelayCommand CloseCommand
+		{
+			get { return _closeCommand ?? (_closeCommand = new RelayCommand(() => Finished = true)); }
 		}
 
 		#endregion
