@@ -94,6 +94,16 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.GeotechnicalHatches
 			set { SetProperty(ref _error, value); }
 		}
 
+		/// <summary>
+		/// The component has been stored: it is a stored row from now on, dated as the database
+		/// dates it.
+		/// </summary>
+		internal void Saved(System.DateTime date)
+		{
+			Source.sysDate = date;
+			HasChanges = false;
+		}
+
 		private void Changed(string propertyName)
 		{
 			HasChanges = true;

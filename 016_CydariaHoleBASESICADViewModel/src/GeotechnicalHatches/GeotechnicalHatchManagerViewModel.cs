@@ -149,6 +149,10 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.GeotechnicalHatches
 				GeotechnicalHatchManager2.UpdateLayerMaterials(changes.NewMaterials);
 			}
 			_removedHatches.Clear();
+			foreach (var hatch in Hatches.Where(x => x.HasChanges))
+			{
+				hatch.Saved();
+			}
 			_notifications.NotifyStrataChanged();
 			return true;
 		}

@@ -168,6 +168,26 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.GeotechnicalHatches
 			RaisePropertyChanged(nameof(HasErrors));
 		}
 
+		/// <summary>
+		/// The hatch's changes have been stored, and its colour and material given to the drawing's
+		/// layers: the hatch and the components written with it are stored rows from now on, dated
+		/// as the database dates them, and nothing is left to save.
+		/// </summary>
+		internal void Saved()
+		{
+			var isNew = !Source.sysDate.HasValue;
+			var date = System.DateTime.Now;
+			Source.sysDate = date;
+			foreach (var component in Components.Where(x => isNew || x.HasChanges))
+			{
+				component.Saved(date);
+			}
+			_removedComponents.Clear();
+			_hasChanges = false;
+			OriginalColour = Source.Colour;
+			OriginalMaterial = Source.Material;
+		}
+
 		private void AddComponent()
 		{
 			var component = GeotechnicalHatchManager2.CreateEmptyComponent();
@@ -175,6 +195,8 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.GeotechnicalHatches
 			component.Order = Components.Count == 0 ? 0 : Components.Max(x => x.Source.Order) + 1;
 			var viewModel = new GeotechnicalHatchComponentViewModel(component, this);
 			Components.Add(viewModel);
+			// A new hatch is stored with its source's components.
+			Source.Components?.Add(component);
 			_hasChanges = true;
 			SelectedComponent = viewModel;
 			Validate();
@@ -186,6 +208,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.GeotechnicalHatches
 			{
 				_removedComponents.Add(_selectedComponent.Source);
 			}
+			Source.Components?.Remove(_selectedComponent.Source);
 			Components.Remove(_selectedComponent);
 			SelectedComponent = null;
 			Validate();
