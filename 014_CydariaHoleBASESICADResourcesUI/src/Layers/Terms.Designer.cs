@@ -42,6 +42,96 @@ namespace Cydaria.HoleBASESI_CAD.Resources.UI.Layers {
             }
         }
         
+        public static string CrossingAlignments {
+            get {
+                return ResourceManager.GetString("CrossingAlignments", resourceCulture);
+            }
+        }
+        
+        public static string CrossingBoundaries {
+            get {
+                return ResourceManager.GetString("CrossingBoundaries", resourceCulture);
+            }
+        }
+        
+        public static string Fences {
+            get {
+                return ResourceManager.GetString("Fences", resourceCulture);
+            }
+        }
+        
+        public static string Hatches {
+            get {
+                return ResourceManager.GetString("Hatches", resourceCulture);
+            }
+        }
+        
+        public static string ModelBoreholes {
+            get {
+                return ResourceManager.GetString("ModelBoreholes", resourceCulture);
+            }
+        }
+        
+        public static string PlanBoreholes {
+            get {
+                return ResourceManager.GetString("PlanBoreholes", resourceCulture);
+            }
+        }
+        
+        public static string PlanStrips {
+            get {
+                return ResourceManager.GetString("PlanStrips", resourceCulture);
+            }
+        }
+        
+        public static string PointLabels {
+            get {
+                return ResourceManager.GetString("PointLabels", resourceCulture);
+            }
+        }
+        
+        public static string PointMarkers {
+            get {
+                return ResourceManager.GetString("PointMarkers", resourceCulture);
+            }
+        }
+        
+        public static string ProfileStrips {
+            get {
+                return ResourceManager.GetString("ProfileStrips", resourceCulture);
+            }
+        }
+        
+        public static string ProfileViews {
+            get {
+                return ResourceManager.GetString("ProfileViews", resourceCulture);
+            }
+        }
+        
+        public static string StripLabels {
+            get {
+                return ResourceManager.GetString("StripLabels", resourceCulture);
+            }
+        }
+        
+        public static string Surfaces {
+            get {
+                return ResourceManager.GetString("Surfaces", resourceCulture);
+            }
+        }
+        
+        public static string Symbols {
+            get {
+                return ResourceManager.GetString("Symbols", resourceCulture);
+            }
+        }
+        
+        public static string Text {
+            get {
+                return ResourceManager.GetString("Text", resourceCulture);
+            }
+        }
+        
         public static string UnableToRetrieveMessage {
             get {
                 return ResourceManager.GetString("UnableToRetrieveMessage", resourceCulture);
@@ -51,6 +141,12 @@ namespace Cydaria.HoleBASESI_CAD.Resources.UI.Layers {
         public static string UnableToSaveMessage {
             get {
                 return ResourceManager.GetString("UnableToSaveMessage", resourceCulture);
+            }
+        }
+        
+        public static string Undefined {
+            get {
+                return ResourceManager.GetString("Undefined", resourceCulture);
             }
         }
     }

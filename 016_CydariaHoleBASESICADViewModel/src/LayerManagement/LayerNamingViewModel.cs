@@ -27,6 +27,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.LayerManagement
 		private bool _finished;
 		private bool _saved;
 		private RelayCommand _saveCommand;
+		private RelayCommand _cancelCommand;
 
 		public LayerNamingViewModel(bool setSynchronizationContext = true)
 		{
@@ -107,6 +108,11 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.LayerManagement
 		public RelayCommand SaveCommand
 		{
 			get { return _saveCommand ?? (_saveCommand = new RelayCommand(Save, () => _hasChanges && !_isBusy)); }
+		}
+
+		public RelayCommand CancelCommand
+		{
+			get { return _cancelCommand ?? (_cancelCommand = new RelayCommand(() => Finished = true)); }
 		}
 
 		/// <summary>

@@ -69,6 +69,9 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.LayerManagement
         private RelayCommand _saveCommand;
         public RelayCommand SaveCommand { get { return _saveCommand ?? (_saveCommand = new RelayCommand(Save, CanSave)); } }
 
+        private RelayCommand _cancelCommand;
+        public RelayCommand CancelCommand { get { return _cancelCommand ?? (_cancelCommand = new RelayCommand(() => Finished = true)); } }
+
         #endregion
 
         private bool _setSynchronisationContext = true;
