@@ -1,0 +1,153 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;
+using Cydaria.HolebaseSI.Manager.IOC;
+using Cydaria.HolebaseSI.Manager.Persistance;
+using Cydaria.HolebaseSI.Model;
+using Cydaria.HolebaseSI.Model.Common.Validation;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
+using Cydaria.HolebaseSI.Model.Persistance;
+using NHibernate.Criterion;
+using Cydaria.HolebaseSI.Model.SystemConfiguration;
+
+namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
+{
+    /// <summary>
+    /// Test helper in place of a SQL Server (the manager tests' own): a query loading entities (selecting their Id) reads
+    /// every row held for the first table it selects from, whatever its conditions (columns named
+    /// as the mapped properties, enums as their names); other queries read nothing, and other
+    /// statements are recorded and change nothing.
+    /// </summary>
+    public sealed class InMemorySqlManager : DirectSQLManagerBase
+    {
+        private readonly Dictionary<string, Tuple<Type, IList>> _tables = new Dictionary<string, Tuple<Type, IList>>(StringComparer.OrdinalIgnoreCase);
+
+        public List<string> Statements { get; } = new List<string>();
+
+        public void Add<T>(params T[] rows)
+        {
+            _tables[ServiceLocator.Persistance.GetMappedTableNameForType(typeof(T))] = Tuple.Create(typeof(T), (IList)rows.ToList());
+        }
+
+        public override IDataReader ExecuteReader(DirectSQLQuery query, CommandBehavior? commandBehaviour)
+        {
+            Statements.Add(query.Sql);
+            var table = new DataTable();
+            var from = Regex.Match(query.Sql, @"\bFROM\s+\[?(?:dbo\]?\.\[?)?(\w+)", RegexOptions.IgnoreCase);
+            if (from.Success && query.Sql.Contains("AS [Id]") && _tables.TryGetValue(from.Groups[1].Value, out var rows))
+            {
+                var properties = ServiceLocator.Persistance.GetMappedPropertiesForType(rows.Item1).Select(c => rows.Item1.GetProperty(c.PropertyName)).ToList();
+                foreach (var property in properties)
+                {
+                    table.Columns.Add(property.Name, typeof(object));
+                }
+                foreach (var row in rows.Item2)
+                {
+                    table.Rows.Add(properties.Select(p => p.GetValue(row, null)).Select(v => v == null ? DBNull.Value : v.GetType().IsEnum ? v.ToString() : v).ToArray());
+                }
+            }
+            return table.CreateDataReader();
+        }
+
+        public override int ExecuteNonQuery(DirectSQLQuery query)
+        {
+            Statements.Add(query.Sql);
+            return 0;
+        }
+
+        public override object ExecuteScalar(DirectSQLQuery query)
+        {
+            Statements.Add(query.Sql);
+            return 0;
+        }
+
+        public override IList List(SQLCriteria[] detachedCriterias) => new ArrayList();
+        protected override int ExecuteNonQueries(DirectSQLQuery[] queries) => queries.Sum(ExecuteNonQuery);
+        public override IDbConnection DBConnection => null;
+        public override bool HasConnection => true;
+        public override string DatabaseName => "InMemory";
+        public override DatabaseConnection DatabaseConnection => null;
+        public override DatabaseConnectionStatusDetails TestConnection() => new DatabaseConnectionStatusDetails(DatabaseConnectionStatus.Ok);
+        public override void ConnectToDatabase() { }
+        public override void Dispose() { }
+        public override void ExecuteBulkCopy(DirectSqlBulkCopy directSqlBulkCopy, IDbTransaction transaction) { }
+        public override DirectSQLManager GetMasterDatabase(string username = null, string password = null) => null;
+        public override void LinkUserToDatabase(string databaseName, string username) { }
+        public override void CreateDatabase(string databaseName) { }
+        public override void CreateDatabaseUser(string databaseName, string username, string password) { }
+    }
+
+    /// <summary>
+    /// Test helper: the session persistence with its mapping, whose writes are recorded instead of
+    /// reaching a database, and whose queries find nothing.
+    /// </summary>
+    public sealed class RecordingPersistance : IHBPersistance
+    {
+        private readonly HBPersistance _mapping;
+
+        public RecordingPersistance(HBPersistance mapping)
+        {
+            _mapping = mapping;
+        }
+
+        /// <summary>
+        /// As the manager tests start it: the session's persistence with its mapping, in front of
+        /// the given database.
+        /// </summary>
+        public static RecordingPersistance Start(InMemorySqlManager sql)
+        {
+            ServiceLocator.CPM.Model = new ModelCPM();
+            var mapping = new HBPersistance();
+            mapping.Init();
+            var persistance = new RecordingPersistance(mapping);
+            ServiceLocator.Persistance = persistance;
+            ServiceLocator.DirectSQLManager = sql;
+            return persistance;
+        }
+
+        public List<Entity> Written { get; } = new List<Entity>();
+
+        public void Save(Entity entity) => Written.Add(entity);
+        public void Save(Entity[] entites, int flushEvery) => Written.AddRange(entites);
+        public void Save(params Entity[] entites) => Written.AddRange(entites);
+        public void Update(params Entity[] entites) => Written.AddRange(entites);
+        public void Delete(params Entity[] entities) => Written.AddRange(entities);
+        public void HardDelete(params Entity[] entities) => Written.AddRange(entities);
+        public void ExecuteUpdate(string query, params IDictionary<string, object>[] parameterTables) { }
+        public void TruncateTable(string entityName) { }
+        public int Count<T>(DetachedCriteria detachedCriteria) => 0;
+        public int Count(string entityType) => 0;
+        public List<T> List<T>(DetachedCriteria detachedCriteria) => new List<T>();
+        public List<T> List<T>(string entityType) => new List<T>();
+        public IList<T> List<T>(string type, string idFeildName, Guid id) => new List<T>();
+        public IList List(params DetachedCriteria[] detachedCriterias) => new ArrayList();
+        public IList List(params Tuple<Type, DetachedCriteria>[] detachedCriterias) => new ArrayList();
+        public IList<T> ListForProject<T>(string entityType) => new List<T>();
+        public IList<object> ListProjection(DetachedCriteria detachedCriteria) => new List<object>();
+        public T Load<T>(DetachedCriteria detachedCriteria) => default(T);
+        public T Load<T>(string type, Guid id) => default(T);
+        public string GetSql(DetachedCriteria detachedCriteria) => _mapping.GetSql(detachedCriteria);
+        public List<Guid> GetMappedProperties() => _mapping.GetMappedProperties();
+        public List<Guid> GetMappedEntities() => _mapping.GetMappedEntities();
+        public void Init() { }
+        public void LoadDynamicMapping() { }
+        public void LoadDynamicMapping(string name, params HierarchyEntityDefinition[] entities) { }
+        public void ResetSchema() { }
+        public void UpdateSchema() { }
+        public Guid GenerateGuidComb() => _mapping.GenerateGuidComb();
+        public ValidationErrors ValidateFieldLengths(object data) => _mapping.ValidateFieldLengths(data);
+        public IEnumerable<SQLColumnDetail> GetMappedPropertiesForType(string entityName) => _mapping.GetMappedPropertiesForType(entityName);
+        public IEnumerable<SQLColumnDetail> GetMappedPropertiesForSavingType(Type t) => _mapping.GetMappedPropertiesForSavingType(t);
+        public IEnumerable<SQLColumnDetail> GetMappedPropertiesForType(Type t) => _mapping.GetMappedPropertiesForType(t);
+        public string GetMappedTableNameForType(Type t) => _mapping.GetMappedTableNameForType(t);
+        public string GetMappedSuperClassTableNameForType(Type t) => _mapping.GetMappedSuperClassTableNameForType(t);
+        public string GetMappedTableNameForType(string entityName) => _mapping.GetMappedTableNameForType(entityName);
+        public bool TryGetDiscriminatorColumnAndValue(Type t, out string discriminatorTableName, out string discriminatorColumn, out string discriminatorValue)
+            => _mapping.TryGetDiscriminatorColumnAndValue(t, out discriminatorTableName, out discriminatorColumn, out discriminatorValue);
+        public void Dispose() { }
+    }
+}
