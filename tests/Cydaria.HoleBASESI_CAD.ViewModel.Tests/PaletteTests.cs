@@ -73,6 +73,30 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 			Assert.Equal(2, palette.Locations.Count);
 		}
 
+		// A location picked in the drawing is selected in the palette; deleting it, once the user
+		// agrees, takes its point out of the drawing and the palette lists the rest.
+		[Fact]
+		public void LocationPickedInTheDrawingIsDeletedFromIt()
+		{
+			var answers = new Answers();
+			answers.Register();
+			var host = new PaletteHost();
+			host.PlaceLocation("BH1", 100, 200);
+			host.PlaceLocation("BH2", 160, 210);
+			var palette = new LocationsManagerViewModel(host, host);
+			var picked = palette.Locations[1].Location.CogoPointId;
+			Assert.False(palette.DeleteCommand.CanExecute(null));
+
+			Application.DocumentManager.MdiActiveDocument.Editor.Answers.Enqueue(new[] { picked });
+			palette.SelectCommand.Execute(null);
+			Assert.Equal("BH2", palette.SelectedLocation.LocationId);
+			palette.DeleteCommand.Execute(null);
+
+			Assert.Single(answers.Questions);
+			Assert.Equal(new[] { "BH1" }, palette.Locations.Select(x => x.LocationId));
+			Assert.True(picked.IsErased);
+		}
+
 		[Fact]
 		public void StrataPaletteListsTheDrawingsStrataAndHidesOne()
 		{

@@ -6,11 +6,9 @@ using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
-using Cydaria.HolebaseSI.Model.Common.IO;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.CivilStyle;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
-using Cydaria.HoleBASESI_CAD.ViewModel.Common.Interaction;
 using Cydaria.HoleBASESI_CAD.ViewModel.GeotechnicalHatches;
 using Cydaria.HoleBASESI_CAD.ViewModel.GeotechnicalStyles;
 using Cydaria.HoleBASESI_CAD.ViewModel.ServiceInterfaces;
@@ -91,26 +89,6 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 
 			Assert.Equal(new object[] { hatch.Source, hatch.Components[0].Source, hatch.Components[1].Source }, _database.Written);
 			Assert.False(manager.HasChanges);
-		}
-
-		private sealed class Answers : Interactions
-		{
-			public List<string> Questions { get; } = new List<string>();
-
-			protected override MessageResult ShowMessageImpl(string title, object message, MessageType messageType)
-			{
-				if (messageType == MessageType.Question)
-				{
-					Questions.Add(message as string);
-					return MessageResult.Yes;
-				}
-				throw new InvalidOperationException(message as string);
-			}
-
-			protected override FileInfo GetExistingFileImpl(string title, DirectoryInfo startDirectory, IFileTypes[] allowedFileTypes) => null;
-			protected override FileInfo[] GetExistingFilesImpl(string title, DirectoryInfo startDirectory, IFileTypes[] allowedFileTypes) => null;
-			protected override FileInfo GetSaveFileImpl(string title, DirectoryInfo startDirectory, string defaultFileName, IFileTypes[] allowedFileTypes) => null;
-			protected override DirectoryInfo GetExistingDirectoryImpl(string title) => null;
 		}
 
 		private sealed class NoNotifications : INotifications
