@@ -157,7 +157,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Strata
 		/// <summary>
 		/// A surface is named after its stratum and side, for example "Clay - Top".
 		/// </summary>
-		private static string GetName(List<ExistingStratumSurface> surfaces)
+		internal static string GetName(List<ExistingStratumSurface> surfaces)
 		{
 			string name = surfaces.First().SurfaceName ?? string.Empty;
 			int separator = name.LastIndexOf(" - ", StringComparison.Ordinal);

@@ -182,7 +182,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Profile.Wizard
 				var geology = new Geology
 				{
 					StratumId = stratum.Key,
-					StratumName = GetStratumName(stratum.Value),
+					StratumName = Strata.StrataManagerViewModel.GetName(stratum.Value),
 					TopSurface = topSurface,
 					BaseSurface = baseSurface,
 					Hatch = existing?.Hatched ?? (topSurface != null && baseSurface != null)
@@ -254,16 +254,6 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Profile.Wizard
 				}
 			}
 			_options.CheckedGeotechnicalSurfaces = selected;
-		}
-
-		/// <summary>
-		/// A stratum's surfaces are named after it and their side, for example "Clay - Top".
-		/// </summary>
-		private static string GetStratumName(List<ExistingStratumSurface> surfaces)
-		{
-			string name = surfaces.First().SurfaceName ?? string.Empty;
-			int separator = name.LastIndexOf(" - ", StringComparison.Ordinal);
-			return separator > 0 ? name.Substring(0, separator) : name;
 		}
 	}
 
