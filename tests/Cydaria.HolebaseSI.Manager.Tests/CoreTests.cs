@@ -10,11 +10,14 @@ using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.License;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model.Common.Searching;
+using Cydaria.HolebaseSI.Model.ConfigurationPack;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.PickListGroup;
+using Cydaria.HolebaseSI.Model.Documents;
 using Cydaria.HolebaseSI.Model.License;
 using Cydaria.HolebaseSI.Model.Persistance;
+using Cydaria.HolebaseSI.Model.Project;
 using Cydaria.HolebaseSI.Model.SystemConfiguration;
 using NHibernate.Criterion;
 using WebService;
@@ -91,6 +94,60 @@ namespace Cydaria.HolebaseSI.Manager.Tests
 
             string sql = persistance.GetSql(DetachedCriteria.For<PickListDefinition>().Add(Restrictions.Eq("uui_pickListGroupDefinition", Guid.Empty)));
             Assert.Matches(@"FROM \[CPM_PickListDefinition\] this_ WHERE this_\.\[pickListGroupDefinition\] = \?", sql);
+        }
+
+        [Fact]
+        public void ResetMapsTheLoadedModelsEntitiesAsDynamicModels()
+        {
+            LoadModel();
+
+            Assert.Equal("COR_LocationDetails", ServiceLocator.Persistance.GetMappedTableNameForType("LocationDetails"));
+            Assert.Single(ServiceLocator.Persistance.GetMappedPropertiesForType("LocationDetails"), c => c.ColumnName == "Snapshot");
+            string sql = ServiceLocator.Persistance.GetSql(DetachedCriteria.ForEntityName("SampleInformation").Add(Restrictions.Gt("DepthTop", 2.5m)));
+            Assert.Matches(@"FROM \[COR_SampleInformation\] this_ WHERE this_\.\[DepthTop\] > \?", sql);
+        }
+
+        [Fact]
+        public void DocumentsAndSavedSearchesAreMappedOnTheTablesTheGivenSqlReads()
+        {
+            var persistance = StartPersistance();
+
+            Assert.Equal(new[] { "CPM_ConfigPack", "CPM_MapCoordinateSystem", "CPM_SearchDefinition", "VIEW_ViewProjectUser", "SYS_DocumentObjectLink", "SYS_DocumentPropertyLink" },
+                new[] { typeof(ConfigPack), typeof(MapCoordinateSystem), typeof(SearchDefinition), typeof(ViewProjectUser), typeof(DocumentObjectLink), typeof(DocumentPropertyLink) }.Select(persistance.GetMappedTableNameForType));
+            Assert.Matches(@"FROM \[SYS_Document\] this_ left outer join \[SYS_DocumentMetaData\] this_1_ on this_\.Id=this_1_\.Id", persistance.GetSql(DetachedCriteria.For<Document>()));
+
+            string search = persistance.GetSql(DetachedCriteria.For<SearchDefinition>().CreateAlias("FilterGroup", "g").CreateAlias("g.Filters", "f").CreateAlias("Orderings", "o")
+                .Add(Restrictions.Eq("f.PersistedValue", "2.5")));
+            Assert.Contains("FROM [CPM_SearchDefinition] this_ inner join [CPM_FilterGroup] g1_ on this_.[FilterGroup]=g1_.Id inner join [CPM_Filter] f2_ on g1_.Id=f2_.[FilterGroup]", search);
+            Assert.Contains("inner join [CPM_Ordering] o3_ on this_.Id=o3_.[SearchDefinition]", search);
+            Assert.Contains("f2_.[PersistedValue] = ?", search);
+            // the filter's value is read after its type, which tells how to read it
+            var filterColumns = persistance.GetMappedPropertiesForType(typeof(Filter)).Select(c => c.ColumnName).ToList();
+            Assert.True(filterColumns.IndexOf("Type") < filterColumns.IndexOf("PersistedValue"));
+        }
+
+        [Fact]
+        public void MapLayersShareTheirRootsTableToldApartByType()
+        {
+            var persistance = StartPersistance();
+
+            Assert.True(persistance.TryGetDiscriminatorColumnAndValue(typeof(SavedSearchCentroidSqlMapLayerDefinition), out string table, out string column, out string value));
+            Assert.Equal(new[] { "CPM_MapLayerDefinition", "Type", "SavedSearchCentroidSql" }, new[] { table, column, value });
+            Assert.Null(persistance.GetMappedSuperClassTableNameForType(typeof(SavedSearchCentroidSqlMapLayerDefinition)));
+            Assert.Contains(persistance.GetMappedPropertiesForType(typeof(LocationGroupBoundsSqlMapLayerDefinition)), c => c.TableName == "CPM_MapLayerDefinition" && c.ColumnName == "LocationGroup");
+            Assert.Contains("this_.[Type]='LocationGroupBoundsSql'", persistance.GetSql(DetachedCriteria.For<LocationGroupBoundsSqlMapLayerDefinition>()));
+            Assert.False(persistance.TryGetDiscriminatorColumnAndValue(typeof(PointMapLayerTheme), out table, out column, out value));
+        }
+
+        [Fact]
+        public void TextColumnsTakeTheModelsCharacterLength()
+        {
+            var persistance = StartPersistance();
+            var property = new PropertyDefinition(new EntityDefinition("SampleInformation"), "Ratio") { Expression = new string('x', 294) };
+
+            Assert.False(persistance.ValidateFieldLengths(property).HasValidationErrors);
+            property.Expression = new string('x', ModelCPM.DEFAULT_STRING_LENGTH + 1);
+            Assert.True(persistance.ValidateFieldLengths(property).HasValidationErrors);
         }
 
         [Fact]
@@ -181,7 +238,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
 
         /// <summary>
         /// A model of projects holding locations holding samples, read from the in-memory database
-        /// by the configuration pack's own loading.
+        /// by the configuration pack's own loading, and mapped as Reset maps it.
         /// </summary>
         private static void LoadModel()
         {
@@ -203,6 +260,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
                 PropertyDefinition.NewPropertyString(sample, "SampleReference", 50, DisplayType.ShortText),
                 new PropertyDefinition(sample, "DepthTop") { Type = DataType.Decimal, Precision = 10, Scale = 2, DisplayType = DisplayType.Number });
             ServiceLocator.CPM.Model.LoadMapping();
+            ServiceLocator.Persistance.LoadDynamicMapping();
         }
 
         private static PropertyDefinition Key(PropertyDefinition property)

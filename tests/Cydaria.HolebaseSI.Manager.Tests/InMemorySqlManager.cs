@@ -81,8 +81,9 @@ namespace Cydaria.HolebaseSI.Manager.Tests
     }
 
     /// <summary>
-    /// Test helper: the session persistence with its mapping, whose writes are recorded instead of
-    /// reaching a database, and whose queries find nothing.
+    /// Test helper: the session persistence with its mapping (built by the real HBPersistance,
+    /// dynamic models included), whose writes are recorded instead of reaching a database, and
+    /// whose queries find nothing.
     /// </summary>
     public sealed class RecordingPersistance : IHBPersistance
     {
@@ -118,8 +119,8 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         public List<Guid> GetMappedProperties() => _mapping.GetMappedProperties();
         public List<Guid> GetMappedEntities() => _mapping.GetMappedEntities();
         public void Init() { }
-        public void LoadDynamicMapping() { }
-        public void LoadDynamicMapping(string name, params HierarchyEntityDefinition[] entities) { }
+        public void LoadDynamicMapping() => _mapping.LoadDynamicMapping();
+        public void LoadDynamicMapping(string name, params HierarchyEntityDefinition[] entities) => _mapping.LoadDynamicMapping(name, entities);
         public void ResetSchema() { }
         public void UpdateSchema() { }
         public Guid GenerateGuidComb() => _mapping.GenerateGuidComb();

@@ -3,14 +3,17 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Security;
 using System.Text;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model;
+using Cydaria.HolebaseSI.Model.Common.Searching;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.Dynamic;
 using Cydaria.HolebaseSI.Model.Persistance;
@@ -32,10 +35,10 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
     /// <summary>
     /// The session's NHibernate persistence. The model's entity classes (those NHibernate can
     /// build: abstract, or with a constructor without arguments) are mapped by convention:
-    /// one table a class, named SYS_ (entities) or CPM_ (configuration pack entities) and the class
-    /// name, the class name its entity name, a subclass in its own table joined on Id, one column a property of a plain type named
+    /// one table a class, named as TableName says, the class name its entity name, a subclass in its own table joined on Id
+    /// (the map layers in their root's table, told apart by [Type]), one column a property of a plain type named
     /// as the property without the reference prefix (uui_Project is column Project), enums stored
-    /// as their names. The configuration pack's entities are mapped as dynamic models on the
+    /// as their names, references and collections as the entity declares them (AppendLink). The configuration pack's entities are mapped as dynamic models on the
     /// tables the model gives them. The configuration is kept when the object is cached
     /// (serialised); the session factory is built again from it by MakeSessionFactory.
     /// </summary>
@@ -45,6 +48,8 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
         private const string HBM_NAMESPACE = "urn:nhibernate-mapping-2.2";
         private static readonly GuidCombGenerator GUID_COMB_GENERATOR = new GuidCombGenerator();
         private static readonly string[] SYS_PROPERTIES = { "sysAction", "sysActionDesc", "sysDate", "sysUser", "uui_Snapshot" };
+        // The given SQL reads the map layers from one table by [Type] (SavedSearchManager, LocationGroupManager)
+        private static readonly Type[] SINGLE_TABLE_ROOTS = { typeof(MapLayerDefinition) };
 
         private Configuration _configuration;
         private readonly List<Guid> _mappedEntities = new List<Guid>();
@@ -289,8 +294,8 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
         }
 
         /// <summary>
-        /// Marks the entities deleted: the rows stay, with sysAction delete, and the queries leave
-        /// them out.
+        /// Marks the entities deleted: the rows stay, with sysAction delete; a query that should leave
+        /// them out says so, as the given SQL and criteria do.
         /// </summary>
         public void Delete(params Entity[] entities)
         {
@@ -395,19 +400,21 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
         public string GetMappedSuperClassTableNameForType(Type t)
         {
             var mapping = _configuration.GetClassMapping(t.Name);
-            return mapping != null && mapping.Superclass != null ? mapping.Superclass.Table.Name : null;
+            return mapping != null && mapping.Superclass != null && mapping.Superclass.Table != mapping.Table ? mapping.Superclass.Table.Name : null;
         }
 
         /// <summary>
-        /// Subclasses are kept in tables of their own, so no class is told apart by a
+        /// The map layers share their root's table, told apart by [Type]; other classes have no
         /// discriminator.
         /// </summary>
         public bool TryGetDiscriminatorColumnAndValue(Type t, out string discriminatorTableName, out string discriminatorColumn, out string discriminatorValue)
         {
-            discriminatorTableName = null;
-            discriminatorColumn = null;
-            discriminatorValue = null;
-            return false;
+            var mapping = _configuration.GetClassMapping(t.Name);
+            bool isDiscriminated = mapping != null && mapping.Discriminator != null;
+            discriminatorTableName = isDiscriminated ? mapping.RootTable.Name : null;
+            discriminatorColumn = isDiscriminated ? mapping.Discriminator.ColumnIterator.OfType<Column>().First().Name : null;
+            discriminatorValue = isDiscriminated ? mapping.DiscriminatorValue : null;
+            return isDiscriminated;
         }
 
         #endregion
@@ -509,37 +516,67 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                 xml.Append("<class name=\"").Append(SecurityElement.Escape(root.AssemblyQualifiedName)).Append("\" entity-name=\"").Append(root.Name).Append("\" table=\"").Append(Quote(TableName(root)))
                    .Append("\"").Append(root.IsAbstract ? " abstract=\"true\"" : string.Empty).Append(">");
                 xml.Append("<id name=\"Id\" column=\"Id\" type=\"Guid\"><generator class=\"assigned\"/></id>");
-                AppendProperties(xml, root, true);
-                AppendSubclasses(xml, root, types);
+                bool isSingleTable = SINGLE_TABLE_ROOTS.Contains(root);
+                if (isSingleTable)
+                {
+                    xml.Append("<discriminator column=\"`Type`\" type=\"String\"/>");
+                }
+                AppendProperties(xml, root, true, types);
+                AppendSubclasses(xml, root, types, isSingleTable ? root : null);
                 xml.Append("</class>");
             }
             return Document(xml.ToString());
         }
 
-        private static void AppendSubclasses(StringBuilder xml, Type parent, List<Type> types)
+        /// <summary>
+        /// The subclasses of parent: each in its own table joined on Id, or, under a single-table
+        /// root, in the root's table with its name less the root's as its [Type]
+        /// (SavedSearchCentroidSqlMapLayerDefinition is SavedSearchCentroidSql).
+        /// </summary>
+        private static void AppendSubclasses(StringBuilder xml, Type parent, List<Type> types, Type singleTableRoot)
         {
+            string element = singleTableRoot != null ? "subclass" : "joined-subclass";
             foreach (var subclass in types.Where(t => t.BaseType == parent))
             {
-                xml.Append("<joined-subclass name=\"").Append(SecurityElement.Escape(subclass.AssemblyQualifiedName)).Append("\" entity-name=\"").Append(subclass.Name).Append("\" table=\"").Append(Quote(TableName(subclass)))
+                xml.Append("<").Append(element).Append(" name=\"").Append(SecurityElement.Escape(subclass.AssemblyQualifiedName)).Append("\" entity-name=\"").Append(subclass.Name)
+                   .Append(singleTableRoot != null ? "\" discriminator-value=\"" + subclass.Name.Replace(singleTableRoot.Name, string.Empty) : "\" table=\"" + Quote(TableName(subclass)))
                    .Append("\"").Append(subclass.IsAbstract ? " abstract=\"true\"" : string.Empty).Append(">");
-                xml.Append("<key column=\"Id\"/>");
-                AppendProperties(xml, subclass, false);
-                AppendSubclasses(xml, subclass, types);
-                xml.Append("</joined-subclass>");
+                if (singleTableRoot == null)
+                {
+                    xml.Append("<key column=\"Id\"/>");
+                }
+                AppendProperties(xml, subclass, false, types);
+                AppendSubclasses(xml, subclass, types, singleTableRoot);
+                xml.Append("</").Append(element).Append(">");
             }
         }
 
+        /// <summary>
+        /// The table of a class as the model (ModelCPM.AddStaticEntityDefinitions) and the given SQL
+        /// name it: CPM_ and the class name for the configuration pack's classes (CPMEntity, or in
+        /// the ConfigurationPack namespaces, as ConfigPack and MapCoordinateSystem) and the saved
+        /// searches' (SearchDefinition and its parts), SYS_ for the documents' classes and the rest,
+        /// VIEW_ for the project users' view.
+        /// </summary>
         private static string TableName(Type type)
         {
-            return (typeof(CPMEntity).IsAssignableFrom(type) ? "CPM_" : "SYS_") + type.Name;
+            if (type == typeof(Cydaria.HolebaseSI.Model.Project.ViewProjectUser))
+            {
+                return "VIEW_" + type.Name;
+            }
+            bool isConfigPack = type.Namespace != typeof(Cydaria.HolebaseSI.Model.Documents.Document).Namespace
+                && (typeof(CPMEntity).IsAssignableFrom(type) || type.Namespace.StartsWith(typeof(ConfigPack).Namespace) || type.Namespace == typeof(SearchDefinition).Namespace);
+            return (isConfigPack ? "CPM_" : "SYS_") + type.Name;
         }
 
         /// <summary>
         /// The properties the class introduces (with those of the unmapped Entity and CPMEntity
         /// bases for a root) that have a getter, a setter, a value of their own and a type a column
-        /// can hold; the flag that keeps a configuration pack entity's pack id is not stored.
+        /// can hold, text as long as the model's character columns; the flag that keeps a configuration pack entity's pack id is not stored.
+        /// A property that isn't public is stored where the entity declares it [DataMember] (the
+        /// filter's value and its type), in the order it declares them; so are its references and collections (AppendLink).
         /// </summary>
-        private static void AppendProperties(StringBuilder xml, Type type, bool isRoot)
+        private static void AppendProperties(StringBuilder xml, Type type, bool isRoot, List<Type> types)
         {
             var declaringTypes = new HashSet<Type> { type };
             if (isRoot)
@@ -548,12 +585,13 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                 declaringTypes.Add(typeof(CPMEntity));
             }
 
-            foreach (var property in type.GetProperties(BindingFlags.Instance | BindingFlags.Public))
+            foreach (var property in type.GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).OrderBy(p => p.GetCustomAttribute<DataMemberAttribute>()?.Order ?? -1))
             {
                 var getter = property.GetGetMethod(true);
                 var setter = property.GetSetMethod(true);
+                bool isDeclared = property.IsDefined(typeof(DataMemberAttribute), true);
                 if (property.Name == "Id" || property.Name == "DisableConfigPackIdReset" || getter == null || setter == null || property.GetIndexParameters().Length > 0
-                    || !declaringTypes.Contains(getter.GetBaseDefinition().DeclaringType) || !HasOwnField(property))
+                    || !declaringTypes.Contains(getter.GetBaseDefinition().DeclaringType) || !(getter.IsPublic ? HasOwnField(property) : isDeclared))
                 {
                     continue;
                 }
@@ -561,9 +599,46 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                 string mappingType = MappingType(property.PropertyType);
                 if (mappingType != null)
                 {
-                    AppendProperty(xml, property.Name, mappingType, property.PropertyType == typeof(SqlGeometry) ? "geometry" : null, null);
+                    AppendProperty(xml, property.Name, mappingType, property.PropertyType == typeof(SqlGeometry) ? "geometry" : null, property.PropertyType == typeof(string) ? ModelCPM.DEFAULT_STRING_LENGTH : (int?)null);
+                }
+                else if (isDeclared)
+                {
+                    AppendLink(xml, type, property, types);
                 }
             }
+        }
+
+        /// <summary>
+        /// A reference to another mapped class in a column named after the property, or a list or
+        /// collection of one keyed on a column named after the owning class in the element's
+        /// table: the element keeps that key itself where it has the property for it
+        /// (GridColumnDefinition.uui_GridDefinition), else the owner writes it, with the list's
+        /// order in [Position]. What the owner writes it saves and deletes with itself.
+        /// </summary>
+        private static void AppendLink(StringBuilder xml, Type owner, PropertyInfo property, List<Type> types)
+        {
+            var type = property.PropertyType;
+            if (types.Contains(type))
+            {
+                xml.Append("<many-to-one name=\"").Append(property.Name).Append("\" entity-name=\"").Append(type.Name).Append("\" column=\"").Append(Quote(property.Name)).Append("\" cascade=\"all\" foreign-key=\"none\"/>");
+                return;
+            }
+
+            var definition = type.IsGenericType ? type.GetGenericTypeDefinition() : null;
+            if ((definition != typeof(IList<>) && definition != typeof(ICollection<>)) || !types.Contains(type.GetGenericArguments()[0]))
+            {
+                return;
+            }
+            var element = type.GetGenericArguments()[0];
+            bool isInverse = element.GetProperty(ModelCPM.AddIdPrefixToPropertyName(owner.Name)) != null;
+            string collection = definition == typeof(IList<>) && !isInverse ? "list" : "bag";
+            xml.Append("<").Append(collection).Append(" name=\"").Append(property.Name).Append("\"").Append(isInverse ? " inverse=\"true\"" : " cascade=\"all\"").Append(">");
+            xml.Append("<key column=\"").Append(Quote(owner.Name)).Append("\" foreign-key=\"none\"/>");
+            if (collection == "list")
+            {
+                xml.Append("<index column=\"`Position`\"/>");
+            }
+            xml.Append("<one-to-many entity-name=\"").Append(element.Name).Append("\"/></").Append(collection).Append(">");
         }
 
         /// <summary>
@@ -597,8 +672,9 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
             xml.Append("<tuplizer entity-mode=\"dynamic-map\" class=\"").Append(SecurityElement.Escape(typeof(DynamicModel).Assembly.GetType("Cydaria.HolebaseSI.Model.Dynamic.DynamicModelTuplizer").AssemblyQualifiedName)).Append("\"/>");
             xml.Append("<id name=\"Id\" column=\"Id\" type=\"Guid\"><generator class=\"assigned\"/></id>");
 
+            // The model names the snapshot Snapshot: it is kept as Entity's uui_Snapshot, below
             var byTable = entity.Properties
-                .Where(p => p.PropertyName != "Id" && !SYS_PROPERTIES.Contains(p.PropertyName) && !p.IsCollection && MappingType(p.CLRType) != null)
+                .Where(p => p.PropertyName != "Id" && !SYS_PROPERTIES.Contains(p.PropertyName) && p.PropertyName != ModelNames.SNAPSHOT && !p.IsCollection && MappingType(p.CLRType) != null)
                 .GroupBy(p => ServiceLocator.CPM.Model.GetTableNameForProperty(p));
             foreach (var table in byTable.OrderBy(g => g.Key == entity.Entity.TableName ? 0 : 1))
             {
