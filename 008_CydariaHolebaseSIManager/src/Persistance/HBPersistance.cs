@@ -514,7 +514,9 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
             foreach (var root in types.Where(t => t.BaseType == typeof(Entity) || t.BaseType == typeof(CPMEntity)))
             {
                 xml.Append("<class name=\"").Append(SecurityElement.Escape(root.AssemblyQualifiedName)).Append("\" entity-name=\"").Append(root.Name).Append("\" table=\"").Append(Quote(TableName(root)))
-                   .Append("\"").Append(root.IsAbstract ? " abstract=\"true\"" : string.Empty).Append(">");
+                   .Append("\"").Append(root.IsAbstract ? " abstract=\"true\"" : string.Empty)
+                   // a view is made by its script (VIEW_ViewProjectUser), not by UpdateSchema
+                   .Append(TableName(root).StartsWith("VIEW_") ? " schema-action=\"none\"" : string.Empty).Append(">");
                 xml.Append("<id name=\"Id\" column=\"Id\" type=\"Guid\"><generator class=\"assigned\"/></id>");
                 bool isSingleTable = SINGLE_TABLE_ROOTS.Contains(root);
                 if (isSingleTable)
