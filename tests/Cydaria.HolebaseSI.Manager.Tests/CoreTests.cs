@@ -114,6 +114,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
 
             Assert.Equal(new[] { "CPM_ConfigPack", "CPM_MapCoordinateSystem", "CPM_SearchDefinition", "VIEW_ViewProjectUser", "SYS_DocumentObjectLink", "SYS_DocumentPropertyLink" },
                 new[] { typeof(ConfigPack), typeof(MapCoordinateSystem), typeof(SearchDefinition), typeof(ViewProjectUser), typeof(DocumentObjectLink), typeof(DocumentPropertyLink) }.Select(persistance.GetMappedTableNameForType));
+            Assert.Equal(new[] { "SYS_DocumentMetaData", "SYS_Document" }, persistance.GetMappedPropertiesForSavingType(typeof(DocumentMetaData)).Select(c => c.TableName).Distinct());
             Assert.Matches(@"FROM \[SYS_Document\] this_ left outer join \[SYS_DocumentMetaData\] this_1_ on this_\.Id=this_1_\.Id", persistance.GetSql(DetachedCriteria.For<Document>()));
 
             string search = persistance.GetSql(DetachedCriteria.For<SearchDefinition>().CreateAlias("FilterGroup", "g").CreateAlias("g.Filters", "f").CreateAlias("Orderings", "o")
@@ -148,6 +149,15 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             Assert.False(persistance.ValidateFieldLengths(property).HasValidationErrors);
             property.Expression = new string('x', ModelCPM.DEFAULT_STRING_LENGTH + 1);
             Assert.True(persistance.ValidateFieldLengths(property).HasValidationErrors);
+        }
+
+        [Fact]
+        public void StaticClassesTakeTheLengthsTheModelDeclares()
+        {
+            LoadModel();
+
+            Assert.True(ServiceLocator.Persistance.ValidateFieldLengths(new ConfigPack { Name = new string('x', 256) }).HasValidationErrors);
+            Assert.False(ServiceLocator.Persistance.ValidateFieldLengths(new ConfigPack { Name = new string('x', 255), Author = new string('x', 256) }).HasValidationErrors);
         }
 
         [Fact]

@@ -88,6 +88,17 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
 
         public void LoadDynamicMapping()
         {
+            // Where the model declares a static class's text length (ConfigPack.Name), its column takes it
+            var model = ServiceLocator.CPM.Model;
+            foreach (var property in model.GetAllEntities().Where(e => e.IsStatic).SelectMany(model.GetPropertiesForEntity).Where(p => p.Type == DataType.String && p.Length > 0))
+            {
+                var column = _configuration.GetClassMapping(property.EntityName)?.PropertyClosureIterator.FirstOrDefault(p => p.Name == property.PropertyName)?.ColumnIterator.OfType<Column>().FirstOrDefault();
+                if (column != null)
+                {
+                    column.Length = property.Length.Value;
+                }
+            }
+
             var entities = ServiceLocator.CPM.Model.GetAllEntities()
                 .Where(e => !e.IsStatic && !e.IsView && !e.IsSystemView)
                 .Select(e => ServiceLocator.CPM.Model.GetHierarchy(e))
