@@ -35,11 +35,12 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
     /// <summary>
     /// The session's NHibernate persistence. The model's entity classes (those NHibernate can
     /// build: abstract, or with a constructor without arguments) are mapped by convention:
-    /// one table a class, named as TableName says, the class name its entity name, a subclass in its own table joined on Id
-    /// (the map layers in their root's table, told apart by [Type]), one column a property of a plain type named
-    /// as the property without the reference prefix (uui_Project is column Project), enums stored
-    /// as their names, references and collections as the entity declares them (AppendLink). The configuration pack's entities are mapped as dynamic models on the
-    /// tables the model gives them. The configuration is kept when the object is cached
+    /// one table a class, named as TableName says, the class name its entity name, a subclass in
+    /// its own table joined on Id (the map layers in their root's table, told apart by [Type]),
+    /// one column a property of a plain type named as the property without the reference prefix
+    /// (uui_Project is column Project), enums stored as their names, references and collections
+    /// as the entity declares them (AppendLink). The configuration pack's entities are mapped as
+    /// dynamic models on the tables the model gives them. The configuration is kept when the object is cached
     /// (serialised); the session factory is built again from it by MakeSessionFactory.
     /// </summary>
     [Serializable]
@@ -585,9 +586,10 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
         /// <summary>
         /// The properties the class introduces (with those of the unmapped Entity and CPMEntity
         /// bases for a root) that have a getter, a setter, a value of their own and a type a column
-        /// can hold, text as long as the model's character columns; the flag that keeps a configuration pack entity's pack id is not stored.
-        /// A property that isn't public is stored where the entity declares it [DataMember] (the
-        /// filter's value and its type), in the order it declares them; so are its references and collections (AppendLink).
+        /// can hold, text as long as the model's character columns; the flag that keeps a
+        /// configuration pack entity's pack id is not stored. A property that isn't public is stored
+        /// where the entity declares it [DataMember] (the filter's value and its type), in the order
+        /// it declares them; so are its references and collections (AppendLink).
         /// </summary>
         private static void AppendProperties(StringBuilder xml, Type type, bool isRoot, List<Type> types)
         {
