@@ -4,8 +4,10 @@ using System.IO;
 using System.Linq;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
+using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
+using Cydaria.HolebaseSI.Manager.Tests;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.CivilStyle;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
@@ -35,7 +37,12 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 
 			// The model holds the projects and the users, whose names the style manager shows.
 			var sql = new InMemorySqlManager();
-			_database = RecordingPersistance.Start(sql);
+			ServiceLocator.CPM.Model = new ModelCPM();
+			var mapping = new HBPersistance();
+			mapping.Init();
+			_database = new RecordingPersistance(mapping);
+			ServiceLocator.Persistance = _database;
+			ServiceLocator.DirectSQLManager = sql;
 			var project = new EntityDefinition("Project", "Project");
 			var user = new EntityDefinition(ModelNames.AuthUser.EntityName, "User");
 			sql.Add(project, user);
