@@ -1,11 +1,15 @@
 -- The tables a new database needs before the mapping's schema update (HBPersistance.UpdateSchema,
 -- run by ServiceLocator.Reset) creates the rest: the model and trigger set definitions that
--- ModelCPM.LoadMapping and TriggerSetCPM.Initialise read before that update, SYS_About that the
--- upgrade check reads, the coordinate systems and the users' table that SysData.sql and MapCPM.sql
--- fill, the project list's grid definition that SysData.sql adds, and the view of the projects'
--- users (a view, which the schema update does not make) over its table. Columns are those the
--- mapping gives each class (text as long as the model's character columns, enums by name); the
--- schema update adds any it lacks.
+-- ModelCPM.LoadMapping and TriggerSetCPM.Initialise read before that update, the tables that
+-- LoadMapping's own collections (config packs, pick list sets, users' groups) and options read and
+-- alter before it (COR_Project, CPM_ConfigPack, CPM_PickListSetDefinition, SYS_AuthUserGroup,
+-- CPM_OptionDefinition, SYS_Cache), SYS_About that the upgrade check reads, the coordinate systems
+-- and the users' table that SysData.sql and MapCPM.sql fill, the project list's grid definition
+-- that SysData.sql adds, and the view of the projects' users (a view, which the schema update does
+-- not make) over its table. Columns are those the mapping gives each class (text as long as the
+-- model's character columns or as the model declares for its static classes, enums by name), and
+-- for SYS_Cache also the Id default and [Version] that ServiceCache's SQL writes; the schema update
+-- adds any it lacks.
 -- Batches end with GO on a line of its own (CRLF), as DirectSQLManagerBase.ExecuteScript splits them.
 CREATE TABLE [SYS_About] (Id UNIQUEIDENTIFIER NOT NULL PRIMARY KEY, [Key] NVARCHAR(255) NULL, [Value] NVARCHAR(4000) NULL, [sysUser] UNIQUEIDENTIFIER NULL, [sysDate] DATETIME2 NULL, [sysAction] NVARCHAR(255) NULL, [sysActionDesc] NVARCHAR(4000) NULL, [Snapshot] UNIQUEIDENTIFIER NULL)
 GO
@@ -19,9 +23,21 @@ CREATE TABLE [CPM_TriggerLevelDefinition] (Id UNIQUEIDENTIFIER NOT NULL PRIMARY 
 GO
 CREATE TABLE [CPM_TriggerThemeDefinition] (Id UNIQUEIDENTIFIER NOT NULL PRIMARY KEY, [TriggerSetDefinition] UNIQUEIDENTIFIER NULL, [IsActive] BIT NULL, [Code] DECIMAL(19,5) NULL, [Description] NVARCHAR(4000) NULL, [Colour] NVARCHAR(4000) NULL, [Project] UNIQUEIDENTIFIER NULL, [ConfigPack] UNIQUEIDENTIFIER NULL, [KeyId] UNIQUEIDENTIFIER NULL, [sysUser] UNIQUEIDENTIFIER NULL, [sysDate] DATETIME2 NULL, [sysAction] NVARCHAR(255) NULL, [sysActionDesc] NVARCHAR(4000) NULL, [Snapshot] UNIQUEIDENTIFIER NULL)
 GO
-CREATE TABLE [CPM_MapCoordinateSystem] (Id UNIQUEIDENTIFIER NOT NULL PRIMARY KEY, [Crs] NVARCHAR(4000) NULL, [IsActive] BIT NULL, [Name] NVARCHAR(4000) NULL, [Proj] NVARCHAR(4000) NULL, [sysUser] UNIQUEIDENTIFIER NULL, [sysDate] DATETIME2 NULL, [sysAction] NVARCHAR(255) NULL, [sysActionDesc] NVARCHAR(4000) NULL, [Snapshot] UNIQUEIDENTIFIER NULL)
+CREATE TABLE [CPM_MapCoordinateSystem] (Id UNIQUEIDENTIFIER NOT NULL PRIMARY KEY, [Crs] NVARCHAR(4000) NULL, [IsActive] BIT NULL, [Name] NVARCHAR(255) NULL, [Proj] NVARCHAR(4000) NULL, [sysUser] UNIQUEIDENTIFIER NULL, [sysDate] DATETIME2 NULL, [sysAction] NVARCHAR(50) NULL, [sysActionDesc] NVARCHAR(255) NULL, [Snapshot] UNIQUEIDENTIFIER NULL)
 GO
 CREATE TABLE [COR_AuthUser] (Id UNIQUEIDENTIFIER NOT NULL PRIMARY KEY, [Username] NVARCHAR(255) NULL, [Password] NVARCHAR(255) NULL, [FirstName] NVARCHAR(255) NULL, [Surname] NVARCHAR(255) NULL, [IsActive] BIT NULL, [ExpiryDate] DATETIME2 NULL, [IsSysAdmin] BIT NULL, [WindowsAuthentication] BIT NULL, [Domain] NVARCHAR(255) NULL, [DomainUsername] NVARCHAR(255) NULL, [sysUser] UNIQUEIDENTIFIER NULL, [sysDate] DATETIME2 NULL, [sysAction] NVARCHAR(255) NULL, [sysActionDesc] NVARCHAR(255) NULL, [Snapshot] UNIQUEIDENTIFIER NULL)
+GO
+CREATE TABLE [CPM_ConfigPack] (Id UNIQUEIDENTIFIER NOT NULL PRIMARY KEY, [Name] NVARCHAR(255) NULL, [DateCreate] DATETIME2 NULL, [CreatedBy] UNIQUEIDENTIFIER NULL, [SourceConfigPack] UNIQUEIDENTIFIER NULL, [IsActive] BIT NULL, [Author] NVARCHAR(4000) NULL, [Region] NVARCHAR(4000) NULL, [KeyName] NVARCHAR(4000) NULL, [HBSIVersion] NVARCHAR(4000) NULL, [sysUser] UNIQUEIDENTIFIER NULL, [sysDate] DATETIME2 NULL, [sysAction] NVARCHAR(50) NULL, [sysActionDesc] NVARCHAR(255) NULL, [Snapshot] UNIQUEIDENTIFIER NULL)
+GO
+CREATE TABLE [CPM_PickListSetDefinition] (Id UNIQUEIDENTIFIER NOT NULL PRIMARY KEY, [Name] NVARCHAR(255) NULL, [Description] NVARCHAR(4000) NULL, [Project] UNIQUEIDENTIFIER NULL, [ConfigPack] UNIQUEIDENTIFIER NULL, [IsActive] BIT NULL, [KeyId] UNIQUEIDENTIFIER NULL, [sysUser] UNIQUEIDENTIFIER NULL, [sysDate] DATETIME2 NULL, [sysAction] NVARCHAR(50) NULL, [sysActionDesc] NVARCHAR(255) NULL, [Snapshot] UNIQUEIDENTIFIER NULL)
+GO
+CREATE TABLE [CPM_OptionDefinition] (Id UNIQUEIDENTIFIER NOT NULL PRIMARY KEY, [Key] NVARCHAR(255) NULL, [Value] NVARCHAR(4000) NULL, [Project] UNIQUEIDENTIFIER NULL, [ConfigPack] UNIQUEIDENTIFIER NULL, [IsActive] BIT NULL, [KeyId] UNIQUEIDENTIFIER NULL, [sysUser] UNIQUEIDENTIFIER NULL, [sysDate] DATETIME2 NULL, [sysAction] NVARCHAR(255) NULL, [sysActionDesc] NVARCHAR(4000) NULL, [Snapshot] UNIQUEIDENTIFIER NULL)
+GO
+CREATE TABLE [SYS_Cache] (Id UNIQUEIDENTIFIER NOT NULL PRIMARY KEY DEFAULT NEWSEQUENTIALID(), [Type] NVARCHAR(4000) NULL, [DateCached] DATETIME2 NULL, [Key] UNIQUEIDENTIFIER NULL, [DependencyKey] UNIQUEIDENTIFIER NULL, [Data] VARBINARY(MAX) NULL, [Expired] BIT NULL, [LastAccessed] DATETIME2 NULL, [Version] NVARCHAR(255) NULL, [sysUser] UNIQUEIDENTIFIER NULL, [sysDate] DATETIME2 NULL, [sysAction] NVARCHAR(255) NULL, [sysActionDesc] NVARCHAR(4000) NULL, [Snapshot] UNIQUEIDENTIFIER NULL)
+GO
+CREATE TABLE [SYS_AuthUserGroup] (Id UNIQUEIDENTIFIER NOT NULL PRIMARY KEY, [AuthUser] UNIQUEIDENTIFIER NULL, [AuthGroup] UNIQUEIDENTIFIER NULL, [Project] UNIQUEIDENTIFIER NULL, [sysUser] UNIQUEIDENTIFIER NULL, [sysDate] DATETIME2 NULL, [sysAction] NVARCHAR(50) NULL, [sysActionDesc] NVARCHAR(255) NULL, [Snapshot] UNIQUEIDENTIFIER NULL)
+GO
+CREATE TABLE [COR_Project] (Id UNIQUEIDENTIFIER NOT NULL PRIMARY KEY, [ProjectID] NVARCHAR(50) NULL, [ProjectTitle] NVARCHAR(255) NULL, [SiteLocation] NVARCHAR(255) NULL, [ProjectEngineer] NVARCHAR(255) NULL, [ClientName] NVARCHAR(255) NULL, [ContractorsName] NVARCHAR(255) NULL, [Remarks] NVARCHAR(255) NULL, [HasData] BIT NULL, [AutomaticallyCreateUndefinedPicklistEntries] BIT NULL, [AutomaticallyImportAbbreviations] BIT NULL, [sysUser] UNIQUEIDENTIFIER NULL, [sysDate] DATETIME2 NULL, [sysAction] NVARCHAR(255) NULL, [sysActionDesc] NVARCHAR(255) NULL, [Snapshot] UNIQUEIDENTIFIER NULL)
 GO
 CREATE TABLE [CPM_GridDefinition] (Id UNIQUEIDENTIFIER NOT NULL PRIMARY KEY, [EntityName] NVARCHAR(4000) NULL, [IsDataEntryGrid] BIT NULL, [Name] NVARCHAR(4000) NULL, [IsReadOnly] BIT NULL, [Project] UNIQUEIDENTIFIER NULL, [ConfigPack] UNIQUEIDENTIFIER NULL, [IsActive] BIT NULL, [KeyId] UNIQUEIDENTIFIER NULL, [sysUser] UNIQUEIDENTIFIER NULL, [sysDate] DATETIME2 NULL, [sysAction] NVARCHAR(255) NULL, [sysActionDesc] NVARCHAR(4000) NULL, [Snapshot] UNIQUEIDENTIFIER NULL)
 GO
