@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Cydaria.HolebaseSI.Manager.Auth;
 using Cydaria.HolebaseSI.Manager.Common.Expressions.Functions;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;
@@ -9,6 +10,7 @@ using Cydaria.HolebaseSI.Manager.Expressions.NCalc;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.License;
 using Cydaria.HolebaseSI.Manager.Persistance;
+using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.Common.Searching;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
@@ -149,6 +151,27 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             Assert.False(persistance.ValidateFieldLengths(property).HasValidationErrors);
             property.Expression = new string('x', ModelCPM.DEFAULT_STRING_LENGTH + 1);
             Assert.True(persistance.ValidateFieldLengths(property).HasValidationErrors);
+        }
+
+        /// <summary>
+        /// The new database's scripts make these tables before the schema update: each carries the
+        /// columns its class is mapped on (a dynamic model's table is mapped once a model is loaded).
+        /// </summary>
+        [Fact]
+        public void TheNewDatabasesTablesCarryTheColumnsTheirClassesAreMappedOn()
+        {
+            var persistance = StartPersistance();
+            var tables = Regex.Matches(ServiceLocator.GetFromDataProject("Schema.sql"), @"CREATE TABLE \[(\w+)\] \((.*)\)").Cast<Match>()
+                .ToDictionary(t => t.Groups[1].Value, t => Regex.Matches(t.Groups[2].Value, @"(?:^|, )\[?(\w+)\]? ").Cast<Match>().Select(c => c.Groups[1].Value).ToList());
+
+            var missing = from type in typeof(Entity).Assembly.GetTypes()
+                          let table = persistance.GetMappedTableNameForType(type)
+                          where table != null && tables.ContainsKey(table)
+                          from column in persistance.GetMappedPropertiesForType(type)
+                          where column.TableName == table && !tables[table].Contains(column.ColumnName, StringComparer.OrdinalIgnoreCase)
+                          select table + "." + column.ColumnName;
+            Assert.Contains("CPM_PropertyDefinition", tables.Keys);
+            Assert.Empty(missing);
         }
 
         [Fact]
