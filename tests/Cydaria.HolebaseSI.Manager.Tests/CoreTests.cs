@@ -105,6 +105,8 @@ namespace Cydaria.HolebaseSI.Manager.Tests
 
             Assert.Equal("COR_LocationDetails", ServiceLocator.Persistance.GetMappedTableNameForType("LocationDetails"));
             Assert.Single(ServiceLocator.Persistance.GetMappedPropertiesForType("LocationDetails"), c => c.ColumnName == "Snapshot");
+            // a child's key to its parent is held as the parent's Id
+            Assert.Single(ServiceLocator.Persistance.GetMappedPropertiesForType("LocationDetails"), c => c.PropertyName == "uui_Project" && c.ColumnName == "Project");
             string sql = ServiceLocator.Persistance.GetSql(DetachedCriteria.ForEntityName("SampleInformation").Add(Restrictions.Gt("DepthTop", 2.5m)));
             Assert.Matches(@"FROM \[COR_SampleInformation\] this_ WHERE this_\.\[DepthTop\] > \?", sql);
         }

@@ -689,7 +689,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
 
             // The model names the snapshot Snapshot: it is kept as Entity's uui_Snapshot, below
             var byTable = entity.Properties
-                .Where(p => p.PropertyName != "Id" && !SYS_PROPERTIES.Contains(p.PropertyName) && p.PropertyName != ModelNames.SNAPSHOT && !p.IsCollection && MappingType(p.CLRType) != null)
+                .Where(p => p.PropertyName != "Id" && !SYS_PROPERTIES.Contains(p.PropertyName) && p.PropertyName != ModelNames.SNAPSHOT && !p.IsCollection && MappingType(StoredType(p)) != null)
                 .GroupBy(p => ServiceLocator.CPM.Model.GetTableNameForProperty(p));
             foreach (var table in byTable.OrderBy(g => g.Key == entity.Entity.TableName ? 0 : 1))
             {
@@ -700,7 +700,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                 }
                 foreach (var property in table)
                 {
-                    AppendProperty(xml, property.PropertyName, MappingType(property.CLRType), property.CLRType == typeof(SqlGeometry) ? "geometry" : null, property.Type == DataType.String ? property.Length : null);
+                    AppendProperty(xml, property.PropertyName, MappingType(StoredType(property)), property.Type == DataType.Geometry ? "geometry" : null, property.Type == DataType.String ? property.Length : null);
                 }
                 if (isJoined)
                 {
@@ -716,6 +716,15 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
         }
 
         #endregion
+
+        /// <summary>
+        /// The type of a model property's column: pick lists and links to other entities are held
+        /// as Guid keys (CLRDataType); geometry, which CLRType doesn't name, as SqlGeometry.
+        /// </summary>
+        private static Type StoredType(PropertyDefinition property)
+        {
+            return property.Type == DataType.Geometry ? typeof(SqlGeometry) : property.CLRDataType;
+        }
 
         private static void AppendProperty(StringBuilder xml, string propertyName, string mappingType, string sqlType, int? length)
         {
