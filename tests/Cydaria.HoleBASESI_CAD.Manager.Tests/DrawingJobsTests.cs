@@ -35,12 +35,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Tests
     {
         public DrawingJobsTests()
         {
-            // The product code that Constants.Initialise sets at start-up (its theme colour needs WPF).
-            HolebaseSI.Manager.IOC.ServiceLocator.ProductCode = HolebaseSI.Model.License.ProductCode.CIVIL3D_EXTENSION;
-            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".dwg");
-            new Database(true, false).SaveAs(path, DwgVersion.Newest);
-            Application.DocumentManager.MdiActiveDocument = Application.DocumentManager.Open(path, false);
-            DocumentManager.Reset();
+            FreshDrawing.Open();
         }
 
         private static HBSI.Location Borehole(string id, decimal easting, decimal northing, params (decimal top, decimal bottom, string type)[] strata)

@@ -26,12 +26,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Tests
     {
         public SurfaceLayerTests()
         {
-            // The product code that Constants.Initialise sets at start-up (its theme colour needs WPF).
-            HolebaseSI.Manager.IOC.ServiceLocator.ProductCode = HolebaseSI.Model.License.ProductCode.CIVIL3D_EXTENSION;
-            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".dwg");
-            new Database(true, false).SaveAs(path, DwgVersion.Newest);
-            Application.DocumentManager.MdiActiveDocument = Application.DocumentManager.Open(path, false);
-            DocumentManager.Reset();
+            FreshDrawing.Open();
         }
 
         // Both surfaces of a stratum go on its surface layer, the one whose colour and material

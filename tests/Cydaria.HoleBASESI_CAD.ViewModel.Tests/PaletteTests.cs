@@ -19,6 +19,7 @@ using Cydaria.HoleBASESI_CAD.Model.XYZ;
 using Cydaria.HoleBASESI_CAD.ViewModel.Locations;
 using Cydaria.HoleBASESI_CAD.ViewModel.ServiceInterfaces;
 using Cydaria.HoleBASESI_CAD.ViewModel.Strata;
+using Cydaria.HoleBASESI_CAD.Manager.Tests;
 using Xunit;
 using HBSI = Cydaria.HoleBASESI_CAD.Model.HBSIEntities;
 
@@ -32,12 +33,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 	{
 		public PaletteTests()
 		{
-			// The product code that Constants.Initialise sets at start-up (its theme colour needs WPF).
-			HolebaseSI.Manager.IOC.ServiceLocator.ProductCode = HolebaseSI.Model.License.ProductCode.CIVIL3D_EXTENSION;
-			var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".dwg");
-			new Database(true, false).SaveAs(path, DwgVersion.Newest);
-			Application.DocumentManager.MdiActiveDocument = Application.DocumentManager.Open(path, false);
-			DocumentManager.Reset();
+			FreshDrawing.Open();
 		}
 
 		[Fact]

@@ -18,6 +18,7 @@ using Cydaria.HoleBASESI_CAD.Model.XYZ;
 using Cydaria.HoleBASESI_CAD.ViewModel.Fences;
 using Cydaria.HoleBASESI_CAD.ViewModel.Profile;
 using Cydaria.HoleBASESI_CAD.ViewModel.Profile.Wizard;
+using Cydaria.HoleBASESI_CAD.Manager.Tests;
 using Xunit;
 
 namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
@@ -30,12 +31,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 	{
 		public ProfileAndFenceWizardTests()
 		{
-			// The product code that Constants.Initialise sets at start-up (its theme colour needs WPF).
-			HolebaseSI.Manager.IOC.ServiceLocator.ProductCode = HolebaseSI.Model.License.ProductCode.CIVIL3D_EXTENSION;
-			var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".dwg");
-			new Database(true, false).SaveAs(path, DwgVersion.Newest);
-			Application.DocumentManager.MdiActiveDocument = Application.DocumentManager.Open(path, false);
-			DocumentManager.Reset();
+			FreshDrawing.Open();
 		}
 
 		// The stratum CLAY, drawn as its top and base surfaces, is ticked in the wizard's second

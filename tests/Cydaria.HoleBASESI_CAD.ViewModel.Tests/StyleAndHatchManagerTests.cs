@@ -14,6 +14,7 @@ using Cydaria.HoleBASESI_CAD.Manager.Document;
 using Cydaria.HoleBASESI_CAD.ViewModel.GeotechnicalHatches;
 using Cydaria.HoleBASESI_CAD.ViewModel.GeotechnicalStyles;
 using Cydaria.HoleBASESI_CAD.ViewModel.ServiceInterfaces;
+using Cydaria.HoleBASESI_CAD.Manager.Tests;
 using Xunit;
 
 namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
@@ -29,11 +30,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 
 		public StyleAndHatchManagerTests()
 		{
-			ServiceLocator.ProductCode = HolebaseSI.Model.License.ProductCode.CIVIL3D_EXTENSION;
-			var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".dwg");
-			new Database(true, false).SaveAs(path, DwgVersion.Newest);
-			Application.DocumentManager.MdiActiveDocument = Application.DocumentManager.Open(path, false);
-			DocumentManager.Reset();
+			FreshDrawing.Open();
 
 			// The model holds the projects and the users, whose names the style manager shows.
 			var sql = new InMemorySqlManager();
