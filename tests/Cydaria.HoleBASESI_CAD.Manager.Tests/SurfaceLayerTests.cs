@@ -1,17 +1,20 @@
 using System;
-using System.IO;
-using System.Linq;
-using Autodesk.AutoCAD.ApplicationServices;
+using System.Collections.Generic;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.Civil.DatabaseServices;
 using Cydaria.HoleBASESI_CAD.Manager.COGOPoints;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
-using Cydaria.HoleBASESI_CAD.Manager.ExtendedTransactions;
 using Cydaria.HoleBASESI_CAD.Manager.Strata;
 using Cydaria.HoleBASESI_CAD.Manager.XYZ;
 using Cydaria.HoleBASESI_CAD.Model.XYZ;
+using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;
+using Cydaria.HolebaseSI.Manager.IOC;
+using Cydaria.HolebaseSI.Manager.Persistance;
+using Cydaria.HolebaseSI.Manager.Tests;
+using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.Common.Searching;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
+using Cydaria.HolebaseSI.Model.Dynamic;
 using Cydaria.HolebaseSI.Model.XYZ;
 using Xunit;
 
@@ -19,8 +22,9 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Tests
 {
     /// <summary>
     /// The layers that stratum and XYZ surfaces are built on, on a fresh drawing of the CAD host
-    /// stand-in. No database is connected, so the points are given as the query would return them
-    /// and the layer names fall back to the prefix settings.
+    /// stand-in. The model of locations and their strata is loaded from the in-memory database,
+    /// which holds no records, so the surfaces are built without points and the layer names fall
+    /// back to the prefix settings.
     /// </summary>
     public class SurfaceLayerTests
     {
@@ -34,14 +38,12 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Tests
         [Fact]
         public void StratumSurfacesLandOnTheirStratumLayer()
         {
-            ObjectId layerId;
-            using (var transaction = new NestedAcadTransaction())
-            {
-                layerId = StrataManager.GetLayerId(DocumentManager.Get3dStickComponent(), "CLAY", transaction, out _, out _);
-            }
-            var top = XYZManager.CreateSurface(StratumGroup("CLAY - Top", true), Points(47), layerId);
-            var bottom = XYZManager.CreateSurface(StratumGroup("CLAY - Base", false), Points(44), layerId);
-            var rockhead = XYZManager.CreateSurface(new SurfaceGroupMetadata("Rockhead", "Rockhead", "Rockhead", DateTime.Now, Guid.NewGuid(), Guid.NewGuid()) { XYZOptions = new XYZOptions { SearchDefinition = new SearchDefinition(new EntityDefinition("Location")) } }, Points(30));
+            var geology = LoadModel();
+            var filter = new Filter(geology, Operator.Equals, Guid.NewGuid());
+
+            var top = StrataManager.CreateStrataSurface(true, filter, "CLAY", null);
+            var bottom = StrataManager.CreateStrataSurface(false, filter, "CLAY", null);
+            var rockhead = XYZManager.CreateSurface(new SurfaceGroupMetadata("Rockhead", "Rockhead", "Rockhead", DateTime.Now, Guid.NewGuid(), Guid.NewGuid()) { XYZOptions = new XYZOptions { SearchDefinition = new SearchDefinition(new EntityDefinition("Location")) } }, new List<XYZMVPointValues>());
 
             using (var transaction = DocumentManager.Database.TransactionManager.StartTransaction())
             {
@@ -52,21 +54,63 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Tests
             }
         }
 
-        private static StrataGroupMetadata StratumGroup(string name, bool isTop)
+        /// <summary>
+        /// Projects of locations with their inclination and strata, read from the in-memory database
+        /// by the configuration pack's own loading and mapped as Reset maps it; returns the strata's
+        /// geology pick list.
+        /// </summary>
+        private static PropertyDefinition LoadModel()
         {
-            // A download stamps its groups from the database, which is not here.
-            return new StrataGroupMetadata(name, name, name, DateTime.Now, Guid.NewGuid(), Guid.NewGuid())
-            {
-                XYZOptions = new XYZOptions { SearchDefinition = new SearchDefinition(new EntityDefinition("StratumDetails")) },
-                StratumId = new StratumSurfaceId { StratumId = Guid.NewGuid(), IsTop = isTop }
-            };
+            ServiceLocator.CPM.Model = new ModelCPM();
+            var mapping = new HBPersistance();
+            mapping.Init();
+            var persistance = new RecordingPersistance(mapping);
+            persistance.Held.Add(new About { Key = AboutKey.DatabaseId, Value = Guid.NewGuid().ToString() });
+            ServiceLocator.Persistance = persistance;
+            var sql = new InMemorySqlManager();
+            ServiceLocator.DirectSQLManager = sql;
+            // The session's audit, which reads the server's time, is made once it has connected.
+            typeof(ServiceLocatorInstance).GetProperty(nameof(ServiceLocator.Audit)).SetValue(ServiceLocator.Instance, new AuditManager());
+
+            var project = new EntityDefinition("Project", "Project");
+            var location = new EntityDefinition(ModelNames.Location.EntityName, "Location");
+            var orientation = new EntityDefinition("OrientationAndInclination", "Orientation");
+            var stratum = new EntityDefinition("StratumDetails", "Stratum");
+            var geology = PropertyDefinition.NewPropertyPickList(stratum, "Geology");
+            sql.Add(project, location, orientation, stratum);
+            sql.Add(
+                Key(PropertyDefinition.NewPropertyString(project, "ProjectID", 50, DisplayType.ShortText)),
+                Link(project, ModelNames.Location.EntityName, location, isCollection: true),
+                Link(location, "uui_Project", project, isCollection: false),
+                Key(PropertyDefinition.NewPropertyString(location, ModelNames.Location.LOCATION_ID, 50, DisplayType.ShortText)),
+                PropertyDefinition.NewPropertyDecimal(location, ModelNames.Location.EASTING, 12, 2),
+                PropertyDefinition.NewPropertyDecimal(location, ModelNames.Location.NORTHING, 12, 2),
+                PropertyDefinition.NewPropertyDecimal(location, ModelNames.Location.GROUND_LEVEL, 12, 2),
+                Link(location, "OrientationAndInclination", orientation, isCollection: true),
+                Link(orientation, "uui_LocationDetails", location, isCollection: false),
+                PropertyDefinition.NewPropertyDecimal(orientation, "Inclination", 5, 2),
+                PropertyDefinition.NewPropertyDecimal(orientation, "Orientation", 5, 2),
+                Link(location, "StratumDetails", stratum, isCollection: true),
+                Link(stratum, "uui_LocationDetails", location, isCollection: false),
+                PropertyDefinition.NewPropertyDecimal(stratum, "DepthTop", 10, 2),
+                PropertyDefinition.NewPropertyDecimal(stratum, "DepthBase", 10, 2),
+                geology);
+            ServiceLocator.CPM.Model.LoadMapping();
+            ServiceLocator.Persistance.LoadDynamicMapping();
+            // The surfaces are downloaded into the open project.
+            ServiceLocator.Manager.Project.GetCurrentProject = () => new DynamicModel("Project", Guid.NewGuid());
+            return ServiceLocator.CPM.Model.GetProperty(stratum, "Geology");
         }
 
-        private static System.Collections.Generic.List<XYZMVPointValues> Points(double level)
+        private static PropertyDefinition Key(PropertyDefinition property)
         {
-            return new[] { (0, 0), (100, 0), (0, 100), (100, 100) }
-                .Select(p => new XYZMVPointValues { LocationDBId = Guid.NewGuid(), LocationId = $"P{p.Item1}_{p.Item2}", X = p.Item1, Y = p.Item2, Z = level, Vs = new object[0] })
-                .ToList();
+            property.IsKeyColumn = true;
+            return property;
+        }
+
+        private static PropertyDefinition Link(EntityDefinition from, string name, EntityDefinition to, bool isCollection)
+        {
+            return new PropertyDefinition(from, name) { NHibernateType = to.EntityName, IsCollection = isCollection, IsParent = !isCollection, DisplayType = DisplayType.None };
         }
     }
 }

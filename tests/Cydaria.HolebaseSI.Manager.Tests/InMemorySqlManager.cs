@@ -18,8 +18,8 @@ namespace Cydaria.HolebaseSI.Manager.Tests
     /// <summary>
     /// Test helper in place of a SQL Server: a query loading entities (selecting their Id) reads
     /// every row held for the first table it selects from, whatever its conditions (columns named
-    /// as the mapped properties, enums as their names); other queries read nothing, and other
-    /// statements are recorded and change nothing.
+    /// as the mapped properties, enums as their names); the server's time is read as this
+    /// machine's; other queries read nothing, and other statements are recorded and change nothing.
     /// </summary>
     public sealed class InMemorySqlManager : DirectSQLManagerBase
     {
@@ -48,6 +48,11 @@ namespace Cydaria.HolebaseSI.Manager.Tests
                 {
                     table.Rows.Add(properties.Select(p => p.GetValue(row, null)).Select(v => v == null ? DBNull.Value : v.GetType().IsEnum ? v.ToString() : v).ToArray());
                 }
+            }
+            else if (Regex.IsMatch(query.Sql, @"^\s*select\s+getdate\(\)\s*;?\s*$", RegexOptions.IgnoreCase))
+            {
+                table.Columns.Add("Now", typeof(DateTime));
+                table.Rows.Add(DateTime.Now);
             }
             return table.CreateDataReader();
         }
@@ -83,7 +88,8 @@ namespace Cydaria.HolebaseSI.Manager.Tests
     /// <summary>
     /// Test helper: the session persistence with its mapping (built by the real HBPersistance,
     /// dynamic models included), whose writes are recorded instead of reaching a database, and
-    /// whose queries find nothing.
+    /// whose queries find nothing but a load finds the first record held of its type, whatever its
+    /// conditions.
     /// </summary>
     public sealed class RecordingPersistance : IHBPersistance
     {
@@ -95,6 +101,8 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         }
 
         public List<Entity> Written { get; } = new List<Entity>();
+
+        public List<object> Held { get; } = new List<object>();
 
         public void Save(Entity entity) => Written.Add(entity);
         public void Save(Entity[] entites, int flushEvery) => Written.AddRange(entites);
@@ -113,7 +121,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         public IList List(params Tuple<Type, DetachedCriteria>[] detachedCriterias) => new ArrayList();
         public IList<T> ListForProject<T>(string entityType) => new List<T>();
         public IList<object> ListProjection(DetachedCriteria detachedCriteria) => new List<object>();
-        public T Load<T>(DetachedCriteria detachedCriteria) => default(T);
+        public T Load<T>(DetachedCriteria detachedCriteria) => Held.OfType<T>().FirstOrDefault();
         public T Load<T>(string type, Guid id) => default(T);
         public string GetSql(DetachedCriteria detachedCriteria) => _mapping.GetSql(detachedCriteria);
         public List<Guid> GetMappedProperties() => _mapping.GetMappedProperties();
