@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
@@ -11,6 +12,7 @@ using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.Persistance;
 using NHibernate.Criterion;
+using NHibernate.Impl;
 using Cydaria.HolebaseSI.Model.SystemConfiguration;
 
 namespace Cydaria.HolebaseSI.Manager.Tests
@@ -87,9 +89,11 @@ namespace Cydaria.HolebaseSI.Manager.Tests
 
     /// <summary>
     /// Test helper: the session persistence with its mapping (built by the real HBPersistance,
-    /// dynamic models included), whose writes are recorded instead of reaching a database, and
-    /// whose queries find nothing but a load finds the first record held of its type, whatever its
-    /// conditions.
+    /// dynamic models included), whose writes are recorded instead of reaching a database. A typed
+    /// query (List of T) finds the records held of its class that meet its conditions (equal, null,
+    /// id, not, and, or), in the order held, or counts them; other queries find nothing. A load by
+    /// id finds the record held with that id, a load by a query the first record held of its type,
+    /// whatever its conditions.
     /// </summary>
     public sealed class RecordingPersistance : IHBPersistance
     {
@@ -114,7 +118,37 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         public void TruncateTable(string entityName) { }
         public int Count<T>(DetachedCriteria detachedCriteria) => 0;
         public int Count(string entityType) => 0;
-        public List<T> List<T>(DetachedCriteria detachedCriteria) => new List<T>();
+        public List<T> List<T>(DetachedCriteria detachedCriteria)
+        {
+            var criteria = (CriteriaImpl)Part(detachedCriteria, "impl");
+            var found = Held.Where(x => x.GetType().FullName == criteria.EntityOrClassName && criteria.IterateExpressionEntries().All(e => Meets(x, e.Criterion))).ToList();
+            return criteria.Projection is RowCountProjection ? new List<T> { (T)(object)found.Count } : found.Cast<T>().ToList();
+        }
+
+        private static bool Meets(object record, ICriterion criterion)
+        {
+            switch (criterion)
+            {
+                case SimpleExpression x when (string)Part(x, "op") == " = ": return Equals(record.GetType().GetProperty(x.PropertyName).GetValue(record), x.Value);
+                case NullExpression x: return record.GetType().GetProperty((string)Part(x, "_propertyName")).GetValue(record) == null;
+                case IdentifierEqExpression x: return Equals(((Entity)record).Id, Part(x, "value"));
+                case NotExpression x: return !Meets(record, (ICriterion)Part(x, "_criterion"));
+                case AndExpression x: return Meets(record, (ICriterion)Part(x, "_lhs")) && Meets(record, (ICriterion)Part(x, "_rhs"));
+                case OrExpression x: return Meets(record, (ICriterion)Part(x, "_lhs")) || Meets(record, (ICriterion)Part(x, "_rhs"));
+                default: throw new NotSupportedException(criterion.ToString());
+            }
+        }
+
+        private static object Part(object owner, string field)
+        {
+            var type = owner.GetType();
+            while (type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic) == null)
+            {
+                type = type.BaseType;
+            }
+            return type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
         public List<T> List<T>(string entityType) => new List<T>();
         public IList<T> List<T>(string type, string idFeildName, Guid id) => new List<T>();
         public IList List(params DetachedCriteria[] detachedCriterias) => new ArrayList();
@@ -122,7 +156,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         public IList<T> ListForProject<T>(string entityType) => new List<T>();
         public IList<object> ListProjection(DetachedCriteria detachedCriteria) => new List<object>();
         public T Load<T>(DetachedCriteria detachedCriteria) => Held.OfType<T>().FirstOrDefault();
-        public T Load<T>(string type, Guid id) => default(T);
+        public T Load<T>(string type, Guid id) => Held.OfType<Entity>().Where(x => x.Id == id).OfType<T>().FirstOrDefault();
         public string GetSql(DetachedCriteria detachedCriteria) => _mapping.GetSql(detachedCriteria);
         public List<Guid> GetMappedProperties() => _mapping.GetMappedProperties();
         public List<Guid> GetMappedEntities() => _mapping.GetMappedEntities();

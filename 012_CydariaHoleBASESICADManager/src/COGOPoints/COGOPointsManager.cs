@@ -176,7 +176,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
             {
                 var locationIds = GetMasterPointNumbers(MasterGroupType.Locations, t);
 
-                for (int j = 0; j < locationIds.Length; j++)
+                for (int j = 0; locationIds != null && j < locationIds.Length; j++)
                 {
                     var pointId = Points.GetPointByPointNumber(locationIds[j]);
 

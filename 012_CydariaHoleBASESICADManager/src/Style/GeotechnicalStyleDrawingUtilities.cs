@@ -138,7 +138,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Style
         public static Stick3dComponent GetGeotechnicalStickComponents()
         {
             // Unlike the point path, Add is used below, so two styles in a group with the same
-            // Type throw, and a null Type throws as well.
+            // Type throw; the default style, whose Type is null, is read on its own and left out.
             var geotechnicalStickComponents = new Stick3dComponent();
 
             var styleGroupId = DocumentManager.GetStyleGroupId();
@@ -168,7 +168,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Style
 
                     var stickStyles = new Dictionary<string, GeotechnicalStickStyle>();
 
-                    var styles = ServiceLocator.CPM.CivilStyles.GetGeotechnicalStyles(styleGroup.Id);
+                    var styles = ServiceLocator.CPM.CivilStyles.GetGeotechnicalStyles(styleGroup.Id, styleId);
                     var stickStylesList = ServiceLocator.CPM.CivilStyles.GetStickStyles();
 
                     foreach (var st in styles)
@@ -242,7 +242,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Style
 
                     var stripStyles = new Dictionary<string, GeotechnicalStripStyle>();
 
-                    var geotechnicalStyles = ServiceLocator.CPM.CivilStyles.GetGeotechnicalStyles(styleGroup.Id);
+                    var geotechnicalStyles = ServiceLocator.CPM.CivilStyles.GetGeotechnicalStyles(styleGroup.Id, styleGroup.uui_DefaultStyle);
 
                     var stripStylesList = ServiceLocator.CPM.CivilStyles.GetStripStyles<GeotechnicalStripStyle>();
 
@@ -254,7 +254,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Style
 
                             if (strip != null)
                             {
-                                // Add throws on a repeated or null Type within the group.
+                                // Add throws on a repeated Type; the default style is not in the list.
                                 stripStyles.Add(geotechnicalStyle.Type, strip);
                             }
                         }
@@ -301,7 +301,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Style
 
                     var stripStyles = new Dictionary<string, GeotechnicalPlanStripStyle>();
 
-                    var geotechnicalStyles = ServiceLocator.CPM.CivilStyles.GetGeotechnicalStyles(styleGroup.Id);
+                    var geotechnicalStyles = ServiceLocator.CPM.CivilStyles.GetGeotechnicalStyles(styleGroup.Id, styleGroup.uui_DefaultStyle);
 
                     var stripStylesList = ServiceLocator.CPM.CivilStyles.GetStripStyles<GeotechnicalPlanStripStyle>();
                     

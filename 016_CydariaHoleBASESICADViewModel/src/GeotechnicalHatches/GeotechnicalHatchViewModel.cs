@@ -147,7 +147,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.GeotechnicalHatches
 		public GeotechnicalHatchUpdateReport GetUpdates()
 		{
 			var report = new GeotechnicalHatchUpdateReport { Hatch = Source, RemovedComponents = _removedComponents.ToList() };
-			foreach (var component in Components.Where(x => x.HasChanges))
+			foreach (var component in Components.Where(x => x.HasChanges || !x.Source.sysDate.HasValue))
 			{
 				(component.Source.sysDate.HasValue ? report.UpdatedComponents : report.NewComponents).Add(component.Source);
 			}
@@ -178,7 +178,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.GeotechnicalHatches
 			var isNew = !Source.sysDate.HasValue;
 			var date = System.DateTime.Now;
 			Source.sysDate = date;
-			foreach (var component in Components.Where(x => isNew || x.HasChanges))
+			foreach (var component in Components.Where(x => isNew || x.HasChanges || !x.Source.sysDate.HasValue))
 			{
 				component.Saved(date);
 			}

@@ -25,9 +25,9 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.CivilStyle
             clone.DefaultStyle = DefaultStyle.ShallowClone(clone.Id);
             // Keeps the id field in step with the cloned default style object.
             clone.uui_DefaultStyle = clone.DefaultStyle.Id;
-            // Styles must be non-null; with one style or fewer, clone.Styles is never assigned and
-            // stays null.
-            if (Styles.Count > 1)
+            // Styles must be non-null; with no styles, clone.Styles is never assigned and stays
+            // null.
+            if (Styles.Count > 0)
             {
                 clone.Styles = new List<GeotechnicalStyle>();
                 foreach (GeotechnicalStyle style in Styles)
