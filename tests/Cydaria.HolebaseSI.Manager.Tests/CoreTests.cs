@@ -16,6 +16,7 @@ using Cydaria.HolebaseSI.Model.ConfigurationPack;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.PickListGroup;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Units;
 using Cydaria.HolebaseSI.Model.Documents;
 using Cydaria.HolebaseSI.Model.License;
 using Cydaria.HolebaseSI.Model.Persistance;
@@ -88,14 +89,14 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         {
             var persistance = StartPersistance();
 
-            Assert.Equal("CPM_MapLayerTheme", persistance.GetMappedSuperClassTableNameForType(typeof(PointMapLayerTheme)));
-            var columns = persistance.GetMappedPropertiesForType(typeof(PointMapLayerTheme)).ToList();
-            Assert.Contains(columns, c => c.TableName == "CPM_PointMapLayerTheme" && c.PropertyName == "uui_ToolTipMapLayerTheme" && c.ColumnName == "ToolTipMapLayerTheme");
-            Assert.Contains(columns, c => c.TableName == "CPM_MapLayerTheme" && c.PropertyName == "Name");
+            Assert.Equal("CPM_PickList", persistance.GetMappedSuperClassTableNameForType(typeof(UnitDefinition)));
+            var columns = persistance.GetMappedPropertiesForType(typeof(UnitDefinition)).ToList();
+            Assert.Contains(columns, c => c.TableName == "CPM_UnitDefinition" && c.PropertyName == "uui_UnitGroup" && c.ColumnName == "UnitGroup");
+            Assert.Contains(columns, c => c.TableName == "CPM_PickList" && c.PropertyName == "Value");
             Assert.DoesNotContain(columns, c => c.PropertyName == "DisableConfigPackIdReset");
 
             string sql = persistance.GetSql(DetachedCriteria.For<PickListDefinition>().Add(Restrictions.Eq("uui_pickListGroupDefinition", Guid.Empty)));
-            Assert.Matches(@"FROM \[CPM_PickListDefinition\] this_ WHERE this_\.\[pickListGroupDefinition\] = \?", sql);
+            Assert.Matches(@"FROM \[CPM_PickListDefinition\] this_ WHERE .* AND this_\.\[pickListGroupDefinition\] = \?", sql);
         }
 
         [Fact]
@@ -118,7 +119,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
 
             Assert.Equal(new[] { "CPM_ConfigPack", "CPM_MapCoordinateSystem", "CPM_SearchDefinition", "VIEW_ViewProjectUser", "SYS_DocumentObjectLink", "SYS_DocumentPropertyLink" },
                 new[] { typeof(ConfigPack), typeof(MapCoordinateSystem), typeof(SearchDefinition), typeof(ViewProjectUser), typeof(DocumentObjectLink), typeof(DocumentPropertyLink) }.Select(persistance.GetMappedTableNameForType));
-            Assert.Equal(new[] { "SYS_DocumentMetaData", "SYS_Document" }, persistance.GetMappedPropertiesForSavingType(typeof(DocumentMetaData)).Select(c => c.TableName).Distinct());
+            Assert.Equal(new[] { "SYS_Document", "SYS_DocumentMetaData" }, persistance.GetMappedPropertiesForSavingType(typeof(DocumentMetaData)).Select(c => c.TableName).Distinct());
             Assert.Matches(@"FROM \[SYS_Document\] this_ left outer join \[SYS_DocumentMetaData\] this_1_ on this_\.Id=this_1_\.Id", persistance.GetSql(DetachedCriteria.For<Document>()));
 
             string search = persistance.GetSql(DetachedCriteria.For<SearchDefinition>().CreateAlias("FilterGroup", "g").CreateAlias("g.Filters", "f").CreateAlias("Orderings", "o")
@@ -141,7 +142,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             Assert.Null(persistance.GetMappedSuperClassTableNameForType(typeof(SavedSearchCentroidSqlMapLayerDefinition)));
             Assert.Contains(persistance.GetMappedPropertiesForType(typeof(LocationGroupBoundsSqlMapLayerDefinition)), c => c.TableName == "CPM_MapLayerDefinition" && c.ColumnName == "LocationGroup");
             Assert.Contains("this_.[Type]='LocationGroupBoundsSql'", persistance.GetSql(DetachedCriteria.For<LocationGroupBoundsSqlMapLayerDefinition>()));
-            Assert.False(persistance.TryGetDiscriminatorColumnAndValue(typeof(PointMapLayerTheme), out table, out column, out value));
+            Assert.False(persistance.TryGetDiscriminatorColumnAndValue(typeof(UnitDefinition), out table, out column, out value));
         }
 
         [Fact]

@@ -36,7 +36,8 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
     /// The session's NHibernate persistence. The model's entity classes (those NHibernate can
     /// build: abstract, or with a constructor without arguments) are mapped by convention:
     /// one table a class, named as TableName says, the class name its entity name, a subclass in
-    /// its own table joined on Id (the map layers in their root's table, told apart by [Type]),
+    /// its own table joined on Id (the map layers, themes, theme conditions and tooltips in their
+    /// root's table, told apart by [Type]),
     /// one column a property of a plain type named as the property without the reference prefix
     /// (uui_Project is column Project), enums stored as their names, references and collections
     /// as the entity declares them (AppendLink). The configuration pack's entities are mapped as
@@ -49,8 +50,9 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
         private const string HBM_NAMESPACE = "urn:nhibernate-mapping-2.2";
         private static readonly GuidCombGenerator GUID_COMB_GENERATOR = new GuidCombGenerator();
         private static readonly string[] SYS_PROPERTIES = { "sysAction", "sysActionDesc", "sysDate", "sysUser", "uui_Snapshot" };
-        // The given SQL reads the map layers from one table by [Type] (SavedSearchManager, LocationGroupManager)
-        private static readonly Type[] SINGLE_TABLE_ROOTS = { typeof(MapLayerDefinition) };
+        // The given SQL reads the map layers, themes, theme conditions and tooltips each from one table by [Type]
+        // (SavedSearchManager, LocationGroupManager, WebMapCPM)
+        private static readonly Type[] SINGLE_TABLE_ROOTS = { typeof(MapLayerDefinition), typeof(MapLayerTheme), typeof(MapLayerThemeCondition), typeof(MapLayerThemeToolTip) };
 
         private Configuration _configuration;
         private readonly List<Guid> _mappedEntities = new List<Guid>();
@@ -75,6 +77,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
             _configuration.SetProperty(NHibernate.Cfg.Environment.ConnectionString, sqlConnection != null ? DirectSQLManager.BuildConnectionString(sqlConnection) : string.Empty);
 
             _configuration.AddXmlString(BuildStaticMapping(typeof(Entity).Assembly));
+            AddGivenSqlColumns();
             LoadDynamicMapping();
         }
 
@@ -306,8 +309,9 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
         }
 
         /// <summary>
-        /// Marks the entities deleted: the rows stay, with sysAction delete; a query that should leave
-        /// them out says so, as the given SQL and criteria do.
+        /// Marks the entities deleted: the rows stay, with sysAction delete. Queries of the model's
+        /// classes through the mapping leave them out (BuildStaticMapping); the given SQL, and
+        /// criteria on the configuration pack's entities (dynamic models), say so themselves.
         /// </summary>
         public void Delete(params Entity[] entities)
         {
@@ -416,8 +420,8 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
         }
 
         /// <summary>
-        /// The map layers share their root's table, told apart by [Type]; other classes have no
-        /// discriminator.
+        /// The map layers, themes, theme conditions and tooltips share their root's table, told
+        /// apart by [Type]; other classes have no discriminator.
         /// </summary>
         public bool TryGetDiscriminatorColumnAndValue(Type t, out string discriminatorTableName, out string discriminatorColumn, out string discriminatorValue)
         {
@@ -485,7 +489,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                 return Enumerable.Empty<SQLColumnDetail>();
             }
 
-            var details = new List<SQLColumnDetail> { new SQLColumnDetail(mapping.Table.Name, "Id", "Id") };
+            var details = new List<SQLColumnDetail>();
             foreach (var property in mapping.PropertyClosureIterator)
             {
                 var column = property.ColumnIterator.OfType<Column>().FirstOrDefault();
@@ -494,6 +498,10 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                     details.Add(new SQLColumnDetail(property.Value.Table.Name, property.Name, column.Name));
                 }
             }
+            // A joined subclass's own table after its root's (whose columns come first): its row,
+            // keyed on the root's, is written after it
+            int ownTable = mapping.Table == mapping.RootTable ? 0 : details.FindIndex(d => d.TableName == mapping.Table.Name);
+            details.Insert(ownTable < 0 ? details.Count : ownTable, new SQLColumnDetail(mapping.Table.Name, "Id", "Id"));
             return details;
         }
 
@@ -511,13 +519,15 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
 
         /// <summary>
         /// The mapping of every entity class of the model assembly, each class under its nearest
-        /// mapped base class.
+        /// mapped base class; rows marked deleted (sysAction delete) are left out of what is read.
         /// </summary>
         private static string BuildStaticMapping(Assembly assembly)
         {
             var types = assembly.GetTypes()
                 .Where(t => t.IsClass && !t.IsGenericTypeDefinition && typeof(Entity).IsAssignableFrom(t)
                             && t != typeof(Entity) && t != typeof(CPMEntity) && t != typeof(DynamicModel)
+                            // AuditManager fills the audit log's entries (AuditLog) from its own query
+                            && t != typeof(Cydaria.HolebaseSI.Model.Security.AuditLog)
                             // NHibernate builds entities through a constructor without arguments
                             && (t.IsAbstract || t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null))
                 .ToList();
@@ -527,6 +537,8 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
             {
                 xml.Append("<class name=\"").Append(SecurityElement.Escape(root.AssemblyQualifiedName)).Append("\" entity-name=\"").Append(root.Name).Append("\" table=\"").Append(Quote(TableName(root)))
                    .Append("\"").Append(root.IsAbstract ? " abstract=\"true\"" : string.Empty)
+                   // a soft delete only marks the row (Delete): what is read leaves it out
+                   .Append(" where=\"sysAction is null or sysAction &lt;&gt; 'delete'\"")
                    // a view is made by its script (VIEW_ViewProjectUser), not by UpdateSchema
                    .Append(TableName(root).StartsWith("VIEW_") ? " schema-action=\"none\"" : string.Empty).Append(">");
                 xml.Append("<id name=\"Id\" column=\"Id\" type=\"Guid\"><generator class=\"assigned\"/></id>");
@@ -540,6 +552,25 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                 xml.Append("</class>");
             }
             return Document(xml.ToString());
+        }
+
+        /// <summary>
+        /// What the given SQL keeps in these tables beyond their classes' properties: the rows that
+        /// the audit log's triggers (AuditManager.ApplyTriggers) and DataCountManager.AddCount add
+        /// without an Id take it from its default; the data counts and section lines are kept by
+        /// project (DataCountManager, SectionLineManager), the counts with the time they were cached.
+        /// </summary>
+        private void AddGivenSqlColumns()
+        {
+            foreach (var type in new[] { typeof(AuditItem), typeof(Cydaria.HolebaseSI.Model.Model.CacheDataCount) })
+            {
+                _configuration.GetClassMapping(type.Name).Table.GetColumn(new Column("Id")).DefaultValue = "NEWSEQUENTIALID()";
+            }
+            foreach (var type in new[] { typeof(Cydaria.HolebaseSI.Model.Model.CacheDataCount), typeof(Cydaria.HolebaseSI.Model.Map.SectionLine) })
+            {
+                _configuration.GetClassMapping(type.Name).Table.AddColumn(new Column("`Project`") { SqlType = "UNIQUEIDENTIFIER" });
+            }
+            _configuration.GetClassMapping(typeof(Cydaria.HolebaseSI.Model.Model.CacheDataCount).Name).Table.AddColumn(new Column("`DateCached`") { SqlType = "DATETIME2" });
         }
 
         /// <summary>
@@ -570,13 +601,18 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
         /// name it: CPM_ and the class name for the configuration pack's classes (CPMEntity, or in
         /// the ConfigurationPack namespaces, as ConfigPack and MapCoordinateSystem) and the saved
         /// searches' (SearchDefinition and its parts), SYS_ for the documents' classes and the rest,
-        /// VIEW_ for the project users' view.
+        /// VIEW_ for the project users' view; audit items are SYS_AuditLog's, where the given SQL
+        /// (AuditManager's triggers and readers) keeps them.
         /// </summary>
         private static string TableName(Type type)
         {
             if (type == typeof(Cydaria.HolebaseSI.Model.Project.ViewProjectUser))
             {
                 return "VIEW_" + type.Name;
+            }
+            if (type == typeof(AuditItem))
+            {
+                return "SYS_AuditLog";
             }
             bool isConfigPack = type.Namespace != typeof(Cydaria.HolebaseSI.Model.Documents.Document).Namespace
                 && (typeof(CPMEntity).IsAssignableFrom(type) || type.Namespace.StartsWith(typeof(ConfigPack).Namespace) || type.Namespace == typeof(SearchDefinition).Namespace);
