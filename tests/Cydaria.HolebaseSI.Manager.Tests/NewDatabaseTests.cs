@@ -1,5 +1,9 @@
+using System.Linq;
 using System.Text.RegularExpressions;
+using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Manager.IOC;
+using Cydaria.HolebaseSI.Manager.Persistance;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Grid;
 using Xunit;
 
 namespace Cydaria.HolebaseSI.Manager.Tests
@@ -28,6 +32,35 @@ namespace Cydaria.HolebaseSI.Manager.Tests
                 Assert.NotEmpty(sql.Statements);
                 Assert.DoesNotContain(sql.Statements, s => Regex.IsMatch(s, @"^\s*GO\s*$", RegexOptions.Multiline));
             }
+        }
+
+        /// <summary>
+        /// ProjectListViewModel loads the grid named Projects; its columns are read by the column
+        /// GridCPM's SQL names, which the mapping and the new database's scripts must share.
+        /// </summary>
+        [Fact]
+        public void TheProjectListsGridReadsItsColumnsByTheColumnTheScriptsFill()
+        {
+            var sql = StartModel(out _);
+            sql.Add(new GridDefinition("Projects") { EntityName = "Project" });
+
+            ServiceLocator.CPM.Grid.Load("Projects", out GridDefinition _);
+
+            string key = Regex.Match(sql.Statements.Single(s => s.Contains("FROM CPM_GridColumnDefinition")), @"WHERE \((\w+) = ").Groups[1].Value;
+            Assert.Contains(ServiceLocator.Persistance.GetMappedPropertiesForType(typeof(GridColumnDefinition)), c => c.PropertyName == "uui_GridDefinition" && c.ColumnName == key);
+            Assert.Matches(@"CREATE TABLE \[CPM_GridColumnDefinition\] \([^\r\n]*\[" + key + @"\] UNIQUEIDENTIFIER", ServiceLocator.GetFromDataProject("Schema.sql"));
+            Assert.Matches(@"INSERT INTO \[CPM_GridColumnDefinition\] \([^)]*\[" + key + @"\]", ServiceLocator.GetFromDataProject("SysData.sql"));
+        }
+
+        private static InMemorySqlManager StartModel(out RecordingPersistance persistance)
+        {
+            ServiceLocator.CPM.Model = new ModelCPM();
+            var mapping = new HBPersistance();
+            mapping.Init();
+            ServiceLocator.Persistance = persistance = new RecordingPersistance(mapping);
+            var sql = new InMemorySqlManager();
+            ServiceLocator.DirectSQLManager = sql;
+            return sql;
         }
     }
 }

@@ -38,8 +38,9 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
     /// one table a class, named as TableName says, the class name its entity name, a subclass in
     /// its own table joined on Id (the map layers in their root's table, told apart by [Type]),
     /// one column a property of a plain type named as the property without the reference prefix
-    /// (uui_Project is column Project), enums stored as their names, references and collections
-    /// as the entity declares them (AppendLink). The configuration pack's entities are mapped as
+    /// (uui_Project is column Project) unless the given SQL names it otherwise (COLUMNS), enums
+    /// stored as their names, references and collections as the entity declares them
+    /// (AppendLink). The configuration pack's entities are mapped as
     /// dynamic models on the tables the model gives them. The configuration is kept when the object is cached
     /// (serialised); the session factory is built again from it by MakeSessionFactory.
     /// </summary>
@@ -51,6 +52,8 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
         private static readonly string[] SYS_PROPERTIES = { "sysAction", "sysActionDesc", "sysDate", "sysUser", "uui_Snapshot" };
         // The given SQL reads the map layers from one table by [Type] (SavedSearchManager, LocationGroupManager)
         private static readonly Type[] SINGLE_TABLE_ROOTS = { typeof(MapLayerDefinition) };
+        // Columns the given SQL names otherwise: a grid column's grid (GridCPM.LoadGridColumns)
+        private static readonly Dictionary<string, string> COLUMNS = new Dictionary<string, string> { { "GridColumnDefinition.uui_GridDefinition", "GridDefinitionId" } };
 
         private Configuration _configuration;
         private readonly List<Guid> _mappedEntities = new List<Guid>();
@@ -614,7 +617,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                 string mappingType = MappingType(property.PropertyType);
                 if (mappingType != null)
                 {
-                    AppendProperty(xml, property.Name, mappingType, property.PropertyType == typeof(SqlGeometry) ? "geometry" : null, property.PropertyType == typeof(string) ? ModelCPM.DEFAULT_STRING_LENGTH : (int?)null);
+                    AppendProperty(xml, property.Name, mappingType, property.PropertyType == typeof(SqlGeometry) ? "geometry" : null, property.PropertyType == typeof(string) ? ModelCPM.DEFAULT_STRING_LENGTH : (int?)null, ColumnName(type, property.Name));
                 }
                 else if (isDeclared)
                 {
@@ -626,9 +629,10 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
         /// <summary>
         /// A reference to another mapped class in a column named after the property, or a list or
         /// collection of one keyed on a column named after the owning class in the element's
-        /// table: the element keeps that key itself where it has the property for it
-        /// (GridColumnDefinition.uui_GridDefinition), else the owner writes it, with the list's
-        /// order in [Position]. What the owner writes it saves and deletes with itself.
+        /// table: the element keeps that key itself, in that property's column, where it has the
+        /// property for it (GridColumnDefinition.uui_GridDefinition, column GridDefinitionId), else
+        /// the owner writes it, with the list's order in [Position]. What the owner writes it saves
+        /// and deletes with itself.
         /// </summary>
         private static void AppendLink(StringBuilder xml, Type owner, PropertyInfo property, List<Type> types)
         {
@@ -648,12 +652,21 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
             bool isInverse = element.GetProperty(ModelCPM.AddIdPrefixToPropertyName(owner.Name)) != null;
             string collection = definition == typeof(IList<>) && !isInverse ? "list" : "bag";
             xml.Append("<").Append(collection).Append(" name=\"").Append(property.Name).Append("\"").Append(isInverse ? " inverse=\"true\"" : " cascade=\"all\"").Append(">");
-            xml.Append("<key column=\"").Append(Quote(owner.Name)).Append("\" foreign-key=\"none\"/>");
+            xml.Append("<key column=\"").Append(Quote(ColumnName(element, ModelCPM.AddIdPrefixToPropertyName(owner.Name)))).Append("\" foreign-key=\"none\"/>");
             if (collection == "list")
             {
                 xml.Append("<index column=\"`Position`\"/>");
             }
             xml.Append("<one-to-many entity-name=\"").Append(element.Name).Append("\"/></").Append(collection).Append(">");
+        }
+
+        /// <summary>
+        /// The column of a class's property: the property's name without the reference prefix, or
+        /// the one the given SQL reads (COLUMNS).
+        /// </summary>
+        private static string ColumnName(Type type, string propertyName)
+        {
+            return COLUMNS.TryGetValue(type.Name + "." + propertyName, out var column) ? column : ModelCPM.RemoveIdPrefixFromPropertyName(propertyName);
         }
 
         /// <summary>
@@ -726,10 +739,10 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
             return property.Type == DataType.Geometry ? typeof(SqlGeometry) : property.CLRDataType;
         }
 
-        private static void AppendProperty(StringBuilder xml, string propertyName, string mappingType, string sqlType, int? length)
+        private static void AppendProperty(StringBuilder xml, string propertyName, string mappingType, string sqlType, int? length, string column = null)
         {
             xml.Append("<property name=\"").Append(SecurityElement.Escape(propertyName)).Append("\" type=\"").Append(SecurityElement.Escape(mappingType)).Append("\">");
-            xml.Append("<column name=\"").Append(Quote(ModelCPM.RemoveIdPrefixFromPropertyName(propertyName))).Append("\"");
+            xml.Append("<column name=\"").Append(Quote(column ?? ModelCPM.RemoveIdPrefixFromPropertyName(propertyName))).Append("\"");
             if (sqlType != null)
             {
                 xml.Append(" sql-type=\"").Append(sqlType).Append("\"");
