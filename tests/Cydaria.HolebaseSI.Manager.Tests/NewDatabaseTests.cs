@@ -1,9 +1,11 @@
+using System;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Grid;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Xunit;
 
 namespace Cydaria.HolebaseSI.Manager.Tests
@@ -50,6 +52,28 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             Assert.Contains(ServiceLocator.Persistance.GetMappedPropertiesForType(typeof(GridColumnDefinition)), c => c.PropertyName == "uui_GridDefinition" && c.ColumnName == key);
             Assert.Matches(@"CREATE TABLE \[CPM_GridColumnDefinition\] \([^\r\n]*\[" + key + @"\] UNIQUEIDENTIFIER", ServiceLocator.GetFromDataProject("Schema.sql"));
             Assert.Matches(@"INSERT INTO \[CPM_GridColumnDefinition\] \([^)]*\[" + key + @"\]", ServiceLocator.GetFromDataProject("SysData.sql"));
+        }
+
+        /// <summary>
+        /// Each start's Reset loads the model anew from the rows the start before it stored.
+        /// </summary>
+        [Fact]
+        public void ASecondStartLeavesTheStoredModelAndItsTablesAsTheyWere()
+        {
+            var sql = StartModel(out var persistance);
+            var entities = new[] { new EntityDefinition("Project", "Project"), new EntityDefinition("AuthUser", "User") };
+            sql.Add(entities);
+            ServiceLocator.CPM.Model.LoadMapping();
+            // LoadMapping reads the properties of the stored entities (joined on CPM_EntityDefinition)
+            sql.Add(persistance.Written.OfType<PropertyDefinition>().Where(p => entities.Any(e => e.Id == p.uui_entityDefinition)).ToArray());
+            persistance.Written.Clear();
+            sql.Statements.Clear();
+
+            ServiceLocator.CPM.Model = new ModelCPM();
+            ServiceLocator.CPM.Model.LoadMapping();
+
+            Assert.Empty(persistance.Written);
+            Assert.DoesNotContain(sql.Statements, s => s.StartsWith("alter table", StringComparison.OrdinalIgnoreCase));
         }
 
         private static InMemorySqlManager StartModel(out RecordingPersistance persistance)

@@ -99,7 +99,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                 projectHier._properties.Remove(uui_ConfigPack);
             }
 
-            AddCollection(configPack, projectEntityDef);
+            AddCollection(configPack, projectEntityDef, false, false);
 
             //add Map Coordinate System to CPM
             var mapHier = _entities.Find(h => h.EntityName == typeof (MapCoordinateSystem).Name);
@@ -262,8 +262,8 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
             // entity exists.
             if (authUserDef != null)
             {
-                AddCollection(authUserDef, authUserGroupDef);
-                AddRefernce(authUserGroupDef, authGroupDef);
+                AddCollection(authUserDef, authUserGroupDef, false, false);
+                AddRefernce(authUserGroupDef, authGroupDef, ReferenceFieldSetting.Optional, false);
             }
 
             var graphSeriesStyleHier = _entities.Find(h => h.EntityName == typeof (GraphSeriesStyleDefinition).Name);
@@ -286,7 +286,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
             ServiceLocator.CPM.Manager.SetConfigPackId(picklistName);
             picklistSetHier._properties.Add(picklistName);
 
-            AddCollection(configPack, picklistSetDef);
+            AddCollection(configPack, picklistSetDef, false, false);
         }
 
         /// <summary>
