@@ -55,6 +55,24 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         }
 
         /// <summary>
+        /// The project list (ProjectListViewModel, AuthManager.GetProjectsForUser) shows the
+        /// projects of the signed-in user's rows in VIEW_ViewProjectUser, ordered by Current. SQL
+        /// Server doesn't run here: the view the script makes is read for what its rows come from.
+        /// </summary>
+        [Fact]
+        public void TheProjectUsersViewGivesAUserItsGroupsProjectsAndAnAdministratorEveryProject()
+        {
+            var sql = new InMemorySqlManager();
+            sql.ExecuteScript(ServiceLocator.GetFromDataProject("Schema.sql"));
+            string view = Regex.Replace(sql.Statements.Single(s => s.StartsWith("CREATE VIEW [VIEW_ViewProjectUser]")), @"\s+", " ");
+
+            // the links AddProject writes (LinkUsersToNewProject), or every project for a system administrator
+            Assert.Contains("FROM [COR_AuthUser] u INNER JOIN [COR_Project] p ON u.[IsSysAdmin] = 1 OR EXISTS (SELECT 1 FROM [SYS_AuthUserGroup] g WHERE g.[AuthUser] = u.Id AND g.[Project] = p.Id", view);
+            Assert.Contains("ISNULL(pu.[Current], 0) AS [Current]", view);
+            Assert.Contains("LEFT JOIN [SYS_ProjectUser] pu ON pu.[User] = u.Id AND pu.[Project] = p.Id", view);
+        }
+
+        /// <summary>
         /// Each start's Reset loads the model anew from the rows the start before it stored.
         /// </summary>
         [Fact]

@@ -6,7 +6,10 @@
 -- CPM_OptionDefinition, SYS_Cache), SYS_About that the upgrade check reads, the coordinate systems
 -- and the users' table that SysData.sql and MapCPM.sql fill, the project list's grid definition
 -- that SysData.sql adds, and the view of the projects' users (a view, which the schema update does
--- not make) over its table. Columns are those the mapping gives each class (text as long as the
+-- not make): for each user one row a project the user's project list shows, those of the user's
+-- group links (SYS_AuthUserGroup rows carrying the project, as AddProject writes them) or, for a
+-- system administrator (IsSysAdmin), every project, with Current from the user's SYS_ProjectUser
+-- row. Columns are those the mapping gives each class (text as long as the
 -- model's character columns or as the model declares for its static classes, enums by name), and
 -- for SYS_Cache also the Id default and [Version] that ServiceCache's SQL writes; the schema update
 -- adds any it lacks.
@@ -45,5 +48,7 @@ CREATE TABLE [CPM_GridColumnDefinition] (Id UNIQUEIDENTIFIER NOT NULL PRIMARY KE
 GO
 CREATE TABLE [SYS_ProjectUser] (Id UNIQUEIDENTIFIER NOT NULL PRIMARY KEY, [Project] UNIQUEIDENTIFIER NULL, [User] UNIQUEIDENTIFIER NULL, [Current] BIT NULL, [sysUser] UNIQUEIDENTIFIER NULL, [sysDate] DATETIME2 NULL, [sysAction] NVARCHAR(255) NULL, [sysActionDesc] NVARCHAR(4000) NULL, [Snapshot] UNIQUEIDENTIFIER NULL)
 GO
-CREATE VIEW [VIEW_ViewProjectUser] AS SELECT Id, [User], [Current], [Project], [sysUser], [sysDate], [sysAction], [sysActionDesc], [Snapshot] FROM [SYS_ProjectUser]
+CREATE VIEW [VIEW_ViewProjectUser] AS SELECT ISNULL(pu.Id, p.Id) AS Id, u.Id AS [User], ISNULL(pu.[Current], 0) AS [Current], p.Id AS [Project], pu.[sysUser], pu.[sysDate], pu.[sysAction], pu.[sysActionDesc], pu.[Snapshot]
+FROM [COR_AuthUser] u INNER JOIN [COR_Project] p ON u.[IsSysAdmin] = 1 OR EXISTS (SELECT 1 FROM [SYS_AuthUserGroup] g WHERE g.[AuthUser] = u.Id AND g.[Project] = p.Id AND (g.[sysAction] IS NULL OR g.[sysAction] != 'delete'))
+LEFT JOIN [SYS_ProjectUser] pu ON pu.[User] = u.Id AND pu.[Project] = p.Id AND (pu.[sysAction] IS NULL OR pu.[sysAction] != 'delete')
 GO
