@@ -42,15 +42,12 @@ namespace Cydaria.HolebaseSI.Manager.Map
         private static IMapLayerPropertyType GetIMapLayerPropertyType(PropertyDefinition propertyDefinition)
         {
             // Maps a field definition type to a layer property type. Null means the field cannot
-            // be used as a layer property; this applies to Category, Date, Image and any unlisted
-            // type.
+            // be used as a layer property; this applies to Date, Image and any unlisted type. A
+            // pick list is read as text, its value or description.
             switch (propertyDefinition.Type)
             {
                 case DataType.Boolean:
                     return new BooleanMapLayerPropertyType();
-
-                case DataType.PickList:
-                    return null;
 
                 case DataType.Decimal:
                     return new RealNumberMapLayerPropertyType();
@@ -59,6 +56,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
                     return new NaturalNumberMapLayerPropertyType();
 
                 case DataType.String:
+                case DataType.PickList:
                 case DataType.QuickList:
                     return new StringMapLayerPropertyType();
 
