@@ -189,7 +189,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             if (doUpgrade)
             {
                 ServiceLocator.ServiceCache.ClearAll();
-                ServiceLocator.Reset();
+                ServiceLocator.Reset(true, ServiceLocator.ConfigPackId);
 
             }
             UpgradeInProgress = doUpgrade;
