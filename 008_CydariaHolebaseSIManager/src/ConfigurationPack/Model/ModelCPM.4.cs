@@ -306,13 +306,13 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
 
             //This same check is made a few times over for read/write compatability
             var entity = ServiceLocator.CPM.Model.GetEntity(property.EntityName);
-            // Entity-typed properties always carry the id prefix and all other types never do,
-            // whichever form the caller supplied.
-            if (property != null && property.Type == DataType.Dynamic)
+            // Entity-typed and pick-list properties always carry the id prefix (as UpdateProperty
+            // gives a pick list) and all other types never do, whichever form the caller supplied.
+            if (property != null && (property.Type == DataType.Dynamic || property.Type == DataType.PickList))
             {
                 property.PropertyName = AddIdPrefixToPropertyName(property.PropertyName);
             }
-            if (property != null && property.Type != DataType.Dynamic)
+            if (property != null && property.Type != DataType.Dynamic && property.Type != DataType.PickList)
             {
                 property.PropertyName = RemoveIdPrefixFromPropertyName(property.PropertyName);
             }
