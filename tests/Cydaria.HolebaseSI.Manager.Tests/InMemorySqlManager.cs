@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
@@ -11,6 +12,7 @@ using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.Persistance;
 using NHibernate.Criterion;
+using NHibernate.Impl;
 using Cydaria.HolebaseSI.Model.SystemConfiguration;
 
 namespace Cydaria.HolebaseSI.Manager.Tests
@@ -27,6 +29,13 @@ namespace Cydaria.HolebaseSI.Manager.Tests
 
         public List<string> Statements { get; } = new List<string>();
 
+        /// <summary>
+        /// When set, the persistence that a reset makes (a new HBPersistance, whose sessions would
+        /// reach the server) is taken into this recording persistence as its mapping as soon as the
+        /// reset reads from here.
+        /// </summary>
+        public RecordingPersistance Persistance { get; set; }
+
         public void Add<T>(params T[] rows)
         {
             _tables[ServiceLocator.Persistance.GetMappedTableNameForType(typeof(T))] = Tuple.Create(typeof(T), (IList)rows.ToList());
@@ -34,6 +43,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
 
         public override IDataReader ExecuteReader(DirectSQLQuery query, CommandBehavior? commandBehaviour)
         {
+            KeepRecording();
             Statements.Add(query.Sql);
             var table = new DataTable();
             var from = Regex.Match(query.Sql, @"\bFROM\s+\[?(?:dbo\]?\.\[?)?(\w+)", RegexOptions.IgnoreCase);
@@ -59,12 +69,14 @@ namespace Cydaria.HolebaseSI.Manager.Tests
 
         public override int ExecuteNonQuery(DirectSQLQuery query)
         {
+            KeepRecording();
             Statements.Add(query.Sql);
             return 0;
         }
 
         public override object ExecuteScalar(DirectSQLQuery query)
         {
+            KeepRecording();
             Statements.Add(query.Sql);
             return 0;
         }
@@ -83,21 +95,36 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         public override void LinkUserToDatabase(string databaseName, string username) { }
         public override void CreateDatabase(string databaseName) { }
         public override void CreateDatabaseUser(string databaseName, string username, string password) { }
+
+        private void KeepRecording()
+        {
+            if (Persistance != null && ServiceLocator.Persistance is HBPersistance mapping)
+            {
+                Persistance.Mapping = mapping;
+                ServiceLocator.Persistance = Persistance;
+            }
+        }
     }
 
     /// <summary>
     /// Test helper: the session persistence with its mapping (built by the real HBPersistance,
     /// dynamic models included), whose writes are recorded instead of reaching a database, and
-    /// whose queries find nothing but a load finds the first record held of its type, whatever its
-    /// conditions.
+    /// whose queries find nothing (one empty result for each query asked at once, a row count of
+    /// 0) but a load by Id finds the last record written with that Id, and any other load the first
+    /// record held of its type, whatever its conditions.
     /// </summary>
     public sealed class RecordingPersistance : IHBPersistance
     {
-        private readonly HBPersistance _mapping;
+        private HBPersistance _mapping;
 
         public RecordingPersistance(HBPersistance mapping)
         {
             _mapping = mapping;
+        }
+
+        internal HBPersistance Mapping
+        {
+            set { _mapping = value; }
         }
 
         public List<Entity> Written { get; } = new List<Entity>();
@@ -114,14 +141,23 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         public void TruncateTable(string entityName) { }
         public int Count<T>(DetachedCriteria detachedCriteria) => 0;
         public int Count(string entityType) => 0;
-        public List<T> List<T>(DetachedCriteria detachedCriteria) => new List<T>();
+        public List<T> List<T>(DetachedCriteria detachedCriteria) => CountsRows(detachedCriteria) ? new List<T> { default(T) } : new List<T>();
         public List<T> List<T>(string entityType) => new List<T>();
         public IList<T> List<T>(string type, string idFeildName, Guid id) => new List<T>();
         public IList List(params DetachedCriteria[] detachedCriterias) => new ArrayList();
-        public IList List(params Tuple<Type, DetachedCriteria>[] detachedCriterias) => new ArrayList();
+        public IList List(params Tuple<Type, DetachedCriteria>[] detachedCriterias) => new ArrayList(detachedCriterias.Select(c => Activator.CreateInstance(typeof(List<>).MakeGenericType(c.Item1))).ToList());
         public IList<T> ListForProject<T>(string entityType) => new List<T>();
         public IList<object> ListProjection(DetachedCriteria detachedCriteria) => new List<object>();
-        public T Load<T>(DetachedCriteria detachedCriteria) => Held.OfType<T>().FirstOrDefault();
+        public T Load<T>(DetachedCriteria detachedCriteria)
+        {
+            var byId = Criteria(detachedCriteria).IterateExpressionEntries().Select(e => e.Criterion).OfType<IdentifierEqExpression>().FirstOrDefault();
+            if (byId == null)
+            {
+                return Held.OfType<T>().FirstOrDefault();
+            }
+            object id = typeof(IdentifierEqExpression).GetField("value", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(byId);
+            return Written.OfType<T>().LastOrDefault(e => Equals(((Entity)(object)e).Id, id));
+        }
         public T Load<T>(string type, Guid id) => default(T);
         public string GetSql(DetachedCriteria detachedCriteria) => _mapping.GetSql(detachedCriteria);
         public List<Guid> GetMappedProperties() => _mapping.GetMappedProperties();
@@ -142,5 +178,10 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         public bool TryGetDiscriminatorColumnAndValue(Type t, out string discriminatorTableName, out string discriminatorColumn, out string discriminatorValue)
             => _mapping.TryGetDiscriminatorColumnAndValue(t, out discriminatorTableName, out discriminatorColumn, out discriminatorValue);
         public void Dispose() { }
+
+        private static bool CountsRows(DetachedCriteria detachedCriteria) => Criteria(detachedCriteria).Projection is RowCountProjection;
+
+        private static CriteriaImpl Criteria(DetachedCriteria detachedCriteria)
+            => (CriteriaImpl)typeof(DetachedCriteria).GetMethod("GetCriteriaImpl", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(detachedCriteria, null);
     }
 }
