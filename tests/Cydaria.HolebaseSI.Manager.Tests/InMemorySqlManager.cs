@@ -29,6 +29,13 @@ namespace Cydaria.HolebaseSI.Manager.Tests
 
         public List<string> Statements { get; } = new List<string>();
 
+        /// <summary>
+        /// When set, the persistence that a reset makes (a new HBPersistance, whose sessions would
+        /// reach the server) is taken into this recording persistence as its mapping as soon as the
+        /// reset reads from here.
+        /// </summary>
+        public RecordingPersistance Persistance { get; set; }
+
         public void Add<T>(params T[] rows)
         {
             _tables[ServiceLocator.Persistance.GetMappedTableNameForType(typeof(T))] = Tuple.Create(typeof(T), (IList)rows.ToList());
@@ -36,6 +43,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
 
         public override IDataReader ExecuteReader(DirectSQLQuery query, CommandBehavior? commandBehaviour)
         {
+            KeepRecording();
             Statements.Add(query.Sql);
             var table = new DataTable();
             var from = Regex.Match(query.Sql, @"\bFROM\s+\[?(?:dbo\]?\.\[?)?(\w+)", RegexOptions.IgnoreCase);
@@ -61,12 +69,14 @@ namespace Cydaria.HolebaseSI.Manager.Tests
 
         public override int ExecuteNonQuery(DirectSQLQuery query)
         {
+            KeepRecording();
             Statements.Add(query.Sql);
             return 0;
         }
 
         public override object ExecuteScalar(DirectSQLQuery query)
         {
+            KeepRecording();
             Statements.Add(query.Sql);
             return 0;
         }
@@ -85,23 +95,38 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         public override void LinkUserToDatabase(string databaseName, string username) { }
         public override void CreateDatabase(string databaseName) { }
         public override void CreateDatabaseUser(string databaseName, string username, string password) { }
+
+        private void KeepRecording()
+        {
+            if (Persistance != null && ServiceLocator.Persistance is HBPersistance mapping)
+            {
+                Persistance.Mapping = mapping;
+                ServiceLocator.Persistance = Persistance;
+            }
+        }
     }
 
     /// <summary>
     /// Test helper: the session persistence with its mapping (built by the real HBPersistance,
     /// dynamic models included), whose writes are recorded instead of reaching a database. A typed
     /// query (List of T) finds the records held of its class that meet its conditions (equal, null,
-    /// id, not, and, or), in the order held, or counts them; other queries find nothing. A load by
-    /// id finds the record held with that id, a load by a query the first record held of its type,
-    /// whatever its conditions.
+    /// id, not, and, or), in the order held, or counts them; queries asked at once find one empty
+    /// result each; other queries find nothing. A load by Id finds the last record written with
+    /// that Id, any other load the first record held of its type, whatever its conditions; a load
+    /// by type and id finds the record held with that id.
     /// </summary>
     public sealed class RecordingPersistance : IHBPersistance
     {
-        private readonly HBPersistance _mapping;
+        private HBPersistance _mapping;
 
         public RecordingPersistance(HBPersistance mapping)
         {
             _mapping = mapping;
+        }
+
+        internal HBPersistance Mapping
+        {
+            set { _mapping = value; }
         }
 
         public List<Entity> Written { get; } = new List<Entity>();
@@ -120,7 +145,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         public int Count(string entityType) => 0;
         public List<T> List<T>(DetachedCriteria detachedCriteria)
         {
-            var criteria = (CriteriaImpl)Part(detachedCriteria, "impl");
+            var criteria = Criteria(detachedCriteria);
             var found = Held.Where(x => x.GetType().FullName == criteria.EntityOrClassName && criteria.IterateExpressionEntries().All(e => Meets(x, e.Criterion))).ToList();
             return criteria.Projection is RowCountProjection ? new List<T> { (T)(object)found.Count } : found.Cast<T>().ToList();
         }
@@ -152,10 +177,18 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         public List<T> List<T>(string entityType) => new List<T>();
         public IList<T> List<T>(string type, string idFeildName, Guid id) => new List<T>();
         public IList List(params DetachedCriteria[] detachedCriterias) => new ArrayList();
-        public IList List(params Tuple<Type, DetachedCriteria>[] detachedCriterias) => new ArrayList();
+        public IList List(params Tuple<Type, DetachedCriteria>[] detachedCriterias) => new ArrayList(detachedCriterias.Select(c => Activator.CreateInstance(typeof(List<>).MakeGenericType(c.Item1))).ToList());
         public IList<T> ListForProject<T>(string entityType) => new List<T>();
         public IList<object> ListProjection(DetachedCriteria detachedCriteria) => new List<object>();
-        public T Load<T>(DetachedCriteria detachedCriteria) => Held.OfType<T>().FirstOrDefault();
+        public T Load<T>(DetachedCriteria detachedCriteria)
+        {
+            var byId = Criteria(detachedCriteria).IterateExpressionEntries().Select(e => e.Criterion).OfType<IdentifierEqExpression>().FirstOrDefault();
+            if (byId == null)
+            {
+                return Held.OfType<T>().FirstOrDefault();
+            }
+            return Written.OfType<T>().LastOrDefault(e => Equals(((Entity)(object)e).Id, Part(byId, "value")));
+        }
         public T Load<T>(string type, Guid id) => Held.OfType<Entity>().Where(x => x.Id == id).OfType<T>().FirstOrDefault();
         public string GetSql(DetachedCriteria detachedCriteria) => _mapping.GetSql(detachedCriteria);
         public List<Guid> GetMappedProperties() => _mapping.GetMappedProperties();
@@ -176,5 +209,8 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         public bool TryGetDiscriminatorColumnAndValue(Type t, out string discriminatorTableName, out string discriminatorColumn, out string discriminatorValue)
             => _mapping.TryGetDiscriminatorColumnAndValue(t, out discriminatorTableName, out discriminatorColumn, out discriminatorValue);
         public void Dispose() { }
+
+        private static CriteriaImpl Criteria(DetachedCriteria detachedCriteria)
+            => (CriteriaImpl)typeof(DetachedCriteria).GetMethod("GetCriteriaImpl", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(detachedCriteria, null);
     }
 }
