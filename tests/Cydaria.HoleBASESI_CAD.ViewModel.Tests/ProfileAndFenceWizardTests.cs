@@ -86,7 +86,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 			}
 		}
 
-		private static ObjectId Alignment(string name)
+		internal static ObjectId Alignment(string name)
 		{
 			ObjectId polylineId;
 			using (var transaction = new NestedAcadTransaction())
@@ -99,7 +99,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 			return ProfileManager.CreateAlignment(polylineId, name, true);
 		}
 
-		private static ObjectId StratumSurface(Guid stratumId, string name, bool isTop, double level)
+		internal static ObjectId StratumSurface(Guid stratumId, string name, bool isTop, double level)
 		{
 			var values = new[] { (0, 0), (100, 0), (0, 100), (100, 100) }
 				.Select(p => new XYZMVPointValues { LocationDBId = Guid.NewGuid(), LocationId = name + p, X = p.Item1, Y = p.Item2, Z = level, Vs = new object[0] })

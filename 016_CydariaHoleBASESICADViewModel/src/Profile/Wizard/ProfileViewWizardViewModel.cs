@@ -178,6 +178,11 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Profile.Wizard
 			foreach (var stratum in strata)
 			{
 				StrataManager.ExtractTopAndBaseSurfaces(stratum.Value, out ExistingStratumSurface topSurface, out ExistingStratumSurface baseSurface);
+				// The view draws a stratum between its top and base profiles, so one lacking either is not offered.
+				if (topSurface == null || baseSurface == null)
+				{
+					continue;
+				}
 				var existing = previous.StrataProfiles?.FirstOrDefault(x => x.StratumId == stratum.Key);
 				var geology = new Geology
 				{
