@@ -283,8 +283,10 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                     PropertyDefinition property = new PropertyDefinition(entity, propertyName)
                     {
                         DisplayType = DisplayType.PickList,
-                        Type = DataType.String
+                        Type = DataType.PickList,
+                        IsCustom = true
                     };
+                    ServiceLocator.CPM.Manager.SetConfigPackId(property);
 
                     AddProperty(property);
                 }
