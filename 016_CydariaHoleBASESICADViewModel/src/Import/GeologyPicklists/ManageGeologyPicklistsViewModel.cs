@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
+using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model.Import.Validation;
 using Cydaria.HoleBASESI_CAD.ViewModel.Common;
@@ -56,7 +57,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Import.GeologyPicklists
 					ServiceLocator.CPM.Model.AddPickListProperty(stratumEntity, header.Name);
 					if (ImportOptions.XMLMapping != null)
 					{
-						var property = ServiceLocator.CPM.Model.GetProperty(stratumEntity, header.Name);
+						var property = ServiceLocator.CPM.Model.GetProperty(stratumEntity, ModelCPM.AddIdPrefixToPropertyName(header.Name));
 						ServiceLocator.CPM.XMLMapping.UpdateField(ImportOptions.XMLMapping, property, header.Column.Table, header.Column.Column, header.Column.Column);
 					}
 					ModelUpdated = true;
