@@ -7,7 +7,6 @@ using Cydaria.HoleBASESI_CAD.Manager.Document;
 using Cydaria.HoleBASESI_CAD.Manager.Strata;
 using Cydaria.HoleBASESI_CAD.Manager.XYZ;
 using Cydaria.HoleBASESI_CAD.Model.XYZ;
-using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Manager.Tests;
@@ -17,6 +16,7 @@ using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.Dynamic;
 using Cydaria.HolebaseSI.Model.XYZ;
 using Xunit;
+using static Cydaria.HolebaseSI.Manager.Tests.InMemoryModel;
 
 namespace Cydaria.HoleBASESI_CAD.Manager.Tests
 {
@@ -61,16 +61,10 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Tests
         /// </summary>
         private static PropertyDefinition LoadModel()
         {
-            ServiceLocator.CPM.Model = new ModelCPM();
-            var mapping = new HBPersistance();
-            mapping.Init();
-            var persistance = new RecordingPersistance(mapping);
-            persistance.Held.Add(new About { Key = AboutKey.DatabaseId, Value = Guid.NewGuid().ToString() });
-            ServiceLocator.Persistance = persistance;
             var sql = new InMemorySqlManager();
-            ServiceLocator.DirectSQLManager = sql;
             // The session's audit, which reads the server's time, is made once it has connected.
-            typeof(ServiceLocatorInstance).GetProperty(nameof(ServiceLocator.Audit)).SetValue(ServiceLocator.Instance, new AuditManager());
+            var persistance = StartRecording(sql, audit: true);
+            persistance.Held.Add(new About { Key = AboutKey.DatabaseId, Value = Guid.NewGuid().ToString() });
 
             var project = new EntityDefinition("Project", "Project");
             var location = new EntityDefinition(ModelNames.Location.EntityName, "Location");
@@ -95,22 +89,10 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Tests
                 PropertyDefinition.NewPropertyDecimal(stratum, "DepthTop", 10, 2),
                 PropertyDefinition.NewPropertyDecimal(stratum, "DepthBase", 10, 2),
                 geology);
-            ServiceLocator.CPM.Model.LoadMapping();
-            ServiceLocator.Persistance.LoadDynamicMapping();
+            ReadModel();
             // The surfaces are downloaded into the open project.
             ServiceLocator.Manager.Project.GetCurrentProject = () => new DynamicModel("Project", Guid.NewGuid());
             return ServiceLocator.CPM.Model.GetProperty(stratum, "Geology");
-        }
-
-        private static PropertyDefinition Key(PropertyDefinition property)
-        {
-            property.IsKeyColumn = true;
-            return property;
-        }
-
-        private static PropertyDefinition Link(EntityDefinition from, string name, EntityDefinition to, bool isCollection)
-        {
-            return new PropertyDefinition(from, name) { NHibernateType = to.EntityName, IsCollection = isCollection, IsParent = !isCollection, DisplayType = DisplayType.None };
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Xml;
-using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Manager.Tests;
@@ -12,6 +11,7 @@ using Cydaria.HolebaseSI.Model.Import.Validation;
 using Cydaria.HoleBASESI_CAD.ViewModel.Import;
 using Cydaria.HoleBASESI_CAD.ViewModel.Import.GeologyPicklists;
 using Xunit;
+using static Cydaria.HolebaseSI.Manager.Tests.InMemoryModel;
 using SourceFormat = Cydaria.HolebaseSI.Model.Import.SourceFormat;
 
 namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
@@ -64,14 +64,9 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 
 		private static void LoadModel()
 		{
-			ServiceLocator.CPM.Model = new ModelCPM();
-			var mapping = new HBPersistance();
-			mapping.Init();
-			ServiceLocator.Persistance = new RecordingPersistance(mapping);
 			var sql = new InMemorySqlManager();
-			ServiceLocator.DirectSQLManager = sql;
 			// The session's audit, which applies the triggers of a new table, is made once it has connected.
-			typeof(ServiceLocatorInstance).GetProperty(nameof(ServiceLocator.Audit)).SetValue(ServiceLocator.Instance, new AuditManager());
+			StartRecording(sql, audit: true);
 
 			var project = new EntityDefinition("Project", "Project");
 			var location = new EntityDefinition(ModelNames.Location.EntityName, "Location");
@@ -85,19 +80,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 				Link(location, "StratumDetails", stratum, isCollection: true),
 				Link(stratum, "uui_LocationDetails", location, isCollection: false),
 				PropertyDefinition.NewPropertyDecimal(stratum, "DepthTop", 10, 2));
-			ServiceLocator.CPM.Model.LoadMapping();
-			ServiceLocator.Persistance.LoadDynamicMapping();
-		}
-
-		private static PropertyDefinition Key(PropertyDefinition property)
-		{
-			property.IsKeyColumn = true;
-			return property;
-		}
-
-		private static PropertyDefinition Link(EntityDefinition from, string name, EntityDefinition to, bool isCollection)
-		{
-			return new PropertyDefinition(from, name) { NHibernateType = to.EntityName, IsCollection = isCollection, IsParent = !isCollection, DisplayType = DisplayType.None };
+			ReadModel();
 		}
 	}
 }

@@ -135,10 +135,32 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 
 		/// <summary>
 		/// Serves the palettes as the plug-in does: the locations read from the drawing, no geology
-		/// pick lists, and its notifications. The drawing already holds the master point group of an
-		/// earlier download, whose stamps come from the database, which is not here.
+		/// pick lists, and its notifications.
 		/// </summary>
-		private sealed class PaletteHost : INotifications, ILocationsPaletteManager, IStrataPaletteManager
+		internal class Host : INotifications, ILocationsPaletteManager
+		{
+			public event EventHandler LocationsChanged;
+			public event EventHandler StrataChanged;
+			public event EventHandler StratumLocationsChanged;
+			public event EventHandler<StratumLocationsEventArgs> StratumLocationsLoad;
+			public event EventHandler ModellingChanged;
+
+			public void NotifyLocationsChanged() => LocationsChanged?.Invoke(null, EventArgs.Empty);
+			public void NotifyStrataChanged() => StrataChanged?.Invoke(null, EventArgs.Empty);
+			public void NotifyStratumLocationsChanged() => StratumLocationsChanged?.Invoke(null, EventArgs.Empty);
+			public void NotifyStratumLocationsLoad(StratumLocationsEventArgs args) => StratumLocationsLoad?.Invoke(null, args);
+			public void NotifyModellingChanged() => ModellingChanged?.Invoke(null, EventArgs.Empty);
+
+			public List<ACADLocation> GetACADLocationsFromTheDrawing() => COGOPointsManager.GetLocationsAndMasterPointsFromTheDrawing();
+
+			public IEnumerable<PropertyDefinition> GetGeologyPickLists() => Enumerable.Empty<PropertyDefinition>();
+		}
+
+		/// <summary>
+		/// The host on a drawing that already holds the master point group of an earlier download,
+		/// whose stamps come from the database, which is not here.
+		/// </summary>
+		private sealed class PaletteHost : Host, IStrataPaletteManager
 		{
 			private readonly LocationGroupMetadata _group = new LocationGroupMetadata("Locations", "CYTEZA_Locations", DateTime.Now, Guid.NewGuid(), Guid.NewGuid());
 
@@ -156,22 +178,6 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 				var location = new HBSI.Location { Id = Guid.NewGuid(), LocationId = id, LocationType = "CP", Easting = (decimal)easting, Northing = (decimal)northing, GroundLevel = 50 };
 				COGOPointsManager.AddMasterCOGOPoints(LocationManager.GetLocationsAsBoreholes(new[] { location }, Manager.Settings.Settings.VerticalExaggeration), _group);
 			}
-
-			public event EventHandler LocationsChanged;
-			public event EventHandler StrataChanged;
-			public event EventHandler StratumLocationsChanged;
-			public event EventHandler<StratumLocationsEventArgs> StratumLocationsLoad;
-			public event EventHandler ModellingChanged;
-
-			public void NotifyLocationsChanged() => LocationsChanged?.Invoke(null, EventArgs.Empty);
-			public void NotifyStrataChanged() => StrataChanged?.Invoke(null, EventArgs.Empty);
-			public void NotifyStratumLocationsChanged() => StratumLocationsChanged?.Invoke(null, EventArgs.Empty);
-			public void NotifyStratumLocationsLoad(StratumLocationsEventArgs args) => StratumLocationsLoad?.Invoke(null, args);
-			public void NotifyModellingChanged() => ModellingChanged?.Invoke(null, EventArgs.Empty);
-
-			public List<ACADLocation> GetACADLocationsFromTheDrawing() => COGOPointsManager.GetLocationsAndMasterPointsFromTheDrawing();
-
-			public IEnumerable<PropertyDefinition> GetGeologyPickLists() => Enumerable.Empty<PropertyDefinition>();
 		}
 	}
 }

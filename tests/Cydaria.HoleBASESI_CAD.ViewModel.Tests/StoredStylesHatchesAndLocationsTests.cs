@@ -1,22 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;
-using Cydaria.HolebaseSI.Manager.IOC;
-using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Manager.Tests;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.CivilStyle;
-using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
-using Cydaria.HoleBASESI_CAD.Manager.COGOPoints;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
-using Cydaria.HoleBASESI_CAD.Manager.Locations;
 using Cydaria.HoleBASESI_CAD.Manager.Style;
-using Cydaria.HoleBASESI_CAD.Manager.Tests;
 using Cydaria.HoleBASESI_CAD.ViewModel.GeotechnicalHatches;
 using Cydaria.HoleBASESI_CAD.ViewModel.GeotechnicalStyles;
 using Cydaria.HoleBASESI_CAD.ViewModel.Locations;
-using Cydaria.HoleBASESI_CAD.ViewModel.ServiceInterfaces;
-using Cydaria.HoleBASESI_CAD.ViewModel.Strata;
 using Xunit;
 
 namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
@@ -31,30 +22,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 
 		public StoredStylesHatchesAndLocationsTests()
 		{
-			FreshDrawing.Open();
-
-			// The model holds the projects and the users, whose names the style manager shows.
-			var sql = new InMemorySqlManager();
-			ServiceLocator.CPM.Model = new ModelCPM();
-			var mapping = new HBPersistance();
-			mapping.Init();
-			_database = new RecordingPersistance(mapping);
-			ServiceLocator.Persistance = _database;
-			ServiceLocator.DirectSQLManager = sql;
-			var project = new EntityDefinition("Project", "Project");
-			var user = new EntityDefinition(ModelNames.AuthUser.EntityName, "User");
-			sql.Add(project, user);
-			var projectId = PropertyDefinition.NewPropertyString(project, "ProjectID", 50, DisplayType.ShortText);
-			projectId.IsKeyColumn = true;
-			sql.Add(
-				projectId,
-				PropertyDefinition.NewPropertyString(user, ModelNames.AuthUser.USERNAME, 50, DisplayType.ShortText),
-				PropertyDefinition.NewPropertyString(user, ModelNames.AuthUser.TITLE, 50, DisplayType.ShortText),
-				PropertyDefinition.NewPropertyString(user, ModelNames.AuthUser.FIRST_NAME, 50, DisplayType.ShortText),
-				PropertyDefinition.NewPropertyString(user, ModelNames.AuthUser.SURNAME, 50, DisplayType.ShortText));
-			ServiceLocator.CPM.Model.LoadMapping();
-			_database.Written.Clear();
-			ServiceLocator.ConfigPackId = Guid.NewGuid();
+			_database = StyleAndHatchManagerTests.OpenDrawingWithProjectsAndUsers();
 			new Answers().Register();
 		}
 
@@ -62,7 +30,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 		[Fact]
 		public void LocationsPaletteOpensOnADrawingWithNoLocationsYet()
 		{
-			var host = new Host();
+			var host = new PaletteTests.Host();
 
 			var palette = new LocationsManagerViewModel(host, host);
 
@@ -111,7 +79,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 			var sand = new GeotechnicalHatch { Name = "SAND", Colour = 7, sysDate = DateTime.Now };
 			_database.Held.Add(sand);
 			_database.Held.Add(new GeotechnicalHatchComponent(0, "AR-SAND", 1, 7, 0, 1) { uui_GeotechnicalHatch = sand.Id, sysDate = DateTime.Now });
-			var manager = new GeotechnicalHatchManagerViewModel(new Host(), new HashSet<string>());
+			var manager = new GeotechnicalHatchManagerViewModel(new PaletteTests.Host(), new HashSet<string>());
 			var hatch = manager.Hatches.Single();
 
 			hatch.AddComponentCommand.Execute(null);
@@ -130,29 +98,6 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 			defaultStyle.uui_GeotechnicalStyleGroup = typeStyle.uui_GeotechnicalStyleGroup = group.Id;
 			_database.Held.AddRange(new object[] { group, defaultStyle, typeStyle });
 			return group;
-		}
-
-		/// <summary>
-		/// Serves the palettes as the plug-in does on a connected drawing: the locations read from
-		/// the drawing, no geology pick lists, and its notifications.
-		/// </summary>
-		private sealed class Host : INotifications, ILocationsPaletteManager
-		{
-			public event EventHandler LocationsChanged;
-			public event EventHandler StrataChanged;
-			public event EventHandler StratumLocationsChanged;
-			public event EventHandler<StratumLocationsEventArgs> StratumLocationsLoad;
-			public event EventHandler ModellingChanged;
-
-			public void NotifyLocationsChanged() => LocationsChanged?.Invoke(null, EventArgs.Empty);
-			public void NotifyStrataChanged() => StrataChanged?.Invoke(null, EventArgs.Empty);
-			public void NotifyStratumLocationsChanged() => StratumLocationsChanged?.Invoke(null, EventArgs.Empty);
-			public void NotifyStratumLocationsLoad(StratumLocationsEventArgs args) => StratumLocationsLoad?.Invoke(null, args);
-			public void NotifyModellingChanged() => ModellingChanged?.Invoke(null, EventArgs.Empty);
-
-			public List<ACADLocation> GetACADLocationsFromTheDrawing() => COGOPointsManager.GetLocationsAndMasterPointsFromTheDrawing();
-
-			public IEnumerable<PropertyDefinition> GetGeologyPickLists() => Enumerable.Empty<PropertyDefinition>();
 		}
 	}
 }

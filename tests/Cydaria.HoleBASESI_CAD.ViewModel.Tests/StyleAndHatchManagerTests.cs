@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
-using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Manager.Tests;
@@ -16,6 +15,7 @@ using Cydaria.HoleBASESI_CAD.ViewModel.GeotechnicalStyles;
 using Cydaria.HoleBASESI_CAD.ViewModel.ServiceInterfaces;
 using Cydaria.HoleBASESI_CAD.Manager.Tests;
 using Xunit;
+using static Cydaria.HolebaseSI.Manager.Tests.InMemoryModel;
 
 namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 {
@@ -30,32 +30,34 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 
 		public StyleAndHatchManagerTests()
 		{
+			_database = OpenDrawingWithProjectsAndUsers();
+			_answers.Register();
+		}
+
+		/// <summary>
+		/// A fresh drawing and a new configuration pack, on the recording database returned.
+		/// </summary>
+		internal static RecordingPersistance OpenDrawingWithProjectsAndUsers()
+		{
 			FreshDrawing.Open();
 
 			// The model holds the projects and the users, whose names the style manager shows.
 			var sql = new InMemorySqlManager();
-			ServiceLocator.CPM.Model = new ModelCPM();
-			var mapping = new HBPersistance();
-			mapping.Init();
-			_database = new RecordingPersistance(mapping);
-			ServiceLocator.Persistance = _database;
-			ServiceLocator.DirectSQLManager = sql;
+			var database = StartRecording(sql, audit: false);
 			var project = new EntityDefinition("Project", "Project");
 			var user = new EntityDefinition(ModelNames.AuthUser.EntityName, "User");
 			sql.Add(project, user);
-			var projectId = PropertyDefinition.NewPropertyString(project, "ProjectID", 50, DisplayType.ShortText);
-			projectId.IsKeyColumn = true;
 			sql.Add(
-				projectId,
+				Key(PropertyDefinition.NewPropertyString(project, "ProjectID", 50, DisplayType.ShortText)),
 				PropertyDefinition.NewPropertyString(user, ModelNames.AuthUser.USERNAME, 50, DisplayType.ShortText),
 				PropertyDefinition.NewPropertyString(user, ModelNames.AuthUser.TITLE, 50, DisplayType.ShortText),
 				PropertyDefinition.NewPropertyString(user, ModelNames.AuthUser.FIRST_NAME, 50, DisplayType.ShortText),
 				PropertyDefinition.NewPropertyString(user, ModelNames.AuthUser.SURNAME, 50, DisplayType.ShortText));
 			ServiceLocator.CPM.Model.LoadMapping();
 			// Loading the model stores its own definitions; only what the managers store is looked at.
-			_database.Written.Clear();
+			database.Written.Clear();
 			ServiceLocator.ConfigPackId = Guid.NewGuid();
-			_answers.Register();
+			return database;
 		}
 
 		// Saving stores the new group with its default style; applying it then makes it the

@@ -9,7 +9,6 @@ using Cydaria.HolebaseSI.Manager.Common.Expressions.Parameters;
 using Cydaria.HolebaseSI.Manager.Expressions.NCalc;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.License;
-using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.Common.Searching;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
@@ -25,6 +24,7 @@ using Cydaria.HolebaseSI.Model.SystemConfiguration;
 using NHibernate.Criterion;
 using WebService;
 using Xunit;
+using static Cydaria.HolebaseSI.Manager.Tests.InMemoryModel;
 
 namespace Cydaria.HolebaseSI.Manager.Tests
 {
@@ -263,24 +263,14 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             }
         }
 
-        private static HBPersistance StartPersistance()
-        {
-            ServiceLocator.CPM.Model = new ModelCPM();
-            var persistance = new HBPersistance();
-            persistance.Init();
-            ServiceLocator.Persistance = persistance;
-            return persistance;
-        }
-
         /// <summary>
         /// A model of projects holding locations holding samples, read from the in-memory database
         /// by the configuration pack's own loading, and mapped as Reset maps it.
         /// </summary>
         private static void LoadModel()
         {
-            ServiceLocator.Persistance = new RecordingPersistance(StartPersistance());
             var sql = new InMemorySqlManager();
-            ServiceLocator.DirectSQLManager = sql;
+            StartRecording(sql, audit: false);
 
             var project = new EntityDefinition("Project", "Project");
             var location = new EntityDefinition("LocationDetails", "Location");
@@ -295,19 +285,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
                 Link(sample, "uui_LocationDetails", location, isCollection: false),
                 PropertyDefinition.NewPropertyString(sample, "SampleReference", 50, DisplayType.ShortText),
                 new PropertyDefinition(sample, "DepthTop") { Type = DataType.Decimal, Precision = 10, Scale = 2, DisplayType = DisplayType.Number });
-            ServiceLocator.CPM.Model.LoadMapping();
-            ServiceLocator.Persistance.LoadDynamicMapping();
-        }
-
-        private static PropertyDefinition Key(PropertyDefinition property)
-        {
-            property.IsKeyColumn = true;
-            return property;
-        }
-
-        private static PropertyDefinition Link(EntityDefinition from, string name, EntityDefinition to, bool isCollection)
-        {
-            return new PropertyDefinition(from, name) { NHibernateType = to.EntityName, IsCollection = isCollection, IsParent = !isCollection, DisplayType = DisplayType.None };
+            ReadModel();
         }
     }
 }

@@ -4,10 +4,8 @@ using System.Linq;
 using System.Xml;
 using Cydaria.HolebaseSI.Manager.Common;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions;
-using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Manager.Import.Mapping;
 using Cydaria.HolebaseSI.Manager.IOC;
-using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.CivilLayers;
@@ -18,6 +16,7 @@ using Cydaria.HolebaseSI.Model.ConfigurationPack.PickListGroup;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.XMLMapping;
 using Cydaria.HolebaseSI.Model.Upgrade;
 using Xunit;
+using static Cydaria.HolebaseSI.Manager.Tests.InMemoryModel;
 
 namespace Cydaria.HolebaseSI.Manager.Tests
 {
@@ -135,16 +134,11 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         /// </summary>
         private static RecordingPersistance StartModel(ConfigPack pack, bool packImported)
         {
-            ServiceLocator.CPM.Model = new ModelCPM();
-            var mapping = new HBPersistance();
-            mapping.Init();
-            var persistance = new RecordingPersistance(mapping);
-            persistance.Held.Add(new About { Key = AboutKey.DatabaseId, Value = Guid.NewGuid().ToString() });
-            ServiceLocator.Persistance = persistance;
-            var sql = new InMemorySqlManager { Persistance = persistance };
-            ServiceLocator.DirectSQLManager = sql;
+            var sql = new InMemorySqlManager();
             // The session's audit, which reads the server's time, is made once it has connected.
-            typeof(ServiceLocatorInstance).GetProperty(nameof(ServiceLocator.Audit)).SetValue(ServiceLocator.Instance, new AuditManager());
+            var persistance = StartRecording(sql, audit: true);
+            persistance.Held.Add(new About { Key = AboutKey.DatabaseId, Value = Guid.NewGuid().ToString() });
+            sql.Persistance = persistance;
             sql.Add(pack);
             sql.Add(new MapCoordinateSystem(ServiceLocator.Manager.Map.BingMapCoordinateSystemKnownGuid) { Crs = "EPSG:3857", IsActive = true, Name = "WGS 84 / Pseudo-Mercator" });
 
@@ -170,20 +164,8 @@ namespace Cydaria.HolebaseSI.Manager.Tests
                 PropertyDefinition.NewPropertyDecimal(location, "Northing", 12, 2),
                 PropertyDefinition.NewPropertyDecimal(location, "FinalDepth", 10, 2)
             }).ToArray() : projects);
-            ServiceLocator.CPM.Model.LoadMapping(pack.Id);
-            ServiceLocator.Persistance.LoadDynamicMapping();
+            ReadModel(pack.Id);
             return persistance;
-        }
-
-        private static PropertyDefinition Key(PropertyDefinition property)
-        {
-            property.IsKeyColumn = true;
-            return property;
-        }
-
-        private static PropertyDefinition Link(EntityDefinition from, string name, EntityDefinition to, bool isCollection)
-        {
-            return new PropertyDefinition(from, name) { NHibernateType = to.EntityName, IsCollection = isCollection, IsParent = !isCollection, DisplayType = DisplayType.None };
         }
     }
 }

@@ -6,8 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
-using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;
-using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.Common.Searching;
@@ -17,6 +15,7 @@ using NHibernate.Cfg;
 using NHibernate.Connection;
 using NHibernate.Criterion;
 using Xunit;
+using static Cydaria.HolebaseSI.Manager.Tests.InMemoryModel;
 
 namespace Cydaria.HolebaseSI.Manager.Tests
 {
@@ -88,15 +87,6 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             // the style palette's groups (GeotechnicalStyleManager) and the saved searches (SavedSearchManager.Load)
             Assert.Contains("this_.sysAction is null or this_.sysAction <> 'delete'", persistance.GetSql(DetachedCriteria.For<GeotechnicalStyleGroup>()));
             Assert.Contains("this_.sysAction is null or this_.sysAction <> 'delete'", persistance.GetSql(DetachedCriteria.For<SearchDefinition>()));
-        }
-
-        private static HBPersistance StartPersistance()
-        {
-            ServiceLocator.CPM.Model = new ModelCPM();
-            var persistance = new HBPersistance();
-            persistance.Init();
-            ServiceLocator.Persistance = persistance;
-            return persistance;
         }
     }
 

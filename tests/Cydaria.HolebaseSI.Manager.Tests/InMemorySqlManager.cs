@@ -5,6 +5,7 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model;
@@ -212,5 +213,63 @@ namespace Cydaria.HolebaseSI.Manager.Tests
 
         private static CriteriaImpl Criteria(DetachedCriteria detachedCriteria)
             => (CriteriaImpl)typeof(DetachedCriteria).GetMethod("GetCriteriaImpl", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(detachedCriteria, null);
+    }
+
+    /// <summary>
+    /// Test helper: the model started as the session starts it, on the in-memory database, and the
+    /// model's definitions as the tests hold them there.
+    /// </summary>
+    public static class InMemoryModel
+    {
+        /// <summary>
+        /// A new model, and the real HBPersistance mapping it as the session's persistence.
+        /// </summary>
+        public static HBPersistance StartPersistance()
+        {
+            ServiceLocator.CPM.Model = new ModelCPM();
+            var persistance = new HBPersistance();
+            persistance.Init();
+            ServiceLocator.Persistance = persistance;
+            return persistance;
+        }
+
+        /// <summary>
+        /// A new model on the given in-memory database as the session's: the mapping the real
+        /// HBPersistance builds is taken into the recording persistence returned, as the session's
+        /// persistence, and, where asked, the session's audit is made as the session makes it once
+        /// it has connected. The model is read (ReadModel) once the database holds its definitions.
+        /// </summary>
+        public static RecordingPersistance StartRecording(InMemorySqlManager sql, bool audit)
+        {
+            var persistance = new RecordingPersistance(StartPersistance());
+            ServiceLocator.Persistance = persistance;
+            ServiceLocator.DirectSQLManager = sql;
+            if (audit)
+            {
+                typeof(ServiceLocatorInstance).GetProperty(nameof(ServiceLocator.Audit)).SetValue(ServiceLocator.Instance, new AuditManager());
+            }
+            return persistance;
+        }
+
+        /// <summary>
+        /// The model the in-memory database holds, read by the configuration pack's own loading
+        /// (onto the given pack, or with none) and mapped as Reset maps it.
+        /// </summary>
+        public static void ReadModel(Guid? configPackId = null)
+        {
+            ServiceLocator.CPM.Model.LoadMapping(configPackId);
+            ServiceLocator.Persistance.LoadDynamicMapping();
+        }
+
+        public static PropertyDefinition Key(PropertyDefinition property)
+        {
+            property.IsKeyColumn = true;
+            return property;
+        }
+
+        public static PropertyDefinition Link(EntityDefinition from, string name, EntityDefinition to, bool isCollection)
+        {
+            return new PropertyDefinition(from, name) { NHibernateType = to.EntityName, IsCollection = isCollection, IsParent = !isCollection, DisplayType = DisplayType.None };
+        }
     }
 }
