@@ -36,8 +36,9 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
     /// The session's NHibernate persistence. The model's entity classes (those NHibernate can
     /// build: abstract, or with a constructor without arguments) are mapped by convention:
     /// one table a class, named as TableName says, the class name its entity name, a subclass in
-    /// its own table joined on Id (the map layers, themes, theme conditions and tooltips in their
-    /// root's table, told apart by [Type]),
+    /// its own table holding all its columns (the documents' metadata and the units in their own
+    /// table joined on Id to their root's; the map layers, themes, theme conditions and tooltips in
+    /// their root's table, told apart by [Type]),
     /// one column a property of a plain type named as the property without the reference prefix
     /// (uui_Project is column Project) unless the given SQL names it otherwise (COLUMNS), enums
     /// stored as their names, references and collections as the entity declares them
@@ -54,6 +55,8 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
         // The given SQL reads the map layers, themes, theme conditions and tooltips each from one table by [Type]
         // (SavedSearchManager, LocationGroupManager, WebMapCPM)
         private static readonly Type[] SINGLE_TABLE_ROOTS = { typeof(MapLayerDefinition), typeof(MapLayerTheme), typeof(MapLayerThemeCondition), typeof(MapLayerThemeToolTip) };
+        // The given SQL joins the documents' metadata and the units to their root's row on Id (DocumentsManager, UnitCPM)
+        private static readonly Type[] JOINED_ROOTS = { typeof(Cydaria.HolebaseSI.Model.Documents.Document), typeof(PickList) };
         // Columns the given SQL names otherwise: a grid column's grid (GridCPM.LoadGridColumns)
         private static readonly Dictionary<string, string> COLUMNS = new Dictionary<string, string> { { "GridColumnDefinition.uui_GridDefinition", "GridDefinitionId" } };
 
@@ -419,7 +422,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
         public string GetMappedSuperClassTableNameForType(Type t)
         {
             var mapping = _configuration.GetClassMapping(t.Name);
-            return mapping != null && mapping.Superclass != null && mapping.Superclass.Table != mapping.Table ? mapping.Superclass.Table.Name : null;
+            return mapping != null && mapping.IdentityTable != mapping.Table ? mapping.Superclass.Table.Name : null;
         }
 
         /// <summary>
@@ -498,13 +501,13 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                 var column = property.ColumnIterator.OfType<Column>().FirstOrDefault();
                 if (column != null)
                 {
-                    details.Add(new SQLColumnDetail(property.Value.Table.Name, property.Name, column.Name));
+                    // a union subclass's table holds the columns it inherits too
+                    details.Add(new SQLColumnDetail((mapping is UnionSubclass ? mapping.Table : property.Value.Table).Name, property.Name, column.Name));
                 }
             }
-            // A joined subclass's own table after its root's (whose columns come first): its row,
-            // keyed on the root's, is written after it
-            int ownTable = mapping.Table == mapping.RootTable ? 0 : details.FindIndex(d => d.TableName == mapping.Table.Name);
-            details.Insert(ownTable < 0 ? details.Count : ownTable, new SQLColumnDetail(mapping.Table.Name, "Id", "Id"));
+            // The Id first, in the table keyed first (a joined subclass's root's, whose columns come
+            // first): the subclass's row, keyed on the root's, is written after it
+            details.Insert(0, new SQLColumnDetail(mapping.IdentityTable.Name, "Id", "Id"));
             return details;
         }
 
@@ -529,8 +532,9 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
             var types = assembly.GetTypes()
                 .Where(t => t.IsClass && !t.IsGenericTypeDefinition && typeof(Entity).IsAssignableFrom(t)
                             && t != typeof(Entity) && t != typeof(CPMEntity) && t != typeof(DynamicModel)
-                            // AuditManager fills the audit log's entries (AuditLog) from its own query
-                            && t != typeof(Cydaria.HolebaseSI.Model.Security.AuditLog)
+                            // AuditManager fills the audit log's entries (AuditLog) from its own query,
+                            // DocumentsManager the documents' link data (DocumentEntityLinkData) from its own
+                            && t != typeof(Cydaria.HolebaseSI.Model.Security.AuditLog) && t != typeof(Cydaria.HolebaseSI.Model.Documents.DocumentEntityLinkData)
                             // NHibernate builds entities through a constructor without arguments
                             && (t.IsAbstract || t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null))
                 .ToList();
@@ -551,7 +555,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                     xml.Append("<discriminator column=\"`Type`\" type=\"String\"/>");
                 }
                 AppendProperties(xml, root, true, types);
-                AppendSubclasses(xml, root, types, isSingleTable ? root : null);
+                AppendSubclasses(xml, root, types, isSingleTable ? root : null, JOINED_ROOTS.Contains(root));
                 xml.Append("</class>");
             }
             return Document(xml.ToString());
@@ -577,24 +581,25 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
         }
 
         /// <summary>
-        /// The subclasses of parent: each in its own table joined on Id, or, under a single-table
+        /// The subclasses of parent: each in its own table holding all its columns (an abstract
+        /// one has none), or its own columns joined on Id to its root's, or, under a single-table
         /// root, in the root's table with its name less the root's as its [Type]
         /// (SavedSearchCentroidSqlMapLayerDefinition is SavedSearchCentroidSql).
         /// </summary>
-        private static void AppendSubclasses(StringBuilder xml, Type parent, List<Type> types, Type singleTableRoot)
+        private static void AppendSubclasses(StringBuilder xml, Type parent, List<Type> types, Type singleTableRoot, bool isJoined)
         {
-            string element = singleTableRoot != null ? "subclass" : "joined-subclass";
+            string element = singleTableRoot != null ? "subclass" : isJoined ? "joined-subclass" : "union-subclass";
             foreach (var subclass in types.Where(t => t.BaseType == parent))
             {
                 xml.Append("<").Append(element).Append(" name=\"").Append(SecurityElement.Escape(subclass.AssemblyQualifiedName)).Append("\" entity-name=\"").Append(subclass.Name)
                    .Append(singleTableRoot != null ? "\" discriminator-value=\"" + subclass.Name.Replace(singleTableRoot.Name, string.Empty) : "\" table=\"" + Quote(TableName(subclass)))
                    .Append("\"").Append(subclass.IsAbstract ? " abstract=\"true\"" : string.Empty).Append(">");
-                if (singleTableRoot == null)
+                if (isJoined)
                 {
                     xml.Append("<key column=\"Id\"/>");
                 }
                 AppendProperties(xml, subclass, false, types);
-                AppendSubclasses(xml, subclass, types, singleTableRoot);
+                AppendSubclasses(xml, subclass, types, singleTableRoot, isJoined);
                 xml.Append("</").Append(element).Append(">");
             }
         }
