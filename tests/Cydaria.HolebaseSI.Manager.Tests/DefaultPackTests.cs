@@ -70,11 +70,11 @@ namespace Cydaria.HolebaseSI.Manager.Tests
                 };
                 Assert.Equal(read, read.Select(p => Tuple.Create(p.Item1, p.Item2, model.GetProperty(p.Item1, p.Item2)?.Type ?? DataType.None)));
                 Assert.True(model.GetProperty("LocationDetails", "LocationID").IsKeyColumn);
+                Assert.True(model.GetProperty("StratumDetails", "DepthTop").IsKeyColumn);
 
                 var items = package.Items.Select(i => i.Item).ToList();
-                Assert.Equal(new[] { "Project.Status", "Project.Category", "LocationDetails.LocationType", "StratumDetails.GeologyCode" },
+                Assert.Equal(new[] { "LocationDetails.LocationType", "StratumDetails.GeologyCode" },
                     items.OfType<PickListDefinition>().Select(d => d.EntityName + "." + d.PropertyName));
-                Assert.All(items.OfType<PickListDefinition>().Where(d => d.EntityName == "Project"), d => Assert.Contains(items.OfType<PickList>(), p => p.uui_pickListGroupDefinition == d.uui_pickListGroupDefinition));
                 Assert.Equal(Enum.GetValues(typeof(CivilObject)).Length + Enum.GetValues(typeof(CivilElement)).Length, items.OfType<CivilTerm>().Count());
 
                 var mapping = new XmlDocument();
