@@ -1,7 +1,10 @@
 -- The system's model in its plain form: the core entities that the start-up and the log-in read
 -- by name (AuthUser for AuthManager.TryLogin, Project for StartUpManager's project picklists and
 -- its test project), system-wide (no project, no configuration pack). ModelCPM.LoadMapping reads
--- them; the mapping's schema update then makes their tables (COR_ and the entity name).
+-- them; the mapping's schema update then makes their tables (COR_ and the entity name). The
+-- project's Status and Category pick lists are the system's too, read before any pack exists and
+-- by the project screen with no project open; their entries carry the Ids that
+-- StartUpManager.SetupTestProject gives the test project.
 DECLARE @authUser UNIQUEIDENTIFIER = NEWID()
 DECLARE @project UNIQUEIDENTIFIER = NEWID()
 INSERT INTO [CPM_EntityDefinition] (Id, [EntityName], [Title], [IsCustom], [IsView], [IsSystemView], [IsStatic], [IsDepthJoinTarget], [IsActive], [KeyId])
@@ -61,4 +64,15 @@ INSERT INTO [CPM_PropertyDefinition] (Id, [EntityDefinition], [EntityName], [Pro
 VALUES (NEWID(), @project, N'Project', N'Longitude', N'decimal', 19, 10, N'Number', N'Longitude', N'Longitude', 0, 0, 0, 0, 0, 0, 1, 16, 0, 1, NEWID())
 INSERT INTO [CPM_PropertyDefinition] (Id, [EntityDefinition], [EntityName], [PropertyName], [NHibernateType], [Size], [DisplayType], [DisplayNameShort], [DisplayNameLong], [IsParent], [IsReference], [IsCollection], [IsCustom], [IsKeyColumn], [IsIndexed], [IsNullable], [Order], [IsSystemProperty], [IsActive], [KeyId])
 VALUES (NEWID(), @project, N'Project', N'AssociatedFileReference', N'string', 255, N'ShortText', N'Associated File Reference', N'Associated File Reference', 0, 0, 0, 0, 0, 0, 1, 17, 0, 1, NEWID())
+DECLARE @status UNIQUEIDENTIFIER = NEWID()
+DECLARE @category UNIQUEIDENTIFIER = NEWID()
+INSERT INTO [CPM_PickListGroupDefinition] (Id, [Name], [IsActive], [KeyId])
+VALUES (@status, N'Project Status', 1, NEWID()),
+       (@category, N'Project Category', 1, NEWID())
+INSERT INTO [CPM_PickListDefinition] (Id, [EntityName], [PropertyName], [pickListGroupDefinition], [IsActive], [KeyId])
+VALUES (NEWID(), N'Project', N'Status', @status, 1, NEWID()),
+       (NEWID(), N'Project', N'Category', @category, 1, NEWID())
+INSERT INTO [CPM_PickList] (Id, [Value], [Description], [pickListGroupDefinition], [Order], [IsActive], [KeyId])
+VALUES ('F7D35E30-6D4C-44F8-B8CF-A11800A4ACD7', N'Active', N'Active', @status, 0, 1, NEWID()),
+       ('BEE0D9FA-E41C-4867-9568-80D265CEBE56', N'General', N'General', @category, 0, 1, NEWID())
 GO

@@ -5,13 +5,17 @@
 -- alter before it (COR_Project, CPM_ConfigPack, CPM_PickListSetDefinition, SYS_AuthUserGroup,
 -- CPM_OptionDefinition, SYS_Cache), SYS_About that the upgrade check reads, the coordinate systems
 -- and the users' table that SysData.sql and MapCPM.sql fill, the project list's grid definition
--- that SysData.sql adds, and the view of the projects' users (a view, which the schema update does
+-- that SysData.sql adds, the pick list tables that InitModel.sql fills with the system's project
+-- Status and Category, the configuration packs' option templates (CPM_Template_OptionDefinition:
+-- the columns OptionCPM.SetProjectTemplateOption and ProjectManager.LoadProjectConfigPack name; not
+-- audited, as AuditManager leaves CPM_Template tables out), and the view of the projects' users (a view, which the schema update does
 -- not make): for each user one row a project the user's project list shows, those of the user's
 -- group links (SYS_AuthUserGroup rows carrying the project, as AddProject writes them) or, for a
 -- system administrator (IsSysAdmin), every project, with Current from the user's SYS_ProjectUser
 -- row. Columns are those the mapping gives each class (text as long as the
 -- model's character columns or as the model declares for its static classes, enums by name), and
--- for SYS_Cache also the Id default and [Version] that ServiceCache's SQL writes; the schema update
+-- for SYS_Cache also the Id default and [Version] that ServiceCache's SQL writes, for
+-- CPM_OptionDefinition the Id default that LoadProjectConfigPack's copy of the templates needs; the schema update
 -- adds any it lacks.
 -- Batches end with GO on a line of its own (CRLF), as DirectSQLManagerBase.ExecuteScript splits them.
 CREATE TABLE [SYS_About] (Id UNIQUEIDENTIFIER NOT NULL PRIMARY KEY, [Key] NVARCHAR(255) NULL, [Value] NVARCHAR(4000) NULL, [sysUser] UNIQUEIDENTIFIER NULL, [sysDate] DATETIME2 NULL, [sysAction] NVARCHAR(255) NULL, [sysActionDesc] NVARCHAR(4000) NULL, [Snapshot] UNIQUEIDENTIFIER NULL)
@@ -34,7 +38,15 @@ CREATE TABLE [CPM_ConfigPack] (Id UNIQUEIDENTIFIER NOT NULL PRIMARY KEY, [Name] 
 GO
 CREATE TABLE [CPM_PickListSetDefinition] (Id UNIQUEIDENTIFIER NOT NULL PRIMARY KEY, [Name] NVARCHAR(255) NULL, [Description] NVARCHAR(4000) NULL, [Project] UNIQUEIDENTIFIER NULL, [ConfigPack] UNIQUEIDENTIFIER NULL, [IsActive] BIT NULL, [KeyId] UNIQUEIDENTIFIER NULL, [sysUser] UNIQUEIDENTIFIER NULL, [sysDate] DATETIME2 NULL, [sysAction] NVARCHAR(50) NULL, [sysActionDesc] NVARCHAR(255) NULL, [Snapshot] UNIQUEIDENTIFIER NULL)
 GO
-CREATE TABLE [CPM_OptionDefinition] (Id UNIQUEIDENTIFIER NOT NULL PRIMARY KEY, [Key] NVARCHAR(255) NULL, [Value] NVARCHAR(4000) NULL, [Project] UNIQUEIDENTIFIER NULL, [ConfigPack] UNIQUEIDENTIFIER NULL, [IsActive] BIT NULL, [KeyId] UNIQUEIDENTIFIER NULL, [sysUser] UNIQUEIDENTIFIER NULL, [sysDate] DATETIME2 NULL, [sysAction] NVARCHAR(255) NULL, [sysActionDesc] NVARCHAR(4000) NULL, [Snapshot] UNIQUEIDENTIFIER NULL)
+CREATE TABLE [CPM_OptionDefinition] (Id UNIQUEIDENTIFIER NOT NULL PRIMARY KEY DEFAULT NEWSEQUENTIALID(), [Key] NVARCHAR(255) NULL, [Value] NVARCHAR(4000) NULL, [Project] UNIQUEIDENTIFIER NULL, [ConfigPack] UNIQUEIDENTIFIER NULL, [IsActive] BIT NULL, [KeyId] UNIQUEIDENTIFIER NULL, [sysUser] UNIQUEIDENTIFIER NULL, [sysDate] DATETIME2 NULL, [sysAction] NVARCHAR(255) NULL, [sysActionDesc] NVARCHAR(4000) NULL, [Snapshot] UNIQUEIDENTIFIER NULL)
+GO
+CREATE TABLE [CPM_Template_OptionDefinition] ([Key] NVARCHAR(255) NULL, [Value] NVARCHAR(4000) NULL, [ConfigPack] UNIQUEIDENTIFIER NULL)
+GO
+CREATE TABLE [CPM_PickListGroupDefinition] (Id UNIQUEIDENTIFIER NOT NULL PRIMARY KEY, [Name] NVARCHAR(4000) NULL, [Project] UNIQUEIDENTIFIER NULL, [ConfigPack] UNIQUEIDENTIFIER NULL, [IsActive] BIT NULL, [KeyId] UNIQUEIDENTIFIER NULL, [sysUser] UNIQUEIDENTIFIER NULL, [sysDate] DATETIME2 NULL, [sysAction] NVARCHAR(255) NULL, [sysActionDesc] NVARCHAR(4000) NULL, [Snapshot] UNIQUEIDENTIFIER NULL)
+GO
+CREATE TABLE [CPM_PickListDefinition] (Id UNIQUEIDENTIFIER NOT NULL PRIMARY KEY, [EntityName] NVARCHAR(4000) NULL, [PropertyName] NVARCHAR(4000) NULL, [pickListGroupDefinition] UNIQUEIDENTIFIER NULL, [Project] UNIQUEIDENTIFIER NULL, [ConfigPack] UNIQUEIDENTIFIER NULL, [IsActive] BIT NULL, [KeyId] UNIQUEIDENTIFIER NULL, [sysUser] UNIQUEIDENTIFIER NULL, [sysDate] DATETIME2 NULL, [sysAction] NVARCHAR(255) NULL, [sysActionDesc] NVARCHAR(4000) NULL, [Snapshot] UNIQUEIDENTIFIER NULL)
+GO
+CREATE TABLE [CPM_PickList] (Id UNIQUEIDENTIFIER NOT NULL PRIMARY KEY, [Value] NVARCHAR(4000) NULL, [Description] NVARCHAR(4000) NULL, [pickListGroupDefinition] UNIQUEIDENTIFIER NULL, [Order] DECIMAL(19,5) NULL, [VectorSymbol] UNIQUEIDENTIFIER NULL, [VectorSymbolTop] UNIQUEIDENTIFIER NULL, [VectorSymbolBase] UNIQUEIDENTIFIER NULL, [VectorSymbolConnector] UNIQUEIDENTIFIER NULL, [GeologyLineStyleDefinition] UNIQUEIDENTIFIER NULL, [Project] UNIQUEIDENTIFIER NULL, [ConfigPack] UNIQUEIDENTIFIER NULL, [IsActive] BIT NULL, [KeyId] UNIQUEIDENTIFIER NULL, [sysUser] UNIQUEIDENTIFIER NULL, [sysDate] DATETIME2 NULL, [sysAction] NVARCHAR(255) NULL, [sysActionDesc] NVARCHAR(4000) NULL, [Snapshot] UNIQUEIDENTIFIER NULL)
 GO
 CREATE TABLE [SYS_Cache] (Id UNIQUEIDENTIFIER NOT NULL PRIMARY KEY DEFAULT NEWSEQUENTIALID(), [Type] NVARCHAR(4000) NULL, [DateCached] DATETIME2 NULL, [Key] UNIQUEIDENTIFIER NULL, [DependencyKey] UNIQUEIDENTIFIER NULL, [Data] VARBINARY(MAX) NULL, [Expired] BIT NULL, [LastAccessed] DATETIME2 NULL, [Version] NVARCHAR(255) NULL, [sysUser] UNIQUEIDENTIFIER NULL, [sysDate] DATETIME2 NULL, [sysAction] NVARCHAR(255) NULL, [sysActionDesc] NVARCHAR(4000) NULL, [Snapshot] UNIQUEIDENTIFIER NULL)
 GO
