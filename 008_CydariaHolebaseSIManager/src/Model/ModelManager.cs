@@ -93,7 +93,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
 				{
 					// Messages are prefixed with the entity title, and linked entities' errors are
 					// included too.
-					error.Message = d.EntityDefinition.Title + " : " + error.Message;
+					error.Message = ServiceLocator.CPM.Model.GetEntity(d).Title + " : " + error.Message;
 					ret.Add(error);
 				}
 			}
@@ -359,14 +359,16 @@ namespace Cydaria.HolebaseSI.Manager.Model
 										valid = value is SqlGeometry;
 										break;
 									default:
-										// An unknown data type throws; Boolean and Identity are
-										// listed after the default and need no further check.
+										// An unknown data type throws; Boolean is listed after
+										// the default and needs no further check.
 										throw new NotImplementedException();
 
 									case DataType.Boolean:
 										break;
 
 									case DataType.Dynamic:
+										// A link holds its parent's Id.
+										valid = value is Guid;
 										break;
 								}
 
