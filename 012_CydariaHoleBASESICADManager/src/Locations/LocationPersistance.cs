@@ -127,8 +127,8 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Locations
         }
 
         /// <summary>
-        /// Combines the filters with AND, so easting and northing must both meet the IsNull
-        /// condition.
+        /// Combines the filters with AND, so only the locations with both an easting and a northing
+        /// (NotEquals with null gives NOT (... is null)) are selected: those that can be drawn.
         /// </summary>
         private static FilterGroup GetFilterGroup(PropertyDefinition idPropertyDefinition, PropertyDefinition eastingPropertyDefinition, PropertyDefinition northingPropertyDefinition)
         {
@@ -136,8 +136,8 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Locations
             {
                 And = true,
             };
-            result.Filters.Add(new Filter(eastingPropertyDefinition, Operator.Equals, null));
-            result.Filters.Add(new Filter(northingPropertyDefinition, Operator.Equals, null));
+            result.Filters.Add(new Filter(eastingPropertyDefinition, Operator.NotEquals, null));
+            result.Filters.Add(new Filter(northingPropertyDefinition, Operator.NotEquals, null));
             return result;
         }
 
