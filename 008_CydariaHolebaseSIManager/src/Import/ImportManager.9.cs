@@ -205,8 +205,8 @@ namespace Cydaria.HolebaseSI.Manager.Import
             {
                 // A property qualifies only if it is a picklist in the same group, is being
                 // imported, and does not already map this value. An existing mapping is never
-                // replaced.
-                if (pd.Type == DataType.PickList && ((PickListGroupDefinition) ServiceLocator.CPM.PickList.GetGroupDefinition(pd)).Equals(group) && pickListGuidTable.ContainsKey(pd.PropertyName) &&
+                // replaced. A property with no group yet is passed over.
+                if (pd.Type == DataType.PickList && group.Equals(ServiceLocator.CPM.PickList.GetGroupDefinition(pd)) && pickListGuidTable.ContainsKey(pd.PropertyName) &&
                     !pickListGuidTable[pd.PropertyName].ContainsKey(fieldValue))
                 {
                     pickListGuidTable[pd.PropertyName].Add(fieldValue, newPicklist.Id);

@@ -42,10 +42,10 @@ namespace Cydaria.HolebaseSI.Manager.Import
         /// </summary>
         private static readonly string COMMON_PROJECT_ID = "0000000000";
         /// <summary>
-        /// Prefix that marks a value as a quoted GUID reference, a single quote followed by an
-        /// opening brace.
+        /// Prefix of a reference property's name (HBConfigurationManager's REFERENCE_COL_PREFIX),
+        /// which its column is named without.
         /// </summary>
-        protected static readonly string REFERENCE_GUID_PREFIX = "\'{";
+        protected static readonly string REFERENCE_GUID_PREFIX = "uui_";
 
         /// <summary>
         /// Import Step Id for combining a provider's files

@@ -253,6 +253,8 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation
                     }
                     break;
 
+                // A link holds its parent's Guid.
+                case DataType.Dynamic:
                 case DataType.Guid:
                     Guid docGuid = Guid.Empty;
                     if (Guid.TryParse(rawValue, out docGuid))
