@@ -11,6 +11,7 @@ using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
+using Cydaria.HolebaseSI.Model.Dynamic;
 using Cydaria.HolebaseSI.Model.Persistance;
 using NHibernate.Criterion;
 using NHibernate.Impl;
@@ -20,9 +21,11 @@ namespace Cydaria.HolebaseSI.Manager.Tests
 {
     /// <summary>
     /// Test helper in place of a SQL Server: a query loading entities (selecting their Id) reads
-    /// every row held for the first table it selects from, whatever its conditions (columns named
-    /// as the mapped properties, enums as their names); the server's time is read as this
-    /// machine's; other queries read nothing, and other statements are recorded and change nothing.
+    /// the rows held for the first table it selects from (columns named as the mapped properties,
+    /// enums as their names) that meet the conditions "[alias.]Column = @parameter" its WHERE joins
+    /// by AND, on that table or on a table inner-joined to it by "alias.Column = table.Id"; its
+    /// other conditions are not read. The server's time is read as this machine's; other queries
+    /// read nothing, and other statements are recorded and change nothing.
     /// </summary>
     public sealed class InMemorySqlManager : DirectSQLManagerBase
     {
@@ -42,22 +45,31 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             _tables[ServiceLocator.Persistance.GetMappedTableNameForType(typeof(T))] = Tuple.Create(typeof(T), (IList)rows.ToList());
         }
 
+        /// <summary>
+        /// Rows of a model entity (Project, LocationDetails ...), under its table.
+        /// </summary>
+        public void Add(params DynamicModel[] rows)
+        {
+            _tables[ServiceLocator.Persistance.GetMappedTableNameForType(rows[0].Type)] = Tuple.Create(typeof(DynamicModel), (IList)rows.ToList());
+        }
+
         public override IDataReader ExecuteReader(DirectSQLQuery query, CommandBehavior? commandBehaviour)
         {
             KeepRecording();
             Statements.Add(query.Sql);
             var table = new DataTable();
-            var from = Regex.Match(query.Sql, @"\bFROM\s+\[?(?:dbo\]?\.\[?)?(\w+)", RegexOptions.IgnoreCase);
+            var from = Regex.Match(query.Sql, @"\bFROM\s+\[?(?:dbo\]?\.\[?)?(\w+)\]?(?:\s+(?:AS\s+)?(?!WHERE\b|INNER\b|LEFT\b|JOIN\b|ORDER\b|GROUP\b)(\w+))?", RegexOptions.IgnoreCase);
             if (from.Success && query.Sql.Contains("AS [Id]") && _tables.TryGetValue(from.Groups[1].Value, out var rows))
             {
-                var properties = ServiceLocator.Persistance.GetMappedPropertiesForType(rows.Item1).Select(c => rows.Item1.GetProperty(c.PropertyName)).ToList();
+                var properties = Columns(rows).Select(c => c.PropertyName).ToList();
                 foreach (var property in properties)
                 {
-                    table.Columns.Add(property.Name, typeof(object));
+                    table.Columns.Add(property, typeof(object));
                 }
-                foreach (var row in rows.Item2)
+                string alias = from.Groups[2].Success ? from.Groups[2].Value : from.Groups[1].Value;
+                foreach (var row in rows.Item2.Cast<object>().Where(r => Meets(query, alias, rows, r)))
                 {
-                    table.Rows.Add(properties.Select(p => p.GetValue(row, null)).Select(v => v == null ? DBNull.Value : v.GetType().IsEnum ? v.ToString() : v).ToArray());
+                    table.Rows.Add(properties.Select(p => Value(row, p)).Select(v => v == null ? DBNull.Value : v.GetType().IsEnum ? v.ToString() : v).ToArray());
                 }
             }
             else if (Regex.IsMatch(query.Sql, @"^\s*select\s+getdate\(\)\s*;?\s*$", RegexOptions.IgnoreCase))
@@ -97,6 +109,87 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         public override void CreateDatabase(string databaseName) { }
         public override void CreateDatabaseUser(string databaseName, string username, string password) { }
 
+        private static IEnumerable<SQLColumnDetail> Columns(Tuple<Type, IList> rows)
+        {
+            return rows.Item1 == typeof(DynamicModel)
+                ? ServiceLocator.Persistance.GetMappedPropertiesForType(((DynamicModel)rows.Item2[0]).Type).GroupBy(c => c.PropertyName).Select(c => c.First())
+                : ServiceLocator.Persistance.GetMappedPropertiesForType(rows.Item1);
+        }
+
+        private static object Value(object row, string property)
+        {
+            var model = row as DynamicModel;
+            return model == null ? row.GetType().GetProperty(property).GetValue(row, null) : property == "Id" ? model.Id : model[property];
+        }
+
+        /// <summary>
+        /// Whether the row meets the query's conditions "[alias.]Column = @parameter" joined by AND
+        /// at the top of its WHERE (none when an OR joins them there), on the row's own table or on
+        /// a held table inner-joined to it by "joined.Column = alias.Id".
+        /// </summary>
+        private bool Meets(DirectSQLQuery query, string alias, Tuple<Type, IList> rows, object row)
+        {
+            List<string> parts = null;
+            int depth = 0;
+            string sql = query.Sql;
+            for (int i = 0; i < sql.Length; i++)
+            {
+                depth += sql[i] == '(' ? 1 : sql[i] == ')' ? -1 : 0;
+                if (parts == null)
+                {
+                    parts = depth == 0 && Regex.IsMatch(sql.Substring(i), @"^\sWHERE\s", RegexOptions.IgnoreCase) ? new List<string> { string.Empty } : null;
+                    i += parts == null ? 0 : 6;
+                }
+                else if (depth == 0 && Regex.IsMatch(sql.Substring(i), @"^\s(AND|OR)\s", RegexOptions.IgnoreCase))
+                {
+                    if (char.ToUpper(sql[i + 1]) == 'O')
+                    {
+                        return true;
+                    }
+                    parts.Add(string.Empty);
+                    i += 4;
+                }
+                else
+                {
+                    parts[parts.Count - 1] += sql[i];
+                }
+            }
+            foreach (var part in parts ?? new List<string>())
+            {
+                var condition = Regex.Match(part, @"^[\s(]*(?:\[?(\w+)\]?\.)?\[?(\w+)\]?\s*=\s*(@\w+)[\s)]*$");
+                if (!condition.Success || !query.Parameters.ContainsKey(condition.Groups[3].Value))
+                {
+                    continue;
+                }
+                string on = condition.Groups[1].Value;
+                object value = query.Parameters[condition.Groups[3].Value];
+                if (on == string.Empty || on.Equals(alias, StringComparison.OrdinalIgnoreCase))
+                {
+                    if (!Equal(rows, row, condition.Groups[2].Value, value))
+                    {
+                        return false;
+                    }
+                    continue;
+                }
+                var join = Regex.Match(sql, @"\bINNER\s+JOIN\s+\[?(\w+)\]?\s+" + on + @"\s+ON\s+" + on + @"\.\[?(\w+)\]?\s*=\s*" + alias + @"\.\[?Id\]?", RegexOptions.IgnoreCase);
+                if (join.Success)
+                {
+                    Tuple<Type, IList> joined;
+                    if (!_tables.TryGetValue(join.Groups[1].Value, out joined) || !joined.Item2.Cast<object>().Any(j => Equal(joined, j, join.Groups[2].Value, Value(row, "Id")) && Equal(joined, j, condition.Groups[2].Value, value)))
+                    {
+                        return false;
+                    }
+                }
+            }
+            return true;
+        }
+
+        private static bool Equal(Tuple<Type, IList> rows, object row, string column, object value)
+        {
+            var property = Columns(rows).FirstOrDefault(c => c.ColumnName.Equals(column, StringComparison.OrdinalIgnoreCase));
+            return property == null || string.Equals(Convert.ToString(Value(row, property.PropertyName)), Convert.ToString(value), StringComparison.OrdinalIgnoreCase);
+        }
+
         private void KeepRecording()
         {
             if (Persistance != null && ServiceLocator.Persistance is HBPersistance mapping)
@@ -110,7 +203,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
     /// <summary>
     /// Test helper: the session persistence with its mapping (built by the real HBPersistance,
     /// dynamic models included), whose writes are recorded instead of reaching a database. A typed
-    /// query (List of T) finds the records held of its class that meet its conditions (equal, null,
+    /// query (List or Count of T) finds the records held of its class that meet its conditions (equal, null,
     /// id, not, and, or), in the order held, or counts them; queries asked at once find one empty
     /// result each; other queries find nothing. A load by Id finds the last record written with
     /// that Id, any other load the first record held of its type, whatever its conditions; a load
@@ -142,25 +235,38 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         public void HardDelete(params Entity[] entities) => Written.AddRange(entities);
         public void ExecuteUpdate(string query, params IDictionary<string, object>[] parameterTables) { }
         public void TruncateTable(string entityName) { }
-        public int Count<T>(DetachedCriteria detachedCriteria) => 0;
+        public int Count<T>(DetachedCriteria detachedCriteria) => Found(Criteria(detachedCriteria)).Count;
         public int Count(string entityType) => 0;
         public List<T> List<T>(DetachedCriteria detachedCriteria)
         {
             var criteria = Criteria(detachedCriteria);
-            var found = Held.Where(x => x.GetType().FullName == criteria.EntityOrClassName && criteria.IterateExpressionEntries().All(e => Meets(x, e.Criterion))).ToList();
+            var found = Found(criteria);
             return criteria.Projection is RowCountProjection ? new List<T> { (T)(object)found.Count } : found.Cast<T>().ToList();
         }
 
-        private static bool Meets(object record, ICriterion criterion)
+        /// <summary>
+        /// The records held of the criteria's class (or entity, by its class's name) that meet its
+        /// own conditions, named with or without its alias; conditions on a joined alias or
+        /// criteria are not read.
+        /// </summary>
+        private List<object> Found(CriteriaImpl criteria)
         {
+            return Held.Where(x => (x.GetType().FullName == criteria.EntityOrClassName || x.GetType().Name == criteria.EntityOrClassName)
+                && criteria.IterateExpressionEntries().Where(e => e.Criteria == criteria).All(e => Meets(x, e.Criterion, criteria.Alias + "."))).ToList();
+        }
+
+        private static bool Meets(object record, ICriterion criterion, string alias)
+        {
+            Func<string, bool> joined = name => name.Contains(".") && !name.StartsWith(alias);
+            Func<string, object> value = name => record.GetType().GetProperty(name.StartsWith(alias) ? name.Substring(alias.Length) : name).GetValue(record);
             switch (criterion)
             {
-                case SimpleExpression x when (string)Part(x, "op") == " = ": return Equals(record.GetType().GetProperty(x.PropertyName).GetValue(record), x.Value);
-                case NullExpression x: return record.GetType().GetProperty((string)Part(x, "_propertyName")).GetValue(record) == null;
+                case SimpleExpression x when (string)Part(x, "op") == " = ": return joined(x.PropertyName) || Equals(value(x.PropertyName), x.Value);
+                case NullExpression x: return joined((string)Part(x, "_propertyName")) || value((string)Part(x, "_propertyName")) == null;
                 case IdentifierEqExpression x: return Equals(((Entity)record).Id, Part(x, "value"));
-                case NotExpression x: return !Meets(record, (ICriterion)Part(x, "_criterion"));
-                case AndExpression x: return Meets(record, (ICriterion)Part(x, "_lhs")) && Meets(record, (ICriterion)Part(x, "_rhs"));
-                case OrExpression x: return Meets(record, (ICriterion)Part(x, "_lhs")) || Meets(record, (ICriterion)Part(x, "_rhs"));
+                case NotExpression x: return !Meets(record, (ICriterion)Part(x, "_criterion"), alias);
+                case AndExpression x: return Meets(record, (ICriterion)Part(x, "_lhs"), alias) && Meets(record, (ICriterion)Part(x, "_rhs"), alias);
+                case OrExpression x: return Meets(record, (ICriterion)Part(x, "_lhs"), alias) || Meets(record, (ICriterion)Part(x, "_rhs"), alias);
                 default: throw new NotSupportedException(criterion.ToString());
             }
         }
