@@ -33,8 +33,9 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             ReadModel();
             // the grid and its columns' entities and properties as SysData.sql stores them
             var columns = Regex.Matches(ServiceLocator.GetFromDataProject("SysData.sql"), @"\(NEWID\(\), @projects, N'(\w+)', N'(\w+)'").Cast<Match>();
-            sql.Add(new GridDefinition("Projects") { EntityName = "Project" });
-            sql.Add(columns.Select(c => new GridColumnDefinition(ServiceLocator.CPM.Model.GetProperty(c.Groups[1].Value, c.Groups[2].Value))).ToArray());
+            var projects = new GridDefinition("Projects") { EntityName = "Project" };
+            sql.Add(projects);
+            sql.Add(columns.Select(c => new GridColumnDefinition(ServiceLocator.CPM.Model.GetProperty(c.Groups[1].Value, c.Groups[2].Value)) { uui_GridDefinition = projects.Id }).ToArray());
 
             ServiceLocator.CPM.Grid.Load("Projects", out IGridDefinition grid);
             var search = new SearchDefinition(grid);
