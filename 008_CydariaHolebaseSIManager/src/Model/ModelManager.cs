@@ -332,22 +332,9 @@ namespace Cydaria.HolebaseSI.Manager.Model
 									case DataType.Image:
 										if (valid = value is byte[])
 										{
-											byte[] buffer = value as byte[];
 											try
 											{
-												using (MemoryStream ms = new MemoryStream(buffer))
-												{
-													var bmp = new BitmapImage();
-
-													bmp.BeginInit();
-													bmp.StreamSource = ms;
-													// OnLoad makes the whole image decode before the
-													// stream is closed, so any bad data throws inside
-													// the try and is reported as not an image.
-													bmp.CacheOption = BitmapCacheOption.OnLoad;
-													bmp.EndInit();
-													bmp.Freeze();
-												}
+												DecodeImage(value as byte[]);
 											}
 											catch (Exception)
 											{
@@ -528,6 +515,25 @@ namespace Cydaria.HolebaseSI.Manager.Model
 			var ConfigPackFormFieldRules = new ConfigPackFormFieldRules();
 			ConfigPackFormFieldRules.Validate(vErrors);
 			return vErrors;
+		}
+
+		/// <summary>
+		/// Decodes an image; bad data throws.
+		/// </summary>
+		private static void DecodeImage(byte[] buffer)
+		{
+			using (MemoryStream ms = new MemoryStream(buffer))
+			{
+				var bmp = new BitmapImage();
+
+				bmp.BeginInit();
+				bmp.StreamSource = ms;
+				// OnLoad makes the whole image decode before the stream is closed, so any bad data
+				// throws inside the caller's try and is reported as not an image.
+				bmp.CacheOption = BitmapCacheOption.OnLoad;
+				bmp.EndInit();
+				bmp.Freeze();
+			}
 		}
 
 		#region Protected Static Methods
