@@ -27,12 +27,17 @@ namespace Cydaria.HolebaseSI.Manager.Common.Validation.Validators.Rules
             PropertyDefinition containerIDProperty =
                 IOC.ServiceLocator.CPM.Model.GetProperty(ModelNames.EnvironmentalContainerDetails.EntityName, ModelNames.EnvironmentalContainerDetails.CONTAINER_ID);
 
-            _distinctColumnRule = new DistinctColumnRule(containerIDProperty);
+            // A pack without environmental containers has no container IDs to check: the rule then
+            // passes over every model.
+            if (containerIDProperty != null)
+            {
+                _distinctColumnRule = new DistinctColumnRule(containerIDProperty);
+            }
         }
 
         public Dictionary<DynamicModel, ValidationErrors> Validate(Dictionary<DynamicModel, ValidationErrors> dynamicModels)
         {
-            return _distinctColumnRule.Validate(dynamicModels);
+            return _distinctColumnRule?.Validate(dynamicModels) ?? dynamicModels;
         }
 
         public List<EntityDefinition> GetEntitiesToValidate()

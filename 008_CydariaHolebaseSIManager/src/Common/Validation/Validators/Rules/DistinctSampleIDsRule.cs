@@ -25,12 +25,17 @@ namespace Cydaria.HolebaseSI.Manager.Common.Validation.Validators.Rules
                 ModelNames.SampleInformation.EntityName,
                 ModelNames.SampleInformation.SampleId);
 
-            _distinctColumnRule = new DistinctColumnRule(sampleIdProperty);
+            // A pack without samples has no sample IDs to check: the rule then passes over every
+            // model.
+            if (sampleIdProperty != null)
+            {
+                _distinctColumnRule = new DistinctColumnRule(sampleIdProperty);
+            }
         }
 
         public Dictionary<DynamicModel, ValidationErrors> Validate(Dictionary<DynamicModel, ValidationErrors> dynamicModels)
         {
-            return _distinctColumnRule.Validate(dynamicModels);
+            return _distinctColumnRule?.Validate(dynamicModels) ?? dynamicModels;
         }
 
         public List<EntityDefinition> GetEntitiesToValidate()
