@@ -65,7 +65,8 @@ namespace Cydaria.HolebaseSI.Manager.Documents
         /// </summary>
         public readonly string DEFAULT_DOCUMENT_NAME = "Default";
 
-        private Dictionary<Guid, BitmapImage> _imageCache = new Dictionary<Guid, BitmapImage>();
+        // WPF BitmapImages, held as objects so that the manager loads where WPF can't.
+        private Dictionary<Guid, object> _imageCache = new Dictionary<Guid, object>();
         private Dictionary<Tuple<IPropertyDefinition, string, DocumentType?, Guid?>, Document> _propertyLinkCache = new Dictionary<Tuple<IPropertyDefinition, string, DocumentType?, Guid?>, Document>();
 
         private Dictionary<Tuple<Guid, string, DocumentType?>, Document> _objectLinkCatch =
@@ -733,7 +734,7 @@ namespace Cydaria.HolebaseSI.Manager.Documents
                 {
                     if (_imageCache.ContainsKey(doc.Id))
                     {
-                        return _imageCache[doc.Id];
+                        return (BitmapImage)_imageCache[doc.Id];
                     }
 
                     var data = GetFileData(doc);
