@@ -7,6 +7,7 @@ using System.Xml;
 using Cydaria.HolebaseSI.Manager.Common;
 using Cydaria.HolebaseSI.Manager.Common.Expressions.Functions;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions;
+using Cydaria.HolebaseSI.Manager.Documents;
 using Cydaria.HolebaseSI.Manager.Import.Formats.AGS;
 using Cydaria.HolebaseSI.Manager.Import.Mapping;
 using Cydaria.HolebaseSI.Manager.Import.Mapping.Development;
@@ -18,6 +19,7 @@ using Cydaria.HolebaseSI.Model.ConfigurationPack.Import;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.PickListGroup;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.XMLMapping;
 using Cydaria.HolebaseSI.Model.Dynamic;
 using Cydaria.HolebaseSI.Model.Import;
@@ -48,18 +50,20 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 			ServiceLocator.Manager.Project.GetCurrentProject = _currentProject;
 		}
 
-		// The wizard's preparation (ImportProcessingStepViewModel runs ImportManager.Import): the
-		// holes are made in the project, their latitude and longitude worked out from British
-		// National Grid, the strata in their holes; a project that makes no pick-list entries of
-		// itself stops there, at the values the pick lists lack.
+		// The wizard's preparation (ImportProcessingStepViewModel runs ImportManager.Import with its
+		// options) in a project that makes the pick-list entries it lacks, as the new project and
+		// the test project do: through validation, the holes are made in the project with their
+		// latitude and longitude worked out from British National Grid and their LocationType
+		// entries, the strata in their holes with their GeologyCode entries.
 		[Fact]
 		public void HolesAndStrataAreMadeInTheProjectWithTheFilesPickListValues()
 		{
-			Start(createPickListEntries: false);
+			Start(createPickListEntries: true);
 			var options = new ImportOptions { SkipValidation = true, ImportMode = ImportMode.InsertNewMergeExisting, ConfigureMap = true };
 
 			var result = ServiceLocator.Manager.Import.Import(_project.Id, SourceFormat.AGS4, _mapping, WriteFile(), options);
 
+			Assert.Empty(result.ValidationErrors);
 			var holes = result.ModelTable["LocationDetails"].Values.SelectMany(m => m).ToList();
 			var strata = result.ModelTable["StratumDetails"].Values.SelectMany(m => m).ToList();
 			Assert.Equal(new[] { "BH01", "BH02", "TP01" }, holes.Select(h => h["LocationID"]));
@@ -67,15 +71,15 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 			Assert.Equal(new[] { 51.50m, -0.13m }, new[] { "LatitudeNumeric", "LongitudeNumeric" }.Select(p => Math.Round((decimal)holes[0][p], 2)));
 			var holeIds = holes.ToDictionary(h => (string)h["LocationID"], h => h.Id);
 			Assert.Equal(new[] { "BH01", "BH01", "BH01", "BH02", "BH02" }.Select(h => (object)holeIds[h]), strata.Select(s => s["uui_LocationDetails"]));
-			Assert.Equal(new[] { "CP", "WS", "TP" }, result.MissingPicklists["LocationDetails"]["LocationType"]);
-			Assert.Equal(new[] { "MG", "CLAY", "SAND" }, result.MissingPicklists["StratumDetails"]["GeologyCode"]);
+			var entries = _persistance.Written.OfType<PickList>().ToDictionary(e => e.Id, e => e.Value);
+			Assert.Equal(new[] { "CP", "WS", "TP" }, holes.Select(h => entries[(Guid)h["uui_LocationType"]]));
+			Assert.Equal(new[] { "MG", "CLAY", "SAND", "CLAY", "SAND" }, strata.Select(s => entries[(Guid)s["uui_GeologyCode"]]));
 		}
 
 		// Manage PickLists makes two geology columns pick lists of the strata; the import's
 		// pick-list step (as ImportManager.StoreIntoModel runs it on the strata the mapping made)
 		// then adds the file's geology codes to the pack's GeologyCode list, passing over the new
-		// columns, which have no list yet. (The import as a whole can't run here: its validation,
-		// ModelManager.Validate, and its document step, DocumentsManager, need WPF.)
+		// columns, which have no list yet.
 		[Fact]
 		public void GeologyCodesAreAddedWithTwoMoreGeologyColumnsManaged()
 		{
@@ -115,10 +119,14 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 			sql.Add(Regex.Matches(systems, @"\('([-\w]+)', N'([^']*)', (\d), N'([^']*)', N'([^']*)'\)").Cast<Match>().Select(m => new MapCoordinateSystem(Guid.Parse(m.Groups[1].Value))
 				{ Crs = m.Groups[2].Value, IsActive = m.Groups[3].Value == "1", Name = m.Groups[4].Value, Proj = m.Groups[5].Value }).ToArray());
 			sql.Add(pack);
+			// The rules that CreateConfigPack switches on in every pack.
+			sql.Add(new ValidationDefinition { Name = "Duplicate Sample IDs", ClassName = "DistinctSampleIDsRule", IsActive = true },
+				new ValidationDefinition { Name = "Duplicate Sample Container Barcodes", ClassName = "DistinctCTANContainerIDsRule", IsActive = true });
 			var project = new EntityDefinition("Project", "Project");
 			var user = new EntityDefinition("AuthUser", "User");
 			sql.Add(project, user);
-			sql.Add(new[] { "Username", "Email", "DomainUsername" }.Select(p => PropertyDefinition.NewPropertyString(user, p, 255, DisplayType.ShortText))
+			string users = new StreamReader(ServiceLocator.GetResourceStream("InitModel.sql")).ReadToEnd();
+			sql.Add(Regex.Matches(users, @"N'AuthUser', N'(\w+)', N'string'").Cast<Match>().Select(m => PropertyDefinition.NewPropertyString(user, m.Groups[1].Value, 255, DisplayType.ShortText))
 				.Concat(new[] { Key(PropertyDefinition.NewPropertyString(project, "ProjectID", 50, DisplayType.ShortText)) }).ToArray());
 			ReadModel(pack.Id);
 
@@ -152,6 +160,8 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 			_project["AutomaticallyCreateUndefinedPicklistEntries"] = createPickListEntries;
 			sql.Add(_project);
 			ServiceLocator.Manager.Project.GetCurrentProject = () => _project;
+			// The documents' own database is not connected: the import reads only the extensions.
+			ServiceLocator.Manager.Document = new DocumentsManager();
 		}
 
 		private static string WriteFile()

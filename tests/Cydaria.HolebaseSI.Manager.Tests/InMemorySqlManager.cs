@@ -24,8 +24,8 @@ namespace Cydaria.HolebaseSI.Manager.Tests
     /// the rows held for the first table it selects from (columns named as the mapped properties,
     /// enums as their names) that meet the conditions "[alias.]Column = @parameter" its WHERE joins
     /// by AND, on that table or on a table inner-joined to it by "alias.Column = table.Id"; its
-    /// other conditions are not read. The server's time is read as this machine's; other queries
-    /// read nothing, and other statements are recorded and change nothing.
+    /// other conditions are not read. The server's time is read as this machine's, a MAX as over no
+    /// rows (NULL); other queries read nothing, and other statements are recorded and change nothing.
     /// </summary>
     public sealed class InMemorySqlManager : DirectSQLManagerBase
     {
@@ -76,6 +76,11 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             {
                 table.Columns.Add("Now", typeof(DateTime));
                 table.Rows.Add(DateTime.Now);
+            }
+            else if (Regex.IsMatch(query.Sql, @"^\s*select\s+max\(", RegexOptions.IgnoreCase))
+            {
+                table.Columns.Add("Max", typeof(object));
+                table.Rows.Add(DBNull.Value);
             }
             return table.CreateDataReader();
         }
