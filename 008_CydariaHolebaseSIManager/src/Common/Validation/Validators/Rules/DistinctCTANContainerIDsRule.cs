@@ -27,17 +27,12 @@ namespace Cydaria.HolebaseSI.Manager.Common.Validation.Validators.Rules
             PropertyDefinition containerIDProperty =
                 IOC.ServiceLocator.CPM.Model.GetProperty(ModelNames.EnvironmentalContainerDetails.EntityName, ModelNames.EnvironmentalContainerDetails.CONTAINER_ID);
 
-            // A pack without environmental containers has no container IDs to check: the rule then
-            // passes over every model.
-            if (containerIDProperty != null)
-            {
-                _distinctColumnRule = new DistinctColumnRule(containerIDProperty);
-            }
+            _distinctColumnRule = new DistinctColumnRule(containerIDProperty);
         }
 
         public Dictionary<DynamicModel, ValidationErrors> Validate(Dictionary<DynamicModel, ValidationErrors> dynamicModels)
         {
-            return _distinctColumnRule?.Validate(dynamicModels) ?? dynamicModels;
+            return _distinctColumnRule.Validate(dynamicModels);
         }
 
         public List<EntityDefinition> GetEntitiesToValidate()

@@ -25,17 +25,12 @@ namespace Cydaria.HolebaseSI.Manager.Common.Validation.Validators.Rules
                 ModelNames.SampleInformation.EntityName,
                 ModelNames.SampleInformation.SampleId);
 
-            // A pack without samples has no sample IDs to check: the rule then passes over every
-            // model.
-            if (sampleIdProperty != null)
-            {
-                _distinctColumnRule = new DistinctColumnRule(sampleIdProperty);
-            }
+            _distinctColumnRule = new DistinctColumnRule(sampleIdProperty);
         }
 
         public Dictionary<DynamicModel, ValidationErrors> Validate(Dictionary<DynamicModel, ValidationErrors> dynamicModels)
         {
-            return _distinctColumnRule?.Validate(dynamicModels) ?? dynamicModels;
+            return _distinctColumnRule.Validate(dynamicModels);
         }
 
         public List<EntityDefinition> GetEntitiesToValidate()
