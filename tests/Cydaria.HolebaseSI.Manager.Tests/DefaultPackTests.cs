@@ -24,9 +24,9 @@ namespace Cydaria.HolebaseSI.Manager.Tests
     /// What the new database's set-up (StartUpManager.LoadInitalDBContent, ConfigPackManager.
     /// CreateConfigPack) reads from the start-up data assembly and does with it, on the in-memory
     /// database. CreateConfigPack can't run whole here: SaveConfigPack inserts the pack through a
-    /// transaction of its own on the server, and the pack import's document step names
-    /// DocumentsManager, whose WPF image cache Mono can't load; so its steps are called as it
-    /// calls them.
+    /// transaction of its own on the server, and the pack import's later steps read back what its
+    /// earlier ones wrote (the pick-list definitions look their groups up by name), which the
+    /// recording persistence doesn't hold; so its steps are called as it calls them.
     /// </summary>
     public class DefaultPackTests
     {
@@ -55,8 +55,8 @@ namespace Cydaria.HolebaseSI.Manager.Tests
                 ServiceLocator.CPM.Import.PopulatePackage(package);
                 Assert.Empty(CPMModelImportFunctions.ImportEntities(package));
 
-                Assert.Equal(new[] { "Project", "LocationDetails", "LocationDetails", "Project" },
-                    new[] { "LocationDetails", "StratumDetails", "OrientationAndInclination", "TestingSchedule" }.Select(e => model.GetParentForEntity(model.GetEntity(e)).EntityName));
+                Assert.Equal(new[] { "Project", "LocationDetails", "LocationDetails", "Project", "LocationDetails", "SampleInformation" },
+                    new[] { "LocationDetails", "StratumDetails", "OrientationAndInclination", "TestingSchedule", "SampleInformation", "EnvironmentalContainerDetails" }.Select(e => model.GetParentForEntity(model.GetEntity(e)).EntityName));
                 var read = new[]
                 {
                     Tuple.Create("LocationDetails", "LocationID", DataType.String), Tuple.Create("LocationDetails", "uui_LocationType", DataType.PickList),
@@ -66,14 +66,17 @@ namespace Cydaria.HolebaseSI.Manager.Tests
                     Tuple.Create("StratumDetails", "DepthTop", DataType.Decimal), Tuple.Create("StratumDetails", "DepthBase", DataType.Decimal),
                     Tuple.Create("StratumDetails", "uui_GeologyCode", DataType.PickList),
                     Tuple.Create("OrientationAndInclination", "DepthTop", DataType.Decimal), Tuple.Create("OrientationAndInclination", "DepthBase", DataType.Decimal),
-                    Tuple.Create("OrientationAndInclination", "Inclination", DataType.Decimal), Tuple.Create("OrientationAndInclination", "Orientation", DataType.Decimal)
+                    Tuple.Create("OrientationAndInclination", "Inclination", DataType.Decimal), Tuple.Create("OrientationAndInclination", "Orientation", DataType.Decimal),
+                    Tuple.Create("SampleInformation", "SampleID", DataType.String), Tuple.Create("SampleInformation", "SampleReference", DataType.String),
+                    Tuple.Create("SampleInformation", "DepthTop", DataType.Decimal), Tuple.Create("SampleInformation", "uui_Type", DataType.PickList),
+                    Tuple.Create("EnvironmentalContainerDetails", "ContainerID", DataType.String)
                 };
                 Assert.Equal(read, read.Select(p => Tuple.Create(p.Item1, p.Item2, model.GetProperty(p.Item1, p.Item2)?.Type ?? DataType.None)));
                 Assert.True(model.GetProperty("LocationDetails", "LocationID").IsKeyColumn);
                 Assert.True(model.GetProperty("StratumDetails", "DepthTop").IsKeyColumn);
 
                 var items = package.Items.Select(i => i.Item).ToList();
-                Assert.Equal(new[] { "LocationDetails.LocationType", "StratumDetails.GeologyCode" },
+                Assert.Equal(new[] { "LocationDetails.LocationType", "StratumDetails.GeologyCode", "SampleInformation.Type" },
                     items.OfType<PickListDefinition>().Select(d => d.EntityName + "." + d.PropertyName));
                 Assert.Equal(Enum.GetValues(typeof(CivilObject)).Length + Enum.GetValues(typeof(CivilElement)).Length, items.OfType<CivilTerm>().Count());
 
