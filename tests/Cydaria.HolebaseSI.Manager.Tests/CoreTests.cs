@@ -96,7 +96,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             Assert.DoesNotContain(columns, c => c.PropertyName == "DisableConfigPackIdReset");
 
             string sql = persistance.GetSql(DetachedCriteria.For<PickListDefinition>().Add(Restrictions.Eq("uui_pickListGroupDefinition", Guid.Empty)));
-            Assert.Matches(@"FROM \[CPM_PickListDefinition\] this_ WHERE .* AND this_\.\[pickListGroupDefinition\] = \?", sql);
+            Assert.Matches(@"FROM \[CPM_PickListDefinition\] this_ .*WHERE .* AND this_\.\[pickListGroupDefinition\] = \?", sql);
         }
 
         [Fact]

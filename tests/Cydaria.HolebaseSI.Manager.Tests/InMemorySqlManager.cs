@@ -317,8 +317,15 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             => _mapping.TryGetDiscriminatorColumnAndValue(t, out discriminatorTableName, out discriminatorColumn, out discriminatorValue);
         public void Dispose() { }
 
-        private static CriteriaImpl Criteria(DetachedCriteria detachedCriteria)
-            => (CriteriaImpl)typeof(DetachedCriteria).GetMethod("GetCriteriaImpl", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(detachedCriteria, null);
+        /// <summary>
+        /// The criteria, translated by the mapping first, as a session translates it to SQL before
+        /// it reaches the database (a name the mapping lacks throws there).
+        /// </summary>
+        private CriteriaImpl Criteria(DetachedCriteria detachedCriteria)
+        {
+            _mapping.GetSql(detachedCriteria);
+            return (CriteriaImpl)typeof(DetachedCriteria).GetMethod("GetCriteriaImpl", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(detachedCriteria, null);
+        }
     }
 
     /// <summary>

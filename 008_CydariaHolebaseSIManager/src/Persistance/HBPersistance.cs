@@ -13,8 +13,12 @@ using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.Common.Searching;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.DataEntry;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Grid;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.PickListGroup;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.XMLMapping;
 using Cydaria.HolebaseSI.Model.Dynamic;
 using Cydaria.HolebaseSI.Model.Persistance;
 using Cydaria.HolebaseSI.Model.SystemConfiguration;
@@ -42,7 +46,8 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
     /// one column a property of a plain type named as the property without the reference prefix
     /// (uui_Project is column Project) unless the given SQL names it otherwise (COLUMNS), enums
     /// stored as their names, references and collections as the entity declares them
-    /// (AppendLink). The configuration pack's entities are mapped as
+    /// (AppendLink), and on the column of a Guid property holding another's Id the associations
+    /// the given criteria join by (REFERENCES). The configuration pack's entities are mapped as
     /// dynamic models on the tables the model gives them. The configuration is kept when the object is cached
     /// (serialised); the session factory is built again from it by MakeSessionFactory.
     /// </summary>
@@ -59,6 +64,26 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
         private static readonly Type[] JOINED_ROOTS = { typeof(Cydaria.HolebaseSI.Model.Documents.Document), typeof(PickList) };
         // Columns the given SQL names otherwise: a grid column's grid (GridCPM.LoadGridColumns)
         private static readonly Dictionary<string, string> COLUMNS = new Dictionary<string, string> { { "GridColumnDefinition.uui_GridDefinition", "GridDefinitionId" } };
+        // Associations the given criteria join by name (CreateCriteria) where the classes keep only the
+        // other's Id in a Guid property: (class, association, other class, that property). The property
+        // is the class's for a reference (PickListCPM.ExistsFor's PickListGroupDefinition), the other's
+        // for the rows referring to the class (PickListFlattener's PickListDefinition)
+        private static readonly Tuple<Type, string, Type, string>[] REFERENCES =
+        {
+            Tuple.Create(typeof(PickList), "PickListGroupDefinition", typeof(PickListGroupDefinition), "uui_pickListGroupDefinition"),
+            Tuple.Create(typeof(PickListDefinition), "PickListGroupDefinition", typeof(PickListGroupDefinition), "uui_pickListGroupDefinition"),
+            Tuple.Create(typeof(PickListGroupDefinition), "PickListDefinition", typeof(PickListDefinition), "uui_pickListGroupDefinition"),
+            Tuple.Create(typeof(Cydaria.HolebaseSI.Model.Documents.DocumentObjectLink), "Document", typeof(Cydaria.HolebaseSI.Model.Documents.Document), "uui_document"),
+            Tuple.Create(typeof(Cydaria.HolebaseSI.Model.Documents.DocumentMetaData), "DocumentObjectLink", typeof(Cydaria.HolebaseSI.Model.Documents.DocumentObjectLink), "uui_document"),
+            Tuple.Create(typeof(Cydaria.HolebaseSI.Model.Documents.DocumentMetaData), "Category", typeof(PickList), "uui_Category"),
+            Tuple.Create(typeof(XMLMappingOutputDefinition), "XMLMappingInputDefinition", typeof(XMLMappingInputDefinition), "uui_XMLMappingInputDefinition"),
+            Tuple.Create(typeof(DataEntryGridPositionDefinition), "DataEntryStepDefinition", typeof(DataEntryStepDefinition), "uui_DataEntryStepDefinition"),
+            Tuple.Create(typeof(DataEntryStepDefinition), "DataEntryProfileDefinition", typeof(DataEntryProfileDefinition), "uui_DataEntryProfileDefinition"),
+            Tuple.Create(typeof(GridDefinition), "DataEntryGridPositionDefinition", typeof(DataEntryGridPositionDefinition), "uui_GridDefinition"),
+            Tuple.Create(typeof(MapDatasetIndex), "MapCoordinateSystem", typeof(MapCoordinateSystem), "uui_MapCoordinateSystem"),
+            Tuple.Create(typeof(MapDatasetIndex), "MapLayerDefinitions", typeof(MapLayerDefinition), "uui_MapDatasetIndex"),
+            Tuple.Create(typeof(MapLayerDefinition), "MapLegendGroups", typeof(MapLegendGroup), "uui_MapLayerDefinition"),
+        };
 
         private Configuration _configuration;
         private readonly List<Guid> _mappedEntities = new List<Guid>();
@@ -496,7 +521,8 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
             }
 
             var details = new List<SQLColumnDetail>();
-            foreach (var property in mapping.PropertyClosureIterator)
+            // the associations kept in no property (REFERENCES) are the criteria's only
+            foreach (var property in mapping.PropertyClosureIterator.Where(p => p.PropertyAccessorName != "noop"))
             {
                 var column = property.ColumnIterator.OfType<Column>().FirstOrDefault();
                 if (column != null)
@@ -664,6 +690,18 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                 {
                     AppendLink(xml, type, property, types);
                 }
+            }
+
+            // Read by the criteria only: nothing is kept or written through them, and a reference whose
+            // row is not found (deleted) stays null, so the class loads as it did without them
+            foreach (var reference in REFERENCES.Where(r => r.Item1 == type))
+            {
+                bool isReference = reference.Item1.GetProperty(reference.Item4) != null;
+                xml.Append(isReference ? "<many-to-one" : "<bag").Append(" name=\"").Append(reference.Item2).Append("\" access=\"noop\"");
+                string column = Quote(ColumnName(isReference ? reference.Item1 : reference.Item3, reference.Item4));
+                xml.Append(isReference
+                    ? " entity-name=\"" + reference.Item3.Name + "\" column=\"" + column + "\" insert=\"false\" update=\"false\" not-found=\"ignore\" foreign-key=\"none\"/>"
+                    : " inverse=\"true\" lazy=\"true\"><key column=\"" + column + "\" foreign-key=\"none\"/><one-to-many entity-name=\"" + reference.Item3.Name + "\"/></bag>");
             }
         }
 
