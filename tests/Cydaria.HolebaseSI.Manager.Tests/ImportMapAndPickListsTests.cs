@@ -1,7 +1,11 @@
 using System;
+using System.IO;
+using System.Linq;
 using Cydaria.HolebaseSI.Manager.IOC;
+using Cydaria.HolebaseSI.Manager.Map;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.PickListGroup;
+using Cydaria.HolebaseSI.Model.Dynamic;
 using Xunit;
 using static Cydaria.HolebaseSI.Manager.Tests.InMemoryModel;
 
@@ -9,7 +13,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
 {
     /// <summary>
     /// What an import does beyond making rows: the pick lists' criteria its new pick-list entries go
-    /// through, on the in-memory database.
+    /// through, and the map update it ends with, on the in-memory database.
     /// </summary>
     public class ImportMapAndPickListsTests
     {
@@ -29,6 +33,33 @@ namespace Cydaria.HolebaseSI.Manager.Tests
 
             Assert.True(ServiceLocator.CPM.PickList.ExistsFor(new PropertyDefinition(new EntityDefinition("StratumDetails"), "uui_GeologyCode")));
             Assert.Empty(ServiceLocator.CPM.PickList.GetPickListsForGroupAndProjectCustomProperties(group));
+        }
+
+        // The import's last step (ImportManager.PerformMapUpdates) on a project without its own
+        // longitude and latitude: its bounds and centroid from its holes, then its longitude and latitude
+        [Fact]
+        public void TheImportsMapUpdateSendsTheProjectsScripts()
+        {
+            var sql = new InMemorySqlManager();
+            StartRecording(sql, audit: false);
+            var project = new EntityDefinition("Project", "Project");
+            sql.Add(project);
+            sql.Add(PropertyDefinition.NewPropertyDecimal(project, "Latitude", 19, 10), PropertyDefinition.NewPropertyDecimal(project, "Longitude", 19, 10));
+            ReadModel();
+            var row = new DynamicModel("Project", Guid.NewGuid());
+            sql.Add(row);
+
+            Assert.True(ServiceLocator.Manager.Map.UpdateProjectCentroid(row.Id));
+
+            Assert.Equal(new[] { Script("TryUpdateProjectBoundsAndCentroid"), Script("UpdateProjectLongLatFromLongLatCentroid") }, sql.Statements.Skip(sql.Statements.Count - 2));
+        }
+
+        private static string Script(string name)
+        {
+            using (var reader = new StreamReader(typeof(MapManager).Assembly.GetManifestResourceStream("Cydaria.HolebaseSI.Manager.Map.Scripts." + name + ".sql")))
+            {
+                return reader.ReadToEnd();
+            }
         }
     }
 }
