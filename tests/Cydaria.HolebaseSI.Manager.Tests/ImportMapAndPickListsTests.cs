@@ -1,8 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
+using Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions;
+using Cydaria.HolebaseSI.Manager.Import;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Map;
+using Cydaria.HolebaseSI.Model.ConfigurationPack;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Import;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.PickListGroup;
 using Cydaria.HolebaseSI.Model.Dynamic;
@@ -12,14 +16,42 @@ using static Cydaria.HolebaseSI.Manager.Tests.InMemoryModel;
 namespace Cydaria.HolebaseSI.Manager.Tests
 {
     /// <summary>
-    /// What an import does beyond making rows: the pick lists' criteria its new pick-list entries go
-    /// through, and the map update it ends with, on the in-memory database.
+    /// What an import does beyond making rows: matching the file's rows to those stored, the pick
+    /// lists' criteria its new pick-list entries go through, and the map update it ends with, on the
+    /// in-memory database.
     /// </summary>
     public class ImportMapAndPickListsTests
     {
         public ImportMapAndPickListsTests()
         {
             Start.Initialise();
+        }
+
+        // A second import of a file matches each of its strata to the one stored in its hole at its
+        // depth, by the shipped pack's keys (ImportManager.PopulateTemporaryTable's update)
+        [Fact]
+        public void AStratumIsMatchedToTheStoredOneByItsHoleAndDepth()
+        {
+            var sql = new InMemorySqlManager();
+            StartRecording(sql, audit: true);
+            var pack = new ConfigPack { Name = "default" };
+            sql.Add(pack);
+            var project = new EntityDefinition("Project", "Project");
+            sql.Add(project);
+            sql.Add(Key(PropertyDefinition.NewPropertyString(project, "ProjectID", 50, DisplayType.ShortText)));
+            ReadModel(pack.Id);
+            using (Stream stream = ServiceLocator.GetResourceStream("default.hbp"))
+            {
+                CPMImportPackage package = ServiceLocator.CPM.Import.CreatePackage(stream);
+                package.DisableValidation = true;
+                ServiceLocator.CPM.Import.PopulatePackage(package);
+                Assert.Empty(CPMModelImportFunctions.ImportEntities(package));
+            }
+
+            string update = ServiceLocator.Manager.Import.PerformTemporaryTableUpdate(Guid.NewGuid(), "StratumDetails", ImportManager.GetHierarchicalKeyFields("StratumDetails").ToList(), "strata");
+
+            Assert.Contains("Round([strata].[DepthTop], 2) = Round([COR_StratumDetails].[DepthTop], 2)", update);
+            Assert.Contains("isnull([strata].[LocationID], '') = isnull([COR_LocationDetails].[LocationID], '')", update);
         }
 
         // The import asks whether a property has a pick list before it adds an entry (ExistsFor); a
