@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions;
 using Cydaria.HolebaseSI.Manager.Import;
 using Cydaria.HolebaseSI.Manager.IOC;
@@ -84,6 +85,9 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             Assert.True(ServiceLocator.Manager.Map.UpdateProjectCentroid(row.Id));
 
             Assert.Equal(new[] { Script("TryUpdateProjectBoundsAndCentroid"), Script("UpdateProjectLongLatFromLongLatCentroid") }, sql.Statements.Skip(sql.Statements.Count - 2));
+            // what they keep is in the new database's project table
+            string table = Regex.Match(ServiceLocator.GetFromDataProject("Schema.sql"), @"CREATE TABLE \[COR_Project\] \([^\r\n]*").Value;
+            Assert.All(sql.Statements.Skip(sql.Statements.Count - 2).SelectMany(s => Regex.Matches(s, @"(\[\w+\]) = (?!@)").Cast<Match>()), m => Assert.Contains(m.Groups[1].Value + " ", table));
         }
 
         private static string Script(string name)

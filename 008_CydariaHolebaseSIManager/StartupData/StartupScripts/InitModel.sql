@@ -5,6 +5,9 @@
 -- project's Status and Category pick lists are the system's too, read before any pack exists and
 -- by the project screen with no project open; their entries carry the Ids that
 -- StartUpManager.SetupTestProject gives the test project.
+-- The project's bounds and centroid, in its own coordinates, in long/lat and in the web map's, are
+-- system properties that the map's scripts and ProjectManager's SQL keep and read (MapManager.
+-- UpdateProjectCentroid after an import).
 DECLARE @authUser UNIQUEIDENTIFIER = NEWID()
 DECLARE @project UNIQUEIDENTIFIER = NEWID()
 INSERT INTO [CPM_EntityDefinition] (Id, [EntityName], [Title], [IsCustom], [IsView], [IsSystemView], [IsStatic], [IsDepthJoinTarget], [IsActive], [KeyId])
@@ -66,6 +69,18 @@ INSERT INTO [CPM_PropertyDefinition] (Id, [EntityDefinition], [EntityName], [Pro
 VALUES (NEWID(), @project, N'Project', N'Longitude', N'decimal', 19, 10, N'Number', N'Longitude', N'Longitude', 0, 0, 0, 0, 0, 0, 1, 16, 0, 1, NEWID())
 INSERT INTO [CPM_PropertyDefinition] (Id, [EntityDefinition], [EntityName], [PropertyName], [NHibernateType], [Size], [DisplayType], [DisplayNameShort], [DisplayNameLong], [IsParent], [IsReference], [IsCollection], [IsCustom], [IsKeyColumn], [IsIndexed], [IsNullable], [Order], [IsSystemProperty], [IsActive], [KeyId])
 VALUES (NEWID(), @project, N'Project', N'AssociatedFileReference', N'string', 255, N'ShortText', N'Associated File Reference', N'Associated File Reference', 0, 0, 0, 0, 0, 0, 1, 17, 0, 1, NEWID())
+INSERT INTO [CPM_PropertyDefinition] (Id, [EntityDefinition], [EntityName], [PropertyName], [NHibernateType], [Size], [DisplayType], [DisplayNameShort], [DisplayNameLong], [IsParent], [IsReference], [IsCollection], [IsCustom], [IsKeyColumn], [IsIndexed], [IsNullable], [Order], [IsSystemProperty], [IsActive], [KeyId])
+VALUES (NEWID(), @project, N'Project', N'Bounds', N'Geometry', NULL, N'Geometry', N'Project Bounds', N'Project Bounds', 0, 0, 0, 0, 0, 0, 1, 18, 1, 1, NEWID())
+INSERT INTO [CPM_PropertyDefinition] (Id, [EntityDefinition], [EntityName], [PropertyName], [NHibernateType], [Size], [DisplayType], [DisplayNameShort], [DisplayNameLong], [IsParent], [IsReference], [IsCollection], [IsCustom], [IsKeyColumn], [IsIndexed], [IsNullable], [Order], [IsSystemProperty], [IsActive], [KeyId])
+VALUES (NEWID(), @project, N'Project', N'LongLatBounds', N'Geometry', NULL, N'Geometry', N'Project LatLong Bounds', N'Project LatLong Bounds', 0, 0, 0, 0, 0, 0, 1, 19, 1, 1, NEWID())
+INSERT INTO [CPM_PropertyDefinition] (Id, [EntityDefinition], [EntityName], [PropertyName], [NHibernateType], [Size], [DisplayType], [DisplayNameShort], [DisplayNameLong], [IsParent], [IsReference], [IsCollection], [IsCustom], [IsKeyColumn], [IsIndexed], [IsNullable], [Order], [IsSystemProperty], [IsActive], [KeyId])
+VALUES (NEWID(), @project, N'Project', N'BingBounds', N'Geometry', NULL, N'Geometry', N'Project Bing Bounds', N'Project Bing Bounds', 0, 0, 0, 0, 0, 0, 1, 20, 1, 1, NEWID())
+INSERT INTO [CPM_PropertyDefinition] (Id, [EntityDefinition], [EntityName], [PropertyName], [NHibernateType], [Size], [DisplayType], [DisplayNameShort], [DisplayNameLong], [IsParent], [IsReference], [IsCollection], [IsCustom], [IsKeyColumn], [IsIndexed], [IsNullable], [Order], [IsSystemProperty], [IsActive], [KeyId])
+VALUES (NEWID(), @project, N'Project', N'Centroid', N'Geometry', NULL, N'Geometry', N'Project Centroid', N'Project Centroid', 0, 0, 0, 0, 0, 0, 1, 21, 1, 1, NEWID())
+INSERT INTO [CPM_PropertyDefinition] (Id, [EntityDefinition], [EntityName], [PropertyName], [NHibernateType], [Size], [DisplayType], [DisplayNameShort], [DisplayNameLong], [IsParent], [IsReference], [IsCollection], [IsCustom], [IsKeyColumn], [IsIndexed], [IsNullable], [Order], [IsSystemProperty], [IsActive], [KeyId])
+VALUES (NEWID(), @project, N'Project', N'LongLatCentroid', N'Geometry', NULL, N'Geometry', N'Project LatLong Centroid', N'Project LatLong Centroid', 0, 0, 0, 0, 0, 0, 1, 22, 1, 1, NEWID())
+INSERT INTO [CPM_PropertyDefinition] (Id, [EntityDefinition], [EntityName], [PropertyName], [NHibernateType], [Size], [DisplayType], [DisplayNameShort], [DisplayNameLong], [IsParent], [IsReference], [IsCollection], [IsCustom], [IsKeyColumn], [IsIndexed], [IsNullable], [Order], [IsSystemProperty], [IsActive], [KeyId])
+VALUES (NEWID(), @project, N'Project', N'BingCentroid', N'Geometry', NULL, N'Geometry', N'Project Bing Centroid', N'Project Bing Centroid', 0, 0, 0, 0, 0, 0, 1, 23, 1, 1, NEWID())
 DECLARE @status UNIQUEIDENTIFIER = NEWID()
 DECLARE @category UNIQUEIDENTIFIER = NEWID()
 INSERT INTO [CPM_PickListGroupDefinition] (Id, [Name], [IsActive], [KeyId])
