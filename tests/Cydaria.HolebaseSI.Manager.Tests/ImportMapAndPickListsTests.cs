@@ -1,0 +1,101 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions;
+using Cydaria.HolebaseSI.Manager.Import;
+using Cydaria.HolebaseSI.Manager.IOC;
+using Cydaria.HolebaseSI.Manager.Map;
+using Cydaria.HolebaseSI.Model.ConfigurationPack;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Import;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.PickListGroup;
+using Cydaria.HolebaseSI.Model.Dynamic;
+using Xunit;
+using static Cydaria.HolebaseSI.Manager.Tests.InMemoryModel;
+
+namespace Cydaria.HolebaseSI.Manager.Tests
+{
+    /// <summary>
+    /// What an import does beyond making rows: matching the file's rows to those stored, the pick
+    /// lists' criteria its new pick-list entries go through, and the map update it ends with, on the
+    /// in-memory database.
+    /// </summary>
+    public class ImportMapAndPickListsTests
+    {
+        public ImportMapAndPickListsTests()
+        {
+            Start.Initialise();
+        }
+
+        // A second import of a file matches each of its strata to the one stored in its hole at its
+        // depth, by the shipped pack's keys (ImportManager.PopulateTemporaryTable's update)
+        [Fact]
+        public void AStratumIsMatchedToTheStoredOneByItsHoleAndDepth()
+        {
+            var sql = new InMemorySqlManager();
+            StartRecording(sql, audit: true);
+            var pack = new ConfigPack { Name = "default" };
+            sql.Add(pack);
+            var project = new EntityDefinition("Project", "Project");
+            sql.Add(project);
+            sql.Add(Key(PropertyDefinition.NewPropertyString(project, "ProjectID", 50, DisplayType.ShortText)));
+            ReadModel(pack.Id);
+            using (Stream stream = ServiceLocator.GetResourceStream("default.hbp"))
+            {
+                CPMImportPackage package = ServiceLocator.CPM.Import.CreatePackage(stream);
+                package.DisableValidation = true;
+                ServiceLocator.CPM.Import.PopulatePackage(package);
+                Assert.Empty(CPMModelImportFunctions.ImportEntities(package));
+            }
+
+            string update = ServiceLocator.Manager.Import.PerformTemporaryTableUpdate(Guid.NewGuid(), "StratumDetails", ImportManager.GetHierarchicalKeyFields("StratumDetails").ToList(), "strata");
+
+            Assert.Contains("Round([strata].[DepthTop], 2) = Round([COR_StratumDetails].[DepthTop], 2)", update);
+            Assert.Contains("isnull([strata].[LocationID], '') = isnull([COR_LocationDetails].[LocationID], '')", update);
+        }
+
+        // The import asks whether a property has a pick list before it adds an entry (ExistsFor); a
+        // group is kept from deletion while a project's definition uses it: both join by name
+        [Fact]
+        public void ThePickListsCriteriaJoinDefinitionsAndGroupsWithTheMapping()
+        {
+            var persistance = StartRecording(new InMemorySqlManager(), audit: false);
+            var group = new PickListGroupDefinition("Geology");
+            persistance.Held.Add(new PickListDefinition("StratumDetails", "GeologyCode", group));
+
+            Assert.True(ServiceLocator.CPM.PickList.ExistsFor(new PropertyDefinition(new EntityDefinition("StratumDetails"), "uui_GeologyCode")));
+            Assert.Empty(ServiceLocator.CPM.PickList.GetPickListsForGroupAndProjectCustomProperties(group));
+        }
+
+        // The import's last step (ImportManager.PerformMapUpdates) on a project without its own
+        // longitude and latitude: its bounds and centroid from its holes, then its longitude and latitude
+        [Fact]
+        public void TheImportsMapUpdateSendsTheProjectsScripts()
+        {
+            var sql = new InMemorySqlManager();
+            StartRecording(sql, audit: false);
+            var project = new EntityDefinition("Project", "Project");
+            sql.Add(project);
+            sql.Add(PropertyDefinition.NewPropertyDecimal(project, "Latitude", 19, 10), PropertyDefinition.NewPropertyDecimal(project, "Longitude", 19, 10));
+            ReadModel();
+            var row = new DynamicModel("Project", Guid.NewGuid());
+            sql.Add(row);
+
+            Assert.True(ServiceLocator.Manager.Map.UpdateProjectCentroid(row.Id));
+
+            Assert.Equal(new[] { Script("TryUpdateProjectBoundsAndCentroid"), Script("UpdateProjectLongLatFromLongLatCentroid") }, sql.Statements.Skip(sql.Statements.Count - 2));
+            // what they keep is in the new database's project table
+            string table = Regex.Match(ServiceLocator.GetFromDataProject("Schema.sql"), @"CREATE TABLE \[COR_Project\] \([^\r\n]*").Value;
+            Assert.All(sql.Statements.Skip(sql.Statements.Count - 2).SelectMany(s => Regex.Matches(s, @"(\[\w+\]) = (?!@)").Cast<Match>()), m => Assert.Contains(m.Groups[1].Value + " ", table));
+        }
+
+        private static string Script(string name)
+        {
+            using (var reader = new StreamReader(typeof(MapManager).Assembly.GetManifestResourceStream("Cydaria.HolebaseSI.Manager.Map.Scripts." + name + ".sql")))
+            {
+                return reader.ReadToEnd();
+            }
+        }
+    }
+}
