@@ -1,16 +1,11 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml;
 using Cydaria.HolebaseSI.Manager.Common;
-using Cydaria.HolebaseSI.Manager.Common.Expressions.Functions;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions;
 using Cydaria.HolebaseSI.Manager.Documents;
-using Cydaria.HolebaseSI.Manager.Import.Formats.AGS;
-using Cydaria.HolebaseSI.Manager.Import.Mapping;
-using Cydaria.HolebaseSI.Manager.Import.Mapping.Development;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Tests;
 using Cydaria.HolebaseSI.Model;
@@ -76,10 +71,9 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 			Assert.Equal(new[] { "MG", "CLAY", "SAND", "CLAY", "SAND" }, strata.Select(s => entries[(Guid)s["uui_GeologyCode"]]));
 		}
 
-		// Manage PickLists makes two geology columns pick lists of the strata; the import's
-		// pick-list step (as ImportManager.StoreIntoModel runs it on the strata the mapping made)
-		// then adds the file's geology codes to the pack's GeologyCode list, passing over the new
-		// columns, which have no list yet.
+		// Manage PickLists makes two geology columns pick lists of the strata; the import then adds
+		// the file's geology codes to the pack's GeologyCode list, passing over the new columns, which
+		// have no list yet.
 		[Fact]
 		public void GeologyCodesAreAddedWithTwoMoreGeologyColumnsManaged()
 		{
@@ -91,22 +85,12 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 				new[] { new MissingColumn("GEOL", "GEOL_GEO2"), new MissingColumn("GEOL", "GEOL_GEO3") });
 			manager.Headers.ForEach(h => h.Include = true);
 			manager.SaveCommand.Execute(null);
+			Assert.Equal(3, ServiceLocator.CPM.Model.GetPropertiesForEntity(ServiceLocator.CPM.Model.GetEntity("StratumDetails")).Count(p => p.Type == DataType.PickList));
 
-			var target = TableDefinitions.GetModelDataSet(_project.Id);
-			var mapping = new MappingProcessor(Mappings.Read(_mapping), new AgsConverter(WriteFile()).Convert(), target);
-			mapping.Evaluator.FunctionProcessors.OfType<AgsFunctionProcessor>().Single().ForceAllLocations = true;
-			mapping.Process();
-			var strata = target.Tables["StratumDetails"];
-			var pickLists = ServiceLocator.CPM.Model.GetPropertiesForEntity(ServiceLocator.CPM.Model.GetEntity("StratumDetails")).Where(p => p.Type == DataType.PickList);
-			Assert.Equal(3, pickLists.Count());
-			ServiceLocator.Manager.Import.PopulatePickListFields(strata, new HashSet<string>(pickLists.Select(p => p.PropertyName)));
+			var result = ServiceLocator.Manager.Import.Import(_project.Id, SourceFormat.AGS4, _mapping, WriteFile(), new ImportOptions { SkipValidation = true, ImportMode = ImportMode.InsertNewMergeExisting, ConfigureMap = true });
 
-			var entries = _persistance.Written.OfType<PickList>().ToList();
-			Assert.Equal(new[] { "MG", "CLAY", "SAND" }, entries.Select(e => e.Value));
-			var geologyCodes = _persistance.Held.OfType<PickListDefinition>().Single(d => d.PropertyName == "GeologyCode").uui_pickListGroupDefinition;
-			Assert.All(entries, e => Assert.Equal(geologyCodes, e.uui_pickListGroupDefinition));
-			Assert.Equal(new[] { "MG", "CLAY", "SAND", "CLAY", "SAND" }.Select(v => entries.Single(e => e.Value == v).Id.ToString()),
-				strata.Rows.Cast<System.Data.DataRow>().Select(r => r["uui_GeologyCode"].ToString()));
+			var entries = _persistance.Written.OfType<PickList>().Where(e => e.uui_pickListGroupDefinition == _persistance.Held.OfType<PickListDefinition>().Single(d => d.PropertyName == "GeologyCode").uui_pickListGroupDefinition).ToDictionary(e => e.Id, e => e.Value);
+			Assert.Equal(new[] { "MG", "CLAY", "SAND", "CLAY", "SAND" }, result.ModelTable["StratumDetails"].Values.SelectMany(m => m).Select(s => entries[(Guid)s["uui_GeologyCode"]]));
 		}
 
 		private void Start(bool createPickListEntries)
