@@ -114,27 +114,14 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 				.Concat(new[] { Key(PropertyDefinition.NewPropertyString(project, "ProjectID", 50, DisplayType.ShortText)) }).ToArray());
 			ReadModel(pack.Id);
 
-			var mapping = new XmlDocument();
-			using (Stream stream = ServiceLocator.GetResourceStream("default.hbp"))
-			{
-				// As the set-up imports the program's own pack; its pick lists as the import leaves them.
-				CPMImportPackage package = ServiceLocator.CPM.Import.CreatePackage(stream);
-				package.DisableValidation = true;
-				ServiceLocator.CPM.Import.PopulatePackage(package);
-				Assert.Empty(CPMModelImportFunctions.ImportEntities(package));
-				var items = package.Items.Select(i => i.Item).ToList();
-				sql.Add(items.OfType<PickListGroupDefinition>().ToArray());
-				sql.Add(items.OfType<PickListDefinition>().ToArray());
-				_persistance.Held.AddRange(items.OfType<PickListDefinition>());
-				using (MemoryStream data = ZipUtil.UnzipFileToSteam(stream, XMLMappingType.ImportAGS4 + "_Default.xml", "h0lebaseData"))
-				{
-					data.Position = 0;
-					mapping.Load(data);
-				}
-			}
+			// As the set-up imports the program's own pack; its pick lists as the import leaves them.
+			var items = ImportDefaultPack().Items.Select(i => i.Item).ToList();
+			sql.Add(items.OfType<PickListGroupDefinition>().ToArray());
+			sql.Add(items.OfType<PickListDefinition>().ToArray());
+			_persistance.Held.AddRange(items.OfType<PickListDefinition>());
 			ServiceLocator.Persistance.LoadDynamicMapping();
 			_mapping = new XMLMappingDefinition { Name = "Default", Type = XMLMappingType.ImportAGS4 };
-			ServiceLocator.CPM.XMLMapping.XMLToCPM(_mapping, mapping);
+			ServiceLocator.CPM.XMLMapping.XMLToCPM(_mapping, DefaultPackMapping());
 
 			_project = new DynamicModel("Project", Guid.NewGuid());
 			_project["ProjectID"] = "P1";

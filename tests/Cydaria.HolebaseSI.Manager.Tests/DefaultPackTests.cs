@@ -30,8 +30,6 @@ namespace Cydaria.HolebaseSI.Manager.Tests
     /// </summary>
     public class DefaultPackTests
     {
-        private const string PackPassword = "h0lebaseData";
-
         public DefaultPackTests()
         {
             Start.Initialise();
@@ -49,11 +47,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             using (Stream pack = ServiceLocator.GetResourceStream("default.hbp"))
             {
                 Assert.Equal(ServiceLocator.VersionNumber.ToString(), ServiceLocator.CPM.ComponentImport.ReadComponentMetaData(pack).CodeVersion);
-                // As the set-up imports the program's own pack: without validation.
-                CPMImportPackage package = ServiceLocator.CPM.Import.CreatePackage(pack);
-                package.DisableValidation = true;
-                ServiceLocator.CPM.Import.PopulatePackage(package);
-                Assert.Empty(CPMModelImportFunctions.ImportEntities(package));
+                CPMImportPackage package = ImportDefaultPack();
 
                 Assert.Equal(new[] { "Project", "LocationDetails", "LocationDetails", "Project", "LocationDetails", "SampleInformation" },
                     new[] { "LocationDetails", "StratumDetails", "OrientationAndInclination", "TestingSchedule", "SampleInformation", "EnvironmentalContainerDetails" }.Select(e => model.GetParentForEntity(model.GetEntity(e)).EntityName));
@@ -80,13 +74,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
                     items.OfType<PickListDefinition>().Select(d => d.EntityName + "." + d.PropertyName));
                 Assert.Equal(Enum.GetValues(typeof(CivilObject)).Length + Enum.GetValues(typeof(CivilElement)).Length, items.OfType<CivilTerm>().Count());
 
-                var mapping = new XmlDocument();
-                using (MemoryStream data = ZipUtil.UnzipFileToSteam(pack, XMLMappingType.ImportAGS4 + "_Default.xml", PackPassword))
-                {
-                    data.Position = 0;
-                    mapping.Load(data);
-                }
-                var groups = Mappings.Read(mapping).Tables;
+                var groups = Mappings.Read(DefaultPackMapping()).Tables;
                 Assert.Equal(new[] { "Project", "LocationDetails", "StratumDetails" }, new[] { "PROJ", "LOCA", "GEOL" }.Select(g => groups[g].Single().Group));
                 Assert.Contains(groups["GEOL"].Single().Rows.Single().Fields, f => f.Source == "GEOL_GEOL" && f.Destination == "GeologyCode");
             }

@@ -41,13 +41,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             sql.Add(project);
             sql.Add(Key(PropertyDefinition.NewPropertyString(project, "ProjectID", 50, DisplayType.ShortText)));
             ReadModel(pack.Id);
-            using (Stream stream = ServiceLocator.GetResourceStream("default.hbp"))
-            {
-                CPMImportPackage package = ServiceLocator.CPM.Import.CreatePackage(stream);
-                package.DisableValidation = true;
-                ServiceLocator.CPM.Import.PopulatePackage(package);
-                Assert.Empty(CPMModelImportFunctions.ImportEntities(package));
-            }
+            ImportDefaultPack();
 
             string update = ServiceLocator.Manager.Import.PerformTemporaryTableUpdate(Guid.NewGuid(), "StratumDetails", ImportManager.GetHierarchicalKeyFields("StratumDetails").ToList(), "strata");
 

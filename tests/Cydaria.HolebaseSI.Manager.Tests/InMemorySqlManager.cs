@@ -2,20 +2,27 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using System.Xml;
+using Cydaria.HolebaseSI.Manager.Common;
+using Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.Common.Validation;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Import;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.XMLMapping;
 using Cydaria.HolebaseSI.Model.Dynamic;
 using Cydaria.HolebaseSI.Model.Persistance;
 using NHibernate.Criterion;
 using NHibernate.Impl;
 using Cydaria.HolebaseSI.Model.SystemConfiguration;
+using Xunit;
 
 namespace Cydaria.HolebaseSI.Manager.Tests
 {
@@ -377,6 +384,37 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         {
             ServiceLocator.CPM.Model.LoadMapping(configPackId);
             ServiceLocator.Persistance.LoadDynamicMapping();
+        }
+
+        /// <summary>
+        /// The shipped default pack imported as the set-up imports the program's own pack (without
+        /// validation): the package read, and its entities given to the model.
+        /// </summary>
+        public static CPMImportPackage ImportDefaultPack()
+        {
+            using (Stream stream = ServiceLocator.GetResourceStream("default.hbp"))
+            {
+                CPMImportPackage package = ServiceLocator.CPM.Import.CreatePackage(stream);
+                package.DisableValidation = true;
+                ServiceLocator.CPM.Import.PopulatePackage(package);
+                Assert.Empty(CPMModelImportFunctions.ImportEntities(package));
+                return package;
+            }
+        }
+
+        /// <summary>
+        /// The shipped default pack's AGS 4 import mapping "Default".
+        /// </summary>
+        public static XmlDocument DefaultPackMapping()
+        {
+            var mapping = new XmlDocument();
+            using (Stream stream = ServiceLocator.GetResourceStream("default.hbp"))
+            using (MemoryStream data = ZipUtil.UnzipFileToSteam(stream, XMLMappingType.ImportAGS4 + "_Default.xml", "h0lebaseData"))
+            {
+                data.Position = 0;
+                mapping.Load(data);
+            }
+            return mapping;
         }
 
         public static PropertyDefinition Key(PropertyDefinition property)
