@@ -62,6 +62,25 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             Assert.Empty(ServiceLocator.CPM.PickList.GetPickListsForGroupAndProjectCustomProperties(group));
         }
 
+        // Manage PickLists gives a customised project's strata a pick list kept in the project's own
+        // table (EXT_<entity>_<project>); Reset maps it joined to the entity's table
+        [Fact]
+        public void AProjectsOwnPickListIsMappedInItsTableJoinedToTheEntitys()
+        {
+            var sql = new InMemorySqlManager();
+            StartRecording(sql, audit: false);
+            var stratum = new EntityDefinition("StratumDetails", "Stratum");
+            sql.Add(new EntityDefinition("Project", "Project"), stratum);
+            var projectId = Guid.NewGuid();
+            sql.Add(PropertyDefinition.NewPropertyDecimal(stratum, "DepthTop", 10, 2),
+                new PropertyDefinition(stratum, "uui_GEOL_GEO2") { Type = DataType.PickList, DisplayType = DisplayType.PickList, IsCustom = true, uui_Project = projectId });
+
+            ReadModel();
+
+            string table = "EXT_StratumDetails_" + projectId.ToString().Replace("-", "_");
+            Assert.Contains(ServiceLocator.Persistance.GetMappedPropertiesForType("StratumDetails"), c => c.PropertyName == "uui_GEOL_GEO2" && c.TableName == table);
+        }
+
         // The import's last step (ImportManager.PerformMapUpdates) on a project without its own
         // longitude and latitude: its bounds and centroid from its holes, then its longitude and latitude
         [Fact]

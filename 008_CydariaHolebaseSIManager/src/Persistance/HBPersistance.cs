@@ -783,28 +783,31 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
             var byTable = entity.Properties
                 .Where(p => p.PropertyName != "Id" && !SYS_PROPERTIES.Contains(p.PropertyName) && p.PropertyName != ModelNames.SNAPSHOT && !p.IsCollection && MappingType(StoredType(p)) != null)
                 .GroupBy(p => ServiceLocator.CPM.Model.GetTableNameForProperty(p));
-            foreach (var table in byTable.OrderBy(g => g.Key == entity.Entity.TableName ? 0 : 1))
+            // NHibernate's mapping schema takes a class's properties before its joins
+            foreach (var property in byTable.Where(g => g.Key == entity.Entity.TableName).SelectMany(g => g))
             {
-                bool isJoined = table.Key != entity.Entity.TableName;
-                if (isJoined)
-                {
-                    xml.Append("<join table=\"").Append(Quote(table.Key)).Append("\" optional=\"true\"><key column=\"Id\"/>");
-                }
-                foreach (var property in table)
-                {
-                    AppendProperty(xml, property.PropertyName, MappingType(StoredType(property)), property.Type == DataType.Geometry ? "geometry" : null, property.Type == DataType.String ? property.Length : null);
-                }
-                if (isJoined)
-                {
-                    xml.Append("</join>");
-                }
+                AppendDynamicProperty(xml, property);
             }
             foreach (var name in SYS_PROPERTIES)
             {
                 AppendProperty(xml, name, MappingType(typeof(Entity).GetProperty(name).PropertyType), null, null);
             }
+            foreach (var table in byTable.Where(g => g.Key != entity.Entity.TableName))
+            {
+                xml.Append("<join table=\"").Append(Quote(table.Key)).Append("\" optional=\"true\"><key column=\"Id\"/>");
+                foreach (var property in table)
+                {
+                    AppendDynamicProperty(xml, property);
+                }
+                xml.Append("</join>");
+            }
             xml.Append("</class>");
             return xml.ToString();
+        }
+
+        private static void AppendDynamicProperty(StringBuilder xml, PropertyDefinition property)
+        {
+            AppendProperty(xml, property.PropertyName, MappingType(StoredType(property)), property.Type == DataType.Geometry ? "geometry" : null, property.Type == DataType.String ? property.Length : null);
         }
 
         #endregion
