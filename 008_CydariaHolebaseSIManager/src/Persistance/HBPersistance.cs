@@ -782,7 +782,8 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
             // The model names the snapshot Snapshot: it is kept as Entity's uui_Snapshot, below
             var byTable = entity.Properties
                 .Where(p => p.PropertyName != "Id" && !SYS_PROPERTIES.Contains(p.PropertyName) && p.PropertyName != ModelNames.SNAPSHOT && !p.IsCollection && MappingType(StoredType(p)) != null)
-                .GroupBy(p => ServiceLocator.CPM.Model.GetTableNameForProperty(p));
+                .GroupBy(p => ServiceLocator.CPM.Model.GetTableNameForProperty(p))
+                .ToList();
             // NHibernate's mapping schema takes a class's properties before its joins
             foreach (var property in byTable.Where(g => g.Key == entity.Entity.TableName).SelectMany(g => g))
             {
