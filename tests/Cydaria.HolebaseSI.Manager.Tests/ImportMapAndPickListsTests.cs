@@ -62,6 +62,26 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             Assert.Empty(ServiceLocator.CPM.PickList.GetPickListsForGroupAndProjectCustomProperties(group));
         }
 
+        // The legend, the map's images and the pick lists' check match a pick-list property's values in
+        // use to its pick lists by their ids: the values read are those stored, with no pick-list join
+        [Fact]
+        public void APickListPropertysDistinctValuesAreItsStoredIds()
+        {
+            var sql = new InMemorySqlManager();
+            StartRecording(sql, audit: false);
+            var stratum = new EntityDefinition("StratumDetails", "Stratum");
+            sql.Add(new EntityDefinition("Project", "Project"), stratum);
+            var geology = new PropertyDefinition(stratum, "uui_GeologyCode") { Type = DataType.PickList, DisplayType = DisplayType.PickList };
+            sql.Add(geology);
+            ReadModel();
+
+            ServiceLocator.Manager.Model.GetDistinctValuesForProperty(geology);
+
+            string query = sql.Statements.Last();
+            Assert.StartsWith("SELECT DISTINCT [dbo].[COR_StratumDetails].[GeologyCode] AS ", query);
+            Assert.DoesNotContain("CPM_PickList", query);
+        }
+
         // Manage PickLists gives a customised project's strata a pick list kept in the project's own
         // table (EXT_<entity>_<project>); Reset maps it joined to the entity's table
         [Fact]

@@ -239,14 +239,14 @@ namespace Cydaria.HolebaseSI.Manager.Model
         }
 
         /// <summary>
-        /// The property's distinct stored values as text (pick lists by value), in order.
+        /// The property's distinct stored values as text (pick lists by their stored ids), in order.
         /// </summary>
         public List<string> GetDistinctValuesForProperty(IPropertyDefinition iPropertyDefinition)
         {
             var criteria = new Criteria(ServiceLocator.CPM.Model.GetEntity(iPropertyDefinition))
             {
                 IsDistinct = true,
-                TreatPickListAs = TreatPickListAs.Value
+                TreatPickListAs = TreatPickListAs.Id
             };
             criteria.Projections.Add(new Projection(iPropertyDefinition));
             return Execute<object[]>(criteria).Results
