@@ -132,7 +132,7 @@ namespace Cydaria.HolebaseSI.Manager.XYZ
 
                     criteria.Groupings.Add(mvg);
 
-                    // Pick lists are returned as text for these columns, overriding the Value
+                    // Pick lists are returned as text for these columns, overriding the Id
                     // setting on the criteria.
                     if (apd.PropertyDefinition.DisplayType == DisplayType.PickList)
                     {
@@ -154,13 +154,12 @@ namespace Cydaria.HolebaseSI.Manager.XYZ
                 IncludeFilteredCountCriteria = false,
                 IncludeTotalCountCriteria = false,
                 IncludeMainEntityId = false,
-                TreatPickListAs = TreatPickListAs.Value
+                TreatPickListAs = TreatPickListAs.Id
             };
             
-            // Right joins on the orientation entity so that the join type does not drop rows for
-            // it.
-            newCriteria.OverrideJoinTypes[inclinationDef.EntityName] = JoinType.RightOuterJoin;
-            newCriteria.OverrideJoinTypes[orientationDef.EntityName] = JoinType.RightOuterJoin;
+            // Left joins on the orientation entity so that a location with no row in it is kept.
+            newCriteria.OverrideJoinTypes[inclinationDef.EntityName] = JoinType.LeftOuterJoin;
+            newCriteria.OverrideJoinTypes[orientationDef.EntityName] = JoinType.LeftOuterJoin;
 
             DateTime timestamp = ServiceLocator.Audit.GetServerTimestamp();
 
