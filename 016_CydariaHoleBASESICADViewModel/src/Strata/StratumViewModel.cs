@@ -5,6 +5,7 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Cydaria.HolebaseSI.Model.Common.Searching;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HoleBASESI_CAD.Manager.COGOPoints;
+using Cydaria.HoleBASESI_CAD.Manager.Common;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
 using Cydaria.HoleBASESI_CAD.Manager.Strata;
 using Cydaria.HoleBASESI_CAD.Model.Strata;
@@ -162,6 +163,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Strata
 					{
 						StratumId = new StratumSurfaceId { StratumId = Geology.TypePickList, IsTop = isTop },
 						SurfaceId = surfaceId,
+						SurfaceName = Surface.GetName(surfaceId),
 						Visible = true
 					};
 					if (isTop)
