@@ -350,7 +350,7 @@ namespace Cydaria.HolebaseSI.Manager.Grid
 			{
 				try
 				{
-					Criteria criteria = GetGridCriteria(iGridDefinition, new SearchDefinition(iGridDefinition), TreatPickListAs.Value);
+					Criteria criteria = GetGridCriteria(iGridDefinition, new SearchDefinition(iGridDefinition), TreatPickListAs.Id);
 					PropertyDefinition idProperty = ServiceLocator.CPM.Model.GetProperty(iGridDefinition, "Id");
 					if (criteria.Projections.FirstOrDefault(p => p.EntityName != idProperty.EntityName && p.PropertyName != idProperty.PropertyName) == null)
 					{
@@ -361,9 +361,9 @@ namespace Cydaria.HolebaseSI.Manager.Grid
 						PropertyDefinition propertyDefinition = ServiceLocator.CPM.Model.GetProperty(gridPropDef);
 						if (propertyDefinition.Type == DataType.PickList)
 						{
-							// Pick-list columns get a second projection holding the stored value.
-							// Its alias is the display alias with "uui_" replaced by "str_", so
-							// both can sit in the view side by side.
+							// Pick-list columns, projected above as their stored id, get a second
+							// projection holding the pick list's value. Its alias is the display alias
+							// with "uui_" replaced by "str_", so both can sit in the view side by side.
 							string alias = ServiceLocator.Manager.Model.GetAlias(propertyDefinition).Replace("uui_", "str_");
 							criteria.Projections.Add(new Projection(propertyDefinition, alias, TreatPickListAs.Value));
 						}
