@@ -6,7 +6,6 @@ using Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions;
 using Cydaria.HolebaseSI.Manager.Import;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Map;
-using Cydaria.HolebaseSI.Model.ConfigurationPack;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Import;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.PickListGroup;
@@ -33,15 +32,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         [Fact]
         public void AStratumIsMatchedToTheStoredOneByItsHoleAndDepth()
         {
-            var sql = new InMemorySqlManager();
-            StartRecording(sql, audit: true);
-            var pack = new ConfigPack { Name = "default" };
-            sql.Add(pack);
-            var project = new EntityDefinition("Project", "Project");
-            sql.Add(project);
-            sql.Add(Key(PropertyDefinition.NewPropertyString(project, "ProjectID", 50, DisplayType.ShortText)));
-            ReadModel(pack.Id);
-            ImportDefaultPack();
+            StartOnDefaultPack();
 
             string update = ServiceLocator.Manager.Import.PerformTemporaryTableUpdate(Guid.NewGuid(), "StratumDetails", ImportManager.GetHierarchicalKeyFields("StratumDetails").ToList(), "strata");
 

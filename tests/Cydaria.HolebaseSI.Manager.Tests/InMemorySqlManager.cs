@@ -13,6 +13,7 @@ using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model;
+using Cydaria.HolebaseSI.Model.ConfigurationPack;
 using Cydaria.HolebaseSI.Model.Common.Validation;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Import;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
@@ -400,6 +401,24 @@ namespace Cydaria.HolebaseSI.Manager.Tests
                 Assert.Empty(CPMModelImportFunctions.ImportEntities(package));
                 return package;
             }
+        }
+
+        /// <summary>
+        /// A new model on a new in-memory database holding a pack and the Project entity with its key,
+        /// with the audit, and the shipped default pack imported onto it.
+        /// </summary>
+        public static InMemorySqlManager StartOnDefaultPack()
+        {
+            var sql = new InMemorySqlManager();
+            StartRecording(sql, audit: true);
+            var pack = new ConfigPack { Name = "default" };
+            sql.Add(pack);
+            var project = new EntityDefinition("Project", "Project");
+            sql.Add(project);
+            sql.Add(Key(PropertyDefinition.NewPropertyString(project, "ProjectID", 50, DisplayType.ShortText)));
+            ReadModel(pack.Id);
+            ImportDefaultPack();
+            return sql;
         }
 
         /// <summary>

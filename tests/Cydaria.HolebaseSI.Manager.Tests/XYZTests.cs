@@ -3,7 +3,6 @@ using System.Linq;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model.Common.Searching;
-using Cydaria.HolebaseSI.Model.ConfigurationPack;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.XYZ;
 using Xunit;
@@ -27,15 +26,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         [Fact]
         public void AStratumsSurfaceFiltersItsPickListIdAndKeepsHolesWithoutInclination()
         {
-            var sql = new InMemorySqlManager();
-            StartRecording(sql, audit: true);
-            var pack = new ConfigPack { Name = "default" };
-            sql.Add(pack);
-            var project = new EntityDefinition("Project", "Project");
-            sql.Add(project);
-            sql.Add(Key(PropertyDefinition.NewPropertyString(project, "ProjectID", 50, DisplayType.ShortText)));
-            ReadModel(pack.Id);
-            ImportDefaultPack();
+            var sql = StartOnDefaultPack();
             var model = ServiceLocator.CPM.Model;
             PropertyDefinition locationId = model.GetProperty(ModelNames.Location.EntityName, "Id");
             EntityDefinition stratum = model.GetEntity("StratumDetails");
