@@ -235,7 +235,7 @@ namespace Cydaria.Shared.Utilities.Configuration
 		        
 		        foreach (XmlNode node in nodeList)
 		        {
-			        if (node.Attributes!=null && node.Attributes[ConfigurationReader.KeyString].Value == key)
+			        if (node.Attributes!=null && node.Attributes[ConfigurationReader.KeyString] != null && node.Attributes[ConfigurationReader.KeyString].Value == key)
 			        {
 				        if (node.Attributes[ConfigurationReader.ValueString]== null)
 				        {
