@@ -56,7 +56,7 @@ namespace Cydaria.Shared.IO.Compression
             // lets firstly check all files exist
             foreach (string f in filesToZip)
             {
-                if (!File.Exists(f))
+                if (!f.EndsWith("/") && !File.Exists(f))
                 {
                     throw new FileNotFoundException("File not found : " + f, f);
                 }
@@ -68,8 +68,7 @@ namespace Cydaria.Shared.IO.Compression
             foreach (string f in filesToZip)
             {
                 // Entries ending in "/" come from GenerateFileList marking an empty directory.
-                // File.Exists never passes such a path, so the check above throws on them before
-                // this point is reached.
+                // Such a path has no file content, so the check above and this loop skip it.
                 if (!f.EndsWith("/"))
                 {
                     FileInfo fileInfo = new FileInfo(f);
@@ -103,7 +102,7 @@ namespace Cydaria.Shared.IO.Compression
         public void ZipFiles(Dictionary<string, Stream> filesToZip, string outputPathAndFile, string password, int compressionLevel)
         {
             // make sure dir exists
-            if (!Directory.Exists(Path.GetDirectoryName(outputPathAndFile)))
+            if (!Directory.Exists(Path.GetDirectoryName(Path.GetFullPath(outputPathAndFile))))
             {
                 // The parent folder is not created. A caller must ensure it exists, otherwise the
                 // call fails here before any existing output file is deleted.
