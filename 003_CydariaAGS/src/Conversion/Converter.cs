@@ -247,7 +247,7 @@ namespace Cydaria.AGS.Conversion
             if (datastore.Tables.Contains("PROJ") && datastore.Tables["PROJ"].Rows.Count > 0 && datastore.Tables["PROJ"].Columns.Contains("PROJ_AGS"))
             {
                 objectValue = datastore.Tables["PROJ"].Rows[0]["PROJ_AGS"];
-                if (objectValue != null)
+                if (objectValue != null && objectValue != DBNull.Value)
                 {
                     revision = objectValue.ToString();
                 }
