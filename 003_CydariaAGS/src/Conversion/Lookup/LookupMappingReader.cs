@@ -62,8 +62,7 @@ namespace Cydaria.AGS.Conversion.Lookup
                 // With no resolver, external entities and DTDs referenced by the file are not
                 // fetched.
                 doc.XmlResolver = null;
-                // The stream is never disposed here, so an opened file stays open until it is
-                // collected.
+                // The stream is disposed once reading finishes.
                 doc.Load(mappingStream);
 
                 List<LookupMapping> result = new List<LookupMapping>();
@@ -101,6 +100,13 @@ namespace Cydaria.AGS.Conversion.Lookup
                 // an exception.
                 System.Console.WriteLine(xe.ToString());
                 return null;
+            }
+            finally
+            {
+                if (mappingStream != null)
+                {
+                    mappingStream.Dispose();
+                }
             }
         }
 
