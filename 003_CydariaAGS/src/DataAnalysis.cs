@@ -334,14 +334,14 @@ namespace Cydaria.AGS
                 foreach (Header head in dictHeaders)
                 {
                     unitValue = ReturnUnit(head.Heading);
-                    // ReturnUnit never returns null, but ReturnType can when the TYPE cell is
-                    // DBNull, and then .Length throws.
-                    if (unitValue.Length > 0)
+                    // ReturnUnit and ReturnType both return null when the UNIT or TYPE cell is
+                    // DBNull, so null is treated as no value.
+                    if (!string.IsNullOrEmpty(unitValue))
                     {
                         head.Unit = unitValue;
                     }
                     typeValue = ReturnType(head.Heading);
-                    if (typeValue.Length > 0)
+                    if (!string.IsNullOrEmpty(typeValue))
                     {
                         head.Type = typeValue;
                     }
@@ -463,7 +463,7 @@ namespace Cydaria.AGS
         /// <returns>The associated units</returns>
         public string[] ReturnUnitsAsArray(string headers, string separator)
         {
-            return ReturnUnits(headers.Split(separator.ToCharArray()));
+            return ReturnUnits(TextTools.StringSplit(headers, separator));
         }
 
         /// <summary>
@@ -730,8 +730,8 @@ namespace Cydaria.AGS
         /// <returns></returns>
         public string[] ReturnRecordFromList(string groupName, int positionNumber, string headers, string separator)
         {
-            // As in ReturnUnitsAsArray, each separator character splits the string on its own.
-            string[] headerList = headers.Split(separator.ToCharArray());
+            // As in ReturnUnitsAsArray, the whole separator string delimits the headers.
+            string[] headerList = TextTools.StringSplit(headers, separator);
             return ReturnRecord(groupName, positionNumber, headerList);
         }
 
@@ -750,11 +750,11 @@ namespace Cydaria.AGS
 
             if (headerList.Length > 0)
             {
-                recordOutput.Append((string) _dataSet.Tables[groupName].Rows[positionNumber][headerList[0]]);
+                recordOutput.Append(_dataSet.Tables[groupName].Rows[positionNumber][headerList[0]] as string);
 
                 for (int i = 1; i < headerList.Length; i++) 
                 {
-                    recordOutput.Append(separator + (string) _dataSet.Tables[groupName].Rows[positionNumber][headerList[i]]);
+                    recordOutput.Append(separator + (_dataSet.Tables[groupName].Rows[positionNumber][headerList[i]] as string));
                 }
             }
             return recordOutput.ToString();
