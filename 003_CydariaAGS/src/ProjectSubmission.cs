@@ -388,7 +388,7 @@ namespace Cydaria.AGS
                                         // A link without the delimiter gives warning 112, fewer
                                         // than two parts gives 111, and an unknown group gives
                                         // 110.
-                                        if (!delimInstanceString.Contains(tranDLIM))
+                                        if (tranDLIM == null || !delimInstanceString.Contains(tranDLIM))
                                         {
                                             var information = new Information(Information.Type.Warning, fileName, lineNumber, 0, 0, 112, ds.TableName);
                                             _generalErrors.Add(information);
@@ -1149,11 +1149,11 @@ namespace Cydaria.AGS
         {
             ArrayList types = group.Types.ReturnData();
             int offset = 0;
-            // The views are created on first use and kept in fields, bound to the tables of the
-            // data set passed in that first call.
-            if (_lineReferenceTypesView == null)
+            // The views are kept in fields and rebuilt whenever the data set passed in has
+            // different tables from the ones they are bound to.
+            if (_lineReferenceTypesView == null || _lineReferenceTypesView.Table != dataStore.Tables["LINE_REFERENCE"])
                 _lineReferenceTypesView = new DataView(dataStore.Tables["LINE_REFERENCE"], "GROUP = 'TYPES_STORE'", "HASHKEY, FILE_NAME, LINE_NUMBER", DataViewRowState.CurrentRows);
-            if (_typesStoreView == null)
+            if (_typesStoreView == null || _typesStoreView.Table != dataStore.Tables["TYPES_STORE"])
                 _typesStoreView = new DataView(dataStore.Tables["TYPES_STORE"], null, "FIELD_NAME", DataViewRowState.CurrentRows);
 
             for (int i = 0; i < headerLoop.Count; i++)
@@ -1165,7 +1165,7 @@ namespace Cydaria.AGS
                 bool unique = true;
                 if (rows.Length > 0)
                 {
-                    if ((string)rows[0][1] != (string)types[(int)headerLoop[i]])
+                    if ((string)rows[0][1] != (((int)headerLoop[i] < types.Count) ? (string)types[(int)headerLoop[i]] : "U"))
                     {
                         _fileErrors.Add(new Information(Information.Type.Error, fileName, Math.Max(0, group.Types.LineNumber), 0, 0, 61, group.GroupName));
                         unique = false;
@@ -1179,7 +1179,7 @@ namespace Cydaria.AGS
                 {
                     row = dataStore.Tables["TYPES_STORE"].NewRow();
                     row["FIELD_NAME"] = headers[(int)headerLoop[i]];
-                    row["TYPE"] = (i < types.Count) ? types[(int)headerLoop[i] + offset] : "U";
+                    row["TYPE"] = ((int)headerLoop[i] + offset < types.Count) ? types[(int)headerLoop[i] + offset] : "U";
                     dataStore.Tables["TYPES_STORE"].Rows.Add(row);
                 }
 
@@ -1228,9 +1228,9 @@ namespace Cydaria.AGS
             }
             else
             {
-                if (_lineReferenceUnitsView == null)
+                if (_lineReferenceUnitsView == null || _lineReferenceUnitsView.Table != dataStore.Tables["LINE_REFERENCE"])
                     _lineReferenceUnitsView = new DataView(dataStore.Tables["LINE_REFERENCE"], "GROUP = 'UNITS_STORE'", "HASHKEY, FILE_NAME, LINE_NUMBER", DataViewRowState.CurrentRows);
-                if (_unitsStoreView == null)
+                if (_unitsStoreView == null || _unitsStoreView.Table != dataStore.Tables["UNITS_STORE"])
                     _unitsStoreView = new DataView(dataStore.Tables["UNITS_STORE"], null, "FIELD_NAME", DataViewRowState.CurrentRows);
                 for (int t = 0; t < headerLoop.Count; t++)
                 {
