@@ -97,6 +97,7 @@ namespace Cydaria.AGS
             // into this same DataSet before the output loop reads it. They therefore stay in the
             // caller's data after the save.
             DataSet ds = _dataAnalysis.getData();
+            _ordered = ordered;
 
 
             // When there is no TRAN row, a single row is built with placeholder values, "4.0" as
@@ -351,7 +352,7 @@ namespace Cydaria.AGS
                 FileStream stream = File.Create(_filePath);
                 StreamWriter sw = new StreamWriter(stream);
                 DataSet ds = _dataAnalysis.getData();
-                DataRow[] sampRows = ds.Tables["SAMP"].Select("", "HOLE_ID, SAMP_TOP ");
+                DataRow[] sampRows = ds.Tables.Contains("SAMP") ? ds.Tables["SAMP"].Select("", "HOLE_ID, SAMP_TOP ") : new DataRow[0];
                 DataTable dictable = new DataTable();
                 if (ds.Tables.Contains(AGSGroupNames.DICT))
                 {
@@ -362,7 +363,7 @@ namespace Cydaria.AGS
                 for (int i = 0; i < ds.Tables.Count; i++)
                 {
                     table = ds.Tables[i];
-                    if (table.TableName != AGSGroupNames.UNITS_STORE && table.TableName != AGSGroupNames.LINE_REFERENCE)
+                    if (table.TableName != AGSGroupNames.UNITS_STORE && table.TableName != AGSGroupNames.LINE_REFERENCE && table.TableName != AGSGroupNames.TYPES_STORE)
                     {
                         if (table.Rows.Count > 0 || table.TableName == "PROJ")
                         {
