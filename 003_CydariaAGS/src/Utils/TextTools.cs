@@ -148,7 +148,7 @@ namespace Cydaria.AGS.Utils {
                                             }
                                         } while (endPosition > 0 && endPosition < line.Length - 1);
                                         // we have reached the end of the pairs and the close tag is in endPos
-                                        if (endPosition > 0) {
+                                        if (endPosition > 0 && endPosition < line.Length) {
                                             // Substring length counts the closing quote, so the
                                             // field keeps both enclosing quotes just as in the
                                             // unescaped case.
