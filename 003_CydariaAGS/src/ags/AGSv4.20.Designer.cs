@@ -8,7 +8,7 @@ namespace Cydaria.AGS.ags {
             public event PREMRowChangeEventHandler PREMRowChanging {
                 add {
                     PREMRowChangeEventHandler mm_tmp = this.mm;
-                    System.Delegate mm_wkDel;
+                    PREMRowChangeEventHandler mm_wkDel;
                     do {
                         mm_wkDel = mm_tmp;
                         mm_tmp = ((PREMRowChangeEventHandler)(System.Delegate.Combine(mm_wkDel, value)));
@@ -18,7 +18,7 @@ namespace Cydaria.AGS.ags {
                 }
                 remove {
                     PREMRowChangeEventHandler mm_tmp = this.mm;
-                    System.Delegate mm_wkDel;
+                    PREMRowChangeEventHandler mm_wkDel;
                     do {
                         mm_wkDel = mm_tmp;
                         mm_tmp = ((PREMRowChangeEventHandler)(System.Delegate.Remove(mm_wkDel, value)));
@@ -31,7 +31,7 @@ namespace Cydaria.AGS.ags {
             public event PREMRowChangeEventHandler PREMRowChanged {
                 add {
                     PREMRowChangeEventHandler mn_tmp = this.mn;
-                    System.Delegate mn_wkDel;
+                    PREMRowChangeEventHandler mn_wkDel;
                     do {
                         mn_wkDel = mn_tmp;
                         mn_tmp = ((PREMRowChangeEventHandler)(System.Delegate.Combine(mn_wkDel, value)));
@@ -41,7 +41,7 @@ namespace Cydaria.AGS.ags {
                 }
                 remove {
                     PREMRowChangeEventHandler mn_tmp = this.mn;
-                    System.Delegate mn_wkDel;
+                    PREMRowChangeEventHandler mn_wkDel;
                     do {
                         mn_wkDel = mn_tmp;
                         mn_tmp = ((PREMRowChangeEventHandler)(System.Delegate.Remove(mn_wkDel, value)));
@@ -54,7 +54,7 @@ namespace Cydaria.AGS.ags {
             public event PREMRowChangeEventHandler PREMRowDeleting {
                 add {
                     PREMRowChangeEventHandler mo_tmp = this.mo;
-                    System.Delegate mo_wkDel;
+                    PREMRowChangeEventHandler mo_wkDel;
                     do {
                         mo_wkDel = mo_tmp;
                         mo_tmp = ((PREMRowChangeEventHandler)(System.Delegate.Combine(mo_wkDel, value)));
@@ -64,7 +64,7 @@ namespace Cydaria.AGS.ags {
                 }
                 remove {
                     PREMRowChangeEventHandler mo_tmp = this.mo;
-                    System.Delegate mo_wkDel;
+                    PREMRowChangeEventHandler mo_wkDel;
                     do {
                         mo_wkDel = mo_tmp;
                         mo_tmp = ((PREMRowChangeEventHandler)(System.Delegate.Remove(mo_wkDel, value)));
@@ -77,7 +77,7 @@ namespace Cydaria.AGS.ags {
             public event PREMRowChangeEventHandler PREMRowDeleted {
                 add {
                     PREMRowChangeEventHandler mp_tmp = this.mp;
-                    System.Delegate mp_wkDel;
+                    PREMRowChangeEventHandler mp_wkDel;
                     do {
                         mp_wkDel = mp_tmp;
                         mp_tmp = ((PREMRowChangeEventHandler)(System.Delegate.Combine(mp_wkDel, value)));
@@ -87,7 +87,7 @@ namespace Cydaria.AGS.ags {
                 }
                 remove {
                     PREMRowChangeEventHandler mp_tmp = this.mp;
-                    System.Delegate mp_wkDel;
+                    PREMRowChangeEventHandler mp_wkDel;
                     do {
                         mp_wkDel = mp_tmp;
                         mp_tmp = ((PREMRowChangeEventHandler)(System.Delegate.Remove(mp_wkDel, value)));
@@ -421,7 +421,7 @@ namespace Cydaria.AGS.ags {
             public event PROJRowChangeEventHandler PROJRowChanging {
                 add {
                     PROJRowChangeEventHandler changing_tmp = this.projRowChanging;
-                    System.Delegate changing_wkDel;
+                    PROJRowChangeEventHandler changing_wkDel;
                     do {
                         changing_wkDel = changing_tmp;
                         changing_tmp = ((PROJRowChangeEventHandler)(System.Delegate.Combine(changing_wkDel, value)));
@@ -431,7 +431,7 @@ namespace Cydaria.AGS.ags {
                 }
                 remove {
                     PROJRowChangeEventHandler changing_tmp = this.projRowChanging;
-                    System.Delegate changing_wkDel;
+                    PROJRowChangeEventHandler changing_wkDel;
                     do {
                         changing_wkDel = changing_tmp;
                         changing_tmp = ((PROJRowChangeEventHandler)(System.Delegate.Remove(changing_wkDel, value)));
@@ -444,7 +444,7 @@ namespace Cydaria.AGS.ags {
             public event PROJRowChangeEventHandler PROJRowChanged {
                 add {
                     PROJRowChangeEventHandler changed_tmp = this.projRowChanged;
-                    System.Delegate changed_wkDel;
+                    PROJRowChangeEventHandler changed_wkDel;
                     do {
                         changed_wkDel = changed_tmp;
                         changed_tmp = ((PROJRowChangeEventHandler)(System.Delegate.Combine(changed_wkDel, value)));
@@ -454,7 +454,7 @@ namespace Cydaria.AGS.ags {
                 }
                 remove {
                     PROJRowChangeEventHandler changed_tmp = this.projRowChanged;
-                    System.Delegate changed_wkDel;
+                    PROJRowChangeEventHandler changed_wkDel;
                     do {
                         changed_wkDel = changed_tmp;
                         changed_tmp = ((PROJRowChangeEventHandler)(System.Delegate.Remove(changed_wkDel, value)));
@@ -467,7 +467,7 @@ namespace Cydaria.AGS.ags {
             public event PROJRowChangeEventHandler PROJRowDeleting {
                 add {
                     PROJRowChangeEventHandler deleting_tmp = this.projRowDeleting;
-                    System.Delegate deleting_wkDel;
+                    PROJRowChangeEventHandler deleting_wkDel;
                     do {
                         deleting_wkDel = deleting_tmp;
                         deleting_tmp = ((PROJRowChangeEventHandler)(System.Delegate.Combine(deleting_wkDel, value)));
@@ -477,7 +477,7 @@ namespace Cydaria.AGS.ags {
                 }
                 remove {
                     PROJRowChangeEventHandler deleting_tmp = this.projRowDeleting;
-                    System.Delegate deleting_wkDel;
+                    PROJRowChangeEventHandler deleting_wkDel;
                     do {
                         deleting_wkDel = deleting_tmp;
                         deleting_tmp = ((PROJRowChangeEventHandler)(System.Delegate.Remove(deleting_wkDel, value)));
@@ -490,7 +490,7 @@ namespace Cydaria.AGS.ags {
             public event PROJRowChangeEventHandler PROJRowDeleted {
                 add {
                     PROJRowChangeEventHandler deleted_tmp = this.projRowDeleted;
-                    System.Delegate deleted_wkDel;
+                    PROJRowChangeEventHandler deleted_wkDel;
                     do {
                         deleted_wkDel = deleted_tmp;
                         deleted_tmp = ((PROJRowChangeEventHandler)(System.Delegate.Combine(deleted_wkDel, value)));
@@ -500,7 +500,7 @@ namespace Cydaria.AGS.ags {
                 }
                 remove {
                     PROJRowChangeEventHandler deleted_tmp = this.projRowDeleted;
-                    System.Delegate deleted_wkDel;
+                    PROJRowChangeEventHandler deleted_wkDel;
                     do {
                         deleted_wkDel = deleted_tmp;
                         deleted_tmp = ((PROJRowChangeEventHandler)(System.Delegate.Remove(deleted_wkDel, value)));
