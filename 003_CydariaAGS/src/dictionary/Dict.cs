@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
@@ -260,9 +261,10 @@ namespace Cydaria.AGS.dictionary
             // Throws if the group is absent in this version, before any headers are touched.
             RemoveData(dataRow, "Group not found");
 
-            // Headers are selected without a version filter, so headers of the same group in other
-            // versions are also processed, each losing only the current version token.
-            dataRow = _dataSet.Tables["HEADERS"].Select("GRPN = '" + groupName + "'");
+            // Only headers of the group in the current version are processed; shared rows lose
+            // only the current version token.
+            dataRow = _dataSet.Tables["HEADERS"].Select("GRPN = '" + groupName +
+                "' AND VERS LIKE '%" + _versionType[(int)_version] + "%'");
             if (dataRow.Length > 0)
             {
                 RemoveData(dataRow, "Unable to remove header data assosiated with group");
@@ -694,9 +696,9 @@ namespace Cydaria.AGS.dictionary
             {
                 DataTable dt = this.DataSet.Tables[table];
 
-                // This lookup matches VERS exactly, so a row shared across versions such as
-                // "(3)(3.1)" is not found for either version.
-                DataRow[] drs = dt.Select("HEAD = '" + header + "' AND VERS = '" + _versionType[(int)version] + "'");
+                // This lookup matches the version token within VERS, so a row shared across
+                // versions such as "(3)(3.1)" is found for either version.
+                DataRow[] drs = dt.Select("HEAD = '" + header + "' AND VERS LIKE '%" + _versionType[(int)version] + "%'");
 
                 // Found a record?
                 if (drs.Length > 0)
@@ -1101,14 +1103,22 @@ namespace Cydaria.AGS.dictionary
                     streamTable = new Dictionary<long, DataSet>();
                 }
 
-                // The first stream of a given length is parsed and stored; later streams of that
-                // length skip parsing entirely.
-                if (!streamTable.ContainsKey(stream.Length))
+                // The first stream with given contents is parsed and stored; later streams with
+                // the same contents skip parsing entirely.
+                MemoryStream buffer = new MemoryStream();
+                stream.CopyTo(buffer);
+                long key;
+                using (SHA256 sha = SHA256.Create())
+                {
+                    key = BitConverter.ToInt64(sha.ComputeHash(buffer.ToArray()), 0);
+                }
+                buffer.Position = 0;
+                if (!streamTable.ContainsKey(key))
                 {
                     tempDataSet = new DataSet("Dictionary");
                     // DTD processing is ignored and no resolver is set, so external entities in
                     // the XML are not fetched.
-                    tempDataSet.ReadXml(XmlReader.Create(stream, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null }));
+                    tempDataSet.ReadXml(XmlReader.Create(buffer, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null }));
                     tempDataSet.AcceptChanges();
 
                     // A file without a VERSION table carrying a VersionOne column is treated as
@@ -1124,23 +1134,23 @@ namespace Cydaria.AGS.dictionary
                         _dataSet.Merge(tempDataSet,true);
                         _dataSet.AcceptChanges();
                         tempDataSet = _dataSet;
-                        streamTable.Add(stream.Length, tempDataSet);
+                        streamTable.Add(key, tempDataSet);
                     }
                     else
                     {
                         _dataSet = tempDataSet;
-                        streamTable.Add(stream.Length, tempDataSet);
+                        streamTable.Add(key, tempDataSet);
                     }
                     // The stream is closed only on the path that parses it.
                     stream.Close();
+                    _dataSet = tempDataSet.Copy();
 
                     return;
                 }
-                // A cache hit is keyed only by stream length, so any two dictionary streams of
-                // equal length share one DataSet, and that same instance is shared by every Dict
-                // that loads it; edits through one Dict are seen by the others. On a hit the
-                // incoming stream is never read or closed here.
-                _dataSet = streamTable[stream.Length];
+                // A cache hit is keyed by the stream's contents, and every Dict that loads it gets
+                // its own copy of the cached DataSet, so edits stay local to that Dict. On a hit the
+                // incoming stream is read but not closed here.
+                _dataSet = streamTable[key].Copy();
                 return;
             }
             
