@@ -88,6 +88,7 @@ namespace Cydaria.AGS.file
 			for(int count=0; count<size; count++)
 			{
 				ArrayList headers = new ArrayList();
+				bool rowCheck = fieldCheck;
 				string line = (string) data[count];
 				// A run of blank lines gives a warning per line, but only if data follows;
 				// trailing blank lines are dropped with no warning.
@@ -120,12 +121,12 @@ namespace Cydaria.AGS.file
 				if(fields.Length == 1)
 				{
 					_errors.Add(new Information(COMInformation.Type.Error, LineNumber+count, line.Length, 1, 9));
-					fieldCheck = false;
+					rowCheck = false;
 				}
 				else if((fields.Length-1)%2 == 1)
 				{
 					_errors.Add(new Information(COMInformation.Type.Error, LineNumber+count, line.Length, line.Length, 10));
-					fieldCheck = false;
+					rowCheck = false;
 				}
 				else
 				{
@@ -181,9 +182,8 @@ namespace Cydaria.AGS.file
 						}
 					}
 				}
-				// Once a quote error clears fieldCheck it stays false, so no later row in this
-				// call is added either.
-				if(fieldCheck && !line.Equals(""))
+				// A quote error stops only the current row from being added.
+				if(rowCheck && !line.Equals(""))
 				{
 					if(headers.Count != HeaderTotal)
 					{
