@@ -99,8 +99,11 @@ namespace Cydaria.AGS.file
 					// holds non-ASCII characters.
 					textReader = new StreamReader((string)_fileObject, Encoding.ASCII);
 				} else {
-					streamReader = new StreamReader((Stream)_fileObject);
-					textReader = new StreamReader((Stream)_fileObject, Encoding.ASCII);
+					MemoryStream buffer = new MemoryStream();
+					((Stream)_fileObject).CopyTo(buffer);
+					((Stream)_fileObject).Close();
+					streamReader = new StreamReader(new MemoryStream(buffer.ToArray()));
+					textReader = new StreamReader(new MemoryStream(buffer.ToArray()), Encoding.ASCII);
 				}
 			} catch (Exception e) {
 				if (streamReader != null) streamReader.Close();
