@@ -51,9 +51,9 @@ namespace Cydaria.HoleBASESI.HBSIPluginInterface.Searching
 
 			if (Count > 0)
 			{
-				// Brackets are added only when there are more than two items; one or two items
-				// print bare, so "A OR B" nested inside an AND group prints without brackets.
-				bool add_brackets = (FilterGroups.Count + Filters.Count) > 2;
+				// Brackets are added only when there is more than one item; a single item
+				// prints bare, so "A OR B" nested inside an AND group keeps its brackets.
+				bool add_brackets = (FilterGroups.Count + Filters.Count) > 1;
 
 				string linker = _and ? " AND " : " OR ";
 
