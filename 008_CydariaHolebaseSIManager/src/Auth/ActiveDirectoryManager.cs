@@ -239,6 +239,10 @@ namespace Cydaria.HolebaseSI.Manager.Auth
                 using (PrincipalContext context = new PrincipalContext(ContextType.Domain, domain))
                 using (UserPrincipal userPrinciple = UserPrincipal.FindByIdentity(context, ActiveDirectoryUsername))
                 {
+                    if (userPrinciple == null)
+                    {
+                        return userDetails;
+                    }
                     userDetails.Add("AuthUserFirstName", userPrinciple.GivenName);
                     userDetails.Add("AuthUserSurname", userPrinciple.Surname);
                     userDetails.Add("AuthUserEmail", userPrinciple.EmailAddress);
@@ -260,6 +264,10 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             {
                 using (UserPrincipal userPrinciple = UserPrincipal.FindByIdentity(context, windowsIdentity.Name))
                 {
+                    if (userPrinciple == null)
+                    {
+                        return groupNames;
+                    }
                     // Step through each group
                     foreach (var p in userPrinciple.GetAuthorizationGroups())
                     {
