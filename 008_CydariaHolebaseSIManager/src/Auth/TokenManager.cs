@@ -307,7 +307,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
                     var combinedDataSplit = System.Text.RegularExpressions.Regex.Split(CryptoManager.Decrypt(File.ReadAllText(file), KEY_CONTAINER_NAME), "\r\n|\r|\n");
                     if (combinedDataSplit.Length >= 2)
                     {
-                        if (CryptoManager.Decrypt(combinedDataSplit[0], KEY_CONTAINER_NAME).Equals(key, StringComparison.OrdinalIgnoreCase))
+                        if (combinedDataSplit[0].Equals(key, StringComparison.OrdinalIgnoreCase))
                         {
                             string credentialsString = string.Empty;
 
