@@ -24,6 +24,10 @@ namespace Cydaria.HolebaseSI.Manager.BackgroundThread
                 e.Cancel = true; //We must set Cancel property to true!
                 System.Threading.Thread.ResetAbort(); //Prevents ThreadAbortException propagation
             }
+            finally
+            {
+                workerThread = null;
+            }
         }
 
         /// <summary>
@@ -32,9 +36,10 @@ namespace Cydaria.HolebaseSI.Manager.BackgroundThread
         /// </summary>
         public void Abort()
         {
-            if (workerThread != null)
+            Thread thread = workerThread;
+            if (thread != null)
             {
-                workerThread.Abort();
+                thread.Abort();
                 workerThread = null;
             }
         }
