@@ -48,7 +48,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs
         public List<BoreholeLogSettings> LogSettings
         {
             get => _logSettings;
-            set => _logSettings = null;
+            set => _logSettings = value;
         }
 
         public List<LogMeasurableArea> FunctionParameters
