@@ -377,9 +377,9 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs
                     {
                         // When neither the report profile scale nor a listed scale matches the
                         // template default, the default string is parsed as "num:den", falling
-                        // back to "1:50" only when it is null; an unparsable string leaves the
-                        // scale null.
-                        calculatedLogScale = GetCustomScale(logTemplate, logTemplate.DefaultTemplateSettings.Scale ?? "1:50", templateUnits);
+                        // back to "1:50" when it is null or unparsable.
+                        calculatedLogScale = GetCustomScale(logTemplate, logTemplate.DefaultTemplateSettings.Scale ?? "1:50", templateUnits)
+                            ?? GetCustomScale(logTemplate, "1:50", templateUnits);
                     }
                 }
 
