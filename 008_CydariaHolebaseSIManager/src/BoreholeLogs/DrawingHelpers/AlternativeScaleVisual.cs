@@ -168,9 +168,9 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.DrawingHelpers {
                     // Aligns the ground-level numbering to whole units. For example, with level
                     // 12.3 on an upright log, control becomes 12 and start becomes 0.7*ratio -
                     // ratio, which is -0.3*ratio. On an inverted log, control becomes 13 and start
-                    // becomes -0.7*ratio. Math.Floor of a value between 0 and 1 is 0, and % 0 on a
-                    // decimal throws.
-                    var decimalsPart = control % Math.Floor(control);
+                    // becomes -0.7*ratio. The fraction is measured above Math.Floor, so negative
+                    // levels are aligned the same way.
+                    var decimalsPart = control - Math.Floor(control);
                     if (decimalsPart != 0) {
                         var difference = 1 - decimalsPart;
                         if (isLogInverted) {
@@ -200,7 +200,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.DrawingHelpers {
             if (isStartApplicable) {
                 // Each number entry records its depth and the formatted level or depth as its
                 // legend.
-                while (start <= depthInMeters) {
+                while (topIncrement > 0 && start <= depthInMeters) {
                     data.Add(new SingleDepthDataItem(start, string.Empty) { Legend = control.ToString(_textFormat) });
                     start += topIncrement;
                     control += causedByGroundIncrement;
