@@ -37,9 +37,9 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.DrawingHelpers
             {
                 FileInfo fileInfo = new FileInfo(files[i]);
                 string keyName = fileInfo.Name.Substring(0, fileInfo.Name.LastIndexOf('.'));
-                // Names of three characters or fewer are skipped, so only files with a longer name
-                // become brushes.
-                if (keyName.Length > 3)
+                // Names of fewer than three characters are skipped, so only files with a name of
+                // three characters or more become brushes.
+                if (keyName.Length >= 3)
                 {
                     // condition removes additional images from  not being included  e.g. 401L.jpg  3.6 has L added for part bedded beds
                     if (keyName.Length == 4 && keyName.EndsWith("L", System.StringComparison.CurrentCultureIgnoreCase))
