@@ -205,9 +205,11 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.DrawingHelpers
                 while (index > -1)
                 {
                     var style = text.Substring(index + startTag.Length);
-                    // A start tag with no ']' after it gives -1 here, and the next Substring
-                    // throws.
+                    // A start tag with no ']' after it gives -1 here, and the tag is left as plain
+                    // text.
                     var endIndex = style.IndexOf(']');
+                    if (endIndex < 0)
+                        break;
 
                     var splits = style.Substring(0, endIndex).Split('|');
 
