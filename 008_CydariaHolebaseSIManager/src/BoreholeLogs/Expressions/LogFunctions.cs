@@ -121,12 +121,12 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.Expressions
         }
 
         /// <summary>
-        /// The emptiness test counts every element, but only decimals are averaged, so a non-empty
-        /// list with no decimals throws from Average instead of returning null.
+        /// The emptiness test counts only decimals, which are the only values averaged, so a list
+        /// with no decimals returns null.
         /// </summary>
         object Average(object[] parameters) {
             var values = CheckIsType<IEnumerable<object>>(parameters[0]);
-            if (values.Count() > 0) {
+            if (values.OfType<decimal>().Count() > 0) {
                 return values.OfType<decimal>().Average();
             } else {
                 return null;
