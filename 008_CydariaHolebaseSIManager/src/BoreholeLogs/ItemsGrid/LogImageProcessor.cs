@@ -15,6 +15,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.ItemsGrid
 			double dpiPAram = 300 / image.VerticalResolution;
 
 			// These settings apply only to this temporary Graphics and are discarded with it.
+			if ((image.PixelFormat & PixelFormat.Indexed) == 0)
 			using (var b = Graphics.FromImage(image))
 			{
 				b.InterpolationMode = InterpolationMode.HighQualityBicubic;
