@@ -74,12 +74,12 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogSettings
 			// from this gross scale is calculted which could have numerator other that 1
 			double localCalculatedScale = 3.7795275590551185 * _unitsInOneMilimeter / _oneMeterInLocalUnits;
 			decimal convertedLocalCalculatedScale = Convert.ToDecimal(localCalculatedScale);
-			// Truncating to six decimals drops floating noise for the unrounded case, e.g.
-			// 99.99999999 stays 99.999999.
+			// Truncating to six decimals drops floating noise before any rounding up, e.g.
+			// 99.99999999 becomes 99.999999 and 100.0000001 becomes 100.
 			convertedLocalCalculatedScale = Math.Truncate(convertedLocalCalculatedScale * 1000000m) / 1000000m;
 
 			// gross scale denominator is rounded up and assigned to the denominator.
-			var denominatorForScale = zeroed ? Math.Ceiling(localCalculatedScale) :
+			var denominatorForScale = zeroed ? Convert.ToDouble(Math.Ceiling(convertedLocalCalculatedScale)) :
 				                            Convert.ToDouble(convertedLocalCalculatedScale);
 			// InitialiseScale recomputes OneMeterInLocalUnits from the rounded denominator, so the
 			// stored value can differ slightly from availableArea / meters.
