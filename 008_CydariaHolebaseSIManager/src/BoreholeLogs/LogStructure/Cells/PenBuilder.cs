@@ -107,13 +107,20 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells
             else
             {
                 BrushConverter converter = new BrushConverter();
-                if (colourString.StartsWith("#"))
+                try
                 {
-                    brush = (converter.ConvertFrom(colourString)) as Brush;
+                    if (colourString.StartsWith("#"))
+                    {
+                        brush = (converter.ConvertFrom(colourString)) as Brush;
+                    }
+                    else
+                    {
+                        brush = (converter.ConvertFrom("#" + colourString)) as Brush;
+                    }
                 }
-                else
+                catch (FormatException)
                 {
-                    brush = (converter.ConvertFrom("#" + colourString)) as Brush;
+                    brush = null;
                 }
                 if (brush == null)
                 {
