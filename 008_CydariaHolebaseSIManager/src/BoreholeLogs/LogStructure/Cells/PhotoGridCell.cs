@@ -127,10 +127,10 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells
             var imageSize = new Size(itemWidth, itemHeight);
             if (gridWidth > 0)
             {
-                // The column count uses only the left margin plus the image width. For example,
-                // with a grid width of 300, an image width of 60 and a left margin of 15, this
-                // gives 4 columns.
-                var rowItemsCount = (int)Math.Floor((gridWidth / (itemWidth + itemMarginLeft)));
+                // The column count uses the image width plus both margins. For example, with a
+                // grid width of 300, an image width of 60 and left and right margins of 15, this
+                // gives 3 columns.
+                var rowItemsCount = (int)Math.Floor((gridWidth / (itemWidth + itemMarginLeft + itemMarginRight)));
                 if (rowItemsCount > 0)
                 {
                     var grid = new PagedGridData();
@@ -260,8 +260,10 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells
                                     {
                                         throw new BoreholeLogException(BoreholeLogException.ErrorType.ImageGrid, "Cannot fit image on the page");
                                     }
-                                    // Any row items still pending are not added to the old page.
-                                    // They are dropped when the lists are replaced below.
+                                    // Any row items still pending are added to the old page before
+                                    // the lists are replaced below.
+                                    grid.GridDataItems.AddRange(imageItems);
+                                    grid.GridDataItems.AddRange(textItems);
                                     pagedResult.Add(grid);
                                     grid = new PagedGridData();
                                     xOffset = itemMarginLeft;
