@@ -102,12 +102,12 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                 entityPropertyValue.Value = item.Legend;
                 if (!_imageMapper.ContainsKey(entityPropertyValue))
                 {
-                    // A null legend maps to the missing-value brush. Because of the continue, an
-                    // item with a null legend does not have its ImageBrush assigned on its first
-                    // occurrence.
+                    // A null legend maps to the missing-value brush. The item is given that brush
+                    // before the continue.
                     if (entityPropertyValue.Value == null)
                     {
                         _imageMapper.Add(entityPropertyValue, _missingValueBrush);
+                        item.ImageBrush = _missingValueBrush;
                         continue;
                     }
                     Document document = null;
@@ -124,9 +124,10 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                     if (document == null)
                     {
                         _imageMapper.Add(entityPropertyValue, _missingImageBrush);
-                        // The continue also skips the assignment below, so the first item with no
-                        // image keeps its current ImageBrush. Later items with the same value do
+                        // The continue skips the assignment below, so the first item with no image
+                        // is given the missing-image brush here. Later items with the same value
                         // get the cached brush.
+                        item.ImageBrush = _missingImageBrush;
                         continue;
                     }
                     bitmapImage = ServiceLocator.Manager.Document.RetrieveDataToImage(document, false);
