@@ -440,7 +440,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 								var res = this.EvaluateExpression(this._evaluator, valueExpression, entity, row);
 								// Only decimal, double or int results count as values; anything
 								// else leaves the bar at 0.
-								if (res is decimal || res is double || res is int)
+								if (res is decimal || (res is double && double.IsInfinity((double)res) == false && double.IsNaN((double)res) == false) || res is int)
 								{
 									value2 = Convert.ToDecimal(res);
 									if (value2 > max)
@@ -550,18 +550,17 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 								}
 
 								items.Add(scalingItem);
-								// Aggregation runs inside the row loop on the list built so far,
-								// so earlier rows are grouped again each time a new bar is added.
-								if (chartItem.AggregateExpression != null)
-								{
-									//aggregate
-									items = this.GetAggregatedItems(entity, items, chartItem.AggregateExpression);
-
-								}
 							}
 						}
 					}
 					items.TrimExcess();
+					// Aggregation runs once on the complete list after all rows are read.
+					if (chartItem.AggregateExpression != null)
+					{
+						//aggregate
+						items = this.GetAggregatedItems(entity, items, chartItem.AggregateExpression);
+
+					}
 				}
 			}
 			return items;
