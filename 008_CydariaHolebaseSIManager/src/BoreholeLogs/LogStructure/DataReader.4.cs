@@ -389,7 +389,8 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                 // dictionary.
                 if (CommandResult.Count > 0)
                 {
-                    var galleryLinkEntity = ServiceLocator.CPM.Model.GetEntity(photoGrid.Orderings.LastOrDefault().Entity);
+                    var lastOrdering = photoGrid.Orderings?.LastOrDefault();
+                    var galleryLinkEntity = lastOrdering != null ? ServiceLocator.CPM.Model.GetEntity(lastOrdering.Entity) : null;
                     var entitiesWithDocuments = ServiceLocator.Manager.Document.HasDocumentsForIDs(galleryEntity, CommandResult.ToList());
                     docs = ServiceLocator.Manager.Document.GetDocumentsLinkedToEntities(this._batchMaker.SourceId.Value, entitiesWithDocuments, photoGrid.Filters, true).Where(x => x.Document.Extension != null && FileType.IMAGE_FILE_EXTENSIONS.Contains(x.Document.Extension.ToLower()));
                     // Only IDs that have documents are kept, in the order the query returned them.
