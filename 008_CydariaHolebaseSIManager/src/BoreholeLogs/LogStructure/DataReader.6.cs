@@ -267,6 +267,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                 {
                     undefinedEntities.Add(distinctEntity.Key);
                     Log.Default.LogInfo("[Borehole Logs, DataReader] Entity '{0}' does not exist under current configuration", distinctEntity.Key);
+                    continue;
                 }
                 
 
@@ -327,7 +328,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                     {
                         foreach (var compare in distinctEntity.Value.Properties.OrderBy(x => x.Value))
                         {
-                            if (compare.Key.GetPropertyDefinition().Equals(definition))
+                            if (definition.Equals(compare.Key.GetPropertyDefinition()))
                             {
                                 int propValue = compare.Value;
                                 distinctEntity.Value.Properties[logProp] = propValue;
