@@ -133,6 +133,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                             Enum.TryParse(tableEntityLookup.Property.PropertyValue, out treatAs);
                         }
 
+                        tableEntityLookup.Index = criteria.Projections.Count;
                         criteria.Projections.Add(new Projection(detachedProperty, null, treatAs));
                     }
                     else
