@@ -261,7 +261,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                         // back to the real entity name before the model lookup.
                         if (entitiesAndProperties != null && entitiesAndProperties.ContainsKey(e.Entity) && entitiesAndProperties[e.Entity].IsFiltered)
                         {
-                            entity = entitiesAndProperties[entity].GetEntityName(entity);
+                            entity = entitiesAndProperties[e.Entity].GetEntityName(e.Entity);
                         }
 
                         if (ServiceLocator.CPM.Model.GetEntity(entity) == null)
