@@ -129,13 +129,20 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Legend
                 BrushConverter conv = new BrushConverter();
 
                 // The leading '#' is optional, e.g. "FF0000" is converted as "#FF0000".
-                if (_colourString.StartsWith("#"))
+                try
                 {
-                    brush = conv.ConvertFrom(_colourString) as Brush;
+                    if (_colourString.StartsWith("#"))
+                    {
+                        brush = conv.ConvertFrom(_colourString) as Brush;
+                    }
+                    else
+                    {
+                        brush = conv.ConvertFrom("#" + _colourString) as Brush;
+                    }
                 }
-                else
+                catch (FormatException)
                 {
-                    brush = conv.ConvertFrom("#" + _colourString) as Brush;
+                    brush = null;
                 }
                 if (brush == null)
                 {
