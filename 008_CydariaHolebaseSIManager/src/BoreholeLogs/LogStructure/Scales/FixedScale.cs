@@ -62,7 +62,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Scales
                 // magnitudes, for example -5 to 15 gives 20.
                 double originalRange = Math.Sign(originalMaxClosest) == Math.Sign(originalMinClosest) ? Math.Abs(originalMaxClosest - originalMinClosest) : Math.Abs(originalMaxClosest) + Math.Abs(originalMinClosest);
 
-                UpdateDoublingScale(Metadata, fromMinToMax, originalMin, originalMax, originalRange, tempMin, tempMax, ref minExtraCount, ref maxExtraCount, ref startAtValue, ref minSideExtension, ref maxSideExtension);
+                UpdateDoublingScale(Metadata, fromMinToMax, originalMinClosest, originalMaxClosest, originalRange, tempMin, tempMax, ref minExtraCount, ref maxExtraCount, ref startAtValue, ref minSideExtension, ref maxSideExtension);
 
                 if (minSideExtension > 0 || maxSideExtension > 0)
                 {
@@ -109,9 +109,9 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Scales
         {
             if (tempMin < min)
             {
-                // The extension is a whole number of original ranges: tempMin -25 with range 20
-                // gives floor(-1.25) = -2, so 2.
-                minSideExtension = Math.Abs((int)Math.Floor(tempMin / originalRange));
+                // The extension is a whole number of original ranges: tempMin -25 below a minimum
+                // of 0 with range 20 gives ceiling(1.25) = 2.
+                minSideExtension = (int)Math.Ceiling((min - tempMin) / originalRange);
                 minExtraCount = minSideExtension * metadata.Count;
                 if (fromMinToMax)
                 {
@@ -121,7 +121,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Scales
 
             if (tempMax > max)
             {
-                maxSideExtension = Math.Abs((int)Math.Floor(tempMax / originalRange));
+                maxSideExtension = (int)Math.Ceiling((tempMax - max) / originalRange);
                 maxExtraCount = maxSideExtension * metadata.Count;
                 if (!fromMinToMax)
                 {
