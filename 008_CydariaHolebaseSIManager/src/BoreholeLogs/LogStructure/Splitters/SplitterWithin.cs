@@ -46,21 +46,24 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Splitters
             // Start and end characters are escaped with a backslash, so this assumes each is a
             // single character; the end one is also placed unescaped inside the character class.
             var expression = $"\\{_startsWith}([^{_endsWith}]*)\\{_endsWith}";//regular expression for string in between given characters
-            // Regex.Match returns only the first bracketed match; group 0 holds the whole bracket
-            // text and group 1 its inner text without brackets.
+            // Regex.Match returns the first bracketed match and NextMatch each following one; group 0
+            // holds the whole bracket text and group 1 its inner text without brackets.
             var matches = Regex.Match(oldValue, expression); //these two lines should yield all appropriate matchings
-            var groupCollection = matches.Groups;
-            for (var i = 0; i < groupCollection.Count; i++)
+            for (; matches.Success; matches = matches.NextMatch())
             {
-                subString = groupCollection[i].Value;
-                // Only a group that still has both delimiters, in practice group 0, is rewritten;
-                // the inner capture group fails this test.
-                if (!string.IsNullOrWhiteSpace(subString) && subString.StartsWith(_startsWith) && subString.EndsWith(_endsWith))
+                var groupCollection = matches.Groups;
+                for (var i = 0; i < groupCollection.Count; i++)
                 {
-                    replacementString = subString.Replace(_splitter, _replacementString);
-                    // Every identical bracketed substring in the value is replaced, not only the
-                    // one that was matched.
-                    formattedValue = formattedValue.Replace(subString, replacementString);
+                    subString = groupCollection[i].Value;
+                    // Only a group that still has both delimiters, in practice group 0, is rewritten;
+                    // the inner capture group fails this test.
+                    if (!string.IsNullOrWhiteSpace(subString) && subString.StartsWith(_startsWith) && subString.EndsWith(_endsWith))
+                    {
+                        replacementString = subString.Replace(_splitter, _replacementString);
+                        // Every identical bracketed substring in the value is replaced, not only the
+                        // one that was matched.
+                        formattedValue = formattedValue.Replace(subString, replacementString);
+                    }
                 }
             }
 
