@@ -134,8 +134,8 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Tables
         /// <returns>ITableSection</returns>
         public ITableSection TemplateClone()
         {
-            // The clone shares the template item and data item lists, and keeps no DataColumns or
-            // Max.
+            // The clone shares the template item and data item lists, clones DataColumns, and
+            // keeps no Max.
             var tabelSection = new DepthAwareTableSection
             {
                 TableIndex = TableIndex,
@@ -156,6 +156,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Tables
             {
                 columns.Add(cell.TemplateClone());
             }
+            tabelSection.DataColumns = columns;
 
             return tabelSection;
         }
