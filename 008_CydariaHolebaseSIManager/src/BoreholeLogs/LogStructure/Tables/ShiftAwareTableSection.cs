@@ -212,8 +212,8 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Tables
         /// <returns>ITableSection</returns>
         public ITableSection TemplateClone()
         {
-            // The clone shares DataColumns and FlattenedCells with this section. The grouped items
-            // are not copied, so GroupData must run again on the clone.
+            // The clone shares FlattenedCells with this section and gets its own copies of the
+            // DataColumns. The grouped items are not copied, so GroupData must run again on the clone.
             var tabelSection = new ShiftAwareTableSection
             {
                 TableIndex = TableIndex,
@@ -233,6 +233,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Tables
             {
                 columns.Add(cell.TemplateClone());
             }
+            tabelSection.DataColumns = columns;
 
             return tabelSection;
         }
