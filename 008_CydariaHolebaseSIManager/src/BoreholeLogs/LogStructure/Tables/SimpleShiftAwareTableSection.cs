@@ -110,8 +110,8 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Tables
         /// <returns>ITableSection</returns>
         public ITableSection TemplateClone()
         {
-            // The clone shares the TableTypeDataItems list with this section and keeps no
-            // DataColumns.
+            // The clone shares the TableTypeDataItems list with this section and gets its own
+            // cloned DataColumns.
             var tabelSection = new SimpleShiftAwareTableSection
             {
                 TableIndex = TableIndex,
@@ -131,6 +131,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Tables
             {
                 columns.Add(cell.TemplateClone());
             }
+            tabelSection.DataColumns = columns;
 
             return tabelSection;
         }
