@@ -109,7 +109,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Tables
         /// <returns>ITableSection</returns>
         public ITableSection TemplateClone()
         {
-            // The clone shares TableTypeDataItems and keeps no DataColumns.
+            // The clone shares TableTypeDataItems and gets its own cloned DataColumns.
             var tabelSection = new TableSection
             {
                 TableIndex = TableIndex,
@@ -129,6 +129,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Tables
             {
                 columns.Add(cell.TemplateClone());
             }
+            tabelSection.DataColumns = columns;
 
             return tabelSection;
         }
