@@ -51,7 +51,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 		}
 
 		/// <summary>
-		/// CellHeight is not copied, so the clone starts with height 0. Borders and text
+		/// CellHeight is copied along with the other values. Borders and text
 		/// presentation are shared with the source.
 		/// </summary>
 		public TemplateColumnFooterCell TemplateClone()
@@ -63,7 +63,8 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 				Borders = Borders,
 				TextPresentation = TextPresentation,
 				DoNotCash = DoNotCash,
-				Width = Width
+				Width = Width,
+				CellHeight = CellHeight
 			};
 		}
 
