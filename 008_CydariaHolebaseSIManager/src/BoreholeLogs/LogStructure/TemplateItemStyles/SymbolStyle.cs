@@ -19,8 +19,6 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItemStyle
 		/// </summary>
 		public void Adjust(AdjustmentRatio ratio)
 		{
-			// A null height stays null here, since lifted multiplication keeps it null.
-			DesiredHeight = DesiredHeight * ratio.FixedRatioHeight;
 			VerticalPadding *= ratio.FixedRatioHeight;
 			HorizontalPadding *= ratio.Width;
 
