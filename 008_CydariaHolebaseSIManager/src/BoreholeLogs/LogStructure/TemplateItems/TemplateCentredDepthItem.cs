@@ -132,11 +132,12 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems
         }
 
         /// <summary>
-        /// The hash covers LegendCode and Expression together, while Equals uses only one of them.
+        /// The hash covers LegendCode when set, otherwise the expression text, matching Equals.
         /// </summary>
         public override int GetHashCode()
         {
-            return new { ReferenceObject, TopDepth, BaseDepth, PresentationType, LegendCode, Expression }.GetHashCode();
+            object key = LegendCode != null ? (object)LegendCode : (Expression != null ? (object)Expression.Expression : null);
+            return new { ReferenceObject, TopDepth, BaseDepth, PresentationType, key }.GetHashCode();
         }
     }
 }
