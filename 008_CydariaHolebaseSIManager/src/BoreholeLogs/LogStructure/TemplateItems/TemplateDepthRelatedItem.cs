@@ -289,10 +289,9 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems
         /// <returns>The hash value for the item</returns>
         public override int GetHashCode()
         {
-            // The hash includes LegendCode and the Expression object, while Equals compares
-            // expressions by text; two equal items with distinct expression objects can hash
-            // differently.
-            return new { ReferenceObject, TopDepth, BaseDepth, PresentationType, LegendCode, Expression }.GetHashCode();
+            // The hash includes LegendCode and, only when there is no legend code, the expression
+            // text, matching how Equals compares items.
+            return new { ReferenceObject, TopDepth, BaseDepth, PresentationType, LegendCode, ExpressionText = LegendCode == null ? Expression?.Expression : null }.GetHashCode();
         }
     }
 }
