@@ -67,7 +67,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems
         /// <returns>The cloned object</returns>
         public ITemplateListItem TemplateClone()
         {
-            // InnerList is not copied, so a clone has a null inner list until one is set.
+            // Each inner item is cloned into a new inner list; a null inner list stays null.
             return new TemplateDepthRelatedSwitchItem()
             {
                 ReferenceObject = this.ReferenceObject,
@@ -76,7 +76,8 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems
                 SwitchValue = this.SwitchValue,
                 DataReader = this.DataReader,
                 Splitter = this.Splitter,
-                Style = this.Style
+                Style = this.Style,
+                InnerList = this.InnerList?.ConvertAll(item => item.TemplateClone())
             };
         }
 
