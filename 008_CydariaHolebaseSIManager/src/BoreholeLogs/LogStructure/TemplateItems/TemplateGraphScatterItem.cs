@@ -61,8 +61,8 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems
         public IEnumerable<DepthRelatedItem> GetData() { return DataReader.GetGraphScatterItems(ReferenceObject, XPos, YPos, PointVectorValue, this); }
 
         /// <summary>
-        /// VectorSymbol, Legend and DrawingAlignment are not copied, so the clone has no symbol or
-        /// legend until they are assigned.
+        /// VectorSymbol, Legend and DrawingAlignment are copied; the symbol is shared as already
+        /// scaled and frozen.
         /// </summary>
         public ITemplateListItem TemplateClone()
         {
@@ -78,7 +78,10 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems
                 AggregateExpression = AggregateExpression,
                 Scale = Scale,
                 TextPresentation = TextPresentation,
-                FixedScale = FixedScale
+                FixedScale = FixedScale,
+                Legend = Legend,
+                DrawingAlignment = DrawingAlignment,
+                _vectorSymbol = _vectorSymbol
             };
         }
 
