@@ -144,8 +144,9 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems
 
         public override int GetHashCode()
         {
-            // Hashes Expression by reference, while Equals compares only its text.
-            return new { ReferenceObject, TopDepth, BaseDepth, PresentationType, Property, Expression }.GetHashCode();
+            // Hashes the expression text only when there is no Property, as Equals does.
+            var expressionText = Property == null && Expression != null ? Expression.Expression : null;
+            return new { ReferenceObject, TopDepth, BaseDepth, PresentationType, Property, expressionText }.GetHashCode();
         }
     }
 }
