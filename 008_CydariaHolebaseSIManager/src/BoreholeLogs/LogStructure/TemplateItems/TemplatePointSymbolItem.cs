@@ -137,8 +137,12 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems
         public override int GetHashCode()
         {
             // Style alignments are left out of the hash, which is allowed because equal items
-            // still hash alike, except that Expression is hashed by reference.
-            return new { ReferenceObject, Depth, PresentationType, Type, Property, Expression }.GetHashCode();
+            // still hash alike; the expression text counts only when there is no Property.
+            return new
+            {
+                ReferenceObject, Depth, PresentationType, Type, Property,
+                ExpressionText = Property == null ? Expression?.Expression : null
+            }.GetHashCode();
         }
     }
 }
