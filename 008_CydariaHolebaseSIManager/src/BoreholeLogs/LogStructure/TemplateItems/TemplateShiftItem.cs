@@ -96,9 +96,9 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems
 
         public override int GetHashCode()
         {
-            // The anonymous type hashes Expression by reference while Equals compares its text, so
-            // equal items with separate Expression instances can hash differently.
-            return new { ReferenceObject, Depth, PresentationType, ReferenceProperty, Expression }.GetHashCode();
+            // Only the fields that Equals always compares are hashed; ReferenceProperty and Expression
+            // are compared only conditionally.
+            return new { ReferenceObject, Depth, PresentationType }.GetHashCode();
         }
     }
 }
