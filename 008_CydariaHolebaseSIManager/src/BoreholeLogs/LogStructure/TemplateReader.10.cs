@@ -357,7 +357,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
       // Without the element the reader does not move.
       if (xmlReader.IsStartElement(XmlTag.InnerBordersStyle.ToString()))
       {
-        xmlReader.ReadStartElement(XmlTag.InnerBordersStyle.ToString());
+        bool isEmpty = xmlReader.IsEmptyElement;
         double value = GetNumericAttribute(xmlReader, XmlTemplateAttribute.InnerGridThickness, 0);
         string colour = xmlReader.GetAttribute(XmlTemplateAttribute.InnerGridColour.ToString());
 
@@ -372,7 +372,11 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
           }
         }
 
-        xmlReader.ReadEndElement();
+        xmlReader.ReadStartElement(XmlTag.InnerBordersStyle.ToString());
+        if (!isEmpty)
+        {
+          xmlReader.ReadEndElement();
+        }
       }
       return innerGrid;
     }
