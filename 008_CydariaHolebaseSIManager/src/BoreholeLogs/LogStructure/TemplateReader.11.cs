@@ -177,9 +177,9 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                             var templateReader = new TemplateReader();
                             referenceKeyValuePairs.Add(new KeyValuePair<string, BaseTemplate>(conditionValue, templateReader.GetTemplate(associatedTemplate.Document, associatedTemplate.DocumentName, logSetup)));
 
-                            // A strip set is only read when the reference resolved; if the
-                            // template is missing, a ReferenceStripSet element is left unread and
-                            // the Condition end-tag read below meets it instead.
+                            // A strip set is only read into the template when the reference
+                            // resolved; if the template is missing, a ReferenceStripSet element
+                            // is skipped so the Condition end-tag read below still lines up.
                             if (xmlDocument1.IsStartElement(XmlTag.ReferenceStripSet.ToString()))
                             { 
                                 xmlDocument1.ReadStartElement(XmlTag.ReferenceStripSet.ToString());
@@ -189,6 +189,10 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                                 // because the list holds the same object.
                                 xmlTemplate.StripSetName = stripSetName;
                             }
+                        }
+                        else if (xmlDocument1.IsStartElement(XmlTag.ReferenceStripSet.ToString()))
+                        {
+                            xmlDocument1.Skip();
                         }
                     }
 
