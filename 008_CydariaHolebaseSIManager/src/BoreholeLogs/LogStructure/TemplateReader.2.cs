@@ -228,8 +228,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
             var content = new ShiftAwareTableSection();
             content.DataReader = this._template.DataReader;
             // Shift tables number themselves from a separate counter and never create a lookup at
-            // that index. SetTable still writes into the lookup at that index, so one must already
-            // exist there.
+            // that index. SetTable does not write into any table lookup for a shift table.
             content.TableIndex = _shiftTableIndex;
 
             _shiftTableIndex += 1;
@@ -293,7 +292,10 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
             content.HeaderHeight = GetNumericAttribute(xmlReader, XmlTemplateAttribute.HeaderHeight);
             content.ReferenceObject = xmlReader.GetAttribute(XmlTemplateAttribute.ReferenceObject.ToString());
 
-            this._tableReferences[content.TableIndex].Entity = content.ReferenceObject;
+            if (!(content is ShiftAwareTableSection))
+            {
+                this._tableReferences[content.TableIndex].Entity = content.ReferenceObject;
+            }
         }
 
         private TableSection ReadTable(XmlReader xmlReader)
