@@ -291,12 +291,14 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 
                 // Depth and Reference children are required, in that order. If either is missing,
                 // ReadStartElement throws.
+                xmlReader.ReadStartElement(XmlTag.Inclination.ToString());
                 xmlReader.ReadStartElement(XmlTag.Depth.ToString());
                 string depth = xmlReader.ReadString();
                 xmlReader.ReadEndElement();
 
                 xmlReader.ReadStartElement(XmlTag.Reference.ToString());
                 item.ReferenceProperty = xmlReader.ReadString();
+                xmlReader.ReadEndElement();
                 xmlReader.ReadEndElement();
 
                 item.Depth = new LogProperty(referenceObject, depth);
