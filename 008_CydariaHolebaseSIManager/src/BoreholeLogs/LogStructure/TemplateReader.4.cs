@@ -139,11 +139,15 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                     xmlReader.ReadEndElement();
                 }
 
-                if (xmlReader.IsStartElement(XmlTag.BordersStyle.ToString()))
+                else if (xmlReader.IsStartElement(XmlTag.BordersStyle.ToString()))
                 {
                     depthRelatedItemsStyle.Borders = this.GetBordersPresentation(xmlReader);
                     xmlReader.ReadStartElement(XmlTag.BordersStyle.ToString());
                     xmlReader.ReadEndElement();
+                }
+                else
+                {
+                    xmlReader.Skip();
                 }
             }
 
