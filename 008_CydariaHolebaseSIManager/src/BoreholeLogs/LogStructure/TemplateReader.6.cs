@@ -506,6 +506,13 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                     }
                     xmlReader.ReadEndElement();
                 }
+
+                if (xmlReader.IsStartElement() &&
+                    !new[] { XmlTag.Top, XmlTag.Base, XmlTag.FixedBarHeight, XmlTag.LabelSource, XmlTag.Value, XmlTag.Evaluate, XmlTag.XOffset, XmlTag.Min, XmlTag.Max }
+                        .Any(tag => xmlReader.IsStartElement(tag.ToString())))
+                {
+                    xmlReader.Skip();
+                }
             }
 
             xmlReader.ReadEndElement();
