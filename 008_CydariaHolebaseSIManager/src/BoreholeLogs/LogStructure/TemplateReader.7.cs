@@ -274,11 +274,13 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 							// always advances.
 							while (xmlReader.IsStartElement())
 							{
-								templateItems.Add(GetTemplateItemForHeaders(xmlReader, out doNotCash));
+								bool itemDoNotCash;
+								templateItems.Add(GetTemplateItemForHeaders(xmlReader, out itemDoNotCash));
+								doNotCash = doNotCash || itemDoNotCash;
 							}
 							xmlReader.ReadEndElement();
 							cell.TemplateItems = templateItems;
-							// The flag stored on the cell is the value set by the last item read.
+							// The flag stored on the cell is set when any item read sets it.
 							cell.DoNotCash = doNotCash;
 						}
 					}
