@@ -288,8 +288,8 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                 {
                     xmlReader.ReadStartElement(XmlTag.LineStyles.ToString());
 
-                    // Only LineStyleNextSheet and LineStyleEndOfBorehole are recognised here. Both
-                    // are tested within one pass, so they may follow each other directly.
+                    // Only LineStyleNextSheet and LineStyleEndOfBorehole are recognised here. Each
+                    // pass handles one element, and any other element is skipped.
                     while (xmlReader.IsStartElement())
                     {
                         if (xmlReader.IsStartElement(XmlTag.LineStyleNextSheet.ToString()))
@@ -306,7 +306,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                             xmlReader.ReadEndElement();
                         }
 
-                        if (xmlReader.IsStartElement(XmlTag.LineStyleEndOfBorehole.ToString()))
+                        else if (xmlReader.IsStartElement(XmlTag.LineStyleEndOfBorehole.ToString()))
                         {
                             if (contentCell.AdditionalColumnLines == null)
                             {
@@ -316,6 +316,10 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                             contentCell.AdditionalColumnLines.EndOfBoreholeLine = this.GetPen(xmlReader);
                             xmlReader.ReadStartElement(XmlTag.LineStyleEndOfBorehole.ToString());
                             xmlReader.ReadEndElement();
+                        }
+                        else
+                        {
+                            xmlReader.Skip();
                         }
                     }
 
@@ -387,13 +391,15 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                 bool doNotCash = false;
                 while (xmlReader.IsStartElement())
                 {
-                    templateItems.Add(this.GetTemplateItemForHeaders(xmlReader, out doNotCash));
+                    bool itemDoNotCash;
+                    templateItems.Add(this.GetTemplateItemForHeaders(xmlReader, out itemDoNotCash));
+                    doNotCash = doNotCash || itemDoNotCash;
                 }
 
                 xmlReader.ReadEndElement();
                 footerCell.TextItems = templateItems;
-                // doNotCash is overwritten by every item, so DoNotCash reflects only the last item
-                // read. It stays false if CellContent is empty.
+                // DoNotCash is set when any item read sets it. It stays false if CellContent is
+                // empty.
                 footerCell.DoNotCash = doNotCash;
             }
 
@@ -539,24 +545,28 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                         xmlReader.ReadStartElement(XmlTag.VerticalLineStyle.ToString());
                         xmlReader.ReadEndElement();
                     }
-                    if (xmlReader.IsStartElement(XmlTag.InnerVerticalLineStyle.ToString()))
+                    else if (xmlReader.IsStartElement(XmlTag.InnerVerticalLineStyle.ToString()))
                     {
                         gridSettings.InnerVerticalPen = this.GetPen(xmlReader);
                         xmlReader.ReadStartElement(XmlTag.InnerVerticalLineStyle.ToString());
                         xmlReader.ReadEndElement();
                     }
-                    if (xmlReader.IsStartElement(XmlTag.HorizontalLineStyle.ToString()))
+                    else if (xmlReader.IsStartElement(XmlTag.HorizontalLineStyle.ToString()))
                     {
                         gridSettings.HorizontalPen = this.GetPen(xmlReader);
                         gridSettings.HorizontalLinesInterval = this.GetNumericAttribute(xmlReader, XmlTemplateAttribute.Interval, 1.0);
                         xmlReader.ReadStartElement(XmlTag.HorizontalLineStyle.ToString());
                         xmlReader.ReadEndElement();
                     }
-                    if (xmlReader.IsStartElement(XmlTag.InnerHorizontalLineStyle.ToString()))
+                    else if (xmlReader.IsStartElement(XmlTag.InnerHorizontalLineStyle.ToString()))
                     {
                         gridSettings.InnerHorizontalPen = this.GetPen(xmlReader);
                         xmlReader.ReadStartElement(XmlTag.InnerHorizontalLineStyle.ToString());
                         xmlReader.ReadEndElement();
+                    }
+                    else
+                    {
+                        xmlReader.Skip();
                     }
                 }
 
