@@ -396,7 +396,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Templates
                 var conditionToTemplate = conditionsToLogTemplates.FirstOrDefault(x => x.Key.Equals(rangedTemplate.Type));
                 if (conditionToTemplate.Equals(default(KeyValuePair<string, string>)) || (conditionToTemplate.Key == null && conditionToTemplate.Value == null))
                 {
-                    if (templateSwitch != null && !string.IsNullOrEmpty(templateSwitch.Splitter) && rangedTemplate.Type.Contains(templateSwitch.Splitter))
+                    if (templateSwitch != null && !string.IsNullOrEmpty(templateSwitch.Splitter) && rangedTemplate.Type != null && rangedTemplate.Type.Contains(templateSwitch.Splitter))
                     {
                         var subItems = rangedTemplate.Type.Split(new string[] { templateSwitch.Splitter }, StringSplitOptions.None);
                         for (var i = 0; i < subItems.Length; i++)
