@@ -74,12 +74,11 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Templates
                 {
                     if (column.Content != null)
                     {
-                        // Only content with a positive vertical measure area counts; its page
-                        // count replaces max instead of being compared with it, so the last such
-                        // column wins at this level.
+                        // Only content with a positive vertical measure area counts; the larger of
+                        // its page count and max is kept.
                         if (column.Content.LogMeasurableArea.VerticalMeasureAreaInClientUnits > 0)
                         {
-                            max = column.Content.GetPageCount();
+                            max = Math.Max(column.Content.GetPageCount(), max);
                         }
 
                     }
