@@ -79,7 +79,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
                         // From template version 1.3 upwards the data area starts at the supplied
                         // cell height; older templates place it at the header height minus the row
                         // height.
-                        var yPos = anl.Version > 1.3 ? currentCellHeight : HeightInLocalUnits(_contextSection.HeaderHeight) - rowHeight;
+                        var yPos = anl.Version >= 1.3 ? currentCellHeight : HeightInLocalUnits(_contextSection.HeaderHeight) - rowHeight;
 
                         // start to draw real data pointers
                         dc.PushTransform(new TranslateTransform(0, yPos));
