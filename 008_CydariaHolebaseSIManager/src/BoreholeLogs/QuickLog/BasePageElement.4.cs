@@ -731,6 +731,11 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
 				double topDepth = _logSetup.VerticalScale.MetersToLocalUnits(currentItem.TopDepth - CurrentPageDepthInClientUnitsTop);
 				double baseDepth = _logSetup.VerticalScale.MetersToLocalUnits(currentItem.BaseDepth - CurrentPageDepthInClientUnitsTop);
 
+				if (currentItem.TopDepth > _logSetup.CurrentPageDepthInClientUnits)
+				{
+					break;
+				}
+
 				// The tile rectangle is limited to the visible part of the page, so tiles start at
 				// the page top for items carried over from an earlier page.
 				if (topDepth < 0)
