@@ -398,13 +398,13 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
 				height = (int)System.Math.Round(filledSymbol.Drawing.Bounds.Height);
 			}
 			// When the symbol plus its initial offset will not fit inside the padded width, the
-			// half-width is shrunk and the height scaled with it. The division of halfWidth is
-			// integer division, so any shrink makes the height 0 unless the two widths are equal.
+			// half-width is shrunk and the height scaled with it. The height is multiplied before
+			// the division, so it keeps the ratio of the adjusted to the original half-width.
 			if (width < (2 * halfWidth + (halfWidth * WATERSTRIKE_INITIAL_OFFSET)) + (2 * padding) && 2 * padding < width)
 			{
 				var size = width / 2 - 2 * padding;
 				var adjustedHalfWidth = Math.Max((int)System.Math.Floor(size - size * WATERSTRIKE_INITIAL_OFFSET), 1);
-				height = (height * (adjustedHalfWidth / halfWidth));
+				height = (height * adjustedHalfWidth / halfWidth);
 				halfWidth = adjustedHalfWidth;
 			}
 			var notDrawn = false;
