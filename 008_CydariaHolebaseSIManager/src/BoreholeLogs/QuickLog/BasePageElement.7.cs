@@ -100,22 +100,10 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
                     }
                     else if (scaleType == FixedScaleType.Logarithmic)
                     {
-                        bool isPushedASecondTime = false;
-                        double xOffset = 0;
-                        if (xAxisMaxValue < xAxisMinValue)
-                        {
-                            dc.PushTransform(new ScaleTransform(-1, 1, width / 2, 0));
-                            // Log points already start at x = 0 for the scale start, so only the
-                            // reversed case sets an offset, here the negative of the column width.
-                            xOffset = -width;
-                            isPushedASecondTime = true;
-                        }
-                        dc.PushTransform(new TranslateTransform(-xOffset, 0));
-                        width += xOffset;
-                        AddScatterPlotPoints(dc, width, currentTemplateItem, calculatedPoints, xOffset);
-                        dc.Pop();
-                        if (isPushedASecondTime)
-                            dc.Pop();
+                        // Log points already lie in 0..width from the scale start, with the sign of
+                        // the ratio carrying a reversed scale, as line graphs draw them; so they are
+                        // drawn with no mirror and no offset.
+                        AddScatterPlotPoints(dc, width, currentTemplateItem, calculatedPoints, 0);
                     }
                 }
             }
@@ -169,7 +157,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
                         break;
                     }
                     if (baseOfData > _logSetup.PreviousPageDepthInClientUnits)
-                        toDepthInLocalUnits = _logSetup.VerticalScale.MetersToLocalUnits(baseOfData.Value - depthOfThePreviousPage);
+                        toDepthInLocalUnits = Math.Max(toDepthInLocalUnits, _logSetup.VerticalScale.MetersToLocalUnits(baseOfData.Value - depthOfThePreviousPage));
                 }
             }
 
@@ -190,9 +178,9 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
             // The first collection may start with the last point consumed on an earlier page, so
             // the line continues from the page top.
             PointCollection visiblePoints = InitialisePointCollectionForGraphData(sortedData, xRatio, depthOfThePreviousPage);
-            // The gap is measured from the item at the counter, so the first compared pair has a
-            // difference of zero.
-            GraphDataItem previousItem = sortedData.DepthRelatedData[sortedData.NextToBeUsed] as GraphDataItem;
+            // The gap is measured from the point carried from the previous page, or else from the
+            // item at the counter, so a gap at the page break still closes the line.
+            GraphDataItem previousItem = (sortedData.NextToBeUsed > 0 ? sortedData.DepthRelatedData[sortedData.NextToBeUsed - 1] as GraphDataItem : null) ?? sortedData.DepthRelatedData[sortedData.NextToBeUsed] as GraphDataItem;
             for (int viewIndex = sortedData.NextToBeUsed; viewIndex < sortedData.Max; viewIndex++)
             {
                 GraphDataItem graphDataItem = sortedData.DepthRelatedData[viewIndex] as GraphDataItem;
@@ -215,6 +203,8 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
                     {
                         // A gap closes the current polyline. If it is empty, the point after the
                         // gap is not added.
+                        if (graphDataItem.TopDepth > _logSetup.CurrentPageDepthInClientUnits)
+                            break;
                         if (visiblePoints.Count > 0)
                         {
                             dataInPages.Add(visiblePoints);
@@ -244,7 +234,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
 
             List<PointCollection> dataInPages = new List<PointCollection>();
             PointCollection visiblePoints = InitialisePointCollectionForGraphDataLogarithmic(sortedData, xRatio, x0, depthOfThePreviousPage);
-            GraphDataItem previousItem = sortedData.DepthRelatedData[sortedData.NextToBeUsed] as GraphDataItem;
+            GraphDataItem previousItem = (sortedData.NextToBeUsed > 0 ? sortedData.DepthRelatedData[sortedData.NextToBeUsed - 1] as GraphDataItem : null) ?? sortedData.DepthRelatedData[sortedData.NextToBeUsed] as GraphDataItem;
             for (int viewIndex = sortedData.NextToBeUsed; viewIndex < sortedData.Max; viewIndex++)
             {
                 GraphDataItem graphDataItem = sortedData.DepthRelatedData[viewIndex] as GraphDataItem;
@@ -269,6 +259,8 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
                         }
                         else
                         {
+                            if (graphDataItem.TopDepth > _logSetup.CurrentPageDepthInClientUnits)
+                                break;
                             if (visiblePoints.Count > 0)
                             {
                                 dataInPages.Add(visiblePoints);
