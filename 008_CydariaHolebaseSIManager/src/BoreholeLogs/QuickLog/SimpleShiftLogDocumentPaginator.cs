@@ -60,13 +60,15 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
                 this._template.ClearCache(); //clear cache only when we need to set pages count
                 _pageCountOverwritten = true;
                 _pageCount = overrideTotalPagesCount.Value;
-                _shiftCount = _template.Shifts.Count;
+                _shiftCount = _template.Shifts != null ? _template.Shifts.Count : 0;
             }
             else if (_template.Shifts != null && _template.Shifts.Count > 0)
             {
                 _pageCount = 0;
+                var index = 0;
                 foreach (var shift in _template.Shifts)
                 {
+                    _template.DataReader.ShiftIndex = index++;
                     // Every shift counts for at least one page, even when the template reports
                     // zero.
                     var pageCount = Math.Max(_template.GetPageCount(), 1);
