@@ -69,10 +69,12 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog {
         private void DrawLog(DrawingContext dc) {
             double sheetWidth = _pageSetup.LogPrintingArea.Width;
 
-            this.AddFramedHeaderRows(dc, sheetWidth);
+            if (this._standardTemplate.Header != null) {
+                this.AddFramedHeaderRows(dc, sheetWidth);
+            }
 
             // The footer starts below the header and the content area.
-            dc.PushTransform(new TranslateTransform(0, this.HeightInLocalUnits(this._standardTemplate.Header.Height) + this.HeightInLocalUnits(this._standardTemplate.Content.Height)));
+            dc.PushTransform(new TranslateTransform(0, (this._standardTemplate.Header != null ? this.HeightInLocalUnits(this._standardTemplate.Header.Height) : 0) + this.HeightInLocalUnits(this._standardTemplate.Content.Height)));
             this.AddFramedFooterRows(dc, sheetWidth);
             dc.Pop();
         }
@@ -108,10 +110,12 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog {
             double y = 0;
 
             int i = 0;
-            this.PositionTables(x, y, this._standardTemplate.Header.Rows, ref i);
+            if (this._standardTemplate.Header != null) {
+                this.PositionTables(x, y, this._standardTemplate.Header.Rows, ref i);
+            }
 
             // The footer rows start below the header and the content area.
-            y += this.HeightInLocalUnits(this._standardTemplate.Header.Height) + this.HeightInLocalUnits(this._standardTemplate.Content.Height);
+            y += (this._standardTemplate.Header != null ? this.HeightInLocalUnits(this._standardTemplate.Header.Height) : 0) + this.HeightInLocalUnits(this._standardTemplate.Content.Height);
 
             this.PositionTables(x, y, this._standardTemplate.Footer.Rows, ref i);
         }
