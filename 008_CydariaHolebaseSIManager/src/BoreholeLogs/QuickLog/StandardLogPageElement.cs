@@ -204,9 +204,9 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
         {
             int indexer = _scaleToLegendIndex;
             double left = _pageSetup.Margin.Left;
-            // Legend positions are measured from the bottom of the header, so the header must
-            // exist when legends are present.
-            double top = _pageSetup.Margin.Top + HeightInLocalUnits(_standardTemplate.Header.Height);
+            // Legend positions are measured from the bottom of the header, or from the top margin
+            // when there is no header.
+            double top = _pageSetup.Margin.Top + (_standardTemplate.Header != null ? HeightInLocalUnits(_standardTemplate.Header.Height) : 0);
 
             foreach (ScaleToLegendPositioningOptions item in _legendCells)
             {
