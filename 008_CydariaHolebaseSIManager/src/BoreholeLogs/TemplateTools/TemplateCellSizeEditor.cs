@@ -90,9 +90,8 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.TemplateTools
                 {
                     foreach (XmlNode dataColName in dataCol.SelectNodes("DataColumnName"))
                     {
-                        // Each DataColumnName overwrites rowHeight rather than adding to it, so
-                        // only the last one counts.
-                        rowHeight = UpdateRows(dataColName.SelectNodes("Row"));
+                        // Each DataColumnName's row heights are added to rowHeight.
+                        rowHeight += UpdateRows(dataColName.SelectNodes("Row"));
                     }
                 }
 
