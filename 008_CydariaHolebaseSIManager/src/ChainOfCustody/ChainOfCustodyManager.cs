@@ -5,6 +5,7 @@ using System.Linq;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Persistance;
+using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.ChainOfCustody;
 using Cydaria.HolebaseSI.Model.Common.Searching;
 using Cydaria.HolebaseSI.Model.Common.Validation;
@@ -37,6 +38,7 @@ namespace Cydaria.HolebaseSI.Manager.ChainOfCustody
             samples.CreateCriteria("ChainOfCustody", "coc");
 
             samples.Add(Restrictions.Eq("coc.COCReference", reference));
+            samples.Add(Restrictions.Or(Restrictions.IsNull("coc.sysAction"), Restrictions.Not(Restrictions.Eq("coc.sysAction", SysAction.delete))));
             samples.Add(Restrictions.Eq("uui_Project", ServiceLocator.Manager.Project.CurrentProjectID));
 
             samples.SetProjection(Projections.Property("samp.Id"));
@@ -107,7 +109,7 @@ namespace Cydaria.HolebaseSI.Manager.ChainOfCustody
                     UPDATE [COR_ChainOfCustody] SET COCReference = @newReference
                     WHERE Project = @projectId
                           and COCReference = @originalReference
-                          and (sysAction != 'delete' and sysAction is not null)
+                          and (sysAction != 'delete' or sysAction is null)
                         ";
 
                 updateReferenceQuery.AddParameter("@projectId", ServiceLocator.Manager.Project.CurrentProjectID);
