@@ -682,12 +682,13 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions
 
             int degreesMinutesSeconds = (int)Math.Round(CheckIsType<double>(parameters[0]) * 3600);
             int degrees = degreesMinutesSeconds / 3600;
+            string degreesText = (degreesMinutesSeconds < 0 && degrees == 0 ? "-" : string.Empty) + degrees;
             // The degrees keep the sign, while the minutes and seconds are made positive.
             degreesMinutesSeconds = Math.Abs(degreesMinutesSeconds % 3600);
             int mintues = degreesMinutesSeconds / 60;
             degreesMinutesSeconds = degreesMinutesSeconds % 60;
 
-            return string.Format(DEGREES_MINUTES_SECONDS_FORMAT, degrees, (mintues < 10 ? "0" : string.Empty) +
+            return string.Format(DEGREES_MINUTES_SECONDS_FORMAT, degreesText, (mintues < 10 ? "0" : string.Empty) +
                                     mintues, (degreesMinutesSeconds < 10 && degreesMinutesSeconds > 0 ? "0" : string.Empty) + degreesMinutesSeconds);
         }
 
