@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 
@@ -169,7 +170,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions.Compatibility
                 var row = (rows[i].Row);
                 row[actualTopColumn] = nextActualTop;
                 // A null or DBNull bottom converts to 0, which resets the next row's top to 0.
-                nextActualTop = Convert.ToSingle(row[fauxTopColumn]);
+                nextActualTop = DBNull.Value.Equals(row[fauxTopColumn]) ? 0f : Convert.ToSingle(row[fauxTopColumn]);
             }
         }
 
@@ -251,9 +252,9 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions.Compatibility
 
             string sourceColumn = CheckIsType<string>(parameters[3]);
 
-            // The depth is formatted with current-culture ToString. A culture that uses a comma
-            // decimal separator would produce a filter that does not parse as a number.
-            DataRow[] remarkRows = Row.Table.Select(String.Format("PROJ_ID = '{0}' and HOLE_ID = '{1}' and {2} = {3}", EscapeFilterValue(project), EscapeFilterValue(location), fauxHoleOnlyColumn, depth));
+            // The depth is formatted with the invariant culture, so the filter always uses a
+            // period as the decimal separator.
+            DataRow[] remarkRows = Row.Table.Select(String.Format("PROJ_ID = '{0}' and HOLE_ID = '{1}' and {2} = {3}", EscapeFilterValue(project), EscapeFilterValue(location), fauxHoleOnlyColumn, depth.ToString(CultureInfo.InvariantCulture)));
             var result = CombineRemarks(sourceColumn, remarkRows);
 
             CreateValueIfMissing(_projectLocationDepthRemarksTable, project);
