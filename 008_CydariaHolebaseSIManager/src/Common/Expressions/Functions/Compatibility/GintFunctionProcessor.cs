@@ -140,8 +140,9 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions.Compatibility
             if (InputRow.Table.DataSet.Tables.Contains(table) && InputRow.Table.DataSet.Tables[table].Columns.Contains(field))
             {
                 // The field name is bracketed so names with spaces still parse. The filter skips
-                // both empty strings and nulls, and the first remaining row in table order wins.
-                DataRow[] results = InputRow.Table.DataSet.Tables[table].Select(String.Format("[{0}] <> '' and [{0}] is not null", field));
+                // nulls, and empty strings in text columns, and the first remaining row in table order wins.
+                string filter = InputRow.Table.DataSet.Tables[table].Columns[field].DataType == typeof(string) ? "[{0}] <> '' and [{0}] is not null" : "[{0}] is not null";
+                DataRow[] results = InputRow.Table.DataSet.Tables[table].Select(String.Format(filter, field));
                 if (results.Any())
                 {
                     result = results.First()[field];
