@@ -138,12 +138,12 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions
                         // Single quotes are doubled for the DataTable filter syntax, e.g. O'Neil
                         // becomes 'O''Neil'. With key columns A and B the filter reads "A = 'x'
                         // AND B = 'y'".
-                        builder.Append(string.Format("{0} = '{1}'", parentColumn.ColumnName, Convert.ToString(row[parentColumn.ColumnName]).Replace("'", "''")));
-
-                        if (i < relation.ParentColumns.Length - 1)
+                        if (builder.Length > 0)
                         {
                             builder.Append(" AND ");
                         }
+
+                        builder.Append(string.Format("{0} = '{1}'", parentColumn.ColumnName, Convert.ToString(row[relation.ChildColumns[i]]).Replace("'", "''")));
                     }
                 }
 
