@@ -132,7 +132,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Parameters
             else if (elements.Length == 2)
             {
                 EntityDefinition tableDef = ServiceLocator.CPM.Model.GetEntity(GetUsableValue(elements[0]));
-                PropertyDefinition property = ServiceLocator.CPM.Model.GetProperty(elements[0], elements[1]);
+                PropertyDefinition property = ServiceLocator.CPM.Model.GetProperty(GetUsableValue(elements[0]), elements[1]);
 
                 if (tableDef == null || property == null)
                 {
