@@ -1182,7 +1182,7 @@ namespace Cydaria.Shared.Utilities.Diagnostics.Logging.Log4Net
             // Returns null only when the repository can be neither found nor created.
             if (CreateRepositoryIfNotCreated(assembly))
             {
-                ILog rootLogger = LogManager.GetLogger(target);
+                ILog rootLogger = LogManager.GetLogger(assembly, target);
                 // With logFromRoot the file and console outputs go on the root logger found from
                 // this logger.
                 if (logFromRoot)
@@ -1330,7 +1330,7 @@ namespace Cydaria.Shared.Utilities.Diagnostics.Logging.Log4Net
             // Returns null only when the named repository can be neither found nor created.
             if (CreateRepositoryIfNotCreated(repository))
             {
-                ILog rootLogger = LogManager.GetLogger(target);
+                ILog rootLogger = LogManager.GetLogger(repository, target);
                 // With logFromRoot the file and console outputs go on the root logger found from
                 // this logger.
                 if (logFromRoot)
@@ -1646,7 +1646,7 @@ namespace Cydaria.Shared.Utilities.Diagnostics.Logging.Log4Net
             // Returns null only when the repository can be neither found nor created.
             if (CreateRepositoryIfNotCreated(assembly))
             {
-                ILog rootLogger = LogManager.GetLogger(target);
+                ILog rootLogger = LogManager.GetLogger(assembly, target);
                 // With logFromRoot the console output goes on the root logger found from this
                 // logger.
                 if (logFromRoot)
@@ -1816,7 +1816,7 @@ namespace Cydaria.Shared.Utilities.Diagnostics.Logging.Log4Net
             // Returns null only when the named repository can be neither found nor created.
             if (CreateRepositoryIfNotCreated(repository))
             {
-                ILog rootLogger = LogManager.GetLogger(target);
+                ILog rootLogger = LogManager.GetLogger(repository, target);
                 // With logFromRoot the console output goes on the root logger found from this
                 // logger.
                 if (logFromRoot)
