@@ -111,8 +111,8 @@ namespace Cydaria.HolebaseSI.Manager.Common.Validation.Validators.Rules
                         dynamicModels[item].Add(new ValidationError(ModelNames.AuthUser.WINDOWS_AUTHENTICATION, ValidationRulesResources.WindowsAuthenticationNotEnabled));
                     }
 
-				    // Every user needs a valid e-mail, and a null e-mail makes the regex match
-				    // throw rather than report an error.
+				    // Every user needs a valid e-mail, and a null e-mail is reported as
+				    // invalid.
 				    if (!IsEmailValid(email))
 				    {
                         dynamicModels[item].Add(new ValidationError(ModelNames.AuthUser.EMAIL, ValidationRulesResources.InvalidEmailAddress));
@@ -249,7 +249,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Validation.Validators.Rules
         {
             Regex regex = new Regex("^[A-Z0-9._%+-]+@[A-Z0-9.-]+\\.[A-Z]{2,}$", RegexOptions.IgnoreCase);
 
-            return regex.IsMatch(email);
+            return email != null && regex.IsMatch(email);
         }
 
         private bool IsUsernameNew(Guid id)
