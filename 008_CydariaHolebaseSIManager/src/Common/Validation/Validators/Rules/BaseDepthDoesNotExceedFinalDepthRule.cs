@@ -70,9 +70,13 @@ namespace Cydaria.HolebaseSI.Manager.Common.Validation.Validators.Rules
                         else
                         {
                             // When the location is not in the batch, or its final depth is null
-                            // there, the stored value is used. A location found in neither place
-                            // gives 0, so any positive base is reported.
+                            // there, the stored value is used. A location with no final depth in
+                            // either place is not checked.
                             locationFinalDepth = GetFinalDepthForLocation(locationDetails);
+                            if (!_dictLocationFinalDepth.ContainsKey(locationDetails))
+                            {
+                                continue;
+                            }
                         }
                         // Equal depths pass. For example, base 12.5 with final depth 12.5 is
                         // allowed, but 12.6 is not.
@@ -164,8 +168,11 @@ namespace Cydaria.HolebaseSI.Manager.Common.Validation.Validators.Rules
                             rowFinalDepth = reader.GetDecimal(1);
                         }
                         // A null id is stored as Guid.Empty. A second null-id row would make Add
-                        // throw on the duplicate key.
-                        _dictLocationFinalDepth.Add(id, rowFinalDepth);
+                        // throw on the duplicate key. Rows with a null final depth are not cached.
+                        if (reader[1] != DBNull.Value)
+                        {
+                            _dictLocationFinalDepth.Add(id, rowFinalDepth);
+                        }
                     }
                 }
             }
