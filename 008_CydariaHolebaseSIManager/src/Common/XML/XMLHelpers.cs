@@ -52,7 +52,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.XML
 									  | XmlSchemaValidationFlags.ReportValidationWarnings
 									  | XmlSchemaValidationFlags.AllowXmlAttributes;
 
-			var preloadedResolver = new XmlPreloadedResolver(new XmlUrlResolver());
+			var preloadedResolver = new XmlPreloadedResolver();
 
 			foreach (var preloadedXmlSchema in preloadedXmlSchemas)
 				preloadedResolver.Add(preloadedXmlSchema.NamesapceAlias, preloadedXmlSchema.Xsd);
