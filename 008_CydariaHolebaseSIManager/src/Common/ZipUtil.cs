@@ -29,7 +29,7 @@ namespace Cydaria.HolebaseSI.Manager.Common
 		{
 			foreach (string file in filesToZip)
 			{
-				if (!File.Exists(file))
+				if (!file.EndsWith("/") && !File.Exists(file))
 				{
 					throw new FileNotFoundException("File not found : " + file, file);
 				}
@@ -121,6 +121,7 @@ namespace Cydaria.HolebaseSI.Manager.Common
 
 				zip.Save(finalStream);
 			}
+			finalStream.Position = 0;
 			return finalStream;
 		}
 
@@ -223,8 +224,18 @@ namespace Cydaria.HolebaseSI.Manager.Common
 			{
 				if (!string.IsNullOrEmpty(password)) { zip.Password = password; }
 
+				string rootPath = Path.GetFullPath(outputFolder);
+				if (!rootPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+				{
+					rootPath += Path.DirectorySeparatorChar;
+				}
 				foreach (ZipEntry e in zip)
 				{
+					string targetPath = Path.GetFullPath(Path.Combine(rootPath, e.FileName));
+					if (!targetPath.StartsWith(rootPath, StringComparison.OrdinalIgnoreCase))
+					{
+						throw new IOException("Entry path is outside the output folder : " + e.FileName);
+					}
 					e.Extract(outputFolder, ExtractExistingFileAction.OverwriteSilently);
 				}
 			}
@@ -286,6 +297,7 @@ namespace Cydaria.HolebaseSI.Manager.Common
 					}
 				}
 			}
+			resultStream.Position = 0;
 			return resultStream;
 		}
 
@@ -320,6 +332,7 @@ namespace Cydaria.HolebaseSI.Manager.Common
 				zipStream.Dispose();
 			}
 
+			resultStream.Position = 0;
 			return resultStream;
 		}
 
