@@ -246,9 +246,9 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.DataEntry
         /// <param name="profile">The profile to delete</param>
         public void DeleteProfile(DataEntryProfileDefinition profile)
         {
-            // Only active steps are fetched, so positions and inactive steps of the profile are
-            // left in place when it is deleted.
-            var steps = GetStepsForProfile(profile, true);
+            // All steps are fetched, active or not, so every step and position of the profile is
+            // removed with it.
+            var steps = GetStepsForProfile(profile, false);
             foreach (var step in steps)
             {
                 var gridPos = GetGridPositionsForStep(step.Id);
