@@ -1483,7 +1483,8 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Grid
                     var entityDefinition =
                         ServiceLocator.CPM.Model.GetEntity(viewGridDefinition);
                     viewCountCommand.Parameters.Add(
-                        VIEW_NAME_PARAMETER, entityDefinition.TableName);
+                        VIEW_NAME_PARAMETER,
+                        entityDefinition?.TableName ?? viewGridDefinition.ViewName);
 
                     // ExecuteScalar returns a boxed int for COUNT(*), so the direct cast holds.
                     var viewsWithTheSameViewNameCount =
