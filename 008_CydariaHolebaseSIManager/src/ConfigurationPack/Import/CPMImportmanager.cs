@@ -370,6 +370,8 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
             finally
             {
                 ServiceLocator.CPM.PickList.EnableCache = false;
+                if (ServiceLocator.CPM.Model.BulkImport)
+                    ServiceLocator.CPM.Model.BulkImport = false;
             }
 
             return errors;
