@@ -163,9 +163,11 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
             // CPMEntity of another type throws InvalidCastException.
             foreach (EntityDefinition definition in entities)
             {
-                // When the tree folder is missing, an empty document comes back and is still saved
-                // and listed in the index.
+                // When the tree folder is missing, an empty document comes back and the entity is
+                // skipped.
                 XmlDocument reportViewXML = GenerateReportViewXML(definition);
+                if (reportViewXML.DocumentElement == null)
+                    continue;
                 IO::MemoryStream fileStream = new IO::MemoryStream();
                 reportViewXML.Save(fileStream);
                 fileStream.Flush();
