@@ -78,8 +78,13 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
                 }
 
                 var picklist = (PickList)package.IdHistoryLookup[link.uui_PickList];
-                // This uses direct indexing on the style key with no ContainsKey check, so it
-                // relies on the linked style being in the package.
+                // A link whose style is not in the package is logged and skipped in the same way.
+                if (!package.IdHistoryLookup.ContainsKey(link.uui_Style))
+                {
+                    Log.Error($"Skipped picklist style link ({link.Id}) because the style Id is not contained within the package.");
+                    continue;
+                }
+
                 var style = (GraphSeriesStyleDefinition)package.IdHistoryLookup[link.uui_Style];
 
                 // Package ids are replaced in place with the ids of the imported picklist and
