@@ -314,9 +314,9 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
                                 var foundUnitCPM = ServiceLocator.CPM.Manager.GetCPMEntityByKeyId<UnitDefinition>(foundUnitDefinition.KeyId);
 
                                 // When no unit with the same KeyId exists, the unit is matched by
-                                // value and type. A match found that way is only used to decide
-                                // whether to report an error; uui_unitDefinition is not reassigned
-                                // in that branch.
+                                // value and type. A match found that way supplies the local
+                                // uui_unitDefinition, and is recorded under its own id for the
+                                // calculated-field pass; no match is reported as an error.
                                 if (foundUnitCPM == null)
                                 {
                                     foundUnitCPM = ServiceLocator.CPM.Unit.GetUnitFromValue(foundUnitDefinition.Value, foundUnitDefinition.Type);
@@ -325,6 +325,11 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
                                     {
                                         validation.Add(new ValidationError("Could not find unit : " + foundUnitDefinition.Value + ", for field : " + importProperty.DisplayNameShort,
                                            ValidationStatus.Error, ValidationSource.Invalid));
+                                    }
+                                    else
+                                    {
+                                        importProperty.uui_unitDefinition = foundUnitCPM.Id;
+                                        package.IdHistoryLookup[foundUnitCPM.Id] = foundUnitCPM;
                                     }
                                 }
                                 else
@@ -348,7 +353,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
                                 var foundUnitCPM = ServiceLocator.CPM.Manager.GetCPMEntityByKeyId<UnitDefinition>(foundUnitDefinition.KeyId);
 
                                 // Same lookup as for the primary unit; a match by value and type
-                                // again leaves the Id unchanged.
+                                // again supplies the local Id.
                                 if (foundUnitCPM == null)
                                 {
                                     foundUnitCPM = ServiceLocator.CPM.Unit.GetUnitFromValue(foundUnitDefinition.Value, foundUnitDefinition.Type);
@@ -357,6 +362,11 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
                                     {
                                         validation.Add(new ValidationError("Could not find unit : " + foundUnitDefinition.Value + ", for field : " + importProperty.DisplayNameShort,
                                            ValidationStatus.Error, ValidationSource.Invalid));
+                                    }
+                                    else
+                                    {
+                                        importProperty.uui_SecondaryUnitDefinition = foundUnitCPM.Id;
+                                        package.IdHistoryLookup[foundUnitCPM.Id] = foundUnitCPM;
                                     }
                                 }
                                 else
@@ -387,10 +397,11 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
                                 item.IsCalculatedFieldActive = true;
                             }
 
-                            // Add property that failed to validation message
-                            masterValidation.AddRange(validation);
                         }
                     }
+
+                    // Add property that failed to validation message
+                    masterValidation.AddRange(validation);
                 }
             }
 
