@@ -163,15 +163,15 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
                 quickListDefinition.uui_quickListGroupDefinition = quickListgroup.Id;
 
                 validationErrorsForItem = CPMImportFunctions.SetupAndValidate(package, item, dbQuickList,
-                    () => ServiceLocator.CPM.QuickList.ValidateGroupForInsert(quickListgroup),
-                    () => ServiceLocator.CPM.QuickList.ValidateGroupForUpdate(quickListgroup));
+                    () => ServiceLocator.CPM.QuickList.ValidateGroupForInsert(quickListDefinition),
+                    () => ServiceLocator.CPM.QuickList.ValidateGroupForUpdate(quickListDefinition));
 
 
                 errors.AddRange(validationErrorsForItem);
 
-                // errors collects results across all items. Once any definition fails, no later
-                // definition is imported, while earlier ones stay imported.
-                if (!errors.Any())
+                // errors collects results across all items. Each definition is imported only when
+                // its own validation passed.
+                if (!validationErrorsForItem.Any())
                 {
                     CPMImportFunctions.Import(package, item,
                     () => ServiceLocator.CPM.QuickList.AddQuickListDefinition(quickListDefinition),
