@@ -126,7 +126,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
                 overallValidationErrorsForSingleItem = CPMImportFunctions.SetupAndValidate(package, packageItem, existing, () => ServiceLocator.CPM.LogReportProfiles.ValidateProfile(logReport), () => ServiceLocator.CPM.LogReportProfiles.ValidateProfile(logReport));
 
                 // When the profile has any validation error, its templates are neither processed
-                // nor deleted and its errors are not added to the overall result.
+                // nor deleted.
                 if (!overallValidationErrorsForSingleItem.HasValidationErrors)
                 {
                     var validTemplates = new List<LogReportTemplate>();
@@ -166,10 +166,8 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
                                 var size = package.IdHistoryLookup[reportTemplate.uui_PaperSize] as PaperSize;
                                 reportTemplate.uui_PaperSize = size.Id;
 
-                                // Replaces the single-item errors, so errors from the profile or
-                                // earlier templates are dropped; only the last template's result
-                                // is kept.
-                                overallValidationErrorsForSingleItem =
+                                // Adds this template's result to the single-item errors.
+                                overallValidationErrorsForSingleItem.AddRange(
                                     CPMImportFunctions.SetupAndValidate(package, template,
                                                                         null,
                                                                         () =>
@@ -177,7 +175,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
                                                                             ValidateReportTemplate(reportTemplate),
                                                                         () =>
                                                                         ServiceLocator.CPM.LogReportProfiles.
-                                                                            ValidateReportTemplate(reportTemplate));
+                                                                            ValidateReportTemplate(reportTemplate)));
 
                                 // Added whatever the template's validation returned.
                                 validTemplates.Add(reportTemplate);
@@ -185,15 +183,15 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
                         }
                     }
 
-                    // Delete the existing templates on the report.
-                    // We remove all the templates so that we can remove all orphaned templates. Only an import of a report will remove orphaned templates
-                    ServiceLocator.CPM.LogReportProfiles.DeleteTemplates(logReport.Id);
-
                     // The same empty list is passed for both of the last two arguments.
                     var emptyListOfTemplates = new List<LogReportTemplate>();
 
                     if (!overallValidationErrorsForSingleItem.HasCriticalErrors)
                     {
+                        // Delete the existing templates on the report.
+                        // We remove all the templates so that we can remove all orphaned templates. Only an import of a report will remove orphaned templates
+                        ServiceLocator.CPM.LogReportProfiles.DeleteTemplates(logReport.Id);
+
                         CPMImportFunctions.Import(package, packageItem,
                                                   () =>
                                                   ServiceLocator.CPM.LogReportProfiles.SaveOrUpdateReportProfile(logReport, validTemplates, emptyListOfTemplates, emptyListOfTemplates),
@@ -201,8 +199,9 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
                                                   ServiceLocator.CPM.LogReportProfiles.SaveOrUpdateReportProfile(logReport, validTemplates, emptyListOfTemplates, emptyListOfTemplates));
                     }
 
-                    overallValidationErrors.AddRange(overallValidationErrorsForSingleItem);
                 }
+
+                overallValidationErrors.AddRange(overallValidationErrorsForSingleItem);
             }
 
             return overallValidationErrors;
