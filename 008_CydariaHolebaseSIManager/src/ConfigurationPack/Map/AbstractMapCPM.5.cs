@@ -69,7 +69,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Map
 
 
                 //if the name is a valid name, check if it already exists
-                if (ModelNames.NAME_REGEX.IsMatch(iDatasetMapLayerDefinition.Name))
+                if (iDatasetMapLayerDefinition.Name != null && ModelNames.NAME_REGEX.IsMatch(iDatasetMapLayerDefinition.Name))
                 {
                     // Counts other MapLayerDefinitions in the current configuration pack that have
                     // the same name. The IdEq exclusion stops an existing definition from clashing
