@@ -713,10 +713,9 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Map.Web
             // left unchanged.
             ServiceLocator.Persistance.Save(entity);
 
-            // This check is always true, because the getter creates and loads a cache on first
-            // use. On a fresh instance the load may already include the saved entity, and the Add
-            // below would then cache it twice.
-            if (CurrentMapCache != null)
+            // The field is checked rather than the getter, so a fresh instance does not start a
+            // load here. The later lazy load will then read the saved entity from the database.
+            if (_currentMapCache != null)
             {
                 // Only direct subclasses of these base types are added. A MapDefinition, or any
                 // other entity, is saved without updating the cache.
