@@ -162,6 +162,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.MasterTemplate
                     stripCol.Add(new KeyValuePair<Guid, decimal>(strip.uui_Strip, strip.Width) );
 
                 var tableName = ServiceLocator.DirectSQLManager.CreateTemporaryTable(stripCol , tran.Transaction);
+                var saved = false;
                 try
                 {
                     var sql = new DirectSQLQuery(@"
@@ -204,6 +205,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.MasterTemplate
                     {
                         ServiceLocator.DirectSQLManager.Update(tran.Transaction, new Entity[] { stripSet });
                     }
+                    saved = true;
                 }
                 catch (Exception e)
                 {
@@ -212,7 +214,8 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.MasterTemplate
                 finally
                 {
                     ServiceLocator.DirectSQLManager.DeleteTable(tran.Transaction, tableName);
-                    tran.Transaction.Commit();
+                    if (saved)
+                        tran.Transaction.Commit();
                 }
 
             }
@@ -233,7 +236,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.MasterTemplate
                     -- DELETE unrequired strip link
                     DELETE FROM CPM_MasterTemplateStripSetLink 
                     FROM CPM_MasterTemplateStripSetLink l
-                    INNER JOIN SYS_Temporary t on t.[Session] = @session and t.[Key] != l.[" + typeof(MasterTemplateStripSet).Name + @"] and l.MasterTemplate = @MasterTemplateId;
+                    WHERE l.MasterTemplate = @MasterTemplateId AND NOT EXISTS (SELECT 1 FROM SYS_Temporary t WHERE t.[Session] = @session and t.[Key] = l.[" + typeof(MasterTemplateStripSet).Name + @"]);
 
                     -- DELETE strips from temp table which are already in link table
                     DELETE FROM SYS_Temporary       
