@@ -166,7 +166,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                     // Reference
                     HierarchyEntityDefinition reference = _entities.Find(m => m.EntityName == realProperties[i].NHibernateType);
                     // Only one reference per target entity type is allowed on an entity.
-                    if (entity.ReferenceProperties.Any(prop => prop.EntityName == realProperties[i].NHibernateType))
+                    if (entity.ReferenceProperties.Any(prop => prop.NHibernateType == realProperties[i].NHibernateType))
                     {
                         throw new Exception("Error trying to set reference : " + realProperties[i].NHibernateType + " on entity " + entity.EntityName + ". Reference already added");
                     }
