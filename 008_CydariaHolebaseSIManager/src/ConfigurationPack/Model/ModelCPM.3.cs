@@ -129,7 +129,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                             foreach (SearchDefinition search in ServiceLocator.Manager.SavedSearch.Load())
                             {
                                 var usedProps = ServiceLocator.Manager.SavedSearch.ExtractUsedProperties(search);
-                                if (usedProps.Count(p => p.EntityName == property.EntityName && p.PropertyName == property.PropertyName) > 0)
+                                if (usedProps.Count(p => p.EntityName == propertyDefinition.EntityName && p.PropertyName == propertyDefinition.PropertyName) > 0)
                                 {
                                     errors.Add(
                                         new ValidationError(
@@ -316,8 +316,8 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                     errors.Add(new ValidationError(ValidationMessages.CPM.ModelResources.CannotDeleteACoreField));
                 }
 
-                // For a non-depth field, the depth-link flags still block deletion.
-                if (!property.IsDepth)
+                // For a depth field, the depth-link flags block deletion.
+                if (property.IsDepth)
                 {
                     if (property.IsDepthJoin)
                     {
