@@ -34,7 +34,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
             var hasParentChanged = false;
             // A missing original parent counts as a change, so the collection is re-added whenever
             // a parent is supplied.
-            if (originalHierarchyEntity.ParentEntity == null || originalHierarchyEntity.ParentEntity.EntityName != parent.EntityName)
+            if (parent != null && (originalHierarchyEntity.ParentEntity == null || originalHierarchyEntity.ParentEntity.EntityName != parent.EntityName))
                 hasParentChanged = true;
 
             UpdateEntity(entity);
