@@ -323,7 +323,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
 						}
 
 						// Check if this entity is referenced as being a depth name join on any other entities
-						if (entity.IsDepthJoinTarget)
+						if (matchingEntity.Entity.IsDepthJoinTarget || entity.IsDepthJoinTarget)
 						{
 							returnValue.Add(new ValidationError(HoleBASESI.CoreResources.ValidationMessages.CPM.ModelResources.DepthParentNameChange, ValidationStatus.Error, Cydaria.HolebaseSI.Model.Common.Validation.ValidationSource.BusinessRule));
 						}
