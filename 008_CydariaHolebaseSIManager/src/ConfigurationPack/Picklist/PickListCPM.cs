@@ -449,7 +449,10 @@ where 1 = 1
             }
             else if (ServiceLocator.CPM.PickList.GetProjectsWhichContainPickList(picklist).Count > 0)
             {
-                ServiceLocator.CPM.PickList.MergePickListFromProjects(picklist);
+                if (!ServiceLocator.CPM.PickList.MergePickListFromProjects(picklist))
+                {
+                    throw new PickListCPMException(PickListCPMException.ErrorType.Other, "Unable to merge picklist : " + picklist);
+                }
             }
             else
             {
@@ -980,8 +983,7 @@ where 1 = 1
                     // Image bytes from the documents database are decoded with System.Drawing. A
                     // null column leaves the image null.
                     if (reader[3] != DBNull.Value)
-                        using (var ms = new MemoryStream(reader[3] as byte[]))
-                            image = Image.FromStream(ms);
+                        image = Image.FromStream(new MemoryStream(reader[3] as byte[]));
 
                     var result = new PropertyDefinitionDereference
                     (
@@ -1716,15 +1718,11 @@ where 1 = 1
         }
 
         /// <summary>
-        /// Deletions are written before validation runs. A validation failure then throws with the
-        /// old aliases already removed. A null Add list reaches Save and throws.
+        /// Deletions are written only after validation passes. A null Add list reaches Save and
+        /// throws.
         /// </summary>
         public void ApplyPickListChanges(PickList picklist, PickListAliasChanges changes)
         {
-            if (changes.Delete != null)
-            {
-                ServiceLocator.Persistance.Delete(changes.Delete.ToArray());
-            }
             ValidationErrors aliasErrors = null;
             
             if (changes.Add != null)
@@ -1739,6 +1737,11 @@ where 1 = 1
             if (aliasErrors.HasValidationErrors)
             {
                 throw new HBValidationFailedException("Unable to update picklist as failed validation", aliasErrors);
+            }
+
+            if (changes.Delete != null)
+            {
+                ServiceLocator.Persistance.Delete(changes.Delete.ToArray());
             }
 
             ServiceLocator.Persistance.Save(changes.Add.ToArray());
