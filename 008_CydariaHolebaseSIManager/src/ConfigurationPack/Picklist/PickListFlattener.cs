@@ -167,13 +167,18 @@ and pl.EntityName is null;
 
 			  select * from [SYS_DocumentObjectLink] where objectId = 'a66698e5-705e-4edc-aaab-a3a3009a1f0c'
 
-			  DELETE from [SYS_DocumentObjectLink] WHERE ObjectId in (
-	              select ObjectId from [SYS_DocumentObjectLink] l
+			  DELETE from [SYS_DocumentObjectLink] WHERE Id in (
+	              select lk.Id from [SYS_DocumentObjectLink] lk
+				  INNER JOIN SYS_Document dk on dk.Id = lk.Document
+				  INNER JOIN (
+	              select l.ObjectId, l.EntityName, d.Type, l.configpack from [SYS_DocumentObjectLink] l
 				  INNER JOIN SYS_Document d on d.Id = l.Document and d.ConfigPack = l.ConfigPack	              
 				  		WHERE (l.sysAction != 'delete' or l.sysAction is null)		  
 				  GROUP BY l.ObjectId, l.EntityName, d.Type,l.configpack
 	              HAVING (COUNT(*) > 1)
-				  
+				  ) dup on dup.ObjectId = lk.ObjectId and dup.EntityName = lk.EntityName
+				  and (dup.Type = dk.Type or (dup.Type is null and dk.Type is null))
+				  and dup.configpack = lk.configpack
               )
               and Id NOT IN (
 	              select MIN(Convert(nvarchar(255),l.Id)) as maxId from [SYS_DocumentObjectLink] l	
@@ -223,11 +228,17 @@ and pl.EntityName is null;
 
             sql = @"
 
-              DELETE from CPM_PickListDefinition WHERE PickListGroupDefinition in (
-	              select PickListGroupDefinition from CPM_PickListDefinition
+              DELETE from CPM_PickListDefinition WHERE Id in (
+	              select pd.Id from CPM_PickListDefinition pd
+				  INNER JOIN (
+	              select PickListGroupDefinition, EntityName, PropertyName, project, configpack from CPM_PickListDefinition
 				  WHERE (sysAction != 'delete' or sysAction is null)
 	              GROUP BY PickListGroupDefinition, EntityName, PropertyName, project, configpack
 	              HAVING (COUNT(*) > 1)
+				  ) dup on dup.PickListGroupDefinition = pd.PickListGroupDefinition
+				  and dup.EntityName = pd.EntityName and dup.PropertyName = pd.PropertyName
+				  and (dup.project = pd.project or (dup.project is null and pd.project is null))
+				  and (dup.configpack = pd.configpack or (dup.configpack is null and pd.configpack is null))
               )
               and Id NOT IN (
 	              select Max(Convert(nvarchar(255),Id)) as maxId from CPM_PickListDefinition
@@ -295,11 +306,15 @@ and pl.EntityName is null;
                         INNER JOIN CPM_ConfigPack c on c.Id = p.ConfigPack
                         WHERE pl.KeyId = @KeyId AND c.Id = @ConfigPackId
                         AND pl.PickListGroupDefinition = @groupId
+                        AND (pl.value = @value or (pl.value is null and @value is null))
+                        AND (pl.Description = @description or (pl.Description is null and @description is null))
 						and (pl.sysAction != 'delete' or pl.sysAction is null)
                 ");
                 query.AddParameter("@keyId", duplicate.KeyId);
                 query.AddParameter("@ConfigPackId", duplicate.ConfigPackId);
                 query.AddParameter("@groupId", group.Id);
+                query.AddParameter("@value", (object)duplicate.Value ?? DBNull.Value);
+                query.AddParameter("@description", (object)duplicate.Description ?? DBNull.Value);
                 using (IDataReader reader = ServiceLocator.DirectSQLManager.ExecuteReader(query))
                 {
                     while (reader.Read())
