@@ -480,9 +480,9 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.QuickList
             ValidationErrors result = ValidateGroup(group);
             QuickListGroupDefinition groupFromDb = GetGroupDefinition(group.Id);
 
-            if ((groupFromDb != null) && (!result.HasValidationErrors))
+            if (!result.HasValidationErrors)
             {
-                if ((groupFromDb.Name != groupFromDb.Name) && (groupFromDb.Name.ToLower() == ServiceLocator.CPM.Unit.UnitsGroupName.ToLower()))
+                if ((groupFromDb != null) && (groupFromDb.Name != groupFromDb.Name) && (groupFromDb.Name.ToLower() == ServiceLocator.CPM.Unit.UnitsGroupName.ToLower()))
                 {
                     result.Add(new ValidationError(PickListResources.Name, string.Format(PickListResources.PicklistGroupNameUnits, ServiceLocator.CPM.Unit.UnitsGroupName)));
                 }
@@ -498,9 +498,9 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.QuickList
             ValidationErrors result = ValidateGroup(group);
             QuickListGroupDefinition groupFromDb = GetGroupDefinition(group.Id);
 
-            if ((groupFromDb != null) && (!result.HasValidationErrors))
+            if (!result.HasValidationErrors)
             {
-                if ((groupFromDb.Name != groupFromDb.Name) && (groupFromDb.Name.ToLower() == ServiceLocator.CPM.Unit.UnitsGroupName.ToLower()))
+                if ((groupFromDb != null) && (groupFromDb.Name != groupFromDb.Name) && (groupFromDb.Name.ToLower() == ServiceLocator.CPM.Unit.UnitsGroupName.ToLower()))
                 {
                     result.Add(new ValidationError(PickListResources.Name, string.Format(PickListResources.PicklistGroupNameUnits, ServiceLocator.CPM.Unit.UnitsGroupName)));
                 }
@@ -646,6 +646,9 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.QuickList
             criteria.Add(ServiceLocator.CPM.Manager.GetConfigPackFilterCriteria());
             QuickListDefinition quickListDefinition = ServiceLocator.Persistance.Load<QuickListDefinition>(criteria);
 
+            if (quickListDefinition == null)
+                return null;
+
             return LoadQuickListGroupDefinition(quickListDefinition.uui_quickListGroupDefinition);
         }
 
@@ -660,6 +663,9 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.QuickList
             criteria.Add(ServiceLocator.CPM.Manager.GetConfigPackFilterCriteria());
 
             QuickListDefinition quickListDefinition = ServiceLocator.Persistance.Load<QuickListDefinition>(criteria);
+
+            if (quickListDefinition == null)
+                return Guid.Empty;
 
             return quickListDefinition.uui_quickListGroupDefinition;
         }
@@ -851,14 +857,15 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.QuickList
         }
 
         /// <summary>
-        /// Returns the Name of the group with this Id under the config pack filter.
+        /// Returns the Name of the group with this Id under the config pack filter, or "" if none.
         /// </summary>
         public string QuickListIdToName(Guid? QuicklistId)
         {
             DetachedCriteria criteria = DetachedCriteria.ForEntityName("QuickListGroupDefinition");
             criteria.Add(Restrictions.Eq("Id", QuicklistId));
             criteria.Add(ServiceLocator.CPM.Manager.GetConfigPackFilterCriteria());
-            return ServiceLocator.Persistance.Load<QuickListGroupDefinition>(criteria).Name;
+            QuickListGroupDefinition group = ServiceLocator.Persistance.Load<QuickListGroupDefinition>(criteria);
+            return group != null ? group.Name : string.Empty;
         }
 
         /// <summary>
