@@ -27,8 +27,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Reporting
         private static readonly string SERIES_TYPE_NAME = typeof (GraphSeriesStyleDefinition).Name;
 
         /// <summary>
-        /// The location's own sysAction is tested with a plain "&lt;&gt;", so a location whose
-        /// sysAction is null drops out of this query. The style's sysAction test includes null.
+        /// A location or style whose sysAction is null is kept, as with the other queries.
         /// Only active styles are returned.
         /// </summary>
         private const string LOCATION_STYLE_QUERY =
@@ -36,7 +35,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Reporting
                                                       inner join [CPM_GraphSeriesStyleDefinition] [style] on [style].[Id] = [location].[GraphSeriesStyleDefinition]
                                                       where ([style].[sysAction] <> 'delete' or [style].[sysAction] is null)
                                                         and [style].[IsActive] = 1 
-                                                        and [location].[sysAction] <> 'delete'
+                                                        and ([location].[sysAction] <> 'delete' or [location].[sysAction] is null)
                                                         and [location].[Id] in (select [Key] from [SYS_Temporary] [t] where [t].[Session] = @session)";
 
         /// <summary>
@@ -584,9 +583,10 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Reporting
         public void DeleteStyles(IEnumerable<GraphSeriesStyleDefinition> styles)
         {
             var styleArray = styles.ToArray();
+            if (styleArray.Length == 0)
+                return;
             // Links are fetched before anything is deleted and are removed first, so no link is
-            // left pointing at a deleted style. An empty styles collection makes GetStyleLinks
-            // return every link in the pack, and all of them are deleted.
+            // left pointing at a deleted style. An empty styles collection deletes nothing.
             var linkArray = GetStyleLinks(styleArray).ToArray();
 
             ServiceLocator.Persistance.Delete(linkArray);
