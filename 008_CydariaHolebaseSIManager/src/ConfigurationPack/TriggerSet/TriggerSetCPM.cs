@@ -934,7 +934,7 @@ FROM		" + mainTableName + @" " + mainTableAlias + @"
 						}
 					}
 
-					foreach (var item in combinations)
+					foreach (var item in combinations.OrderBy(c => (string.IsNullOrEmpty(c.Item1) ? 0 : 1) + (string.IsNullOrEmpty(c.Item2) ? 0 : 1) + (string.IsNullOrEmpty(c.Item3) ? 0 : 1) + (string.IsNullOrEmpty(c.Item4) ? 0 : 1)))
 					{
 						StringBuilder sb = new StringBuilder();
 
@@ -964,23 +964,25 @@ FROM		" + mainTableName + @" " + mainTableAlias + @"
 
 							// The same bounds are used for a single record: above From
 							// (exclusive), up to and including To. SQL CASE takes the first WHEN
-							// that matches, in level order. With no ELSE, a row that matches no
-							// WHEN is set to NULL.
+							// that matches, in level order. A row that matches no WHEN keeps
+							// its current value.
 							if (!checkItem.From.HasValue && checkItem.To.HasValue)
 							{
-								sb.AppendLine(string.Format(@"WHEN   {0}.[{1}]   <= {2}  THEN    {3}", triggerTableAlias, triggerSet.TriggerValuePropertyName, checkItem.To, like));
+								sb.AppendLine(string.Format(CultureInfo.InvariantCulture, @"WHEN   {0}.[{1}]   <= {2}  THEN    {3}", triggerTableAlias, triggerSet.TriggerValuePropertyName, checkItem.To, like));
 							}
 
 							if (checkItem.From.HasValue && !checkItem.To.HasValue)
 							{
-								sb.AppendLine(string.Format(@"WHEN   {0}.[{1}]   > {2}  THEN    {3}", triggerTableAlias, triggerSet.TriggerValuePropertyName, checkItem.From, like));
+								sb.AppendLine(string.Format(CultureInfo.InvariantCulture, @"WHEN   {0}.[{1}]   > {2}  THEN    {3}", triggerTableAlias, triggerSet.TriggerValuePropertyName, checkItem.From, like));
 							}
 
 							if (checkItem.From.HasValue && checkItem.To.HasValue)
 							{
-								sb.AppendLine(string.Format(@"WHEN   {0}.[{1}]   > {2} AND {0}.[{1}]   <= {3}  THEN    {4}", triggerTableAlias, triggerSet.TriggerValuePropertyName, checkItem.From, checkItem.To, like));
+								sb.AppendLine(string.Format(CultureInfo.InvariantCulture, @"WHEN   {0}.[{1}]   > {2} AND {0}.[{1}]   <= {3}  THEN    {4}", triggerTableAlias, triggerSet.TriggerValuePropertyName, checkItem.From, checkItem.To, like));
 							}
 						}
+
+						sb.AppendLine(string.Format(@"ELSE     {1}.[{0}]", propertyDefinition.PropertyName, mainTableAlias));
 
 						sb.AppendLine("END");
 
@@ -1005,7 +1007,7 @@ FROM		" + mainTableName + @" " + mainTableAlias + @"
 						// Rows marked for deletion in the data table are left alone.
 						if (!string.IsNullOrEmpty(mainTableNameDataTable))
 						{
-							sb.AppendLine("AND T.sysAction != 'delete'");
+							sb.AppendLine("AND (T.sysAction != 'delete' or T.sysAction is null)");
 						}
 						// The literal "Empty" as a filter selects rows where that column is NULL.
 						if (item.Item1 != null && item.Item1 == "Empty")
@@ -1049,6 +1051,10 @@ FROM		" + mainTableName + @" " + mainTableAlias + @"
 												}
 											}
 										}
+										else if (!string.IsNullOrEmpty(item.Item1) && item.Item1 != "Empty")
+										{
+											sb.AppendLine(string.Format(@"AND {0}.[{1}] = @primaryFilter", primaryAlias, primaryPropertyName));
+										}
 										{
 
 											Guid unit;
@@ -1065,6 +1071,7 @@ FROM		" + mainTableName + @" " + mainTableAlias + @"
 						}
 
 						DirectSQLQuery updateSpecificSQL = new DirectSQLQuery(sb.ToString(), transaction);
+						updateSpecificSQL.AddParameter("@primaryFilter", item.Item1);
 						ServiceLocator.DirectSQLManager.ExecuteNonQuery(updateSpecificSQL);
 					}
 					
@@ -1214,9 +1221,8 @@ FROM		" + mainTableName + @" " + mainTableAlias + @"
 
 				foreach (TriggerLevelDefinition tlev in filteredTriggerLevels)
 				{
-					// Every level is expected to have a theme; a level without one would throw
-					// here.
-					TriggerThemeDefinition trigger = this.GetTriggerTheme(tlev.uui_TriggerThemeDefinition.Value);
+					// A level without a theme gives code 0, as in the bulk run.
+					TriggerThemeDefinition trigger = tlev.uui_TriggerThemeDefinition.HasValue ? this.GetTriggerTheme(tlev.uui_TriggerThemeDefinition.Value) : null;
 
 					decimal triggerCode = new decimal();
 					if (trigger != null)
@@ -1595,11 +1601,15 @@ FROM		" + mainTableName + @" " + mainTableAlias + @"
 		}
 
 		/// <summary>
-		/// The Id must be a valid Guid; Guid.Parse throws otherwise.
+		/// Values that are not a Guid, such as free text or "Empty", are skipped.
 		/// </summary>
 		private void PickListIntoExportItems(string plStringId, Dictionary<Type, List<CPMEntity>> exportItems)
 		{
-			Guid id = Guid.Parse(plStringId);
+			Guid id;
+			if (!Guid.TryParse(plStringId, out id))
+			{
+				return;
+			}
 			PickList pl = ServiceLocator.CPM.PickList.GetFromId(id);
 			exportItems[typeof(PickList)].Add(pl);
 			Cydaria.HolebaseSI.Model.ConfigurationPack.PickListGroup.PickListGroupDefinition pdDef = ServiceLocator.CPM.PickList.GetGroupDefinition(pl.uui_pickListGroupDefinition);
