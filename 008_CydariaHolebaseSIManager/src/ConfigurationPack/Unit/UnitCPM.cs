@@ -329,9 +329,11 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Unit
                     ValidationStatus.Error));
             }
 
-            // This reads the stored version of the unit, which may come from the cache, to detect
-            // a change of group. A new unit yields null and skips the usage check.
-            var originalUnitDefinition = GetUnitDefinition(unitDefinition.Id);
+            // This reads the stored version of the unit from the database, bypassing the cache, to
+            // detect a change of group. A new unit yields null and skips the usage check.
+            SQLCriteria originalCriteria = GetUnitDefinitionCriteria("ud", "pl");
+            originalCriteria.AddWhere("ud.Id", unitDefinition.Id);
+            var originalUnitDefinition = ServiceLocator.DirectSQLManager.Load<UnitDefinition>(originalCriteria);
 
             // Moving a unit into a different group is blocked while any property uses it as a
             // primary or secondary unit, because values stored in the old group's units could no
