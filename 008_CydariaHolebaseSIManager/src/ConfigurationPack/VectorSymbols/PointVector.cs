@@ -37,7 +37,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.VectorSymbols
                 DrawingGroup = ParseDrawingGroup(symbol.XamlDrawingGroup);
                 // The parsed drawing is frozen so it cannot change. BuildVectorBrush works on a
                 // clone, so scaling never alters this copy.
-                DrawingGroup.Freeze();
+                DrawingGroup?.Freeze();
             }
         }
 
