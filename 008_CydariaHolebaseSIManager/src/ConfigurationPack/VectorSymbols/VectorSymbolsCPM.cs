@@ -300,7 +300,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.VectorSymbols
             List<VectorSymbol> updateItems = new List<VectorSymbol>(existingVectors.Count);
 
             // List of symbols to insert
-            IList<VectorSymbol> newItems = new List<VectorSymbol>(vectorSymbols.Length - existingVectors.Count);
+            IList<VectorSymbol> newItems = new List<VectorSymbol>(Math.Max(0, vectorSymbols.Length - existingVectors.Count));
             VectorSymbol existing = null;
             foreach (VectorSymbol symbol in vectorSymbols)
             {
