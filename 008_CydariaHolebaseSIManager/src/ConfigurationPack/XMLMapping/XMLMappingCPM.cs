@@ -235,10 +235,9 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                     foreach (XMLMappingOutputDefinition output in
                         mappingDef.OutputMappings.Where (o => o.Group == entity.EntityName))
                     {
-                        if (output.Parent != null)
+                        if (output.Parent != null && !mappingsToCopy.Contains (output.Parent))
                         {
-                            // An input with several matching outputs is added once per output, so
-                            // mappingsToCopy can hold duplicates.
+                            // An input with several matching outputs is added only once.
                             mappingsToCopy.Add (output.Parent);
                         }
                     }
@@ -922,13 +921,13 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             // is it the correct name and valid chars
             if (!errors.HasValidationErrors)
             {
-                // Both branches test AGS types. A non-AGS name goes through neither regex here,
-                // unlike ValidateFieldMapping.
+                // AGS names are checked against the AGS regex and other names against the general
+                // one, as in ValidateFieldMapping.
                 if (this.IsAGSType (xmlMappingDoc.Type) && !ModelNames.AGSNAME_REGEX.IsMatch (newGroupName))
                 {
                     errors.Add (new ValidationError (CoreResources.ValidationMessages.Import.XMLValidationResources.Group_InvalidChars));
                 }
-                else if (this.IsAGSType (xmlMappingDoc.Type) && !ModelNames.NAME_REGEX.IsMatch (newGroupName))
+                else if (!this.IsAGSType (xmlMappingDoc.Type) && !ModelNames.NAME_REGEX.IsMatch (newGroupName))
                 {
                     errors.Add (new ValidationError (CoreResources.ValidationMessages.Import.XMLValidationResources.Group_InvalidChars));
                 }
@@ -1133,9 +1132,9 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                     }
                     else
                     {
-                        // This AnyExport branch compares Source with the entity name and the input
-                        // group with the new field name.
-                        endFields = xmlMapping.FieldMappings.Where (f => f.Source == property.EntityName && f.Parent.Parent.Group == newFieldName);
+                        // This AnyExport branch compares Destination with the new field name and the
+                        // input group with the entity name.
+                        endFields = xmlMapping.FieldMappings.Where (f => f.Destination == newFieldName && f.Parent.Parent.Parent.Group == property.EntityName);
                     }
 
                     if (endFields.Count () > 0)
