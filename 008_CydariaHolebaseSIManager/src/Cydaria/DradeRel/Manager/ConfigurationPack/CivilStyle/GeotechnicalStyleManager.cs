@@ -1043,8 +1043,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.CivilStyle
 
         /// <summary>
         /// Removals run first, then updates, then inserts. Doing the deletes first clears old rows
-        /// before the new ones are written. parentId is not used here, and new styles keep whatever
-        /// group id they already carry.
+        /// before the new ones are written. Only new styles get parentId set as their group.
         /// </summary>
         private void SaveStyles(Guid parentId, List<GeotechnicalStyle> newStyles, List<GeotechnicalStyle> updatedStyles, List<GeotechnicalStyle> removedStyles)
         {
@@ -1060,6 +1059,10 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.CivilStyle
 
             if (newStyles != null && newStyles.Count > 0)
             {
+                foreach (GeotechnicalStyle style in newStyles)
+                {
+                    style.uui_GeotechnicalStyleGroup = parentId;
+                }
                 ServiceLocator.Persistance.Save(newStyles.ToArray());
             }
         }
