@@ -1396,16 +1396,15 @@ namespace Cydaria.HolebaseSI.Manager.DTO
                 JArray tempArray = (JArray)(value);
                 // Each check compares the JSON token type name (for example "String", "Float",
                 // "Boolean") with the CLR type's short name. "String" and "Boolean" match string
-                // and bool. No JTokenType is named "Double", so the double branch matches only an
-                // empty array. An empty array also satisfies the string check first, so it becomes
-                // an empty List<string>.
+                // and bool. Arrays of "Float" or "Integer" tokens become a List<double>. An empty
+                // array satisfies the string check first, so it becomes an empty List<string>.
                 if (IsAllType<string>(tempArray))
                 {
                     value = ToList<string>(tempArray);
                 }
-                else if (IsAllType<double>(tempArray))
+                else if (tempArray.All(token => token.Type == JTokenType.Float || token.Type == JTokenType.Integer))
                 {
-                    value = ToList<double>(tempArray);
+                    value = tempArray.Select(token => (double)token).ToList();
                 }
                 else if (IsAllType<bool>(tempArray))
                 {
@@ -1413,9 +1412,8 @@ namespace Cydaria.HolebaseSI.Manager.DTO
                 }
                 else
                 {
-                    // An array that mixes JSON token types, or whose tokens are not string, float
-                    // or boolean, becomes null. For example, an array of JSON integers matches
-                    // none of the checks, because the token type name is "Integer", not "Double".
+                    // An array that mixes JSON token types, or whose tokens are not string,
+                    // numeric or boolean, becomes null.
                     value = null;
                 }
             }
