@@ -42,16 +42,17 @@ namespace Cydaria.HolebaseSI.Manager.DataCache
         /// <returns></returns>
         public override TData GetItem(TKey key)
         {
-            if (!_cache.ContainsKey(key))
-                lock (_cacheLocker)
-                    if (!_cache.ContainsKey(key)) // check again, might have been added while waiting for exclusive access to the cache
-                    {
-                        TData newItem = LoadData(key);
-                        var cachedate = ServiceLocator.Audit.GetServerTimestamp();
-                        DataCachedItem<TData> cache = new DataCachedItem<TData>(newItem, cachedate);
-                        _cache[key] = cache;
-                    }
-            return _cache[key].CachedEntity;
+            lock (_cacheLocker)
+            {
+                if (!_cache.ContainsKey(key))
+                {
+                    TData newItem = LoadData(key);
+                    var cachedate = ServiceLocator.Audit.GetServerTimestamp();
+                    DataCachedItem<TData> cache = new DataCachedItem<TData>(newItem, cachedate);
+                    _cache[key] = cache;
+                }
+                return _cache[key].CachedEntity;
+            }
         }
 
         /// <summary>
@@ -84,11 +85,11 @@ namespace Cydaria.HolebaseSI.Manager.DataCache
         /// <param name="partialKey"></param>
         public override void ClearMatchingItems(Guid partialKey)
         {
-            var matchingKeys = _cache.Keys.Where(x => x.Equals(partialKey)).ToList();
-            matchingKeys.AddRange(_cache.Keys.Where(x => x is ICacheKey && ((ICacheKey)x).Contains(partialKey)).ToList());
-
             lock (_cacheLocker)
             {
+                var matchingKeys = _cache.Keys.Where(x => x.Equals(partialKey)).ToList();
+                matchingKeys.AddRange(_cache.Keys.Where(x => x is ICacheKey && ((ICacheKey)x).Contains(partialKey)).ToList());
+
                 foreach (var matchingKey in matchingKeys)
                 {
                     _cache.Remove(matchingKey);
@@ -102,14 +103,14 @@ namespace Cydaria.HolebaseSI.Manager.DataCache
         /// <param name="partialKeys"></param>
         public override void ClearMatchingItems(Guid[] partialKeys)
         {
-            var matchingKeys = _cache.Keys.Where(x => x.Equals(partialKeys[0])).ToList();
-            matchingKeys.AddRange(_cache.Keys.Where(x => x is ICacheKey && ((ICacheKey)x).Contains(partialKeys[0])).ToList());
-            foreach (var key in partialKeys)
-            {
-                matchingKeys = matchingKeys.Where(x => x is ICacheKey && ((ICacheKey)x).Contains(key)).ToList();
-            }
             lock (_cacheLocker)
             {
+                var matchingKeys = _cache.Keys.Where(x => x.Equals(partialKeys[0])).ToList();
+                matchingKeys.AddRange(_cache.Keys.Where(x => x is ICacheKey && ((ICacheKey)x).Contains(partialKeys[0])).ToList());
+                foreach (var key in partialKeys)
+                {
+                    matchingKeys = matchingKeys.Where(x => x is ICacheKey && ((ICacheKey)x).Contains(key)).ToList();
+                }
                 foreach (var matchingKey in matchingKeys)
                 {
                     _cache.Remove(matchingKey);
