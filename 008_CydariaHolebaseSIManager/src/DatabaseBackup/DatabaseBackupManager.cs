@@ -289,7 +289,7 @@ namespace Cydaria.HolebaseSI.Manager.DatabaseBackup
 						// Closing brackets are doubled inside the bracketed identifier, and single
 						// quotes are doubled inside the N'' literals. This keeps names containing
 						// those characters inside their quoting.
-						string backupCommand = $"BACKUP DATABASE [{connection.Database?.Replace("]", "]]")}] TO DISK=N'{backupFilePath.Replace("'", "''")}' WITH NAME=N'Full database backup of {connection.Database?.Replace("'", "''")} on {currentDate}', NO_COMPRESSION, CHECKSUM, INIT, STATS=5";
+						string backupCommand = $"BACKUP DATABASE [{connection.Database?.Replace("]", "]]")}] TO DISK=N'{backupFilePath.Replace("'", "''")}' WITH NAME=N'Full database backup of {connection.Database?.Replace("'", "''")} on {currentDate}', {(compressFiles ? "COMPRESSION" : "NO_COMPRESSION")}, CHECKSUM, INIT, STATS=5";
 						manager.ExecuteNonQuery(backupCommand, null);
 
 						allBackedUpDatabases.Add(new BackupDetails() { DatabaseName = connection.Database, FileName = backupFileName });
