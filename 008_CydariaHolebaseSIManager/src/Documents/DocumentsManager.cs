@@ -317,7 +317,7 @@ namespace Cydaria.HolebaseSI.Manager.Documents
 
             DirectSQLQuery sql = new DirectSQLQuery(@"SELECT len(data) FROM Documents WHERE Id = @Id");
             sql.AddParameter("@Id", docId);
-            return (long)ServiceLocator.DirectSQLManager.ExecuteScalar(sql);
+            return (long)_sqlManager.ExecuteScalar(sql);
         }
 
         public virtual async Task SaveDocumentAsync(Document doc, byte[] data) {
@@ -406,6 +406,7 @@ namespace Cydaria.HolebaseSI.Manager.Documents
             var stream = new MemoryStream();
             StreamWriter writer = new StreamWriter(stream);
             writer.Write(data);
+            writer.Flush();
             doc.FileSize = stream.Length;
             doc.Extension = "txt";
             writer.Close();
@@ -1344,7 +1345,7 @@ INNER JOIN  SYS_DocumentObjectLink DOL ON D.Id = DOL.Document
 WHERE       TYPE = 'objectAttachedDoc'
 AND         DOL.EntityName = 'Project'
 AND         DOL.ObjectId = @ProjectId
-AND         D.sysAction != 'delete'
+AND         (D.sysAction != 'delete' OR D.sysAction is null)
 AND         D.Project = @ProjectId
 ORDER BY    D.Name";
 
@@ -1445,7 +1446,7 @@ INNER JOIN  CPM_PickList PL_Category ON DMD.Category = PL_Category.Id
 INNER JOIN  CPM_PickList PL_Status ON DMD.Status = PL_Status.Id
 INNER JOIN  SYS_DocumentObjectLink DOL ON D.Id = DOL.Document
 WHERE       TYPE = 'objectAttachedDoc'
-AND         D.sysAction != 'delete'
+AND         (D.sysAction != 'delete' OR D.sysAction is null)
 AND         DOL.EntityName = @EntityName
 {0} 
 AND         D.Project = @ProjectId
@@ -2085,7 +2086,7 @@ ORDER BY    D.Name";
             var criteria = DetachedCriteria.ForEntityName(typeof(Document).Name);
             criteria.Add(Restrictions.Eq("Extension", extension));
             criteria.Add(Restrictions.Eq("Type", DocumentType.objectAttachedDoc));
-            criteria.Add(Restrictions.Not(Restrictions.Eq("sysAction", SysAction.delete)));
+            criteria.Add(Restrictions.Or(Restrictions.IsNull("sysAction"), Restrictions.Not(Restrictions.Eq("sysAction", SysAction.delete))));
             return ServiceLocator.Persistance.Count<Document>(criteria);
         }
 
