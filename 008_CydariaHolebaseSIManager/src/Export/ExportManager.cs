@@ -588,23 +588,31 @@ namespace Cydaria.HolebaseSI.Manager.Export
                         locationFilename = Path.Combine(locationPath, Path.GetFileName(path));
                     }
 
-                    // Not awaited, so each nested export runs until its first await and the loop
-                    // then moves on. The recursion passes the preread subset, formats and
-                    // documents.
-                    ExportAGS(projectId,
-                                format,
-                                inputMapping,
-                                Path.Combine(locationPath, locationFilename),
-                                transmissionOptions,
-                                groups,
-                                null,
-                                false,
-                                exportDocuments,
-                                searchDefinition,
-                                modelDataSubset,
-                                columnFormatStrings,
-                                formatTable,
-                                linkedDocumentSubset);
+                    // Awaited, so each nested export completes before the loop moves on. The
+                    // recursion passes the preread subset, formats and documents.
+                    try
+                    {
+                        await ExportAGS(projectId,
+                                    format,
+                                    inputMapping,
+                                    Path.Combine(locationPath, locationFilename),
+                                    transmissionOptions,
+                                    groups,
+                                    null,
+                                    false,
+                                    exportDocuments,
+                                    searchDefinition,
+                                    modelDataSubset,
+                                    columnFormatStrings,
+                                    formatTable,
+                                    linkedDocumentSubset);
+                    }
+                    catch
+                    {
+                        // Progress events resume before the failure is passed on.
+                        _raiseProgressEvents = true;
+                        throw;
+                    }
 
                     locationCount++;
                     OnExportProgressChanged(locationCount, locationTotalCount);
@@ -892,10 +900,10 @@ namespace Cydaria.HolebaseSI.Manager.Export
                                                             abbr.Rows.Add(new object[] { field.Destination, entry.Value, entry.Description });
                                                         }
                                                         
-                                                        // The picklist value is concatenated unescaped into
-                                                        // the filter, so a quote in the value breaks Select.
+                                                        // The picklist value has its quotes escaped before
+                                                        // it goes into the filter.
                                                         // The Units group also feeds UNIT.
-                                                        if (group.Name.Equals("Units") && unitsTable.Select(string.Format("UNIT_UNIT = '" + entry.Value + "'")).Length == 0)
+                                                        if (group.Name.Equals("Units") && unitsTable.Select(string.Format("UNIT_UNIT = '" + entry.Value.Replace(SINGLE_QUOTE, ESCAPED_SINGLE_QUOTE) + "'")).Length == 0)
                                                         {
                                                             unitsTable.Rows.Add(new object[] { entry.Value, entry.Description });
                                                         }
@@ -1599,6 +1607,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                                                 switch (dataType)
                                                 {
                                                     case ISO8601_FORMAT:
+                                                    case "yyyy-MM-ddTHH:mm:ss.FFF":
                                                     case "yyyy-MM-dd":
                                                         target.Tables[TABLE_TYPES_STORE].Rows.Add(new object[] { field.Destination, "DT" });
                                                         break;
@@ -1814,9 +1823,9 @@ namespace Cydaria.HolebaseSI.Manager.Export
                 target.Tables[TABLE_UNITS_STORE].Rows.Add(new object[] { field.Destination, unit });
             }
 
-            // The unit is inserted unquoted into the filter, so a unit containing a quote breaks
-            // Select. Only unique UNIT codes are added.
-            if (target.Tables[TABLE_UNIT].Select(String.Format("UNIT_UNIT = '{0}'", unit)).Length == 0)
+            // The unit has its quotes escaped before it goes into the filter. Only unique UNIT
+            // codes are added.
+            if (target.Tables[TABLE_UNIT].Select(String.Format("UNIT_UNIT = '{0}'", unit.Replace(SINGLE_QUOTE, ESCAPED_SINGLE_QUOTE))).Length == 0)
             {
                 target.Tables[TABLE_UNIT].Rows.Add(new object[] { unit, description });
             }
@@ -1878,14 +1887,22 @@ namespace Cydaria.HolebaseSI.Manager.Export
 
                 ZipUtil zip = new ZipUtil();
                 zip.ZipFiles(directoryPath, targetZipFile.FullName, "");
-
-                // The temporary CSV folder is deleted only after a successful zip. Failures are
-                // logged and not rethrown.
-                Directory.Delete(directoryPath, true);
             }
             catch (Exception e)
             {
                 Log.Error("Unable to zip files", e);
+                throw;
+            }
+
+            // The temporary CSV folder is deleted only after a successful zip. A failure to
+            // delete it is logged and not rethrown.
+            try
+            {
+                Directory.Delete(directoryPath, true);
+            }
+            catch (Exception e)
+            {
+                Log.Error("Unable to delete temporary CSV folder", e);
             }
         }
 
@@ -2691,8 +2708,8 @@ namespace Cydaria.HolebaseSI.Manager.Export
             {
                 if (raw is T)
                 {
-                    // Called with a null provider, so the current culture decides separators.
-                    return ((T)raw).ToString(format, null);
+                    // Called with the invariant culture, so separators do not depend on the machine.
+                    return ((T)raw).ToString(format, CultureInfo.InvariantCulture);
                 }
                 else if (raw == null)
                 {
