@@ -13,9 +13,9 @@ namespace Cydaria.HolebaseSI.Manager.Export.Formatting.AGS
         /// </summary>
         private const String ISO8601_FORMAT = "o";
         /// <summary>
-        /// Lower-case hh is a 12-hour clock, so 15:00 is written as 03:00:00.
+        /// Upper-case HH is a 24-hour clock, so 15:00 is written as 15:00:00.
         /// </summary>
-        private const String TIME_FORMAT = "hh:mm:ss";
+        private const String TIME_FORMAT = "HH:mm:ss";
 
         public AgsFormatTable(AgsVersion version)
         {
