@@ -279,8 +279,8 @@ namespace Cydaria.HolebaseSI.Manager.Export.Web
 
             //Handle status
             StatusResponse statusResponse = await projectExporter.GetStatusAsync(ServiceLocator.Manager.Project.CurrentProjectID.Value, exportResponse.TaskId);
-            // Any status other than failed or completed with errors is treated as success,
-            // including pending or in-progress.
+            // Pending or in-progress is reported as a failure; any other status than failed or
+            // completed with errors is treated as success.
             string status = statusResponse.Details[FIELD_STATUS].ToString();
 
             if (status == STATUS_COMPLETED_WITH_ERRORS)
@@ -293,6 +293,11 @@ namespace Cydaria.HolebaseSI.Manager.Export.Web
             else if (status == STATUS_FAILED)
             {
                 Log.Error("Web export failed for task {0}", exportResponse.TaskId);
+                exportErrors.Add(new ValidationError(ExportResources.WebExportFailed, ValidationStatus.Error, ValidationSource.System));
+            }
+            else if (status == STATUS_PENDING || status == STATUS_PROGRESS)
+            {
+                Log.Error("Web export task {0} did not finish, status {1}", exportResponse.TaskId, status);
                 exportErrors.Add(new ValidationError(ExportResources.WebExportFailed, ValidationStatus.Error, ValidationSource.System));
             }
             else
