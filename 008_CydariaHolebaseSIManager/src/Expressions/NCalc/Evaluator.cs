@@ -83,9 +83,11 @@ namespace Cydaria.HolebaseSI.Manager.Expressions.NCalc
             // subscribes them to the new NCalc expression.
             _functionHandler = _expression_EvaluateFunction;
             _parameterHandler = _expression_EvaluateParameter;
-            // The parameterless constructor passes an empty string, which the setter rejects, so
-            // that constructor always throws ArgumentException.
-            Expression = expression;
+            // The parameterless constructor passes null and leaves Expression to be set later.
+            if (expression != null)
+            {
+                Expression = expression;
+            }
             UnrecognisedFunctions = new List<string>();
             UnrecognisedParameters = new List<string>();
             // CacheEnabled is a static NCalc setting, so this switches caching on for every
@@ -96,7 +98,7 @@ namespace Cydaria.HolebaseSI.Manager.Expressions.NCalc
             }
         }
 
-        public Evaluator() : this(string.Empty)
+        public Evaluator() : this(null)
         {
         }
 
