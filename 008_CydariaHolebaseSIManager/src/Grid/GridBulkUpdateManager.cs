@@ -147,9 +147,9 @@ namespace Cydaria.HolebaseSI.Manager.Grid
                     {
                         StringBuilder builder = new StringBuilder();
 
-                        // Runs before the idIndex check below, so a missing "Id" alias makes o[-1]
-                        // throw instead of reaching the log branch.
-                        object[] values = results.Results.FirstOrDefault(o => (Guid)o[idIndex] == kvp.Key.Id);
+                        // Runs before the idIndex check below; a missing "Id" alias gives null values
+                        // so the log branch is reached.
+                        object[] values = idIndex >= 0 ? results.Results.FirstOrDefault(o => (Guid)o[idIndex] == kvp.Key.Id) : null;
 
                         if (idIndex >= 0 && values != null)
                         {
