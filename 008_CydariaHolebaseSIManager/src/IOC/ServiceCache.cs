@@ -582,7 +582,7 @@ namespace Cydaria.HolebaseSI.Manager.IOC
                                 }
 
                                 //remove only from memory not db
-                                foreach (var key in cacheList.Keys.Where(c => ((DateTime.Now - cacheList[c].LastAccessed).Hours >= MEMORY_CACHE_LIFE_TIME_HOURS)).ToList())
+                                foreach (var key in cacheList.Keys.Where(c => ((DateTime.Now - cacheList[c].LastAccessed).TotalHours >= MEMORY_CACHE_LIFE_TIME_HOURS)).ToList())
                                 {
                                     cacheList.Remove(key);
                                 }
@@ -741,6 +741,8 @@ namespace Cydaria.HolebaseSI.Manager.IOC
                 Task.Factory.StartNew(() =>
                 {
                     _isCheckingValid = true;
+                    try
+                    {
                     var sql = @"
                         SELECT DateCached, [Key], Type FROM sys_cache                
                         WHERE [Key] in ({0}) AND Version = @version;                
@@ -768,7 +770,7 @@ namespace Cydaria.HolebaseSI.Manager.IOC
                                     var dateCached = reader.GetDateTime(0);
                                     var type = reader.GetString(2);
 
-                                    if (_store[key].ContainsKey(type) && (!_store[key][type].Expired && (_store[key][type].DateCached < dateCached)))
+                                    if (_store.ContainsKey(key) && _store[key].ContainsKey(type) && (!_store[key][type].Expired && (_store[key][type].DateCached < dateCached)))
                                     {
                                         _store[key][type].Expired = true;
                                     }
@@ -777,7 +779,15 @@ namespace Cydaria.HolebaseSI.Manager.IOC
                         }
                     }
 
-                    _isCheckingValid = false;
+                    }
+                    catch (Exception ex)
+                    {
+                        Log.Error("Error checking cache validity", ex);
+                    }
+                    finally
+                    {
+                        _isCheckingValid = false;
+                    }
 
                 });
             }
