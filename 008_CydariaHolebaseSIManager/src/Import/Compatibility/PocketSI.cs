@@ -108,7 +108,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Compatibility
 
                                             // Determine if the AGS UnitId exists already (override it with something) or not
                                             // so, set it by ordered position
-                                            agsExistingUnitId = agsSource.GetUnit(groupMap.Group, sourceField);
+                                            agsExistingUnitId = agsSource.GetUnit(tableMap, sourceField);
                                             if (agsExistingUnitId[0] != null && string.IsNullOrWhiteSpace(agsExistingUnitId[0].ToString()))
                                                 agsSource.SetUnit(tableMap, sourceField, index == 0 ? planeUnitId : levelUnitId);
                                             // Increments only for existing columns, so skipped
