@@ -285,6 +285,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Formats.AGS
 
                                 picklistsToAdd[dataTable][entityName][propertyName] =
                                     new Dictionary<string, string>();
+                                rowsAlreadyAdded.Clear();
 
                                 // Single quotes are doubled so a heading containing an apostrophe
                                 // does not break the DataTable.Select filter expression.
@@ -325,9 +326,8 @@ namespace Cydaria.HolebaseSI.Manager.Import.Formats.AGS
                                 }
                             }
 
-                            // The duplicate set is cleared per entity, not per heading, so a code
-                            // seen under one heading is dropped from later headings of the same
-                            // entity.
+                            // The duplicate set is cleared per heading and again once the
+                            // entity's headings are done.
                             rowsAlreadyAdded.Clear();
                         }
                     }
@@ -457,7 +457,13 @@ namespace Cydaria.HolebaseSI.Manager.Import.Formats.AGS
                 string pickListCode = null;
                 string pickListValue = null;
 
-                // Assumes the data set holds a CODE table with CODE_CODE and CODE_DESC columns.
+                // A data set without a CODE table has no codes to add; otherwise the table is
+                // expected to hold CODE_CODE and CODE_DESC columns.
+                if (!data.Tables.Contains("CODE"))
+                {
+                    return;
+                }
+
                 foreach (DataRow record in data.Tables["CODE"].Rows)
                 {
                     if ((obj = record["CODE_CODE"]) == DBNull.Value)
