@@ -45,9 +45,11 @@ namespace Cydaria.HolebaseSI.Manager.Import.Formats.gINT
             else
             {
                 System.Data.DataSet dataSet = new System.Data.DataSet();
-                // The result of TryRead is ignored; the dataset produced by TryRead is returned
-                // whatever it reports.
-                AccessDatabaseReader.TryRead(this.Path, out dataSet);
+                // A project that TryRead cannot read is reported as an exception.
+                if (!AccessDatabaseReader.TryRead(this.Path, out dataSet))
+                {
+                    throw new ImportException(ImportException.Type.InvalidPath, "Unable to read gINT project: " + this.Path);
+                }
                 return dataSet;
             }
         }
