@@ -48,7 +48,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
 
             foreach (KeyValuePair<EntityDefinition, PropertyDefinition> joinProperty in join)
             {
-                string innerJoin = string.Format("inner join [{0}] on [{1}].[{2}] = [{0}].Id", joinProperty.Key.TableName, ServiceLocator.CPM.Model.GetTableNameForProperty(joinProperty.Value), joinProperty.Value.NHibernateType);
+                string innerJoin = string.Format("inner join [{0}] on [{1}].[{2}] = [{0}].Id", joinProperty.Key.TableName, ServiceLocator.CPM.Model.GetTableNameForProperty(joinProperty.Value), joinProperty.Value.PropertyName.Replace(REFERENCE_GUID_PREFIX, string.Empty));
                 updateTempTableSQL.AppendLine(innerJoin);
             }
 
