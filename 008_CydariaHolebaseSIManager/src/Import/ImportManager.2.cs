@@ -264,13 +264,13 @@ namespace Cydaria.HolebaseSI.Manager.Import
                         Log.Error("ImportCoordinateField is not set.");
                     }
 
-                    // Cells are set to null, which ADO.NET stores as DBNull. columnsToClear is
+                    // Cells are set to DBNull. columnsToClear is
                     // empty when no pair was chosen, so no row changes.
                     foreach (DataRow row in target.Tables[ModelNames.Location.EntityName].Rows)
                     {
                         foreach (string columName in columnsToClear)
                         {
-                            row[columName] = null;
+                            row[columName] = DBNull.Value;
                         }
                     }
                 }
