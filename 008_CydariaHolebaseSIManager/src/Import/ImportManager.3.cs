@@ -582,10 +582,11 @@ namespace Cydaria.HolebaseSI.Manager.Import
                     }
                     preparation.Result = ImportPreparationResult.ImportResult.Error;
                 }
-
-                // This runs after both success and a caught HBBaseException. Any other exception
-                // type skips it.
-                ServiceLocator.Manager.Import.FinishImportProcess();
+                finally
+                {
+                    // This runs after success and after any exception.
+                    ServiceLocator.Manager.Import.FinishImportProcess();
+                }
 
                 // SI-4876 Set the last updated time on the project.
                 if (preparation.Result == ImportPreparationResult.ImportResult.Success && !string.IsNullOrWhiteSpace(preparation.ExternalProjectId))
