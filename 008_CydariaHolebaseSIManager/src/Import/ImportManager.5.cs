@@ -109,6 +109,8 @@ namespace Cydaria.HolebaseSI.Manager.Import
                             BatchImportMessageRaised(this, new BatchImportProcessMessageEventArgs(UI.Import.BatchImport.NoProjectsFound, BatchImportProcessMessageEventArgs.MessageType.Information));
                         }
 
+                        var fileEntries = validationResult.Entries.ToList();
+
                         foreach (var p in projects)
                         {
                             // ValidProjects is cleared and then holds only the current project id,
@@ -128,9 +130,10 @@ namespace Cydaria.HolebaseSI.Manager.Import
                             ServiceLocator.Reset(false, configurationPack);
 
                             // The additional validation writes into the shared validationResult,
-                            // so entries from earlier projects in the same file stay in it. After
-                            // one project fails, every later project in that file also sees those
-                            // errors.
+                            // so it is first reset to the file's own entries; entries from earlier
+                            // projects in the same file do not stay in it.
+                            validationResult.Entries.Clear();
+                            validationResult.Entries.UnionWith(fileEntries);
                             BatchValidator.PerformAdditionalValidation(mappingXml, validationResult, validator);
 
                             var valid = !validationResult.Entries.Any(entry => entry.Type == ValidationResultEntry.EntryType.Error);
