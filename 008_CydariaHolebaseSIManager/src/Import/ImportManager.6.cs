@@ -447,7 +447,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                         foreach (PropertyDefinition propertyToExclude in propertiesToExcludeForUpdateChecks)
                         {
                             //only need to exclude keys from the same entity as the table (May also in the future need to take into account parent)
-                            if (hierarchicalFields.Contains(propertyToExclude) && !table.TableName.Equals(propertyToExclude.EntityName))
+                            if (hierarchicalFields.Contains(propertyToExclude) && table.TableName.Equals(propertyToExclude.EntityName))
                             {
                                 hierarchicalFields.Remove(propertyToExclude);
                             }
