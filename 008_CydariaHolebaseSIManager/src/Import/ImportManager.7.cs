@@ -252,8 +252,8 @@ and not (
 )
 and not (
     s.DepthTop is null    
-    and isnull(s.SampleReference, '') != ''
-    and isnull([CPM_PickList0].Value, '') != ''
+    and isnull(s.SampleReference, '') = ''
+    and isnull([CPM_PickList0].Value, '') = ''
 )
 and (s.sysAction != 'delete' or s.sysAction is null)
 where S.[Project] = '{1}'";
