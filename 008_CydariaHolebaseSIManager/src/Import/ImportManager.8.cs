@@ -128,7 +128,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                     // HasValidationErrors covers everything gathered so far, including errors
                     // added for earlier rows or before this call, so once any conversion fails no
                     // later row is matched either.
-                    if (!validationError.HasValidationErrors)
+                    if (!validationError.HasValidationErrors && queryParam.Length > 0)
                     {
                         // Each clause ends in " AND" (four characters with the leading space), so
                         // dropping the last four leaves a valid DataTable.Select expression. For
@@ -144,7 +144,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                                 if (result[i].Table.Columns.Contains("OBJECT_ID"))
                                 {
                                     var sourceId = (Guid)result[i]["OBJECT_ID"];
-                                    toReturn.Add(targetId, sourceId);
+                                    toReturn[targetId] = sourceId;
                                 }
                             }
                         }
@@ -401,10 +401,12 @@ namespace Cydaria.HolebaseSI.Manager.Import
                             }
                             else
                             {
-                                // A table that is new, or an empty incoming table, is added or
-                                // merged; when the name already exists, Tables.Add with that name
-                                // throws.
-                                toReturn.Tables.Add(newTable.TableName);
+                                // A table that is new, or an empty incoming table, is added when
+                                // its name is not yet present, and then merged.
+                                if (!toReturn.Tables.Contains(newTable.TableName))
+                                {
+                                    toReturn.Tables.Add(newTable.TableName);
+                                }
                                 toReturn.Tables[newTable.TableName].Merge(newTable);
                             }
                         }
