@@ -134,6 +134,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                                             //the new picklist contain duplicate record
                                             AddToPicklistsValidationErrors(picklistValidationErrors, plainFieldName, fieldValue, validationResult);
                                             Log.ValidationError("Cannot add picklist", validationResult);
+                                            continue;
                                         }
                                         else
                                         {
