@@ -266,12 +266,15 @@ namespace Cydaria.HolebaseSI.Manager.Import.Mapping
                                             List<object> mergeKeyValues = new List<object>();
                                             foreach (OutputGroupRowField field in outputGroup.GetKeyFields())
                                             {
-                                                // Key fields in Ignore mode are left out, so the key
-                                                // array can be shorter than the sort and FindRows
-                                                // then throws.
+                                                // Key fields in Ignore mode are searched as DBNull,
+                                                // keeping the key array as long as the sort.
                                                 if (field.Mode != OutputGroupRowField.MappingMode.Ignore)
                                                 {
                                                     mergeKeyValues.Add(outputRow[field.Destination]);
+                                                }
+                                                else
+                                                {
+                                                    mergeKeyValues.Add(DBNull.Value);
                                                 }
                                             }
                                             if (outputDataView.Table.Rows.Count > 0)
@@ -601,7 +604,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Mapping
                 usableCondition = false;
                 // The field condition also sets the gint output row, so its functions can read
                 // values already written to this row.
-                _rowSource.Row = _agsFunctionProcessor.Row = _geodasyFunctionProcessor.Row = _gintFunctionProcessor.InputRow = inputRow;
+                _rowSource.Row = _dataSetFunctionProcessor.CurrentRow = _agsFunctionProcessor.Row = _geodasyFunctionProcessor.Row = _gintFunctionProcessor.InputRow = inputRow;
                 _gintFunctionProcessor.OutputRow = outputRow;
                 object usableConditionResult = TryEvaluateExpression(mapping.Condition, out usableCondition);
                 // A false or unusable condition skips the field, writing Default instead unless
@@ -663,9 +666,8 @@ namespace Cydaria.HolebaseSI.Manager.Import.Mapping
                     break;
 
                 case OutputGroupRowField.MappingMode.Evaluate:
-                    // The gint input row is not set here, so it keeps whatever row it was last
-                    // given.
-                    _rowSource.Row = _dataSetFunctionProcessor.CurrentRow = _agsFunctionProcessor.Row =  _geodasyFunctionProcessor.Row = inputRow;
+                    // Every function processor, including gint, is pointed at the current input row.
+                    _rowSource.Row = _dataSetFunctionProcessor.CurrentRow = _agsFunctionProcessor.Row =  _geodasyFunctionProcessor.Row = _gintFunctionProcessor.InputRow = inputRow;
                     
                     bool expressionUsable = false;
 
