@@ -146,6 +146,11 @@ namespace Cydaria.HolebaseSI.Manager.Import.Preparation
         {
             IEnumerable<BasicLocationEntry> results = Enumerable.Empty<BasicLocationEntry>();
 
+            if (prereadTable == null)
+            {
+                return results;
+            }
+
             EntityDefinition locationEntity = ServiceLocator.CPM.Model.GetEntity(ModelNames.Location.EntityName);
             PropertyDefinition locationIdProperty = ServiceLocator.CPM.Model.GetProperty(locationEntity, ModelNames.Location.LOCATION_ID);
 
