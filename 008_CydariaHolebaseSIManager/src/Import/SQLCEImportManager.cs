@@ -85,12 +85,12 @@ namespace Cydaria.HolebaseSI.Manager.Import
             sbQuery.Append(string.Format("from [{0}] ", hierarchy[0].TableName));
 
             //Build Join Clause
-            for (int i = 1; i < hierarchy.Count - 1; i++)
+            for (int i = 1; i < hierarchy.Count; i++)
             {
                 EntityDefinition child = hierarchy[i];
                 EntityDefinition parent = hierarchy[i - 1];
 
-                if (parents[child] != null)
+                if (parents[parent] != null)
                 {
                     sbQuery.AppendLine(string.Format("inner join [{0}] on [{1}].{2} = [{0}].Id", child.TableName, parent.TableName, parents[parent].PropertyName.Replace(ImportManager.REFERENCE_GUID_PREFIX, string.Empty)));
                 }
@@ -111,7 +111,11 @@ namespace Cydaria.HolebaseSI.Manager.Import
 
                     for (int j = 1; j < anotherReader.FieldCount; j++)
                     {
-                        if (anotherReader.GetFieldType(j) == typeof(string))
+                        if (anotherReader.IsDBNull(j))
+                        {
+                            sb.Append(string.Format("{0}.{1} IS NULL AND ", tableName, anotherReader.GetName(j)));
+                        }
+                        else if (anotherReader.GetFieldType(j) == typeof(string) || anotherReader.GetFieldType(j) == typeof(Guid))
                         {
                             // Quotes in string values are doubled so the value stays inside its
                             // literal.
@@ -119,7 +123,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                         }
                         else
                         {
-                            // Values that are not strings are written with their default ToString
+                            // Other values are written with their default ToString
                             // form and are not quoted.
                             sb.Append(string.Format("{0}.{1} = {2} AND ", tableName, anotherReader.GetName(j), anotherReader[j]));
                         }
