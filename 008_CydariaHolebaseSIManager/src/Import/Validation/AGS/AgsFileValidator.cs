@@ -89,11 +89,11 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation.AGS
 		/// <param name="entries">Results collection to populate with any validation issues.</param>
 		public void PerformFileValidation(ISet<ValidationResultEntry> entries)
 		{
-			// This throws if the dataset has no FILE table, since the indexer returns null and
-			// Rows is then read from it.
+			// The indexer returns null if the dataset has no FILE table, in which case no file
+			// sets are defined.
 			DataTable fileTable = this.Data.Tables[FILE_TABLE];
 
-			var fsetsDefined = new HashSet<string>(GetValues(fileTable.Rows, FILE_FSET_FIELD));
+			var fsetsDefined = new HashSet<string>(fileTable != null ? GetValues(fileTable.Rows, FILE_FSET_FIELD) : new List<string>());
 			var fsetsUsed = new HashSet<string>();
 
 			foreach (DataTable tbl in this.Data.Tables)
@@ -127,7 +127,10 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation.AGS
 			}
 
 			// Validate the file
-			this.CheckFiles(entries, fileTable);
+			if (fileTable != null)
+			{
+				this.CheckFiles(entries, fileTable);
+			}
 		}
 
 		/// <summary>
