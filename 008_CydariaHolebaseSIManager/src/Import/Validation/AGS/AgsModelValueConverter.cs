@@ -126,13 +126,12 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation.AGS
                 // table.
                 string format = GetFormatString(propertyDefinition, _dateTimeFormatterTable, _dateTimeFormatTable);
 
-                if (format != null)
+                if (format != null && value != null)
                 {
                     format = ValueConversion.NormaliseFormat(format);
                     DateTime result = DateTime.Now;
 
-                    // A null value reaches this point only when a format is found, and
-                    // value.ToString() then throws. The declared unit is parsed with the invariant
+                    // A null value does not reach this point. The declared unit is parsed with the invariant
                     // culture, unlike the fixed formats above.
                     if (DateTime.TryParseExact(ValueConversion.NormaliseValue(value.ToString()), format, CultureInfo.InvariantCulture, DateTimeStyles.None, out result))
                     {
