@@ -27,7 +27,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation
 
 		/// <summary>
 		/// Shared by every call; the cancellation token is replaced on each Validate, and the
-		/// per-file delegate reads it from here, so serial runs also see the last parallel token.
+		/// per-file delegate reads it from here, so each run sees the token of its own call.
 		/// </summary>
 		private static ParallelOptions _options = new ParallelOptions();
 		private const string PROCESS_KEYWORD = "process";
@@ -108,6 +108,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation
 			}
 			else
 			{
+				_options.CancellationToken = _token.Token;
 				// This should only be used for Imports, as reports does involve some overlapping data manipulation which goes haywire in parallel
 				foreach (string path in paths)
 				{
