@@ -121,8 +121,9 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation.CSV
 			{
 				converted = null;
 
-				// A value that fails to parse still returns true, with converted left as null.
-				return true;
+				// A blank value is taken as no value; any other value that fails to parse returns
+				// false, with converted left as null.
+				return string.IsNullOrWhiteSpace(value.ToString());
 			}
 		}
 	}
