@@ -62,22 +62,27 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation.CSV
 
 			if (_mappings.Tables.ContainsKey(sourceGroup))
 			{
-				// Only the first output group and its first row are searched. A Copy mapping that
-				// sits in any later group or row is not found and produces the warning below.
-				OutputGroup group = _mappings.Tables[sourceGroup].FirstOrDefault();
-
-				if (group != null)
+				// Every output group and every row within it are searched for a Copy mapping.
+				foreach (OutputGroup group in _mappings.Tables[sourceGroup])
 				{
-					OutputGroupRow row = group.Rows.FirstOrDefault();
-
-					if (row != null)
+					if (group == null)
 					{
+						continue;
+					}
+
+					foreach (OutputGroupRow row in group.Rows)
+					{
+						if (row == null)
+						{
+							continue;
+						}
+
 						OutputGroupRowField field = row.Fields.FirstOrDefault((f) => f.Source == sourceField && f.Mode == OutputGroupRowField.MappingMode.Copy);
 
 						if (field != null)
 						{
 							outputField = field;
-							result = true;
+							return true;
 						}
 					}
 				}
