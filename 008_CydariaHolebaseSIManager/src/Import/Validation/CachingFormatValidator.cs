@@ -82,15 +82,15 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation
 
             bool isValid = false;
 
-            // A null Filename (no source path) is passed straight to the cache as the key.
-            if (Cache.IsPresent(Filename))
+            // The full source path is the cache key; a null Path is passed straight to the cache.
+            if (Cache.IsPresent(Path))
             {
                 Console.WriteLine("{0} Cached", Filename);
                 // Get the validation from here.
                 CachedValidationResult cachedResult;
                 System.Data.DataSet dataset;
 
-                Cache.ReadValidationResult(Filename, out cachedResult, out dataset);
+                Cache.ReadValidationResult(Path, out cachedResult, out dataset);
       
                 // Rebuilds a ValidationResult from the cached parts. Name is not copied back, so
                 // cached results come back without it.
@@ -123,7 +123,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation
 
                 // The cached Result is the validator's return value, not something derived from
                 // the entries, so a cache hit reproduces the original verdict.
-                Cache.StoreValidationResult(cachedValidationResult, result.Data, Filename);
+                Cache.StoreValidationResult(cachedValidationResult, result.Data, Path);
 
                 isValid = valid;
             }
