@@ -80,9 +80,9 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation.Geodasy
                 var inputGroupsToBeRemoved = new List<InputGroup>();
                 foreach (var inputGroup in mappings.InputGroups)
                 {
-                    // Assumes every input group has an entry in Tables. Inputs feeding any output
-                    // other than Project are dropped, which keeps the mapping run small.
-                    if (mappings.Tables[inputGroup.Group].Any(output => output.Group != "Project"))
+                    // Assumes every input group has an entry in Tables. Inputs feeding no Project
+                    // output are dropped, which keeps the mapping run small.
+                    if (mappings.Tables[inputGroup.Group].All(output => output.Group != "Project"))
                     {
                         inputGroupsToBeRemoved.Add(inputGroup);
                     }
