@@ -136,7 +136,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation
 											}
 
 											if (field.Mode == OutputGroupRowField.MappingMode.Evaluate &&
-												mappingDefinition.DisplayType == DisplayType.Date &&
+												(mappingDefinition.DisplayType == DisplayType.Date || mappingDefinition.DisplayType == DisplayType.DateTime) &&
 												!string.IsNullOrWhiteSpace(field.Expression) &&
 												field.Expression.StartsWith("concatenatedatetime",
 													StringComparison.OrdinalIgnoreCase))
@@ -242,7 +242,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation
 			// Unable to recognise unit type
 			if (formatsToTry.Count == 0 && !(_valueConverter is CsvModelValueConverter))
 			{
-				if (IsFieldUsed(source, inputTable, field.Source))
+				if (source.Tables[inputTable].Columns.Contains(field.Source) && IsFieldUsed(source, inputTable, field.Source))
 				{
 					LogUnrecognisedUnit(results, inputTable, field.Source);
 				}
