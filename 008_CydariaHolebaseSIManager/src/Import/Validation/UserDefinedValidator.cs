@@ -266,8 +266,8 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation
 
 						// Sorting descending by the column moves non-blank values to one end of
 						// the view, so checking both ends shows whether any row holds a value. The
-						// column name is put into the sort expression as it stands.
-						tempView.Sort = column.ColumnName + " DESC";
+						// column name is bracketed in the sort expression.
+						tempView.Sort = "[" + column.ColumnName + "] DESC";
 
 						if (IsValueBlank(tempView[0][tempColumnIndex]) && IsValueBlank(tempView[tempView.Count - 1][tempColumnIndex]))
 						{
