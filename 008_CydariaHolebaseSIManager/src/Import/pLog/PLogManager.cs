@@ -15,6 +15,7 @@ using MimeDetective;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -469,7 +470,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.pLog
             var timeOutSeconds = 120;
             var rapidCptApiOption = CPM.Option.GetOption(OptionKey.CPTServiceUrl, true);
             var rapidCptApiMethodUrl =
-                $"{rapidCptApiOption}/cptdata?exportformat={exportFormat}&movingaverage={movingAverage}&conenetarearatio={coneNetAreaRatio}&outputstressunits={stressUnit}&outputdensityunits={densityUnit}&sourcefolder={returnFilePath}&porepressurestressunits={porePressureUnit}&applyfilter={applyRodBreakFilter}";
+                $"{rapidCptApiOption}/cptdata?exportformat={Uri.EscapeDataString(exportFormat ?? string.Empty)}&movingaverage={movingAverage.ToString(CultureInfo.InvariantCulture)}&conenetarearatio={coneNetAreaRatio.ToString(CultureInfo.InvariantCulture)}&outputstressunits={Uri.EscapeDataString(stressUnit ?? string.Empty)}&outputdensityunits={Uri.EscapeDataString(densityUnit ?? string.Empty)}&sourcefolder={returnFilePath}&porepressurestressunits={Uri.EscapeDataString(porePressureUnit ?? string.Empty)}&applyfilter={applyRodBreakFilter}";
             try
             {
                 using (FileStream fileStream = new FileStream(filePath, FileMode.Open))
@@ -688,11 +689,11 @@ namespace Cydaria.HolebaseSI.Manager.Import.pLog
                 }
                 catch (WebException ex)
                 {
-                    // Only a WebException that carries a response is handled here. When
-                    // ex.Response is null, as on DNS failure or timeout, GetResponseStream throws.
+                    // When ex.Response is null, as on DNS failure or timeout, the exception
+                    // message is logged in place of the response body.
                     response = (HttpWebResponse) ex.Response;
-                    var responseString = GetResponseString(response.GetResponseStream());
-                    response.Close();
+                    var responseString = response != null ? GetResponseString(response.GetResponseStream()) : ex.Message;
+                    response?.Close();
                     errors.Add(new ValidationError(string.Format(CoreResources.ValidationMessages.Import.PLogResources.ErrorDownloadingFromPLogCloud, descriptiveName, fileType), ValidationStatus.Warning));
 
                     Log.Error("Error retrieving data URL : " + downloadURL + " + : " + responseString,
@@ -746,15 +747,20 @@ namespace Cydaria.HolebaseSI.Manager.Import.pLog
                         }
 
                         // Every distinct destination entity must resolve through
-                        // CPM.Model.GetEntity. The lookup result is dereferenced with no null
-                        // check.
+                        // CPM.Model.GetEntity. An empty or unknown destination adds an error.
                         var allKnownDestinationFiles = pLogDocuments.Select(f => f.HBSIDestination).Distinct().ToList();
 
                         //Get Entity Titles so we can check the file to see if they exist
                         Dictionary<string, string> entityTitles = new Dictionary<string, string>();
                         foreach (var knownDestination in allKnownDestinationFiles)
                         {
-                            var entityDefinition = CPM.Model.GetEntity(knownDestination);
+                            var entityDefinition = knownDestination == null ? null : CPM.Model.GetEntity(knownDestination);
+                            if (entityDefinition == null)
+                            {
+                                errors.Add(new ValidationError($"Import Error: Selected pLog Mapping not compatible with Database Config Pack"));
+                                Log.Error($"PLog Error - Entity Definition not found for {knownDestination}. Potential config pack/pLog mapping conflict.");
+                                continue;
+                            }
                             entityTitles.Add(knownDestination, entityDefinition.Title);
                         }
 
@@ -859,8 +865,6 @@ namespace Cydaria.HolebaseSI.Manager.Import.pLog
             }
             var dt = ds.Tables[0];
 
-            // Base Depth and Date Time Start are listed as required, but GetRowValue returns null
-            // for any missing column and does not throw.
             var requiredColumns = new List<string>();
             requiredColumns.Add(COLUMN_PROJECT_ID);
             requiredColumns.Add(COLUMN_LOCATION_ID);
@@ -881,9 +885,8 @@ namespace Cydaria.HolebaseSI.Manager.Import.pLog
             {
                 foreach (var column in requiredColumns)
                 {
-                    // Each missing column adds one error per required column, all naming that
-                    // column.
-                    if (!dt.Columns.Contains(COLUMN_PROJECT_ID))
+                    // Each missing column adds one error naming that column.
+                    if (!dt.Columns.Contains(column))
                     {
                         validationErrors.Add(new ValidationError(string.Format(CoreResources.ValidationMessages.Import.PLogResources.ColumnMissing, column)));
                     }
