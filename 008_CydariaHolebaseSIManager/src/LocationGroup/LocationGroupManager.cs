@@ -387,14 +387,14 @@ namespace Cydaria.HolebaseSI.Manager.LocationGroup
         }
 
         /// <summary>
-        /// A null name returns every group in the current project, including soft-deleted ones,
-        /// since sysAction is not filtered here.
+        /// A null name returns every group in the current project, excluding soft-deleted ones.
         /// </summary>
         private static void LoadLocationGroupsCriteria(string name, out DetachedCriteria detachedCriteria)
         {
             detachedCriteria = DetachedCriteria
                                 .ForEntityName("LocationGroup")
-                                .Add(Restrictions.Eq(ModelNames.PROJECT_ID_PROPERTY_NAME, ServiceLocator.Manager.Project.CurrentProjectID));
+                                .Add(Restrictions.Eq(ModelNames.PROJECT_ID_PROPERTY_NAME, ServiceLocator.Manager.Project.CurrentProjectID))
+                                .Add(Restrictions.Or(Restrictions.IsNull("sysAction"), Restrictions.Not(Restrictions.Eq("sysAction", SysAction.delete))));
             if (name != null)
             {
                 detachedCriteria.Add(Restrictions.Eq("GroupName", name));
