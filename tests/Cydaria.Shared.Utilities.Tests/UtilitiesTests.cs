@@ -37,6 +37,17 @@ namespace Cydaria.Shared.Utilities.Tests
         }
 
         [Fact]
+        public void ConfigurationReaderSkipsSettingsWithoutAKey()
+        {
+            var file = Path.Combine(TempFolder(), "app.config");
+            File.WriteAllText(file, "<configuration><appSettings><clear />" +
+                "<add key=\"RETRIES\" value=\"3\" />" +
+                "</appSettings></configuration>");
+
+            Assert.Equal("3", new ConfigurationReader(file).GetConfiguration("RETRIES"));
+        }
+
+        [Fact]
         public void CryptoManagerDecryptsWhatItEncrypted()
         {
             var plain = "a connection string longer than one forty-character chunk: £€ and more";
