@@ -37,5 +37,18 @@ namespace Cydaria.Shared.IO.Compression.Tests
             var ex = Assert.Throws<FileNotFoundException>(() => new ZipUtil().ZipFiles(new[] { missing }, Path.Combine(_folder, "out.zip"), null));
             Assert.Equal(missing, ex.FileName);
         }
+
+        [Fact]
+        public void FolderWithAnEmptySubfolderIsZipped()
+        {
+            var input = Path.Combine(_folder, "input");
+            Directory.CreateDirectory(Path.Combine(input, "empty"));
+            File.WriteAllText(Path.Combine(input, "a.txt"), "borehole BH1");
+            var zip = Path.Combine(_folder, "out.zip");
+
+            new ZipUtil().ZipFiles(input, zip, null);
+
+            Assert.Equal(new[] { "a.txt" }, ZipUtil.ListFiles(zip, null));
+        }
     }
 }
