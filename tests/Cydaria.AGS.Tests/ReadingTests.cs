@@ -1,4 +1,5 @@
 using System.Data;
+using System.IO;
 using System.Linq;
 using Cydaria.AGS.dictionary;
 using Xunit;
@@ -81,6 +82,51 @@ namespace Cydaria.AGS.Tests
             Assert.Equal("No TRAN group was found.", error.Message);
             analyser.StoreFiles("site");
             Assert.Equal("AGSv4", analyser.GetSubmissionDataset("site").DataSetName);
+        }
+
+        [Fact]
+        public void Version3FileGivenAsAStreamIsReadWhole()
+        {
+            string path = AgsText.Write(AgsText.Group3("PROJ", "PROJ_ID,PROJ_NAME,PROJ_AGS", ",,", "P1,Test site,3.1")
+                .Concat(AgsText.Group3("UNIT", "UNIT_UNIT,UNIT_DESC", null, "m,metre"))
+                .Concat(AgsText.Group3("HOLE", "HOLE_ID,HOLE_FDEP", ",m", "BH1,10.00", "BH2,12.50")));
+            var analyser = new AGSAnalyser();
+            analyser.CreateSubmission("site", true);
+            analyser.LoadFiles(new Stream[] { new MemoryStream(File.ReadAllBytes(path)) }, new[] { path }, "site");
+            analyser.StoreFiles("site");
+
+            Assert.Equal(new[] { "BH1", "BH2" }, analyser.GetSubmissionDataset("site").Tables["HOLE"].Rows.Cast<DataRow>().Select(r => (string)r["HOLE_ID"]));
+        }
+
+        [Fact]
+        public void LineWithAQuoteErrorIsLeftOutButTheLinesAfterItAreStored()
+        {
+            var lines = AgsText.Group3("PROJ", "PROJ_ID,PROJ_NAME,PROJ_AGS", ",,", "P1,Test site,3.1")
+                .Concat(AgsText.Group3("UNIT", "UNIT_UNIT,UNIT_DESC", null, "m,metre"))
+                .Concat(AgsText.Group3("HOLE", "HOLE_ID,HOLE_FDEP", ",m", "BH1,10.00", "BH2,12.50", "BH3,11.00")).ToList();
+            int bad = lines.IndexOf(AgsText.Line(null, "BH1,10.00"));
+            lines[bad] = "\"BH1\",\"10.00";
+            var analyser = new AGSAnalyser();
+            analyser.CreateSubmission("site", true);
+            analyser.LoadFiles(new[] { AgsText.Write(lines) }, "site");
+
+            Information error = Assert.Single(analyser.ReturnLoadErrors("site"));
+            Assert.Equal((10, bad + 1), (error.MessageNumber, error.LineNumber));
+            analyser.StoreFiles("site");
+            Assert.Equal(new[] { "BH2", "BH3" }, analyser.GetSubmissionDataset("site").Tables["HOLE"].Rows.Cast<DataRow>().Select(r => (string)r["HOLE_ID"]));
+        }
+
+        [Fact]
+        public void GroupWithATypeLineShorterThanItsHeadingsIsReportedAndStored()
+        {
+            string path = AgsText.Write(AgsText.Definitions().Concat(AgsText.Loca("BH1,CP,10.00"))
+                .Concat(AgsText.Group("GEOL", "LOCA_ID,GEOL_TOP,GEOL_BASE,GEOL_STAT", ",m,m,", "ID,2DP,2DP,X", "BH1,0.00,1.00,A"))
+                .Concat(AgsText.Group("SAMP", "LOCA_ID,SAMP_TOP,SAMP_REF,SAMP_TYPE,SAMP_ID,GEOL_STAT", ",m,,,,", "ID,2DP,X,PA,ID", "BH1,1.00,1,CP,S1,A")));
+
+            AGSAnalyser analyser = AgsText.Store(path);
+
+            Assert.Contains(analyser.ReturnErrors("site"), e => e.MessageNumber == 75);
+            Assert.Equal(new[] { "S1" }, analyser.GetSubmissionDataset("site").Tables["SAMP"].Rows.Cast<DataRow>().Select(r => (string)r["SAMP_ID"]));
         }
     }
 }
