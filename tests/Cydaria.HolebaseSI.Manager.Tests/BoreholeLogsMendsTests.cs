@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using Cydaria.HolebaseSI.Manager.BoreholeLogs.Expressions;
+using Cydaria.HolebaseSI.Manager.BoreholeLogs.ItemsGrid;
+using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Scales;
+using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Splitters;
+using Xunit;
+
+namespace Cydaria.HolebaseSI.Manager.Tests
+{
+    /// <summary>
+    /// Borehole log faults of issue 47 that a run shows without WPF and without the database.
+    /// </summary>
+    public class BoreholeLogsMendsTests
+    {
+        // A scale of 100 to 300 meets data down to 50: it widens by one whole range below; data
+        // down to -120 later widens it by two ranges, measured from its own start.
+        [Fact]
+        public void GraphScaleWithPositiveStartWidensToDataBelowIt()
+        {
+            var scale = new FixedScale(new FixedScaleMetadata(100, 50, 4, false), "0");
+            scale.Update(50, 250);
+            Assert.Equal(new double[] { -100, 0, 100, 200, 300 }, scale.GetScale().Values);
+            scale.Update(-120, 250);
+            Assert.Equal(new double[] { -300, -150, 0, 150, 300 }, scale.GetScale().Values);
+        }
+
+        // Average of a column whose rows are all empty.
+        [Fact]
+        public void AverageOfEmptyValuesIsNull()
+        {
+            Assert.Null(new LogFunctions().Evaluate("average", new object[] { new List<object> { null, null } }));
+        }
+
+        [Fact]
+        public void SplitterWithinSplitsEveryBracketedSection()
+        {
+            Assert.Equal("[brown" + Environment.NewLine + ", grey] sand, [red" + Environment.NewLine + ", blue] gravel",
+                new SplitterWithin(",", "[", "]").GetFormattedValue("[brown, grey] sand, [red, blue] gravel"));
+        }
+
+        // A palette image, such as a GIF photo, is shrunk to fit its cell.
+        [Fact]
+        public void PaletteImageIsResizedToItsCell()
+        {
+            using (var image = new Bitmap(40, 20, PixelFormat.Format8bppIndexed))
+            {
+                image.SetResolution(300, 300);
+                using (new LogImageProcessor().ResizeImage(new System.Windows.Size(10, 10), image, out var actualSize, out _, out _))
+                {
+                    Assert.Equal(new System.Windows.Size(10, 5), actualSize);
+                }
+            }
+        }
+    }
+}
