@@ -1,0 +1,100 @@
+using System;
+using System.IO;
+using System.Linq;
+using Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions;
+using Cydaria.HolebaseSI.Manager.IOC;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Grid;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Import;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.TriggerSet;
+using Cydaria.HolebaseSI.Model.Dynamic;
+using Xunit;
+using static Cydaria.HolebaseSI.Manager.Tests.InMemoryModel;
+
+namespace Cydaria.HolebaseSI.Manager.Tests
+{
+    /// <summary>
+    /// The configuration pack's model, grids, trigger sets and pack import on the in-memory
+    /// database, where a plain pack or edit used to crash or pass in silence.
+    /// </summary>
+    public class ConfigurationPackMendsTests
+    {
+        public ConfigurationPackMendsTests()
+        {
+            Start.Initialise();
+        }
+
+        // A group may refer to itself beside another group (ModelCPM.LoadMapping)
+        [Fact]
+        public void AGroupReferringToItselfAndToAnotherGroupLoads()
+        {
+            var sql = new InMemorySqlManager();
+            StartRecording(sql, audit: false);
+            var laboratory = new EntityDefinition("Laboratory", "Laboratory");
+            var sample = new EntityDefinition("Sample", "Sample");
+            sql.Add(new EntityDefinition("Project", "Project"), laboratory, sample);
+            sql.Add(Reference(sample, laboratory), Reference(sample, sample));
+
+            ServiceLocator.CPM.Model.LoadMapping(null);
+
+            Assert.Equal(new[] { "Laboratory", "Sample" }, ServiceLocator.CPM.Model.GetReferencePropertiesForEntity(sample).Select(p => p.NHibernateType));
+        }
+
+        // A new view grid, as a report view's import saves it, is checked before its view's group
+        // is in the model (GridCPM.Validate)
+        [Fact]
+        public void ANewViewGridIsCheckedBeforeItsGroupExists()
+        {
+            var sql = new InMemorySqlManager();
+            StartRecording(sql, audit: false);
+            sql.Add(new EntityDefinition("Project", "Project"));
+            ReadModel();
+
+            var errors = ServiceLocator.CPM.Grid.ValidateForSave(new ViewGridDefinition { Name = "Holes", ViewName = "HoleView", EntityName = "HoleView" });
+
+            // the in-memory database holds no views
+            Assert.Contains(errors, e => e.Property == "ViewName");
+        }
+
+        // A record is saved under an active level that has no theme yet (TriggerSetCPM.RunTriggerSet)
+        [Fact]
+        public void ALevelWithoutAThemeGivesCodeNought()
+        {
+            var sql = new InMemorySqlManager();
+            StartRecording(sql, audit: false);
+            var set = new TriggerSetDefinition("Contamination") { EntityName = "Sample", TriggerValuePropertyName = "Lead", PrimaryPropertyName = "NotSet", TriggerUnitPropertyName = "NotSet" };
+            sql.Add(set);
+            sql.Add(new TriggerLevelDefinition(set) { From = 0m, To = 10m, IsActive = true });
+            ServiceLocator.CPM.TriggerSet.Initialise();
+            var record = new DynamicModel("Sample", Guid.NewGuid());
+            record["Lead"] = 5m;
+
+            ServiceLocator.CPM.TriggerSet.RunTriggerSet(ServiceLocator.CPM.TriggerSet.GetTriggerSets().Single(), record);
+
+            Assert.Equal(0m, record["Contamination"]);
+        }
+
+        // A pack's field on a group the model lacks, and its reference to such a group, are reported
+        // (CPMModelImportFunctions.ImportProperties)
+        [Fact]
+        public void APacksFieldsOnMissingGroupsAreReported()
+        {
+            var sql = new InMemorySqlManager();
+            StartRecording(sql, audit: false);
+            var project = new EntityDefinition("Project", "Project");
+            sql.Add(project);
+            ReadModel();
+            var type = new CPMEntityImportType(typeof(PropertyDefinition), "Field", true);
+            var package = new CPMImportPackage(new MemoryStream(), new string[0]);
+            package.Items.Add(new CPMImportPackageItem(PropertyDefinition.NewPropertyDecimal(new EntityDefinition("Borehole", "Borehole"), "Depth", 10, 2), type));
+            package.Items.Add(new CPMImportPackageItem(Reference(project, new EntityDefinition("Client", "Client")), type));
+
+            Assert.Equal(2, CPMModelImportFunctions.ImportProperties(package).Count);
+        }
+
+        private static PropertyDefinition Reference(EntityDefinition from, EntityDefinition to)
+        {
+            return new PropertyDefinition(from, "uui_" + to.EntityName) { NHibernateType = to.EntityName, IsReference = true, IsNullable = true, DisplayType = DisplayType.None };
+        }
+    }
+}
