@@ -201,7 +201,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                 if (prop.DisplayType == DisplayType.QuickList)
                 {
                     QuickListGroupDefinition group = ServiceLocator.CPM.QuickList.GetQuicklistForDefinition(prop);
-                    var quicklistGroupExport = ServiceLocator.CPM.QuickList.GetExportItems(new[] { group });
+                    var quicklistGroupExport = ServiceLocator.CPM.QuickList.GetExportItems(group == null ? new QuickListGroupDefinition[0] : new[] { group });
                     CPMImportFunctions.MergeExportDictionaries(dict, quicklistGroupExport);
                     var quicklistDefinitions = ServiceLocator.CPM.QuickList.GetExportQuickListDefinition(prop.EntityName, prop.PropertyName);
                     CPMImportFunctions.MergeExportDictionaries(dict, quicklistDefinitions);
