@@ -18,6 +18,7 @@ using Cydaria.HolebaseSI.Manager.Import.Formats.AGS;
 using Cydaria.HolebaseSI.Manager.Import.Formats.gINT;
 using Cydaria.HolebaseSI.Manager.Import.Formats.Geodasy;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
+using Cydaria.HolebaseSI.Manager.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Import.Locations;
@@ -264,7 +265,10 @@ namespace Cydaria.HolebaseSI.Manager.Import
                 // contains the same picklist.
                 if (ServiceLocator.CPM.PickList.GetProjectsWhichContainPickList(defaultPicklist).Count > 0)
                 {
-                    ServiceLocator.CPM.PickList.MergePickListFromProjects(defaultPicklist);
+                    if (!ServiceLocator.CPM.PickList.MergePickListFromProjects(defaultPicklist))
+                    {
+                        throw new PickListCPMException(PickListCPMException.ErrorType.Other, "Unable to merge picklist : " + defaultPicklist);
+                    }
                 }
 
                 else
