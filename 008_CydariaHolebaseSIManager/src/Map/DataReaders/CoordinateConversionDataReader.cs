@@ -22,8 +22,8 @@ namespace Cydaria.HolebaseSI.Manager.Map.DataReaders
             DataTable dataTable = _iDataReader.GetSchemaTable();
             _schemaTable = dataTable.Clone();
             // The clone copies the schema table's structure without its rows, and the new geometry
-            // columns start at its current column count.
-            _convertedGeometryColumnStartIndex = _schemaTable.Columns.Count;
+            // columns start after the source reader's fields.
+            _convertedGeometryColumnStartIndex = _iDataReader.FieldCount;
             _schemaTable.BeginInit();
             for (int i = 0; i < projections.Length; i++)
             {
