@@ -64,7 +64,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
         /// <summary>
         /// Returns this layer's CRS-to-bounding-box map, which also includes every CRS inherited
         /// from ancestor layers. The cascade's dictionary is changed in place, so descendants see
-        /// these entries until a later sibling overwrites them.
+        /// these entries until GetLayer restores the dictionary after reading the children.
         /// </summary>
         private static Dictionary<string, RectangleShape> GetCrsWithBoundingBoxs(XElement layer, WmsLayerCascade wmsLayerCascade)
         {
@@ -145,9 +145,15 @@ namespace Cydaria.HolebaseSI.Manager.Map
         /// </summary>
         private static WmsLayer GetLayer(XElement layer, WmsLayerCascade wmsLayerCascade, CancellationToken cancellationToken)
         {
+            var inheritedCrsWithBoundingBoxs = wmsLayerCascade.CrsWithBoundingBoxs.ToDictionary(pair => pair.Key, pair => pair.Value);
             var crsWithBoundingBoxs = GetCrsWithBoundingBoxs(layer, wmsLayerCascade);
-            // These assignments stay on the shared cascade after this method returns. Later
-            // siblings therefore inherit this layer's values, not only its children.
+            var inheritedEXGeographicBoundingBox = wmsLayerCascade.EXGeographicBoundingBox;
+            var inheritedMaxScaleDenominator = wmsLayerCascade.MaxScaleDenominator;
+            var inheritedMinScaleDenominator = wmsLayerCascade.MinScaleDenominator;
+            var inheritedOpaque = wmsLayerCascade.Opaque;
+            var inheritedQueryable = wmsLayerCascade.Queryable;
+            // These assignments are undone once the children are read, so only this layer's
+            // children inherit its values, not its later siblings.
             wmsLayerCascade.EXGeographicBoundingBox = GetEXGeographicBoundingBox(layer) ?? wmsLayerCascade.EXGeographicBoundingBox;
             wmsLayerCascade.MaxScaleDenominator = (double?)layer.Element(WmsCapabilities.WMS_NAMESPACE + "MaxScaleDenominator") ?? wmsLayerCascade.MaxScaleDenominator;
             wmsLayerCascade.MinScaleDenominator = (double?)layer.Element(WmsCapabilities.WMS_NAMESPACE + "MinScaleDenominator") ?? wmsLayerCascade.MinScaleDenominator;
@@ -160,6 +166,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
             // them together with the inherited ones. A style with the same name replaces the
             // inherited entry.
             var wmsStyles = GetStyles(layer, wmsLayerCascade);
+            var inheritedStyles = wmsLayerCascade.Styles.ToDictionary(pair => pair.Key, pair => pair.Value);
             foreach (var wmsStyle in wmsStyles)
             {
                 wmsLayerCascade.Styles[wmsStyle.Name] = wmsStyle;
@@ -185,11 +192,26 @@ namespace Cydaria.HolebaseSI.Manager.Map
             // Children must be read while this layer's styles are still in the cascade, so they
             // inherit those styles.
             wmsLayers.AddRange(GetLayers(layer, wmsLayerCascade, cancellationToken));
-            // Removing by name also removes an inherited style that this layer had overridden
-            // under the same name. Siblings and later layers will not see that style.
+            wmsLayerCascade.CrsWithBoundingBoxs.Clear();
+            foreach (var pair in inheritedCrsWithBoundingBoxs)
+            {
+                wmsLayerCascade.CrsWithBoundingBoxs[pair.Key] = pair.Value;
+            }
+
+            wmsLayerCascade.EXGeographicBoundingBox = inheritedEXGeographicBoundingBox;
+            wmsLayerCascade.MaxScaleDenominator = inheritedMaxScaleDenominator;
+            wmsLayerCascade.MinScaleDenominator = inheritedMinScaleDenominator;
+            wmsLayerCascade.Opaque = inheritedOpaque;
+            wmsLayerCascade.Queryable = inheritedQueryable;
+            // Removing by name would also remove an inherited style that this layer had
+            // overridden under the same name, so that inherited style is put back.
             foreach (var wmsStyle in wmsStyles)
             {
                 wmsLayerCascade.Styles.Remove(wmsStyle.Name);
+                if (inheritedStyles.ContainsKey(wmsStyle.Name))
+                {
+                    wmsLayerCascade.Styles[wmsStyle.Name] = inheritedStyles[wmsStyle.Name];
+                }
             }
 
             return wmsLayer;
