@@ -53,8 +53,8 @@ namespace Cydaria.HolebaseSI.Manager.Map
                 webResultBuilder.QueryParameters["info_format"] = ServiceLocator.Manager.Map.WmsLayerFeatureInfoFormat;
                 // Asks for every feature at the point, with no count limit.
                 webResultBuilder.QueryParameters["feature_count"] = int.MaxValue.ToString(CultureInfo.InvariantCulture);
-                webResultBuilder.QueryParameters["i"] = screenPointF.X.ToString(CultureInfo.InvariantCulture);
-                webResultBuilder.QueryParameters["j"] = screenPointF.Y.ToString(CultureInfo.InvariantCulture);
+                webResultBuilder.QueryParameters["i"] = ((int)screenPointF.X).ToString(CultureInfo.InvariantCulture);
+                webResultBuilder.QueryParameters["j"] = ((int)screenPointF.Y).ToString(CultureInfo.InvariantCulture);
                 webResultBuilder.QueryParameters["exceptions"] = "XML";
                 // The request goes to the capabilities URI the layer was loaded from.
                 webResultBuilder.SetUri(wmsFeatureInfoAsyncParameter.WmsMapLayerMetadatum.WmsLayer.WmsCapabilities.Uri);
