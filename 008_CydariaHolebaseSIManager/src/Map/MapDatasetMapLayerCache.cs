@@ -60,7 +60,7 @@ namespace Cydaria.HolebaseSI.Manager.Map {
                 }
                 else {
                     var cacheLastModified = cacheLastModifiedNullable.GetValueOrDefault();
-                    if (cacheLastModified != databaseLastModified) {
+                    if (cacheLastModified != databaseLastModified.AddTicks(-(databaseLastModified.Ticks % TimeSpan.TicksPerSecond))) {
                         ClearMapLayerCache(_cacheDirectory);
                         // Refreshes the cached FileInfo state after the directories have been
                         // deleted.
