@@ -176,7 +176,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
         /// </returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return _name != null ? _name.GetHashCode() : 0;
         }
 
         public override string ToString()
