@@ -181,7 +181,15 @@ namespace Cydaria.HolebaseSI.Manager.Map
         /// </returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = _isLabelStyle.GetHashCode();
+                hash = (hash * 397) ^ (_deSelectedStyle != null ? _deSelectedStyle.GetHashCode() : 0);
+                hash = (hash * 397) ^ (_selectedStyle != null ? _selectedStyle.GetHashCode() : 0);
+                hash = (hash * 397) ^ _maximumMapZoomLevel.GetHashCode();
+                hash = (hash * 397) ^ _minimumMapZoomLevel.GetHashCode();
+                return hash;
+            }
         }
 
         public override string ToString()
