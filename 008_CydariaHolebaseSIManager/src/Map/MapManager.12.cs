@@ -265,10 +265,9 @@ namespace Cydaria.HolebaseSI.Manager.Map
         internal static MapLayerPropertyConstraints GetMapLayerPropertyConstraints(IMapLayerThemeMapLayerDefinition iMapLayerThemeMapLayerDefinition, PropertyDefinitionMapLayerProperty propertyDefinitionMapLayerProperty, DateTimeMapLayerPropertyType dateTimeMapLayerPropertyType, SumMapLayerPropertyAggregate sumMapLayerPropertyAggregate, EqualToMapLayerThemeCondition equalToMapLayerThemeCondition)
         {
             #region <<code>>
-            // Equal-to under a sum aggregate still offers the distinct stored values, not a list
-            // of summed values. The list comes from the property alone, and the aggregate plays no
-            // part in building it.
-            return GetDistinctValuesMapLayerPropertyConstraints(iMapLayerThemeMapLayerDefinition, propertyDefinitionMapLayerProperty);
+            // Equal-to under a sum aggregate is treated as an invalid combination, because the
+            // distinct stored values cannot match a summed value.
+            return GetInvalidCombinationMapLayerPropertyConstraints(iMapLayerThemeMapLayerDefinition);
             #endregion
         }
         #endregion
@@ -325,9 +324,9 @@ namespace Cydaria.HolebaseSI.Manager.Map
         {
             #region <<code>>
             // Unlike the minimum and no-aggregate groups, not-equal-to with a sum aggregate is
-            // treated as an invalid combination, while equal-to under the same aggregate still
-            // yields distinct values. Changing either case will make the two equality conditions
-            // behave alike for sums.
+            // treated as an invalid combination, as is equal-to under the same aggregate.
+            // Changing either case will make the two equality conditions behave differently for
+            // sums.
             return GetInvalidCombinationMapLayerPropertyConstraints(iMapLayerThemeMapLayerDefinition);
             #endregion
         }
