@@ -64,11 +64,11 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
         internal static MapLayerPropertyConstraints GetMapLayerPropertyConstraints(IMapLayerThemeMapLayerDefinition iMapLayerThemeMapLayerDefinition, TableColumnMapLayerProperty tableColumnMapLayerProperty, DateTimeMapLayerPropertyType dateTimeMapLayerPropertyType, NoneMapLayerPropertyAggregate noneMapLayerPropertyAggregate, LessThanOrEqualToMapLayerThemeCondition lessThanOrEqualToMapLayerThemeCondition)
         {
-            // Less-than-or-equal-to on an unaggregated date/time column is reported as invalid,
-            // even though greater-than, greater-than-or-equal-to and less-than on the same column
-            // get date/time constraints. Changing one of these comparison overloads does not
+            // Less-than-or-equal-to on an unaggregated date/time column gets date/time constraints,
+            // the same as greater-than, greater-than-or-equal-to and less-than on the same column.
+            // Changing one of these comparison overloads does not
             // change the others, so each must be edited on its own.
-            return GetInvalidCombinationMapLayerPropertyConstraints(iMapLayerThemeMapLayerDefinition);
+            return GetDateTimeMapLayerPropertyConstraints(iMapLayerThemeMapLayerDefinition, tableColumnMapLayerProperty);
         }
 
         internal static MapLayerPropertyConstraints GetMapLayerPropertyConstraints(IMapLayerThemeMapLayerDefinition iMapLayerThemeMapLayerDefinition, TableColumnMapLayerProperty tableColumnMapLayerProperty, DateTimeMapLayerPropertyType dateTimeMapLayerPropertyType, NoneMapLayerPropertyAggregate noneMapLayerPropertyAggregate, NotContainsMapLayerThemeCondition notContainsMapLayerThemeCondition)
