@@ -212,10 +212,10 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
         internal static MapLayerPropertyConstraints GetMapLayerPropertyConstraints(IMapLayerThemeMapLayerDefinition iMapLayerThemeMapLayerDefinition, TableColumnMapLayerProperty tableColumnMapLayerProperty, StringMapLayerPropertyType stringMapLayerPropertyType, NoneMapLayerPropertyAggregate noneMapLayerPropertyAggregate, RangeMapLayerThemeCondition rangeMapLayerThemeCondition)
         {
-            // Range with no aggregate is answered with distinct values, the same as EqualTo and
-            // NotEqualTo. The single-sided ordering comparisons are rejected for this string type,
-            // so Range is the only bounded condition in the None group that is accepted.
-            return GetDistinctValuesMapLayerPropertyConstraints(iMapLayerThemeMapLayerDefinition, tableColumnMapLayerProperty);
+            // Range with no aggregate is rejected. The single-sided ordering comparisons are rejected
+            // for this string type, and a range needs the same ordering, so no bounded condition in
+            // the None group is accepted.
+            return GetInvalidCombinationMapLayerPropertyConstraints(iMapLayerThemeMapLayerDefinition);
         }
 
         /// <summary>
