@@ -404,7 +404,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
                     string name = xmlNode.Name;
                     xNodeNameValues.Add(name);
 
-                    string val = xmlNode.Value;
+                    string val = allNodes ? xmlNode.Value : (xmlNode.Value ?? xmlNode.InnerText);
                     // Node values may hold HTML entities, for example "&amp;lt;" becomes "&lt;"
                     // after XML parsing and decoding, so they are decoded once more before
                     // formatting.
