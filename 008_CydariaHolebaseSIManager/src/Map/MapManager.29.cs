@@ -443,10 +443,12 @@ namespace Cydaria.HolebaseSI.Manager.Map
                         {
                             using (var stream = response.GetResponseStream())
                             {
-                                // The image is decoded before the stream is disposed; GDI+ may
-                                // need the stream kept open for the image's lifetime, so later use
-                                // of these images can depend on that.
-                                Image image = Image.FromStream(stream);
+                                // The response is copied into a memory stream that stays open
+                                // for the image's lifetime, as GDI+ may need it when drawing.
+                                var memoryStream = new MemoryStream();
+                                stream.CopyTo(memoryStream);
+                                memoryStream.Position = 0;
+                                Image image = Image.FromStream(memoryStream);
 
                                 images.Add(image);
                             }
