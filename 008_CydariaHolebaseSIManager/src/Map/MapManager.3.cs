@@ -418,7 +418,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
             if (hasLatLongValues || hasXYValues || hasOtherValues)
             {
-                if (hasXYValues)
+                if (hasXYValues && !hasLatLongValues)
                 {
                     decimal? x = locationDetails.Get<decimal?>(ModelNames.Location.EASTING);
                     decimal? y = locationDetails.Get<decimal?>(ModelNames.Location.NORTHING);
@@ -444,9 +444,8 @@ namespace Cydaria.HolebaseSI.Manager.Map
                     }
                 }
 
-                // When both pairs changed, this block runs second and its long/lat-derived
-                // geometries overwrite those from easting/northing, so longitude/latitude take
-                // precedence.
+                // When both pairs changed, the easting/northing block above is skipped and this
+                // block derives all geometries, so longitude/latitude take precedence.
                 if (hasLatLongValues)
                 {
                     decimal? lat = locationDetails.Get<decimal?>(ModelNames.Location.LATITUDE_NUMERIC);
