@@ -398,10 +398,11 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
             LoadLocationGroupMapEntities(locationGroup, out locationGroupBoundsSqlMapLayerDefinition, out boundsMapLegendGroup, out locationGroupCentroidSqlMapLayerDefinition, out centroidMapLegendGroup);
 
-            // A group counts as active when both its bounds and centroid layer definitions exist.
-            // It counts as previously active only when a bounds legend group exists. Deactivation
-            // removes only the legend groups, so the two flags can differ.
-            isActive = locationGroupBoundsSqlMapLayerDefinition != null && locationGroupCentroidSqlMapLayerDefinition != null;
+            // A group counts as active when both its bounds and centroid layer definitions exist
+            // and a bounds legend group exists. It counts as previously active only when a bounds
+            // legend group exists. Deactivation removes only the legend groups, so the legend
+            // group decides both flags.
+            isActive = locationGroupBoundsSqlMapLayerDefinition != null && locationGroupCentroidSqlMapLayerDefinition != null && boundsMapLegendGroup != null;
 
             if (boundsMapLegendGroup != null)
             {
