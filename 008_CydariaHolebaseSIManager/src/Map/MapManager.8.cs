@@ -308,7 +308,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
             GetRangeValues(iMapLayerThemeMapLayerDefinition, propertyDefinitionMapLayerProperty, mapLayerPropertyAggregate, out minimum, out maximum);
 
-            return new DateTimeMapLayerPropertyConstraints(minimum, maximum);
+            return new DateTimeMapLayerPropertyConstraints(maximum, minimum);
         }
 
         private static DateTimeMapLayerPropertyConstraints GetDateTimeMapLayerPropertyConstraints(IMapLayerThemeMapLayerDefinition iMapLayerThemeMapLayerDefinition, TableColumnMapLayerProperty tableColumnMapLayerProperty)
@@ -319,7 +319,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
             // System.Convert.ToDateTime(null) gives DateTime.MinValue, so a column with no values yields
             // MinValue bounds instead of null ones.
-            return new DateTimeMapLayerPropertyConstraints(System.Convert.ToDateTime(minimum), System.Convert.ToDateTime(maximum));
+            return new DateTimeMapLayerPropertyConstraints(System.Convert.ToDateTime(maximum), System.Convert.ToDateTime(minimum));
         }
 
         private static DistinctValuesMapLayerPropertyConstraints GetDistinctValuesMapLayerPropertyConstraints(IMapLayerThemeMapLayerDefinition iMapLayerThemeMapLayerDefinition, PropertyDefinitionMapLayerProperty propertyDefinitionMapLayerProperty)
@@ -434,7 +434,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
             GetRangeValues(iMapLayerThemeMapLayerDefinition, propertyDefinitionMapLayerProperty, mapLayerPropertyAggregate, out minimum, out maximum);
 
-            return new NaturalNumberMapLayerPropertyConstraints(minimum, maximum);
+            return new NaturalNumberMapLayerPropertyConstraints(maximum, minimum);
         }
 
         private static NaturalNumberMapLayerPropertyConstraints GetNaturalNumberMapLayerPropertyConstraints(IMapLayerThemeMapLayerDefinition iMapLayerThemeMapLayerDefinition, TableColumnMapLayerProperty tableColumnMapLayerProperty)
@@ -446,7 +446,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
             // Convert.ToInt64(null) gives 0, so an empty column produces bounds of 0 rather than
             // null.
-            return new NaturalNumberMapLayerPropertyConstraints(System.Convert.ToInt64(minimum), System.Convert.ToInt64(maximum));
+            return new NaturalNumberMapLayerPropertyConstraints(System.Convert.ToInt64(maximum), System.Convert.ToInt64(minimum));
         }
 
         /// <summary>
@@ -480,7 +480,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
                 return;
             }
 
-            // With results [3, 7], the first out parameter receives 7 and the second receives 3.
+            // With results [3, 7], the first out parameter receives 3 and the second receives 7.
             maximum = results.Max();
             minimum = results.Min();
         }
@@ -514,7 +514,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
             GetRangeValues(iMapLayerThemeMapLayerDefinition, propertyDefinitionMapLayerProperty, mapLayerPropertyAggregate, out minimum, out maximum);
 
-            return new RealNumberMapLayerPropertyConstraints(minimum, maximum);
+            return new RealNumberMapLayerPropertyConstraints(maximum, minimum);
         }
 
         private static RealNumberMapLayerPropertyConstraints GetRealNumberMapLayerPropertyConstraints(IMapLayerThemeMapLayerDefinition iMapLayerThemeMapLayerDefinition, TableColumnMapLayerProperty tableColumnMapLayerProperty)
@@ -526,7 +526,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
             // System.Convert.ToDecimal(null) gives 0, so an empty column produces bounds of 0 rather than
             // null.
-            return new RealNumberMapLayerPropertyConstraints(System.Convert.ToDecimal(minimum), System.Convert.ToDecimal(maximum));
+            return new RealNumberMapLayerPropertyConstraints(System.Convert.ToDecimal(maximum), System.Convert.ToDecimal(minimum));
         }
 
         /// <summary>
