@@ -360,9 +360,9 @@ namespace Cydaria.HolebaseSI.Manager.Map
                             precision = 28;
                         }
                         // The stored precision is the digit count left of the point, so the scale
-                        // is whatever remains of the width. For example, width 20 and precision 15
+                        // is whatever remains of the width, and never below zero. For example, width 20 and precision 15
                         // give scale 5, and the column is emitted as Decimal(38,5).
-                        int scale = width.Value - precision.Value;
+                        int scale = Math.Max(0, width.Value - precision.Value);
                         // The SQL precision is always 38 whatever width was supplied; width only
                         // sets the scale.
                         width = 38;
