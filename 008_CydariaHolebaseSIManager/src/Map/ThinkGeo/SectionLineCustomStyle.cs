@@ -128,21 +128,21 @@ namespace Cydaria.HolebaseSI.Manager.Map.ThinkGeo
             var timeStamp= new object();
             foreach (var feature in features)
             {
+                var colour= GetColour(feature);
+                var direction= GetDirection(feature);
+                var sectionLineKey= new SectionLineKey(colour, direction);
+                SectionLineStyle sectionLineStyle;
+                // Lookup and add are separate steps, so two concurrent draws could each build
+                // a style for the same key. TryAdd keeps the first and the loser is used just
+                // for this feature.
+                if (!_sectionLineStyles.TryGetValue(sectionLineKey, out sectionLineStyle))
+                {
+                    sectionLineStyle= new SectionLineStyle(this, sectionLineKey);
+                    _sectionLineStyles.TryAdd(sectionLineKey, sectionLineStyle);
+                }
                 BaseShape buffer= GetBuffer(feature, mapParameters);
                 if (buffer!= null)
                 {
-                    var colour= GetColour(feature);
-                    var direction= GetDirection(feature);
-                    var sectionLineKey= new SectionLineKey(colour, direction);
-                    SectionLineStyle sectionLineStyle;
-                    // Lookup and add are separate steps, so two concurrent draws could each build
-                    // a style for the same key. TryAdd keeps the first and the loser is used just
-                    // for this feature.
-                    if (!_sectionLineStyles.TryGetValue(sectionLineKey, out sectionLineStyle))
-                    {
-                        sectionLineStyle= new SectionLineStyle(this, sectionLineKey);
-                        _sectionLineStyles.TryAdd(sectionLineKey, sectionLineStyle);
-                    }
                     // The property MapParameters is passed here, not the mapParameters argument.
                     sectionLineStyle.Draw(MapParameters, canvas, labelsInThisLayer, labelsInAllLayers, feature, buffer, timeStamp);
                 }
@@ -184,7 +184,7 @@ namespace Cydaria.HolebaseSI.Manager.Map.ThinkGeo
         public override AreaBaseShape GetBuffer(Feature feature, HolebaseSI.Model.Map.MapParameters mapParameters)
         {
             // Zero, negative or missing widths fall back to the first cached sub-style's line
-            // buffer. With an empty cache the result is null and DrawCore skips the feature.
+            // buffer. With an empty cache the result is null.
             var bufferPenSize = GetOuterPenSize(feature);
             if (bufferPenSize <= 0.0f)
             {
@@ -250,8 +250,10 @@ namespace Cydaria.HolebaseSI.Manager.Map.ThinkGeo
 
         public override bool IsVisible(Feature feature)
         {
-            // First() throws when no sub-style has been cached yet.
-            return _sectionLineStyles.Values.First().IsVisible(feature);
+            // When no sub-style has been cached yet, one is built for this feature.
+            var sectionLineStyle= _sectionLineStyles.Values.FirstOrDefault()
+                ?? new SectionLineStyle(this, new SectionLineKey(GetColour(feature), GetDirection(feature)));
+            return sectionLineStyle.IsVisible(feature);
         }
         #endregion
         
@@ -289,6 +291,8 @@ namespace Cydaria.HolebaseSI.Manager.Map.ThinkGeo
                 _lineCustomStyle = new LineCustomStyle
                 {
                     CentrePenColour = colour,
+                    CentrePenSize = sectionLineCustomStyle._centrePenSize,
+                    CentrePenSizeDistanceUnit = sectionLineCustomStyle._centrePenSizeDistanceUnit,
                     CentrePenStyle = LineDashStyle.Solid,
                     EndCap= endCap,
                     StartCap= startCap,
