@@ -410,11 +410,11 @@ namespace Cydaria.HolebaseSI.Manager.Map.ThinkGeo
             {
                 foreach (string projection in Projections)
                 {
-                    // A projection is expected to end in "AS [name]". The name is cut from three
-                    // characters after the last "AS" and the final character is dropped. For
+                    // A projection is expected to end in "AS [name]". The name is cut from just
+                    // after the last " AS " and the final character is dropped. For
                     // example, "[0].X AS [Depth]" gives the name "Depth".
-                    var lastIndexOfAs = projection.LastIndexOf("AS");
-                    var projectionName = projection.Substring(lastIndexOfAs + 3, projection.Length - lastIndexOfAs - 3 - 1)
+                    var lastIndexOfAs = projection.LastIndexOf(AS_KEYWORD, StringComparison.OrdinalIgnoreCase);
+                    var projectionName = projection.Substring(lastIndexOfAs + AS_KEYWORD.Length, projection.Length - lastIndexOfAs - AS_KEYWORD.Length - 1)
                         .Replace("[", string.Empty).Replace("]", string.Empty);
                     // The placeholder alias [0] becomes the query's table alias [T].
                     columnTemplate += "," + projection.Replace("[0]", "[T]");
@@ -424,10 +424,10 @@ namespace Cydaria.HolebaseSI.Manager.Map.ThinkGeo
                 returningColumnNames = newReturningColumnNames;
             }
 
-            string whereClause = WhereClause;
-            // WhereClause must not be null. The first "where" in any letter case is swapped for
+            string whereClause = WhereClause ?? string.Empty;
+            // A null WhereClause is treated as empty. The first "where" in any letter case is swapped for
             // "and", so the clause appends to the template's own WHERE condition.
-            int whereIndex = WhereClause.ToLower().IndexOf("where");
+            int whereIndex = whereClause.ToLower().IndexOf("where");
             if (whereIndex != -1)
             {
                 whereClause = whereClause.Remove(whereIndex, 5);
