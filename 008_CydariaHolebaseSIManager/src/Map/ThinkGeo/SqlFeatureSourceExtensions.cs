@@ -41,12 +41,10 @@ namespace Cydaria.HolebaseSI.Manager.Map.ThinkGeo
             for (int i = startIndex; 0 <= startIndex && i < stringBuilder.Length; i++)
             {
                 bool found = false;
-                // The inner loop stops at the end of the builder. A value that runs past the end
-                // can therefore still count as found on its matching prefix, and an empty value
-                // matches at startIndex.
-                for (int j = 0; j < value.Length && j + i < stringBuilder.Length; j++)
+                // The inner loop counts a position past the end of the builder as a mismatch.
+                for (int j = 0; j < value.Length; j++)
                 {
-                    found = string.Equals(stringBuilder[j + i].ToString(), value[j].ToString(), stringComparison);
+                    found = j + i < stringBuilder.Length && string.Equals(stringBuilder[j + i].ToString(), value[j].ToString(), stringComparison);
                     if (!found)
                     {
                         break;
