@@ -722,7 +722,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
 							case DisplayType.DateTime:
 								{
 									var parameterNext = GetNextParameterName();
-									sqlFormat = "({0} > {1} AND {0} <= " + parameterNext + ")";
+									sqlFormat = "({0} >= {1} AND {0} < " + parameterNext + ")";
 									query.AddParameter(parameterNext, val.AddSeconds(1));
 								}
 								break;
@@ -730,7 +730,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
 								{
 									val = val.Date;
 									var parameterNext = GetNextParameterName();
-									sqlFormat = "({0} > {1} AND {0} <= " + parameterNext + ")";
+									sqlFormat = "({0} >= {1} AND {0} < " + parameterNext + ")";
 									query.AddParameter(parameterNext, val.AddDays(1));
 								}
 								break;
@@ -796,7 +796,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
 					{
 						sqlFormat = "{0} is null";
 					}
-					else
+					else if (string.IsNullOrEmpty(sqlFormat))
 					{
 						sqlFormat = "{0} = {1}";
 					}
