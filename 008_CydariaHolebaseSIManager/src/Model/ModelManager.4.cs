@@ -504,8 +504,9 @@ WHERE PL.Id IS NULL;
             var orderBys = _groupings.Where(grouping => grouping.Aggregate == Aggregate.Count)
                                         .Select(grouping => ServiceLocator.Manager.Model.GetColumnSQL(ServiceLocator.CPM.Model.GetProperty(grouping))).ToArray();
 
-            // Count groupings become the partition columns and group-by groupings the ordering.
-            return string.Format(QUERY_FORMAT, string.Join(FIELD_DELIMTER, orderBys), string.Join(FIELD_DELIMTER, groupings));
+            // Group-by groupings become the partition columns and count groupings the ordering;
+            // with no count groupings the group-by columns are used for the ordering as well.
+            return string.Format(QUERY_FORMAT, string.Join(FIELD_DELIMTER, groupings), string.Join(FIELD_DELIMTER, orderBys.Length > 0 ? orderBys : groupings));
         }
 
         private static string PrepareField(string field)
