@@ -278,13 +278,10 @@ namespace Cydaria.HolebaseSI.Manager.Model
 											{
 												picklistContext.Item1.Add(model.Id, model);
 											}
-											// Each distinct value is queued only once per
-											// property, together with the first model that used
-											// it.
-											if (picklistContext.Item2.Add(val))
-											{
-												invalidPicklist.AddLast(Tuple.Create(model.Id, propertyDefinition.Id, val));
-											}
+											// Each value is queued together with the model that
+											// used it, so every model can receive its own error.
+											picklistContext.Item2.Add(val);
+											invalidPicklist.AddLast(Tuple.Create(model.Id, propertyDefinition.Id, val));
 										}
 										break;
 									case DataType.String:
@@ -476,7 +473,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
 				foreach (Tuple<Guid, Guid, Guid> tuple in invalidPicklist)
 				{
 					// Ensure there's room for another insert item.
-					if (query.Parameters.Count >= ServiceLocator.DirectSQLManager.MaxQueryParameters)
+					if (query.Parameters.Count + 6 > ServiceLocator.DirectSQLManager.MaxQueryParameters)
 					{
 						invokeQuery();
 					}
