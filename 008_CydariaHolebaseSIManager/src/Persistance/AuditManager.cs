@@ -636,13 +636,18 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                     CultureInfo.InvariantCulture,
                     "{0}{1}{2}",
                     "SELECT MAX(TEMP.sysDate) FROM (",
-                    string.Join("UNION", combinedTableSelects),
+                    string.Join(" UNION ", combinedTableSelects),
                     ") AS TEMP"));
 
             masterQuery.AddParameter("@projectId", ServiceLocator.Manager.Project.CurrentProjectID);
-            // MAX over no matching rows returns NULL, which makes this cast throw when the project
+            // MAX over no matching rows returns NULL, which gives DateTime.MinValue when the project
             // has no rows in these tables.
-            return (DateTime)ServiceLocator.DirectSQLManager.ExecuteScalar(masterQuery);
+            var lastEdit = ServiceLocator.DirectSQLManager.ExecuteScalar(masterQuery);
+            if (lastEdit == null || lastEdit == DBNull.Value)
+            {
+                return new DateTime();
+            }
+            return (DateTime)lastEdit;
         }
 
         /// <summary>
