@@ -770,9 +770,9 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
         {
             try
             {
-                // Uses the field directly, so the connection must already exist; DBConnection's
-                // lazy connect is not applied here.
-                return _dataBaseConnection.BeginTransaction();
+                // Goes through DBConnection, so the connection is opened when it does not exist
+                // yet.
+                return DBConnection.BeginTransaction();
             }
             catch (SqlException)
             {
