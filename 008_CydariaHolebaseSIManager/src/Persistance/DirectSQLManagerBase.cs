@@ -769,9 +769,9 @@ DELETE FROM SYS_Temporary WHERE [session] = @session;";
 
         public void DropAllTables()
         {
-            // Tables are dropped before views.
-            DropAllTables(DropElement.Tables);
+            // Views are dropped before tables.
             DropAllTables(DropElement.Views);
+            DropAllTables(DropElement.Tables);
         }
 
         /// <summary>
@@ -1617,7 +1617,7 @@ DELETE FROM SYS_Temporary WHERE [session] = @session;";
             string tableName = ServiceLocator.CPM.Model.GetTableNameForProperty(property);
             string propertyName = ModelCPM.RemoveIdPrefixFromPropertyName(property.PropertyName);
 
-            RemoveColumnFromDatabase(tableName, propertyName);
+            RemoveColumnFromDatabase(tableName, propertyName, transaction);
         }
 
         public void RemoveIndexFromDatabase(PropertyDefinition property, IDbTransaction transaction = null)
@@ -1625,7 +1625,7 @@ DELETE FROM SYS_Temporary WHERE [session] = @session;";
             string tableName = ServiceLocator.CPM.Model.GetTableNameForProperty(property);
             string propertyName = ModelCPM.RemoveIdPrefixFromPropertyName(property.PropertyName);
 
-            RemoveIndexFromDatabase(tableName, propertyName);
+            RemoveIndexFromDatabase(tableName, propertyName, transaction);
         }
 
         public void RemoveIndexFromDatabase(string tablename, string columnname, IDbTransaction transaction = null)
