@@ -202,18 +202,21 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
             if (!string.IsNullOrWhiteSpace(sql))
             {                
                 sql = "(" + sql + ")";
-                //Hack to find the where statment in a sub query
-                int index = this.Sql.LastIndexOf("WHERE", StringComparison.InvariantCultureIgnoreCase);
-                if (index != -1)
+                //Find the where statment of the main query and where its conditions end
+                int index = GetIndexFromMainQuery("WHERE");
+                int end = GetMainQueryWhereEnd();
+                string head = this.Sql.Substring(0, end);
+                string rest = end < this.Sql.Length ? " " + this.Sql.Substring(end) : string.Empty;
+                if (index != -1 && index < end)
                 {
                     if(and)
-                        this.Sql = Sql + " AND " + sql;
+                        this.Sql = head + " AND " + sql + rest;
                     else
-                        this.Sql = this.Sql.Insert(index + 5, " (") + " OR " + sql + ")";
+                        this.Sql = head.Insert(index + 5, " (") + " OR " + sql + ")" + rest;
                 }
                 else
                 {
-                    this.Sql = Sql + " WHERE " + sql;
+                    this.Sql = head + " WHERE " + sql + rest;
                 }                
             }
         }
@@ -347,6 +350,23 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                 }
             }
             return result;
+        }
+
+        /// <summary>
+        /// Returns the index where the where conditions of the main query end
+        /// </summary>
+        /// <returns>The index of the first main query GROUP BY, HAVING or ORDER BY, else the length of the SQL</returns>
+        private int GetMainQueryWhereEnd()
+        {
+            foreach (string clause in new[] { "GROUP BY", "HAVING", "ORDER BY" })
+            {
+                int result = GetIndexFromMainQuery(clause);
+                if (result != -1)
+                {
+                    return result;
+                }
+            }
+            return this.Sql.Length;
         }
 
         #endregion
