@@ -143,9 +143,10 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
             if (sslPolicyErrors == SslPolicyErrors.None)
                 return true;
 
-            // If the certificate is a valid, signed certificate, return true.
+            // If the certificate names the socket server (see Open) and only its root is not
+            // installed here, return true; a certificate for any other name is refused below.
             if (chain.ChainStatus.Length == 1
-                && (sslPolicyErrors == SslPolicyErrors.RemoteCertificateChainErrors || certificate.Subject == certificate.Issuer)
+                && sslPolicyErrors == SslPolicyErrors.RemoteCertificateChainErrors
                 && chain.ChainStatus[0].Status == X509ChainStatusFlags.UntrustedRoot
                 )
                 return true;
@@ -206,6 +207,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                 Database = (string)Serialize.BinaryDeSerialze(connectionDetails);
 
                 PushConnection(conn);
+                _connectionRetryCount = 0;
             }
             catch (HttpException ex2)
             {
@@ -252,9 +254,12 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
 
         private void PushConnection(SocketConnecton conn)
         {
-            if (conn.Socket.Connected)
+            lock (lockObject)
             {
-                _connections.Push(conn);
+                if (conn.Socket.Connected)
+                {
+                    _connections.Push(conn);
+                }
             }
         }
 
@@ -386,6 +391,10 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                             while (totalBytes < expectedResponseLength)
                             {
                                 bytesRecieved = conn.SslStream.Read(buffer, 0, buffer.Length);
+                                if (bytesRecieved == 0)
+                                {
+                                    throw new IOException("Connection dropped");
+                                }
                                 totalBytes += bytesRecieved;
                                 ms.Write(buffer, 0, bytesRecieved);
                             }
