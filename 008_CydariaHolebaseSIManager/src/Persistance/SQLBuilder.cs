@@ -340,7 +340,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
 
                 string orderedProj = ServiceLocator.DirectSQLManager.BuildSelectStatment(projections, false, 0);
 
-                foreach (SQLProjection item in _projections)
+                foreach (SQLProjection item in projections)
                 {
                     criteria.Projections.Add(new SQLProjection(item.Alias, item.Alias));
                 }
@@ -350,7 +350,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                 // and Top 10, @pRowOffSet is 21 and rows 21 to 30 are returned.
                 string sql = @"
                     FROM ( 
-                        SELECT ROW_NUMBER() OVER(ORDER BY " + string.Join(",", sqlOrders) + " ) as RowNr, " + orderedProj + @"
+                        SELECT ROW_NUMBER() OVER(ORDER BY " + (sqlOrders.Count > 0 ? string.Join(",", sqlOrders) : "(SELECT NULL)") + " ) as RowNr, " + orderedProj + @"
                         FROM " + _from + " " + string.Join(" ", _joins) + " " + _where;
 
                 if (groupBys.Count > 0)
@@ -363,11 +363,11 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                      
                 ";
 
-                // The outer ORDER BY uses aliases because only the inner query's aliases are
+                // The outer ORDER BY uses RowNr because only the inner query's columns are
                 // visible outside the derived table.
                 if (sqlAliasOrders.Count > 0)
                 {
-                    sql += "ORDER BY " + string.Join(",", sqlAliasOrders);
+                    sql += "ORDER BY RowNr";
                 }
 
                 // ROW_NUMBER starts at 1, so the zero-based OffSet is shifted by one here.
@@ -436,15 +436,15 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
 
                     string sql = @"
                     FROM ( 
-                        SELECT ROW_NUMBER() OVER(ORDER BY " + string.Join(",", sqlAliasOrders) + " ) as RowNr, " + pagedProj + @"
+                        SELECT ROW_NUMBER() OVER(ORDER BY " + (sqlAliasOrders.Count > 0 ? string.Join(",", sqlAliasOrders) : "(SELECT NULL)") + " ) as RowNr, " + pagedProj + @"
                          " + criteria.Sql + @"
                     ) qry WHERE RowNr BETWEEN @pRowOffSet AND (@pRowOffSet + (@pTop - 1))
                     ";
 
                     criteria.Sql = sql;
-                    // Unlike the ungrouped paging path, OffSet is passed without the +1 here, so
-                    // with OffSet 20 and Top 10 the range is rows 20 to 29.
-                    criteria.AddParameter("@pRowOffSet", OffSet);
+                    // As in the ungrouped paging path, OffSet is shifted by one here, so
+                    // with OffSet 20 and Top 10 the range is rows 21 to 30.
+                    criteria.AddParameter("@pRowOffSet", OffSet + 1);
                     criteria.AddParameter("@pTop", Top);
 
                     // Once wrapped for paging, the count is already a named column of the inner
@@ -505,7 +505,19 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
             // whole unordered listing is wrapped and its rows are counted.
             if (_entity.IsView || (IncludeGroupedCounts && _groupBYs.Count > 0))
             {
-                criteria = Build(false);
+                string fullWhere = _where;
+                try
+                {
+                    if (!includeFilters)
+                    {
+                        _where = _preWhere;
+                    }
+                    criteria = Build(false);
+                }
+                finally
+                {
+                    _where = fullWhere;
+                }
                 string innerProjs = ServiceLocator.DirectSQLManager.BuildSelectStatment(criteria.Projections, false, 0);
                 // Build already merged Parameters into this criteria, so they are not added again
                 // on this path.
