@@ -64,7 +64,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
 
         public void AddWhereIn(SQLCriteria detachedCriteria, string propertyAlias)
         {
-            string field = "@_" + _sessionId.GetHashCode().ToString();
+            string field = "@_" + ((uint)_sessionId.GetHashCode()).ToString();
             string sqlFormat = "{0} in (SELECT [Key] FROM SYS_Temporary WHERE [Session] = {1})";
             detachedCriteria.AddParameter(field, _sessionId);
             string stringToAdd = string.Format(sqlFormat, propertyAlias, field);
