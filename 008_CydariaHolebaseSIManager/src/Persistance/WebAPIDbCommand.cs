@@ -304,8 +304,9 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                         }
                     case HBSocketException.SocketExceptionType.RevieveFailed:
                         {
-                            Log.Error("Socket connection ExecuteReader failed to Revieve result, retrying");
-                            return ExecuteBulkNonQueryInternal(directSqlQueries);
+                            //The server may already have run the statements, so do not send them again
+                            Log.Error("Socket connection ExecuteBulkNonQuery failed to Revieve result");
+                            throw;
                         }
                     default:
                         {
