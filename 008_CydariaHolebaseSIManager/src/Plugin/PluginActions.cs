@@ -74,7 +74,7 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
                         if (hbsiParentRow == null)
                         {
                             PropertyDefinition propertyDefinition = ServiceLocator.CPM.Model.GetProperty(parentProperty.NHibernateType, "Id");
-                            Cydaria.HolebaseSI.Model.Common.Searching.SearchDefinition parentSearch = new Cydaria.HolebaseSI.Model.Common.Searching.SearchDefinition((Cydaria.HolebaseSI.Model.Common.IEntityDefinition)propertyDefinition);
+                            Cydaria.HolebaseSI.Model.Common.Searching.SearchDefinition parentSearch = new Cydaria.HolebaseSI.Model.Common.Searching.SearchDefinition(ServiceLocator.CPM.Model.GetEntity(parentProperty.NHibernateType));
                             Cydaria.HolebaseSI.Model.Common.Searching.Filter filter = new
                                 Cydaria.HolebaseSI.Model.Common.Searching.Filter((Cydaria.HolebaseSI.Model.Common.IPropertyDefinition)propertyDefinition, 
                                 Cydaria.HolebaseSI.Model.Common.Searching.Operator.Equals, (object)parentId);
