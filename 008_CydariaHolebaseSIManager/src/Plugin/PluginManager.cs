@@ -392,6 +392,9 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
         /// failure so normal resolution can continue.
         /// </summary>
         private static Assembly CurrentDomain_AssemblyResolve(object sender, ResolveEventArgs args) {
+            if (args.RequestingAssembly == null) {
+                return null;
+            }
             FileInfo info = new FileInfo(args.RequestingAssembly.Location);
             var dir = info.Directory.FullName;
             string fileName = (args.Name.Contains(',') ? args.Name.Substring(0, args.Name.IndexOf(',')) : args.Name);
