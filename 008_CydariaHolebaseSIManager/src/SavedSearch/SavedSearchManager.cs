@@ -474,7 +474,7 @@ namespace Cydaria.HolebaseSI.Manager.SavedSearch
                 validationErrors.Add(
                     new ValidationError(
                         SavedSearchResources.NameRequired,
-                        ValidationStatus.Success,
+                        ValidationStatus.Critical,
                         ValidationSource.ModelObject));
             }
 
