@@ -206,8 +206,8 @@ namespace Cydaria.HolebaseSI.Manager.Scheduling
 
                 OrderStatusResponse ret2 = _webService.SubmitAGS4Order(ags_str, client.Id, LAB_ID, username, password, orderId);
 
-                // Any non-null error list, even an empty one, skips saving the references.
-                if (ret2.Errors != null)
+                // Any non-empty error list skips saving the references.
+                if (ret2.Errors != null && ret2.Errors.Count() > 0)
                 {
                     foreach (String error in ret2.Errors)
                     {
@@ -254,8 +254,8 @@ namespace Cydaria.HolebaseSI.Manager.Scheduling
 
             GetScheduleDetails(testScheduleId, out orderId, out custId);
 
-            // An error list in the response is only logged here; the code still goes on to read
-            // the status.
+            // An error list in the response is logged here; without a status entry it goes into
+            // the exception thrown below.
             OrderStatusResponse ret = _webService.GetOrderStatus(orderId, custId, LAB_ID, username, password);
 
             if (ret.Errors != null)
@@ -264,6 +264,11 @@ namespace Cydaria.HolebaseSI.Manager.Scheduling
                 {
                     Log.Error("AlControl order status error : " + error);
                 }
+            }
+
+            if (ret.OrderStatus == null || ret.OrderStatus.Count() == 0)
+            {
+                throw new AlControlException(AlControlException.ErrorType.Error, "No order status returned for order : " + orderId.ToString() + (ret.Errors != null ? " " + String.Join("; ", ret.Errors) : String.Empty));
             }
 
             // Only the first status entry is returned.
@@ -383,8 +388,8 @@ namespace Cydaria.HolebaseSI.Manager.Scheduling
             string holebasePage = "terrabase";
 
             string retVal = BuildUrl(url, language, holebasePage, "TerrabaseEdit", "OrderEntry");
-            // The credentials go into the query string, escaped, with null treated as empty.
-            retVal += string.Format("?orderId={0}&hideMenu=True&username={1}&password={2}", orderId.ToString(), Uri.EscapeDataString(username ?? String.Empty), Uri.EscapeDataString(password ?? String.Empty));
+            // The credentials are sent only in the posted form data.
+            retVal += string.Format("?orderId={0}&hideMenu=True", orderId.ToString());
 
             // Create the data to submit via a POST
             string boundary = "---------------------------7d92753932654";
