@@ -543,7 +543,8 @@ namespace Cydaria.HolebaseSI.Manager.Scheduling
             {
                 bool newEntity = false;
 
-                DynamicModel model = result.FirstOrDefault(t => t.Get<String>(ModelNames.TestType.NAME) == test.Name);
+                DynamicModel model = result.FirstOrDefault(t => t.Get<String>(ModelNames.TestType.NAME) == (String.IsNullOrWhiteSpace(test.DisplayName) ? test.Name : test.DisplayName))
+                    ?? result.FirstOrDefault(t => t.Get<String>(ModelNames.TestType.NAME) == test.Name);
 
                 if (model == null)
                 {
@@ -558,9 +559,9 @@ namespace Cydaria.HolebaseSI.Manager.Scheduling
                     result.Remove(model);
                 }
 
-                // The display name replaces the name only after the existing row has been matched
-                // on the file's Name attribute. When the two differ, the stored name changes, and
-                // a later import of the same file will no longer find this row by name.
+                // The display name replaces the name after the existing row has been matched, first
+                // on the name that is stored and then on the file's Name attribute. When the two
+                // differ, the stored name is the display name.
                 if (!String.IsNullOrWhiteSpace(test.DisplayName))
                     test.Name = test.DisplayName;
 
