@@ -376,9 +376,9 @@ namespace Cydaria.HolebaseSI.Manager.Snapshots
                         switch (detail.dataType)
                         {
                             case "nvarchar":
-                                // A max nvarchar reports length -1, which becomes nvarchar(-1)
+                                // A max nvarchar reports length -1, which becomes nvarchar(max)
                                 // here.
-                                sizeString = "(" + detail.length + ")";
+                                sizeString = "(" + (detail.length == -1 ? "max" : detail.length.ToString()) + ")";
                                 break;
                             case "decimal":
                                 sizeString = "(" + detail.precision + "," + detail.scale + ")";
@@ -555,8 +555,12 @@ namespace Cydaria.HolebaseSI.Manager.Snapshots
                     // Copying into the snapshot database must run before tagging in the main
                     // database, because the Auto filter on Snapshot is null would match nothing
                     // once rows are tagged.
-                    ssQry.Append(SnapShotTableSQL(entry.Key, entry.Value, ss, tableCols));
-                    mainDBQry.Append(SnapShotMainDBSQL(entry.Key, ss));
+                    var tableSql = SnapShotTableSQL(entry.Key, entry.Value, ss, tableCols);
+                    ssQry.Append(tableSql);
+                    if (tableSql.Length > 0)
+                    {
+                        mainDBQry.Append(SnapShotMainDBSQL(entry.Key, ss));
+                    }
 
                     //brake sql up into chunks as there is a limit of 2100 params 
                     tableCount++;
@@ -662,7 +666,7 @@ namespace Cydaria.HolebaseSI.Manager.Snapshots
 
                         DISABLE Trigger ALL ON [{0}];
 
-                        UPDATE [{0}] SET [cusSnapshot] = @SSId;
+                        UPDATE [{0}] SET [cusSnapshot] = @SSId WHERE Id IN (SELECT Id FROM [" + ServiceLocator.Manager.DatabaseConnection.GetSnapshotDatabaseName() + @"].dbo.[" + _tablePrefix + @"{0}] WHERE [cusSnapshot] = @SSId) {1};
 
                         ENABLE Trigger ALL ON [{0}];
 
@@ -829,6 +833,12 @@ namespace Cydaria.HolebaseSI.Manager.Snapshots
                                 ));
                             tableProcessed++;
                         }
+                        // A table without a Project column is not copied into a snapshot, so there
+                        // is nothing of it to restore.
+                        if (entry.Key.Substring(0, 4).ToUpper() != "EXT_" && !entry.Value.Contains("Project"))
+                        {
+                            continue;
+                        }
                         var thisrestoredItems = new List<Snapshot>();
                         // The chain is replayed from the requested snapshot back to its Manual
                         // base; restoredSSs grows by one each pass, so pass n guards the n
@@ -982,7 +992,7 @@ namespace Cydaria.HolebaseSI.Manager.Snapshots
                 ;
                 
                 DELETE FROM [{0}] WHERE Id IN (
-                    SELECT t.Id FROM [{2}].dbo.[{0}] t     
+                    SELECT t.Id FROM [{2}].dbo.[" + _tablePrefix + @"{0}] t     
 					LEFT JOIN [{0}] main on main.Id = t.Id
 					WHERE t.[Snapshot] = @SSId  AND main.[Snapshot] not in ({3})
                 );
