@@ -141,6 +141,8 @@ namespace Cydaria.HolebaseSI.Manager.SystemConfiguration
             ServiceLocator.GlobalConfiguration.Remove(connectionName + "|DATABASE_PASSWORD");
             ServiceLocator.GlobalConfiguration.Remove(connectionName + "|DATABASE_SERVER");
             ServiceLocator.GlobalConfiguration.Remove(connectionName + "|DATABASE_NAME");
+            ServiceLocator.GlobalConfiguration.Remove(connectionName + "|SOCKET_ADDRESS");
+            ServiceLocator.GlobalConfiguration.Remove(connectionName + "|SOCKET_PORT");
 
             var existingNames = GetDatabaseConnectionNames();
             var newListStr = String.Empty;
@@ -158,6 +160,11 @@ namespace Cydaria.HolebaseSI.Manager.SystemConfiguration
             newListStr = newListStr.TrimEnd('|');
 
             ServiceLocator.GlobalConfiguration.SetConfiguration("DATABASE_CONNECTIONS", newListStr, false);
+
+            if (ServiceLocator.GlobalConfiguration.GetConfiguration("DEFAULT_DATABASE_CONNECTION") == connectionName)
+            {
+                ServiceLocator.GlobalConfiguration.SetConfiguration("DEFAULT_DATABASE_CONNECTION", string.Empty, false);
+            }
         }
 
         public void SaveInMemoryDatabaseConnection(DatabaseConnectionSQL connection, string replaceName = null)
@@ -172,7 +179,7 @@ namespace Cydaria.HolebaseSI.Manager.SystemConfiguration
             if (replaceName != null)
             {
                 // The old entry is removed before the new name is appended, so an edit that keeps
-                // the same name does not list it twice. Removal clears only the four DATABASE_*
+                // the same name does not list it twice. Removal clears the DATABASE_* and SOCKET_*
                 // keys.
                 this.DeleteDatabaseConnection(replaceName);
             }
