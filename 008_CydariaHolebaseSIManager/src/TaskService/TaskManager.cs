@@ -42,7 +42,7 @@ namespace Cydaria.HolebaseSI.Manager.TaskService
 
             if (fromCreationTime.HasValue)
             {
-                tasks = tasks.Add(Restrictions.Eq("CreationDate", fromCreationTime.Value));
+                tasks = tasks.Add(Restrictions.Ge("Created", fromCreationTime.Value));
             }
 
             return ServiceLocator.Persistance.List<Task>(tasks);
@@ -196,6 +196,12 @@ namespace Cydaria.HolebaseSI.Manager.TaskService
 
         public bool TryGetResults(Task task, out ITaskResult result)
         {
+            if (task.Results == null || task.Results.Length == 0)
+            {
+                result = null;
+                return false;
+            }
+
             return TryDeserialise(task.Results, out result);
         }
 
