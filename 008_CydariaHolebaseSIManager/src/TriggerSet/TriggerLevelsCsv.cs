@@ -112,14 +112,14 @@ namespace Cydaria.HolebaseSI.Manager.TriggerSet
         #region Private static methods
 
         /// <summary>
-        /// Every value is wrapped in double quotes, but embedded quotes are not doubled, so a value
-        /// containing '"' will not read back as written.
+        /// Every value is wrapped in double quotes, and embedded quotes are doubled, so a value
+        /// containing '"' reads back as written.
         /// </summary>
         private static IEnumerable<string> GetEscapedValues(IEnumerable<string> values)
         {
             foreach (string value in values)
             {
-                yield return '"' + value + '"';
+                yield return '"' + value?.Replace("\"", "\"\"") + '"';
             }
         }
 
