@@ -85,13 +85,13 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade
             fields.Add(new impMapping("PressuremeterResultsGeneral", "PressuremeterResultsGeneral", "AngleOfFriction1", "PRTG_AFA1", null, false));
             fields.Add(new impMapping("PressuremeterResultsGeneral", "PressuremeterResultsGeneral", "AngleOfFriction2", "PRTG_AFA2", null, false));
             fields.Add(new impMapping("PressuremeterResultsGeneral", "PressuremeterResultsGeneral", "AngleOfFriction3", "PRTG_AFA3", null, false));
-            fields.Add(new impMapping("PressuremeterResultsGeneral", "PressuremeterResultsGeneral", "AngleOfFrictionAtConstantVolume", "PRTG_AFAA","PMTG_AF", false));
+            fields.Add(new impMapping("PressuremeterResultsGeneral", "PressuremeterResultsGeneral", "AngleOfFriction", "PRTG_AFAA","PMTG_AF", false));
             fields.Add(new impMapping("PressuremeterResultsGeneral", "PressuremeterResultsGeneral", "AngleOfDilation1", "PRTG_ADA1", null, false));
             fields.Add(new impMapping("PressuremeterResultsGeneral", "PressuremeterResultsGeneral", "AngleOfDilation2", "PRTG_ADA2", null, false));
             fields.Add(new impMapping("PressuremeterResultsGeneral", "PressuremeterResultsGeneral", "AngleOfDilation3", "PRTG_ADA3",null, false));
             fields.Add(new impMapping("PressuremeterResultsGeneral", "PressuremeterResultsGeneral", "AngleOfDilation", "PRTG_ADAA", "PMTG_AD",false));
-            // This repeats the property AngleOfFrictionAtConstantVolume from the entry above it,
-            // with different codes, so both source columns map to the same property.
+            // This maps the property AngleOfFrictionAtConstantVolume, which is kept separate from
+            // the averaged AngleOfFriction above and has its own codes.
             fields.Add(new impMapping("PressuremeterResultsGeneral", "PressuremeterResultsGeneral", "AngleOfFrictionAtConstantVolume", "PRTG_AFCV","PMTG_AFCV", false));
             fields.Add(new impMapping("PressuremeterResultsGeneral", "PressuremeterResultsGeneral", "Method", null, "PMTG_METH", false));
             fields.Add(new impMapping("PressuremeterResultsGeneral", "PressuremeterResultsGeneral", "AccreditionReference", null, "PMTG_CRED", false));
