@@ -578,23 +578,28 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade.SecurityUpgrade
                 user["PLogUsername"] = oldUser.PLogUsername;
                 user["PLogPassword"] = oldUser.PLogPassword;
 
-                if (oldUser.DefaultSecurityGroup == Guid.Empty)
+                Guid mappedDefaultGroupId;
+                if (oldUser.DefaultSecurityGroup == Guid.Empty || !GroupPermissionMapOldToNew.TryGetValue(oldUser.DefaultSecurityGroup, out mappedDefaultGroupId))
                 {
                     user["uui_AuthGroup"] = viewGroup.Id;
                 }
                 else
                 {
-                    // The indexer throws when a user's default group is not one of the five mapped
-                    // old groups. The SA group is one such case.
-                    user["uui_AuthGroup"] = GroupPermissionMapOldToNew[oldUser.DefaultSecurityGroup];
+                    // Only a default group among the five mapped old groups reaches here. Any
+                    // other, such as the SA group, falls back to the View group above.
+                    user["uui_AuthGroup"] = mappedDefaultGroupId;
                 }
 
                 List<AuthUserGroup> userGroups = new List<AuthUserGroup>();
                 foreach (var oldUserGroupLink in GetNonSysAdminGroupLinksForUser(oldUser.Id, oldSecurityGroupId))
                 {
-                    // Links to the SA group are left out by the query. Any other old group outside
-                    // the five mapped ones makes this indexer throw.
-                    Guid newGroupId = GroupPermissionMapOldToNew[oldUserGroupLink.SecurityGroup];
+                    // Links to the SA group are left out by the query. A link to any other old group
+                    // outside the five mapped ones has no new group and is skipped.
+                    Guid newGroupId;
+                    if (!GroupPermissionMapOldToNew.TryGetValue(oldUserGroupLink.SecurityGroup, out newGroupId))
+                    {
+                        continue;
+                    }
                     AuthUserGroup newUserGroup = new AuthUserGroup
                     {
                         uui_AuthUser = oldUserGroupLink.HBUser,
