@@ -44,19 +44,19 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade
             name.KeyId = new Guid("11a74f47-c750-423b-8117-d6e3f020d396");
             PropertyDefinition address = PropertyDefinition.NewPropertyString(eDef, "Address", 255, DisplayType.LongText, null);
             address.Order = 2;
-            name.KeyId = new Guid("24766d6e-a758-4bf5-9338-31f65ad99abd");
+            address.KeyId = new Guid("24766d6e-a758-4bf5-9338-31f65ad99abd");
             PropertyDefinition phone = PropertyDefinition.NewPropertyString(eDef, "Telephone", 255, DisplayType.ShortText, null);
             phone.Order = 3;
-            name.KeyId = new Guid("0eaea692-688e-4866-bdf1-047a43e03a69");
+            phone.KeyId = new Guid("0eaea692-688e-4866-bdf1-047a43e03a69");
             PropertyDefinition email = PropertyDefinition.NewPropertyString(eDef, "Email", 255, DisplayType.ShortText, null);
             email.Order = 4;
-            name.KeyId = new Guid("2b3cb11b-a1fc-46e4-b19f-5dfef4c0669b");
+            email.KeyId = new Guid("2b3cb11b-a1fc-46e4-b19f-5dfef4c0669b");
             PropertyDefinition mamgerName = PropertyDefinition.NewPropertyString(eDef, "LabManagerName", 255, DisplayType.ShortText, "Lab Manager Name");
             mamgerName.Order = 5;
-            name.KeyId = new Guid("54cde3e0-6aeb-48b1-b6ed-0fe6481adf51");
+            mamgerName.KeyId = new Guid("54cde3e0-6aeb-48b1-b6ed-0fe6481adf51");
             PropertyDefinition accreditation = PropertyDefinition.NewPropertyString(eDef, "Accreditation", 255, DisplayType.ShortText, null);
             accreditation.Order = 6;
-            name.KeyId = new Guid("39850c29-57e0-481a-97f8-a7b9e89ff910");
+            accreditation.KeyId = new Guid("39850c29-57e0-481a-97f8-a7b9e89ff910");
 
             ServiceLocator.CPM.Model.AddEntityWithGrid(eDef, null);
             ServiceLocator.CPM.Model.AddProperty(name);
@@ -122,11 +122,11 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade
             ServiceLocator.CPM.PickList.AddPickListDefinition(pickList);
 
             FormDefinition ttScreen = new FormDefinition("Test Type", ttDef);
-            FormFieldDefinition ttNameField = new FormFieldDefinition(formDef, ttName);
-            FormFieldDefinition codeField = new FormFieldDefinition(formDef, code);
-            FormFieldDefinition descriptionField = new FormFieldDefinition(formDef, description);
-            FormFieldDefinition instructionsField = new FormFieldDefinition(formDef, instructions);
-            FormFieldDefinition testCategoryField = new FormFieldDefinition(formDef, testCategory);
+            FormFieldDefinition ttNameField = new FormFieldDefinition(ttScreen, ttName);
+            FormFieldDefinition codeField = new FormFieldDefinition(ttScreen, code);
+            FormFieldDefinition descriptionField = new FormFieldDefinition(ttScreen, description);
+            FormFieldDefinition instructionsField = new FormFieldDefinition(ttScreen, instructions);
+            FormFieldDefinition testCategoryField = new FormFieldDefinition(ttScreen, testCategory);
             ServiceLocator.CPM.Form.AddForm(ttScreen);
             ServiceLocator.CPM.Form.AddField(ttScreen, ttNameField);
             ServiceLocator.CPM.Form.AddField(ttScreen, codeField);
