@@ -257,10 +257,10 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade
                     pipeHeightProperty.DisplayFormat = "F2";
                     pipeHeightProperty.uui_unitDefinition = depthUnitDefinition;
                     pipeHeightProperty.uui_SecondaryUnitDefinition = depthSecondUnitDefinition;
-                    // Height is derived as ground level minus pipe elevation. For example, a
-                    // ground level of 10.50 and an elevation of 9.80 give 0.70. Changing the
+                    // Height is derived as pipe elevation minus ground level. For example, an
+                    // elevation of 10.50 and a ground level of 9.80 give 0.70. Changing the
                     // PipeElevation code would break this expression.
-                    pipeHeightProperty.Expression = "[LocationDetails.GroundLevel] - PipeElevation";
+                    pipeHeightProperty.Expression = "PipeElevation - [LocationDetails.GroundLevel]";
                     ServiceLocator.CPM.Manager.SetConfigPackId(pipeHeightProperty);
                     ServiceLocator.CPM.Model.AddProperty(pipeHeightProperty);
 
@@ -530,8 +530,11 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade
             // exists.
             if (newSymbols != null && newSymbols.Any())
             {
-                // The config pack ID is set only on the first new symbol.
-                ServiceLocator.CPM.Manager.SetConfigPackId(newSymbols.First());
+                // The config pack ID is set on every new symbol.
+                foreach (var newSymbol in newSymbols)
+                {
+                    ServiceLocator.CPM.Manager.SetConfigPackId(newSymbol);
+                }
                 ServiceLocator.CPM.VectorSymbols.SaveOrUpdateVectorSymbols(newSymbols);
             }
         }
