@@ -320,13 +320,15 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 ServiceLocator.Reset(false, configPack.Id);
                 if (doUpgrade)
                 {
-                    // The status is overwritten on each pass, so the returned value is the status
-                    // of the last config pack processed.
-                    status = ServiceLocator.Manager.UpgradeConfigPack.Upgrade();
+                    // The first status other than Ok is kept, so a later config pack does
+                    // not hide the result of an earlier one.
+                    var packStatus = ServiceLocator.Manager.UpgradeConfigPack.Upgrade();
+                    if (status == UpgradeStatus.Ok) status = packStatus;
                 }
                 else
                 {
-                    status = ServiceLocator.Manager.UpgradeConfigPack.Check();
+                    var packStatus = ServiceLocator.Manager.UpgradeConfigPack.Check();
+                    if (status == UpgradeStatus.Ok) status = packStatus;
                 }
             }
 
