@@ -95,9 +95,9 @@ namespace Cydaria.HolebaseSI.Manager.WebMap
                     "                                           from SYS_AuthUserGroup as g\r\n" +
                     "                                           inner join SYS_AuthGroupRole as gr\r\n" +
                     "                                                   on g.AuthGroup = gr.AuthGroup\r\n" +
-                    "                                           where g.SysAction != 'delete'\r\n" +
+                    "                                           where (g.SysAction is null or g.SysAction != 'delete')\r\n" +
                     "                                           and g.Project is not null\r\n" +
-                    "                                           and gr.sysAction != 'delete'\r\n" +
+                    "                                           and (gr.sysAction is null or gr.sysAction != 'delete')\r\n" +
                     $"                                           and gr.AuthRole = '{VIEW_ROLE_GUID_STRING}'" +
                                              (ServiceLocator.Manager.Auth.CurrentUserId.HasValue ? $" and AuthUser = '{ServiceLocator.Manager.Auth.CurrentUserId.Value}'" : " and 1 = 0");
             }
