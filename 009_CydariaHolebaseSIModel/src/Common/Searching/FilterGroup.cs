@@ -74,9 +74,9 @@ namespace Cydaria.HolebaseSI.Model.Common.Searching
 
             if (Count > 0 )
             {
-                // Brackets appear only with more than two members. With two or fewer there is no
-                // bracket, so nesting can print ambiguously.
-                bool useParentheses = FilterGroups.Count + Filters.Count > 2;
+                // Brackets appear whenever there is more than one member, so a nested group keeps
+                // its own operator precedence.
+                bool useParentheses = FilterGroups.Count + Filters.Count > 1;
 
                 var andOrString = _and ? " AND " : " OR ";
                 if (useParentheses)
