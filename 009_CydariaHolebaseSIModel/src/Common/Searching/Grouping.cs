@@ -35,9 +35,9 @@ namespace Cydaria.HolebaseSI.Model.Common.Searching
  
         public override object Clone()
         {
-            // The clone keeps the entity and property names only. Aggregate, TreatPickListAs and
-            // Id are not copied.
-            return new Grouping(this);
+            // The clone keeps the entity and property names, Aggregate and TreatPickListAs.
+            // Id is not copied.
+            return new Grouping(this) { Aggregate = Aggregate, TreatPickListAs = TreatPickListAs };
         }
 
         /// <summary>
