@@ -40,11 +40,12 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.CivilStyle
         /// </summary>
         public virtual GeotechnicalPlanStripStyle ShallowClone()
         {
-            // ShowLeaderLine, IsProtected, CreatedOn, uui_CreatedBy and Id are not copied, so the
-            // clone starts unprotected with leader lines off.
+            // IsProtected, CreatedOn, uui_CreatedBy and Id are not copied, so the
+            // clone starts unprotected.
             var clone = new GeotechnicalPlanStripStyle
             {
                 Name = Name,
+                ShowLeaderLine = ShowLeaderLine,
                 HeaderStyleName = HeaderStyleName,
                 TemplateDocumentName = TemplateDocumentName,
                 XOffset = XOffset,
