@@ -40,7 +40,7 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Model
 			}
 
 			var c = obj as ModelRelationship;
-			if (c != null && ((c.Source.EntityName == Source.EntityName && c.Destination.EntityName == Destination.EntityName) || (c.Source.EntityName == Destination.EntityName && c.Destination.EntityName == Source.EntityName)))
+			if (c != null && c.Source != null && c.Destination != null && ((c.Source.EntityName == Source.EntityName && c.Destination.EntityName == Destination.EntityName) || (c.Source.EntityName == Destination.EntityName && c.Destination.EntityName == Source.EntityName)))
 			{
 				return true;
 			}
