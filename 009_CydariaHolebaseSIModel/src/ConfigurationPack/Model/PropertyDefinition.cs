@@ -300,7 +300,7 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Model
 					case "guid":
 						NHibernateType = "guid";
 						break;
-					case "image":
+					case "byte[]":
 						NHibernateType = "image";
 						break;
 					default:
