@@ -21,7 +21,7 @@ namespace Cydaria.HolebaseSI.Model.Export.BGS.Form.Input
             // Optional leading minus, at least one digit, then an optional point and more digits.
             // "-12.5" and "3." pass; ".5", "+4" and "1e3" fail.
             const string REGEX = @"^-?\d+\.?\d*$";
-            if (!Regex.Match(value, REGEX).Success)
+            if (value != null && !Regex.Match(value, REGEX).Success)
             {
                 errors.Add(new ValidationError(ValidationMessages.BGSExportResources.NumberField, ValidationStatus.Critical, ValidationSource.HBSI));
             }
