@@ -45,7 +45,8 @@ namespace Cydaria.HolebaseSI.Model.Map
 
 		public override bool Equals(object obj)
 		{
-			return base.Equals(obj as WmsConnectionSimpleXmlToolTip);
+			var other = obj as WmsConnectionSimpleXmlToolTip;
+			return other != null && Equals(other);
 		}
 
 		public override int GetHashCode()
