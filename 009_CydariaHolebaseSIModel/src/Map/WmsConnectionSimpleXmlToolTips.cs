@@ -52,6 +52,7 @@ namespace Cydaria.HolebaseSI.Model.Map
 		{
 			if (_values.Contains(value))
 			{
+				_valuesToRemove.Remove(value);
 				return false;
 			}
 
