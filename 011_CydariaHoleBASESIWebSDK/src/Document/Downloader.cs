@@ -117,7 +117,7 @@ namespace Cydaria.HoleBASESI.Web.SDK.Document
         public async Task DownloadToDiskAsync(Guid docId, string path)
         {
             // The file stream is disposed whether the download completes or throws.
-            using (var destinationStream = File.OpenWrite(path))
+            using (var destinationStream = File.Create(path))
             {
                 await DownloadAsync(docId, destinationStream).ConfigureAwait(false);
             }
