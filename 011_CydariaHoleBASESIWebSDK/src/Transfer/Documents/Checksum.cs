@@ -70,11 +70,14 @@ namespace Cydaria.HoleBASESI.Web.SDK.Transfer.Documents
 
             using (var md5 = MD5.Create())
             {
-                // The stream returned by the delegate is not disposed here, so the caller stays
-                // responsible for closing it. Hashing starts at its current position.
-                var hash = md5.ComputeHash(streamSource());
+                // The stream returned by the delegate is disposed here once it has been hashed.
+                // Hashing starts at its current position.
+                using (var stream = streamSource())
+                {
+                    var hash = md5.ComputeHash(stream);
 
-                return GetChecksumValue(hash);
+                    return GetChecksumValue(hash);
+                }
             }
         }
 
