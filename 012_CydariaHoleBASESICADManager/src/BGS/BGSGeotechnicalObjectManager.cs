@@ -74,6 +74,10 @@ namespace Cydaria.HoleBASESI_CAD.Manager.BGS
             {
                 string tempfile = @"D:\temp\bgs.xml";
                 Log.Information("Web request did not returned any data. Using temp file for Demo. Temp file location: {0}", tempfile);
+                if (!File.Exists(tempfile))
+                {
+                    return interpretedCrossSections;
+                }
                 geologicalObjects = (GeologicalObjects)Serialize.XMLDeSerialze<GeologicalObjects>(File.ReadAllText(tempfile));
                 isexample = true;
 
@@ -84,6 +88,11 @@ namespace Cydaria.HoleBASESI_CAD.Manager.BGS
                 for (int i = 1; i < positions.Length; i = i + 2)
                 {
                     spositions.Add(positions[i - 1] + " " + positions[i]);
+                }
+
+                if (spositions.Count > 0 && spositions[0] != spositions[spositions.Count - 1])
+                {
+                    spositions.Add(spositions[0]);
                 }
 
                 string polyGeometry = string.Join(",", spositions);
