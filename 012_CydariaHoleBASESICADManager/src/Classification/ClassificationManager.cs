@@ -103,9 +103,9 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Classification
             foreach (var keyValue in properties.OrderBy(x => x.Key))
             {
                 string prefixedPropertyName = Cydaria.HoleBASESI_CAD.Manager.Settings.Settings.GetNameWithPrefix(keyValue.Value);
-                // The UDP is looked up across all point UDPs in the document, not just this
-                // classification, so the containment check below decides whether it can be reused.
-                UDP udp = CivilApplication.ActiveDocument.PointUDPs.FirstOrDefault(x => x != null && string.Equals(x.Name, prefixedPropertyName));
+                // The UDP is looked up across all point UDPs in the document, keeping only one
+                // that this classification contains, so a same-named UDP elsewhere is skipped.
+                UDP udp = CivilApplication.ActiveDocument.PointUDPs.FirstOrDefault(x => x != null && string.Equals(x.Name, prefixedPropertyName) && classification.ContainsUDP(x));
                 // A UDP with the right name that belongs to a different classification is not
                 // reused; a new one is created in this classification.
                 if (udp == null || !classification.ContainsUDP(udp))
