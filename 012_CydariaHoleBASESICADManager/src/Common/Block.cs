@@ -177,10 +177,10 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Common
                 Name = locationType
             };
 
-            // Unlike AddNewBlock, the table is left open for write, and the block keeps default
-            // scaling and explodability.
+            // Unlike AddNewBlock, the block keeps default scaling and explodability.
             bt.UpgradeOpen();
             bt.Add(btr);
+            bt.DowngradeOpen();
 
             transaction.AddNewlyCreatedDBObject(btr, true);
 
