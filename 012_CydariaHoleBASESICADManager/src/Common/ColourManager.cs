@@ -34,7 +34,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Common
         public static int GetColourAsInt(Color acadColour)
         {
             var result = -1;
-            if(acadColour.ColorMethod == ColorMethod.ByAci)
+            if(acadColour.ColorMethod == ColorMethod.ByAci || acadColour.ColorMethod == ColorMethod.ByLayer || acadColour.ColorMethod == ColorMethod.ByBlock)
             {
                 result = acadColour.ColorIndex;
             }
