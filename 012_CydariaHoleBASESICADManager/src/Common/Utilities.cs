@@ -58,7 +58,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Common
         {
             var result = true;
 
-            if (dateTime < SqlDateTime.MinValue || dateTime > SqlDateTime.MaxValue)
+            if (dateTime < SqlDateTime.MinValue.Value || dateTime > SqlDateTime.MaxValue.Value)
             {
                 result = false;
             }
