@@ -909,7 +909,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Document
                 transaction.Commit();
             }
 
-            _state.ResetLocationGroups();
+            if (_state != null) _state.ResetLocationGroups();
         }
 
         public static List<Guid> GetLocationGroups()
