@@ -223,7 +223,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.DrawingInteractions
 
             PromptEntityOptions peo = new PromptEntityOptions($"\n{SelectorManager.CommandMessageSelectProfileView}");
             peo.SetRejectMessage($"\n{SelectorManager.CommandMessageSelectProfileViewReject}");
-            peo.AddAllowedClass(typeof(ProfileView), false);
+            peo.AddAllowedClass(typeof(Autodesk.Civil.DatabaseServices.ProfileView), false);
 
             PromptEntityResult per = DocumentManager.Editor.GetEntity(peo);
             if (per.Status == PromptStatus.OK)
@@ -236,7 +236,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.DrawingInteractions
         public static ObjectId GetSelectedOrPromptToSelectProfileView()
         {
             ObjectId selectedId = ObjectId.Null;
-            selectedId = GetSelectedId<ProfileView>();
+            selectedId = GetSelectedId<Autodesk.Civil.DatabaseServices.ProfileView>();
             if (selectedId == ObjectId.Null)
             {
                 selectedId = SelectProfileView();
