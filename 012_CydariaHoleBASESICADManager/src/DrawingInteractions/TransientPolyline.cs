@@ -39,17 +39,19 @@ namespace Cydaria.HoleBASESI_CAD.Manager.DrawingInteractions
 
             PromptPointResult promptResult = DocumentManager.Editor.GetPoint(options);
 
-            // On the first prompt this is taken as the start point whatever the status. The loop
-            // condition then decides whether input continues.
+            // On the first prompt the value is kept as the start point, but only an accepted point
+            // is added to the list. The loop condition then decides whether input continues.
             Point3d startPoint = promptResult.Value;
             Point3d endPoint = startPoint;
             var lines = new List<Line>();
             var points = new List<Point3d>();
-            points.Add(startPoint);
-            // Continues after a point or a keyword. A keyword is honoured only while points remain
-            // and the first point is not the default origin, so an Undo that empties the list ends
-            // input.
-            while ((promptResult.Status == PromptStatus.OK || (promptResult.Status == PromptStatus.Keyword && points.Count > 0  && points[0] != default(Point3d)) ))
+            if (promptResult.Status == PromptStatus.OK)
+            {
+                points.Add(startPoint);
+            }
+            // Continues after a point or a keyword. A keyword is honoured only while points remain,
+            // so an Undo that empties the list ends input.
+            while ((promptResult.Status == PromptStatus.OK || (promptResult.Status == PromptStatus.Keyword && points.Count > 0) ))
             {
                 // Rubber-band the cursor from the last accepted point.
                 options.UseBasePoint = true;
