@@ -65,8 +65,11 @@ namespace Cydaria.HoleBASESI_CAD.Manager.DrawingInteractions
             {
 
                 _segmentLines = new List<Line>();
-                points.Add(promptResult.Value);
-                AddVerticalLine(promptResult.Value, _segmentLines);
+                if (promptResult.Status == PromptStatus.OK)
+                {
+                    points.Add(promptResult.Value);
+                    AddVerticalLine(promptResult.Value, _segmentLines);
+                }
 
                 while (promptResult.Status == PromptStatus.OK
                          || (promptResult.Status == PromptStatus.Keyword))
