@@ -66,7 +66,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.ExtensionDictionary
 
         public static TypedValue CreateIntXValue(double number)
         {
-            return new TypedValue((int)DxfCode.ExtendedDataInteger32, number);
+            return new TypedValue((int)DxfCode.ExtendedDataInteger32, (int)number);
         }
 
         public static TypedValue CreateObjectIdXValue(ObjectId objectId)
@@ -128,7 +128,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.ExtensionDictionary
 
         public static TypedValue CreateDictionaryXValue(DBDictionary dictionary)
         {
-            return new TypedValue((int)DxfCode.XDictionary, dictionary);
+            return new TypedValue((int)DxfCode.XDictionary, dictionary.ObjectId);
         }
 
         /// <summary>
