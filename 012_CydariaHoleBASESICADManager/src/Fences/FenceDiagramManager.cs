@@ -632,6 +632,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Fences
             Point3dCollection bCollection = bottom[segmentIndex];
             if (tCollection.Count > 0 && bCollection.Count > 0)
             {
+               int piecesBefore = topsRedefined.Count;
                Polyline3d t = new Polyline3d(Poly3dType.SimplePoly, tCollection, false);
                Polyline3d b = new Polyline3d(Poly3dType.SimplePoly, bCollection, false);
                Point3dCollection pointCollection = new Point3dCollection();
@@ -730,7 +731,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Fences
 
                // When no crossing produced a piece, the whole pair is kept as it is, with the
                // added parallel points.
-               if (topsRedefined.Count == 0)
+               if (topsRedefined.Count == piecesBefore)
                {
                   topsRedefined.Add(tCollection);
                   basesRedefined.Add(bCollection);
