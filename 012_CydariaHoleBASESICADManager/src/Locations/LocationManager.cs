@@ -193,7 +193,8 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Locations
             }
 
             var point = specialisedTransaction.Transaction.GetObject(extendedLocation.CogoPointId, OpenMode.ForRead) as CogoPoint;
-            ShowLocation(point, extendedLocation, specialisedTransaction.Context, specialisedTransaction.Transaction);
+            var strataPropertySet = ShowLocation(point, extendedLocation, specialisedTransaction.Context, specialisedTransaction.Transaction);
+            AddPropertySets(GetLocationPropertySet(extendedLocation.Location, strataPropertySet), strataPropertySet);
             specialisedTransaction.Context.AddLocation(extendedLocation.Location.LocationId);
         }
 
