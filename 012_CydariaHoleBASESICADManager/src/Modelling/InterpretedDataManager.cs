@@ -1050,7 +1050,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
             // The Guid suffix keeps the name of each feature line unique, even for several
             // breaklines on the same strata group.
             var featureLineId = FeatureLine.Create(String.Format("{0}{1}_{2}", "CYTEZA_Breakline_", groupMetadata.Name, Guid.NewGuid()), polylineId, siteId);
-            var featureLine = transaction.GetObject(featureLineId, OpenMode.ForRead) as FeatureLine;
+            var featureLine = transaction.GetObject(featureLineId, OpenMode.ForWrite) as FeatureLine;
 
             // The feature line is linked to its alignment only when the line has a cross-section
             // id and that alignment is present in this drawing.
