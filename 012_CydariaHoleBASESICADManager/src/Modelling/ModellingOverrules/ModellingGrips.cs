@@ -129,8 +129,8 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling.ModellingOverrules
         }
 
         /// <summary>
-        /// Collects the points where other feature lines on the same site cross this line, extended
-        /// both ways, and maps each to profile-view coordinates via the nearest PVI. Gives an empty
+        /// Collects the points where other feature lines on the same site, extended both ways, cross
+        /// this line, and maps each to profile-view coordinates via the nearest PVI. Gives an empty
         /// list when there is no first feature line or no crossings.
         /// </summary>
         private List<Point3d> GetVerticalPoints(ModellingLine modellingLine, ObjectId profileViewId)
@@ -158,7 +158,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling.ModellingOverrules
                                 {
                                     Point3dCollection intersectionPoints = new Point3dCollection();
                                     var line = trans.GetObject(item, OpenMode.ForRead) as FeatureLine;
-                                    line.IntersectWith(featureLine, Intersect.ExtendBoth, intersectionPoints, IntPtr.Zero, IntPtr.Zero);
+                                    featureLine.IntersectWith(line, Intersect.ExtendArgument, intersectionPoints, IntPtr.Zero, IntPtr.Zero);
                                     if (intersectionPoints.Count > 0)
                                     {
                                         // Removes duplicates within each crossing set and across
