@@ -57,11 +57,15 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling.ModellingOverrules
             _gripsOverrule.SetIdFilter(GetSectionLineIds(sectionLines));
             
             // Each call adds both overrules again. A new alignment overrule is created every time
-            // without removing the previous one.
+            // after removing the previous one.
             Overrule.AddOverrule(RXClass.GetClass(typeof(Polyline)), _gripsOverrule,
                                         false);
 
             // The alignment linked to the profile view is overruled alongside the section lines.
+            if (_alignmentOverrule != null)
+            {
+                Overrule.RemoveOverrule(RXClass.GetClass(typeof(Alignment)), _alignmentOverrule);
+            }
             _alignmentOverrule = new SelectedAlignmentOverrule();
             _alignmentOverrule.SetIdFilter(GetAlignmentId(profileViewId));
 
