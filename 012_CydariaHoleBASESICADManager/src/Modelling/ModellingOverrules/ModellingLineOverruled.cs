@@ -16,8 +16,13 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling.ModellingOverrules
                 return null;
             }
             // Mode Add (100) maps to Modes[0] and Remove (101) to Modes[1]. Stretch is not offset
-            // this way and may fall outside the collection.
+            // this way; an index outside the collection gives no mode.
             var i = (int)modellingGrip.CurrentModeId - (int)ModellingLineGripBase.GripModeId.Add;
+
+            if (i < 0 || i >= modellingGrip.Modes.Count)
+            {
+                return null;
+            }
 
             return modellingGrip.Modes[i];
         }
