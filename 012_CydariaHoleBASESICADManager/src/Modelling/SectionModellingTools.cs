@@ -619,9 +619,9 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
                 Point3dCollection profilePoints = featureLine.GetPoints(FeatureLinePointType.AllPoints);
                 foreach(Point3d profilePoint in profilePoints)
                 {
-                    // GetDistAtPoint gives the distance along the alignment, and this value is
-                    // used here as the station.
-                    double offset = alignment.GetDistAtPoint(profilePoint);
+                    // GetDistAtPoint gives the distance along the alignment, and the starting
+                    // station is added to turn it into a station.
+                    double offset = alignment.GetDistAtPoint(profilePoint) + alignment.StartingStation;
                     profileView.FindXYAtStationAndElevation(offset, profilePoint.Z, ref point1dX, ref point1dY);
                     point2DCollectionFL.Add(new Point2d(point1dX, point1dY));
                 }
@@ -779,6 +779,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
                     else
                     {
                         featureLine.Erase();
+                        featureLineId = ObjectId.Null;
                     }
                     
                     // The temporary plan polyline is only the source for the feature line, so it
@@ -795,7 +796,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
 
             // Fixed points are applied in a separate transaction after the breakline has been
             // committed.
-            if (fixedPoints?.Count > 0)
+            if (fixedPoints?.Count > 0 && featureLineId != ObjectId.Null)
             {
                 this.AddFixedPoints(fixedPoints, featureLineId);
             }
@@ -831,10 +832,9 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
             for (int i = 0; i < alignmentFollowingCurve.NumberOfVertices; i++)
             {
                 Point3d vertex = alignmentFollowingCurve.GetPoint3dAt(i);
-                double vertexOffset = alignmentFollowingCurve.GetDistAtPoint(vertex);
-                // The vertex distance is measured from the curve start while start and end are
-                // absolute stations. The two only agree when the alignment's starting station is
-                // zero.
+                double vertexOffset = alignmentFollowingCurve.GetDistAtPoint(vertex) + this.AlignmentFollowingCurveStartStation;
+                // The vertex distance is measured from the curve start, so the alignment's
+                // starting station is added to compare it with the absolute start and end stations.
                 if(vertexOffset < endStation && vertexOffset > startStation)
                 {
                     profilePolyline.AddVertexAt(count, new Point2d(vertex.X, vertex.Y), 0, -1, -1);
@@ -866,7 +866,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
                 {
 
                     Point3d curvePoint = alignmentFollowingCurve.GetPoint3dAt(p);
-                    double cpOffset = alignmentFollowingCurve.GetDistAtPoint(curvePoint);
+                    double cpOffset = alignmentFollowingCurve.GetDistAtPoint(curvePoint) + this.AlignmentFollowingCurveStartStation;
                     // Curve vertices strictly between two consecutive new points get an elevation
                     // interpolated between those points, so the 3D line keeps the alignment's
                     // bends.
