@@ -583,6 +583,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
 
                                 if (hasChanges)
                                 {
+                                    _editedPolylineId = polylineId;
                                     Application.DocumentManager.CurrentDocument.Editor.EnteringQuiescentState += Refresh_EnteringQuiescentState;
                                 }
                             }
@@ -647,10 +648,9 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
                                     for (var featureId = existingFeatureLinePoints.Count - 2; featureId > 0; featureId--)
                                     {
                                         alignment.StationOffset(existingFeatureLinePoints[featureId].X, existingFeatureLinePoints[featureId].Y, ref testStation, ref testOffset);
-                                        // Deletes every inner PI whose station is more than 0.001
-                                        // from both segment ends. This check is not limited to
-                                        // stations inside the segment.
-                                        if (Math.Abs(testStation - testSegmentStartStation) > 0.001 && Math.Abs(testStation - testSegmentEndStation) > 0.001)
+                                        // Deletes every inner PI whose station lies inside the
+                                        // segment, more than 0.001 from both segment ends.
+                                        if (testStation > testSegmentStartStation + 0.001 && testStation < testSegmentEndStation - 0.001)
                                         {
                                             this.DeleteFeatureLinePoint(modelledFeatureLine, existingFeatureLinePoints[featureId]);
                                             hasChanges = true;
@@ -829,15 +829,14 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
                             {
                                 targetPointId++;
                                 var currentCoordinate = sourceLine.GetPoint2dAt(vertexId);
-                                // Distance along the chord is taken as the X difference. This is
-                                // exact only for a horizontal chord, and a sloped chord gives a
-                                // point short of the true X.
-                                var distance = Math.Abs(currentCoordinate.X - sourceLevelLine.StartPoint.X);
+                                // The vertex X is taken as a fraction of the chord's X span, and
+                                // each chord is sampled at that fraction of its own length.
+                                var fraction = (currentCoordinate.X - sourceLevelLine.StartPoint.X) / (sourceLevelLine.EndPoint.X - sourceLevelLine.StartPoint.X);
                                 // Example: a source vertex at (1.5, 2.0) over a source chord that
-                                // reads 1.2 at that distance has an offset of 0.8. If the target
+                                // reads 1.2 at that X has an offset of 0.8. If the target
                                 // chord reads 3.0 there, the new vertex is (1.5, 3.8).
-                                var currentElevationOffset = currentCoordinate.Y - sourceLevelLine.GetPointAtDist(distance).Y;
-                                var newCoordinate = new Point2d(currentCoordinate.X, targetLevelLine.GetPointAtDist(distance).Y + currentElevationOffset);
+                                var currentElevationOffset = currentCoordinate.Y - sourceLevelLine.GetPointAtDist(fraction * sourceLevelLine.Length).Y;
+                                var newCoordinate = new Point2d(currentCoordinate.X, targetLevelLine.GetPointAtDist(fraction * targetLevelLine.Length).Y + currentElevationOffset);
                                 newPoints.Add(newCoordinate);
                                 targetLine.AddVertexAt(targetPointId, newCoordinate, 0, -1, -1);
                             }
@@ -1315,7 +1314,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
         private static bool ConvertSplitPointsToPointsOfIntersection(ObjectId modelledFeatureLineId, AcadTransaction transaction)
         {
             var hasChanged = false;
-            var modelledFeatureLine = transaction.GetObject(modelledFeatureLineId, OpenMode.ForRead) as FeatureLine;
+            var modelledFeatureLine = transaction.GetObject(modelledFeatureLineId, OpenMode.ForWrite) as FeatureLine;
             var modelledPoints = modelledFeatureLine.GetPoints(FeatureLinePointType.PIPoint);
             if (modelledFeatureLine.PointsCount != modelledPoints.Count)
             {
@@ -1326,7 +1325,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
                     if (sourceId != modelledFeatureLine.Id)
                     {
                         var intersectionPoints = new Point3dCollection();
-                        var sourceFeatureLine = transaction.GetObject(sourceId, OpenMode.ForRead) as FeatureLine;
+                        var sourceFeatureLine = transaction.GetObject(sourceId, OpenMode.ForWrite) as FeatureLine;
                         sourceFeatureLine.IntersectWith(modelledFeatureLine, Intersect.ExtendBoth, intersectionPoints, IntPtr.Zero, IntPtr.Zero);
                         if (intersectionPoints.Count > 0)
                         {
