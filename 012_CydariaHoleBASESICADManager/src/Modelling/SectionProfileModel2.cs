@@ -1203,11 +1203,11 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
                             {
                                 index++;
                                 Point2d sourcePoint = sourceLine.GetPoint2dAt(i);
-                                var sourceLineDistanceOnLevelSegment = Math.Abs(sourcePoint.X - sourceScapeSegment.StartPoint.X);
+                                var fraction = (sourcePoint.X - sourceScapeSegment.StartPoint.X) / (sourceScapeSegment.EndPoint.X - sourceScapeSegment.StartPoint.X);
 
-                                var sourceLineDifference = sourcePoint.Y - sourceScapeSegment.GetPointAtDist(sourceLineDistanceOnLevelSegment).Y;
+                                var sourceLineDifference = sourcePoint.Y - sourceScapeSegment.GetPointAtDist(fraction * sourceScapeSegment.Length).Y;
 
-                                Point2d newPoint = new Point2d(sourcePoint.X, targetScapeSegment.GetPointAtDist(sourceLineDistanceOnLevelSegment).Y + sourceLineDifference);
+                                Point2d newPoint = new Point2d(sourcePoint.X, targetScapeSegment.GetPointAtDist(fraction * targetScapeSegment.Length).Y + sourceLineDifference);
                                 newPoints.Add(newPoint);
                                 targetLine.AddVertexAt(index, newPoint, 0, -1, -1);
                             }
@@ -1820,7 +1820,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
                         {
                             var intersections = new Point3dCollection();
 
-                            var crossingFeatureLine = transaction.GetObject(id, OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.FeatureLine;
+                            var crossingFeatureLine = transaction.GetObject(id, OpenMode.ForWrite) as Autodesk.Civil.DatabaseServices.FeatureLine;
 
                             crossingFeatureLine.IntersectWith(featureLine, Intersect.ExtendBoth, intersections, IntPtr.Zero, IntPtr.Zero);
                             if (intersections.Count > 0)
@@ -1996,7 +1996,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
         {
             var modified = false;
 
-            var modelledFeatureLine = transaction.GetObject(modelledFeatureLineId, OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.FeatureLine;
+            var modelledFeatureLine = transaction.GetObject(modelledFeatureLineId, OpenMode.ForWrite) as Autodesk.Civil.DatabaseServices.FeatureLine;
 
             var points = modelledFeatureLine.GetPoints(FeatureLinePointType.AllPoints);
 
@@ -2010,7 +2010,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
                     {
                         var intersections = new Point3dCollection();
 
-                        var crossingFeatureLine = transaction.GetObject(id, OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.FeatureLine;
+                        var crossingFeatureLine = transaction.GetObject(id, OpenMode.ForWrite) as Autodesk.Civil.DatabaseServices.FeatureLine;
 
                         crossingFeatureLine.IntersectWith(modelledFeatureLine, Intersect.ExtendBoth, intersections, IntPtr.Zero, IntPtr.Zero);
                         if (intersections.Count > 0)
