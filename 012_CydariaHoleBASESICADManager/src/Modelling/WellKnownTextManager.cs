@@ -1,5 +1,6 @@
 using Autodesk.AutoCAD.Geometry;
 using System;
+using System.Globalization;
 using System.Text;
 
 namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
@@ -16,16 +17,19 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
             {
                 Point3dCollection points = new Point3dCollection();
                 int i = wkt.IndexOf("((");
-                // Removing "))" after the first "((" drops any closing brackets, and entries with
-                // fewer than two numbers are skipped.
+                // Removing "))" after the first "((" drops any closing brackets, text after the first
+                // ring is cut off, and entries with fewer than two numbers are skipped.
                 string pointsAsString = wkt.Substring(i + 2).Replace("))", string.Empty).Trim();
+                int ringEnd = pointsAsString.IndexOf(')');
+                if (ringEnd >= 0)
+                    pointsAsString = pointsAsString.Substring(0, ringEnd).Trim();
                 string[] pointsAsStringArray = pointsAsString.Split(',');
                 foreach (var item in pointsAsStringArray)
                 {
                     string[] pointAsString = item.Trim().Split(' ');
                     if (pointAsString.Length > 1)
                     {
-                        Point3d point = new Point3d(Convert.ToDouble(pointAsString[0]), Convert.ToDouble(pointAsString[1]), 0);
+                        Point3d point = new Point3d(Convert.ToDouble(pointAsString[0], CultureInfo.InvariantCulture), Convert.ToDouble(pointAsString[1], CultureInfo.InvariantCulture), 0);
                         points.Add(point);
                     }
                 }
@@ -55,10 +59,10 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
                     double z = 0;
                     string[] pointAsString = item.Trim().Split(' ');
                     if (pointAsString.Length == 3)
-                        z = Convert.ToDouble(pointAsString[2]);
+                        z = Convert.ToDouble(pointAsString[2], CultureInfo.InvariantCulture);
                     // An entry with a single number makes index 1 throw, because there is no
                     // length check here as there is for polygons.
-                    Point3d point = new Point3d(Convert.ToDouble(pointAsString[0]), Convert.ToDouble(pointAsString[1]), z);
+                    Point3d point = new Point3d(Convert.ToDouble(pointAsString[0], CultureInfo.InvariantCulture), Convert.ToDouble(pointAsString[1], CultureInfo.InvariantCulture), z);
                     points.Add(point);
                 }
 
