@@ -171,20 +171,22 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
             {
                 string id = item.Name;
                 // The text after the last underscore is treated as a numeric index. With
-                // "STYLE_1_2" the prefix is "STYLE_1". The suffix keeps its leading underscore, so
-                // it is "_2".
+                // "STYLE_1_2" the prefix is "STYLE_1" and the suffix is "2".
                 int lastSeparatorIndex = id.LastIndexOfAny(new char[] { '_' });                // look for last separator
                 string prefix = lastSeparatorIndex >= 0 ? id.Substring(0, lastSeparatorIndex) : id;                // get id
-                string suffix = lastSeparatorIndex >= 0 ? id.Substring(lastSeparatorIndex) : string.Empty;                    // get id assigned
+                string suffix = lastSeparatorIndex >= 0 ? id.Substring(lastSeparatorIndex + 1) : string.Empty;                    // get id assigned
                 int layerId = 0;
-                // The suffix still starts with '_', so this parse only succeeds where int.TryParse
-                // accepts that text. Otherwise the whole name is recorded with index 0.
+                // When the suffix is numeric, the prefix keeps the highest index seen and the
+                // whole name is also recorded. Otherwise the whole name is recorded with index 0.
                 if (int.TryParse(suffix, out layerId))
                 {
-                    // Add throws if two existing area names reduce to the same key.
-                    stylePrefix.Add(prefix, layerId);
+                    stylePrefix[prefix] = stylePrefix.ContainsKey(prefix) ? Math.Max(stylePrefix[prefix], layerId) : layerId;
+                    if (!stylePrefix.ContainsKey(id))
+                    {
+                        stylePrefix.Add(id, 0);
+                    }
                 }
-                else
+                else if (!stylePrefix.ContainsKey(id))
                 {
                     // a specific name was assigned
                     stylePrefix.Add(id, 0);
