@@ -32,6 +32,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
 
             // Retrieve the Strip Label Points Group Reference
             AeccDb.PointGroup pointGroup = null;
+            uint[] groupPointNumbers = null;
             using (AcadTransaction transaction = new NestedAcadTransaction())
             {
                 AcDb.ObjectId pointGroupId = profileView.GetXRecordAsObjectId(HBSI_STRIP_LABELS_GROUP_ID_XREF, transaction);
@@ -41,18 +42,17 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                     // Update refreshes the group's membership before the numbers are read, so
                     // points added or removed since the last update are included.
                     pointGroup.Update();
-                    pointGroup.GetPointNumbers();
+                    groupPointNumbers = pointGroup.GetPointNumbers();
                 }
             }
 
 
 
-            // The group object is read again here after its transaction is disposed; the point
-            // numbers come from this later call.
+            // The point numbers read while the group's transaction was open are used here.
             uint[] pointNumbers = null;
             if (pointGroup != null)
             {
-                pointNumbers = pointGroup.GetPointNumbers();
+                pointNumbers = groupPointNumbers;
             }
 
             // A group that is null, missing or erased leaves pointNumbers null, and the whole
@@ -385,9 +385,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
         {
             List<AeccDb.Profile> visibleProfiles = new List<AeccDb.Profile>();
             var collection = profileView.GraphOverrides.Where(x => x.Draw);
-            // When the count of drawn overrides equals the count of profiles passed in, the result
-            // is empty rather than the full list. Otherwise it holds the passed-in profiles whose
-            // override is drawn.
+            // The result holds the passed-in profiles whose override is drawn.
             if (collection.Count() != profiles.Count)
             {
                 foreach (var profile in profiles)
@@ -397,6 +395,10 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                         visibleProfiles.Add(profile);
                     }
                 }
+            }
+            else
+            {
+                visibleProfiles.AddRange(profiles.Where(p => collection.Any(x => x.ProfileId == p.Id)));
             }
 
             return visibleProfiles;
