@@ -170,9 +170,8 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                 }
             }
 
-            // Newly created pairs that want hatching are hatched along with the existing pairs
-            // whose hatch was switched on.
-            selectedProfileSections.AddRange(sectionsToHatch);
+            // Newly created pairs that want hatching are returned for the caller to hatch; only
+            // existing pairs whose hatch was switched on are hatched here.
 
             if (sectionsToRemoveHatch.Count > 0)
             {
@@ -214,7 +213,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
             AddProfilesMetadata(sectionsForMetadata);
 
             // Only the newly created sections are returned. The caller stores them in
-            // CrossSections and hatches them again, while existing pairs whose hatch was switched
+            // CrossSections and hatches them, while existing pairs whose hatch was switched
             // on are hatched here.
             return sectionsToHatch;
         }
@@ -524,7 +523,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
 
             // The metadata stores the whole selection: kept profiles plus new ones. This runs
             // after the commit so it reads the committed state.
-            AddProfileViewOptionsAsMetadata(profileViewOptions.ProfileViewId, profileViewOptions.SelectedProfiles, profileViewOptions.ProfileViewBandSet.Id);
+            AddProfileViewOptionsAsMetadata(profileViewOptions.ProfileViewId, profileViewOptions.SelectedProfiles, profileViewOptions.ProfileViewBandSet?.Id ?? profileViewOptions.PreviousProfileViewBandSet);
 
             if (profileViewOptions.NewProfiles != null && profileViewOptions.NewProfiles.HasValue)
             {
