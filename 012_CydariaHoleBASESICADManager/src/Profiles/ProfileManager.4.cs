@@ -342,6 +342,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
 							{
 								GeotechnicalHatchManager2.CreateMissingHatches(styleNames
 									, transaction);
+								transaction.Commit();
 							}
 							catch (Exception ex)
 							{
