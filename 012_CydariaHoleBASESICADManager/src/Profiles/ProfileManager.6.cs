@@ -212,6 +212,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                                     try
                                     {
                                         GeotechnicalHatchManager2.CreateMissingHatches(missingHatches, transaction);
+                                        transaction.Commit();
                                     }
                                     catch(Exception e)
                                     {
@@ -539,8 +540,8 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                                     XOffset = Convert.ToDouble(style.XOffset);
                                     YOffset = Convert.ToDouble(style.YOffset);
                                 }
-                                groupedStrips.Last().XOffset = XOffset;
-                                groupedStrips.Last().YOffset = YOffset;
+                                groupedStrips.Last().XOffset = Convert.ToDouble(style.XOffset);
+                                groupedStrips.Last().YOffset = Convert.ToDouble(style.YOffset);
 
                                 sScale = Convert.ToDouble(style.StripScale);
                                 tScale = Convert.ToDouble(style.TextScale);
@@ -554,8 +555,8 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                                 LocationType = locationType,
                                 GroundLevel = groundLevel,
                                 FinalDepth = finalDepth,
-                                XOffset = XOffset,
-                                YOffset = YOffset,
+                                XOffset = (DocumentManager.LockPlanStrips && hasRedefineStrip) ? 0 : groupedStrips.Last().XOffset,
+                                YOffset = (DocumentManager.LockPlanStrips && hasRedefineStrip) ? 0 : groupedStrips.Last().YOffset,
                                 Orientation = orientationAndInclination == null ? 90 : orientationAndInclination.Orientation,
                                 Inclination = orientationAndInclination == null ? 0 : orientationAndInclination.Inclination
                             });
