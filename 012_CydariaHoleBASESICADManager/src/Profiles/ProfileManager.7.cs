@@ -95,7 +95,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                                 if (!stripTypeLabelStyleMap.ContainsKey(stripHeader.LocationType))
                                 {
 
-                                    var headerStyle = style.GetPlanStripStyle(stripHeader.LocationType);
+                                    var headerStyle = style?.GetPlanStripStyle(stripHeader.LocationType);
                                     if (headerStyle != null && !string.IsNullOrWhiteSpace(headerStyle.HeaderStyleName))
                                     {
                                         ObjectId tempLabelStyleId = StyleManager.GetStripHeaderPointLabelStyle(headerStyle.HeaderStyleName);
