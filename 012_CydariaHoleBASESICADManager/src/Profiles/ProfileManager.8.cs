@@ -306,7 +306,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
         }
         /// <summary>
         /// Returns the point group linked to the view, creating and linking one if needed; on any
-        /// failure the transaction aborts and the returned id may be set but not committed.
+        /// failure the transaction aborts and the null id is returned.
         /// </summary>
         private static ObjectId EnsureProfileViewPointGroup(ObjectId profileViewId, out string description)
         {
@@ -319,7 +319,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                     ProfileView profileView = transaction.GetObject(profileViewId, OpenMode.ForRead) as ProfileView;
                     //Check if we get a point group
                     groupId = ExtensionDictionaryManager.GetXRecordAsObjectId(profileView, HBSI_STRIP_LABELS_GROUP_ID_XREF, transaction);
-                    if (groupId != ObjectId.Null)
+                    if (groupId.IsValid && !groupId.IsErased)
                     {
                         PointGroup existingGroup = transaction.GetObject(groupId, OpenMode.ForRead) as PointGroup;
                         description = COGOPointsManager.GetProfileViewGroupDescription(existingGroup, transaction);
@@ -337,6 +337,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                 {
                     Log.Error("Failed get ProfileView point group: ", e);
                     transaction.Abort();
+                    groupId = ObjectId.Null;
                 }
             }
             return groupId;
@@ -411,9 +412,9 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                                 // or unnamed stick style falls back to the default header style.
                                 if (!pointLabelStyleIdByLocationType.ContainsKey(stripHeader.LocationType))
                                 {
-                                    // dataComponent may be null here, in which case this call
-                                    // throws and the catch below aborts the whole projection.
-                                    GeotechnicalStripStyle stickStyle = dataComponent.GetStickStyle(stripHeader.LocationType);
+                                    // dataComponent may be null here, in which case the default
+                                    // header style is used.
+                                    GeotechnicalStripStyle stickStyle = dataComponent?.GetStickStyle(stripHeader.LocationType);
                                     if (stickStyle != null && !string.IsNullOrWhiteSpace(stickStyle.HeaderStyleName))
                                     {
                                         ObjectId definedStripHeadetStyle = StyleManager.GetStripHeaderPointLabelStyle(stickStyle.HeaderStyleName);
