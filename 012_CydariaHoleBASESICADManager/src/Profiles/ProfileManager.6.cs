@@ -515,8 +515,8 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                                     pickLists.Add(pickListSubtypeId.Value, locationType);
                                 }
                             }
-                            double? groundLevel = Convert.ToDouble(stripBuilder.GetLocation(pointId)[ModelNames.Location.GROUND_LEVEL]);
-                            double? finalDepth = Convert.ToDouble(stripBuilder.GetLocation(pointId)[ModelNames.Location.FINAL_DEPTH]);
+                            double? groundLevel = ToNullableDouble(stripBuilder.GetLocation(pointId)[ModelNames.Location.GROUND_LEVEL]);
+                            double? finalDepth = ToNullableDouble(stripBuilder.GetLocation(pointId)[ModelNames.Location.FINAL_DEPTH]);
                             var orientationAndInclination = stripBuilder.GetOrientationAndInclination();
                             // The style is looked up only when the location type changes from the
                             // previous borehole. Consecutive boreholes of the same type reuse the

@@ -100,15 +100,16 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                         catch (Autodesk.AutoCAD.Runtime.Exception exception)
                         {
                             Log.Error("Failed to Project Strips on Profile View. ACAD Exception: ", exception);
-                            // After a failure here profileOptions can still be null and idPairs
-                            // keeps its last value, and the redraw transaction below still runs
-                            // with them.
+                            // After a failure here the redraw is skipped and the metadata is not
+                            // saved, so the view is requeried next time.
                             transaction.Abort();
+                            return result;
                         }
                         catch (Exception exception)
                         {
                             Log.Error("Failed to Project Strips on Profile View: ", exception);
                             transaction.Abort();
+                            return result;
                         }
                     }
 
@@ -392,8 +393,8 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                                         }
                                     }
 
-                                    double? locationGroundLevel = Convert.ToDouble(stripBuilder.GetLocation(id)[ModelNames.Location.GROUND_LEVEL]);
-                                    double? locationFinalDepth = Convert.ToDouble(stripBuilder.GetLocation(id)[ModelNames.Location.FINAL_DEPTH]);
+                                    double? locationGroundLevel = ToNullableDouble(stripBuilder.GetLocation(id)[ModelNames.Location.GROUND_LEVEL]);
+                                    double? locationFinalDepth = ToNullableDouble(stripBuilder.GetLocation(id)[ModelNames.Location.FINAL_DEPTH]);
 
                                     stripHeaders.Add(new ProfileStripHeader(idPair, cogoLocationId, xLocation, yLocation, offsetOfProjection, stationOfProjection)
                                     {
@@ -560,6 +561,15 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
         {
             Profile profile = transaction.GetObject(profileId, OpenMode.ForRead) as Profile;
             return profile.StyleId;
+        }
+
+        private static double? ToNullableDouble(object value)
+        {
+            if (value == null || value is DBNull)
+            {
+                return null;
+            }
+            return Convert.ToDouble(value);
         }
     }
 }
