@@ -68,7 +68,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.PropertySets
         {
             // Whatever this value holds is the dictionary key both checked here and written by
             // AddPropertySetDefinition.
-            var propertySetDefName = PROPERTY_SET_LOCATION_DETAILS_DESCRIPTION;
+            var propertySetDefName = PROPERTY_SET_LOCATION_DETAILS_NAME;
             if (PropertySetExist(database, propertySetDefName))
             {
                 return;
