@@ -250,14 +250,25 @@ namespace Cydaria.HoleBASESI_CAD.Manager.PropertySets
         }
         
         /// <summary>
-        /// AddPropertySet is called on every write, whether or not the set is already attached.
+        /// AddPropertySet is called only when the set is not already attached.
         /// GetPropertySet then returns the id of the attached set.
         /// </summary>
         private PropertySet EnsurePropertySetAttachedToObject(DBObject entity, Autodesk.AutoCAD.DatabaseServices.Transaction transaction)
         {
-            entity.UpgradeOpen();
-            PropertyDataServices.AddPropertySet(entity, _propertySetId);
-            var propertySetId = PropertyDataServices.GetPropertySet(entity, _propertySetId);
+            ObjectId propertySetId = ObjectId.Null;
+            try
+            {
+                propertySetId = PropertyDataServices.GetPropertySet(entity, _propertySetId);
+            }
+            catch (Autodesk.AutoCAD.Runtime.Exception)
+            {
+            }
+            if (propertySetId.IsNull)
+            {
+                entity.UpgradeOpen();
+                PropertyDataServices.AddPropertySet(entity, _propertySetId);
+                propertySetId = PropertyDataServices.GetPropertySet(entity, _propertySetId);
+            }
             var propertySet = transaction.GetObject(propertySetId, OpenMode.ForRead) as PropertySet;
             if (propertySet == null)
             {
