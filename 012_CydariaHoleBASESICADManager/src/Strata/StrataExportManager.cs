@@ -191,6 +191,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strata
 
                     var blockReferences = new DBObjectCollection();
                     cogoPoint.Explode(blockReferences);
+                    cogoPoint.Erase();
                     // Assumes every entity produced by the explode is a BlockReference; any other
                     // type throws an invalid cast.
                     foreach (BlockReference blockReference in blockReferences)
