@@ -688,7 +688,10 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strata
                 Curve curve = transaction.GetObject(boundaryLineId, OpenMode.ForWrite) as Curve;
                 // The curve is moved onto a layer named from the stratum, created with the given
                 // colour if missing.
-                string layerName = DocumentManager.GetLayerNamingSettings().GetValidSurfaceUndefinedLayerName(stratum);
+                LayerNamingSettings namingSettings = DocumentManager.GetLayerNamingSettings();
+                string layerName = namingSettings != null && namingSettings.IsSet
+                    ? namingSettings.GetValidSurfaceUndefinedLayerName(stratum)
+                    : $"Surface_{Utilities.ReplaceInvalidChars(stratum)}".GetNameWithPrefix();
                 Layer.Ensure(layerName, colourIndex, (byte)0);
                 curve.Layer = layerName;
             }
@@ -869,11 +872,10 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strata
                         // example inclination 60 scales a thickness of 4 to about 3.46410.
                         decimal angleConversion = Convert.ToDecimal(Math.Round(Math.Sin(Convert.ToDouble(Math.Abs(location.Inclination.Value)).ToRadians()), 5));
                         location.Thickness = location.Thickness * angleConversion;
-                        // Levels are scaled as well as thickness, so LevelTop and LevelBase become
-                        // ground level minus a projected depth only when the ground term itself
-                        // scales; the factor is applied to the whole value.
-                        location.LevelTop = location.LevelTop * angleConversion;
-                        location.LevelBase = location.LevelBase * angleConversion;
+                        // Levels become ground level minus the projected depth; only the depth
+                        // term is scaled, the ground level is kept as it is.
+                        location.LevelTop = location.LevelTop + location.DepthTop * (1 - angleConversion);
+                        location.LevelBase = location.LevelBase + location.DepthBase * (1 - angleConversion);
                     }
 
                     // These ranges match the second branch of the strata group query, so
