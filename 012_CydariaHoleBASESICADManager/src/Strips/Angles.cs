@@ -32,12 +32,12 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
             {
                 foreach (CV.AlignmentEntity entity in alignment.Entities)
                 {
-                    // Every entity is cast to AlignmentCurve; an entity that is not a curve throws
-                    // here.
-                    CV.AlignmentCurve currentEntity = (CV.AlignmentCurve)entity;
+                    // Every entity is cast to AlignmentCurve; an entity that is not a curve is
+                    // skipped here.
+                    CV.AlignmentCurve currentEntity = entity as CV.AlignmentCurve;
                     // Both ends are inclusive, so a station on a shared boundary takes the first
                     // entity in the collection.
-                    if (currentEntity.StartStation <= station && currentEntity.EndStation >= station)
+                    if (currentEntity != null && currentEntity.StartStation <= station && currentEntity.EndStation >= station)
                     {
                         // deal with the current entity here:
                         if (currentEntity is CV.AlignmentArc)
@@ -45,10 +45,10 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
                             CV.AlignmentArc arc = currentEntity as CV.AlignmentArc;
                             // Fraction of the arc length covered, 0 at the start and 1 at the end.
                             var distFromStartOfArc = (station - arc.StartStation) / arc.Length;
-                            var dd = Math.Abs(arc.StartDirection) - Math.Abs(arc.EndDirection);
-                            // Interpolates from EndDirection by that fraction; for example start
-                            // 1.0, end 0.6 and halfway gives 0.4 × 0.5 + 0.6 = 0.8.
-                            alignmentDirectionInRadians = (dd * distFromStartOfArc) + arc.EndDirection;
+                            var dd = arc.EndDirection - arc.StartDirection;
+                            // Interpolates from StartDirection by that fraction; for example start
+                            // 1.0, end 0.6 and halfway gives -0.4 × 0.5 + 1.0 = 0.8.
+                            alignmentDirectionInRadians = (dd * distFromStartOfArc) + arc.StartDirection;
                             if (
                                     alignmentDirectionInRadians > Math.PI &&
                                     arc.ChordDirection < Math.PI)
