@@ -71,8 +71,11 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
             newHatch.PatternScale = hatchStyleProfile.ScaleFactor;
             newHatch.HatchObjectType = HatchObjectType.HatchObject;
             newHatch.Color = shapeStyle.GetDisplayStyleProfile(ShapeDisplayStyleType.WireframeData).Color;
-            // The pattern is always set as PreDefined, whatever hatch type the style records.
-            newHatch.SetHatchPattern(HatchPatternType.PreDefined, hatchStyleProfile.Pattern);
+            // The pattern type follows the hatch type the style records; solid and predefined styles use PreDefined.
+            newHatch.SetHatchPattern(
+                hatchStyleProfile.HatchType == HatchType.CustomDefined ? HatchPatternType.CustomDefined :
+                hatchStyleProfile.HatchType == HatchType.UserDefined ? HatchPatternType.UserDefined :
+                HatchPatternType.PreDefined, hatchStyleProfile.Pattern);
             blockSpaceObj.AppendEntity(newHatch);
             transaction.AddNewlyCreatedDBObject(newHatch, true);
             return newHatch;
