@@ -102,7 +102,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
             }
             // Space left to the right of the block; a negative value means the block overflows the
             // column.
-            double horIndexes = width - (oldCentre + blockWidth);
+            double horIndexes = width - (oldCentre + (blockWidth / 2d));
 
             BlockTable table = transaction.GetObject(DocumentManager.Database.BlockTableId, OpenMode.ForRead) as BlockTable;
             // Requires these block definitions in the drawing; the indexer throws if a name is
