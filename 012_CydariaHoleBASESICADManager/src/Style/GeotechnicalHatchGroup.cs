@@ -28,7 +28,15 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Style
             _layers = layers;
             // The hash is taken once here, so the layers list must not be changed after
             // construction or equal groups could hash differently.
-            _hashCode = (new { _name, _layers }).GetHashCode();
+            int layersHash = 0;
+            if (_layers != null)
+            {
+                foreach (var layer in _layers)
+                {
+                    layersHash = unchecked(layersHash * 31 + (layer != null ? layer.GetHashCode() : 0));
+                }
+            }
+            _hashCode = (new { _name, layersHash }).GetHashCode();
         }
 
         public override int GetHashCode()
