@@ -117,8 +117,11 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Style
 
             hatch.Color = shapeStyle.GetDisplayStyleProfile(ShapeDisplayStyleType.Hatch).Color;
 
-            // The pattern is always set as predefined, whatever hatch type the style holds.
-            hatch.SetHatchPattern(HatchPatternType.PreDefined, hatchProfile.Pattern);
+            // The pattern type follows the style's hatch type; solid and predefined both map to predefined.
+            var patternType = hatchProfile.HatchType == HatchType.CustomDefined ? HatchPatternType.CustomDefined
+                : hatchProfile.HatchType == HatchType.UserDefined ? HatchPatternType.UserDefined
+                : HatchPatternType.PreDefined;
+            hatch.SetHatchPattern(patternType, hatchProfile.Pattern);
             modelSpace.AppendEntity(hatch);
             transaction.AddNewlyCreatedDBObject(hatch, true);
 
