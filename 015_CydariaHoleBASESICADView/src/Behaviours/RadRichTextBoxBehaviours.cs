@@ -252,14 +252,15 @@ namespace Cydaria.HoleBASESI_CAD.View.Behaviours
 
             /// <summary>
             /// Switches all formatting, layout, table, comment, revision, file and dialog commands,
-            /// plus the mini toolbars and change tracking, together. A command left out of this
+            /// plus the mini toolbars, together, and turns change tracking off when disabling (it
+            /// is never turned on here). A command left out of this
             /// list stays usable in simple mode and stays in the context menu.
             /// </summary>
             private static void SetProperties(RadRichTextBox radRichTextBox, bool enabled)
             {
                 radRichTextBox.IsImageMiniToolBarEnabled = enabled;
                 radRichTextBox.IsSelectionMiniToolBarEnabled = enabled;
-                radRichTextBox.IsTrackChangesEnabled = enabled;
+                radRichTextBox.IsTrackChangesEnabled &= enabled;
 
                 radRichTextBox.Commands.AcceptRevisionCommand.Enabled = enabled;
                 radRichTextBox.Commands.ChangeAllFieldsDisplayModeCommand.Enabled = enabled;
