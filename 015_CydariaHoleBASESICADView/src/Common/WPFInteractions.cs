@@ -28,7 +28,7 @@ namespace Cydaria.HoleBASESI_CAD.View.Common
 
         internal static Window GetLastWindow()
         {
-            return LastShownWindows.LastOrDefault();
+            return LastShownWindows == null ? null : LastShownWindows.LastOrDefault();
         }
 
         internal static void AddTopWindowToTheStack(RadWindow radWindow)
@@ -94,6 +94,7 @@ namespace Cydaria.HoleBASESI_CAD.View.Common
         #endregion
 
         private ResourceDictionary _resourceDictionary;
+        private bool _resourceDictionaryIsModal;
 
         public WPFInteractions()
         {   
@@ -175,10 +176,14 @@ namespace Cydaria.HoleBASESI_CAD.View.Common
                     RadWindow.Alert(dialogParameters);
                     break;
                 case MessageType.Custom:
-                    // The dictionary is built once per instance, so the message passed on that
-                    // first call decides whether the modal style gets its extra setters.
-                    if (_resourceDictionary == null)
+                    // The dictionary is cached per instance and rebuilt when the message switches
+                    // between modal and non-modal, since the modal style gets extra setters.
+                    bool isModal = message is IModalViewModel;
+                    if (_resourceDictionary == null || _resourceDictionaryIsModal != isModal)
+                    {
                         _resourceDictionary = GetCustomWindowsResources(message, windowStyle);
+                        _resourceDictionaryIsModal = isModal;
+                    }
 
                     windowStyle = _resourceDictionary["IModalViewModelRadWindowStyle"] as Style;
 
