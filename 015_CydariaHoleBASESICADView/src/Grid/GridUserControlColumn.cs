@@ -150,7 +150,11 @@ namespace Cydaria.HoleBASESI_CAD.View.Grid
 
 			public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
 			{
-				return _gridUserControlColumn.GetDisplayValue(value);
+				if (value != null)
+				{
+					return _gridUserControlColumn.GetDisplayValue(value);
+				}
+				return value;
 			}
 
 
@@ -315,9 +319,10 @@ namespace Cydaria.HoleBASESI_CAD.View.Grid
 
 
 		/// <summary>
-		/// With DistinctValues set, the value is used as a dictionary key and a missing key gives
-		/// null from Hashtable-style lookups; otherwise DataMemberBinding.StringFormat is applied,
-		/// so this assumes a binding exists.
+		/// With DistinctValues set, a non-null value is used as a dictionary key and a missing key
+		/// gives null from Hashtable-style lookups, while null is returned as is; otherwise
+		/// DataMemberBinding.StringFormat is applied when there is one, and the value is returned
+		/// as is when there is not.
 		/// </summary>
 		public object GetDisplayValue(object value)
 		{
@@ -325,11 +330,18 @@ namespace Cydaria.HoleBASESI_CAD.View.Grid
 			IDictionary distinctValues = DistinctValues;
 			if (distinctValues == null)
 			{
-				result = string.Format(DataMemberBinding.StringFormat, value);
+				if (DataMemberBinding == null || DataMemberBinding.StringFormat == null)
+				{
+					result = value;
+				}
+				else
+				{
+					result = string.Format(DataMemberBinding.StringFormat, value);
+				}
 			}
 			else
 			{
-				result = distinctValues[value];
+				result = value == null ? null : distinctValues[value];
 			}
 			return result;
 		}
