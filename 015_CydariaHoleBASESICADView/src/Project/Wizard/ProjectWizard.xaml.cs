@@ -42,10 +42,10 @@ namespace Cydaria.HoleBASESI_CAD.View.Project.Wizard
         {
             ProjectWizardViewModel viewModel = (ProjectWizardViewModel)DataContext;
             // Closing is blocked only when the view model allows neither cancelling nor
-            // continuing; any close that goes ahead counts as cancelled.
+            // continuing; any close that goes ahead, other than finishing, counts as cancelled.
             e.Cancel = !viewModel.CanCancel && !viewModel.CanContinue;
 
-            if (e.Cancel == false)
+            if (e.Cancel == false && !this.Finished)
             {
                 this.Cancelled = true;
             }
