@@ -41,6 +41,12 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Modelling
 
         private ObjectId _boundaryLineId;
 
+        private ObjectId _appliedBoundaryLineId;
+
+        private BoundaryViewModel _appliedStratum;
+
+        private BoundaryTypeViewModel _appliedBoundaryType;
+
         private IEnumerable<PropertyDefinition> _bands;
 
         private PropertyDefinition _selectedBand;
@@ -411,6 +417,10 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Modelling
                         }
                     }
 
+                    _appliedBoundaryLineId = _boundaryLineId;
+                    _appliedStratum = _markedStratum;
+                    _appliedBoundaryType = SelectedBoundaryType;
+
                     // An empty result list (no usable surfaces) shows no message; one failed
                     // surface out of several is enough to show it, even though the others keep
                     // their new boundary.
@@ -433,6 +443,14 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Modelling
             {
                 if (_boundaryLineId != default(ObjectId))
                 {
+                    // Draw and Select already added this line to this stratum with this type.
+                    if (_boundaryLineId == _appliedBoundaryLineId && _markedStratum == _appliedStratum && SelectedBoundaryType == _appliedBoundaryType)
+                    {
+                        // Close the window now.
+                        Finished = true;
+                        return;
+                    }
+
                     List<bool> worked = new List<bool>();
                     foreach (ExistingStratumSurface existingStratumSurface in _existingStrata[_markedStratum.PicklistId])
                     {
