@@ -354,9 +354,9 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Modelling
 
 		private void SaveDefaults()
 		{
-			// Assumes both profile view selections are non-null; a stored name with no matching
-			// style leaves the selection null and makes this line throw.
-			ModellingSectionDefaults defaults = new ModellingSectionDefaults { Buffer = _buffer, Hatch = _hatch, ProfileViewStyleName = _selectedProfileViewStyle.Name, ProfileViewBandSetName = _selectedProfileViewBandSet.Name };
+			// A stored name with no matching style leaves the selection null; the stored name is
+			// then saved again unchanged.
+			ModellingSectionDefaults defaults = new ModellingSectionDefaults { Buffer = _buffer, Hatch = _hatch, ProfileViewStyleName = _selectedProfileViewStyle?.Name ?? _defaults.ProfileViewStyleName, ProfileViewBandSetName = _selectedProfileViewBandSet?.Name ?? _defaults.ProfileViewBandSetName };
 
 			if (_selectedGeotechnicalStyle == null || _selectedGeotechnicalStyle.Id ==  Guid.Empty)
 			{
