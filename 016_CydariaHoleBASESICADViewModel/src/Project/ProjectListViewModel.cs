@@ -84,12 +84,17 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Project
 			_openProjectWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_openProjectWorker_RunWorkerCompleted);
 		}
         /// <summary>
-        /// Runs on the UI thread after DoWork. It still runs when DoWork threw, because e.Error is
-        /// not checked and e.Result is not read in that case.
+        /// Runs on the UI thread after DoWork. When DoWork threw, it clears IsBusy, shows an error
+        /// and returns, so the list stays open and its commands are enabled again.
         /// </summary>
         void _openProjectWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             IsBusy = false;
+            if (e.Error != null)
+            {
+                Interactions.ShowMessage(null, Constants.GenericErrorMessage, MessageType.Information);
+                return;
+            }
             string binDirectory = Path.GetDirectoryName(GetType().Assembly.Location);
             string blocksDirectory = Path.Combine(binDirectory, "Blocks");
 
