@@ -27,8 +27,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Project
         #region Fields
 
         /// <summary>
-        /// Stays null when the Guid constructor finds no project, and then every property getter
-        /// and CanSave throw on access.
+        /// Holds an unsaved blank record when the Guid constructor finds no project.
         /// </summary>
         private DynamicModel _project;
 
@@ -231,7 +230,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Project
 
         /// <summary>
         /// Loads an existing project by id; if none is found, the picklists stay empty and _project
-        /// stays null.
+        /// holds a blank record that cannot be saved.
         /// </summary>
         public ProjectViewModel(Guid projectId)
         {
@@ -241,6 +240,10 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Project
                 _project = project;
                 
                 LoadPicklists();
+            }
+            else
+            {
+                _project = CreateNewProject();
             }
         }
 
