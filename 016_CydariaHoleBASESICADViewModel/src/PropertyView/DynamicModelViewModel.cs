@@ -157,6 +157,15 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.PropertyView
                         SetValue(oldProperty.Key, oldProperty.Value);
                     }
 
+                    foreach(var key in new List<string>(_properties.Keys))
+                    {
+                        if(_oldProperties.ContainsKey(key) == false)
+                        {
+                            _properties.Remove(key);
+                            OnPropertyChanged(key);
+                        }
+                    }
+
                     _oldProperties = null;
                 }
 
@@ -183,15 +192,14 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.PropertyView
         }
 
         /// <summary>
-        /// Save is async void and is not awaited. So _hasErrors is tested here before the save's
-        /// validation result has come back, and the edit can close while a save is still in flight.
+        /// Save is async void and is not awaited. When a save is started, Save closes the edit once
+        /// its validation result has come back without errors.
         /// </summary>
         public void EndEdit()
         {
             if(HasChanges && IsCancelling == false)
                 Save();
-
-            if(_hasErrors == false)
+            else if(_hasErrors == false)
             {
                 _oldProperties = null;
                 CancelEdit();
@@ -398,6 +406,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.PropertyView
                     // The audit note is attached to the model before saving, so every save carries
                     // it.
                     _dynamicModel.sysActionDesc = AuditDescription.ToString();
+                    var dynamicModel = _dynamicModel;
                     ValidationErrors = await ServiceLocator.Manager.Model.Save(_dynamicModel);
 
                     // HasChanges stays true if the save reports validation errors, so a later
@@ -405,6 +414,11 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.PropertyView
                     if(ValidationErrors.HasValidationErrors == false)
                     {
                         HasChanges = false;
+                        if(_dynamicModel == dynamicModel)
+                        {
+                            _oldProperties = null;
+                            CancelEdit();
+                        }
                     }
                 }
             }
