@@ -219,7 +219,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.PropertyView
 
                 Task.Factory
                     .StartNew(RefreshAsync, refreshParameter, refreshParameter.CancellationToken, TaskCreationOptions.None, TaskScheduler.Default)
-                    .ContinueWith(RefreshComplete, refreshParameter.CancellationToken, TaskContinuationOptions.None, TaskScheduler.Current);
+                    .ContinueWith(RefreshComplete, refreshParameter.CancellationToken, TaskContinuationOptions.None, SynchronizationContext.Current != null ? TaskScheduler.FromCurrentSynchronizationContext() : TaskScheduler.Current);
             }
         }
 
