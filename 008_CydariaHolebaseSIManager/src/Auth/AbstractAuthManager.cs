@@ -559,7 +559,7 @@ namespace Cydaria.HolebaseSI.Manager.Auth
         {
             var sqlCriteria = SQLCriteria.For<AuthUserGroup>("e");
             sqlCriteria.AddWhere("e.[" + ModelNames.AuthUserGroup.AUTH_GROUP + "]", groupId);
-            sqlCriteria.AddWhere("e.sysAction != 'delete'");
+            sqlCriteria.AddWhere("(e.sysAction is null or e.sysAction != 'delete')");
             sqlCriteria.Projections.Add(new SQLProjection(ModelNames.AuthUser.EntityName, "e.[" + ModelNames.AuthUserGroup.AUTH_USER + "]"));
             return ServiceLocator.DirectSQLManager.List<Guid>(sqlCriteria);
         }
@@ -1034,9 +1034,9 @@ namespace Cydaria.HolebaseSI.Manager.Auth
                                            from SYS_AuthUserGroup as g
                                            inner join SYS_AuthGroupRole as gr
                                                    on g.AuthGroup = gr.AuthGroup
-                                           where g.SysAction != 'delete'
+                                           where (g.SysAction is null or g.SysAction != 'delete')
                                            and g.Project is not null
-                                           and gr.sysAction != 'delete'
+                                           and (gr.sysAction is null or gr.sysAction != 'delete')
                                            and gr.AuthRole = '" + canViewRoleID + @"'" + (this.CurrentUserId.HasValue ?
                                                " and AuthUser = '" + this.CurrentUserId.Value + "'" : " and 1 = 0");
             }
