@@ -1,0 +1,92 @@
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
+using Autodesk.AutoCAD.Colors;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
+using Cydaria.HoleBASESI_CAD.Manager.Common;
+using Cydaria.HoleBASESI_CAD.Manager.Document;
+using Cydaria.HoleBASESI_CAD.Manager.DrawingInteractions;
+using Cydaria.HoleBASESI_CAD.Manager.Modelling;
+using Cydaria.HoleBASESI_CAD.Manager.Modelling.EditCrossSection;
+using Xunit;
+
+namespace Cydaria.HoleBASESI_CAD.Manager.Tests
+{
+    /// <summary>
+    /// Picking, stored settings and boundary text of the modelling work, on a fresh drawing whose
+    /// command line is answered from a queue.
+    /// </summary>
+    public class DrawingMendsTests
+    {
+        public DrawingMendsTests()
+        {
+            FreshDrawing.Open();
+        }
+
+        private static void Answer(params object[] answers)
+        {
+            foreach (var answer in answers)
+            {
+                DocumentManager.Editor.Answers.Enqueue(answer);
+            }
+        }
+
+        [Fact]
+        public void PickedPointsStartEmptyAndGoOnAfterUndo()
+        {
+            Answer((object)null);
+            Assert.Empty(new TransientPolyline().GetPoints());
+
+            Answer(Point3d.Origin, new Point3d(10, 0, 0), new Point3d(20, 5, 0), "Undo", new Point3d(30, 0, 0), "");
+            Assert.Equal(new[] { Point3d.Origin, new Point3d(10, 0, 0), new Point3d(30, 0, 0) }, new TransientPolyline().GetPoints());
+        }
+
+        // Escape at the first prompt picks nothing; a null answer would take the whole line.
+        [Fact]
+        public void CancelledSegmentPickReturnsNoPoints()
+        {
+            Answer((object)null);
+            using (var selector = new TransientSegmentSelector())
+            {
+                var points = selector.GetTwoPointsWithVerticalLines(new Extents3d(new Point3d(0, 0, 0), new Point3d(100, 50, 0)), new List<Point3d> { new Point3d(0, 10, 0), new Point3d(100, 20, 0) });
+                Assert.Empty(points);
+            }
+        }
+
+        [Fact]
+        public void SavedTransparenciesAreReadBack()
+        {
+            var manager = new EditCrossSectionSettingsManager();
+            manager.SaveEditCrossSectionSettings(new EditCrossSectionSettings { StripOffset = 2, StripTransparency = 90, SelectedStratumTransparency = 200, StrataTransparency = 10 });
+
+            var settings = manager.GetEditCrossSectionSettings();
+
+            Assert.Equal((90, 200, 10), (settings.StripTransparency, settings.SelectedStratumTransparency, settings.StrataTransparency));
+        }
+
+        [Fact]
+        public void ByLayerColourKeepsItsIndex()
+        {
+            Assert.Equal(256, ColourManager.GetColourAsInt(Color.FromColorIndex(ColorMethod.ByLayer, 256)));
+        }
+
+        [Fact]
+        public void BoundaryTextIsReadAsStandardText()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var points = WellKnownTextManager.GetPointsFromWKTSinglePolygon("POLYGON ((0.5 0, 10 0, 10 10.25, 0.5 0), (2 2, 3 2, 3 3, 2 2))");
+
+                Assert.Equal(new[] { new Point3d(0.5, 0, 0), new Point3d(10, 0, 0), new Point3d(10, 10.25, 0), new Point3d(0.5, 0, 0) }, points.Cast<Point3d>());
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+    }
+}
