@@ -30,9 +30,9 @@ namespace Cydaria.HoleBASESI_CAD.View.Profile.Wizard
         {
             var vm = (ProfileViewWizardViewModel)this.DataContext;
             // Closing is refused only when the step allows neither cancelling nor continuing; any
-            // close let through is recorded as a cancel.
+            // close let through, other than finishing, is recorded as a cancel.
             e.Cancel = !vm.CanCancel && !vm.CanContinue;
-            if (e.Cancel == false)
+            if (e.Cancel == false && !this.Finished)
                 this.Cancelled = true;
         }
         protected override void OnClosed()
