@@ -49,7 +49,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             string sql = ServiceLocator.Manager.Model.Build(new Criteria(search) { IncludeMainEntityId = true }).DataCriteria.Sql;
 
             Assert.Contains("[LocationID] is null or ", sql);
-            Assert.Matches(@"\[DateStarted\] > @p\d+@ AND \S+\[DateStarted\] <= @p\d+@", sql);
+            Assert.Matches(@"\[DateStarted\] >= @p\d+@ AND \S+\[DateStarted\] < @p\d+@", sql);
         }
 
         // A grid's page past the first, grouped with a count and with no sort (SQLBuilder.Build)
