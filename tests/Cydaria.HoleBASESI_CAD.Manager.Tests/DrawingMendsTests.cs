@@ -43,16 +43,22 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Tests
             Assert.Equal(new[] { Point3d.Origin, new Point3d(10, 0, 0), new Point3d(30, 0, 0) }, new TransientPolyline().GetPoints());
         }
 
-        // Escape at the first prompt picks nothing; a null answer would take the whole line.
+        // Escape at the first prompt picks nothing (a null answer would take the whole line), and
+        // Undo there adds no point of its own.
         [Fact]
-        public void CancelledSegmentPickReturnsNoPoints()
+        public void SegmentPickHoldsOnlyPickedPoints()
         {
-            Answer((object)null);
-            using (var selector = new TransientSegmentSelector())
+            List<Point3d> Pick(params object[] answers)
             {
-                var points = selector.GetTwoPointsWithVerticalLines(new Extents3d(new Point3d(0, 0, 0), new Point3d(100, 50, 0)), new List<Point3d> { new Point3d(0, 10, 0), new Point3d(100, 20, 0) });
-                Assert.Empty(points);
+                Answer(answers);
+                using (var selector = new TransientSegmentSelector())
+                {
+                    return selector.GetTwoPointsWithVerticalLines(new Extents3d(new Point3d(0, 0, 0), new Point3d(100, 50, 0)), new List<Point3d> { new Point3d(0, 10, 0), new Point3d(100, 20, 0) });
+                }
             }
+
+            Assert.Empty(Pick((object)null));
+            Assert.Equal(new[] { new Point3d(20, 0, 0), new Point3d(60, 0, 0) }, Pick("Undo", new Point3d(20, 0, 0), new Point3d(60, 0, 0), ""));
         }
 
         [Fact]
