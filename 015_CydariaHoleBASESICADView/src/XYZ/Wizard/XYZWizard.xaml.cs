@@ -41,9 +41,8 @@ namespace Cydaria.HoleBASESI_CAD.View.XYZ.Wizard
 			// Prevent closing if NOT Cancel or Finish states.
 			e.Cancel = !wizardViewModel.CanCancel && !wizardViewModel.CanContinue;
 
-			// Any permitted close, including after Finish, also sets Cancelled, so callers should
-			// check Finished first.
-			if (e.Cancel == false)
+			// Any permitted close, other than after Finish, sets Cancelled.
+			if (e.Cancel == false && !Finished)
 			{
 				Cancelled = true;
 			}
