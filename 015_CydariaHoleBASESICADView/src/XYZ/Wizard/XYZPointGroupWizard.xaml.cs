@@ -41,10 +41,9 @@ namespace Cydaria.HoleBASESI_CAD.View.XYZ.Wizard
 			// Prevent closing if NOT Cancel or Finish states.
 			e.Cancel = !wizardViewModel.CanCancel && !wizardViewModel.CanContinue;
 
-			if (e.Cancel == false)
+			if (e.Cancel == false && !Finished)
 			{
-				// Any permitted close, including after Finish, also sets Cancelled, so callers
-				// should check Finished first.
+				// Any permitted close, other than after Finish, sets Cancelled.
 				Cancelled = true;
 			}
 		}
