@@ -57,10 +57,9 @@ namespace Cydaria.HoleBASESI_CAD.View.Import.Wizard
             // the title-bar close obeys the same rules as the buttons.
             e.Cancel = !vm.CanCancel && !vm.CanContinue;
 
-            if (e.Cancel == false)
+            if (e.Cancel == false && !Finished)
             {
-                // Any close that is allowed counts as a cancel, and that includes a close after
-                // Finish. Finished is therefore the flag that tells the two apart.
+                // Any close that is allowed, other than after Finish, counts as a cancel.
                 Cancelled = true;
             }
         }
