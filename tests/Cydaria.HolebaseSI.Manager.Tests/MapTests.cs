@@ -51,21 +51,18 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             Assert.False(style.IsVisible(new Feature(BaseShape.CreateShapeFromWellKnownData("POINT(1 1)"), new System.Collections.Generic.Dictionary<string, string> { { "Depth", "5" } })));
         }
 
-        [Fact]
-        public async Task CapabilitiesAreReadIntoLayersWithInheritedSettings()
+        private const string CapabilitiesStart =
+            "<WMS_Capabilities version=\"1.3.0\" xmlns=\"http://www.opengis.net/wms\" xmlns:xlink=\"http://www.w3.org/1999/xlink\">" +
+            "<Service><Name>WMS</Name><Title>Geology</Title></Service>" +
+            "<Capability><Request>" +
+            "<GetCapabilities><Format>text/xml</Format></GetCapabilities>" +
+            "<GetMap><Format>image/png</Format></GetMap>" +
+            "<GetFeatureInfo><Format>text/xml</Format></GetFeatureInfo>" +
+            "</Request><Exception><Format>XML</Format></Exception>";
+
+        // Serves the capabilities document once on a local port and reads it as the map does.
+        private static async Task<WmsCapabilities> ReadCapabilities(string capabilities)
         {
-            const string capabilities =
-                "<WMS_Capabilities version=\"1.3.0\" xmlns=\"http://www.opengis.net/wms\" xmlns:xlink=\"http://www.w3.org/1999/xlink\">" +
-                "<Service><Name>WMS</Name><Title>Geology</Title></Service>" +
-                "<Capability><Request>" +
-                "<GetCapabilities><Format>text/xml</Format></GetCapabilities>" +
-                "<GetMap><Format>image/png</Format></GetMap>" +
-                "<GetFeatureInfo><Format>text/xml</Format></GetFeatureInfo>" +
-                "</Request><Exception><Format>XML</Format></Exception>" +
-                "<Layer queryable=\"1\"><Title>Root</Title><CRS>EPSG:27700</CRS>" +
-                "<BoundingBox CRS=\"EPSG:27700\" minx=\"0\" miny=\"0\" maxx=\"700000\" maxy=\"1300000\"/>" +
-                "<Layer><Name>Bedrock</Name><Title>Bedrock</Title></Layer>" +
-                "</Layer></Capability></WMS_Capabilities>";
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
@@ -84,15 +81,42 @@ namespace Cydaria.HolebaseSI.Manager.Tests
                 var entity = new WmsMapLayerEntity(new System.Uri("http://127.0.0.1:" + port + "/wms"));
                 var result = await GetWmsCapabilities.Get(new WmsCapabilitiesAsyncParameter(entity));
                 await serve;
-
-                var wmsCapabilities = Assert.IsType<SuccessWmsCapabilitiesResult>(result).WmsCapabilities;
-                Assert.Equal("Geology", wmsCapabilities.Title);
-                Assert.Contains("text/xml", wmsCapabilities.FeatureInfoFormats);
-                var bedrock = wmsCapabilities.LayersFlat.Single(l => l.Name == "Bedrock");
-                // The child layer inherits its parent's CRS box and queryable flag.
-                Assert.True(bedrock.Queryable);
-                Assert.Equal(700000, bedrock.CrsWithBoundingBoxs["EPSG:27700"].LowerRightPoint.X);
+                return Assert.IsType<SuccessWmsCapabilitiesResult>(result).WmsCapabilities;
             }
+        }
+
+        [Fact]
+        public async Task CapabilitiesAreReadIntoLayersWithInheritedSettings()
+        {
+            var wmsCapabilities = await ReadCapabilities(CapabilitiesStart +
+                "<Layer queryable=\"1\"><Title>Root</Title><CRS>EPSG:27700</CRS>" +
+                "<BoundingBox CRS=\"EPSG:27700\" minx=\"0\" miny=\"0\" maxx=\"700000\" maxy=\"1300000\"/>" +
+                "<Layer><Name>Bedrock</Name><Title>Bedrock</Title></Layer>" +
+                "</Layer></Capability></WMS_Capabilities>");
+
+            Assert.Equal("Geology", wmsCapabilities.Title);
+            Assert.Contains("text/xml", wmsCapabilities.FeatureInfoFormats);
+            var bedrock = wmsCapabilities.LayersFlat.Single(l => l.Name == "Bedrock");
+            // The child layer inherits its parent's CRS box and queryable flag.
+            Assert.True(bedrock.Queryable);
+            Assert.Equal(700000, bedrock.CrsWithBoundingBoxs["EPSG:27700"].LowerRightPoint.X);
+        }
+
+        // A sibling layer inherits its parent's settings, not the earlier sibling's (GetWmsCapabilities.GetLayer)
+        [Fact]
+        public async Task ALaterSiblingLayerInheritsFromItsParentOnly()
+        {
+            var wmsCapabilities = await ReadCapabilities(CapabilitiesStart +
+                "<Layer><Title>Root</Title><CRS>EPSG:27700</CRS>" +
+                "<BoundingBox CRS=\"EPSG:27700\" minx=\"0\" miny=\"0\" maxx=\"700000\" maxy=\"1300000\"/>" +
+                "<Layer queryable=\"1\"><Name>Bedrock</Name><Title>Bedrock</Title><CRS>EPSG:4326</CRS>" +
+                "<BoundingBox CRS=\"EPSG:4326\" minx=\"49\" miny=\"-8\" maxx=\"61\" maxy=\"2\"/></Layer>" +
+                "<Layer><Name>Superficial</Name><Title>Superficial</Title></Layer>" +
+                "</Layer></Capability></WMS_Capabilities>");
+
+            var superficial = wmsCapabilities.LayersFlat.Single(l => l.Name == "Superficial");
+            Assert.False(superficial.Queryable);
+            Assert.Equal(new[] { "EPSG:27700" }, superficial.CrsWithBoundingBoxs.Keys);
         }
     }
 }
