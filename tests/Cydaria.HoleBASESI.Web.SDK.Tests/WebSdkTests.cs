@@ -144,6 +144,22 @@ namespace Cydaria.HoleBASESI.Web.SDK.Tests
             File.Delete(path);
         }
 
+        // Downloading over an older, longer file leaves exactly the document's bytes.
+        [Fact]
+        public async Task DownloadToDisk_OverALongerFile_GivesTheDocumentOnly()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllBytes(path, new byte[] { 1, 2, 3 });
+            var options = new DocumentOptions { Id = Guid.NewGuid(), Name = "log", FileName = "log.pdf", Project = _project };
+            await new Uploader().UploadAsync(path, options);
+            File.WriteAllBytes(path, new byte[100]);
+
+            await new Downloader().DownloadToDiskAsync(options.Id, path);
+
+            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(path));
+            File.Delete(path);
+        }
+
         [Fact]
         public async Task FailedUpload_IsAbortedAndReportedAsFailed()
         {
