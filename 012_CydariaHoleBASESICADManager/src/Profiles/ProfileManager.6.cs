@@ -453,9 +453,8 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                 foreach (var kvp in strippingStyles)
                 {
                     string currentLocationType = null;
-                    // Scales start at 100 and offsets at 0 until a style sets them for the first
-                    // type in the group.
-                    double XOffset = 0, YOffset = 0, tScale = 100, sScale = 100;
+                    // Scales start at 100 until a style sets them for the first type in the group.
+                    double tScale = 100, sScale = 100;
                     StripBuilder stripBuilder = null;
                     foreach (var reduceStripLocationType in kvp.Value)
                     {
@@ -529,17 +528,6 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                                 {
                                     style = GeotechnicalStyleDrawingUtilities.GetPlanStripFallbackValue();
                                 }
-                                // Locked strips get zero offsets so their headers line up with the
-                                // stored position and are not shifted a second time.
-                                if (DocumentManager.LockPlanStrips && hasRedefineStrip)
-                                {
-                                    XOffset = 0;
-                                    YOffset = 0;
-                                }
-                                else{
-                                    XOffset = Convert.ToDouble(style.XOffset);
-                                    YOffset = Convert.ToDouble(style.YOffset);
-                                }
                                 groupedStrips.Last().XOffset = Convert.ToDouble(style.XOffset);
                                 groupedStrips.Last().YOffset = Convert.ToDouble(style.YOffset);
 
@@ -555,6 +543,8 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                                 LocationType = locationType,
                                 GroundLevel = groundLevel,
                                 FinalDepth = finalDepth,
+                                // A locked strip with a stored position gets zero offsets, so its header lines up
+                                // with that position and is not shifted a second time.
                                 XOffset = (DocumentManager.LockPlanStrips && hasRedefineStrip) ? 0 : groupedStrips.Last().XOffset,
                                 YOffset = (DocumentManager.LockPlanStrips && hasRedefineStrip) ? 0 : groupedStrips.Last().YOffset,
                                 Orientation = orientationAndInclination == null ? 90 : orientationAndInclination.Orientation,
