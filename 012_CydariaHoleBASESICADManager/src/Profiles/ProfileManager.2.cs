@@ -386,19 +386,12 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
             List<AeccDb.Profile> visibleProfiles = new List<AeccDb.Profile>();
             var collection = profileView.GraphOverrides.Where(x => x.Draw);
             // The result holds the passed-in profiles whose override is drawn.
-            if (collection.Count() != profiles.Count)
+            foreach (var profile in profiles)
             {
-                foreach (var profile in profiles)
+                if (collection.Any(x => x.ProfileId == profile.Id))
                 {
-                    if (collection.Any(x => x.ProfileId == profile.Id))
-                    {
-                        visibleProfiles.Add(profile);
-                    }
+                    visibleProfiles.Add(profile);
                 }
-            }
-            else
-            {
-                visibleProfiles.AddRange(profiles.Where(p => collection.Any(x => x.ProfileId == p.Id)));
             }
 
             return visibleProfiles;
