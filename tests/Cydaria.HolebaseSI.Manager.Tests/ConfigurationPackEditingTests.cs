@@ -17,9 +17,9 @@ namespace Cydaria.HolebaseSI.Manager.Tests
     /// The configuration pack's model, grids, trigger sets and pack import on the in-memory
     /// database, where a plain pack or edit used to crash or pass in silence.
     /// </summary>
-    public class ConfigurationPackMendsTests
+    public class ConfigurationPackEditingTests
     {
-        public ConfigurationPackMendsTests()
+        public ConfigurationPackEditingTests()
         {
             Start.Initialise();
         }

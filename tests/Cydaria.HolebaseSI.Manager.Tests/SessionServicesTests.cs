@@ -11,13 +11,13 @@ namespace Cydaria.HolebaseSI.Manager.Tests
     /// <summary>
     /// The session's connection list and task service, where a plain step used to throw.
     /// </summary>
-    public class ServicesMendsTests : IDisposable
+    public class SessionServicesTests : IDisposable
     {
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "hb-services-" + Guid.NewGuid().ToString("N"));
         private readonly string _previousFolder;
         private readonly string _previousConfig;
 
-        public ServicesMendsTests()
+        public SessionServicesTests()
         {
             Start.Initialise();
             _previousFolder = ServiceLocator.ProgramDataDirectory;

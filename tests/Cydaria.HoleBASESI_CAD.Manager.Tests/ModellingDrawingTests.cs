@@ -23,9 +23,9 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Tests
     /// Picking, stored settings, boundary text and grips of the modelling work, on a fresh drawing
     /// whose command line is answered from a queue.
     /// </summary>
-    public class DrawingMendsTests
+    public class ModellingDrawingTests
     {
-        public DrawingMendsTests()
+        public ModellingDrawingTests()
         {
             FreshDrawing.Open();
         }

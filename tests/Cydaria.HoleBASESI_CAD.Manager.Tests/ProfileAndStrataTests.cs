@@ -26,9 +26,9 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Tests
     /// Stratum boundaries, profile views and the export of plan boreholes, each on a fresh drawing
     /// of the CAD host stand-in with no database connected.
     /// </summary>
-    public class ProfileAndStrataMendsTests
+    public class ProfileAndStrataTests
     {
-        public ProfileAndStrataMendsTests()
+        public ProfileAndStrataTests()
         {
             FreshDrawing.Open();
         }

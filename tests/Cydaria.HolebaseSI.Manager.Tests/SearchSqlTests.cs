@@ -15,14 +15,14 @@ namespace Cydaria.HolebaseSI.Manager.Tests
     /// validation, on the in-memory database, where a plain search or save used to give wrong or
     /// invalid SQL.
     /// </summary>
-    public class PersistanceMendsTests
+    public class SearchSqlTests
     {
         private EntityDefinition _location;
         private PropertyDefinition _locationId;
         private PropertyDefinition _started;
         private PropertyDefinition _type;
 
-        public PersistanceMendsTests()
+        public SearchSqlTests()
         {
             Start.Initialise();
             var sql = new InMemorySqlManager();

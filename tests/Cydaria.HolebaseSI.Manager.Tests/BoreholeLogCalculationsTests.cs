@@ -11,9 +11,9 @@ using Xunit;
 namespace Cydaria.HolebaseSI.Manager.Tests
 {
     /// <summary>
-    /// Borehole log faults of issue 47 that a run shows without WPF and without the database.
+    /// Borehole log scales, column averages and splitters, run without WPF and without the database.
     /// </summary>
-    public class BoreholeLogsMendsTests
+    public class BoreholeLogCalculationsTests
     {
         // A scale of 100 to 300 meets data down to 50: it widens by one whole range below; data
         // down to -120 later widens it by two ranges, measured from its own start.

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Cydaria.HolebaseSI.Model.Tests
 {
-    public class ModelMendsTests
+    public class ModelEditingTests
     {
         // The managers clone a saved search before running it; the copy must group the same way.
         [Fact]

@@ -11,9 +11,9 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 	/// The project editor and the modelling defaults dialog on a fresh drawing of the CAD host
 	/// stand-in, with the projects and users the in-memory database holds.
 	/// </summary>
-	public class ViewModelMendsTests
+	public class ProjectEditorAndModellingDefaultsTests
 	{
-		public ViewModelMendsTests()
+		public ProjectEditorAndModellingDefaultsTests()
 		{
 			StyleAndHatchManagerTests.OpenDrawingWithProjectsAndUsers();
 			new Answers().Register();

@@ -13,9 +13,9 @@ namespace Cydaria.HolebaseSI.Manager.Tests
     /// Borehole log templates: resolving the sections of a combined log, fitting a strip template
     /// to its master and working out cell sizes.
     /// </summary>
-    public class BoreholeLogTemplatesMendsTests
+    public class BoreholeLogTemplatesTests
     {
-        public BoreholeLogTemplatesMendsTests()
+        public BoreholeLogTemplatesTests()
         {
             Start.Initialise();
         }
