@@ -456,13 +456,13 @@ namespace Cydaria.AGS.excel
             _groups = new AGSGroup[groups.Count];
             for (int i = 0; i < groups.Count; i++)
             {
-                string str = groups[i].ToUpper().Trim();
-                if (_groupsInfo.ContainsKey(str))
+                string groupName = groups[i].ToUpper().Trim();
+                if (_groupsInfo.ContainsKey(groupName))
                 {
-                    GroupInfo groupInfo = (GroupInfo)_groupsInfo[str];
+                    GroupInfo groupInfo = (GroupInfo)_groupsInfo[groupName];
                     ArrayList headers = new ArrayList();
                     ArrayList units = new ArrayList();
-                    ArrayList ty = new ArrayList();
+                    ArrayList groupTypes = new ArrayList();
                     for (int j = 0; j < groupInfo.Positions.Length; j++)
                     {
                         String addedString = "";
@@ -477,7 +477,7 @@ namespace Cydaria.AGS.excel
 
                         if (_types.Length > 0)
                         {
-                            ty.Add(_types[groupInfo.Positions[j]]);
+                            groupTypes.Add(_types[groupInfo.Positions[j]]);
                         }
 
                         units.Add(_units[groupInfo.Positions[j]]);
@@ -485,7 +485,7 @@ namespace Cydaria.AGS.excel
 
                     // The units gathered above are thrown away for these groups, which leaves
                     // their unit line empty.
-                    if (str == "ABBR" || str == "CODE" || str == "UNIT" || str == "DICT")
+                    if (groupName == "ABBR" || groupName == "CODE" || groupName == "UNIT" || groupName == "DICT")
                     {
                         units = new ArrayList(); //These all get units from the dictionary anyway
                     }
@@ -493,15 +493,15 @@ namespace Cydaria.AGS.excel
                     // The group's data stays empty here; rows are taken from GroupInfo.GroupData
                     // when ReturnAGSGroups is called.
                     _groups[i] = new AGSGroup(1, headers, 1, units, 2, new ArrayList(), 3);
-                    _groups[i].Types.ReturnData().AddRange(ty);
+                    _groups[i].Types.ReturnData().AddRange(groupTypes);
                     Group[] dictGroup = _dictionary.ReturnSpecificGroups("NAME = '" + groups[i] + "' AND (UDF = '1' OR SDF = '1')");
                     if (dictGroup.Length > 0 && _dictionary.Version != Dict.VersionType.v4)
                     {
                         // The group name gains a "?" prefix for user-defined groups, so every
                         // later lookup by name trims '?' before using _groupsInfo.
-                        str = "?" + str;
+                        groupName = "?" + groupName;
                     }
-                    _groups[i].GroupName = str;
+                    _groups[i].GroupName = groupName;
                 }
                 else
                 {
@@ -523,14 +523,14 @@ namespace Cydaria.AGS.excel
 
             const string name = "UNIT";
             const int nlines = 1;
-            AGSGroup o = new AGSGroup(name, nlines, new ArrayList(new String[]
+            AGSGroup keyGroup = new AGSGroup(name, nlines, new ArrayList(new String[]
                                                                       {
                                                                           "UNIT_UNIT",
                                                                           "UNIT_DESC"
                                                                       }),
                                               1, new ArrayList(), 1, new ArrayList(), 1);
-            o.Types.ReturnData().Add("X"); //Unit_unit contains unique words if dictionary loaded from AGS
-            o.Types.ReturnData().Add("X");
+            keyGroup.Types.ReturnData().Add("X"); //Unit_unit contains unique words if dictionary loaded from AGS
+            keyGroup.Types.ReturnData().Add("X");
 
             // Header units come first and then the extra unit cell values; duplicates are dropped
             // by the hashtable key, which is case-sensitive even though the match against the
@@ -557,10 +557,10 @@ namespace Cydaria.AGS.excel
             }
 
             // Hashtable order is unspecified, so UNIT rows do not follow sheet order.
-            o.Data.ReturnData().AddRange(availableUnits.Values);
+            keyGroup.Data.ReturnData().AddRange(availableUnits.Values);
             // Add throws if "UNIT" is already present, so ReturnAGSGroups can be called only once
             // per sheet.
-            _keyGroups.Add("UNIT", o);
+            _keyGroups.Add("UNIT", keyGroup);
 
 
         }
@@ -575,14 +575,14 @@ namespace Cydaria.AGS.excel
 
             const string name = "TYPE";
             const int nlines = 1;
-            AGSGroup o = new AGSGroup(name, nlines, new ArrayList(new String[]
+            AGSGroup keyGroup = new AGSGroup(name, nlines, new ArrayList(new String[]
                                                                       {
                                                                           "TYPE_TYPE",
                                                                           "TYPE_DESC"
                                                                       }),
                                               1, new ArrayList(), 1, new ArrayList(), 1);
-            o.Types.ReturnData().Add("X");
-            o.Types.ReturnData().Add("X");
+            keyGroup.Types.ReturnData().Add("X");
+            keyGroup.Types.ReturnData().Add("X");
 
             ArrayList types = new ArrayList(_types);
 
@@ -602,8 +602,8 @@ namespace Cydaria.AGS.excel
                 }
             }
 
-            o.Data.ReturnData().AddRange(availableTypes.Values);
-            _keyGroups.Add("TYPE", o);
+            keyGroup.Data.ReturnData().AddRange(availableTypes.Values);
+            _keyGroups.Add("TYPE", keyGroup);
 
 
         }
@@ -639,7 +639,7 @@ namespace Cydaria.AGS.excel
                 pickList.Add("DICT_DTYP");
                 pickList.Add("DICT_PGRP");
             }
-            AGSGroup o = new AGSGroup(name, nlines, pickList, 1, new ArrayList(), 1, groupSheetPickList, 1);
+            AGSGroup keyGroup = new AGSGroup(name, nlines, pickList, 1, new ArrayList(), 1, groupSheetPickList, 1);
 
             // The loop bound is reread each pass because missing parent groups are inserted into
             // groupNames while it runs.
@@ -665,7 +665,7 @@ namespace Cydaria.AGS.excel
                         n--;
                         continue;
                     }
-                    o.Data.ReturnData().Add(dictGroup);
+                    keyGroup.Data.ReturnData().Add(dictGroup);
                 }
 
                 // Throws a null reference when a name, such as an inserted parent, has no
@@ -703,7 +703,7 @@ namespace Cydaria.AGS.excel
                     }
                     // The empty trailing cell fills the DICT_PGRP column for heading rows.
                     dictGroup.Add("");
-                    o.Data.ReturnData().Add(dictGroup);
+                    keyGroup.Data.ReturnData().Add(dictGroup);
                 }
             }
             // When the sheet has its own DICT group, this generated one is not registered, to
@@ -718,7 +718,7 @@ namespace Cydaria.AGS.excel
             {
                 if (!_keyGroups.ContainsKey("DICT"))
                 {
-                    _keyGroups.Add("DICT", o);
+                    _keyGroups.Add("DICT", keyGroup);
                 }
             }
         }
@@ -818,10 +818,10 @@ namespace Cydaria.AGS.excel
                 }
                 const string name = "ABBR";
                 const int nlines = 1;
-                AGSGroup o = new AGSGroup(name, nlines,
+                AGSGroup keyGroup = new AGSGroup(name, nlines,
                                           new ArrayList(new String[] { "ABBR_HDNG", "ABBR_CODE", "ABBR_DESC" }),
                                                   1, new ArrayList(), 1, new ArrayList(grpInfo.GroupData.Values), 1);
-                _keyGroups.Add("ABBR", o);
+                _keyGroups.Add("ABBR", keyGroup);
             }
         }
 
@@ -857,9 +857,9 @@ namespace Cydaria.AGS.excel
                 }
                 const string name = "CODE";
                 const int nlines = 1;
-                AGSGroup o = new AGSGroup(name, nlines, new ArrayList(new String[] { "CODE_CODE", "CODE_DESC" }),
+                AGSGroup keyGroup = new AGSGroup(name, nlines, new ArrayList(new String[] { "CODE_CODE", "CODE_DESC" }),
                                                   1, new ArrayList(), 1, new ArrayList(grpInfo.GroupData.Values), 1);
-                _keyGroups.Add("CODE", o);
+                _keyGroups.Add("CODE", keyGroup);
             }
         }
 
@@ -936,8 +936,8 @@ namespace Cydaria.AGS.excel
                         {
                             if (!groupInfo.GroupData.ContainsKey(_headers[position] + text[j]))
                             {
-                                ArrayList o = new ArrayList(new string[] { _headers[position], text[j] });
-                                groupInfo.GroupData.Add(_headers[position] + text[j], o);
+                                ArrayList abbrEntry = new ArrayList(new string[] { _headers[position], text[j] });
+                                groupInfo.GroupData.Add(_headers[position] + text[j], abbrEntry);
                             }
                         }
                     }
@@ -951,8 +951,8 @@ namespace Cydaria.AGS.excel
                     int position = groupInfo.Positions[i];
                     if (dataRow[position].Length > 0 && !groupInfo.GroupData.ContainsKey(dataRow[position]))
                     {
-                        ArrayList o = new ArrayList(new string[] { dataRow[position] });
-                        groupInfo.GroupData.Add(dataRow[position], o);
+                        ArrayList codeEntry = new ArrayList(new string[] { dataRow[position] });
+                        groupInfo.GroupData.Add(dataRow[position], codeEntry);
                     }
                 }
             }
