@@ -583,7 +583,7 @@ namespace Cydaria.AGS.Utils {
             }
 
             string val = null;
-            double num = 0.0;
+            double number = 0.0;
             int precision = 0;
             // go through all the fields in the datastore
             foreach (DataTable table in datastore.Tables) {
@@ -606,12 +606,12 @@ namespace Cydaria.AGS.Utils {
                                 // Only string cells are corrected; DBNull and non-string values
                                 // give null through the "as" cast and are left alone.
                                 if (val != null) {
-                                    num = double.NegativeInfinity;
+                                    number = double.NegativeInfinity;
                                     // see if the value is a double
-                                    if (double.TryParse(val, out num)) {
+                                    if (double.TryParse(val, out number)) {
                                         try {
                                             // if so, set it to the correct formatting
-                                            dr[columnName] = roundingFunction(num, precision);
+                                            dr[columnName] = roundingFunction(number, precision);
                                         } catch (System.Data.InvalidConstraintException) {
                                             // This can't be fixed at this point so we'll just continue.
                                         }
