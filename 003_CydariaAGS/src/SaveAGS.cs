@@ -177,19 +177,19 @@ namespace Cydaria.AGS
 
             //-------- first load all types in TYPES_STORE---------
             DataTable typesStore = ds.Tables[AGSGroupNames.TYPES_STORE];
-            object val2 = null;
-            string keyVal2 = null;
+            object typeValue = null;
+            string typeKey = null;
             // Every type already recorded in TYPES_STORE is collected first. This way those types
             // are also declared in the TYPE group, even when no standard heading needs them.
             foreach (DataRow row in typesStore.Rows)
             {
-                val2 = row["TYPE"];
-                if (val2 != null)
+                typeValue = row["TYPE"];
+                if (typeValue != null)
                 {
-                    keyVal2 = val2.ToString();
-                    if (!customTypes.ContainsKey(keyVal2))
+                    typeKey = typeValue.ToString();
+                    if (!customTypes.ContainsKey(typeKey))
                     {
-                        customTypes.Add(keyVal2, keyVal2);
+                        customTypes.Add(typeKey, typeKey);
                     }
                 }
             }
