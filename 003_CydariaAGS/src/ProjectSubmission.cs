@@ -1706,10 +1706,10 @@ namespace Cydaria.AGS
         /// </summary>
         private void CheckNewGroup(DataTable dataGroup)
         {
-            DataColumn[] tmp_PrimaryKey = new DataColumn[dataGroup.PrimaryKey.Length];
-            dataGroup.PrimaryKey.CopyTo(tmp_PrimaryKey, 0);
+            DataColumn[] oldPrimaryKey = new DataColumn[dataGroup.PrimaryKey.Length];
+            dataGroup.PrimaryKey.CopyTo(oldPrimaryKey, 0);
             dataGroup.PrimaryKey = new DataColumn[0];
-            ArrayList pKey = new ArrayList(tmp_PrimaryKey);
+            ArrayList pKey = new ArrayList(oldPrimaryKey);
 
             ArrayList orderedKey = new ArrayList();
             foreach (DataColumn dc in pKey)
