@@ -440,34 +440,34 @@ namespace Cydaria.AGS.file
         {
             // Headers, units and data rows are written as comma-terminated lines, with a blank
             // line between groups.
-            System.Text.StringBuilder str = new StringBuilder();
+            System.Text.StringBuilder contents = new StringBuilder();
             
             foreach (AGSGroup group in this.AGSGroups)
             {
                 AGSHeaders headers = group.Headers;
                 foreach (string header in (ArrayList)headers.ReturnData())
                 {
-                    str.Append(header + ",");
+                    contents.Append(header + ",");
                 }
-                str.Append("\n");
+                contents.Append("\n");
                 AGSUnits units = group.Units;
                 foreach (string unit in (ArrayList)units.ReturnData())
                 {
-                    str.Append(unit + ",");
+                    contents.Append(unit + ",");
                 }
-                str.Append("\n");
+                contents.Append("\n");
                 AGSData data = group.Data;
                 foreach (ArrayList line in data.ReturnData())
                 {
                     foreach (String lineString in line)
                     {
-                        str.Append(lineString + ",");
+                        contents.Append(lineString + ",");
                     }
-                    str.Append("\n");
+                    contents.Append("\n");
                 }
-                str.Append("\n\n");
+                contents.Append("\n\n");
             }
-            return str.ToString();
+            return contents.ToString();
         }
     }
 }
