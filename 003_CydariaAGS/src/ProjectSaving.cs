@@ -181,11 +181,11 @@ namespace Cydaria.AGS
         /// <summary>
         /// Save to a file
         /// </summary>
-        /// <param name="b">Use compression</param>
-        /// <param name="s">File path</param>
-        public override void Save(bool b, string s, bool o, double agsVersion)
+        /// <param name="compressed">Use compression</param>
+        /// <param name="fileName">File path</param>
+        public override void Save(bool compressed, string fileName, bool ordered, double agsVersion)
         {
-            Save(b, s);
+            Save(compressed, fileName);
         }
 
         /// <summary>
