@@ -1413,7 +1413,7 @@ namespace Cydaria.AGS
             foreach (NewGroupInfo newGroupInfo in newGroups)
             {
                 // Relations are added last, once every new group has all its key columns.
-                AddNewGroupFoeignKeys(newGroupInfo, dataStore);
+                AddNewGroupForeignKeys(newGroupInfo, dataStore);
             }
         }
 
@@ -1525,12 +1525,12 @@ namespace Cydaria.AGS
                             // off and listed. The table's own unique constraint is dropped from
                             // the list because the new key replaces it, and the rest are put back
                             // afterwards. Any exception in this block is ignored.
-                            RemoveConstraintes(dataStore.Tables[(string)currentRow["DICT_GRP"]], constraintInfo);
-                            RemoveTableUniqueConstraintes(dataStore.Tables[(string)currentRow["DICT_GRP"]].TableName, constraintInfo);
+                            RemoveConstraints(dataStore.Tables[(string)currentRow["DICT_GRP"]], constraintInfo);
+                            RemoveTableUniqueConstraints(dataStore.Tables[(string)currentRow["DICT_GRP"]].TableName, constraintInfo);
                             dataStore.Tables[(string)currentRow["DICT_GRP"]].PrimaryKey = dataColumns;
-                            AddConstraintes(dataStore, constraintInfo);
+                            AddConstraints(dataStore, constraintInfo);
                             if (((string)currentRow["DICT_STAT"]).Equals("KEY", StringComparison.CurrentCultureIgnoreCase))
-                                UpdateTableConstraintes(dataStore.Tables[(string)currentRow["DICT_GRP"]], (string)currentRow["DICT_HDNG"]);
+                                UpdateTableConstraints(dataStore.Tables[(string)currentRow["DICT_GRP"]], (string)currentRow["DICT_HDNG"]);
 
                         }
                         catch (Exception) { }
@@ -1596,16 +1596,16 @@ namespace Cydaria.AGS
 
         /// <summary>
         /// Walks child relations depth first, so children's constraints are removed before the
-        /// parent's. Every removed constraint is recorded with its table so AddConstraintes can
+        /// parent's. Every removed constraint is recorded with its table so AddConstraints can
         /// restore it.
         /// </summary>
-        private void RemoveConstraintes(DataTable dt, List<ConstraintInfo> constraintInfo)
+        private void RemoveConstraints(DataTable dt, List<ConstraintInfo> constraintInfo)
         {
             for (int i = 0; i < dt.ChildRelations.Count; i++)
             {
                 DataTable childTable = dt.ChildRelations[i].ChildTable;
                 if (childTable.Constraints.Count > 0)
-                    RemoveConstraintes(childTable, constraintInfo);
+                    RemoveConstraints(childTable, constraintInfo);
             }
             Constraint[] constraints = new Constraint[dt.Constraints.Count];
             dt.Constraints.CopyTo(constraints, 0);
@@ -1618,7 +1618,7 @@ namespace Cydaria.AGS
         /// <summary>
         /// Only the first unique constraint listed for the table is dropped.
         /// </summary>
-        private void RemoveTableUniqueConstraintes(string tableName, List<ConstraintInfo> constraintInfo)
+        private void RemoveTableUniqueConstraints(string tableName, List<ConstraintInfo> constraintInfo)
         {
             for (int i = 0; i < constraintInfo.Count; i++)
             {
@@ -1633,7 +1633,7 @@ namespace Cydaria.AGS
         /// Unique constraints are restored first, as primary keys, and foreign keys after them, so
         /// each foreign key is added once its parent's key is back in place.
         /// </summary>
-        private void AddConstraintes(DataSet ds, List<ConstraintInfo> constraintInfo)
+        private void AddConstraints(DataSet ds, List<ConstraintInfo> constraintInfo)
         {
             for (int j = 0; j < constraintInfo.Count; j++)
             {
@@ -1650,7 +1650,7 @@ namespace Cydaria.AGS
                 }
             }
         }
-        private void UpdateTableConstraintes(DataTable dt, string fieldName)
+        private void UpdateTableConstraints(DataTable dt, string fieldName)
         {
             for (int i = 0; i < dt.Constraints.Count; i++)
             {
@@ -1677,7 +1677,7 @@ namespace Cydaria.AGS
         /// gives relation "XXXX_LOCA" on LOCA_ID. Adding the relation also adds a foreign key
         /// constraint, which is checked when constraints are re-enabled.
         /// </summary>
-        private void AddNewGroupFoeignKeys(NewGroupInfo newGroupInfo, DataSet ds)
+        private void AddNewGroupForeignKeys(NewGroupInfo newGroupInfo, DataSet ds)
         {
             if ((newGroupInfo.ParentGroup.Length > 0) && (ds.Tables.Contains(newGroupInfo.ParentGroup)))
             {
