@@ -60,7 +60,7 @@ namespace Cydaria.AGS
                 "~LineNumber: " + this.LineNumber +
                 "~Character Start: " + this.CharacterStart +
                 "~Character End: " + this.CharacterEnd + 
-                "~Message: " + RetriveMessage(this.messageNumber, this.extraMessage);
+                "~Message: " + RetrieveMessage(this.messageNumber, this.extraMessage);
         }
 
 
@@ -88,7 +88,7 @@ namespace Cydaria.AGS
                 "~LineNumber: " + this.LineNumber +
                 "~Character Start: " + this.CharacterStart +
                 "~Character End: " + this.CharacterEnd +
-                "~Message: " + RetriveMessage(this.messageNumber, this.extraMessage);
+                "~Message: " + RetrieveMessage(this.messageNumber, this.extraMessage);
         }
 
 
@@ -108,7 +108,7 @@ namespace Cydaria.AGS
                 "~LineNumber: " + this.LineNumber +
                 "~Character Start: " + this.CharacterStart +
                 "~Character End: " + this.CharacterEnd +
-                "~Message: " + RetriveMessage(this.messageNumber, this.extraMessage);
+                "~Message: " + RetrieveMessage(this.messageNumber, this.extraMessage);
         }
 
         /// <summary>
@@ -247,7 +247,7 @@ namespace Cydaria.AGS
         /// </summary>
         public string Message
         {
-            get { return RetriveMessage(this.messageNumber, this.extraMessage); }
+            get { return RetrieveMessage(this.messageNumber, this.extraMessage); }
         }
 
         
@@ -259,7 +259,7 @@ namespace Cydaria.AGS
         /// <param name="messNumber">The message ID</param>
         /// <param name="extraMess">The extra message contents</param>
         /// <returns>The string message</returns>
-        public static string RetriveMessage(int messNumber, string extraMess)
+        public static string RetrieveMessage(int messNumber, string extraMess)
         {
             // Loads the message file that is embedded in this assembly, not a file on disk.
             XmlDocument xmlFile = new XmlDocument();
