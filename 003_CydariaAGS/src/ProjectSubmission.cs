@@ -1586,7 +1586,7 @@ namespace Cydaria.AGS
                                     break;
                                 }
                             }
-                            ((AGSGroup)file.AGSGroups[j]).Headers.OverideData(lines);
+                            ((AGSGroup)file.AGSGroups[j]).Headers.OverrideData(lines);
                             break;
                         }
                     }

@@ -47,7 +47,7 @@ namespace Cydaria.AGS.file
             return this._data;
         }
 
-        public void OverideData(ArrayList newData)
+        public void OverrideData(ArrayList newData)
         {
             this._data = newData;
         }
