@@ -268,7 +268,7 @@ namespace Cydaria.AGS
                 if (_agsFile.Count > 0)
                 {
                     string version = findVersion(_agsFile.ToArray());
-                    SetVerison(version);
+                    SetVersion(version);
                 }
 
             _generalErrors.Clear();
@@ -624,7 +624,7 @@ namespace Cydaria.AGS
                 }
                 ArrayList tranData = groupTran.Data.ReturnData();
                 // Otherwise "4.0" is returned, including when TRAN_AGS is absent or TRAN has
-                // several data lines. The returned text is passed to SetVerison.
+                // several data lines. The returned text is passed to SetVersion.
                 if (tranAgsIndex > 0 && tranData != null && tranData.Count == 1 && tranData[0] is ArrayList)
                 {
                     ArrayList firstLine = (ArrayList)tranData[0];
@@ -2380,7 +2380,7 @@ namespace Cydaria.AGS
         /// branch. Anything unrecognised, including "3.1", gives AGSv3.1.xsd. Comparisons are exact
         /// and case-sensitive after trimming.
         /// </summary>
-        public void SetVerison(string version)
+        public void SetVersion(string version)
         {
             string v = version.Trim();
 

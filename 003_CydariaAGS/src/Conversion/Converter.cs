@@ -225,7 +225,7 @@ namespace Cydaria.AGS.Conversion
             ProjectSubmission versionFour = new ProjectSubmission();
             // The version must be set before the user dictionary is transferred and the tables
             // below are read, so that the 4.0 table set is present.
-            versionFour.SetVerison("4.0");
+            versionFour.SetVersion("4.0");
 
             Dictionary<string, string> v4UserDictionaryCollection = TransferUserDictionary(versionFour);
 

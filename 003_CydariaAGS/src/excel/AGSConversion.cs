@@ -125,7 +125,7 @@ namespace Cydaria.AGS.excel
         public bool StoreData(string version)
         {
             // The version is set before storing so the stored files are handled under it.
-            _projectSubmission.SetVerison(version);
+            _projectSubmission.SetVersion(version);
             return StoreData();
         }
 
