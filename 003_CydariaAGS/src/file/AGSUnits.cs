@@ -135,7 +135,7 @@ namespace Cydaria.AGS.file
 
 							// A trailing comma is allowed only when more lines follow, because the
 							// row continues on the next line.
-							if ( ((string) temp[j]).Equals(","))
+							if ( temp[j].Equals(","))
 							{
 								if ( (i+1) == total ) 
 								{
@@ -143,7 +143,7 @@ namespace Cydaria.AGS.file
 									_errors.Add( new Information(COMInformation.Type.Error, LineNumber + i, line.Length, line.Length, 12) ); 
 								}
 							}
-							else if ( ((string) temp[j]).Equals(""))
+							else if ( temp[j].Equals(""))
 							{
 								// Ending on a closing quote is allowed only on the last line;
 								// earlier lines are expected to end with a comma.
