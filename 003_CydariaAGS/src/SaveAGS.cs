@@ -677,7 +677,7 @@ namespace Cydaria.AGS
                         thisType = typeRow[0][1].ToString();
                         if (thisType != null && thisType.Trim().Length > 0)
                         {
-                            sbOut2.Append((string)thisType);
+                            sbOut2.Append(thisType);
                         }
                         else if (headerTypeTable != null && headerTypeTable.ContainsKey(tableHeader))
                         {
