@@ -395,8 +395,7 @@ namespace Cydaria.AGS {
         public int TotalLoadingPhases(string[] files)
         {
             // There is one phase per file plus one, so three files give 4 phases.
-            int phases = files.Length + 1;
-            return phases;
+            return files.Length + 1;
         }
 
         /// <summary>
