@@ -65,8 +65,7 @@ namespace Cydaria.AGS.excel
         {
             // The sheet is only created here; it plays no part in the output until it is passed to
             // AddSheet.
-            AGSExcelSheet newSheet = new AGSExcelSheet(_dictionary, sheetName);
-            return newSheet;
+            return new AGSExcelSheet(_dictionary, sheetName);
         }
 
 
