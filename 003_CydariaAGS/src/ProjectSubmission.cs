@@ -2131,15 +2131,13 @@ namespace Cydaria.AGS
                         {
                             if (otherView[j][k] == DBNull.Value)
                             {
-                                string temp = (string)originalView[j][k];
-                                otherView[j][k] = temp;
+                                otherView[j][k] = (string)originalView[j][k];
                             }
                             else
                             {
                                 if ((string)otherView[j][k] == "")
                                 {
-                                    string temp = (string)originalView[j][k];
-                                    otherView[j][k] = temp;
+                                    otherView[j][k] = (string)originalView[j][k];
                                 }
                                 else
                                 {
