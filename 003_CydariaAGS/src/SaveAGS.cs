@@ -87,7 +87,7 @@ namespace Cydaria.AGS
         public void Save(bool expanded, string filename, bool ordered, double agsVersion, Dictionary<DataTable, List<DataRow>> blankableRowTable)
         {            
 
-            if (agsVersion < 4)
+            if (agsVersion < AGS_4)
             {
                 this.Save(expanded, filename, ordered, blankableRowTable);
                 return;
