@@ -218,7 +218,7 @@ namespace Cydaria.AGS.file
 		}
 
 		private void LoadFile(double version, string path) {
-			if (version == 4) {
+			if (version == AGS_4) {
 				// A missing path is reported as unreadable, not thrown.
 				if (File.Exists(path)) {
 					StreamReader stream = null;
