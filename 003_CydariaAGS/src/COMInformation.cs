@@ -77,12 +77,12 @@ namespace Cydaria.AGS
             else
                 output = "Warning";
 
-            string fp = string.Empty;
+            string filePathText = string.Empty;
             if (filePath)
-                fp = "FilePath: " + this.FilePath + "~";
+                filePathText = "FilePath: " + this.FilePath + "~";
             
 
-            return fp +
+            return filePathText +
                 "Group Name: " + this.GroupName +
                 "~Information Type: " + output +
                 "~LineNumber: " + this.LineNumber +
@@ -275,9 +275,7 @@ namespace Cydaria.AGS
             // GetElementById only matches elements whose id attribute is declared as type ID in
             // the file's DTD. Every "%%" in the text is replaced. For example, "Group %% missing"
             // with "PROJ" gives "Group PROJ missing".
-            string n = xmlFile.GetElementById(messNumber.ToString()).InnerText.Replace("%%", extraMess);
-
-            return n;
+            return xmlFile.GetElementById(messNumber.ToString()).InnerText.Replace("%%", extraMess);
         }
 
         #endregion
