@@ -794,8 +794,8 @@ namespace Cydaria.AGS
                     // cell at split index i, this is (i-1)/2 - 1 cells, so the remaining text
                     // lands in the same column. For example, for i = 7 that is 2 empty cells after
                     // "<CONT>".
-                    int filler2 = (i - 1) / 2;
-                    for (int j = 1; j < filler2; j++)
+                    int continuationFiller = (i - 1) / 2;
+                    for (int j = 1; j < continuationFiller; j++)
                     {
                         modifiableString.Append(",\"\"");
                     }
