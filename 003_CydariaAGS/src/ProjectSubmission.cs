@@ -238,17 +238,15 @@ namespace Cydaria.AGS
         /// <returns>Array containing the Project name (first element) and the AGS version(second element)</returns>
         private string[] findProjInfo(DataSet dataStore)
         {
-            // Reads only the first PROJ row. p and r both refer to projInfo, and DBNull cells stay
+            // Reads only the first PROJ row. DBNull cells stay
             // as empty strings.
             if (dataStore.Tables.Contains("PROJ") && dataStore.Tables["PROJ"].Rows.Count > 0)
             {
                 string[] projInfo = { "", "" };
-                string[] p = projInfo;
                 if (dataStore.Tables["PROJ"].Rows[0]["PROJ_ID"] != DBNull.Value)
-                    p[0] = (string)dataStore.Tables["PROJ"].Rows[0]["PROJ_ID"];
-                string[] r = projInfo;
+                    projInfo[0] = (string)dataStore.Tables["PROJ"].Rows[0]["PROJ_ID"];
                 if (dataStore.Tables["PROJ"].Rows[0]["PROJ_AGS"] != DBNull.Value)
-                    r[1] = (string)dataStore.Tables["PROJ"].Rows[0]["PROJ_AGS"];
+                    projInfo[1] = (string)dataStore.Tables["PROJ"].Rows[0]["PROJ_AGS"];
                 return projInfo;
             }
             string[] noInfo = { "", "" };
