@@ -607,13 +607,13 @@ namespace Cydaria.AGS
             // Headings defined in DICT are flagged with "?" after the "*" in version 3.1. Version
             // 4 writes no flag.
             DataRow[] grpRows = dict.Select("DICT_TYPE = 'Heading' AND DICT_GRP = '" + table.TableName + "'");
-            StringBuilder sbOut = new StringBuilder();
-            StringBuilder sbOut1 = new StringBuilder();
-            StringBuilder sbOut2 = new StringBuilder();
+            StringBuilder headingLine = new StringBuilder();
+            StringBuilder unitLine = new StringBuilder();
+            StringBuilder typeLine = new StringBuilder();
             string thisType = null;
             for (int i = 0; i < columnHeaders.Length; i++)
             {
-                sbOut.Append("\"*");
+                headingLine.Append("\"*");
                 if (grpRows.Length > 0)
                 {
                     for (int j = 0; j < grpRows.Length; j++)
@@ -624,49 +624,49 @@ namespace Cydaria.AGS
                             {
                                 break;
                             }
-                            sbOut.Append("?");
+                            headingLine.Append("?");
                             break;
                         }
                     }
                 }
-                sbOut.Append(columnHeaders[i] + "\"");
+                headingLine.Append(columnHeaders[i] + "\"");
 
                 // Units are looked up by heading name in column 1 of the units table. Where no
                 // unit is found, the cell is left empty.
                 DataRow[] resultRow = unitsTable.Select("FIELD_NAME = '" + columnHeaders[i] + "'");
-                sbOut1.Append("\"");
+                unitLine.Append("\"");
                 // The first cell of the unit line is the "<UNITS>" marker. For version 4 an empty
                 // unit is written for the first heading, which gives "<UNITS>","". For version 3.1
                 // the first heading's unit comes right after the marker. The type line opens with
                 // "TYPE" in the same way.
                 if (i == 0)
                 {
-                    sbOut1.Append("<UNITS>");
+                    unitLine.Append("<UNITS>");
 
                     if (typeTable != null)
                     {
-                        sbOut2.Append("\"TYPE\",");
+                        typeLine.Append("\"TYPE\",");
                     }
                     if (agsVersion == AGS_4)
                     {
-                        sbOut1.Append("\",\"");
+                        unitLine.Append("\",\"");
                     }
                     if (agsVersion == 3.1 && resultRow.Length > 0)
                     {
-                        sbOut1.Append("\",\"");
-                        sbOut1.Append(resultRow[0][1]);                       
+                        unitLine.Append("\",\"");
+                        unitLine.Append(resultRow[0][1]);                       
                     }
                 }
                 else
                 {
                     if (resultRow.Length > 0)
-                        sbOut1.Append(resultRow[0][1]);
+                        unitLine.Append(resultRow[0][1]);
                 }
-                sbOut1.Append("\"");
+                unitLine.Append("\"");
 
                 if (typeTable != null)
                 {
-                    sbOut2.Append("\"");
+                    typeLine.Append("\"");
                     DataRow[] typeRow = typeTable.Select("FIELD_NAME = '" + columnHeaders[i] + "'");
                     string tableHeader = table.TableName + columnHeaders[i];
                     // The type comes from column 1 of TYPES_STORE when it is not blank. Next comes
@@ -677,39 +677,39 @@ namespace Cydaria.AGS
                         thisType = typeRow[0][1].ToString();
                         if (thisType != null && thisType.Trim().Length > 0)
                         {
-                            sbOut2.Append(thisType);
+                            typeLine.Append(thisType);
                         }
                         else if (headerTypeTable != null && headerTypeTable.ContainsKey(tableHeader))
                         {
-                            sbOut2.Append(headerTypeTable[tableHeader]);
+                            typeLine.Append(headerTypeTable[tableHeader]);
                         }
                         else
                         {
-                            sbOut2.Append("U");
+                            typeLine.Append("U");
                         }
                     }
                     else
                     {
                         if (headerTypeTable != null && headerTypeTable.ContainsKey(tableHeader))
                         {
-                            sbOut2.Append(headerTypeTable[tableHeader]);
+                            typeLine.Append(headerTypeTable[tableHeader]);
                         }
                         else
                         {
-                            sbOut2.Append("U");
+                            typeLine.Append("U");
                         }
                     }
-                    sbOut2.Append("\"");
+                    typeLine.Append("\"");
                 }
 
 
                 if (i < columnHeaders.Length - 1)
                 {
-                    sbOut.Append(",");
-                    sbOut1.Append(",");
+                    headingLine.Append(",");
+                    unitLine.Append(",");
                     if (typeTable != null)
                     {
-                        sbOut2.Append(",");
+                        typeLine.Append(",");
                     }
                 }
             }
@@ -718,14 +718,14 @@ namespace Cydaria.AGS
             // wrapped.
             if (lineReduction)
             {
-                if (sbOut.Length > 240)
+                if (headingLine.Length > 240)
                 {
-                    sbOut = HeaderLineReducer(sbOut.ToString(), columnHeaders.Length, newLineString);
+                    headingLine = HeaderLineReducer(headingLine.ToString(), columnHeaders.Length, newLineString);
                 }
 
-                if (sbOut1.Length > 240)
+                if (unitLine.Length > 240)
                 {
-                    sbOut1 = HeaderLineReducer(sbOut1.ToString(), columnHeaders.Length, newLineString);
+                    unitLine = HeaderLineReducer(unitLine.ToString(), columnHeaders.Length, newLineString);
                 }
             }
 
@@ -734,11 +734,11 @@ namespace Cydaria.AGS
             // type table is given.
             if (noUnits.Columns.Contains(table.TableName))
             {
-                return sbOut.ToString();
+                return headingLine.ToString();
             }
             else
             {
-                return sbOut + newLineString + sbOut1 + newLineString + sbOut2;
+                return headingLine + newLineString + unitLine + newLineString + typeLine;
             }
         }
 
