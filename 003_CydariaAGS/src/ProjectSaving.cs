@@ -234,8 +234,8 @@ namespace Cydaria.AGS
                 FileStream fs = File.Create(_outputFileName);
                 StreamWriter sw = new StreamWriter(fs);
 
-                ArrayList listItems = new ArrayList();
-                ArrayList listItems2 = new ArrayList();
+                ArrayList writtenErrors = new ArrayList();
+                ArrayList writtenWarnings = new ArrayList();
 
                 StringBuilder warningText = new StringBuilder();
                 StringBuilder errorText = new StringBuilder();
@@ -276,10 +276,10 @@ namespace Cydaria.AGS
                         {
                             errorText.Append(messageOut + sw.NewLine + sw.NewLine);
                         }
-                        else if (!listItems.Contains(messageOut))
+                        else if (!writtenErrors.Contains(messageOut))
                         {
                             errorText.Append(messageOut + sw.NewLine + sw.NewLine);
-                            listItems.Add(messageOut);
+                            writtenErrors.Add(messageOut);
                         }
                     }
                     else if (messageCollection.ObjectType == COMInformation.Type.Warning)
@@ -288,10 +288,10 @@ namespace Cydaria.AGS
                         {
                             warningText.Append(messageOut + sw.NewLine + sw.NewLine);
                         }
-                        else if (!listItems2.Contains(messageOut))
+                        else if (!writtenWarnings.Contains(messageOut))
                         {
                             warningText.Append(messageOut + sw.NewLine + sw.NewLine);
-                            listItems2.Add(messageOut);
+                            writtenWarnings.Add(messageOut);
                         }
                     }
 
