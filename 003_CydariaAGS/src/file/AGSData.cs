@@ -95,18 +95,18 @@ namespace Cydaria.AGS.file
 				if(line.Equals(""))
 				{
 					ArrayList warnings = new ArrayList();
-					for(int count2=count; count2<size; count2++)
+					for(int nextIndex=count; nextIndex<size; nextIndex++)
 					{
-						line = (string) data[count2];
+						line = (string) data[nextIndex];
 						if(!line.Equals(""))
 						{
 							_errors.AddRange(warnings);
 							// Set one short because the loop's increment then lands on the first
 							// non-blank line.
-							count=count2-1;
+							count=nextIndex-1;
 							break;
 						}
-						warnings.Add(new Information(COMInformation.Type.Warning, LineNumber+count2, 0, 0,102));
+						warnings.Add(new Information(COMInformation.Type.Warning, LineNumber+nextIndex, 0, 0,102));
 					}
 					continue;
 				}
@@ -130,51 +130,51 @@ namespace Cydaria.AGS.file
 				}
 				else
 				{
-					for(int count2=0; count2<fields.Length; count2++)
+					for(int fieldIndex=0; fieldIndex<fields.Length; fieldIndex++)
 					{
-						if(count2 == 0) // need to check the first character in the line is a double quote
+						if(fieldIndex == 0) // need to check the first character in the line is a double quote
 						{
 							if(!fields[0].Equals(""))
 							{
 								_errors.Add(new Information(COMInformation.Type.Error, LineNumber+count, fields[0].Length, 1, 11));
 							}
 						}
-						else if(count2 == fields.Length-1) // need to check the last character is a quote
+						else if(fieldIndex == fields.Length-1) // need to check the last character is a quote
 						{
-							if(!fields[count2].Equals(""))
+							if(!fields[fieldIndex].Equals(""))
 							{
 								_errors.Add(new Information(COMInformation.Type.Error, LineNumber+count, line.Length, line.Length, 12));
 							}
 						}
-						else if(count2 % 2 == 0) // need to check the quotes and commas
+						else if(fieldIndex % 2 == 0) // need to check the quotes and commas
 						{
-							if(!fields[count2].Equals(","))
+							if(!fields[fieldIndex].Equals(","))
 							{
-								if(fields[count2].IndexOf(',') == -1)
+								if(fields[fieldIndex].IndexOf(',') == -1)
 								{
 									// Works out the character position of this separator, e.g.
 									// parts "", "A", "," give 1 + 1 + 2 = 4 before the third part.
 									int length = 1;
-									for(int secondCount=0; secondCount < count2; secondCount++)
+									for(int secondCount=0; secondCount < fieldIndex; secondCount++)
 									{
 										length += fields[secondCount].Length + 1;
 									}
-									_errors.Add(new Information(COMInformation.Type.Error, LineNumber+count, length+fields[count2].Length, length-1, 14));
+									_errors.Add(new Information(COMInformation.Type.Error, LineNumber+count, length+fields[fieldIndex].Length, length-1, 14));
 								}
 								else
 								{
 									int length = 1;
-									for(int secondCount=0; secondCount < count2; secondCount++)
+									for(int secondCount=0; secondCount < fieldIndex; secondCount++)
 									{
 										length += fields[secondCount].Length + 1;
 									}
-									_errors.Add(new Information(COMInformation.Type.Error, LineNumber+count, length+fields[count2].Length, length-1, 15));
+									_errors.Add(new Information(COMInformation.Type.Error, LineNumber+count, length+fields[fieldIndex].Length, length-1, 15));
 								}
 							}
 						}
-						else if(count2 % 1 == 0) // filling headers ArrayList
+						else if(fieldIndex % 1 == 0) // filling headers ArrayList
 						{
-							headers.Add(fields[count2]);
+							headers.Add(fields[fieldIndex]);
 						}
 						else
 						{
