@@ -645,17 +645,17 @@ namespace Cydaria.AGS.file
 			{
 				// Lines in front of the name line are removed one by one. Blank ones give warning
 				// 102, any others give error 107.
-				for(int i2 = 0; i2 < currentLine - 1; i2 ++)
+				for(int lineIndex = 0; lineIndex < currentLine - 1; lineIndex ++)
 				{
 					strLine = (string)data[0];
 					if(strLine.Equals(""))
 					{
 						// Error Continue  "All lines before any heading are blank"
-						_errors.Add(new Information(COMInformation.Type.Warning, _lineNumber + i2, 0, 0, 102));
+						_errors.Add(new Information(COMInformation.Type.Warning, _lineNumber + lineIndex, 0, 0, 102));
 					}
 					else
 					{
-                        _errors.Add(new Information(COMInformation.Type.Error, _lineNumber + i2, 0, 0,
+                        _errors.Add(new Information(COMInformation.Type.Error, _lineNumber + lineIndex, 0, 0,
                             107));
 					}
 					data.RemoveAt(0);
@@ -730,23 +730,23 @@ namespace Cydaria.AGS.file
 			}
 			string frontPart =""; 
 			string endPart =""; 
-			int j2;
-			for(j2 = 0; j2 < headingIndex; j2 ++)
+			int frontIndex;
+			for(frontIndex = 0; frontIndex < headingIndex; frontIndex ++)
 			{
 				// Quotes that splitting removed are put back between parts, so the reported
 				// lengths match the raw text around the name.
-				if(0 < j2 && j2 < headingIndex){
+				if(0 < frontIndex && frontIndex < headingIndex){
 					frontPart += "\"";
 				}
-				frontPart += parts[j2];
+				frontPart += parts[frontIndex];
 			}
-			int k2;
-			for(k2 = headingIndex + 1; k2 < parts.Length; k2 ++)
+			int endIndex;
+			for(endIndex = headingIndex + 1; endIndex < parts.Length; endIndex ++)
 			{
-				if( parts.Length >  k2 && k2 > headingIndex + 1){
+				if( parts.Length >  endIndex && endIndex > headingIndex + 1){
 					endPart += "\"";
 				}
-				endPart += parts[k2];
+				endPart += parts[endIndex];
 
 			}
 			
