@@ -39,8 +39,8 @@ namespace Cydaria.AGS
         /// Save to a file (with the compression)
         /// </summary>
         /// <param name="b">Use compression</param>
-        /// <param name="s">File path</param>
-        public virtual void Save(bool b, string s)
+        /// <param name="fileName">File path</param>
+        public virtual void Save(bool b, string fileName)
         {
         }
 
@@ -48,8 +48,8 @@ namespace Cydaria.AGS
         /// Save to a file (with the compression and on the cite)
         /// </summary>
         /// <param name="b">Use compression</param>
-        /// <param name="s">File path</param>
-        public virtual void Save(bool b, string s, bool o)
+        /// <param name="fileName">File path</param>
+        public virtual void Save(bool b, string fileName, bool o)
         {
         }
 
@@ -57,9 +57,9 @@ namespace Cydaria.AGS
         /// Save to a file (with the compression and for the ags version)
         /// </summary>
         /// <param name="b">Use compression</param>
-        /// <param name="s">File path</param>
+        /// <param name="fileName">File path</param>
         /// <param name="o">On cite</param>
-        public virtual void Save(bool b, string s, bool o, double agsVersion)
+        public virtual void Save(bool b, string fileName, bool o, double agsVersion)
         {
         }
 
@@ -67,8 +67,8 @@ namespace Cydaria.AGS
         /// Starts save as a thread
         /// </summary>
         /// <param name="b">Use compression</param>
-        /// <param name="s">File path</param>
-        public virtual void BeginSave(bool b, string s)
+        /// <param name="fileName">File path</param>
+        public virtual void BeginSave(bool b, string fileName)
         {
         }
 
@@ -76,9 +76,9 @@ namespace Cydaria.AGS
         /// Starts save as a thread with a cite flag
         /// </summary>
         /// <param name="b">Use compression</param>
-        /// <param name="s">File path</param>
+        /// <param name="fileName">File path</param>
         /// <param name="o">On cite</param>
-        public virtual void BeginSave(bool b, string s, bool o)
+        public virtual void BeginSave(bool b, string fileName, bool o)
         {
         }
 
