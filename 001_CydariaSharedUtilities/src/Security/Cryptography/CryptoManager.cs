@@ -14,23 +14,23 @@ namespace Cydaria.Shared.Utilities.Security.Cryptography
 
         private static string PRIVATE_KEY = "<RSAKeyValue><Modulus>jI4EGpIbzYfk3bfjU10Tu6NHdpR9epKdwggeVALkLlfGFgG05X4ZJyoKuSTlYvXRrKgQTxHg9U2MmLO+aFq8Ix1HbvkaEhD/040SITK6Im8fvBEeH+GBiN22W1FTxTW2ID/0xIuictz6Qk34vLfv4sdcD5mXZwPlN0JUxCPvneCzk1r8LPkMmwn9JJuata8fYk8lTejCAUh0BB/Y858DPTSGZsFT+7bI0llOyJGXnfeJjX9cIvMbWM3+qZikfw5NhtmaXUDJ4PMdxwPCb8TR4GCvsVs8ImPp+zYdqMlUBc/mG7Sbv2pSmw2rPXJvA0UHnQOGxIZ9nr67Rt7i6uf8YQ==</Modulus><Exponent>AQAB</Exponent><P>xW0l4QQT+4bvNvZA4itT+4vC011RfYk+QsLpNBQEFJ78I3+7J3LlH+41xPejXb8zqOrnWEG5gUWi5vhIdaKJ5biXMUoAtT38fteBNo35skwl4E81rrYyuopCe059Az2RYcGHi3z3W3od1D/uR7B+mTFlsDeS6IZ7DcoPdz0jkZM=</P><Q>tkFgjWdq2YEtworvmbHGkyA7q8x0p2u1mhnwAiIO2gxWENa1HjZYABxTtrsoOJVZbK8V5VUeSUR7xz1HJG2+ysNJ0n9ShIDuBmfXEnCizJ+YK48GEd7jDY0+g/0ySdWwzZSLPbQoNG4nEdh2zhnHVzGiTvBOnVutsdyFtUYAgrs=</Q><DP>ov9GcszHIrd48MvHLfPP1rLBG3jEOv0ApmX9271a0Ruh2D0w65T0jrRBOGmsO04M/L1UW42H9q7jnAYI7PZRG5SXX15Vz01qFd8fE0eMjCRKcTN0gtZyc4iK8vsOQ4qlaSw7GHMIVkIwNnjB5fZVz2z1I9P+OnQtTGky86NKpnk=</DP><DQ>lPQVrzvIbf9PoOHgNOLAglojqqMs6+/xugJcz8F6FedjJ9vypsCPZ3e/S2bm1mfpcBQgdw/78rGP4CRK0pEHD7xPx0Pb8wNUhdO0SRPZWhdNTLxVn6FkPB0l7MWwpfuJxlsS+dkVytQEBme9oXAcJT0hhBaOibj12pl6hc6yeCU=</DQ><InverseQ>Een1Uyh+ibTgDki7KbkH7gbm8tRNUcGXkU4GusBP9pBOl/GNwFLFEA9jfXxaKRVQVAR7uCU+NQAi+JXfNyDuVlA9t2qbvHII/1rq1bEOduty2aRPrBwujyVLXAyR1Fzq5ecWJvAch6S4SYKOlYzc0iWbsi/b2zVwyGYmzCBmSa4=</InverseQ><D>X3ng48O4SycymkHdk7U4QE+rras0iVyq+TDWmS7VnX1WO4CxRusfXvE6E4Yyo8Rjx6rqWSvF6hvhk6EViIGKJzguW/2ubfNKNIQxeoeg1N8zaWcfVXyzpyskQme+Rco0izempxRLJ0dgYEXi3x77Pss5iAdHR1zoCV9vgUT/8fe9Wh3gpTrGIXIK9KlBbNGOc6nZEdbJY6TagH2E8skC+A4KvLayyeeGdSSBONsl6J79YL5UzcuIWr3QIuI5SgHGqbsvXhETxWqdYhtjBTDlGPSZ4EIUhWo7rxhLJecWLRGCxEEmbC3wj829zWuB3iu5tVNdTVTqTBp9sOYhl98F+Q==</D></RSAKeyValue>";
         private static int CHUNK_SIZE = 40;
-        private static string SEPERATOR = "!$£";
+        private static string SEPARATOR = "!$£";
 
-        private static RSACryptoServiceProvider _crypotoProvider;
+        private static RSACryptoServiceProvider _cryptoProvider;
         /// <summary>
         /// Gets a new RSACryptoServiceProvider initialized with the public and private key.
         /// </summary>
-        /// <value>The crypoto provider.</value>
-        private static RSACryptoServiceProvider CrypotoProvider
+        /// <value>The crypto provider.</value>
+        private static RSACryptoServiceProvider CryptoProvider
         {
             get
             {
-                if (_crypotoProvider == null)
+                if (_cryptoProvider == null)
                 {
-                    _crypotoProvider = new RSACryptoServiceProvider();
-                    _crypotoProvider.FromXmlString(PRIVATE_KEY);
+                    _cryptoProvider = new RSACryptoServiceProvider();
+                    _cryptoProvider.FromXmlString(PRIVATE_KEY);
                 }
-                return _crypotoProvider;
+                return _cryptoProvider;
             }
         }
         #endregion
@@ -66,10 +66,10 @@ namespace Cydaria.Shared.Utilities.Security.Cryptography
                 string encryptedChunk = EncryptChunk(segmentedData);
 
                 encryptedData.Append(encryptedChunk);
-                encryptedData.Append(SEPERATOR);
+                encryptedData.Append(SEPARATOR);
             }
 
-            encryptedData.Remove(encryptedData.Length - SEPERATOR.Length, SEPERATOR.Length);
+            encryptedData.Remove(encryptedData.Length - SEPARATOR.Length, SEPARATOR.Length);
 
             return encryptedData.ToString();
         }
@@ -87,7 +87,7 @@ namespace Cydaria.Shared.Utilities.Security.Cryptography
             //Remove prefix 
             encryptedText = encryptedText.Remove(0, 5);
 
-            string[] encryptedData = encryptedText.Split(new string[] { SEPERATOR }, StringSplitOptions.RemoveEmptyEntries);
+            string[] encryptedData = encryptedText.Split(new string[] { SEPARATOR }, StringSplitOptions.RemoveEmptyEntries);
             StringBuilder decryptedData = new StringBuilder();
             foreach (string encryptedChunk in encryptedData)
             {
@@ -167,7 +167,7 @@ namespace Cydaria.Shared.Utilities.Security.Cryptography
             string decryptedValue = null;
 
             byte[] bytesToBeDecrypted = Convert.FromBase64String(value);
-            byte[] decryptedBytes = CrypotoProvider.Decrypt(bytesToBeDecrypted, true);
+            byte[] decryptedBytes = CryptoProvider.Decrypt(bytesToBeDecrypted, true);
             decryptedValue = Encoding.UTF8.GetString(decryptedBytes);
 
             return decryptedValue;
@@ -183,7 +183,7 @@ namespace Cydaria.Shared.Utilities.Security.Cryptography
         {
 
             byte[] valueInBytes = Encoding.UTF8.GetBytes(value);
-            byte[] encryptedBytes = CrypotoProvider.Encrypt(valueInBytes, true);
+            byte[] encryptedBytes = CryptoProvider.Encrypt(valueInBytes, true);
             string encryptedValue = Convert.ToBase64String(encryptedBytes);
 
             return encryptedValue;
