@@ -316,15 +316,15 @@ namespace Cydaria.Shared.IO.Compression
         /// <param name="outputFolder">the directory to unpack to</param>
         public static void UnZipFiles(string zipPathAndFile, string outputFolder, string password, bool deleteZipFile)
         {
-            using (ZipFile zip1 = ZipFile.Read(zipPathAndFile))
+            using (ZipFile zip = ZipFile.Read(zipPathAndFile))
             {
                 // set password
                 if (!string.IsNullOrEmpty(password))
                 {
-                    zip1.Password = password;
+                    zip.Password = password;
                 }
 
-                foreach (ZipEntry e in zip1)
+                foreach (ZipEntry e in zip)
                 {
                     // Every entry is checked before it is written, so the first entry that escapes
                     // the output folder stops extraction. Files extracted before it are left in
@@ -363,21 +363,21 @@ namespace Cydaria.Shared.IO.Compression
                 // earlier one.
                 foreach (ZipEntry e in zip)
                 {
-                    bool stop = false;
+                    bool matches = false;
 
                     if (caseSensitive)
                     {
                         if (e.FileName == individualFileName)
                         {
-                            stop = true;
+                            matches = true;
                         }
                     }
                     else if (e.FileName.ToLower() == individualFileName.ToLower())
                     {
-                        stop = true;
+                        matches = true;
                     }
 
-                    if (stop)
+                    if (matches)
                     {
                         EnsureEntryWithinFolder(e, outputPath);
                         e.Extract(outputPath, ExtractExistingFileAction.OverwriteSilently);
@@ -522,12 +522,12 @@ namespace Cydaria.Shared.IO.Compression
         /// <returns>An array of filenames and paths</returns>
         private static string[] GenerateFileList(string Dir)
         {
-            List<string> fils = new List<string>();
+            List<string> files = new List<string>();
             bool Empty = true;
             foreach (string file in Directory.GetFiles(Dir))
             {
                 // all files
-                fils.Add(file);
+                files.Add(file);
                 Empty = false;
             }
 
@@ -538,22 +538,22 @@ namespace Cydaria.Shared.IO.Compression
                 if (Directory.GetDirectories(Dir).Length == 0)
                 {
                     // if directory is completely empty, add it
-                    fils.Add(Dir + "/");
+                    files.Add(Dir + "/");
                 }
             }
 
             // Subfolders are listed again rather than reusing the earlier GetDirectories call. The
             // order is this folder's files first, then depth-first through the subfolders.
-            foreach (string dirs in Directory.GetDirectories(Dir))
+            foreach (string subDir in Directory.GetDirectories(Dir))
             {
                 // recursive
-                foreach (string obj in GenerateFileList(dirs))
+                foreach (string path in GenerateFileList(subDir))
                 {
-                    fils.Add(obj);
+                    files.Add(path);
                 }
             }
 
-            return fils.ToArray();
+            return files.ToArray();
         }
 
         #endregion
