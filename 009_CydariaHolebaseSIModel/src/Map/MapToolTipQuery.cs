@@ -8,12 +8,12 @@ namespace Cydaria.HolebaseSI.Model.Map
 	public sealed class MapToolTipQuery
 	{
 		private readonly MapQuery _mapQuery;
-		private readonly ScreenPointF _screentPoint;
+		private readonly ScreenPointF _screenPoint;
 
 		public MapToolTipQuery(ScreenPointF screenPoint, MapQuery mapQuery)
 		{
 			_mapQuery = mapQuery;
-			_screentPoint = screenPoint;
+			_screenPoint = screenPoint;
 		}
 
 		public MapQuery MapQuery
@@ -23,7 +23,7 @@ namespace Cydaria.HolebaseSI.Model.Map
 
 		public ScreenPointF ScreenPoint
 		{
-			get { return _screentPoint; }
+			get { return _screenPoint; }
 		}
 	}
 }
