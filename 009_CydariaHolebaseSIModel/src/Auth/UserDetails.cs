@@ -54,7 +54,7 @@ namespace Cydaria.HolebaseSI.Model.Auth
 		public bool ShowInUsePicklists
 		{
 			// A missing value reads as false.
-			get { return (bool)(AuthUser.Get<bool?>(SHOW_IN_USE_PICKLISTS) ?? false); }
+			get { return AuthUser.Get<bool?>(SHOW_IN_USE_PICKLISTS) ?? false; }
 			set { AuthUser.Set(SHOW_IN_USE_PICKLISTS, (bool?)value); }
 		}
 
@@ -63,14 +63,14 @@ namespace Cydaria.HolebaseSI.Model.Auth
 		{
 			// A missing value reads as true, so empty tree nodes show until the user turns them
 			// off.
-			get { return (bool)(AuthUser.Get<bool?>(SHOW_EMPTY_TREE_NODES) ?? true); }
+			get { return AuthUser.Get<bool?>(SHOW_EMPTY_TREE_NODES) ?? true; }
 			set { AuthUser.Set(SHOW_EMPTY_TREE_NODES, (bool?)value); }
 		}
 
 		public int GridRowsCount
 		{
 			// A missing value reads as 50 rows.
-			get { return (int)(AuthUser.Get<int?>(GRID_ROWS_COUNT) ?? 50); }
+			get { return AuthUser.Get<int?>(GRID_ROWS_COUNT) ?? 50; }
 			set { AuthUser.Set(GRID_ROWS_COUNT, (int?)value); }
 		}
 

@@ -17,8 +17,8 @@ namespace Cydaria.HolebaseSI.Model.SystemConfiguration
         {
             // Trims on both set and get, so stored names never carry leading or trailing
             // whitespace. Null stays null.
-            get { return _name == null ? (string)null : _name.Trim(); }
-            set { _name = value == null ? (string)null : value.Trim(); }
+            get { return _name == null ? null : _name.Trim(); }
+            set { _name = value == null ? null : value.Trim(); }
         }
 
         /// <summary>
@@ -108,8 +108,8 @@ namespace Cydaria.HolebaseSI.Model.SystemConfiguration
         /// </summary>
         public string Username
         {
-            get { return _username == null ? (string)null : _username.Trim(); }
-            set { _username = value == null ? (string)null : value.Trim(); }
+            get { return _username == null ? null : _username.Trim(); }
+            set { _username = value == null ? null : value.Trim(); }
         }
 
         private string _password;
@@ -119,8 +119,8 @@ namespace Cydaria.HolebaseSI.Model.SystemConfiguration
         /// </summary>
         public string Password
         {
-            get { return _password == null ? (string)null : _password.Trim(); }
-            set { _password = value == null ? (string)null : value.Trim(); }
+            get { return _password == null ? null : _password.Trim(); }
+            set { _password = value == null ? null : value.Trim(); }
         }
 
         private string _server;
@@ -130,8 +130,8 @@ namespace Cydaria.HolebaseSI.Model.SystemConfiguration
         /// </summary>
         public string Server
         {
-            get { return _server == null ? (string)null : _server.Trim(); }
-            set { _server = value == null ? (string)null : value.Trim(); }
+            get { return _server == null ? null : _server.Trim(); }
+            set { _server = value == null ? null : value.Trim(); }
         }
 
         private string _database;
@@ -141,8 +141,8 @@ namespace Cydaria.HolebaseSI.Model.SystemConfiguration
         /// </summary>
         public string Database
         {
-            get { return _database == null ? (string)null : _database.Trim(); }
-            set { _database = value == null ? (string)null : value.Trim(); }
+            get { return _database == null ? null : _database.Trim(); }
+            set { _database = value == null ? null : value.Trim(); }
         }
 
         /// <summary>

@@ -551,8 +551,7 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Model
 			var clone = (PropertyDefinition)MemberwiseClone();
 			if (newId)
 			{
-				object idGuidCombGenerator = Entity.GuidCombGenerator.Generate((ISessionImplementor)null, null);
-				clone.Id = (Guid)idGuidCombGenerator;
+				clone.Id = (Guid)Entity.GuidCombGenerator.Generate((ISessionImplementor)null, null);
 			}
 			
 			return clone;
