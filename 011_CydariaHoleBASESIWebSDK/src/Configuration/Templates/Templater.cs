@@ -99,8 +99,7 @@ namespace Cydaria.HoleBASESI.Web.SDK.Configuration.Templates
         private async Task<IEnumerable<T>> GetDocuments<T>(string path)
         {
             // The response is expected to be a JSON array and is deserialised as a sequence of T.
-            IEnumerable<T> result = await Http.GetDeserializedResponseAsync<IEnumerable<T>>(CydariaSDK.WebAPIURL, path, HttpVerb.Get, CydariaSDK.AccessCredentials);
-            return result;
+            return await Http.GetDeserializedResponseAsync<IEnumerable<T>>(CydariaSDK.WebAPIURL, path, HttpVerb.Get, CydariaSDK.AccessCredentials);
         }
     }
 }

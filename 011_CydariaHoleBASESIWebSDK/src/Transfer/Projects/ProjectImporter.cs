@@ -282,15 +282,13 @@ namespace Cydaria.HoleBASESI.Web.SDK.Transfer.Projects
         {
             // Unlike GetAsync, this method has no new() constraint, although its caller
             // ImportAsync does.
-            var result = await Http.GetDeserializedResponseAsync<T>(
+            return await Http.GetDeserializedResponseAsync<T>(
                 CydariaSDK.WebAPIURL,
                 url,
                 HttpVerb.Post,
                 CydariaSDK.AccessCredentials,
                 postData
                 );
-
-            return result;
         }
 
         /// <summary>
@@ -302,14 +300,12 @@ namespace Cydaria.HoleBASESI.Web.SDK.Transfer.Projects
         private async Task<T> GetAsync<T>(string url)
             where T : new()
         {
-            var result = await Http.GetDeserializedResponseAsync<T>(
+            return await Http.GetDeserializedResponseAsync<T>(
                 CydariaSDK.WebAPIURL,
                 url,
                 HttpVerb.Get,
                 CydariaSDK.AccessCredentials
                 );
-
-            return result;
         }
 
         /// <summary>
