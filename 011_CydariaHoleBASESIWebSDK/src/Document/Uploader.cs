@@ -338,7 +338,7 @@ namespace Cydaria.HoleBASESI.Web.SDK.Document
                 var result = new ChunkUploadResult
                 {
                     Start = startByte,
-                    Length = (int)(bytesToWrite),
+                    Length = bytesToWrite,
                     Position = currentChunk
                 };
                 await WriteChunk(docId, buffer, result);
@@ -361,11 +361,11 @@ namespace Cydaria.HoleBASESI.Web.SDK.Document
         {
             long fileLength = stream.Length;
 
-            var buff = new byte[previousResult.Length];
+            var buffer = new byte[previousResult.Length];
             stream.Seek(previousResult.Start, SeekOrigin.Begin);
-            stream.Read(buff, 0, Convert.ToInt32(previousResult.Length));
+            stream.Read(buffer, 0, Convert.ToInt32(previousResult.Length));
 
-            await WriteChunk(docId, buff, previousResult);
+            await WriteChunk(docId, buffer, previousResult);
             UploadProgressChanged(this, new UploadProgressChangedEventArgs(fileLength, previousResult));
             return previousResult;
         }
@@ -377,17 +377,17 @@ namespace Cydaria.HoleBASESI.Web.SDK.Document
         {
             var url = CydariaSDK.WebAPIURL + string.Format(UPLOAD_PART_PATH, docId, result.Position, result.Length);
 
-            FileTransferResult ftr = null;
+            FileTransferResult transferResult = null;
             try
             {
                 Log.LogInfo("Uploading chunk to WebAPI.");
-                ftr = await Http.GetDeserializedResponseAsync<FileTransferResult>(CydariaSDK.WebAPIURL, url,
+                transferResult = await Http.GetDeserializedResponseAsync<FileTransferResult>(CydariaSDK.WebAPIURL, url,
                     HttpVerb.Post, CydariaSDK.AccessCredentials, buffer);
             }
             catch (HttpException<FileTransferResult> ex)
             {
                 Log.LogError("Chunk upload failed. Reading response", ex);
-                ftr = ex.Content;
+                transferResult = ex.Content;
                 result.Success = false;
                 result.Retry = false;
             }
@@ -401,14 +401,14 @@ namespace Cydaria.HoleBASESI.Web.SDK.Document
             // When a transfer result was read, it overrides the failure flags set above. The chunk
             // is retried if the server asks or the checksums differ. It succeeds only if the
             // checksum matches and the server Status is true.
-            if (ftr != null)
+            if (transferResult != null)
             {
                 // The base64 checksum of the bytes sent must equal the checksum the server reports
                 // for the part.
-                bool isValidChecksum = GetChecksum(buffer, Convert.ToBase64String) == ftr.Checksum;
+                bool isValidChecksum = GetChecksum(buffer, Convert.ToBase64String) == transferResult.Checksum;
 
-                result.Retry = ftr.Retry ? ftr.Retry : !isValidChecksum;
-                result.Success = isValidChecksum && ftr.Status;
+                result.Retry = transferResult.Retry ? transferResult.Retry : !isValidChecksum;
+                result.Success = isValidChecksum && transferResult.Status;
             }
 
             return result;
