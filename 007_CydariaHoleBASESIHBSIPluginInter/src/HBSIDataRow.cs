@@ -30,11 +30,11 @@ namespace Cydaria.HoleBASESI.HBSIPluginInterface
 		{
 			get
 			{
-				var relational = this.Table as HBSIDataTable;
+				var hbsiTable = this.Table as HBSIDataTable;
 
-				if (relational != null)
+				if (hbsiTable != null)
 				{
-					return relational.Session;
+					return hbsiTable.Session;
 				}
 
 				throw new HBSIPluginException("Data table is not a HBSI Data Table", HBSIExceptionAction.LogWarning);

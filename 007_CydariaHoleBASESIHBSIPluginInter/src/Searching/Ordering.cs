@@ -37,10 +37,10 @@ namespace Cydaria.HoleBASESI.HBSIPluginInterface.Searching
 		{
 			if (obj is Ordering)
 			{
-				var typed_obj = (Ordering)obj;
+				var other = (Ordering)obj;
 
-				return string.Equals(typed_obj.PropertyName, PropertyName) &&
-					   string.Equals(typed_obj.EntityName, EntityName);
+				return string.Equals(other.PropertyName, PropertyName) &&
+					   string.Equals(other.EntityName, EntityName);
 			}
 
 			return false;
