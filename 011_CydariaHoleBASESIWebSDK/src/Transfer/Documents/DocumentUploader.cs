@@ -295,7 +295,7 @@ namespace Cydaria.HoleBASESI.Web.SDK.Transfer.Documents
 
             SegmentUploadResult segment = null;
             long startByte = 0, targetByte = 0;
-            var result = default(string);
+            var segmentUrl = default(string);
             // The buffer is sized to a full segment. For a file smaller than one segment, it is
             // shrunk on the first pass.
             var buffer = new byte[segmentSize];
@@ -322,7 +322,7 @@ namespace Cydaria.HoleBASESI.Web.SDK.Transfer.Documents
                     // The URL holds the document id, the total file length, the part number and
                     // this segment's length. The full URL, including the host, is then passed to
                     // Http together with WebAPIURL.
-                    result = host + string.Format(UPLOAD_SEGMENT_URL, new object[] { document.DocumentId.Value, fileLength, awsS3PartPosition, currentSegmentLength });
+                    segmentUrl = host + string.Format(UPLOAD_SEGMENT_URL, new object[] { document.DocumentId.Value, fileLength, awsS3PartPosition, currentSegmentLength });
 
                     // more efficient to just reset the buffer size after the last byte is read
                     if (buffer.Length > currentSegmentLength) Array.Resize(ref buffer, currentSegmentLength);
@@ -331,14 +331,14 @@ namespace Cydaria.HoleBASESI.Web.SDK.Transfer.Documents
                     // buffer was resized for a short final part.
                     string expectedChecksum = GetChecksum(buffer);
 
-                    bool returnedChecksum_IsSameAs_ExpectedChecksum = false;
+                    bool checksumsMatch = false;
 
                     string returnedChecksum;
 
-                    returnedChecksum = await SendDataAsync(result, buffer);
+                    returnedChecksum = await SendDataAsync(segmentUrl, buffer);
                     // The comparison is ordinal and case-sensitive against the uppercase hex form,
                     // and a null server checksum gives false.
-                    returnedChecksum_IsSameAs_ExpectedChecksum = expectedChecksum.Equals(returnedChecksum);
+                    checksumsMatch = expectedChecksum.Equals(returnedChecksum);
 
                     segment = new SegmentUploadResult()
                     {
@@ -346,7 +346,7 @@ namespace Cydaria.HoleBASESI.Web.SDK.Transfer.Documents
                         Length = currentSegmentLength,
                         ExpectedChecksum = expectedChecksum,
                         ServerChecksum = returnedChecksum,
-                        Success = returnedChecksum_IsSameAs_ExpectedChecksum
+                        Success = checksumsMatch
                     };
 
                     segments.Add(segment);
