@@ -74,17 +74,17 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack
         /// Gives this entity a new identity, or adopts the donor's Id, project and pack, and always
         /// clears the sys* audit fields and uui_Snapshot.
         /// </summary>
-        public virtual void ResetId(CPMEntity donerObject = null)
+        public virtual void ResetId(CPMEntity donorObject = null)
         {
-            if (donerObject == null)
+            if (donorObject == null)
             {
                 Id = GenerateId();
             }
             else
             {
-                Id = donerObject.Id;
-                uui_Project = donerObject.uui_Project;
-                uui_ConfigPack = donerObject.uui_ConfigPack;
+                Id = donorObject.Id;
+                uui_Project = donorObject.uui_Project;
+                uui_ConfigPack = donorObject.uui_ConfigPack;
             }
             // These are cleared in both branches so the copy does not carry the audit trail of the
             // entity it came from.
