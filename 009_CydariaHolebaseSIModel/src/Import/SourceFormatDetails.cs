@@ -16,20 +16,20 @@ namespace Cydaria.HolebaseSI.Model.Import
 
         public SourceFormat Format { get; set; }
 
-        public SourceFormatDetails(string decription, SourceFormat format, IFileTypes[] fileTypes, XMLMappingType documnetType)
+        public SourceFormatDetails(string description, SourceFormat format, IFileTypes[] fileTypes, XMLMappingType documentType)
         {
-            Description = decription;
+            Description = description;
             Format = format;
             FileTypes = fileTypes;
-            XMLType = documnetType;
+            XMLType = documentType;
         }
 
         /// <summary>
         /// Leaves XMLType at its default enum value.
         /// </summary>
-        public SourceFormatDetails(string decription, SourceFormat format, IFileTypes[] fileTypes)
+        public SourceFormatDetails(string description, SourceFormat format, IFileTypes[] fileTypes)
         {
-            Description = decription;
+            Description = description;
             Format = format;
             FileTypes = fileTypes;
         }

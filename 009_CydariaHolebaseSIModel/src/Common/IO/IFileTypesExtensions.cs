@@ -8,10 +8,10 @@ namespace Cydaria.HolebaseSI.Model.Common.IO
         /// <summary>
         /// Entries are joined with "|". An empty sequence gives an empty string.
         /// </summary>
-        public static string ToFileDialogFilter(this IEnumerable<IFileTypes> iFileTypess)
+        public static string ToFileDialogFilter(this IEnumerable<IFileTypes> fileTypesList)
         {
             var filters = new List<string>();
-            foreach (var fileTypes in iFileTypess)
+            foreach (var fileTypes in fileTypesList)
             {
                 var dialogFilter = fileTypes.ToFileDialogFilter();
                 filters.Add(dialogFilter);
