@@ -97,7 +97,7 @@ namespace Cydaria.HolebaseSI.Model.Dynamic
 				{
 					var oldValue = _properties[property];
 					_properties[property] = value;
-					OnProperyChanged(this, property, oldValue, value);
+					OnPropertyChanged(this, property, oldValue, value);
 				}
 			}
 		}
@@ -157,7 +157,7 @@ namespace Cydaria.HolebaseSI.Model.Dynamic
 			return (T)this[property];
 		}
 
-		private void OnProperyChanged(DynamicModel dynamicModel, string property, object oldValue, object newValue)
+		private void OnPropertyChanged(DynamicModel dynamicModel, string property, object oldValue, object newValue)
 		{
 			// Only log changed properties not loaded properties
 			if (!IsLoading)
