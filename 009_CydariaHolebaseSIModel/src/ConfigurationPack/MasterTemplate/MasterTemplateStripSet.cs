@@ -36,9 +36,9 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.MasterTemplate
 
 	    public override List<string> KeyProperties()
 	    {
-	        var c = new List<string>();
-            c.Add(this.GetPropertyName<MasterTemplateStripSet, string>(this, p => p.Name));
-	        return c;
+	        var keyProps = new List<string>();
+            keyProps.Add(this.GetPropertyName<MasterTemplateStripSet, string>(this, p => p.Name));
+	        return keyProps;
 	    }
 	}
 }

@@ -25,10 +25,10 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.MasterTemplate
 
         public override List<string> KeyProperties()
         {
-            var c = new List<string>();
-            c.Add(this.GetPropertyName<MasterTemplateStripSetLink, Guid>(this, p => p.uui_MasterTemplate));
-            c.Add(this.GetPropertyName<MasterTemplateStripSetLink, Guid>(this, p => p.uui_MasterTemplateStripSet));
-            return c;
+            var keyProps = new List<string>();
+            keyProps.Add(this.GetPropertyName<MasterTemplateStripSetLink, Guid>(this, p => p.uui_MasterTemplate));
+            keyProps.Add(this.GetPropertyName<MasterTemplateStripSetLink, Guid>(this, p => p.uui_MasterTemplateStripSet));
+            return keyProps;
         }
 	}
 }

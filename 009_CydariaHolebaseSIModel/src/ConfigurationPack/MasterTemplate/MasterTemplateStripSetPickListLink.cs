@@ -25,9 +25,9 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.MasterTemplate
 
 	    public override List<string> KeyProperties()
 	    {
-            var c = new List<string>(); 
-            c.Add(this.GetPropertyName<MasterTemplateStripSetPickListLink, Guid>(this, p => p.uui_PickList));
-	        return c;
+            var keyProps = new List<string>(); 
+            keyProps.Add(this.GetPropertyName<MasterTemplateStripSetPickListLink, Guid>(this, p => p.uui_PickList));
+	        return keyProps;
 	    }
     }
 }

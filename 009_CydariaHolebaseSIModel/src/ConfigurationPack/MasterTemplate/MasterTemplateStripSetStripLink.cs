@@ -33,10 +33,10 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.MasterTemplate
 
 	    public override List<string> KeyProperties()
 	    {
-	        var c = new List<string>();
-            c.Add(this.GetPropertyName<MasterTemplateStripSetStripLink, Guid>(this, p => p.uui_MasterTemplateStripSet));
-            c.Add(this.GetPropertyName<MasterTemplateStripSetStripLink, Guid>(this, p => p.uui_Strip));
-	        return c;
+	        var keyProps = new List<string>();
+            keyProps.Add(this.GetPropertyName<MasterTemplateStripSetStripLink, Guid>(this, p => p.uui_MasterTemplateStripSet));
+            keyProps.Add(this.GetPropertyName<MasterTemplateStripSetStripLink, Guid>(this, p => p.uui_Strip));
+	        return keyProps;
 	    }
 	}
 

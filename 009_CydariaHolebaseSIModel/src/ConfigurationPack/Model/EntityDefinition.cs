@@ -124,8 +124,8 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Model
 			{
 				return false;
 			}
-			var c = obj as EntityDefinition;
-			return c != null && c.EntityName == EntityName;
+			var other = obj as EntityDefinition;
+			return other != null && other.EntityName == EntityName;
 		}
 
 		/// <summary>
@@ -154,9 +154,9 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Model
 		/// </summary>
 		public override List<string> KeyProperties()
 		{
-			var c = new List<string>();
-			c.Add(this.GetPropertyName<EntityDefinition, string>(this, p => p.EntityName));
-			return c;
+			var keyProps = new List<string>();
+			keyProps.Add(this.GetPropertyName<EntityDefinition, string>(this, p => p.EntityName));
+			return keyProps;
 		}
 	}
 }

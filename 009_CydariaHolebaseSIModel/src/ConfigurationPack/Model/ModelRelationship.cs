@@ -39,8 +39,8 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Model
 				return false;
 			}
 
-			var c = obj as ModelRelationship;
-			if (c != null && c.Source != null && c.Destination != null && ((c.Source.EntityName == Source.EntityName && c.Destination.EntityName == Destination.EntityName) || (c.Source.EntityName == Destination.EntityName && c.Destination.EntityName == Source.EntityName)))
+			var other = obj as ModelRelationship;
+			if (other != null && other.Source != null && other.Destination != null && ((other.Source.EntityName == Source.EntityName && other.Destination.EntityName == Destination.EntityName) || (other.Source.EntityName == Destination.EntityName && other.Destination.EntityName == Source.EntityName)))
 			{
 				return true;
 			}

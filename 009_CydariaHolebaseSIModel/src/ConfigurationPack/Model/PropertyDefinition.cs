@@ -464,14 +464,14 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Model
 				return false;
 			}
 
-			var c = obj as IPropertyDefinition;
+			var other = obj as IPropertyDefinition;
 
-			if (c == null)
+			if (other == null)
 			{
 				return false;
 			}
 
-			if (EntityName == c.EntityName && PropertyName == c.PropertyName)
+			if (EntityName == other.EntityName && PropertyName == other.PropertyName)
 			{
 				return true;
 			}
@@ -570,10 +570,10 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Model
 
 		public override List<string> KeyProperties()
 		{
-			var c = new List<string>();
-			c.Add(this.GetPropertyName<PropertyDefinition, string>(this, p => p.EntityName));
-			c.Add(this.GetPropertyName<PropertyDefinition, string>(this, p => p.PropertyName));
-			return c;
+			var keyProps = new List<string>();
+			keyProps.Add(this.GetPropertyName<PropertyDefinition, string>(this, p => p.EntityName));
+			keyProps.Add(this.GetPropertyName<PropertyDefinition, string>(this, p => p.PropertyName));
+			return keyProps;
 		}
 	}
 }
