@@ -114,10 +114,10 @@ namespace Cydaria.HolebaseSI.Model
         {
             // Any Entity subclass is compared by Id, so instances of two different types with the
             // same Id compare equal. Null or non-Entity input returns false.
-            Entity castObj = obj as Entity;
-            if (castObj != null)
+            Entity other = obj as Entity;
+            if (other != null)
             {
-                return this.Id.Equals(castObj.Id);
+                return this.Id.Equals(other.Id);
             }
             return false;
         }

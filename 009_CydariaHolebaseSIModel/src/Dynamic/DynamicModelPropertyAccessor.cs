@@ -46,9 +46,9 @@ namespace Cydaria.HolebaseSI.Model.Dynamic
             }
             else
             {
-                var dma = new DynamicModelAccessor(property);
-                _iGetter = dma;
-                _iSetter = dma;
+                var accessor = new DynamicModelAccessor(property);
+                _iGetter = accessor;
+                _iSetter = accessor;
             }
         }
 

@@ -121,10 +121,10 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Plugin
         public override bool Equals(object obj)
         {
             // Equality is by Id only. Non-plugins and null are unequal.
-            PluginDefinition comp = obj as PluginDefinition;
-            if (comp == null)
+            PluginDefinition other = obj as PluginDefinition;
+            if (other == null)
                 return false;
-            return comp.Id == this.Id;
+            return other.Id == this.Id;
         }
 
         public override int GetHashCode()

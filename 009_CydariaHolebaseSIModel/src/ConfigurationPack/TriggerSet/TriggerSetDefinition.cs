@@ -84,10 +84,10 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.TriggerSet
         {
             // Equality is by Id only, so two sets with different names but the same Id are equal.
             // Anything that is not a TriggerSetDefinition, including null, is unequal.
-            TriggerSetDefinition comp = obj as TriggerSetDefinition;
-            if (comp == null)
+            TriggerSetDefinition other = obj as TriggerSetDefinition;
+            if (other == null)
                 return false;
-            return comp.Id == this.Id;
+            return other.Id == this.Id;
         }
 
         public override List<string> KeyProperties()
