@@ -34,11 +34,9 @@ namespace Cydaria.HolebaseSI.Model.Map
             return thisType == otherType;
         }
 
-        private static Type GetEqualityPart(IWmsLayerStatus obj)
+        private static Type GetEqualityPart(IWmsLayerStatus status)
         {
-            Type result = obj.GetType();
-
-            return result;
+            return status.GetType();
         }
 
         public override int GetHashCode()

@@ -149,8 +149,7 @@ namespace Cydaria.HolebaseSI.Model.Common.Searching
 
         public static Filter CreateFilter(Guid id, IPropertyDefinition iPropertyDefinition, Operator @operator, object value)
         {
-            var filter = new Filter(iPropertyDefinition, @operator, value) {Id = id};
-            return filter;
+            return new Filter(iPropertyDefinition, @operator, value) {Id = id};
         }
     }
 }

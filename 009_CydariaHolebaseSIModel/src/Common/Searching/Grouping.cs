@@ -67,8 +67,7 @@ namespace Cydaria.HolebaseSI.Model.Common.Searching
 
         public static Grouping CreateGrouping(Guid id, IPropertyDefinition iPropertyDefinition)
         {
-            var grouping = new Grouping(iPropertyDefinition) { Id = id };
-            return grouping;
+            return new Grouping(iPropertyDefinition) { Id = id };
         }
 
     }

@@ -73,8 +73,7 @@ namespace Cydaria.HolebaseSI.Model.Common.Searching
 
         public static Ordering CreateOrdering(Guid id, IPropertyDefinition iPropertyDefinition, bool ascending)
         {
-            var ordering = new Ordering(iPropertyDefinition, ascending) { Id = id };
-            return ordering;
+            return new Ordering(iPropertyDefinition, ascending) { Id = id };
         }
 
     }

@@ -110,8 +110,7 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Plugin
         public virtual PluginDefinition Clone()
         {
             // Shallow copy that keeps the same Id, so it compares equal to the original.
-            PluginDefinition clone = (PluginDefinition)this.MemberwiseClone();
-            return clone;
+            return (PluginDefinition)this.MemberwiseClone();
         }
 
         /// <summary>

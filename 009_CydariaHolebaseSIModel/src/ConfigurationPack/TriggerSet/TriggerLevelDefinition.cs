@@ -55,8 +55,7 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.TriggerSet
         public virtual TriggerLevelDefinition Clone()
         {
             // Shallow copy. The clone keeps the same Id and the same set, unit and theme Ids.
-            TriggerLevelDefinition clone = (TriggerLevelDefinition)this.MemberwiseClone();
-            return clone;
+            return (TriggerLevelDefinition)this.MemberwiseClone();
         }
 
         public override List<string> KeyProperties()

@@ -72,8 +72,7 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.TriggerSet
         {
             // Shallow copy that keeps the same Id. Under Equals the clone therefore compares equal
             // to the original.
-            TriggerSetDefinition clone = (TriggerSetDefinition)this.MemberwiseClone();
-            return clone;
+            return (TriggerSetDefinition)this.MemberwiseClone();
         }
 
         /// <summary>

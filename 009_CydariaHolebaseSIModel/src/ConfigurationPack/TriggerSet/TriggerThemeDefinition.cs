@@ -48,8 +48,7 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.TriggerSet
         public virtual TriggerThemeDefinition Clone()
         {
             // Shallow copy that keeps the same Id and trigger set reference.
-            TriggerThemeDefinition clone = (TriggerThemeDefinition)this.MemberwiseClone();
-            return clone;
+            return (TriggerThemeDefinition)this.MemberwiseClone();
         }
 
         public override List<string> KeyProperties()
