@@ -254,7 +254,7 @@ namespace Cydaria.Shared.Utilities.Configuration
 			        throw new Exception("The key: "+ key +" is not defined"); 
 		        }
 		        
-		        value = HandleEmbededKeys(value,appSettingsNode);
+		        value = HandleEmbeddedKeys(value,appSettingsNode);
 	        } 
 	        else
 	        {
@@ -318,8 +318,8 @@ namespace Cydaria.Shared.Utilities.Configuration
         public const string KeyString = "key";
         public const string ValueString = "value";
         
-        public const string EmbededParameterPrefix = "${";
-        public const string EmbededParameterSuffix = "}";
+        public const string EmbeddedParameterPrefix = "${";
+        public const string EmbeddedParameterSuffix = "}";
         
         public const string TrueString = "true";
         public const string TrueNoString = "1";
@@ -327,32 +327,32 @@ namespace Cydaria.Shared.Utilities.Configuration
         public const string FalseString = "false";
         public const string FalseNoString = "0";
 
-        private string HandleEmbededKeys(string value, XmlNode appSettingsNode)
+        private string HandleEmbeddedKeys(string value, XmlNode appSettingsNode)
         {
-	        if(value.Contains(EmbededParameterPrefix) && value.Contains(EmbededParameterSuffix))
+	        if(value.Contains(EmbeddedParameterPrefix) && value.Contains(EmbeddedParameterSuffix))
 	        {
 		        StringBuilder newValue = new StringBuilder();
 		        
 		        int startIndex = 0;
 		        int middleIndex = 0;
-		        int endIndex = 0;
+		        int keyStartIndex = 0;
 		        
 		        string key = null;
 		        
 		        do
 		        {
-			        startIndex = value.IndexOf(EmbededParameterPrefix,middleIndex);
+			        startIndex = value.IndexOf(EmbeddedParameterPrefix,middleIndex);
 			        newValue.Append(value.Substring(middleIndex,(startIndex - middleIndex)));
 			        
-			        middleIndex = value.IndexOf(EmbededParameterSuffix,startIndex); 
+			        middleIndex = value.IndexOf(EmbeddedParameterSuffix,startIndex); 
 			        
-			        endIndex = startIndex + EmbededParameterPrefix.Length;
-			        key = value.Substring(endIndex,(middleIndex - endIndex));
+			        keyStartIndex = startIndex + EmbeddedParameterPrefix.Length;
+			        key = value.Substring(keyStartIndex,(middleIndex - keyStartIndex));
 			        
-			        middleIndex = middleIndex + (EmbededParameterPrefix.Length-1);
+			        middleIndex = middleIndex + (EmbeddedParameterPrefix.Length-1);
 			        
 			        newValue.Append(GetConfiguration(key,appSettingsNode));  
-		        }while(value.IndexOf(EmbededParameterPrefix,middleIndex) != -1 && value.IndexOf(EmbededParameterSuffix,middleIndex) != -1);
+		        }while(value.IndexOf(EmbeddedParameterPrefix,middleIndex) != -1 && value.IndexOf(EmbeddedParameterSuffix,middleIndex) != -1);
 		        
 		        newValue.Append(value.Substring(middleIndex));
 		        
