@@ -752,23 +752,23 @@ namespace Cydaria.Shared.Utilities.Diagnostics.Logging.Log4Net
             {
                 // This named logger is what the caller gets back, whichever logger the output is
                 // attached to.
-                ILog rootLogger = LogManager.GetLogger(assembly, target);
+                ILog targetLogger = LogManager.GetLogger(assembly, target);
                 // With logFromRoot the file output goes on the root, so every logger in the
                 // repository writes to it; otherwise only this logger and its children do.
                 if (logFromRoot)
                 {
                     // Configuring resets the whole repository first, so any outputs set up earlier
                     // in it are dropped.
-                    ConfigureSimpleFileOutput(assembly, GetRootLogger(rootLogger), logFile, level, pattern);
+                    ConfigureSimpleFileOutput(assembly, GetRootLogger(targetLogger), logFile, level, pattern);
                 }
-                else if (rootLogger != null)
+                else if (targetLogger != null)
                 {
                     // The output is attached only to this named logger, but the repository reset
                     // still clears every other logger's appenders.
-                    ConfigureSimpleFileOutput(assembly, rootLogger.Logger, logFile, level, pattern);
+                    ConfigureSimpleFileOutput(assembly, targetLogger.Logger, logFile, level, pattern);
                 }
                 // Returned even if no output could be attached, for example when logFile is null.
-                return rootLogger;
+                return targetLogger;
             }
 
             // Reached only when the repository could be neither found nor created.
@@ -904,22 +904,22 @@ namespace Cydaria.Shared.Utilities.Diagnostics.Logging.Log4Net
             {
                 // The logger is taken from the named repository, so its root is that repository's
                 // root.
-                ILog rootLogger = LogManager.GetLogger(repository, target);
+                ILog targetLogger = LogManager.GetLogger(repository, target);
                 // With logFromRoot every logger in the repository writes to the file; otherwise
                 // only this logger and its children do.
                 if (logFromRoot)
                 {
                     // The repository is reset first, dropping any outputs set up earlier in it.
-                    ConfigureSimpleFileOutput(repository, GetRootLogger(rootLogger), logFile, level, pattern);
+                    ConfigureSimpleFileOutput(repository, GetRootLogger(targetLogger), logFile, level, pattern);
                 }
-                else if (rootLogger != null)
+                else if (targetLogger != null)
                 {
                     // Only this logger gets the output, but the reset still clears the rest of the
                     // repository.
-                    ConfigureSimpleFileOutput(repository, rootLogger.Logger, logFile, level, pattern);
+                    ConfigureSimpleFileOutput(repository, targetLogger.Logger, logFile, level, pattern);
                 }
                 // Returned even if no output could be attached.
-                return rootLogger;
+                return targetLogger;
             }
 
             // Reached only when the named repository could be neither found nor created.
@@ -1182,21 +1182,21 @@ namespace Cydaria.Shared.Utilities.Diagnostics.Logging.Log4Net
             // Returns null only when the repository can be neither found nor created.
             if (CreateRepositoryIfNotCreated(assembly))
             {
-                ILog rootLogger = LogManager.GetLogger(assembly, target);
+                ILog targetLogger = LogManager.GetLogger(assembly, target);
                 // With logFromRoot the file and console outputs go on the root logger found from
                 // this logger.
                 if (logFromRoot)
                 {
                     // The repository is reset before both outputs are added.
-                    ConfigureSimpleFileAndConsoleOutput(assembly, GetRootLogger(rootLogger), logFile, level, pattern);
+                    ConfigureSimpleFileAndConsoleOutput(assembly, GetRootLogger(targetLogger), logFile, level, pattern);
                 }
-                else if (rootLogger != null)
+                else if (targetLogger != null)
                 {
                     // Only this logger gets the outputs, but its repository is still reset.
-                    ConfigureSimpleFileAndConsoleOutput(assembly, rootLogger.Logger, logFile, level, pattern);
+                    ConfigureSimpleFileAndConsoleOutput(assembly, targetLogger.Logger, logFile, level, pattern);
                 }
                 // Returned even if the outputs could not be attached.
-                return rootLogger;
+                return targetLogger;
             }
 
             // Reached only when the repository could be neither found nor created.
@@ -1330,21 +1330,21 @@ namespace Cydaria.Shared.Utilities.Diagnostics.Logging.Log4Net
             // Returns null only when the named repository can be neither found nor created.
             if (CreateRepositoryIfNotCreated(repository))
             {
-                ILog rootLogger = LogManager.GetLogger(repository, target);
+                ILog targetLogger = LogManager.GetLogger(repository, target);
                 // With logFromRoot the file and console outputs go on the root logger found from
                 // this logger.
                 if (logFromRoot)
                 {
                     // The repository is reset before both outputs are added.
-                    ConfigureSimpleFileAndConsoleOutput(repository, GetRootLogger(rootLogger), logFile, level, pattern);
+                    ConfigureSimpleFileAndConsoleOutput(repository, GetRootLogger(targetLogger), logFile, level, pattern);
                 }
-                else if (rootLogger != null)
+                else if (targetLogger != null)
                 {
                     // Only this logger gets the outputs, but its repository is still reset.
-                    ConfigureSimpleFileAndConsoleOutput(repository, rootLogger.Logger, logFile, level, pattern);
+                    ConfigureSimpleFileAndConsoleOutput(repository, targetLogger.Logger, logFile, level, pattern);
                 }
                 // Returned even if the outputs could not be attached.
-                return rootLogger;
+                return targetLogger;
             }
 
             // Reached only when the named repository could be neither found nor created.
@@ -1646,22 +1646,22 @@ namespace Cydaria.Shared.Utilities.Diagnostics.Logging.Log4Net
             // Returns null only when the repository can be neither found nor created.
             if (CreateRepositoryIfNotCreated(assembly))
             {
-                ILog rootLogger = LogManager.GetLogger(assembly, target);
+                ILog targetLogger = LogManager.GetLogger(assembly, target);
                 // With logFromRoot the console output goes on the root logger found from this
                 // logger.
                 if (logFromRoot)
                 {
                     // This path adds the plain console appender, not the coloured one used by the
                     // file-and-console methods.
-                    ConfigureSimpleConsoleOutput(assembly, GetRootLogger(rootLogger), level, pattern);
+                    ConfigureSimpleConsoleOutput(assembly, GetRootLogger(targetLogger), level, pattern);
                 }
-                else if (rootLogger != null)
+                else if (targetLogger != null)
                 {
                     // Only this logger gets the output, but its repository is still reset.
-                    ConfigureSimpleConsoleOutput(assembly, rootLogger.Logger, level, pattern);
+                    ConfigureSimpleConsoleOutput(assembly, targetLogger.Logger, level, pattern);
                 }
                 // Returned even if the output could not be attached.
-                return rootLogger;
+                return targetLogger;
             }
 
             // Reached only when the repository could be neither found nor created.
@@ -1816,21 +1816,21 @@ namespace Cydaria.Shared.Utilities.Diagnostics.Logging.Log4Net
             // Returns null only when the named repository can be neither found nor created.
             if (CreateRepositoryIfNotCreated(repository))
             {
-                ILog rootLogger = LogManager.GetLogger(repository, target);
+                ILog targetLogger = LogManager.GetLogger(repository, target);
                 // With logFromRoot the console output goes on the root logger found from this
                 // logger.
                 if (logFromRoot)
                 {
                     // This path adds the plain console appender.
-                    ConfigureSimpleConsoleOutput(repository, GetRootLogger(rootLogger), level, pattern);
+                    ConfigureSimpleConsoleOutput(repository, GetRootLogger(targetLogger), level, pattern);
                 }
-                else if (rootLogger != null)
+                else if (targetLogger != null)
                 {
                     // Only this logger gets the output, but its repository is still reset.
-                    ConfigureSimpleConsoleOutput(repository, rootLogger.Logger, level, pattern);
+                    ConfigureSimpleConsoleOutput(repository, targetLogger.Logger, level, pattern);
                 }
                 // Returned even if the output could not be attached.
-                return rootLogger;
+                return targetLogger;
             }
 
             // Reached only when the named repository could be neither found nor created.
