@@ -51,9 +51,7 @@ namespace Cydaria.Shared.Utilities.Diagnostics.Logging.Log4Net
                     if (!String.IsNullOrEmpty(_repository))
                     {
                         _logger = Log4NetWrapper.GetLogger(_repository, this);
-                        System.IO.FileInfo fileLoc;
-                        fileLoc = new FileInfo(_repository);
-                        Log4NetWrapper.ConfigureSimpleFileOutput(_repository, fileLoc, Level.All);
+                        Log4NetWrapper.ConfigureSimpleFileOutput(_repository, new FileInfo(_repository), Level.All);
                     }
                     else
                     {
