@@ -47,7 +47,7 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Reporting.Graphing
             this.Name = DEFAULT_NAME;
             // Every line, marker fill and marker outline channel starts at 0, so a new style draws
             // in black until its colours are set.
-            LineColourRed = LineColourGreen = LineColourBlue = MarkerFillRed = MarkerFillGreen = MarkerFillBlue = MarkerOutlineRed = MarkerOutlineGreen = MarkerOutlineBlue = (byte)0;
+            LineColourRed = LineColourGreen = LineColourBlue = MarkerFillRed = MarkerFillGreen = MarkerFillBlue = MarkerOutlineRed = MarkerOutlineGreen = MarkerOutlineBlue = 0;
             this.LinePattern = LinePattern.Solid;
             this.MarkerStyle = MarkerStyle.Cross;
             // New styles start active.
