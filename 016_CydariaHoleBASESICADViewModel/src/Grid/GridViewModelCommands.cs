@@ -22,7 +22,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Grid
                 GridCommands.ClearFilters,
                 GridCommands.ClearFiltersFromTheGrid,
                 @"\Images\Ribbon\table_delete.png",
-                new RelayCommand<GridViewModel>(ExceuteClearFilters, CanExceuteClearFilters));
+                new RelayCommand<GridViewModel>(ExecuteClearFilters, CanExecuteClearFilters));
 
             ClearGroups = new CommandViewModel(
                 GridCommands.ClearGroups,
@@ -53,14 +53,14 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Grid
 
         public static CommandViewModel ClearFilters { get; private set; }
 
-        private static bool CanExceuteClearFilters(GridViewModel gridViewModel)
+        private static bool CanExecuteClearFilters(GridViewModel gridViewModel)
         {
             // A null parameter disables the command rather than throwing, so the view may bind
             // before the grid exists.
             return gridViewModel != null && gridViewModel.CanClearFilters();
         }
 
-        private static void ExceuteClearFilters(GridViewModel gridViewModel)
+        private static void ExecuteClearFilters(GridViewModel gridViewModel)
         {
             gridViewModel.ClearFilters();
         }
