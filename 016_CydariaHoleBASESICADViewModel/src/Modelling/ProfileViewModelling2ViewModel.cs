@@ -1184,7 +1184,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Modelling
             if (top.Count() > 0 || bottom.Count() > 0)
             {
                 IEnumerable<String> strataNames = GetStrataNamesFromSelection(top, bottom);
-                String names = GetFormatedAndLimitedStrataNames(strataNames);
+                String names = GetFormattedAndLimitedStrataNames(strataNames);
 
                 String message = null;
 
@@ -1384,7 +1384,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Modelling
             return messageNames.Distinct();
         }
 
-        private String GetFormatedAndLimitedStrataNames(IEnumerable<String> names)
+        private String GetFormattedAndLimitedStrataNames(IEnumerable<String> names)
         {
             List<String> limitedList = null;
 
