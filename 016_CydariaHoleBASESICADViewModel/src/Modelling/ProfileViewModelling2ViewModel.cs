@@ -1079,17 +1079,17 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Modelling
 
         private void ClearAll()
         {
-            // SupressRegen is set before each flag is cleared, so clearing many flags does not
+            // SuppressRegen is set before each flag is cleared, so clearing many flags does not
             // regenerate once per stratum. One FlushGraphics call follows at the end.
             foreach (ProfileViewModellingStratum2ViewModel selected in Strata.Where(x => x.TopSelected))
             {
-                selected.SupressRegen = true;
+                selected.SuppressRegen = true;
                 selected.TopSelected = false;
             }
 
             foreach (ProfileViewModellingStratum2ViewModel selected in Strata.Where(x => x.BaseSelected))
             {
-                selected.SupressRegen = true;
+                selected.SuppressRegen = true;
                 selected.BaseSelected = false;
             }
 

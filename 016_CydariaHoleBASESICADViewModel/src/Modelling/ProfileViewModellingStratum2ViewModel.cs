@@ -67,7 +67,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Modelling
 		/// Set before a selection change that is one of many, so that the change does not update
 		/// the screen; the caller updates it once. It applies to the next change only.
 		/// </summary>
-		public bool SupressRegen { get; set; }
+		public bool SuppressRegen { get; set; }
 
 		public bool TopSelected
 		{
@@ -177,9 +177,9 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Modelling
 				}
 			}
 
-			if (SupressRegen)
+			if (SuppressRegen)
 			{
-				SupressRegen = false;
+				SuppressRegen = false;
 			}
 			else
 			{

@@ -223,11 +223,11 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Modelling
 		{
 			foreach (var stratum in Strata)
 			{
-				stratum.SupressRegen = true;
+				stratum.SuppressRegen = true;
 				stratum.TopSelected = false;
-				stratum.SupressRegen = true;
+				stratum.SuppressRegen = true;
 				stratum.BaseSelected = false;
-				stratum.SupressRegen = false;
+				stratum.SuppressRegen = false;
 			}
 			Autodesk.AutoCAD.Internal.Utils.FlushGraphics();
 		}
