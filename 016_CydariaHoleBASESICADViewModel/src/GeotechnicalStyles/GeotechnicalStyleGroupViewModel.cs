@@ -258,7 +258,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.GeotechnicalStyles
         _hasErrors = value;
         // ErrorsChanged is raised on every assignment, even when the value is unchanged, so the
         // grid re-reads errors after each validation pass.
-        OnErrorsChanges();
+        OnErrorsChanged();
       }
     }
 
@@ -600,7 +600,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.GeotechnicalStyles
 
     }
 
-    protected virtual void OnErrorsChanges()
+    protected virtual void OnErrorsChanged()
     {
       var handler = ErrorsChanged;
       if (handler != null)
