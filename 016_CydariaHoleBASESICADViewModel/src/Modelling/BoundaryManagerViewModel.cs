@@ -260,7 +260,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Modelling
             };
 
             // Defaults to Outer, the first entry, so a boundary type is always selected before
-            // Create2 dereferences it.
+            // ApplyBoundaryToMarkedStratum dereferences it.
             SelectedBoundaryType = BoundaryTypes.FirstOrDefault();
         }
 
@@ -337,7 +337,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Modelling
                 TransientPolyline polyline = new TransientPolyline();
                 List<Point3d> points = polyline.GetPoints(true);
                 // A single point (or a cancelled pick returning null) cannot make a line; the
-                // boundary id is cleared instead so Create2 and CanCreate treat it as nothing
+                // boundary id is cleared instead so ApplyBoundaryToMarkedStratum and CanCreate treat it as nothing
                 // drawn.
                 if (points?.Count > 1)
                 {
@@ -366,7 +366,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Modelling
                     BoundaryLineId = default(ObjectId);
                 }
 
-                Create2();
+                ApplyBoundaryToMarkedStratum();
             }
         }
 
@@ -377,7 +377,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Modelling
                 // Bit of a weird one as this is a line, but I need it to create a boundary based on.
                 ObjectId bl = Selector.SelectCurve(UI.Modelling.Boundaries.CommandBarSelectBoundaryLine);
                 BoundaryLineId = bl;
-                Create2();
+                ApplyBoundaryToMarkedStratum();
             }
         }
 
@@ -385,7 +385,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Modelling
 
         #region BUTTONS AND ACCELERATORS
 
-        private void Create2()
+        private void ApplyBoundaryToMarkedStratum()
         {
             if (_markedStratum != null)
             {
@@ -468,7 +468,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Modelling
                         }
                     }
 
-                    // Unlike Create2, a failure here keeps the window open so the user can try
+                    // Unlike ApplyBoundaryToMarkedStratum, a failure here keeps the window open so the user can try
                     // again; the window only closes when every attempted surface took the
                     // boundary.
                     if (worked.Any(x => !x))
