@@ -442,10 +442,10 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Modelling
 			try
 			{
 				Task<IList<GeotechnicalStyleGroup>> getStylesTask = GeotechnicalHatchManager2.GetAllGeotechnicalStyleGroupsAsync();
-				Task<IEnumerable<PropertyDefinition>> strataGroupTaks = StrataManager.GetGeologyPicklistsAsync();
+				Task<IEnumerable<PropertyDefinition>> geologyPicklistsTask = StrataManager.GetGeologyPicklistsAsync();
 
 				styleGroups = await getStylesTask;
-				bands = await strataGroupTaks;
+				bands = await geologyPicklistsTask;
 
 				foreach (PropertyDefinition propertyDefinition in bands)
 				{
