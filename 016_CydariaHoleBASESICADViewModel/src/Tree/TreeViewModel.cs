@@ -226,7 +226,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tree
             worker.DoWork += InitWorker;
             // This handler runs back on the thread that called RunWorkerAsync. AddRange and
             // DoFilterTree touch bound collections, so they stay here rather than in InitWorker.
-            worker.RunWorkerCompleted += (object workder, RunWorkerCompletedEventArgs args) =>
+            worker.RunWorkerCompleted += (object sender, RunWorkerCompletedEventArgs args) =>
             {
                 IsBusy = false;
                 // A load error only produces a message, and the tree is left empty because Clear
@@ -270,7 +270,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tree
             Log.Debug("Dynamically adding child tree nodes for parent Node definition id : " + parentNode.Node.NodeDefinition.Id);
             BackgroundWorker worker = new BackgroundWorker();
             worker.DoWork += AddToTreeDynamicWorker;
-            worker.RunWorkerCompleted += (object workder, RunWorkerCompletedEventArgs args) =>
+            worker.RunWorkerCompleted += (object sender, RunWorkerCompletedEventArgs args) =>
             {
                 IsBusy = false;
                 if (args.Error != null)
