@@ -1712,9 +1712,9 @@ namespace Cydaria.HoleBASESI_CAD.View
                     }
                 }
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                Log.Error("Profile edit wizard crashed with exception", ex2);
+                Log.Error("Profile edit wizard crashed with exception", ex);
                 Interactions.ShowMessage(_moduleTitle, PREVIEW_ERROR);
             }
         }
@@ -2613,18 +2613,18 @@ namespace Cydaria.HoleBASESI_CAD.View
         /// </summary>
         private bool CreateFileBackup(string destinationFolderName)
         {
-            bool sucess = false;
+            bool success = false;
             try
             {
                 string fileName =Path.GetFileName(DocumentManager.Document.Name);
-                string fileNameWihoutExtension = Path.GetFileNameWithoutExtension(fileName);
+                string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(fileName);
                 // The timestamp is appended straight onto the file name with no separator. For
                 // example, "Site.dwg" becomes "Site" followed by the yyyy_MM_ddTHH_mm_ss text and
                 // then ".dwg", so repeated backups of the same drawing get distinct names as long
                 // as they are at least one second apart.
-                fileNameWihoutExtension = fileNameWihoutExtension + DateTime.Now.ToString("yyyy_MM_ddTHH_mm_ss");
+                fileNameWithoutExtension = fileNameWithoutExtension + DateTime.Now.ToString("yyyy_MM_ddTHH_mm_ss");
                 string extension = Path.GetExtension(fileName);
-                fileName = string.Format("{0}{1}", fileNameWihoutExtension, extension);
+                fileName = string.Format("{0}{1}", fileNameWithoutExtension, extension);
                 string destinationFileName = Path.Combine(ServiceLocator.UserDataDirectory, destinationFolderName, fileName);
                 string destinationFilePath = Path.GetDirectoryName(destinationFileName);
                 if (!Directory.Exists(destinationFileName))
@@ -2634,13 +2634,13 @@ namespace Cydaria.HoleBASESI_CAD.View
                 // File.Copy without overwrite throws if the target exists. That exception is
                 // caught below and reported as a failed backup.
                 File.Copy(DocumentManager.Document.Name, destinationFileName);
-                sucess = true;
+                success = true;
             }
             catch (Exception e)
             {
                 Log.Error("[Upgrade] Non versioned file could not be copied: ", e);
             }
-            return sucess;
+            return success;
         }
 
         private int[] GetDrawingVersion(string drawingVersion)
