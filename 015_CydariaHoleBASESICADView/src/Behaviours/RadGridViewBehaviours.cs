@@ -317,11 +317,7 @@ namespace Cydaria.HoleBASESI_CAD.View.Behaviours
                                  = DependencyProperty.RegisterAttached("KeyboardOverrides", typeof(bool), typeof(RadGridViewBehaviours),
                                      new UIPropertyMetadata(false, new PropertyChangedCallback(KeyboardOverrides.PropertyChanged)));
 
-        /// <summary>
-        /// The getter's name is spelled differently from the property, so XAML attached property
-        /// lookup cannot find a getter under the expected name.
-        /// </summary>
-        public static bool GeKeyboardOverrides(DependencyObject obj)
+        public static bool GetKeyboardOverrides(DependencyObject obj)
         {
             return (bool)obj.GetValue(KeyboardOverridesProperty);
         }

@@ -49,7 +49,7 @@ namespace Cydaria.HoleBASESI_CAD.View.Behaviours
             "KeyboardOverrides", typeof(bool), typeof(RadRichTextBoxBehaviours),
             new UIPropertyMetadata(false, KeyboardOverrides.PropertyChanged));
 
-        public static bool GeKeyboardOverrides(DependencyObject obj)
+        public static bool GetKeyboardOverrides(DependencyObject obj)
         {
             return (bool)obj.GetValue(KeyboardOverridesProperty);
         }
