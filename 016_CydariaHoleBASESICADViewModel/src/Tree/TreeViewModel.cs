@@ -1034,7 +1034,7 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tree
         /// <summary>
         /// Worker parameters for passing around work.
         /// </summary>
-        private class WorkerParamters
+        private class WorkerParameters
         {
             /// <summary>
             /// Refresh all / none
