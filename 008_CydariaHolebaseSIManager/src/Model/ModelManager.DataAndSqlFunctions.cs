@@ -392,7 +392,7 @@ WHERE PL.Id IS NULL;
                     // input, so it must already be set on the model.
                     dynamicModel[iPropertyDefinition.PropertyName] = CryptoManager.EncryptUsersPassword(username, value.ToString());                    
                 }
-                // #4528 - enforce emails to be saved as lowercase
+                // enforce emails to be saved as lowercase
                 else if (iPropertyDefinition.EntityName == ModelNames.AuthUser.EntityName && iPropertyDefinition.PropertyName == ModelNames.AuthUser.EMAIL)
                 {
                     String valueAsStringToLower = Convert.ToString(value).ToLower();

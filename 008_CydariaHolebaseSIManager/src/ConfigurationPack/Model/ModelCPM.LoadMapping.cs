@@ -151,7 +151,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                     // An entity may have only one parent property; a second one stops the load.
                     if (entity.ParentProperty != null)
                     {
-                        // Don't allow parent to be set twice - BUG 33440
+                        // Don't allow parent to be set twice
                         throw new Exception("Error trying to set parent : " + realProperties[i].EntityName + " on entity " + entity.EntityName + ". Parent already set to : " + entity.ParentProperty.EntityName);
                     }
 

@@ -570,7 +570,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
             entity._properties.Remove(property);
             // _properties is filtered by Id alone, because the entity name is not unique to one
             // entity.
-            _properties.RemoveAll(p => p.Id == property.Id);// CPT - 10008 - removed check on entityname as is not unique to entities - just remove anyway as id is single point anyway
+            _properties.RemoveAll(p => p.Id == property.Id);// removed check on entityname as is not unique to entities - just remove anyway as id is single point anyway
             IOC.ServiceLocator.Persistance.Delete(property);
 
             //Remove the columns from the grid

@@ -861,7 +861,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Tree
         }
 
         /// <summary>
-        /// HOT 59345 - Need to set a user ID on secure nodes.
+        /// Need to set a user ID on secure nodes.
         /// </summary>
         private void SetUserIdOnSecureNodes()
         {

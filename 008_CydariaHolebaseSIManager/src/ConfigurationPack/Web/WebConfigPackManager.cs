@@ -28,7 +28,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Web
             var options = new ConfigurationPackCreateFromProjectOptions
             {
                 NewConfigPackName = newConfigPackName,
-                ConfigurationPackId = project.Get<Guid>("uui_ConfigPack"), // HBSI-13196 support replacing an HBDK in an HBP.
+                ConfigurationPackId = project.Get<Guid>("uui_ConfigPack"), // support replacing an HBDK in an HBP.
                 ProjectId = project.Id
             };
             return CreateConfigPack(options, GetCreator());
