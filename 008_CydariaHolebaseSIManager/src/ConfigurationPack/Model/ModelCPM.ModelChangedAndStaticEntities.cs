@@ -26,27 +26,27 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
         /// Whenever a new calculated field is added or an existing one is modified any pre-existing one's need to be checked
         /// to see if they depend on the field that was changed.
         /// </summary>
-        /// <param name="item1">The Entity that contains the calculated field being processed</param>
-        /// <param name="item2">The Calculated field property definition property that is being processed</param>
-        private void ProcessCalculatedFieldParameters(HierarchyEntityDefinition item1, PropertyDefinition item2)
+        /// <param name="entity">The Entity that contains the calculated field being processed</param>
+        /// <param name="calculatedProperty">The Calculated field property definition property that is being processed</param>
+        private void ProcessCalculatedFieldParameters(HierarchyEntityDefinition entity, PropertyDefinition calculatedProperty)
         {
             //Check we have a calculated field
-            CalculatedFieldParameters.RemoveAll(t => t.Item1.Equals(item2));
+            CalculatedFieldParameters.RemoveAll(t => t.Item1.Equals(calculatedProperty));
             // Old dependency entries for this field are cleared from both the pack-wide and entity
             // lists first, so re-processing an edited expression never leaves stale or duplicate
             // pairs; an inactive or deleted field ends with no entries.
-            item1.CalculatedFieldParameters.RemoveAll(t => t.Item1.Equals(item2));
-            if (!item2.IsCalculatedFieldActive)
+            entity.CalculatedFieldParameters.RemoveAll(t => t.Item1.Equals(calculatedProperty));
+            if (!calculatedProperty.IsCalculatedFieldActive)
                 return;
 
-            if (item2.sysAction == SysAction.delete)
+            if (calculatedProperty.sysAction == SysAction.delete)
             {
                 return;
             }
 
             try
             {
-                var props = ServiceLocator.Manager.Model.ExtractPropertiesFromExpression(item2.EntityName, item2.Expression);
+                var props = ServiceLocator.Manager.Model.ExtractPropertiesFromExpression(calculatedProperty.EntityName, calculatedProperty.Expression);
 
                 foreach (var prop in props)
                 {
@@ -68,10 +68,10 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                         continue;
                     // A property on the same entity needs no join entries; only the dependency
                     // itself is recorded below.
-                    if (inScopeProperty.EntityName != item2.EntityName)
+                    if (inScopeProperty.EntityName != calculatedProperty.EntityName)
                     {
                         //Walk through the model to find how this calculated field and the property it depends on are related.
-                        var relationships = WalkModelv2(item2, inScopeProperty);
+                        var relationships = WalkModelv2(calculatedProperty, inScopeProperty);
                         foreach (var relationship in relationships)
                         {
                             switch (relationship.Type)
@@ -92,14 +92,14 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                                         baseDepth = GetBaseDepthProperty(relationship.Destination);
                                     }
                                     //A depth relationship, which requires three entries to serialize the relationship - the mapping properties from each entity, and the schedule that - used to associate together.
-                                    item1.CalculatedFieldParameters.Add(new Tuple<PropertyDefinition, PropertyDefinition>(item2, depthJoinProp));
-                                    CalculatedFieldParameters.Add(new Tuple<PropertyDefinition, PropertyDefinition>(item2, depthJoinProp));
+                                    entity.CalculatedFieldParameters.Add(new Tuple<PropertyDefinition, PropertyDefinition>(calculatedProperty, depthJoinProp));
+                                    CalculatedFieldParameters.Add(new Tuple<PropertyDefinition, PropertyDefinition>(calculatedProperty, depthJoinProp));
 
-                                    item1.CalculatedFieldParameters.Add(new Tuple<PropertyDefinition, PropertyDefinition>(item2, topDepth));
-                                    CalculatedFieldParameters.Add(new Tuple<PropertyDefinition, PropertyDefinition>(item2, topDepth));
+                                    entity.CalculatedFieldParameters.Add(new Tuple<PropertyDefinition, PropertyDefinition>(calculatedProperty, topDepth));
+                                    CalculatedFieldParameters.Add(new Tuple<PropertyDefinition, PropertyDefinition>(calculatedProperty, topDepth));
 
-                                    item1.CalculatedFieldParameters.Add(new Tuple<PropertyDefinition, PropertyDefinition>(item2, baseDepth));
-                                    CalculatedFieldParameters.Add(new Tuple<PropertyDefinition, PropertyDefinition>(item2, baseDepth));
+                                    entity.CalculatedFieldParameters.Add(new Tuple<PropertyDefinition, PropertyDefinition>(calculatedProperty, baseDepth));
+                                    CalculatedFieldParameters.Add(new Tuple<PropertyDefinition, PropertyDefinition>(calculatedProperty, baseDepth));
                                     break;
                                 case ModelRelationshipType.ParentChild:
                                     var parentProp = GetParentPropertyForEntity(relationship.Source);
@@ -111,8 +111,8 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                                         parentProp = GetParentPropertyForEntity(relationship.Destination);
                                     }
                                     //A parent relationship, which requires one property - the reference to the parent object.
-                                    item1.CalculatedFieldParameters.Add(new Tuple<PropertyDefinition, PropertyDefinition>(item2, parentProp));
-                                    CalculatedFieldParameters.Add(new Tuple<PropertyDefinition, PropertyDefinition>(item2, parentProp));
+                                    entity.CalculatedFieldParameters.Add(new Tuple<PropertyDefinition, PropertyDefinition>(calculatedProperty, parentProp));
+                                    CalculatedFieldParameters.Add(new Tuple<PropertyDefinition, PropertyDefinition>(calculatedProperty, parentProp));
                                     break;
                                 case ModelRelationshipType.Reference:
                                     // The reference is looked up from the source to the
@@ -131,24 +131,24 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                                         throw new ModelCPMException(ModelCPMException.ErrorType.PropertyNotFound, "Could not find reference property for relationship : " + relationship.ToString());
                                     }
                                     //A reference relationship, which requires one property - the reference to the other object.
-                                    item1.CalculatedFieldParameters.Add(new Tuple<PropertyDefinition, PropertyDefinition>(item2, refProp));
-                                    CalculatedFieldParameters.Add(new Tuple<PropertyDefinition, PropertyDefinition>(item2, refProp));
+                                    entity.CalculatedFieldParameters.Add(new Tuple<PropertyDefinition, PropertyDefinition>(calculatedProperty, refProp));
+                                    CalculatedFieldParameters.Add(new Tuple<PropertyDefinition, PropertyDefinition>(calculatedProperty, refProp));
                                     break;
                             }
                         }
                     }
                     //The property it depends on - add it in.
-                    item1.CalculatedFieldParameters.Add(new Tuple<PropertyDefinition, PropertyDefinition>(item2, inScopeProperty));
-                    CalculatedFieldParameters.Add(new Tuple<PropertyDefinition, PropertyDefinition>(item2, inScopeProperty));
+                    entity.CalculatedFieldParameters.Add(new Tuple<PropertyDefinition, PropertyDefinition>(calculatedProperty, inScopeProperty));
+                    CalculatedFieldParameters.Add(new Tuple<PropertyDefinition, PropertyDefinition>(calculatedProperty, inScopeProperty));
                 }
             }
             catch (ModelCPMException mex)
             {
                 // Any model lookup failure switches the field off instead of propagating, so one
                 // bad expression does not stop the model from loading.
-                item2.IsCalculatedFieldActive = false;
+                calculatedProperty.IsCalculatedFieldActive = false;
                 // Disables invalid expressions
-                Common.Logging.Log.Error(item2.ToString() + "has an invalid calculated expression, disabling", mex);
+                Common.Logging.Log.Error(calculatedProperty.ToString() + "has an invalid calculated expression, disabling", mex);
             }
         }
 
