@@ -157,7 +157,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack
                 #endregion
 
                 #region Add ValidationRules
-                ValidationDefinition val1 = new ValidationDefinition
+                ValidationDefinition invertedGeologyRule = new ValidationDefinition
                 {
                     Name = "Geology Base Greater than Geology Top",
                     ClassName = "TopDepthIsGreaterThenBaseDepthRule",
@@ -165,7 +165,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack
                     IsActive = false
                 };
 
-                ValidationDefinition val2 = new ValidationDefinition
+                ValidationDefinition overlappingGeologyRule = new ValidationDefinition
                 {
                     Name = "No Overlapping Geology Depths",
                     ClassName = "DepthsDoNotOverlapRule",
@@ -173,7 +173,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack
                     IsActive = false
                 };
 
-                ValidationDefinition val3 = new ValidationDefinition
+                ValidationDefinition geologyBelowFinalDepthRule = new ValidationDefinition
                 {
                     Name = "No Geology Allowed Deeper than Hole Final Depth",
                     ClassName = "BaseDepthDoesNotExceedFinalDepthRule",
@@ -181,7 +181,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack
                     IsActive = false
                 };
 
-                ValidationDefinition val4 = new ValidationDefinition
+                ValidationDefinition duplicateSampleIdRule = new ValidationDefinition
                 {
                     Name = "Duplicate Sample IDs",
                     ClassName = "DistinctSampleIDsRule",
@@ -189,7 +189,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack
                     IsActive = true
                 };
 
-                ValidationDefinition val5 = new ValidationDefinition
+                ValidationDefinition duplicateContainerBarcodeRule = new ValidationDefinition
                 {
                     Name = "Duplicate Sample Container Barcodes",
                     ClassName = "DistinctCTANContainerIDsRule",
@@ -197,11 +197,11 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack
                     IsActive = true
                 };
 
-                ServiceLocator.CPM.Validation.AddValidationRule(val1);
-                ServiceLocator.CPM.Validation.AddValidationRule(val2);
-                ServiceLocator.CPM.Validation.AddValidationRule(val3);
-                ServiceLocator.CPM.Validation.AddValidationRule(val4);
-                ServiceLocator.CPM.Validation.AddValidationRule(val5);
+                ServiceLocator.CPM.Validation.AddValidationRule(invertedGeologyRule);
+                ServiceLocator.CPM.Validation.AddValidationRule(overlappingGeologyRule);
+                ServiceLocator.CPM.Validation.AddValidationRule(geologyBelowFinalDepthRule);
+                ServiceLocator.CPM.Validation.AddValidationRule(duplicateSampleIdRule);
+                ServiceLocator.CPM.Validation.AddValidationRule(duplicateContainerBarcodeRule);
                 #endregion
 
                 AddDocumentMetaDataPicklists();
@@ -212,13 +212,13 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack
                 errors = ServiceLocator.CPM.ComponentImport.Import(hbpFile, false);
 
                 EntityDefinition ent = ServiceLocator.CPM.Model.GetEntity(ModelNames.TestingSchedule.EntityName);
-                PropertyDefinition[] wh = ServiceLocator.CPM.Model.GetPropertiesForEntity(ent);
+                PropertyDefinition[] testingScheduleProperties = ServiceLocator.CPM.Model.GetPropertiesForEntity(ent);
 
                 FormDefinition form = new FormDefinition("TestingSchedule", ent);
                 SetConfigPackId(form);
                 ServiceLocator.CPM.Form.AddForm(form);
 
-                foreach (PropertyDefinition prop in wh)
+                foreach (PropertyDefinition prop in testingScheduleProperties)
                 {
                     // Project-typed properties and system properties get no field on the
                     // TestingSchedule form. The laboratory link is moved to the front with Order
@@ -524,11 +524,11 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack
                     // constructor, because KeyProperties is called on a throwaway instance to
                     // learn the key columns. Types with no such method, or a null result, fall
                     // back to the plain filter with no duplicate removal.
-                    var obj = Activator.CreateInstance(t, true);
+                    var instance = Activator.CreateInstance(t, true);
                     var method = t.GetMethod("KeyProperties");
                     if (method != null)
                     {
-                        var keyProperties = method.Invoke(obj, null);
+                        var keyProperties = method.Invoke(instance, null);
                         if (keyProperties != null)
                         {
                             keyFields = (List<string>)keyProperties;
