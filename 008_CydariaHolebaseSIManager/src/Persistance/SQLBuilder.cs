@@ -99,7 +99,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
             string originalAlias = projection.Alias.Clone() as string;
             projection.Alias = AddBrackets(projection.Alias);
             bool aliasInUse = false;
-            int index2 = 1;
+            int aliasSuffix = 1;
             do
             {
                 aliasInUse = false;
@@ -122,8 +122,8 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
 
                 if (aliasInUse)
                 {
-                    index2++;
-                    projection.Alias = AddBrackets(originalAlias + "_" + index2.ToString());
+                    aliasSuffix++;
+                    projection.Alias = AddBrackets(originalAlias + "_" + aliasSuffix.ToString());
                 }
 
             } while (aliasInUse);
@@ -185,10 +185,10 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
         public void AddOrder(SQLProjection projection, bool ascending = true)
         {
             projection.Alias = AddBrackets(projection.Alias);
-            SQLProjection tmp = _projections.FirstOrDefault(p => p.Alias == projection.Alias);
-            SQLProjection tmp2 = _aggregateProjections.FirstOrDefault(p => p.Alias == projection.Alias);
+            SQLProjection matchingProjection = _projections.FirstOrDefault(p => p.Alias == projection.Alias);
+            SQLProjection matchingAggregateProjection = _aggregateProjections.FirstOrDefault(p => p.Alias == projection.Alias);
 
-            if (tmp == null && tmp2 == null)
+            if (matchingProjection == null && matchingAggregateProjection == null)
             {
                 projection.Alias = projection.SQL;               
             }
@@ -200,19 +200,19 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
         /// Accepts either an alias or a raw SQL expression, which is bracketed first. It throws
         /// when neither list has a match.
         /// </summary>
-        public void AddOrder(string alais, bool ascending = true)
+        public void AddOrder(string alias, bool ascending = true)
         {
-            alais = AddBrackets(alais);
-            SQLProjection tmp = _projections.FirstOrDefault(p => p.Alias == alais || p.SQL == alais);
-            if (tmp == null)
+            alias = AddBrackets(alias);
+            SQLProjection projection = _projections.FirstOrDefault(p => p.Alias == alias || p.SQL == alias);
+            if (projection == null)
             {
-                tmp = _aggregateProjections.FirstOrDefault(p => p.Alias == alais || p.SQL == alais);
-                if (tmp == null)
+                projection = _aggregateProjections.FirstOrDefault(p => p.Alias == alias || p.SQL == alias);
+                if (projection == null)
                 {
-                    throw new HBBaseException("Could not find project for order alise : " + alais);
+                    throw new HBBaseException("Could not find project for order alise : " + alias);
                 }
             }
-            AddOrder(tmp, ascending);
+            AddOrder(projection, ascending);
         }
 
         public void AddWhere(string sql, bool and = true)
