@@ -485,20 +485,20 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
         private byte[] Compress(DirectSQLAPIQuery query, bool compress)
         {
 
-            var obj = Serialize.BinarySerialzeToStream(query);
+            var queryStream = Serialize.BinarySerialzeToStream(query);
 
-            obj.Position = 0;
+            queryStream.Position = 0;
 
             byte[] msgBytes = null;
 
             if (compress)
             {
                 LZ4Compressor compressor = LZ4CompressorFactory.CreateNew();
-                msgBytes = compressor.Compress(obj.ToArray());
+                msgBytes = compressor.Compress(queryStream.ToArray());
             }
             else
             {
-                msgBytes = obj.ToArray();
+                msgBytes = queryStream.ToArray();
             }
 
             return msgBytes;
