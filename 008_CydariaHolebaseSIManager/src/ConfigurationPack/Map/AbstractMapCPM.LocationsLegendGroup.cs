@@ -171,22 +171,22 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Map
                 // numbered 1 to 10.
                 decimal order = 0;
                 
-                // Ten bands of width 10 over final depth: c is the lower bound and conditionValue2
+                // Ten bands of width 10 over final depth: c is the lower bound and upperConditionValue
                 // the upper, so c = 30 gives "30-40". The first and last bands are open-ended,
                 // which is why they use different condition types below.
                 for (int c = 0; c < 100; c += 10)
                 {
                     string conditionValue;
-                    int conditionValue2 = c + 10;
+                    int upperConditionValue = c + 10;
                     // The Name built here is the band's legend text. The c == 0 and c == 90
                     // branches must match those in the condition chain below, or a legend entry
                     // will describe a different depth test from the one applied.
                     if (c == 0)
-                        conditionValue = "<" + conditionValue2;
+                        conditionValue = "<" + upperConditionValue;
                     else if (c == 90)
                         conditionValue = ">" + c;
                     else
-                        conditionValue = c + "-" + conditionValue2;
+                        conditionValue = c + "-" + upperConditionValue;
                     
                     var pointMapLayerTheme = new PointMapLayerTheme
                     {
@@ -220,7 +220,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Map
                     {
                         themeCondition = new LessThanOrEqualToMapLayerThemeCondition
                         {
-                            Maximum = conditionValue2,
+                            Maximum = upperConditionValue,
                             Entity = ModelNames.Location.EntityName,
                             Property = Location.FINAL_DEPTH,
                             uui_MapLayerTheme = pointMapLayerTheme.Id
@@ -240,7 +240,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Map
                     {
                         themeCondition = new RangeMapLayerThemeCondition
                         {
-                            Maximum = conditionValue2,
+                            Maximum = upperConditionValue,
                             Minimum = c,
                             Entity = ModelNames.Location.EntityName,
                             Property = Location.FINAL_DEPTH,

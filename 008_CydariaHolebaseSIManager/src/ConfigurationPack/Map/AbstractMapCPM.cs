@@ -292,9 +292,9 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Map
 			// An opacity of 128 lets the background show through the geology layer.
 			var wmsGeologyMapLayerDefinition = new WmsMapLayerDefinition { Name = "BGS 50000 scale digital geology", Opacity = 128, Uri = BGS_GEOLOGY_URI };
 			ServiceLocator.CPM.Map.SaveMapLayerDefinition(wmsGeologyMapLayerDefinition);
-			var toolTipMapLayerTheme2 = new ToolTipMapLayerTheme { Name = "Default ToolTip", uui_MapLayerDefinition = wmsGeologyMapLayerDefinition.Id };
-			ServiceLocator.CPM.Map.SaveMapLayerTheme(toolTipMapLayerTheme2);
-			ServiceLocator.CPM.Map.SaveMapLayerThemeToolTip(new XmlMapLayerThemeToolTip { Name = "Title", Order = 0, XPath = "/esri_wms:FeatureInfoResponse/esri_wms:FIELDS/@LEX_RCS_D|/esri_wms:FeatureInfoResponse/esri_wms:FIELDS/@FEATURE_D", uui_MapLayerTheme = toolTipMapLayerTheme2.Id });
+			var toolTipMapLayerGeologyTheme = new ToolTipMapLayerTheme { Name = "Default ToolTip", uui_MapLayerDefinition = wmsGeologyMapLayerDefinition.Id };
+			ServiceLocator.CPM.Map.SaveMapLayerTheme(toolTipMapLayerGeologyTheme);
+			ServiceLocator.CPM.Map.SaveMapLayerThemeToolTip(new XmlMapLayerThemeToolTip { Name = "Title", Order = 0, XPath = "/esri_wms:FeatureInfoResponse/esri_wms:FIELDS/@LEX_RCS_D|/esri_wms:FeatureInfoResponse/esri_wms:FIELDS/@FEATURE_D", uui_MapLayerTheme = toolTipMapLayerGeologyTheme.Id });
 			// The name and URI are read through the service locator's map CPM instead of this
 			// instance's fields, so they come from whichever instance is registered there.
 			var wmsAgsMapLayerDefinition = new WmsMapLayerDefinition { Name = ServiceLocator.CPM.Map.BgsAgsName, Uri = ServiceLocator.CPM.Map.BgsAgsUri };
@@ -310,19 +310,19 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Map
 		/// </summary>
 		protected void CreateBgsMapLegendGroups(MapDefinition mapDefinition, BgsMapLayerDefinitions bgsMapLayerDefinitions)
 		{
-			var order = 1;
-			var order1 = 2;
+			var geologyOrder = 1;
+			var agsDownloadOrder = 2;
 			if (bgsMapLayerDefinitions.Boreholes.HasValue)
 			{
 				ServiceLocator.CPM.Map.SaveMapLegendGroup(new MapLegendGroup { InitiallyVisible = false, Order = 0, uui_MapDefinition = mapDefinition.Id, uui_MapLayerDefinition = bgsMapLayerDefinitions.Boreholes.Value });
 			}
 			if (bgsMapLayerDefinitions.Geology.HasValue)
 			{
-				ServiceLocator.CPM.Map.SaveMapLegendGroup(new MapLegendGroup { InitiallyVisible = false, Order = order, uui_MapDefinition = mapDefinition.Id, uui_MapLayerDefinition = bgsMapLayerDefinitions.Geology.Value });
+				ServiceLocator.CPM.Map.SaveMapLegendGroup(new MapLegendGroup { InitiallyVisible = false, Order = geologyOrder, uui_MapDefinition = mapDefinition.Id, uui_MapLayerDefinition = bgsMapLayerDefinitions.Geology.Value });
 			}
 			if (bgsMapLayerDefinitions.BgsAgsDownload.HasValue)
 			{
-				ServiceLocator.CPM.Map.SaveMapLegendGroup(new MapLegendGroup { InitiallyVisible = false, Order = order1, uui_MapDefinition = mapDefinition.Id, uui_MapLayerDefinition = bgsMapLayerDefinitions.BgsAgsDownload.Value });
+				ServiceLocator.CPM.Map.SaveMapLegendGroup(new MapLegendGroup { InitiallyVisible = false, Order = agsDownloadOrder, uui_MapDefinition = mapDefinition.Id, uui_MapLayerDefinition = bgsMapLayerDefinitions.BgsAgsDownload.Value });
 			}
 		}
 
