@@ -171,8 +171,8 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
                     }
                 }
 
-                var validationErrors2 = CPMImportFunctions.SetupAndValidate(package, packageItem, existingItem, () => ServiceLocator.CPM.CivilStyles.ValidateStyle(importStyle), () => ServiceLocator.CPM.CivilStyles.ValidateStyle(importStyle));
-                validationErrors.AddRange(validationErrors2);
+                var validationErrorsForItem = CPMImportFunctions.SetupAndValidate(package, packageItem, existingItem, () => ServiceLocator.CPM.CivilStyles.ValidateStyle(importStyle), () => ServiceLocator.CPM.CivilStyles.ValidateStyle(importStyle));
+                validationErrors.AddRange(validationErrorsForItem);
             }
 
             return validationErrors;
@@ -187,7 +187,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
             ValidationErrors validationErrors = new ValidationErrors();
             foreach (CPMImportPackageItem packageItem in package.Items.Where(i => i.ItemType.CLRType == typeof(GeotechnicalStyleGroup)))
             {
-                var validationErrors2 = new ValidationErrors();
+                var validationErrorsForItem = new ValidationErrors();
 
                 GeotechnicalStyleGroup styleGroup = packageItem.Item as GeotechnicalStyleGroup;
                 GeotechnicalStyleGroup existingItem = ServiceLocator.CPM.Manager.GetCPMEntityByKeyId<GeotechnicalStyleGroup>(packageItem.Item.KeyId);
@@ -202,15 +202,15 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
                     // A missing default style is only a warning. The HasValidationErrors check
                     // below still skips the whole group, so neither the group nor its styles are
                     // saved.
-                    validationErrors2.Add(new ValidationError($"Could not find default style for style group : {styleGroup.ToString()}", ValidationStatus.Warning, ValidationSource.BusinessLogic));
+                    validationErrorsForItem.Add(new ValidationError($"Could not find default style for style group : {styleGroup.ToString()}", ValidationStatus.Warning, ValidationSource.BusinessLogic));
                 }
 
-                if (!validationErrors2.HasValidationErrors)
+                if (!validationErrorsForItem.HasValidationErrors)
                 {
                     // Member styles are found through the group's package Id before setup, since
                     // the styles still carry that Id.
                     List<CPMImportPackageItem> geotechnicalStyles = package.Items.Where(i => i.ItemType.CLRType == typeof(GeotechnicalStyle) && ((GeotechnicalStyle)i.Item).uui_GeotechnicalStyleGroup == styleGroup.Id).ToList();
-                    validationErrors2.AddRange(CPMImportFunctions.SetupAndValidate(package, packageItem, existingItem, () => ServiceLocator.CPM.CivilStyles.Validate(styleGroup), () => ServiceLocator.CPM.CivilStyles.Validate(styleGroup)));
+                    validationErrorsForItem.AddRange(CPMImportFunctions.SetupAndValidate(package, packageItem, existingItem, () => ServiceLocator.CPM.CivilStyles.Validate(styleGroup), () => ServiceLocator.CPM.CivilStyles.Validate(styleGroup)));
 
                     styleGroup.Styles = new List<GeotechnicalStyle>();
 
@@ -223,12 +223,12 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
                         styleGroup.Styles.Add(importStyle);
                     }
 
-                    if (!validationErrors2.HasCriticalErrors)
+                    if (!validationErrorsForItem.HasCriticalErrors)
                     {
                         CPMImportFunctions.Import(package, packageItem, () => ServiceLocator.CPM.CivilStyles.SaveStyleGroup(styleGroup, styleGroup.Styles.ToList()), () => ServiceLocator.CPM.CivilStyles.ReplaceStyleGroup(styleGroup, styleGroup.Styles.ToList()));
                     }
                 }
-                validationErrors.AddRange(validationErrors2);
+                validationErrors.AddRange(validationErrorsForItem);
             }
 
             return validationErrors;

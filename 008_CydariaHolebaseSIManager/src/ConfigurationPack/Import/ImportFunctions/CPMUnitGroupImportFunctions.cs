@@ -19,16 +19,16 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
             ValidationErrors validationErrors = new ValidationErrors();
             foreach (CPMImportPackageItem packageItem in package.Items.Where(i => i.ItemType.CLRType == typeof(UnitGroup)))
             {
-                var validationErrors2 = new ValidationErrors();
+                var validationErrorsForItem = new ValidationErrors();
 
                 UnitGroup importUnitGroup = packageItem.Item as UnitGroup;
                 UnitGroup existingItem = ServiceLocator.CPM.Manager.GetCPMEntityByKeyId<UnitGroup>(importUnitGroup.KeyId);
                 
                 // This overwrites the fresh list created above. Only the SetupAndValidate result
                 // is kept for this item.
-                validationErrors2= CPMImportFunctions.SetupAndValidate(package, packageItem, existingItem, () => ServiceLocator.CPM.Unit.ValidateUnitGroup(importUnitGroup), () => ServiceLocator.CPM.Unit.ValidateUnitGroup(importUnitGroup));
+                validationErrorsForItem= CPMImportFunctions.SetupAndValidate(package, packageItem, existingItem, () => ServiceLocator.CPM.Unit.ValidateUnitGroup(importUnitGroup), () => ServiceLocator.CPM.Unit.ValidateUnitGroup(importUnitGroup));
 
-                validationErrors.AddRange(validationErrors2);
+                validationErrors.AddRange(validationErrorsForItem);
             }
 
             // The second pass runs Import on every unit group regardless of the validation errors
