@@ -295,9 +295,9 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.DataEntry
             var profile= ServiceLocator.Persistance.Load<DataEntryProfileDefinition>(criteria);
             if (profile == null)
             {
-                var criteria2 = DetachedCriteria.For<DataEntryProfileDefinition>();
-                criteria2.Add(ServiceLocator.CPM.Manager.GetConfigPackFilterCriteria());
-                profile = ServiceLocator.Persistance.List<DataEntryProfileDefinition>(criteria2)[0];
+                var configPackCriteria = DetachedCriteria.For<DataEntryProfileDefinition>();
+                configPackCriteria.Add(ServiceLocator.CPM.Manager.GetConfigPackFilterCriteria());
+                profile = ServiceLocator.Persistance.List<DataEntryProfileDefinition>(configPackCriteria)[0];
             }
 
             return profile;

@@ -144,19 +144,19 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
 
 					object propertyValue = null;
 
-					string propName2 = pn.PropertyName;
+					string recordPropertyName = pn.PropertyName;
 					// A picklist key field that belongs to another entity type is looked up on
 					// this record under its name without the id prefix.
 					if (dynamicModel.Type != pn.EntityName && pn.Type == DataType.PickList)
 					{
-						propName2 = RemoveIdPrefixFromPropertyName(propName2);
+						recordPropertyName = RemoveIdPrefixFromPropertyName(recordPropertyName);
 					}
 
 					// Key fields with no entry on the record are left out entirely, not shown as
 					// Empty.
-					if (dynamicModel.ContainsKey(propName2))
+					if (dynamicModel.ContainsKey(recordPropertyName))
 					{
-						propertyValue = dynamicModel[propName2];
+						propertyValue = dynamicModel[recordPropertyName];
 
 						if (propertyValue != null)
 						{

@@ -739,9 +739,9 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                         // For each key reference, the referenced entity's whole tree must be
                         // mapped too. Map coordinate systems are the extra exception here.
                         EntityDefinition refEntity = ServiceLocator.CPM.Model.GetEntity (referenceProperty.NHibernateType);
-                        IEnumerable<EntityDefinition> hierarchy2 = ServiceLocator.CPM.Model.GetAllEntitiesInTree (refEntity);
+                        IEnumerable<EntityDefinition> refEntityHierarchy = ServiceLocator.CPM.Model.GetAllEntitiesInTree (refEntity);
 
-                        foreach (EntityDefinition parentEntity in hierarchy2)
+                        foreach (EntityDefinition parentEntity in refEntityHierarchy)
                         {
                             if (parentEntity.EntityName != ModelNames.Project.EntityName
                             && parentEntity.EntityName != typeof (ConfigPack).Name
