@@ -31,8 +31,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
             get
             {
                 string projections = ServiceLocator.DirectSQLManager.BuildSelectStatment(Projections, IsDistinct, Top);
-                string baseString = "SELECT " + projections + base.EstimatedExecuteSQL;
-                return baseString;
+                return "SELECT " + projections + base.EstimatedExecuteSQL;
             }
         }
 

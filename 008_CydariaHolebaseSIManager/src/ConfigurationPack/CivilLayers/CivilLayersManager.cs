@@ -26,9 +26,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.CivilLayers
             var namingPatternCriteria = NHibernate.Criterion.DetachedCriteria.For<CivilLayerNamingPattern>()
                 .Add(ServiceLocator.CPM.Manager.GetConfigPackFilterCriteria());
 
-            var namingPattern = ServiceLocator.Persistance.Load<CivilLayerNamingPattern>(namingPatternCriteria);
-
-            return namingPattern;
+            return ServiceLocator.Persistance.Load<CivilLayerNamingPattern>(namingPatternCriteria);
         }
 
         public ValidationErrors ValidateLayerNamingPattern(CPMEntity layerNamingPattern)

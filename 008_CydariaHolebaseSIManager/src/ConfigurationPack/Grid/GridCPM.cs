@@ -1403,8 +1403,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Grid
 
             // For example, grid "Samples" in pack 1b2c...-... gives GridView_Samples_1b2c..._...,
             // so each owner gets its own view.
-            var name = $"GridView_{iGridDefinition.Name}_{ownerSuffix}"; 
-            return name;
+            return $"GridView_{iGridDefinition.Name}_{ownerSuffix}";
         }
 
         /// <summary>

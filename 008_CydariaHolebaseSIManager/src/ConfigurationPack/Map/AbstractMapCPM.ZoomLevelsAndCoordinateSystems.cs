@@ -258,8 +258,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Map
         /// </summary>
         public MapCoordinateSystem LoadMapCoordinateSystemFromDB(Guid id)
         {
-            var mapCoordinateSystem = ServiceLocator.DirectSQLManager.Load<MapCoordinateSystem>(id);
-            return mapCoordinateSystem;
+            return ServiceLocator.DirectSQLManager.Load<MapCoordinateSystem>(id);
         }
 
         public void SaveMapCoordinateSystem(MapCoordinateSystem mapCoordinateSystem)

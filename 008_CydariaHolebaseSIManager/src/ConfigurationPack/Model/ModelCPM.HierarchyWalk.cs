@@ -33,8 +33,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
 
         public HierarchyEntityDefinition GetHierarchy(IEntityDefinition startingPoint)
         {
-            HierarchyEntityDefinition hierarchyEntityDefinition = _entities.Find(m => m.EntityName == startingPoint.EntityName);
-            return hierarchyEntityDefinition;
+            return _entities.Find(m => m.EntityName == startingPoint.EntityName);
         }
 
         public PropertyDefinition[] GetKeyPropertiesForEntity(IEntityDefinition entity)

@@ -163,7 +163,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
 							//format the value based on certain properties such as picklist, date etc
 							if (dynamicModel.Type == pn.EntityName)
 							{
-								propertyValue = FormatValue(pn, (object)propertyValue);
+								propertyValue = FormatValue(pn, propertyValue);
 							}
 
 							// The value is quoted, e.g. Depth ('1.50').

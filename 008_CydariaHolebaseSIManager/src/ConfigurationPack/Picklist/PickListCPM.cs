@@ -329,8 +329,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Picklist
         public PickList[] GetPickListsForProperty(string entityName, string propertyName)
         {
             SQLCriteria picklistCriteria = GetPicklistSqlCriteria("p", entityName, propertyName);
-            PickList[] picklists = ServiceLocator.DirectSQLManager.List<PickList>(picklistCriteria).ToArray();
-            return picklists;
+            return ServiceLocator.DirectSQLManager.List<PickList>(picklistCriteria).ToArray();
         }
 
         /// <summary>

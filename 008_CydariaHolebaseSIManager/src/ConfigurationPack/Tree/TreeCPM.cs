@@ -776,9 +776,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Tree
                 throw new TreeException(TreeException.ErrorType.NullMethodParameter, "startingPoint definition is null in GetHierarchy");
             }
 
-            HierarchyTreeNodeDefinition hierarchy = _nodes.Find(x => x.NodeDef.Id == startingPoint.Id);
-
-            return hierarchy;
+            return _nodes.Find(x => x.NodeDef.Id == startingPoint.Id);
         }
 
         /// <summary>

@@ -431,9 +431,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                 .Add (Restrictions.Eq ("Type", type))
                 .Add (Restrictions.Eq ("Name", name));
 
-            XMLMappingDefinition mappingDef = ServiceLocator.Persistance.Load<XMLMappingDefinition> (criteria);
-
-            return mappingDef;
+            return ServiceLocator.Persistance.Load<XMLMappingDefinition> (criteria);
         }
 
         /// <summary>
@@ -450,9 +448,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
         public XMLMappingDefinition GetMapping(Guid id)
         {
             DetachedCriteria criteria = this.GetMappingByIdCriteria (id);
-            XMLMappingDefinition mappingDef = ServiceLocator.Persistance.Load<XMLMappingDefinition> (criteria);
-
-            return mappingDef;
+            return ServiceLocator.Persistance.Load<XMLMappingDefinition> (criteria);
         }
 
         public bool IsMappingAvailable(Guid id)
@@ -475,9 +471,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
             if (GetOnlyActive)
                 criteria.Add (Restrictions.Eq ("IsActive", true));
 
-            IList<XMLMappingDefinition> xmlMappings = ServiceLocator.Persistance.List<XMLMappingDefinition> (criteria);
-
-            return xmlMappings;
+            return ServiceLocator.Persistance.List<XMLMappingDefinition> (criteria);
         }
 
         public int CountMappingsForType(XMLMappingType type, bool GetOnlyActive = true)
