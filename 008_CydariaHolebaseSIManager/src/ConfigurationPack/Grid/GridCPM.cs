@@ -1670,7 +1670,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Grid
                                     // A string column with no maximum length falls back to 4000.
                                     propertyDefinition.Length = length
                                                                 == DBNull.Value
-                                                                    ? 4000
+                                                                    ? Model.ModelCPM.DEFAULT_STRING_LENGTH
                                                                     : (int)length;
                                     break;
                                 case DataType.Decimal:
