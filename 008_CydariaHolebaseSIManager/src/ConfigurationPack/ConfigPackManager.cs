@@ -294,10 +294,10 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack
             }
             else
             {
-                Version tmp = null;
+                Version parsedVersion = null;
                 // The version must be parseable by System.Version, so a value such as "4.6.1"
                 // passes and "4.x" is rejected.
-                if (!Version.TryParse(configPack.HBSIVersion, out tmp))
+                if (!Version.TryParse(configPack.HBSIVersion, out parsedVersion))
                 {
                     toReturn.Add(new ValidationError("Version number : " + configPack.HBSIVersion + ", is not a valid version number"));
                 }
