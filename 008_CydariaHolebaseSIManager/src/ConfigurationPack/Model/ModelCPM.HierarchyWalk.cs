@@ -39,7 +39,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
         public PropertyDefinition[] GetKeyPropertiesForEntity(IEntityDefinition entity)
         {
             HierarchyEntityDefinition hierarchyEntityDefinition = _entities.Find(m => m.EntityName == entity.EntityName);
-            List<PropertyDefinition> tempList = new List<PropertyDefinition>();
+            List<PropertyDefinition> keyProperties = new List<PropertyDefinition>();
             // An unknown entity gives an empty array here, whereas GetPickListPropertiesForEntity
             // throws for one.
             if (hierarchyEntityDefinition != null)
@@ -48,27 +48,27 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
                 {
                     if (prop.IsKeyColumn)
                     {
-                        tempList.Add(prop);
+                        keyProperties.Add(prop);
                     }
                 }
             }
 
-            return tempList.ToArray();
+            return keyProperties.ToArray();
         }
 
         public PropertyDefinition[] GetPickListPropertiesForEntity(IEntityDefinition entity)
         {
             HierarchyEntityDefinition hierarchyEntityDefinition = _entities.Find(m => m.EntityName == entity.EntityName);
-            List<PropertyDefinition> tempList = new List<PropertyDefinition>();
+            List<PropertyDefinition> pickListProperties = new List<PropertyDefinition>();
             foreach (PropertyDefinition prop in hierarchyEntityDefinition._properties)
             {
                 if (prop.Type == DataType.PickList)
                 {
-                    tempList.Add(prop);
+                    pickListProperties.Add(prop);
                 }
             }
 
-            return tempList.ToArray();
+            return pickListProperties.ToArray();
         }
 
         public bool IsAncestorOf(IEntityDefinition startChild, IEntityDefinition targetParent)
