@@ -421,14 +421,14 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Map.Web
                 // still inside the lock, so the cache cannot be swapped halfway through.
                 IEnumerable<MapLegendGroup> tempMapLegendGroups = CurrentMapCache.MapLegendGroups;
 
-                List<Guid> tempList = new List<Guid>();
+                List<Guid> selectedMapLayerDefinitionIds = new List<Guid>();
                 bool mapLayerDefinitionTypesFound = false;
                 // Type matching uses exact GetType equality, so a subclass of a listed type is not
                 // included. An empty type list leaves the groups unfiltered by type, rather than
                 // filtering to nothing.
                 foreach (Type mapLayerDefinitionType in mapLayerDefinitionSelector.MapLayerDefinitionTypes)
                 {
-                    tempList.AddRange(
+                    selectedMapLayerDefinitionIds.AddRange(
                         CurrentMapCache.MapLayerDefinitions.Where(x => x.GetType() == mapLayerDefinitionType).Select(x => x.Id));
                     mapLayerDefinitionTypesFound = true;
                 }
@@ -436,7 +436,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Map.Web
                 {
                     // Value is read here, so while a type filter is active every cached legend
                     // group needs a layer definition Id.
-                    tempMapLegendGroups = tempMapLegendGroups.Where(x => tempList.Contains(x.uui_MapLayerDefinition.Value));
+                    tempMapLegendGroups = tempMapLegendGroups.Where(x => selectedMapLayerDefinitionIds.Contains(x.uui_MapLayerDefinition.Value));
                 }
 
                 // The layer-Id and map-definition filters combine with the type filter as AND. A
