@@ -213,12 +213,12 @@ namespace Cydaria.HolebaseSI.Manager.Model
 									case DataType.Decimal:
 										if (valid)
 										{
-											decimal dec = (decimal)value;
+											decimal decimalValue = (decimal)value;
 
 											precision = 0;
 											scale = 0;
 
-											GetPrecisionScale(dec, out precision, out scale);
+											GetPrecisionScale(decimalValue, out precision, out scale);
 
 											// With a definition of precision 5 and scale 2, the
 											// value 1234.5 has 4 integer digits against 3 allowed
@@ -260,7 +260,7 @@ namespace Cydaria.HolebaseSI.Manager.Model
 									case DataType.PickList:
 										if (valid = value is Guid)
 										{
-											Guid val = (Guid)value;
+											Guid pickListValueId = (Guid)value;
 											Tuple<Dictionary<Guid, DynamicModel>, HashSet<Guid>> picklistContext = null;
 
 											// Picklist values are gathered across all models so
@@ -280,8 +280,8 @@ namespace Cydaria.HolebaseSI.Manager.Model
 											}
 											// Each value is queued together with the model that
 											// used it, so every model can receive its own error.
-											picklistContext.Item2.Add(val);
-											invalidPicklist.AddLast(Tuple.Create(model.Id, propertyDefinition.Id, val));
+											picklistContext.Item2.Add(pickListValueId);
+											invalidPicklist.AddLast(Tuple.Create(model.Id, propertyDefinition.Id, pickListValueId));
 										}
 										break;
 									case DataType.String:
