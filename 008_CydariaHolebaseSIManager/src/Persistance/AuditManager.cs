@@ -1122,18 +1122,18 @@ WHERE {0}";
             FROM [dbo].[VIEW_AuditProject] 
             WHERE Project =  @EntityId", BASIC_RESULTS);
 
-            DateTime d1, d2;
+            DateTime parsedStartDate, parsedEndDate;
             // A date filter is added only when both dates are present; a null gives an empty
             // string, which fails to parse.
-            if (DateTime.TryParse(StartDate.ToString(), out d1) && DateTime.TryParse(EndDate.ToString(), out d2))
+            if (DateTime.TryParse(StartDate.ToString(), out parsedStartDate) && DateTime.TryParse(EndDate.ToString(), out parsedEndDate))
             {
 
 
                 // Both ends are widened to whole days, e.g. 2 to 3 March becomes 00:00:00 on the
                 // 2nd up to 23:59:59 on the 3rd. Times and StartDate's time of day are ignored.
                 sql += string.Format(" AND [date] BETWEEN '{0}' AND '{1}'",
-                    d1.Date.ToString("yyyy-MM-dd HH:mm:ss"),
-                    d2.Date.AddDays(1).AddSeconds(-1).ToString("yyyy-MM-dd HH:mm:ss"));
+                    parsedStartDate.Date.ToString("yyyy-MM-dd HH:mm:ss"),
+                    parsedEndDate.Date.AddDays(1).AddSeconds(-1).ToString("yyyy-MM-dd HH:mm:ss"));
             }
 
       
