@@ -79,13 +79,13 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Picklist
         /// </summary>
         void BuildCache()
         { 
-            DetachedCriteria c = DetachedCriteria.For<PickList>();
-            c.Add(ServiceLocator.CPM.Manager.GetConfigPackFilterCriteria());
-            _pickListCache = ServiceLocator.Persistance.List<PickList>(c).ToList();
+            DetachedCriteria pickListCriteria = DetachedCriteria.For<PickList>();
+            pickListCriteria.Add(ServiceLocator.CPM.Manager.GetConfigPackFilterCriteria());
+            _pickListCache = ServiceLocator.Persistance.List<PickList>(pickListCriteria).ToList();
 
-            DetachedCriteria c2 = DetachedCriteria.For<PickListGroupDefinition>();
-            c2.Add(ServiceLocator.CPM.Manager.GetConfigPackFilterCriteria());
-            _pickListGroupCache = ServiceLocator.Persistance.List<PickListGroupDefinition>(c2).ToList();
+            DetachedCriteria pickListGroupCriteria = DetachedCriteria.For<PickListGroupDefinition>();
+            pickListGroupCriteria.Add(ServiceLocator.CPM.Manager.GetConfigPackFilterCriteria());
+            _pickListGroupCache = ServiceLocator.Persistance.List<PickListGroupDefinition>(pickListGroupCriteria).ToList();
         }
         
 
@@ -1056,8 +1056,8 @@ where 1 = 1
         public IList<PickList> GetPickListsConectedToVectorSymbol(Guid symbolId)
         {
             SQLCriteria criteria = SQLCriteria.For<PickList>("p");
-            string x = criteria.AddParameter(symbolId);
-            criteria.AddWhere(string.Format("p.VectorSymbol = {0} or p.VectorSymbolTop = {0} or p.VectorSymbolBase = {0} or p.VectorSymbolConnector = {0}", x));
+            string symbolIdParameter = criteria.AddParameter(symbolId);
+            criteria.AddWhere(string.Format("p.VectorSymbol = {0} or p.VectorSymbolTop = {0} or p.VectorSymbolBase = {0} or p.VectorSymbolConnector = {0}", symbolIdParameter));
 
             ServiceLocator.CPM.Manager.AppendConfigPackFilterSQL(typeof(PickList), criteria, "p");
             ServiceLocator.CPM.PickListSet.AddPicklistSetFilterSql(criteria, "p");
