@@ -4,7 +4,6 @@ using System.Linq;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model.Common;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
-using NHiberante = NHibernate;
 
 namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
 {
