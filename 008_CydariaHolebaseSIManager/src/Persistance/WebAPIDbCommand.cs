@@ -163,8 +163,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                 QueryData = _query
             };
 
-            int result = (int)Cydaria.HolebaseSI.Manager.Common.Serialization.Serialize.BinaryDeSerialze(_connection.SendWebRequest(dApiSql));
-            return result;
+            return (int)Cydaria.HolebaseSI.Manager.Common.Serialization.Serialize.BinaryDeSerialze(_connection.SendWebRequest(dApiSql));
         }
 
         /// <summary>
@@ -272,9 +271,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
 
             var retBytes = _connection.SendWebRequest(dApiSql);
 
-            var rec = (List<DataTable>)Cydaria.HolebaseSI.Manager.Common.Serialization.Serialize.BinaryDeSerialze(retBytes);
-
-            return rec;
+            return (List<DataTable>)Cydaria.HolebaseSI.Manager.Common.Serialization.Serialize.BinaryDeSerialze(retBytes);
         }
 
         /// <summary>
@@ -323,8 +320,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                 AdditionalData = directSqlQueries
             };
 
-            int result = (int)Cydaria.HolebaseSI.Manager.Common.Serialization.Serialize.BinaryDeSerialze(_connection.SendWebRequest(dApiSql));
-            return result;
+            return (int)Cydaria.HolebaseSI.Manager.Common.Serialization.Serialize.BinaryDeSerialze(_connection.SendWebRequest(dApiSql));
         }
 
         public IDataReader ExecuteReader(CommandBehavior behavior)
