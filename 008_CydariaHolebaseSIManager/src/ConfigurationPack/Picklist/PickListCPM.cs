@@ -601,8 +601,8 @@ where 1 = 1
             ValidationErrors errors = ValidatePickList(pickList);
 
 
-            PickList c = GetFromId(pickList.Id);
-            if (c != null)
+            PickList existingPickList = GetFromId(pickList.Id);
+            if (existingPickList != null)
             {
                 throw new PickListCPMException(PickListCPMException.ErrorType.InvalidId, "Unable to insert Picklist id : " + pickList.Id + ", as it already exist in database");
             }
@@ -934,10 +934,10 @@ where 1 = 1
                 return null;
             }
 
-            Guid g;
-            if (Guid.TryParse(id.ToString(), out g))
+            Guid parsedId;
+            if (Guid.TryParse(id.ToString(), out parsedId))
             {
-                return GetFromId(g);
+                return GetFromId(parsedId);
             }
             else
             {
