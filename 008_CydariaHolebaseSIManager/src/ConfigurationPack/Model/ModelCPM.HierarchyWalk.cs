@@ -230,24 +230,24 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
 
         public List<ModelRelationship> WalkModelv2(IEntityDefinition top, IEntityDefinition bottom)
         {
-            HierarchyEntityDefinition bot = GetHierarchy(bottom);
-            var t = Tuple.Create(top, bottom);
+            HierarchyEntityDefinition bottomHierarchy = GetHierarchy(bottom);
+            var routeKey = Tuple.Create(top, bottom);
 
             // Static routes take precedence over computed ones. The key pairs the two definition
             // objects, so a hit depends on how those objects compare as keys, not only on their
             // names.
-            if (_routesStatic.ContainsKey(t)) return _routesStatic[t];
-            if (_routesCache.ContainsKey(t)) return _routesCache[t];
+            if (_routesStatic.ContainsKey(routeKey)) return _routesStatic[routeKey];
+            if (_routesCache.ContainsKey(routeKey)) return _routesCache[routeKey];
 
-            List<ModelRelationship> result = WalkModelv2(top, bot, new List<ModelRelationship>(), 0);
+            List<ModelRelationship> result = WalkModelv2(top, bottomHierarchy, new List<ModelRelationship>(), 0);
 
             // The lookup above runs outside the lock, so two callers may compute the same route;
             // the second check keeps Add from throwing on the duplicate key, and the first result
             // stored is kept.
             lock (_routesCacheLock)
             {
-                if (! _routesCache.ContainsKey(t))
-                    _routesCache.Add(t, result);
+                if (! _routesCache.ContainsKey(routeKey))
+                    _routesCache.Add(routeKey, result);
             }
 
             return result;
