@@ -12,7 +12,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
         {
             var errors = new ValidationErrors();
 
-            #region Phase 2 Validation
+            #region Validation
 
             if (!errors.HasValidationErrors)
             {
@@ -38,7 +38,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
             }
             #endregion
 
-            #region Phase 4 Save
+            #region Save
             // Saving is all-or-nothing for expressions. If any single expression fails validation,
             // none of them are added or updated.
             if (!errors.HasValidationErrors)
