@@ -75,7 +75,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                         DocumentManager.ProfileStripsViewDirection = viewDir;
                     }
 
-                    // CPDEV-4659 Ensure that proper view direction is in store before rebuilding strips.
+                    // Ensure that proper view direction is in store before rebuilding strips.
                     if (isPlan && !triggerStripsRebuild)
                     {
                         using (DocumentManager.Document.LockDocument())

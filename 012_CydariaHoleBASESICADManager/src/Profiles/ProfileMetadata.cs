@@ -165,7 +165,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                     }
                     else
                     {
-                        // CPDEV-5236 - if profileview start/end point are different from metadata, but have the same deltas, profileview was moved.
+                        // If profileview start/end point are different from metadata, but have the same deltas, profileview was moved.
                         this._reposition = (profileView.EndPoint.Y - profileView.StartPoint.Y == _profileViewEndPoint.Y - _profileViewStartPoint.Y &&
                             profileView.EndPoint.X - profileView.StartPoint.X == _profileViewEndPoint.X - _profileViewStartPoint.X);
                         // Different deltas mean the view was resized, so the strips are queried again.
