@@ -1577,11 +1577,11 @@ namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
                 memoryStream.Position = 0;
 
                 var formatter = new BinaryFormatter();
-                var obj = formatter.Deserialize(memoryStream);
+                var deserialised = formatter.Deserialize(memoryStream);
 
-                if (obj != null)
+                if (deserialised != null)
                 {
-                    toret = obj as Cydaria.HoleBASESI_CAD.Model.HBSIEntities.Location;
+                    toret = deserialised as Cydaria.HoleBASESI_CAD.Model.HBSIEntities.Location;
                 }
             }
             finally

@@ -337,11 +337,11 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Document
             {
                 if (!id.IsErased)
                 {
-                    DBObject obj = transaction.GetObject(id, OpenMode.ForWrite);
-                    obj.Erase();
+                    DBObject dbObject = transaction.GetObject(id, OpenMode.ForWrite);
+                    dbObject.Erase();
                     // The object is reopened for read after the erase so it is not held open for
                     // write for the rest of the transaction.
-                    obj.DowngradeOpen();
+                    dbObject.DowngradeOpen();
                     removedIds.Add(id);
                 }
             }
@@ -359,9 +359,9 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Document
             {
                 if (!id.IsErased)
                 {
-                    DBObject obj = transaction.GetObject(id, OpenMode.ForWrite);
-                    obj.Erase();
-                    obj.DowngradeOpen();
+                    DBObject dbObject = transaction.GetObject(id, OpenMode.ForWrite);
+                    dbObject.Erase();
+                    dbObject.DowngradeOpen();
                     removedIds.Add(id);
                 }
             }
@@ -379,11 +379,11 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Document
             {
                 if (!id.IsErased)
                 {
-                    DBObject obj = transaction.GetObject(id, OpenMode.ForWrite);
-                    var group = obj as Group;
+                    DBObject dbObject = transaction.GetObject(id, OpenMode.ForWrite);
+                    var group = dbObject as Group;
                     if(group != null) group.Clear();
-                    obj.Erase();
-                    obj.DowngradeOpen();
+                    dbObject.Erase();
+                    dbObject.DowngradeOpen();
                     removedIds.Add(id);
                 }
             }

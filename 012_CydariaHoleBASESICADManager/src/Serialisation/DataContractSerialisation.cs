@@ -48,11 +48,11 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Serialisation
 
             // Passing true makes the reader check that the root element matches the contract for
             // T, so XML for another type is rejected.
-            T obj = (T)ser.ReadObject(reader, true);
+            T deserialised = (T)ser.ReadObject(reader, true);
 
             reader.Close();
 
-            return obj;
+            return deserialised;
         }
 
         public static void WriteObject<T>(string fileName, T definition)
@@ -76,13 +76,13 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Serialisation
             XmlDictionaryReader reader = XmlDictionaryReader.CreateTextReader(fs, new XmlDictionaryReaderQuotas());
             DataContractSerializer ser = new DataContractSerializer(typeof(T));
 
-            T obj = (T)ser.ReadObject(reader, true);
+            T deserialised = (T)ser.ReadObject(reader, true);
             reader.Close();
             fs.Close();
             // Throws if the deserialised object is null.
-            Console.WriteLine($"ToString:{obj.ToString()}");
+            Console.WriteLine($"ToString:{deserialised.ToString()}");
 
-            return obj;
+            return deserialised;
         }
     }
 }
