@@ -136,7 +136,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                 if (!_retrieveAllHatches)
                 {
                     Log.Information("Attempting to retrieve groups of patterns individually 1 of 2. Begin");
-                    availableHatches = GetAllPatternsSeperatelly();
+                    availableHatches = GetAllPatternsSeparately();
                     Log.Information("Attempting to retrieve groups of patterns individually 2 of 2. End");
                 }
             }
@@ -148,7 +148,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
             return new HashSet<string>(Autodesk.AutoCAD.Windows.Data.HatchPatterns.Instance.AllPatterns);
         }
 
-        private static HashSet<string> GetAllPatternsSeperatelly()
+        private static HashSet<string> GetAllPatternsSeparately()
         {
             List<string> availableHatches = new List<string>();
 

@@ -145,7 +145,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
         /// Only the four strip settings are removed; the group id, band set and view markers are
         /// kept.
         /// </summary>
-        private static void RemoveStripsOptionsFromExtensionDictinary(ObjectId profileViewId, Transaction transaction)
+        private static void RemoveStripsOptionsFromExtensionDictionary(ObjectId profileViewId, Transaction transaction)
         {
             ProfileView profileView = transaction.GetObject(profileViewId, OpenMode.ForRead) as ProfileView;
             ExtensionDictionaryManager.RemoveXRecord(HBSI_LOCATIONS_SEARCH_DEFINITION_XREF, profileView, transaction);
