@@ -39,7 +39,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Fences
         {
             // The result is null when nothing failed, which lets callers skip showing a message.
             string errorMessage = null;
-            string errorMessage2 = null;
+            string loftErrorMessage = null;
 
             if (FailedFences?.Count > 0)
             {
@@ -52,15 +52,15 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Fences
             if (FailedLofts?.Count > 0)
             {
                 var ids = string.Join(Environment.NewLine, FailedLofts.Distinct().Take(5));
-                errorMessage2 = FenceStrings.FailedToThickenErrorMessage + Environment.NewLine + ids;
+                loftErrorMessage = FenceStrings.FailedToThickenErrorMessage + Environment.NewLine + ids;
 
                 if (errorMessage != null)
                 {
-                    errorMessage = errorMessage + Environment.NewLine + Environment.NewLine + errorMessage2;
+                    errorMessage = errorMessage + Environment.NewLine + Environment.NewLine + loftErrorMessage;
                 }
                 else
                 {
-                    errorMessage = errorMessage2;
+                    errorMessage = loftErrorMessage;
                 }
             }
 

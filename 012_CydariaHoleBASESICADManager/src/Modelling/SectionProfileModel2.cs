@@ -1911,7 +1911,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
             var modified = false;
 
             var points = featureLine.GetPoints(FeatureLinePointType.AllPoints);
-            var points2 = featureLine.GetPoints(FeatureLinePointType.ElevationPoint);
+            var elevationPoints = featureLine.GetPoints(FeatureLinePointType.ElevationPoint);
 
             splitElevationPoints = new List<Point3d>();
 
@@ -1956,10 +1956,10 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
                                         points.Add(intersectionPoint);
                                     }
                                 }
-                                else if (points2.Contains(intersectionPoint))
+                                else if (elevationPoints.Contains(intersectionPoint))
                                 {
                                     splitElevationPoints.Add(intersectionPoint);
-                                    points2.Remove(intersectionPoint);
+                                    elevationPoints.Remove(intersectionPoint);
                                 }
 
                                 // The crossing line uses a wider 0.3 plan tolerance than this

@@ -41,13 +41,13 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling.ModellingOverrules
             };
             this.Modes.Add(gripMode);
             // Remove is an immediate action, so choosing it triggers Move with no drag.
-            var gripMode2 = new GripMode
+            var removeGripMode = new GripMode
             {
                 ModeId = (uint)GripModeId.Remove,
                 DisplayString = "Remove",
                 Action = GripMode.ActionType.Immediate
             };
-            this.Modes.Add(gripMode2);
+            this.Modes.Add(removeGripMode);
 
             CurrentModeId = GripMode.ModeIdentifier.Stretch;
         }
