@@ -20,8 +20,7 @@ namespace Cydaria.HoleBASESI.GDAL.Styles
 
         public static implicit operator OgrString(string value)
         {
-            var ogrValue = new OgrString { Value = value };
-            return ogrValue;
+            return new OgrString { Value = value };
         }
 
         public override void FromString(string value)
