@@ -202,8 +202,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Classification
                 // Property doesn't exist, create it
                 AttributeTypeInfoString stringInfo = new AttributeTypeInfoString(propertyName);
                 stringInfo.Description = propertyDescription;
-                UDPString uDPString = classification.CreateUDP(stringInfo);
-                return uDPString;
+                return classification.CreateUDP(stringInfo);
             }
             else
             {
@@ -224,8 +223,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Classification
                 // Property doesn't exist, create it
                 AttributeTypeInfoDouble stringInfo = new AttributeTypeInfoDouble(propertyName);
                 stringInfo.Description = propertyDescription;
-                UDPDouble uDPString = classification.CreateUDP(stringInfo);
-                return uDPString;
+                return classification.CreateUDP(stringInfo);
             }
             else
             {

@@ -218,8 +218,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Common
         {
             var frustum = new Solid3d();
             frustum.CreateFrustum(size, size, size, size);
-            var entities = new DBObjectCollection {frustum};
-            return entities;
+            return new DBObjectCollection {frustum};
         }
 
         private static void AddFilledWaterStrike(string name, BlockScaling scaling, DBObjectCollection entities, BlockTable bt, AcadTransaction transaction)

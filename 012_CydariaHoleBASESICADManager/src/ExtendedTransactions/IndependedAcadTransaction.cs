@@ -22,8 +22,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.ExtendedTransactions
 
         private static Transaction GetNestedTransaction(Database database)
         {
-            Transaction result = database.TransactionManager.StartTransaction();
-            return result;
+            return database.TransactionManager.StartTransaction();
         }
     }
 }

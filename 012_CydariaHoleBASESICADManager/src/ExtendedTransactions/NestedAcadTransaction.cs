@@ -17,8 +17,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.ExtendedTransactions
         {
             // Always binds to the working database at construction time. If it is already inside a
             // transaction, this one nests within it.
-            Transaction result = Autodesk.AutoCAD.DatabaseServices.HostApplicationServices.WorkingDatabase.TransactionManager.StartTransaction();
-            return result;
+            return Autodesk.AutoCAD.DatabaseServices.HostApplicationServices.WorkingDatabase.TransactionManager.StartTransaction();
         }
     }
 }

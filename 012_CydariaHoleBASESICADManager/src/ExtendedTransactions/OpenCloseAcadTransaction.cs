@@ -16,8 +16,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.ExtendedTransactions
         {
             // An open-close transaction opens and closes objects directly and does not join the
             // nested transaction stack.
-            OpenCloseTransaction result = Autodesk.AutoCAD.DatabaseServices.HostApplicationServices.WorkingDatabase.TransactionManager.StartOpenCloseTransaction();
-            return result;
+            return Autodesk.AutoCAD.DatabaseServices.HostApplicationServices.WorkingDatabase.TransactionManager.StartOpenCloseTransaction();
         }
     }
 }

@@ -2724,8 +2724,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
         private double GetXRatioForMinMaxGrid(double width, double min, double max)
         {
             double diff = Math.Sign(max) == Math.Sign(min) ? Math.Abs(max - min) : Math.Abs(max) + Math.Abs(min);
-            double xRatio = width/diff;
-            return xRatio;
+            return width/diff;
         }
 
         /// <summary>
