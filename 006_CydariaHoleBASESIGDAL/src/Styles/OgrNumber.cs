@@ -23,12 +23,12 @@ namespace Cydaria.HoleBASESI.GDAL.Styles
 
         public static implicit operator double(OgrNumber ogrNumber)
         {
-            return ogrNumber == null ? 0.0 : (double)(decimal)ogrNumber.Value;
+            return ogrNumber == null ? 0.0 : (double)ogrNumber.Value;
         }
 
         public static implicit operator float(OgrNumber ogrNumber)
         {
-            return ogrNumber == null ? 0.0f : (float)(decimal)ogrNumber.Value;
+            return ogrNumber == null ? 0.0f : (float)ogrNumber.Value;
         }
 
         public override void FromString(string value)
