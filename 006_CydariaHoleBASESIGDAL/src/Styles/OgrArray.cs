@@ -31,9 +31,9 @@ namespace Cydaria.HoleBASESI.GDAL.Styles
             var values = new T[strings.Length];
             for (var i = 0; i < strings.Length; i++)
             {
-                var t = new T();
-                t.FromString(strings[i]);
-                values[i] = t;
+                var item = new T();
+                item.FromString(strings[i]);
+                values[i] = item;
             }
             this.Value = values;
         }

@@ -52,13 +52,13 @@ namespace Cydaria.HoleBASESI.GDAL.Styles
         public void FromString(IEnumerable<ToolParam> toolParams)
         {
             var toolName = GetTool();
-            var toolParamPDescriptors = PARAMS[toolName];
+            var toolParamDescriptors = PARAMS[toolName];
             foreach (var toolParam in toolParams)
             {
                 PropertyDescriptor propertyDescriptor;
                 // Unknown param names are skipped without error, so they are lost when the part is
                 // written back.
-                if (toolParamPDescriptors.TryGetValue(toolParam.Name, out propertyDescriptor))
+                if (toolParamDescriptors.TryGetValue(toolParam.Name, out propertyDescriptor))
                 {
                     // The property type needs a public parameterless constructor. Parse failures
                     // from FromString propagate.
@@ -83,8 +83,8 @@ namespace Cydaria.HoleBASESI.GDAL.Styles
             string stylePart = null;
             ICollection<string> stringBuilderValues = new LinkedList<string>();
             var toolName = GetTool();
-            var toolParamPDescriptors = PARAMS[toolName];
-            foreach (var entry in toolParamPDescriptors)
+            var toolParamDescriptors = PARAMS[toolName];
+            foreach (var entry in toolParamDescriptors)
             {
                 var propertyDescriptor = entry.Value;
                 var paramAttribute = propertyDescriptor.Attributes[typeof(ParamAttribute)] as ParamAttribute;
