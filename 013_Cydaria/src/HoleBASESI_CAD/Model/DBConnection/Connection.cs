@@ -14,8 +14,8 @@ namespace Cydaria.HoleBASESI_CAD.Model.DBConnection
 
         public override bool Equals(object obj)
         {
-            var p = obj as Connection;
-            return p != null && DBGuid == p.DBGuid;
+            var other = obj as Connection;
+            return other != null && DBGuid == other.DBGuid;
         }
 
         public override int GetHashCode()

@@ -15,10 +15,10 @@ namespace Cydaria.HoleBASESI_CAD.Model.DBConnection
 
         public override bool Equals(object obj)
         {
-            var p = obj as ProjectConnection;
-            return p != null 
-                && Connection != null && p.Connection != null && Connection.Equals(p.Connection)
-                && Project != null && p.Project != null && Project.Equals(p.Project);
+            var other = obj as ProjectConnection;
+            return other != null 
+                && Connection != null && other.Connection != null && Connection.Equals(other.Connection)
+                && Project != null && other.Project != null && Project.Equals(other.Project);
         }
 
         public override int GetHashCode()

@@ -10,8 +10,8 @@ namespace Cydaria.HoleBASESI_CAD.Model.HBSIEntities
 
         public override bool Equals(object obj)
         {
-            var p = obj as Project;
-            return p != null && Id == p.Id;
+            var other = obj as Project;
+            return other != null && Id == other.Id;
         }
 
         public override int GetHashCode()

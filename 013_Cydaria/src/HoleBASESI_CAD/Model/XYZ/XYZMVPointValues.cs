@@ -29,20 +29,20 @@ namespace Cydaria.HoleBASESI_CAD.Model.XYZ
         public override bool Equals(object obj)
         {
             var equals = false;
-            var pnt = obj as XYZMVPointValues;
-            if (pnt != null)
+            var other = obj as XYZMVPointValues;
+            if (other != null)
             {
                 // Exact double comparison of X, Y and Z, so values that differ by rounding are
                 // unequal.
-                if (pnt.LocationDBId == LocationDBId && pnt.LocationId == LocationId && pnt.X == X && pnt.Y == Y && pnt.Z == Z)
+                if (other.LocationDBId == LocationDBId && other.LocationId == LocationId && other.X == X && other.Y == Y && other.Z == Z)
                 {
                     // A null Vs and an empty Vs count as the same.
-                    var isVsNull = (pnt.Vs == null || pnt.Vs.Length == 0);
-                    var checkingVsNull = (Vs == null || Vs.Length == 0);
-                    if (isVsNull && checkingVsNull)
+                    var isOtherVsEmpty = (other.Vs == null || other.Vs.Length == 0);
+                    var isVsEmpty = (Vs == null || Vs.Length == 0);
+                    if (isOtherVsEmpty && isVsEmpty)
                         equals = true;
-                    else if (!isVsNull && !checkingVsNull)
-                        equals = Vs.SequenceEqual(pnt.Vs, new XYZMVPointValuesEqualityComparer());
+                    else if (!isOtherVsEmpty && !isVsEmpty)
+                        equals = Vs.SequenceEqual(other.Vs, new XYZMVPointValuesEqualityComparer());
                 }
             }
 
@@ -55,16 +55,16 @@ namespace Cydaria.HoleBASESI_CAD.Model.XYZ
         /// </summary>
         private class XYZMVPointValuesEqualityComparer : IEqualityComparer<object>
         {
-            public bool Equals(object point1, object point2)
+            public bool Equals(object value1, object value2)
             {
                 // Only a string paired with null reaches here; two nulls or two strings go to
                 // object.Equals.
-                if (point1 is string && point2 == null || point1 == null && point2 is string)
+                if (value1 is string && value2 == null || value1 == null && value2 is string)
                 {
-                    if (string.IsNullOrEmpty(point1 as string).Equals(string.IsNullOrEmpty(point2 as string)))
+                    if (string.IsNullOrEmpty(value1 as string).Equals(string.IsNullOrEmpty(value2 as string)))
                         return true;
                 }
-                return object.Equals(point1, point2);
+                return object.Equals(value1, value2);
             }
 
             public int GetHashCode(object obj)
