@@ -2527,8 +2527,8 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
                                             }
                                             var yOffsetBasedOnHeight = Math.Abs(symbolEntity.Bounds.Value.MaxPoint.Y - symbolEntity.Bounds.Value.MinPoint.Y) / 2;
                                             var yOffset = _yOffset - yOffsetBasedOnHeight;
-                                            double xIndepthitemtemOffset = xOffset + xSymbolOffset;
-                                            AddNewlyCreatedDBObject((symbolEntity.Clone() as Entity), xIndepthitemtemOffset, yOffset);
+                                            double xInnerDepthItemOffset = xOffset + xSymbolOffset;
+                                            AddNewlyCreatedDBObject((symbolEntity.Clone() as Entity), xInnerDepthItemOffset, yOffset);
                                         }
                                     }
                                 }
@@ -2585,12 +2585,12 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
 
                                 if (symbolEntity != null)
                                 {
-                                    var yOffsetBasedOnVerticalAllignment =
+                                    var yOffsetBasedOnVerticalAlignment =
                                         GetYOffsetBasedOnVerticalContentAlignment(verticalAlignment, Math.Abs(symbolEntity.Bounds.Value.MaxPoint.Y - symbolEntity.Bounds.Value.MinPoint.Y));
 
-                                    var yOffset = _yOffset - (innerdepthitem.TopDepth * _verticalExaggeration) + yOffsetBasedOnVerticalAllignment;
-                                    double xIndepthitemtemOffset = xOffset + xSymbolOffset;
-                                    AddNewlyCreatedDBObject((symbolEntity.Clone() as Entity), xIndepthitemtemOffset, yOffset);
+                                    var yOffset = _yOffset - (innerdepthitem.TopDepth * _verticalExaggeration) + yOffsetBasedOnVerticalAlignment;
+                                    double xInnerDepthItemOffset = xOffset + xSymbolOffset;
+                                    AddNewlyCreatedDBObject((symbolEntity.Clone() as Entity), xInnerDepthItemOffset, yOffset);
                                 }
                             }
                         }
@@ -2638,10 +2638,10 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
                         Entity symbolEntity = SymbolCache.GetSymbol(totalSymbolMap[sortedData.DepthRelatedData[sortedDataCounter].Legend],
                             scale, _graphic);
 
-                        var yOffsetBasedOnVAllignment = GetYOffsetBasedOnVerticalContentAlignment(templateListItem.Style.VerticalAlignment, Math.Abs(symbolEntity.Bounds.Value.MaxPoint.Y - symbolEntity.Bounds.Value.MinPoint.Y));
+                        var yOffsetBasedOnVAlignment = GetYOffsetBasedOnVerticalContentAlignment(templateListItem.Style.VerticalAlignment, Math.Abs(symbolEntity.Bounds.Value.MaxPoint.Y - symbolEntity.Bounds.Value.MinPoint.Y));
                         if (symbolEntity != null)
                         {
-                            var yOffset = _yOffset - point.Y + yOffsetBasedOnVAllignment;
+                            var yOffset = _yOffset - point.Y + yOffsetBasedOnVAlignment;
                             double xPointsOffset = xOffset + point.X + xOffsetBasedOnHorizontalAlignment;
                             AddNewlyCreatedDBObject(symbolEntity, xPointsOffset, yOffset);
                         }
@@ -2676,7 +2676,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
                         if (symbolEntity != null)
                         {
                             bool writeEntityToColumn = false;
-                            var yOffsbasedOnVSymbolAlignment = 0d;
+                            var yOffsetBasedOnVSymbolAlignment = 0d;
                             switch (linearItem.Mode)
                             {
                                 case SymbolMode.Stretch:
@@ -2692,21 +2692,21 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
                                             scale = new Scale3d(scale.X, ys, scale.Z);
                                             ((symbolEntity as BlockReference)).ScaleFactors = scale;
                                         }
-                                        yOffsbasedOnVSymbolAlignment = Math.Abs(symbolEntity.Bounds.Value.MaxPoint.Y - symbolEntity.Bounds.Value.MinPoint.Y) / 2;
+                                        yOffsetBasedOnVSymbolAlignment = Math.Abs(symbolEntity.Bounds.Value.MaxPoint.Y - symbolEntity.Bounds.Value.MinPoint.Y) / 2;
                                         writeEntityToColumn = true;
                                     }
 
                                     break;
                                 default:
-                                    yOffsbasedOnVSymbolAlignment = (((sortedData.DepthRelatedData[sortedDataCounter] as RangeDataItem).BaseDepth - sortedData.DepthRelatedData[sortedDataCounter].TopDepth) / 2 * _verticalExaggeration);
-                                    yOffsbasedOnVSymbolAlignment -= GetYOffsetBasedOnVerticalContentAlignment(linearItem.Style.VerticalAlignment, Math.Abs(symbolEntity.Bounds.Value.MaxPoint.Y - symbolEntity.Bounds.Value.MinPoint.Y));
+                                    yOffsetBasedOnVSymbolAlignment = (((sortedData.DepthRelatedData[sortedDataCounter] as RangeDataItem).BaseDepth - sortedData.DepthRelatedData[sortedDataCounter].TopDepth) / 2 * _verticalExaggeration);
+                                    yOffsetBasedOnVSymbolAlignment -= GetYOffsetBasedOnVerticalContentAlignment(linearItem.Style.VerticalAlignment, Math.Abs(symbolEntity.Bounds.Value.MaxPoint.Y - symbolEntity.Bounds.Value.MinPoint.Y));
                                     writeEntityToColumn = true;
                                     break;
                             }
 
                             if (writeEntityToColumn)
                             {
-                                var yOffset = _yOffset - point.Y - yOffsbasedOnVSymbolAlignment;
+                                var yOffset = _yOffset - point.Y - yOffsetBasedOnVSymbolAlignment;
                                 double xPointsOffset = xOffset + point.X + xOffsetBasedOnHorizontalAlignment;
                                 AddNewlyCreatedDBObject(symbolEntity, xPointsOffset, yOffset);
                             }
