@@ -42,7 +42,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
             // and we want to keep the style options up to date with anything the user has done in the Profile View Wizard.
             using (AcadTransaction transaction = new NestedAcadTransaction())
             {
-                double? isEditableProfile = null;
+                double? editableVersion = null;
                 ProfileView profileView = transaction.GetObject(profileViewId, OpenMode.ForRead) as ProfileView;
                 profileViewOptions.ProfileViewName = profileView.Name;
                 profileViewOptions.ProfileViewStyle = new ObjectIdToName(profileView.StyleId, profileView.StyleName);
@@ -56,8 +56,8 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
 
                 // The flag is true only when the stored version equals exactly 1.0; the raw value,
                 // null if absent, is passed on as Version.
-                profileViewOptions.IsEditable = IsHBSIProfileViewEditable(profileView, transaction, out isEditableProfile);
-                profileViewOptions.Version = isEditableProfile;
+                profileViewOptions.IsEditable = IsHBSIProfileViewEditable(profileView, transaction, out editableVersion);
+                profileViewOptions.Version = editableVersion;
                 profileViewOptions.IsHBSIProfileView = IsHBSIProfileView(profileView, transaction);
                 // The profiles the view already shows, which an update keeps, replaces or removes.
                 profileViewOptions.PreviousProfiles = GetExistingProfileSet(profileView, transaction);
@@ -136,10 +136,10 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
             return isHBSIProfileView.HasValue && isHBSIProfileView.Value;
         }
 
-        private static bool IsHBSIProfileViewEditable(ProfileView profileView, AcadTransaction transaction, out double? isHBSIProfileViewEditable)
+        private static bool IsHBSIProfileViewEditable(ProfileView profileView, AcadTransaction transaction, out double? editableVersion)
         {
-            isHBSIProfileViewEditable = ExtensionDictionaryManager.GetXRecordAsDouble(profileView, HBSI_PROFILE_VIEW_EDITABLE_VERSION_XREF, transaction);
-            return isHBSIProfileViewEditable.HasValue && isHBSIProfileViewEditable.Value == 1.0;
+            editableVersion = ExtensionDictionaryManager.GetXRecordAsDouble(profileView, HBSI_PROFILE_VIEW_EDITABLE_VERSION_XREF, transaction);
+            return editableVersion.HasValue && editableVersion.Value == 1.0;
         }
         /// <summary>
         /// Only the four strip settings are removed; the group id, band set and view markers are
