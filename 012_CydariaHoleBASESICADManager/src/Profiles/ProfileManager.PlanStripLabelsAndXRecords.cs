@@ -515,7 +515,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
         private static void MarkProfileViewAsEditable(ObjectId profileViewId, Transaction transaction)
         {
             //Add X record holding the editable version of this ProfileView
-            TypedValue xTypedValue = ExtensionDictionaryManager.CreateDoubleXValue(1); // For new hbsi profile views, the version is always #1!
+            TypedValue xTypedValue = ExtensionDictionaryManager.CreateDoubleXValue(EDITABLE_VERSION); // For new hbsi profile views, the version is always #1!
             ProfileView profileView = transaction.GetObject(profileViewId, OpenMode.ForRead) as ProfileView;
 
             ExtensionDictionaryManager.AddXRecord(HBSI_PROFILE_VIEW_EDITABLE_VERSION_XREF, profileView, ExtensionDictionaryManager.CreateXRecord(xTypedValue), transaction);

@@ -139,7 +139,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
         private static bool IsHBSIProfileViewEditable(ProfileView profileView, AcadTransaction transaction, out double? editableVersion)
         {
             editableVersion = ExtensionDictionaryManager.GetXRecordAsDouble(profileView, HBSI_PROFILE_VIEW_EDITABLE_VERSION_XREF, transaction);
-            return editableVersion.HasValue && editableVersion.Value == 1.0;
+            return editableVersion.HasValue && editableVersion.Value == EDITABLE_VERSION;
         }
         /// <summary>
         /// Only the four strip settings are removed; the group id, band set and view markers are
