@@ -202,8 +202,8 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
 
         private static void LinkPlanViewCogoPointToTheMasterPoint(ObjectId masterPointId, ObjectId planStripId, Transaction transaction)
         {
-            var mp = transaction.GetObject(masterPointId, OpenMode.ForRead) as CogoPoint;
-            COGOPointsManager.SetStripHeaderIdInExtensionDictionary(mp, planStripId, transaction);
+            var masterPoint = transaction.GetObject(masterPointId, OpenMode.ForRead) as CogoPoint;
+            COGOPointsManager.SetStripHeaderIdInExtensionDictionary(masterPoint, planStripId, transaction);
         }
 
         /// <summary>

@@ -230,10 +230,10 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
 
             using (AcadTransaction transaction = new NestedAcadTransaction())
             {
-                Autodesk.Civil.DatabaseServices.Alignment algn = transaction.GetObject(alignmentId, AcDb.OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.Alignment;
+                Autodesk.Civil.DatabaseServices.Alignment alignment = transaction.GetObject(alignmentId, AcDb.OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.Alignment;
                 
 
-                result = ProfileManager.GetCrossSectionsFromMetadata(algn.GetProfileIds(), transaction);                
+                result = ProfileManager.GetCrossSectionsFromMetadata(alignment.GetProfileIds(), transaction);                
             }
 
             return result;                
