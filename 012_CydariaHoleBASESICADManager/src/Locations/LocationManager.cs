@@ -701,19 +701,19 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Locations
             Stick3dComponent stick3dComponent, LayerNamingSettings layerNamingSettings, Transaction transaction, Database database)
         {
             var names = new List<ObjectIdToName>();
-            var bt = (DBDictionary)transaction.GetObject(database.GroupDictionaryId, OpenMode.ForWrite);
+            var groupDictionary = (DBDictionary)transaction.GetObject(database.GroupDictionaryId, OpenMode.ForWrite);
             // The location id is cleaned so that it can be used as a group and dictionary name.
             // Distinct ids that clean to the same text share the key "Stick_" + id, and SetAt
             // replaces the earlier entry.
             var locationId = Utilities.ReplaceInvalidChars(borehole.Location.LocationId.ToString(), "_");
             var group = new Group(locationId, true);
-            bt.SetAt("Stick_" + locationId, group);
+            groupDictionary.SetAt("Stick_" + locationId, group);
             transaction.AddNewlyCreatedDBObject(group, true);
 
             var ids = new ObjectIdCollection();
-            var mt = (DBDictionary)transaction.GetObject(database.MaterialDictionaryId, OpenMode.ForRead);
-            var t = (BlockTable)transaction.GetObject(database.BlockTableId, OpenMode.ForRead);
-            var ms = (BlockTableRecord)transaction.GetObject(t[BlockTableRecord.ModelSpace], OpenMode.ForWrite);
+            var materialDictionary = (DBDictionary)transaction.GetObject(database.MaterialDictionaryId, OpenMode.ForRead);
+            var blockTable = (BlockTable)transaction.GetObject(database.BlockTableId, OpenMode.ForRead);
+            var modelSpace = (BlockTableRecord)transaction.GetObject(blockTable[BlockTableRecord.ModelSpace], OpenMode.ForWrite);
 
 
             double actualExaggeration = exaggeration;
@@ -809,7 +809,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Locations
                                 // A material is assigned only if it already exists in the drawing.
                                 // Assigning a name that is not there is avoided, and the case is
                                 // only logged.
-                                if (mt.Contains(materialName))
+                                if (materialDictionary.Contains(materialName))
                                 {
                                     solid.Material = materialName;
                                 }
@@ -825,7 +825,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Locations
                     }
 
                     solid.Layer = stickDimensions;
-                    var newId = ms.AppendEntity(solid);
+                    var newId = modelSpace.AppendEntity(solid);
                     transaction.AddNewlyCreatedDBObject(solid, true);
                     ids.Add(solid.ObjectId);
 
