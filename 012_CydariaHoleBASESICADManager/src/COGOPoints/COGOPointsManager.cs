@@ -1007,17 +1007,17 @@ namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
             IList<Guid> restore = null;
             List<Guid> existingLocations = null;
             int savedPointLocations = 0;
-            using (var t = Document.DocumentManager.Database.TransactionManager.StartTransaction())
+            using (var transaction = Document.DocumentManager.Database.TransactionManager.StartTransaction())
             {
-                savedPointLocations = (int)GetMasterPointCount(MasterGroupType.Locations, t);
-                t.Commit();
+                savedPointLocations = (int)GetMasterPointCount(MasterGroupType.Locations, transaction);
+                transaction.Commit();
             }
 
             if (LocationPersistance.IsRestoreRequired(timestamp, savedPointLocations, out filtersUsed, out geometryUsed))
             {
-                using (var t = Document.DocumentManager.Database.TransactionManager.StartTransaction())
+                using (var transaction = Document.DocumentManager.Database.TransactionManager.StartTransaction())
                 {
-                    var masterPointLocations = GetIncludedExcludedLocations(t);
+                    var masterPointLocations = GetIncludedExcludedLocations(transaction);
                     if (masterPointLocations != null)
                     {
                         existingLocations = new List<Guid>(masterPointLocations.Included);
@@ -1028,7 +1028,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
                             existingLocations.AddRange(report.InsertedItems);
                         }
                     }
-                    t.Commit();
+                    transaction.Commit();
                 }
 
                 restore = LocationPersistance.RestoreRequiredLocationIds(filtersUsed, geometryUsed, existingLocations);
@@ -1227,24 +1227,24 @@ namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
         {
             var currentGroupSettings = GetPointGroupSettings();
 
-            using (var t = HostApplicationServices.WorkingDatabase.TransactionManager.StartTransaction())
+            using (var transaction = HostApplicationServices.WorkingDatabase.TransactionManager.StartTransaction())
             {
                 foreach (var group in currentGroupSettings.PointGroups)
                 {
-                    UpdateSearchMetadataWithLocationGroups(GetPointGroupFromSettings(group, t), t);
+                    UpdateSearchMetadataWithLocationGroups(GetPointGroupFromSettings(group, transaction), transaction);
                 }
 
                 foreach (var group in currentGroupSettings.StrataSurfaces)
                 {
-                    UpdateSearchMetadataWithLocationGroups(GetPointGroupFromSettings(group, t), t);
+                    UpdateSearchMetadataWithLocationGroups(GetPointGroupFromSettings(group, transaction), transaction);
                 }
 
                 foreach (var group in currentGroupSettings.XYZSurfaces)
                 {
-                    UpdateSearchMetadataWithLocationGroups(GetPointGroupFromSettings(group, t), t);
+                    UpdateSearchMetadataWithLocationGroups(GetPointGroupFromSettings(group, transaction), transaction);
                 }
 
-                t.Commit();
+                transaction.Commit();
             }
         }
 
