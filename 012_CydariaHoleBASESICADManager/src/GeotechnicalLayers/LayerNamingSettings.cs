@@ -429,21 +429,21 @@ namespace Cydaria.HoleBASESI_CAD.Manager.GeotechnicalLayers
         private string BuildLayerName(string[] components)
         {
             //First component
-            int a = (int)_namingPattern.Component1;
+            int firstIndex = (int)_namingPattern.Component1;
             //Second component
-            int b = (int)_namingPattern.Component2;
+            int secondIndex = (int)_namingPattern.Component2;
             //Third component
-            int c = (int)_namingPattern.Component3;
+            int thirdIndex = (int)_namingPattern.Component3;
 
             // Null entries format as empty text. A missing term or stratum therefore just drops
             // out of the name.
             return string.Format("{0}{1}{2}{3}{4}{5}{6}",
                 _namingPattern.Prefix,
-                components[a],
-                GetDelimiter1(components[a], components[b], components[c], _namingPattern.Delimiter1),
-                components[b],
-                GetDelimiter2(components[b], components[c], _namingPattern.Delimiter2),
-                components[c],
+                components[firstIndex],
+                GetDelimiter1(components[firstIndex], components[secondIndex], components[thirdIndex], _namingPattern.Delimiter1),
+                components[secondIndex],
+                GetDelimiter2(components[secondIndex], components[thirdIndex], _namingPattern.Delimiter2),
+                components[thirdIndex],
                 _namingPattern.Suffix);
         }
 
