@@ -185,13 +185,13 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Legend
             using (DocumentManager.Document.LockDocument(DocumentLockMode.ProtectedAutoWrite, null, null, true))
             {
                 //create a local transaction for cleanliness
-                using (var t = new NestedAcadTransaction())
+                using (var transaction = new NestedAcadTransaction())
                 {
-                    BlockTable bt = (BlockTable)t.GetObject(HostApplicationServices.WorkingDatabase.BlockTableId, OpenMode.ForRead);
+                    BlockTable bt = (BlockTable)transaction.GetObject(HostApplicationServices.WorkingDatabase.BlockTableId, OpenMode.ForRead);
                     // The block table has to be open for write while AddHatches adds new block
                     // definitions, and goes back to read afterwards.
                     bt.UpgradeOpen();
-                    AddHatches(legendValue, t, hatchMap, bt);
+                    AddHatches(legendValue, transaction, hatchMap, bt);
                     bt.DowngradeOpen(); 
                     //create a new column to stick hatches in
                     if (rows.Count() != 0)
@@ -252,9 +252,9 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Legend
 
 
                     //save and clean up this transaction
-                    BlockTableRecord curSpace = t.GetObject(HostApplicationServices.WorkingDatabase.CurrentSpaceId, OpenMode.ForWrite) as BlockTableRecord;
+                    BlockTableRecord curSpace = transaction.GetObject(HostApplicationServices.WorkingDatabase.CurrentSpaceId, OpenMode.ForWrite) as BlockTableRecord;
                     curSpace.AppendEntity(table);
-                    t.AddNewlyCreatedDBObject(table, true);
+                    transaction.AddNewlyCreatedDBObject(table, true);
 
                 }
             }
