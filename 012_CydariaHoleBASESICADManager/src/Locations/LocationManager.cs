@@ -65,17 +65,17 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Locations
             point.Visible = false;
             point.DowngradeOpen();
 
-            COGOPointsManager.SetLocationsDirectionViewVisibilityInExtensionDictionary(point, "CYTEZA_Related_Block_Visible", false, specialisedTransaction.Transaction);
+            COGOPointsManager.SetLocationsDirectionViewVisibilityInExtensionDictionary(point, COGOPointsManager.HBSI_BLOCK_VISIBLE_XREF, false, specialisedTransaction.Transaction);
         }
 
         public static void RemoveStrip(SpecialisedTransaction<HideViewDirectionOptions> specialisedTransaction, ObjectId cogoPointId)
         {
-            RemoveEntitiesFromTheViewDirection(cogoPointId, "CYTEZA_Related_Strip_Ids", "CYTEZA_Related_Strip_Visible", specialisedTransaction);
+            RemoveEntitiesFromTheViewDirection(cogoPointId, COGOPointsManager.HBSI_STRIP_IDS_XREF, COGOPointsManager.HBSI_STRIP_VISIBLE_XREF, specialisedTransaction);
         }
 
         public static void HideStick(SpecialisedTransaction<HideViewDirectionOptions> specialisedTransaction, ObjectId cogoPointId)
         {
-            RemoveEntitiesFromTheViewDirection(cogoPointId, "CYTEZA_Related_Stick_Ids", "CYTEZA_Related_Stick_Visible", specialisedTransaction);
+            RemoveEntitiesFromTheViewDirection(cogoPointId, COGOPointsManager.HBSI_STICK_IDS_XREF, COGOPointsManager.HBSI_STICK_VISIBLE_XREF, specialisedTransaction);
         }
 
         private static void RemoveEntitiesFromTheViewDirection(ObjectId cogoPointId, string key, string visibilityKey, SpecialisedTransaction<HideViewDirectionOptions> specialisedTransaction)
