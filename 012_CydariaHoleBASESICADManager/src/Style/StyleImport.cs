@@ -34,20 +34,20 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Style
                         // Styles absent from the template are skipped, so the export may copy one
                         // style, both or none.
                         if (CivilDocument.GetCivilDocument(visualisationStyleDb).Styles.ProfileStyles
-                            .Contains("CYTEZA_Interpretation_Edit"))
+                            .Contains(StyleManager.INTERPRETATION_EDIT_PROFILE_STYLE))
                         {
                             var profileSectionViewStyle =
                                 CivilDocument.GetCivilDocument(visualisationStyleDb).Styles.ProfileStyles[
-                                    "CYTEZA_Interpretation_Edit"];
+                                    StyleManager.INTERPRETATION_EDIT_PROFILE_STYLE];
                             styles.Add(profileSectionViewStyle);
                         }
 
                         if (CivilDocument.GetCivilDocument(visualisationStyleDb).Styles.ProfileStyles
-                            .Contains("CYTEZA_Interpretation_Standard"))
+                            .Contains(StyleManager.INTERPRETATION_STANDARD_PROFILE_STYLE))
                         {
                             var profileSectionViewStyle =
                                 CivilDocument.GetCivilDocument(visualisationStyleDb).Styles.ProfileStyles[
-                                    "CYTEZA_Interpretation_Standard"];
+                                    StyleManager.INTERPRETATION_STANDARD_PROFILE_STYLE];
                             styles.Add(profileSectionViewStyle);
                         }
 

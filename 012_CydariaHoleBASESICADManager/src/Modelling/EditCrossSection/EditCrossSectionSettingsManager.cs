@@ -135,13 +135,13 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling.EditCrossSection
                 // with no profile styles, these defaults are no longer applied.
                 if (!ExtensionDictionaryManager.ContainsAnyKey(namedObjectsDictionary, xrecordList))
                 {
-                    var profileStyleId = StyleManager.GetExistingProfileStyleId("CYTEZA_Interpretation_Standard");
+                    var profileStyleId = StyleManager.GetExistingProfileStyleId(StyleManager.INTERPRETATION_STANDARD_PROFILE_STYLE);
                     // If no style with that name exists, the value loaded above is kept.
                     if (profileStyleId != ObjectId.Null)
                     {
                         settings.ProfileStyle = profileStyleId;
                     }
-                    var selectedProfileStyleId = StyleManager.GetExistingProfileStyleId("CYTEZA_Interpretation_Edit");
+                    var selectedProfileStyleId = StyleManager.GetExistingProfileStyleId(StyleManager.INTERPRETATION_EDIT_PROFILE_STYLE);
                     if (selectedProfileStyleId != ObjectId.Null)
                     {
                         settings.SelectedProfileStyle = selectedProfileStyleId;
