@@ -585,14 +585,14 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
             var (validStart, startStation, startOffset) = alignment.GetStationAndOffset(featureLine.StartPoint);
             var (validEnd, endStation, endOffset) = alignment.GetStationAndOffset(featureLine.EndPoint);
 
-            var roundedStartStation = Math.Round(startStation, 3);
-            var roundedEndStation = Math.Round(endStation, 3);
+            var roundedStartStation = Math.Round(startStation, ModellingConstants.PRECISION);
+            var roundedEndStation = Math.Round(endStation, ModellingConstants.PRECISION);
 
             // When start and end coincide in plan, both ends project to the same station. The 2D
             // length is used as the end station instead.
             if (featureLine.StartPoint == featureLine.EndPoint)
             {
-                roundedEndStation = Math.Round(featureLine.Length2D, 3);
+                roundedEndStation = Math.Round(featureLine.Length2D, ModellingConstants.PRECISION);
             }
 
             var index = 0;
@@ -705,7 +705,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
                     featureLineOnAlignmentStation = pointOnAlignmentStation;
                 }
 
-                var roundedFeatureStation = Math.Round(featureLineOnAlignmentStation, 3);
+                var roundedFeatureStation = Math.Round(featureLineOnAlignmentStation, ModellingConstants.PRECISION);
 
                 if (roundedFeatureStation < roundedStartStation)
                 {
@@ -775,7 +775,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
             for (int i = points.Count - 1; i >= 0; i--)
             {
                 var (validPointIntersection, pointOnAlignmentStation, pointOffset) = alignment.GetStationAndOffset(points[i]);
-                var roundedFeatureStation = Math.Round(pointOnAlignmentStation, 3);
+                var roundedFeatureStation = Math.Round(pointOnAlignmentStation, ModellingConstants.PRECISION);
 
                 if (roundedFeatureStation < roundedStartStation)
                 {
@@ -800,7 +800,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
             for (int i = points.Count - 1; i >= 0; i--)
             {
                 var (validPointIntersection, pointOnAlignmentStation, pointOffset) = alignment.GetStationAndOffset(points[i]);
-                var roundedFeatureStation = Math.Round(pointOnAlignmentStation, 3);
+                var roundedFeatureStation = Math.Round(pointOnAlignmentStation, ModellingConstants.PRECISION);
                 if (roundedFeatureStation < roundedStartStation)
                 {
                     break;
@@ -824,7 +824,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
             for (int i = 0; i < existingElevationPoints.Count; i++)
             {
                 var (validPointIntersection, pointOnAlignmentStation, pointOffset) = alignment.GetStationAndOffset(existingElevationPoints[i]);
-                var roundedFeatureStation = Math.Round(pointOnAlignmentStation, 3);
+                var roundedFeatureStation = Math.Round(pointOnAlignmentStation, ModellingConstants.PRECISION);
                 if (roundedFeatureStation < roundedStartStation)
                 {
                     break;
@@ -1313,7 +1313,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
             var station = 0.0;
             var elevation = 0.0;
             profileView.FindStationAndElevationAtXY(projectedPoint.X, projectedPoint.Y, ref station, ref elevation);
-            var roundedStation = Math.Round(station, 3);
+            var roundedStation = Math.Round(station, ModellingConstants.PRECISION);
 
             return FindFeatureLinePoint(featureLinePoints, alignment, roundedStation, out roundedFeatureStation);
         }
@@ -1330,7 +1330,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
             for (int i = 0; i < featureLinePoints.Count; i++)
             {
                 var (validPointIntersection, pointOnAlignmentStation, pointOffset) = alignment.GetStationAndOffset(featureLinePoints[i]);
-                var roundedFeatureStation1 = Math.Round(pointOnAlignmentStation, 3);
+                var roundedFeatureStation1 = Math.Round(pointOnAlignmentStation, ModellingConstants.PRECISION);
 
                 if (Math.Abs(roundedFeatureStation1 - station) < 0.003)
                 {

@@ -156,7 +156,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling.ModellingOverrules
                         // Fixed and direction-change X values are stored rounded to 3 decimals, so
                         // grip X is rounded before lookup. A direction-change vertex gets a
                         // vertical-only grip, not a fixed one.
-                        if (_gripSetData.DirectionChangePoints.Contains(System.Math.Round(grips[i].GripPoint.X, 3)))
+                        if (_gripSetData.DirectionChangePoints.Contains(System.Math.Round(grips[i].GripPoint.X, ModellingConstants.PRECISION)))
                         {
                             grips.Add(new VerticalVertexGrip
                             {
@@ -165,7 +165,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling.ModellingOverrules
                             });
                             grips.Remove(grips[i]);
                         }
-                        else if (_gripSetData.FixedPoints.Contains(System.Math.Round(grips[i].GripPoint.X, 3)))
+                        else if (_gripSetData.FixedPoints.Contains(System.Math.Round(grips[i].GripPoint.X, ModellingConstants.PRECISION)))
                         {
                             grips.Add(new FixedVertexGrip
                             {
@@ -227,9 +227,9 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling.ModellingOverrules
                         if (grips.Last() is VerticalVertexGrip
                             || verticalPoints.Contains(grips[i - 1].GripPoint)
                             || grips.Last() is FixedVertexGrip
-                            || _gripSetData.FixedPoints.Contains(System.Math.Round(grips[i - 1].GripPoint.X, 3))
+                            || _gripSetData.FixedPoints.Contains(System.Math.Round(grips[i - 1].GripPoint.X, ModellingConstants.PRECISION))
                             || grips.Last() is DirectionChangeVertexGrip
-                            || _gripSetData.DirectionChangePoints.Contains(System.Math.Round(grips[i - 1].GripPoint.X, 3)))
+                            || _gripSetData.DirectionChangePoints.Contains(System.Math.Round(grips[i - 1].GripPoint.X, ModellingConstants.PRECISION)))
                         {
                             GetMinMax(line, gripIndex - 1, gripIndex, out minX, out maxX);
 

@@ -235,7 +235,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling.ModellingOverrules
                     {
                         foreach (var fixedPoint in line.FixedPoints)
                         {
-                            fixedPoints.Add(Math.Round(fixedPoint.PositionX, 3));
+                            fixedPoints.Add(Math.Round(fixedPoint.PositionX, ModellingConstants.PRECISION));
                         }
                     }
 
@@ -265,7 +265,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling.ModellingOverrules
                                         // kept.
                                         profileView.FindXYAtStationAndElevation(alignmentLine.EndStation, 0, ref x, ref y);
 
-                                        directionChangepoints.Add(Math.Round(x, 3));
+                                        directionChangepoints.Add(Math.Round(x, ModellingConstants.PRECISION));
                                     }
 
                                     alignmentLine = next;
