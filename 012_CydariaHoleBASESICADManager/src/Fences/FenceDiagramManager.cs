@@ -490,7 +490,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Fences
             {
                Point3d p1 = pointCollection[index];
                Point3d p2 = pointCollection[index + 1];
-               if ((p2 - p1).Length < 0.001)
+               if ((p2 - p1).Length < ModellingConstants.FENCE_TOLERANCE)
                {
                   pointCollection.RemoveAt(index + 1);
                }
@@ -646,7 +646,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Fences
                      Point3d p1 = pointCollection[index + 1];
                      Point3d p2 = pointCollection[index];
                      Vector3d d = p1 - p2;
-                     if (d.Length < 0.001)
+                     if (d.Length < ModellingConstants.FENCE_TOLERANCE)
                      {
                         pointCollection.RemoveAt(index + 1);
                      }
@@ -762,7 +762,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Fences
          if (segment.Count > 2)
          {
             // Remove the second to last item, if the bottom two points are equal in plan...
-            if (segment[segment.Count - 1].EqualInPlan(segment[segment.Count - 2], 0.001))
+            if (segment[segment.Count - 1].EqualInPlan(segment[segment.Count - 2], ModellingConstants.FENCE_TOLERANCE))
             {
                segment.RemoveAt(segment.Count - 2);
             }
@@ -770,7 +770,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Fences
             // Next validate all. Any repeated points must be removed
             for (int i = segment.Count - 2; i >= 0; i--)
             {
-               if (segment[i + 1].EqualInPlan(segment[i], 0.001))
+               if (segment[i + 1].EqualInPlan(segment[i], ModellingConstants.FENCE_TOLERANCE))
                {
                   segment.RemoveAt(i + 1);
                }
@@ -857,12 +857,12 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Fences
                var distance1 = (collection[index] - intersectionPoint).Length;
                var distance2 = (collection[index + 1] - intersectionPoint).Length;
 
-               if (distance1 <= 0.001)
+               if (distance1 <= ModellingConstants.FENCE_TOLERANCE)
                {
                   collection.RemoveAt(index);
                   collection.Insert(index, intersectionPoint);
                }
-               else if (distance2 <= 0.001)
+               else if (distance2 <= ModellingConstants.FENCE_TOLERANCE)
                {
                   collection.RemoveAt(index + 1);
                   collection.Insert(index + 1, intersectionPoint);
