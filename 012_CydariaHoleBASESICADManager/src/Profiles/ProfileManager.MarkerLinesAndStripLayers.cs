@@ -84,17 +84,17 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
             {
                 using (IndependedAcadTransaction transaction = new IndependedAcadTransaction(database))
                 {
-                    foreach (var ptlmklineId in markerLines)
+                    foreach (var markerLineId in markerLines)
                     {
                         // Ids that no longer exist or are not polylines are skipped; the result
                         // holds only the ids actually erased.
-                        if (ptlmklineId.Exist())
+                        if (markerLineId.Exist())
                         {
-                            var ptlmkline = transaction.GetObject(ptlmklineId, OpenMode.ForWrite) as Polyline;
-                            if (ptlmkline != null)
+                            var markerLine = transaction.GetObject(markerLineId, OpenMode.ForWrite) as Polyline;
+                            if (markerLine != null)
                             {
-                                ptlmkline.Erase();
-                                result.Add(ptlmklineId);
+                                markerLine.Erase();
+                                result.Add(markerLineId);
                             }
                         }
                     }

@@ -440,7 +440,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
         public static void SetNewProfileViewStripsPointGroup(List<AcDb.ObjectId> profileViewIds)
         {
             string either_PointNumberRange_Or_PointGroupName = null;
-            var pointGroupvId = AcDb.ObjectId.Null;
+            var pointGroupId = AcDb.ObjectId.Null;
             using (var transaction = AcDb.HostApplicationServices.WorkingDatabase.TransactionManager.StartTransaction())
             {
                 foreach (var profileViewId in profileViewIds)
@@ -448,7 +448,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                     AeccDb.ProfileView profileView = transaction.GetObject(profileViewId, AcDb.OpenMode.ForRead) as AeccDb.ProfileView;
                     // Both out values are overwritten on each pass, and only the last view's
                     // values are kept in these locals.
-                    SetNewProfileViewPointGroup(out either_PointNumberRange_Or_PointGroupName, out pointGroupvId, transaction, profileView);
+                    SetNewProfileViewPointGroup(out either_PointNumberRange_Or_PointGroupName, out pointGroupId, transaction, profileView);
                 }
 
                 transaction.Commit();
@@ -500,7 +500,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
         /// </summary>
         public static void CreateProfiles(ref ProfileViewOptions options)
         {
-            var aligmentId = options.Alignment.Id;
+            var alignmentId = options.Alignment.Id;
             //// Return profiles by crossection
             List<CrossSection> crossSections = new List<CrossSection>();
             List<StratumProfile> stratumProfiles = new List<StratumProfile>();
@@ -510,7 +510,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
             StrataProfilesCreationOptions strataProfilesCreationOptions = null;
             using (AcadTransaction transaction = new NestedAcadTransaction())
             {
-                strataProfilesCreationOptions = GetStrataProfilesCreationOptions(aligmentId, transaction);
+                strataProfilesCreationOptions = GetStrataProfilesCreationOptions(alignmentId, transaction);
             }
 
             //// Select surface profiles if any was selected

@@ -312,12 +312,12 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
 				{
 					if (profileStripHeader.ScaleMaxHeight != null && profileStripHeader.ScaleMaxDepth != null)
 					{
-						using (var ttr = new NestedAcadTransaction())
+						using (var offsetTransaction = new NestedAcadTransaction())
 						{
 							// The elevation range is only adjusted when both the highest ground
 							// and the final depth are known; with either missing the view keeps
 							// its current range.
-							scalingHasBeenDone = ProfileViewStripOffset(profileStripHeader.ScaleMaxHeight.Value, profileStripHeader.ScaleMaxDepth.Value, profileViewId, ttr);
+							scalingHasBeenDone = ProfileViewStripOffset(profileStripHeader.ScaleMaxHeight.Value, profileStripHeader.ScaleMaxDepth.Value, profileViewId, offsetTransaction);
 						}
 					}
 					else
@@ -641,11 +641,11 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
 
 			using (var acadTransaction = new OpenCloseAcadTransaction())
 			{
-				var namedObjectsdDict =
+				var namedObjectsDict =
 					acadTransaction.GetObject(HostApplicationServices.WorkingDatabase.NamedObjectsDictionaryId,
 						OpenMode.ForWrite) as DBDictionary;
 
-				ExtensionDictionaryManager.AddXRecord(GROUND_SURFACE_PROFILE_STYLE_ID, namedObjectsdDict, xrecord,
+				ExtensionDictionaryManager.AddXRecord(GROUND_SURFACE_PROFILE_STYLE_ID, namedObjectsDict, xrecord,
 					acadTransaction);
 			}
 		}

@@ -387,7 +387,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
         {
             var planStripLocations = new Dictionary<string, Point3d>();
             //Perform the operations in a separate transaction.
-            using (var lk = Documents.Document.LockDocument(DocumentLockMode.ProtectedAutoWrite, null, null, true))
+            using (var documentLock = Documents.Document.LockDocument(DocumentLockMode.ProtectedAutoWrite, null, null, true))
             {
                 using (var tr = HostApplicationServices.WorkingDatabase.TransactionManager.StartTransaction())
                 {

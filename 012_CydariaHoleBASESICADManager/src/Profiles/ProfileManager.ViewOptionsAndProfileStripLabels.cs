@@ -298,9 +298,9 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                 // removed first so the cogo point holds a single group id.
                 if (projectedObjects.Value.GroupedObjects.Count > 0)
                 {
-                    var gobj = transaction.GetObject(projectedObjects.Value.CogoPointId, OpenMode.ForRead) as CogoPoint;
-                    ExtensionDictionaryManager.RemoveXRecord(HBSI_PROJECTED_GROUPS_XREF, gobj, transaction);
-                    ExtensionDictionaryManager.AddXRecord(HBSI_PROJECTED_GROUPS_XREF, gobj, ExtensionDictionaryManager.CreateXRecord(ExtensionDictionaryManager.CreateObjectIdXValue(projectedObjects.Value.GroupId)), transaction);
+                    var cogoPoint = transaction.GetObject(projectedObjects.Value.CogoPointId, OpenMode.ForRead) as CogoPoint;
+                    ExtensionDictionaryManager.RemoveXRecord(HBSI_PROJECTED_GROUPS_XREF, cogoPoint, transaction);
+                    ExtensionDictionaryManager.AddXRecord(HBSI_PROJECTED_GROUPS_XREF, cogoPoint, ExtensionDictionaryManager.CreateXRecord(ExtensionDictionaryManager.CreateObjectIdXValue(projectedObjects.Value.GroupId)), transaction);
                 }
             }
         }
@@ -377,10 +377,10 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                 // drawing.
                 if (dataComponent != null && dataComponent.DefaultStripStyle != null && !string.IsNullOrWhiteSpace(dataComponent.DefaultStripStyle.HeaderStyleName))
                 {
-                    ObjectId definedStripHeadetStyle = StyleManager.GetStripHeaderPointLabelStyle(dataComponent.DefaultStripStyle.HeaderStyleName);
-                    if (definedStripHeadetStyle != ObjectId.Null)
+                    ObjectId definedStripHeaderStyle = StyleManager.GetStripHeaderPointLabelStyle(dataComponent.DefaultStripStyle.HeaderStyleName);
+                    if (definedStripHeaderStyle != ObjectId.Null)
                     {
-                        pointLabelStyleId = definedStripHeadetStyle;
+                        pointLabelStyleId = definedStripHeaderStyle;
                     }
                 }
                 //The proxy style for all other strip styles that may be used
@@ -417,8 +417,8 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                                     GeotechnicalStripStyle stickStyle = dataComponent?.GetStickStyle(stripHeader.LocationType);
                                     if (stickStyle != null && !string.IsNullOrWhiteSpace(stickStyle.HeaderStyleName))
                                     {
-                                        ObjectId definedStripHeadetStyle = StyleManager.GetStripHeaderPointLabelStyle(stickStyle.HeaderStyleName);
-                                        pointLabelStyleIdByLocationType.Add(stripHeader.LocationType, definedStripHeadetStyle == ObjectId.Null ? pointLabelStyleId : definedStripHeadetStyle);
+                                        ObjectId definedStripHeaderStyle = StyleManager.GetStripHeaderPointLabelStyle(stickStyle.HeaderStyleName);
+                                        pointLabelStyleIdByLocationType.Add(stripHeader.LocationType, definedStripHeaderStyle == ObjectId.Null ? pointLabelStyleId : definedStripHeaderStyle);
                                     }
                                     else
                                     {

@@ -313,7 +313,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                 // mapOfRequiredStyles is filled by this call and is iterated below without a null
                 // check.
                 var typedLocationNames = ProfileUtilities.GetTypedLocations(ObjectIdToDbId.GetDBIds(idPairs), styleComponent, out mapOfRequiredStyles);
-                double verticalExageration = style.GraphStyle.VerticalExaggeration;
+                double verticalExaggeration = style.GraphStyle.VerticalExaggeration;
                 Dictionary<Guid, string> locationTypes = new Dictionary<Guid, string>();
                 Dictionary<Guid, List<OrderedStrata>> projectedStrata = new Dictionary<Guid, List<OrderedStrata>>();
                 List<ProfileStripHeader> stripHeaders = new List<ProfileStripHeader>();
@@ -329,7 +329,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                     // merged after all location types of that template are drawn.
                     StripBuilder stripBuilder = new StripBuilder();
                     stripBuilder.LayerNames = layerNames;
-                    stripBuilder.InitialiseTemplate(styleDefinition.Key, verticalExageration);
+                    stripBuilder.InitialiseTemplate(styleDefinition.Key, verticalExaggeration);
                     foreach (string locationType in styleDefinition.Value)
                     {
                         stripBuilder.SetLocations(typedLocationNames[locationType]);
