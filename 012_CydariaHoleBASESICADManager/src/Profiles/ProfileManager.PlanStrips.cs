@@ -317,7 +317,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
 
         public static StrataLayer GetStrataLayers(List<string> hatchNames, bool? refineByHatch, ref Dictionary<string, GeotechnicalHatchGroup> geotechnicalHatchMap)
         {
-            var retVal = new StrataLayer();
+            var strataLayer = new StrataLayer();
 
             if (refineByHatch.HasValue && refineByHatch.Value)
             { 
@@ -328,7 +328,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                     {
                         // Each hatch layer inside a group becomes its own stratum layer, named
                         // from the group name and hatch pattern, with that layer's colour.
-                        retVal.Strata.Add(new StratumLayer(DocumentManager.GetLayerNamingSettings().GetStratumWithPattern(kvp.Value.Name, layer.HatchName), layer.Colour));
+                        strataLayer.Strata.Add(new StratumLayer(DocumentManager.GetLayerNamingSettings().GetStratumWithPattern(kvp.Value.Name, layer.HatchName), layer.Colour));
                     }
                 }
             }
@@ -339,11 +339,11 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                 Color defaultColour = Color.FromColorIndex(ColorMethod.ByAci, 7);
                 foreach (string hatchName in hatchNames)
                 {
-                    retVal.Strata.Add(new StratumLayer(hatchName, defaultColour));
+                    strataLayer.Strata.Add(new StratumLayer(hatchName, defaultColour));
                 }
             }
 
-            return retVal;
+            return strataLayer;
         }
         private static ObjectId GetLayerId(string layerName)
         {

@@ -221,7 +221,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
             if (existingPoints != null && existingPoints.Length != 0)
             {
                 var groupIds = new List<ObjectId>();
-                var existingStripentities = new List<ObjectId>();
+                var existingStripEntities = new List<ObjectId>();
                 for (int i = 0; i < existingPoints.Length; i++)
                 {
                     var point = CivilApplication.ActiveDocument.CogoPoints.GetPointByPointNumber(existingPoints[i]);
@@ -235,7 +235,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                     previousPlanStripLocations[locationId] = cogoPoint.Location;
                     if (entityIds != null && entityIds.Count > 0)
                     {
-                        existingStripentities.AddRange(entityIds);
+                        existingStripEntities.AddRange(entityIds);
                     }
                     var groupId = ExtensionDictionaryManager.GetXRecordAsObjectId(cogoPoint,
                                                                                   HBSI_PROJECTED_GROUPS_XREF,
@@ -249,7 +249,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                 }
 
                 removedEntities = new List<ObjectId>();
-                removedEntities.AddRange(Documents.RemoveEntities(existingStripentities, transaction));
+                removedEntities.AddRange(Documents.RemoveEntities(existingStripEntities, transaction));
                 removedEntities.AddRange(Documents.RemoveGroups(groupIds, transaction));
             }
             // The field is replaced even when no points are given, so an empty input clears the
@@ -291,7 +291,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
             if (existingPoints != null && existingPoints.Count() > 0)
             {
                 var groupIds = new List<ObjectId>();
-                var existingStripentities = new List<ObjectId>();
+                var existingStripEntities = new List<ObjectId>();
                 foreach (var existingPoint in existingPoints)
                 {
                     // Null or erased header ids are skipped, so duplicate or stale ids from
@@ -302,7 +302,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                         var entityIds = ExtensionDictionaryManager.GetXRecordAsObjectIds(cogoPoint, HBSI_PROJECTED_OBJECTS_XREF, transaction);
                         if (entityIds?.Count > 0)
                         {
-                            existingStripentities.AddRange(entityIds);
+                            existingStripEntities.AddRange(entityIds);
                         }
                         var groupId = ExtensionDictionaryManager.GetXRecordAsObjectId(cogoPoint,
                                                                                       HBSI_PROJECTED_GROUPS_XREF,
@@ -317,7 +317,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                 }
 
                 removedEntities = new List<ObjectId>();
-                removedEntities.AddRange(Documents.RemoveEntities(existingStripentities, transaction));
+                removedEntities.AddRange(Documents.RemoveEntities(existingStripEntities, transaction));
                 removedEntities.AddRange(Documents.RemoveGroups(groupIds, transaction));
 
             }
@@ -341,7 +341,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
             if (existingPoints != null && existingPoints.Length != 0)
             {
                 var groupIds = new List<ObjectId>();
-                var existingStripentities = new List<ObjectId>();
+                var existingStripEntities = new List<ObjectId>();
                 for (int i = 0; i < existingPoints.Length; i++)
                 {
                     var point = CivilApplication.ActiveDocument.CogoPoints.GetPointByPointNumber(existingPoints[i]);
@@ -355,7 +355,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                     {
                         if (entityIds?.Count > 0)
                         {
-                            existingStripentities.AddRange(entityIds);
+                            existingStripEntities.AddRange(entityIds);
                         }
                         var groupId = ExtensionDictionaryManager.GetXRecordAsObjectId(cogoPoint,
                                                                                       HBSI_PROJECTED_GROUPS_XREF,
@@ -371,7 +371,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                     }
                 }
                 removedEntities = new List<ObjectId>();
-                removedEntities.AddRange(Documents.RemoveEntities(existingStripentities, transaction));
+                removedEntities.AddRange(Documents.RemoveEntities(existingStripEntities, transaction));
                 removedEntities.AddRange(Documents.RemoveGroups(groupIds, transaction));
 
             }
