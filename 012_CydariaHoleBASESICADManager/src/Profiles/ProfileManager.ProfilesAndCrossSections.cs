@@ -120,10 +120,10 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                                 if (stripPointsDict.ContainsKey(strip.ObjectId))
                                 {
                                     AeccDb.CogoPoint masterPoint = transaction.GetObject(strip.ObjectId, AcDb.OpenMode.ForRead) as AeccDb.CogoPoint;
-                                    (bool istheresomeerror, double projectedStation, double projectedOffset) = alignment.GetStationAndOffset(masterPoint);
+                                    (bool valid, double projectedStation, double projectedOffset) = alignment.GetStationAndOffset(masterPoint);
                                     // The point is only repositioned when this first value from
                                     // GetStationAndOffset is true.
-                                    if (istheresomeerror)
+                                    if (valid)
                                     {
 
                                         double x = 0.0;
