@@ -58,16 +58,16 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
                             foreach (var profileSheet in profiles)
                             {
                                 var profile = profileSheet.Item1;
-                                var geotechicalFetureLine2Id = profileSheet.Item2;
+                                var geotechnicalFeatureLine2Id = profileSheet.Item2;
                                 ModellingLine modellingLine = new ModellingLine();
                                 // The stored id is used only when it still exists and the line
                                 // lies on this view's alignment. Otherwise FeatureLineId1 stays
                                 // Null, and the temporary record is cleared below.
-                                if (geotechicalFetureLine2Id != ObjectId.Null &&
-                                    !geotechicalFetureLine2Id.IsErased &&
-                                    !geotechicalFetureLine2Id.IsEffectivelyErased && this.IsFeatureLineOnAlignment(geotechicalFetureLine2Id, profileView.AlignmentId))
+                                if (geotechnicalFeatureLine2Id != ObjectId.Null &&
+                                    !geotechnicalFeatureLine2Id.IsErased &&
+                                    !geotechnicalFeatureLine2Id.IsEffectivelyErased && this.IsFeatureLineOnAlignment(geotechnicalFeatureLine2Id, profileView.AlignmentId))
                                 {
-                                    modellingLine.FeatureLineId1 = geotechicalFetureLine2Id;
+                                    modellingLine.FeatureLineId1 = geotechnicalFeatureLine2Id;
                                 }
 
                                 SaveModelledFeatureLineId(profile, modellingLine.FeatureLineId1, acadTransaction);
@@ -147,20 +147,20 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
                         foreach (Profile profile in profiles)
                         {
                             ModellingLine modellingLine = new ModellingLine();
-                            ObjectId geotechicalFetureLine1Id = ExtensionDictionaryManager.GetXRecordAsObjectId(profile, SectionModellingTools.GEOTECHNICAL_FEATURE_LINE1_ID_XREF, acadTransaction);
+                            ObjectId geotechnicalFeatureLine1Id = ExtensionDictionaryManager.GetXRecordAsObjectId(profile, SectionModellingTools.GEOTECHNICAL_FEATURE_LINE1_ID_XREF, acadTransaction);
 
-                            if (geotechicalFetureLine1Id != ObjectId.Null && !geotechicalFetureLine1Id.IsErased
-                                && this.IsFeatureLineOnAlignment(geotechicalFetureLine1Id, profileView.AlignmentId))
+                            if (geotechnicalFeatureLine1Id != ObjectId.Null && !geotechnicalFeatureLine1Id.IsErased
+                                && this.IsFeatureLineOnAlignment(geotechnicalFeatureLine1Id, profileView.AlignmentId))
                             {
-                                modellingLine.FeatureLineId1 = geotechicalFetureLine1Id;
+                                modellingLine.FeatureLineId1 = geotechnicalFeatureLine1Id;
                             }
 
-                            ObjectId geotechicalFetureLine2Id = ExtensionDictionaryManager.GetXRecordAsObjectId(profile, SectionModellingTools.GEOTECHNICAL_FEATURE_LINE2_ID_XREF, acadTransaction);
+                            ObjectId geotechnicalFeatureLine2Id = ExtensionDictionaryManager.GetXRecordAsObjectId(profile, SectionModellingTools.GEOTECHNICAL_FEATURE_LINE2_ID_XREF, acadTransaction);
 
-                            if (geotechicalFetureLine2Id != ObjectId.Null && !geotechicalFetureLine2Id.IsErased
-                                && this.IsFeatureLineOnAlignment(geotechicalFetureLine2Id, profileView.AlignmentId))
+                            if (geotechnicalFeatureLine2Id != ObjectId.Null && !geotechnicalFeatureLine2Id.IsErased
+                                && this.IsFeatureLineOnAlignment(geotechnicalFeatureLine2Id, profileView.AlignmentId))
                             {
-                                modellingLine.FeatureLineId2 = geotechicalFetureLine2Id;
+                                modellingLine.FeatureLineId2 = geotechnicalFeatureLine2Id;
                             }
 
                             modellingLine.AlignmentId = profileView.AlignmentId;
@@ -236,11 +236,11 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
                     }
                 }
 
-                double exageration = StyleManager.GetProfileViewStylesVerticalExgageration(profileView, transaction);
+                double exaggeration = StyleManager.GetProfileViewStylesVerticalExgageration(profileView, transaction);
                 Alignment alignment = transaction.GetObject(profileView.AlignmentId, OpenMode.ForRead) as Alignment;
                 // The last argument is true for a base stratum, following the isTop flag read from
                 // the stratum metadata.
-                modellingLine.FixedPoints = FixedLocationOnProfile.GetFixedPointsForStrata(workingList, strataName, exageration, alignment, !isTop);
+                modellingLine.FixedPoints = FixedLocationOnProfile.GetFixedPointsForStrata(workingList, strataName, exaggeration, alignment, !isTop);
                 List<double> fixedPoints = FixedLocationOnProfile.GetXPositions(modellingLine.FixedPoints);
 
                 this.AddFixedPointsToProjectedPolyline(ref polyline, fixedPoints);
@@ -496,8 +496,8 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
                     {
                         foreach (Profile profile in sheetProfiles)
                         {
-                            ObjectId geotechicalFeatureLine1Id = ExtensionDictionaryManager.GetXRecordAsObjectId(profile, SectionModellingTools.GEOTECHNICAL_FEATURE_LINE1_ID_XREF, transaction);
-                            result.Add(Tuple.Create(profile, geotechicalFeatureLine1Id));
+                            ObjectId geotechnicalFeatureLine1Id = ExtensionDictionaryManager.GetXRecordAsObjectId(profile, SectionModellingTools.GEOTECHNICAL_FEATURE_LINE1_ID_XREF, transaction);
+                            result.Add(Tuple.Create(profile, geotechnicalFeatureLine1Id));
 
                         }
                     }
@@ -1074,15 +1074,15 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
             {
                 Plane projectionPlane = new Plane(Point3d.Origin, Vector3d.ZAxis);
                 Curve projectedCurve = alignmentFollowingCurve.GetProjectedCurve(projectionPlane, Vector3d.ZAxis);
-                foreach (ObjectId featureLindId in featureLineIds)
+                foreach (ObjectId featureLineId in featureLineIds)
                 {
                     // Null or erased ids left in the dictionary are skipped.
-                    if (featureLindId == ObjectId.Null || featureLindId.IsErased || featureLindId.IsEffectivelyErased)
+                    if (featureLineId == ObjectId.Null || featureLineId.IsErased || featureLineId.IsEffectivelyErased)
                     {
                         continue;
                     }
 
-                    FeatureLine loadedFeatureLineObject = transaction.GetObject(featureLindId, OpenMode.ForRead) as FeatureLine;
+                    FeatureLine loadedFeatureLineObject = transaction.GetObject(featureLineId, OpenMode.ForRead) as FeatureLine;
                     List<Point3d> featurePoints = new List<Point3d>();
                     featurePoints.Add(loadedFeatureLineObject.StartPoint);
                     featurePoints.Add(loadedFeatureLineObject.EndPoint);
@@ -1098,7 +1098,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
 
                     if (isOnCorridorAlignment)
                     {
-                        loadedFeatureLine = featureLindId;
+                        loadedFeatureLine = featureLineId;
                         break;
                     }
                 }

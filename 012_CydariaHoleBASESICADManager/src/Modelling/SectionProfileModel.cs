@@ -80,8 +80,8 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
         /// <param name="profileViewId">The profile view id</param>
         public void Edit(ObjectId profileViewId)
         {
-            var crosSectionSettingsInEditMode = DocumentManager.CrosSectionSettingsInEditMode;
-            double stripOffset = crosSectionSettingsInEditMode.StripOffset;
+            var crossSectionSettingsInEditMode = DocumentManager.CrosSectionSettingsInEditMode;
+            double stripOffset = crossSectionSettingsInEditMode.StripOffset;
             // Kept at or above the AutoCAD equal-point tolerance, so a zero strip offset still
             // gives a usable distance.
             _fixedPointDistance = Math.Max(stripOffset, Tolerance.Global.EqualPoint);
@@ -1285,22 +1285,22 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
         public static bool ConvertSplitPointsToPointsOfIntersection(ModellingLine modellingLine)
         {
             var returnChanged = false;
-            var spritChanged = false;
-            var tinDSketchingChanged = false;
+            var featureLine1Changed = false;
+            var featureLine2Changed = false;
             using (AcadTransaction transaction = new NestedAcadTransaction())
             {
                 if (modellingLine.FeatureLineId1 != default(ObjectId))
                 {
-                    spritChanged = ConvertSplitPointsToPointsOfIntersection(modellingLine.FeatureLineId1, transaction);
+                    featureLine1Changed = ConvertSplitPointsToPointsOfIntersection(modellingLine.FeatureLineId1, transaction);
                 }
 
                 if (modellingLine.FeatureLineId2 != default(ObjectId))
                 {
-                    tinDSketchingChanged = ConvertSplitPointsToPointsOfIntersection(modellingLine.FeatureLineId2, transaction);
+                    featureLine2Changed = ConvertSplitPointsToPointsOfIntersection(modellingLine.FeatureLineId2, transaction);
                 }
             }
 
-            returnChanged = spritChanged || tinDSketchingChanged;
+            returnChanged = featureLine1Changed || featureLine2Changed;
 
             return returnChanged;
         }
