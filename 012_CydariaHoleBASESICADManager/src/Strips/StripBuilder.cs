@@ -295,17 +295,17 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
                 locationsExtract.AddJoin("LEFT JOIN CPM_PickList p ON p.Id = l.LocationType");
                 locationsExtract.AddParameter("@session", session);
                 locationsExtract.ReturnType = typeof(DynamicModel);
-                var inclincationExtract = SQLCriteria.ForEntity("OrientationAndInclination", "i");
-                inclincationExtract.AddJoin("INNER JOIN sys_temporary t ON t.[KEY] = i." + ModelNames.Location.EntityName +" AND t.session = @session");
-                inclincationExtract.AddParameter("@session", session);
-                inclincationExtract.Sql += " GROUP BY i.LocationDetails";
-                inclincationExtract.Projections.Add(new Cydaria.HolebaseSI.Model.Persistance.SQLProjection(ModelNames.GetPropertyName<OrientationAndInclination>(x => x.LocationId), "i." + ModelNames.Location.EntityName));
+                var inclinationExtract = SQLCriteria.ForEntity("OrientationAndInclination", "i");
+                inclinationExtract.AddJoin("INNER JOIN sys_temporary t ON t.[KEY] = i." + ModelNames.Location.EntityName +" AND t.session = @session");
+                inclinationExtract.AddParameter("@session", session);
+                inclinationExtract.Sql += " GROUP BY i.LocationDetails";
+                inclinationExtract.Projections.Add(new Cydaria.HolebaseSI.Model.Persistance.SQLProjection(ModelNames.GetPropertyName<OrientationAndInclination>(x => x.LocationId), "i." + ModelNames.Location.EntityName));
                 // Missing orientation counts as 0 and missing inclination counts as 90 before
                 // averaging. A location without records is treated as vertical.
-                inclincationExtract.Projections.Add(new Cydaria.HolebaseSI.Model.Persistance.SQLProjection(ModelNames.GetPropertyName<OrientationAndInclination>(x => x.Orientation), "CONVERT(FLOAT,AVG(ISNULL(i.Orientation, 0)))"));
-                inclincationExtract.Projections.Add(new Cydaria.HolebaseSI.Model.Persistance.SQLProjection(ModelNames.GetPropertyName<OrientationAndInclination>(x => x.Inclination), "CONVERT(FLOAT,AVG(ISNULL(i.Inclination, 90)))"));
-                inclincationExtract.ReturnType = typeof(OrientationAndInclination);
-                var results = ServiceLocator.DirectSQLManager.List(new[] { locationsExtract, inclincationExtract });
+                inclinationExtract.Projections.Add(new Cydaria.HolebaseSI.Model.Persistance.SQLProjection(ModelNames.GetPropertyName<OrientationAndInclination>(x => x.Orientation), "CONVERT(FLOAT,AVG(ISNULL(i.Orientation, 0)))"));
+                inclinationExtract.Projections.Add(new Cydaria.HolebaseSI.Model.Persistance.SQLProjection(ModelNames.GetPropertyName<OrientationAndInclination>(x => x.Inclination), "CONVERT(FLOAT,AVG(ISNULL(i.Inclination, 90)))"));
+                inclinationExtract.ReturnType = typeof(OrientationAndInclination);
+                var results = ServiceLocator.DirectSQLManager.List(new[] { locationsExtract, inclinationExtract });
 
                 var details = results[0] as IList<DynamicModel>;
                 var inclinations = results[1] as IList<OrientationAndInclination>;
@@ -375,9 +375,9 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
                 // scale, and sets the rotation for the whole strip.
                 if (alignmentDirectionInDegrees != null)
                 {
-                    var inclinationANdOrientation = GetOrientationAndInclination();
+                    var inclinationAndOrientation = GetOrientationAndInclination();
                     _verticalExaggeration = _realExaggeration;
-                    _orientation = Angles.GetProjectedOrientationAndInclination(inclinationANdOrientation,
+                    _orientation = Angles.GetProjectedOrientationAndInclination(inclinationAndOrientation,
                         alignmentDirectionInDegrees.Value,
                         ref _verticalExaggeration);
 
@@ -419,17 +419,17 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
         /// </summary>
         private double GetProjectedOrientationAndInclination(double alignmentDirectionInRadians)
         {
-            var inclinationANdOrientation = GetOrientationAndInclination();
+            var inclinationAndOrientation = GetOrientationAndInclination();
             _verticalExaggeration = _realExaggeration;
 
-            var inclination = inclinationANdOrientation.Inclination;
+            var inclination = inclinationAndOrientation.Inclination;
             inclination = 90 - inclination;
             var inclinationInRadians = inclination.ToRadians();
-            var orientationInRadians = inclinationANdOrientation.Orientation.ToRadians();
+            var orientationInRadians = inclinationAndOrientation.Orientation.ToRadians();
             orientationInRadians = orientationInRadians - alignmentDirectionInRadians;
             var orientation = orientationInRadians;
             //downwards
-            if (inclinationANdOrientation.Inclination != 90)
+            if (inclinationAndOrientation.Inclination != 90)
             {
                 var origin = Point3d.Origin;
                 const double z = 1;
@@ -445,7 +445,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
                 orientation = Math.Atan(orientationAngle.X / pointY);
                 // Inclinations above 180, or between -180 and 0, point the other way, so the angle
                 // is turned by half a circle.
-                if (inclinationANdOrientation.Inclination > 180 || (inclinationANdOrientation.Inclination < 0 && inclinationANdOrientation.Inclination > -180))
+                if (inclinationAndOrientation.Inclination > 180 || (inclinationAndOrientation.Inclination < 0 && inclinationAndOrientation.Inclination > -180))
                 {
                     orientation += Constants.HalfCircleInRadians;
                 }
@@ -3420,10 +3420,10 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
         /// are removed even when their entity is supported. The template cells are changed in
         /// place.
         /// </summary>
-        private IEnumerable<string> RestrictTemplates(ref RepetativeTemplate template, out bool hasExpresions)
+        private IEnumerable<string> RestrictTemplates(ref RepetativeTemplate template, out bool hasExpressions)
         {
             var restrictedList = new HashSet<string>();
-            var hasExpresionsList = new List<string>();
+            var expressions = new List<string>();
             var supportedEntities = GetSupportedEntities();
             foreach (TemplateContentCell cell in template.Content.FlattenedContentCells)
             {
@@ -3431,7 +3431,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
                 {
                     if (cell.TemplateItems[i].Expression != null)
                     {
-                        hasExpresionsList.Add(cell.TemplateItems[i].Expression.ToString());
+                        expressions.Add(cell.TemplateItems[i].Expression.ToString());
                         cell.TemplateItems.RemoveAt(i);
                         continue;
                     }
@@ -3444,7 +3444,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
                 }
             }
 
-            hasExpresions = hasExpresionsList.Count > 0;
+            hasExpressions = expressions.Count > 0;
             return restrictedList.Count > 0 ? restrictedList : Enumerable.Empty<string>();
         }
 
