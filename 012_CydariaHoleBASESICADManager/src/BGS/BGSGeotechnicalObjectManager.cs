@@ -56,7 +56,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.BGS
         {
             List<InterpretedCrossSection> interpretedCrossSections = new List<InterpretedCrossSection>();
             SqlGeometry extents = null;
-            bool isexample = false;
+            bool isExample = false;
 
             GeologicalObjects geologicalObjects = null;
             try
@@ -79,23 +79,23 @@ namespace Cydaria.HoleBASESI_CAD.Manager.BGS
                     return interpretedCrossSections;
                 }
                 geologicalObjects = (GeologicalObjects)Serialize.XMLDeSerialze<GeologicalObjects>(File.ReadAllText(tempfile));
-                isexample = true;
+                isExample = true;
 
                 // The polygon string holds alternating x,y values; they are paired into "x y"
                 // pairs for WKT. A trailing odd value is dropped.
                 string[] positions = polygon.Split(',');
-                List<string> spositions = new List<string>();
+                List<string> coordinatePairs = new List<string>();
                 for (int i = 1; i < positions.Length; i = i + 2)
                 {
-                    spositions.Add(positions[i - 1] + " " + positions[i]);
+                    coordinatePairs.Add(positions[i - 1] + " " + positions[i]);
                 }
 
-                if (spositions.Count > 0 && spositions[0] != spositions[spositions.Count - 1])
+                if (coordinatePairs.Count > 0 && coordinatePairs[0] != coordinatePairs[coordinatePairs.Count - 1])
                 {
-                    spositions.Add(spositions[0]);
+                    coordinatePairs.Add(coordinatePairs[0]);
                 }
 
-                string polyGeometry = string.Join(",", spositions);
+                string polyGeometry = string.Join(",", coordinatePairs);
 
                 // The WKT ring must be closed, with the first pair repeated last, or
                 // STPolyFromText fails. SRID 0 matches the points tested against it.
@@ -111,7 +111,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.BGS
                     if (crossSection.section_map_positions != null && crossSection.section_map_positions.Length > 0)
                     {
                         SqlGeometry geometry = null;
-                        if (isexample)
+                        if (isExample)
                         {
                             geometry = GetGeometryFromBGSCoordinates(crossSection.section_map_positions, extents);
                         }
@@ -181,14 +181,14 @@ namespace Cydaria.HoleBASESI_CAD.Manager.BGS
 
                             for (int i = 0; i < bgsLine.Vertex.Length; i++)
                             {
-                                double vertexLngitudinalDistance = Convert.ToDouble(bgsLine.Vertex[i].W);
+                                double vertexLongitudinalDistance = Convert.ToDouble(bgsLine.Vertex[i].W);
 
                                 // Vertices whose W lies beyond the alignment length are dropped,
                                 // because GetPointAtDistance cannot place them; a line may
                                 // therefore end up with fewer points than the service supplied.
-                                if (alignment.Length >= vertexLngitudinalDistance)//Should be less than in theory, but vertex offset may be wrong.
+                                if (alignment.Length >= vertexLongitudinalDistance)//Should be less than in theory, but vertex offset may be wrong.
                                 {
-                                    Point3d pointAtDistance = alignment.GetPointAtDistance(vertexLngitudinalDistance);
+                                    Point3d pointAtDistance = alignment.GetPointAtDistance(vertexLongitudinalDistance);
                                     line.Add(new Point3d(pointAtDistance.X, pointAtDistance.Y, Convert.ToDouble(bgsLine.Vertex[i].Z)));
                                     // Every kept vertex distance becomes a candidate borehole
                                     // position; the HashSet collapses distances shared by several

@@ -1339,8 +1339,8 @@ namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
                 xValues[i] = ExtensionDictionaryManager.CreateTextXValue(xyzPoint.Vs[i] == null ? null : xyzPoint.Vs[i].ToString());
             }
 
-            var mvXYZXRRecord = ExtensionDictionaryManager.CreateXRecord(xValues);
-            ExtensionDictionaryManager.AddXRecord(HBSI_MV_XREF, entity, mvXYZXRRecord, transaction);
+            var mvXYZXRecord = ExtensionDictionaryManager.CreateXRecord(xValues);
+            ExtensionDictionaryManager.AddXRecord(HBSI_MV_XREF, entity, mvXYZXRecord, transaction);
 
         }
 

@@ -310,12 +310,12 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Document
         /// A null or empty list does nothing. A failure is logged rather than thrown, so callers
         /// carry on.
         /// </summary>
-        public static void ReclaimMemoryFromErasedObjects(List<ObjectId> eraseObjectdIds)
+        public static void ReclaimMemoryFromErasedObjects(List<ObjectId> erasedObjectIds)
         {
-            if (eraseObjectdIds?.Count > 0)
+            if (erasedObjectIds?.Count > 0)
             {
                 var erasedIds = new ObjectIdCollection();
-                foreach (ObjectId id in eraseObjectdIds)
+                foreach (ObjectId id in erasedObjectIds)
                     erasedIds.Add(id);
                 if (erasedIds.Count > 0)
                 {

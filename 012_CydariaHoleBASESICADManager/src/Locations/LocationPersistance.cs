@@ -222,21 +222,21 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Locations
 
             var sql = ServiceLocator.Manager.Model.Build(criteria).DataCriteria;
             var result = ServiceLocator.DirectSQLManager.List<InclinationAndOrientationTemp>(sql);
-            var resultWithinclinationDefaults = new List<InclinationAndOrientation>();
-            foreach (var foo in result)
+            var resultWithInclinationDefaults = new List<InclinationAndOrientation>();
+            foreach (var record in result)
             {
-                resultWithinclinationDefaults.Add(new InclinationAndOrientation()
+                resultWithInclinationDefaults.Add(new InclinationAndOrientation()
                 {
-                    Id = foo.Id,
-                    LocationId = foo.LocationId,
-                    Top = foo.Top,
-                    Base = foo.Base,
-                    Inclination = foo.Inclination ?? 90,
-                    Orientation = foo.Orientation ?? 0,
+                    Id = record.Id,
+                    LocationId = record.LocationId,
+                    Top = record.Top,
+                    Base = record.Base,
+                    Inclination = record.Inclination ?? 90,
+                    Orientation = record.Orientation ?? 0,
                 });
             }
 
-            return resultWithinclinationDefaults;
+            return resultWithInclinationDefaults;
         }
         /// <summary>
         /// The query reads into this type because Inclination and Orientation can be null in the

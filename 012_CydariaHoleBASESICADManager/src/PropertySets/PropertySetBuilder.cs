@@ -135,12 +135,12 @@ namespace Cydaria.HoleBASESI_CAD.Manager.PropertySets
         {
             using (var transaction = database.TransactionManager.StartTransaction())
             {
-                var dictonary = new DictionaryPropertySetDefinitions(database);
-                if (!dictonary.Has(propertySetDefName, transaction))
+                var propertySetDefinitions = new DictionaryPropertySetDefinitions(database);
+                if (!propertySetDefinitions.Has(propertySetDefName, transaction))
                 {
                     // The record goes into the dictionary first. Only then is the new object
                     // handed to the transaction, so it is committed with the dictionary change.
-                    dictonary.AddNewRecord(propertySetDefName, boreholeStrataPropertySetDefinition);
+                    propertySetDefinitions.AddNewRecord(propertySetDefName, boreholeStrataPropertySetDefinition);
                     transaction.AddNewlyCreatedDBObject(boreholeStrataPropertySetDefinition, true);
 
                     // Commit happens only when something was added. Otherwise disposing the

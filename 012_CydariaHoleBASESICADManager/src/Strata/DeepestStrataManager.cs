@@ -172,7 +172,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strata
             {
                 //save the deepest geology lookup from the current deepest geology groups (which contain multiple points for all holes) to the new point group of deepest geology lookup points (one per hole)
                 Dictionary<Guid, ObjectId> deepestStrataGroupLocationsMap = null;
-                ObjectId pointGroupyObjectId = ObjectId.Null;
+                ObjectId pointGroupObjectId = ObjectId.Null;
                 PointGroup currentUpToDatePointGroup = null;
                 // The lookup runs in its own committed transaction and the write runs in a second
                 // one, so the document is locked twice.
@@ -188,7 +188,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strata
                             currentUpToDatePointGroup = COGOPointsManager.GetUpToDatePointGroupFromSettings(groupSymbolMetadata, transaction);
                             if (currentUpToDatePointGroup != null)
                             {
-                                pointGroupyObjectId = currentUpToDatePointGroup.Id;
+                                pointGroupObjectId = currentUpToDatePointGroup.Id;
 
                                 deepestStrataGroupLocationsMap = StrataManager.GetStratumGroupLocationsMap(currentUpToDatePointGroup, transaction);
                             }

@@ -789,7 +789,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strata
             criteria.Projections.Add(new SQLProjection("ThicknessMin", "Min(t.thickness)"));
             criteria.Projections.Add(new SQLProjection("ThicknessMax", "max(t.thickness)"));
              
-            string joinPArt = string.Empty;
+            string joinPart = string.Empty;
             string columnName = "s";
 
             string tableName = ServiceLocator.CPM.Model.GetTableNameForProperty(groupBy);
@@ -797,7 +797,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strata
             // they are joined on ext.Id = s.Id and the group column is read from that alias.
             if (tableName.StartsWith("EXT_"))
             {
-                joinPArt = $" INNER JOIN [{tableName}] ext on ext.Id = s.Id";
+                joinPart = $" INNER JOIN [{tableName}] ext on ext.Id = s.Id";
                 columnName = "ext";
             }
 
@@ -820,7 +820,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strata
                         FROM COR_LocationDetails l
                         LEFT JOIN COR_OrientationAndInclination i on i.LocationDetails = l.Id
                         INNER JOIN COR_StratumDetails s ON s.LocationDetails = l.Id
-                        {joinPArt}
+                        {joinPart}
                         WHERE l.Project = @projectId
                         AND (l.sysAction != 'delete' or l.sysAction is null)
                         AND (s.sysAction != 'delete' or s.sysAction is null)
@@ -835,7 +835,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strata
                         FROM COR_LocationDetails l
                         LEFT JOIN COR_OrientationAndInclination i on i.LocationDetails = l.Id
                         INNER JOIN COR_StratumDetails s ON s.LocationDetails = l.Id
-                        {joinPArt}
+                        {joinPart}
                         WHERE l.Project = @projectId
                         AND (l.sysAction != 'delete' or l.sysAction is null)
                         AND (s.sysAction != 'delete' or s.sysAction is null)
