@@ -236,7 +236,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
                     }
                 }
 
-                double exaggeration = StyleManager.GetProfileViewStylesVerticalExgageration(profileView, transaction);
+                double exaggeration = StyleManager.GetProfileViewStylesVerticalExaggeration(profileView, transaction);
                 Alignment alignment = transaction.GetObject(profileView.AlignmentId, OpenMode.ForRead) as Alignment;
                 // The last argument is true for a base stratum, following the isTop flag read from
                 // the stratum metadata.

@@ -396,7 +396,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Style
             return planStripHeaderPointLabelStyleId;
         }
 
-        internal static double GetProfileViewStylesVerticalExgageration(ProfileView profileView, AcadTransaction transaction)
+        internal static double GetProfileViewStylesVerticalExaggeration(ProfileView profileView, AcadTransaction transaction)
         {
             // The cast to ProfileViewStyle throws if the view's style id opens as anything else;
             // the caller's transaction has to be active and is left open.
