@@ -300,10 +300,10 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                 // null.
                 if (boundMinPointProfile.HasValue)
                 {
-                    Point3d? boundmaxPointProfile = ExtensionDictionaryManager.GetXRecordAsPoint3d(profileView, HBSI_PROFILEVIEW_MAX_BOUND_POINT, transaction);
-                    if (boundmaxPointProfile.HasValue)
+                    Point3d? boundMaxPointProfile = ExtensionDictionaryManager.GetXRecordAsPoint3d(profileView, HBSI_PROFILEVIEW_MAX_BOUND_POINT, transaction);
+                    if (boundMaxPointProfile.HasValue)
                     {
-                        profileMetadata.ProfileViewBounds = new Extents3d(boundMinPointProfile.Value, boundmaxPointProfile.Value);
+                        profileMetadata.ProfileViewBounds = new Extents3d(boundMinPointProfile.Value, boundMaxPointProfile.Value);
                     }
                 }
 
