@@ -46,7 +46,7 @@ namespace Cydaria.HoleBASESI.GDAL
                 // The resolver is hooked only while Initialise runs, so native-wrapper loads
                 // during set-up find the platform folder. If Initialise throws, the handler stays
                 // attached.
-                iGdal = Activator.CreateInstance(_iGdal) as IGdal;
+                iGdal = Activator.CreateInstance(_gdalType) as IGdal;
                 AppDomain.CurrentDomain.AssemblyResolve += AssemblyResolve;
                 iGdal.Initialise();
                 AppDomain.CurrentDomain.AssemblyResolve -= AssemblyResolve;
@@ -56,7 +56,7 @@ namespace Cydaria.HoleBASESI.GDAL
 
         private static bool LoadImplementor()
         {
-            if (_iGdal == null)
+            if (_gdalType == null)
             {
                 // The platform assembly must carry the same version as this assembly and be
                 // unsigned. Otherwise Assembly.Load throws.
@@ -68,19 +68,19 @@ namespace Cydaria.HoleBASESI.GDAL
                     {
                         // The first matching type wins. The type needs a public parameterless
                         // constructor for Activator.
-                        _iGdal = type;
+                        _gdalType = type;
                         break;
                     }
                 }
             }
-            return _iGdal != null;
+            return _gdalType != null;
         }
 
         #endregion Method
 
         #region Field
 
-        private static Type _iGdal;
+        private static Type _gdalType;
         private static readonly string PLATFORM;
 
         #endregion Field
