@@ -2028,14 +2028,14 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
 
             if (scale.ShowNumbers)
             {
-                int s = 0;
-                int e = scale.FormattedValues.Length;
+                int startIndex = 0;
+                int endIndex = scale.FormattedValues.Length;
                 // Hiding the extremities drops the first and last labels, but only when there are
                 // at least two.
-                if (scale.HideExtremityValues && e > 1)
+                if (scale.HideExtremityValues && endIndex > 1)
                 {
-                    s += 1;
-                    e -= 1;
+                    startIndex += 1;
+                    endIndex -= 1;
                 }
 
                 var textOptions = BuildTextOptions(scale.DataTextPresentation, width);
@@ -2048,11 +2048,11 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
                 double biggestHeight = 0;
                 if (scale.DataTextPresentation.Rotate)
                 {
-                    biggestHeight = PrintRotatedHorizontalScaleNumbers(scale, height, ref features, gapBetweenMarkers, s, e, textOptions, firstScale);
+                    biggestHeight = PrintRotatedHorizontalScaleNumbers(scale, height, ref features, gapBetweenMarkers, startIndex, endIndex, textOptions, firstScale);
                 }
                 else
                 {
-                    biggestHeight = PrintHorizontalScaleNumbers(scale, height, ref features, gapBetweenMarkers, s, e, textOptions);
+                    biggestHeight = PrintHorizontalScaleNumbers(scale, height, ref features, gapBetweenMarkers, startIndex, endIndex, textOptions);
                 }
 
                 height -= biggestHeight;
