@@ -1039,7 +1039,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
 
                 using (AcadTransaction transaction = new NestedAcadTransaction())
                 {
-                    var cs = transaction.GetObject(HostApplicationServices.WorkingDatabase.CurrentSpaceId, OpenMode.ForWrite) as BlockTableRecord;
+                    var currentSpace = transaction.GetObject(HostApplicationServices.WorkingDatabase.CurrentSpaceId, OpenMode.ForWrite) as BlockTableRecord;
 
                     // The old polyline is unsubscribed before it is erased, so erasing it does not
                     // raise ProjectedPolyline_Erased into this model.
@@ -1048,7 +1048,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
                     var profileView = transaction.GetObject(ProfileViewId, OpenMode.ForRead) as ProfileView;
                     var profile = transaction.GetObject(editedModellingLine.ProfileId, OpenMode.ForRead) as Profile;
                     // Assigns a new projected polyline id to editedModellingLine.
-                    _sectionTools.SetProjectedPolyline(profileView, profile, cs, transaction, ref editedModellingLine);
+                    _sectionTools.SetProjectedPolyline(profileView, profile, currentSpace, transaction, ref editedModellingLine);
 
                     var polyline = transaction.GetObject(editedModellingLine.ProjectedPolylineId, OpenMode.ForWrite) as Polyline;
                     SubscribeForSectionLineEvents(polyline);
