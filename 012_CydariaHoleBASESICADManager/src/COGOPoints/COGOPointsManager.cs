@@ -741,7 +741,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
 
         public static void SetLocationsVisibilityInExtensionDictionary(CogoPoint point, bool visible, Transaction transaction)
         {
-            var blockXrecord = ExtensionDictionaryManager.CreateXRecord(new TypedValue(290, visible));
+            var blockXrecord = ExtensionDictionaryManager.CreateXRecord(new TypedValue((int)DxfCode.Bool, visible));
 
             ExtensionDictionaryManager.AddXRecord(COGOPointsManager.HBSI_LOCATION_VISIBLE_XREF, point, blockXrecord, transaction);
         }
@@ -769,13 +769,13 @@ namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
 
         public static void SetLocationsDirectionViewVisibilityInExtensionDictionary(DBObject point, string key, bool visible, Transaction transaction)
         {
-            var xrecord = ExtensionDictionaryManager.CreateXRecord(new TypedValue(290, visible));
+            var xrecord = ExtensionDictionaryManager.CreateXRecord(new TypedValue((int)DxfCode.Bool, visible));
             ExtensionDictionaryManager.AddXRecord(key, point, xrecord, transaction);
         }
 
         public static void LocationsDirectionViewVisibilityInExtensionDictionary(DBObject point, string key, bool visible, Transaction transaction)
         {
-            var xrecord = ExtensionDictionaryManager.CreateXRecord(new TypedValue(290, visible));
+            var xrecord = ExtensionDictionaryManager.CreateXRecord(new TypedValue((int)DxfCode.Bool, visible));
             ExtensionDictionaryManager.AddXRecord(key, point, xrecord, transaction);
         }
 
