@@ -1043,7 +1043,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
             bool visible = false;
 
             var typedValues = ExtensionDictionaryManager.GetXRecord(point, key, transaction);
-            if (typedValues != null && typedValues.Length > 0 && typedValues[0].TypeCode == 290)
+            if (typedValues != null && typedValues.Length > 0 && typedValues[0].TypeCode == (int)DxfCode.Bool)
             {
                 visible = ((short) typedValues[0].Value).Equals((short)1);
             }
