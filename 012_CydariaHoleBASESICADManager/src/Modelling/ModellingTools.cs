@@ -295,7 +295,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
                     {
                         HideBoundary(options.SiteExtents, surface, trans);
                     }
-                    AddLense(featureLineIds, surface, trans);
+                    AddLens(featureLineIds, surface, trans);
                 }
                 if (options.BaseSurface != ObjectId.Null)
                 {
@@ -304,7 +304,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
                     {
                         HideBoundary(options.SiteExtents, surface, trans);
                     }
-                    AddLense(featureLineIds, surface, trans);
+                    AddLens(featureLineIds, surface, trans);
                 }
 
                 trans.Commit();
@@ -323,7 +323,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
             surface.DowngradeOpen();
         }
 
-        private void AddLense(ObjectIdCollection featureLineIds, TinSurface surface, Transaction transaction)
+        private void AddLens(ObjectIdCollection featureLineIds, TinSurface surface, Transaction transaction)
         {
             surface.UpgradeOpen();
             // The outline becomes an outer boundary, limiting the surface to the lens area.
