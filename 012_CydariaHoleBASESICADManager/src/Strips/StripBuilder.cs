@@ -876,7 +876,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
             dBText.Contents = text;
             dBText.Width = width.HasValue ? width.Value : textOptions.Width;
 
-            dBText.Attachment = textOptions.AttachementPoint;
+            dBText.Attachment = textOptions.AttachmentPoint;
 
             if (textOptions.TextStyle != null)
             {
@@ -898,10 +898,10 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
         private TextOptions BuildTextOptions(TemplateContentCell cell, double width)
         {
             double xOffsetBecauseOfAlignment = 0;
-            AttachmentPoint attachementPoint = GetAttachmentPoint(cell.TextPresentation.HorizontalTextAlignment,
+            AttachmentPoint attachmentPoint = GetAttachmentPoint(cell.TextPresentation.HorizontalTextAlignment,
                 cell.DataVerticalAlignment, width, out xOffsetBecauseOfAlignment);
 
-            TextOptions textOptions = CreateTextOptions(cell.TextPresentation, attachementPoint,
+            TextOptions textOptions = CreateTextOptions(cell.TextPresentation, attachmentPoint,
                 width);
 
             textOptions.XOffset += xOffsetBecauseOfAlignment;
@@ -915,10 +915,10 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
         private TextOptions BuildTextOptions(TextPresentation textPresentation, double width, bool addHorizontalOffset = false)
         {
             double xOffsetBecauseOfAlignment = 0;
-            AttachmentPoint attachementPoint = GetAttachmentPoint(textPresentation.HorizontalTextAlignment,
+            AttachmentPoint attachmentPoint = GetAttachmentPoint(textPresentation.HorizontalTextAlignment,
                 textPresentation.VerticalTextAlignment, width, out xOffsetBecauseOfAlignment);
 
-            TextOptions textOptions = CreateTextOptions(textPresentation, attachementPoint,
+            TextOptions textOptions = CreateTextOptions(textPresentation, attachmentPoint,
                 width);
             if (addHorizontalOffset)
             {
@@ -934,14 +934,14 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
         private TextOptions BuildTextOptionsForColumnHeader(TextPresentation textPresentation, double width, double cellHeight)
         {
             double xOffsetBecauseOfAlignment = 0;
-            AttachmentPoint attachementPoint = GetAttachmentPoint(textPresentation.HorizontalTextAlignment,
+            AttachmentPoint attachmentPoint = GetAttachmentPoint(textPresentation.HorizontalTextAlignment,
                 textPresentation.VerticalTextAlignment, width, out xOffsetBecauseOfAlignment);
 
-            TextOptions textOptions = CreateTextOptions(textPresentation, attachementPoint,
+            TextOptions textOptions = CreateTextOptions(textPresentation, attachmentPoint,
                 width);
             textOptions.XOffset += xOffsetBecauseOfAlignment;
 
-            switch (attachementPoint)
+            switch (attachmentPoint)
             {
                 case AttachmentPoint.TopLeft:
                 case AttachmentPoint.TopCenter:
@@ -962,7 +962,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
         /// The text height and padding worked out here do not reach the options. Only the style
         /// sets the height, and the caller adds alignment.
         /// </summary>
-        private TextOptions CreateTextOptions(TextPresentation textPresentation, AttachmentPoint attachementPoint, double width)
+        private TextOptions CreateTextOptions(TextPresentation textPresentation, AttachmentPoint attachmentPoint, double width)
         {
             var padding = GetWidthInLocalUnits(textPresentation.HorizontalTextPadding);
             double textHeightInCivilUnits = GetHeightInLocalUnits(textPresentation.CellFontSize);
@@ -970,7 +970,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
 
             return new TextOptions
             {
-                AttachementPoint = attachementPoint,
+                AttachmentPoint = attachmentPoint,
                 TextHeight = textHeightInCivilUnits,
                 Width = width,
                 //MText width is inclusive of padding draw method does not handle padding
@@ -1882,7 +1882,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
                         // sides.
                         double widthForText = width - lineLength - scaleGap - (2 * paddingLeft);
                         var textOptions = BuildTextOptions(legendRecord.TextPresentation, widthForText);
-                        textOptions.AttachementPoint = AttachmentPoint.TopLeft;
+                        textOptions.AttachmentPoint = AttachmentPoint.TopLeft;
                         textOptions.XOffset = paddingLeft + lineLength + scaleGap;
                         textOptions.YOffset = height + paddingBottom;
                         var descriptionText = GetText(text, textOptions, widthForText);
@@ -2039,7 +2039,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
                 }
 
                 var textOptions = BuildTextOptions(scale.DataTextPresentation, width);
-                textOptions.AttachementPoint = AttachmentPoint.TopCenter;
+                textOptions.AttachmentPoint = AttachmentPoint.TopCenter;
                 if (!firstScale)
                 {
                     height -= GetTextInLocalUnits(scale.DataTextPresentation.VerticalPadding);

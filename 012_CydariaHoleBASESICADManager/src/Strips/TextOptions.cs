@@ -8,12 +8,12 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
     /// </summary>
     public class TextOptions
     {
-        private AttachmentPoint _attachementPoint;
+        private AttachmentPoint _attachmentPoint;
         private double _textHeight;
         private double _width;
         private double _xOffset;
 
-        public AttachmentPoint AttachementPoint { get => _attachementPoint; set => _attachementPoint = value; }
+        public AttachmentPoint AttachmentPoint { get => _attachmentPoint; set => _attachmentPoint = value; }
         public double TextHeight { get => _textHeight; set => _textHeight = value; }
         public double Width { get => _width; set => _width = value; }
         public double XOffset { get => _xOffset; set => _xOffset = value; }
