@@ -23,7 +23,6 @@ using Autodesk.AutoCAD.Runtime;
 using Cydaria.HoleBASESI_CAD.Resources;
 using Cydaria.HoleBASESI_CAD.Manager.Strips;
 using Cydaria.HolebaseSI.Manager.Common.Logging;
-using Label = Cydaria.HoleBASESI_CAD.Manager.Strips.ProfileStripHeader;
 
 namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
 {
@@ -406,7 +405,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                         objectsToErase = RemoveExistingProfileStripsAndLabels(pointGroup.GetPointNumbers(), transaction, profileViewId);
                         if (stripsMetadata.StripHeaders != null && stripsMetadata.StripHeaders.Count > 0)
                         {
-                            foreach (Label stripHeader in stripsMetadata.StripHeaders)
+                            foreach (ProfileStripHeader stripHeader in stripsMetadata.StripHeaders)
                             {
                                 // Styles are resolved once per location type and cached; a missing
                                 // or unnamed stick style falls back to the default header style.
