@@ -55,8 +55,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Extensions
         {
             // GetPointAtDist takes a distance along the alignment, not a station. With a starting
             // station of 1000, station 1250 is 250 along.
-            Point3d value = alignment.GetPointAtDist(station - alignment.StartingStation);
-            return value;
+            return alignment.GetPointAtDist(station - alignment.StartingStation);
         }
 
         /// <summary>
@@ -73,9 +72,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Extensions
             // logic.
             Point3d p = new Point3d(point.Easting, point.Northing, point.Elevation);
 
-            var result = GetStationAndOffset(alignment, p, buffer);
-
-            return result;
+            return GetStationAndOffset(alignment, p, buffer);
         }
 
         /// <summary>

@@ -347,9 +347,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
 
             hypotenuse = nextPoint.Y - hypotenuse;
 
-            Point2d result = new Point2d(x, hypotenuse);
-
-            return result;
+            return new Point2d(x, hypotenuse);
         }
 
 

@@ -94,9 +94,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
         {
             var pv = transaction.GetObject(selectedProfileView, OpenMode.ForRead) as ProfileView;
 
-            var locations = ExtensionDictionaryManager.GetXRecordAsTextList(pv, HBSI_STRIPS_LOCK_XREF, transaction);
-
-            return locations;
+            return ExtensionDictionaryManager.GetXRecordAsTextList(pv, HBSI_STRIPS_LOCK_XREF, transaction);
         }
 
         /// <summary>
