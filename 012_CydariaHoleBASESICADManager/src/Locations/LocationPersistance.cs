@@ -261,7 +261,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Locations
         internal static List<Guid> GetFilteredLocationIds(List<Guid> locationGroups)
         {
             // Ids from every group are gathered in group order.
-            var ret = new List<Guid>();
+            var locationIds = new List<Guid>();
             foreach (Guid locationGroup in locationGroups)
             {
                 DynamicModel newLocationGroup = null;
@@ -273,19 +273,19 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Locations
                     ServiceLocator.Manager.LocationGroup.LoadLocationIds(newLocationGroup, out idsFromGroups);
                     if (idsFromGroups != null && idsFromGroups.Count > 0)
                     {
-                        ret.AddRange(idsFromGroups);
+                        locationIds.AddRange(idsFromGroups);
                     }
                 }
             }
             // Ids can repeat only when they come from more than one group, so duplicates are
             // removed only then. With a single group, its ids are returned as loaded.
-            if (locationGroups.Count > 1 && ret.Count > 1)
+            if (locationGroups.Count > 1 && locationIds.Count > 1)
             {
-                ret = ret.Distinct().ToList();
+                locationIds = locationIds.Distinct().ToList();
             }
             // Callers get null, not an empty list, when no group yields any ids. Check for null
             // before using the result.
-            return ret.Count == 0 ? null : ret;
+            return locationIds.Count == 0 ? null : locationIds;
         }
     }
 }

@@ -310,7 +310,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strata
         public static List<ObjectIdToName> GetNonStrataSurfaces(AcadTransaction transaction)
         {
             var surfaceIds = GetSurfaceIds();
-            var ret = new List<ObjectIdToName>();
+            var nonStrataSurfaces = new List<ObjectIdToName>();
 
             foreach (var surfaceId in surfaceIds)
             {
@@ -324,17 +324,17 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strata
                         // tool that never got one, are offered as non-strata surfaces.
                         if (surface.GetStratumIdInExtensionDictionary(transaction) == null)
                         {
-                            ret.Add(new ObjectIdToName(surface.Id, surface.Name));
+                            nonStrataSurfaces.Add(new ObjectIdToName(surface.Id, surface.Name));
                         }
                     }
                     else
                     //Or if it is a different surface not related to HBSI
                     {
-                        ret.Add(new ObjectIdToName(surface.Id, surface.Name));
+                        nonStrataSurfaces.Add(new ObjectIdToName(surface.Id, surface.Name));
                     }
                 }
             }
-            return ret;
+            return nonStrataSurfaces;
         }
 
         public static List<ObjectId> GetSurfaceIds()
@@ -645,7 +645,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strata
 
         public static bool AddBoundary(ObjectId surfaceId, ObjectId boundaryLineId, Autodesk.Civil.SurfaceBoundaryType surfaceBoundaryType)
         {
-            bool ret = false;
+            bool boundaryAdded = false;
 
             using (AcadTransaction transaction = new NestedAcadTransaction())
             {
@@ -660,7 +660,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strata
                     // distance of 1.0; the prefixed name marks it as added by this tool.
                     SurfaceOperationAddBoundary boundaries = surface.BoundariesDefinition.AddBoundaries(ids, 1.0, surfaceBoundaryType, true);
                     boundaries.Name = "CYTEZA_" + boundaries.Name;
-                    ret = true;
+                    boundaryAdded = true;
                 }
                 catch (Exception ex)
                 {
@@ -669,7 +669,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strata
                 }
             }
 
-            return ret;
+            return boundaryAdded;
         }
 
         public static void AddColourToBoundary(int colourIndex, ObjectId boundaryLineId)
