@@ -1568,7 +1568,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
         /// <returns> The location, or null if the bytes hold no location. </returns>
         private static Cydaria.HoleBASESI_CAD.Model.HBSIEntities.Location BinaryDeserialize(byte[] buffer)
         {
-            Cydaria.HoleBASESI_CAD.Model.HBSIEntities.Location toret = null;
+            Cydaria.HoleBASESI_CAD.Model.HBSIEntities.Location location = null;
             MemoryStream memoryStream = null;
 
             try
@@ -1581,7 +1581,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
 
                 if (deserialised != null)
                 {
-                    toret = deserialised as Cydaria.HoleBASESI_CAD.Model.HBSIEntities.Location;
+                    location = deserialised as Cydaria.HoleBASESI_CAD.Model.HBSIEntities.Location;
                 }
             }
             finally
@@ -1589,7 +1589,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
                 memoryStream.Close();
             }
 
-            return toret;
+            return location;
         }
         #endregion
 
