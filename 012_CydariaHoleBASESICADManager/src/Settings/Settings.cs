@@ -152,13 +152,13 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Settings
         /// </summary>
         public static string GetNameWithoutPrefix(string name)
         {
-            string retValue = name;
+            string unprefixedName = name;
             string prefix = Prefix + "_";
             if (name.StartsWith(prefix))
             {
-                retValue = name.Remove(0, prefix.Length);
+                unprefixedName = name.Remove(0, prefix.Length);
             }
-            return retValue;
+            return unprefixedName;
         }
 
         /// <summary>
@@ -167,13 +167,13 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Settings
         /// </summary>
         public static string GetStripNameWithoutPrefix(string name)
         {
-            string retValue = name;
+            string unprefixedName = name;
             string prefix = StripPrefix;
             if (name.StartsWith(prefix))
             {
-                retValue = name.Remove(0, prefix.Length);
+                unprefixedName = name.Remove(0, prefix.Length);
             }
-            return retValue;
+            return unprefixedName;
         }
 
         /// <summary>
