@@ -471,7 +471,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
             var allHatches = GetAllHatches();
             // Colour index 256 is ByLayer, so these hatches take their colour from the layer named
             // in hatchNames.
-            var black = Color.FromColorIndex(ColorMethod.ByLayer, 256);
+            var byLayerColour = Color.FromColorIndex(ColorMethod.ByLayer, 256);
             foreach (var id in ids)
             {
                 foreach (var layer in layers)
@@ -482,7 +482,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Profiles
                         var name = HoleBASESI_CAD.Manager.Document.DocumentManager.GetLayerNamingSettings().GetStratumWithPattern(stratumName, layer.HatchName);
                         // The key is upper-cased, so hatchNames must be keyed by upper-case
                         // stratum-with-pattern names, or the lookup throws.
-                        AddHatchByStyle(hatchNames[name.ToUpper()], projectedObjects, transaction, hatchIds, id, layer, black);
+                        AddHatchByStyle(hatchNames[name.ToUpper()], projectedObjects, transaction, hatchIds, id, layer, byLayerColour);
                     }
                 }
             }
