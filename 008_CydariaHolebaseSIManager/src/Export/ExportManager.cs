@@ -3242,7 +3242,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                 // by object id.
                 foreach (DocumentEntityLinkData link in ServiceLocator.Manager.Document.GetDocumentsEntityLinkData(DocumentType.objectAttachedDoc, requestedEntity, null))
                 {
-                    // HBSI 6.3 - #18096: Current exports only save files with the first row with a Location associated with the data.
+                    // Current exports only save files with the first row with a Location associated with the data.
                     if (!links.ContainsKey(link.ObjectId))
                     {
                         links.Add(link.ObjectId, new List<DocumentEntityLinkData>());

@@ -431,7 +431,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
 
                     #region BGS Import
 
-                    // SI-3796 Create historic project if it doesn't exist
+                    // Create historic project if it doesn't exist
                     if (preparation.BGSProject != null)
                     {
                         DynamicModel historicProject = ServiceLocator.Manager.BGSImport.GetHistoricProject(preparation.BGSProject.Reference);
@@ -452,7 +452,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                             PersistModel(new List<DynamicModel>() { historicProject });
                         }
 
-                        //SI-3788 Associate the locations with the new Historice Project
+                        //Associate the locations with the new Historice Project
                         foreach (var locationModel in preparation.ModelTable[ModelNames.Location.EntityName])
                         {
                             foreach (var dm in locationModel.Value)
@@ -461,7 +461,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                             }
                         }
 
-                        // SI-5049 Add fileset to new Historic Project fileset list
+                        // Add fileset to new Historic Project fileset list
                         if (preparation.EntityToFileSetTable.ContainsKey("Project"))
                         {
                             // Only the first Project fileset is moved to the historic project, and
@@ -533,7 +533,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                                 PerformReindexing();
                             }
 
-                            //SI-2478 Begin [File Import]
+                            //Begin [File Import]
                             if (importDocuments)
                             {
                                 // A documents folder that exists takes precedence. Otherwise the
@@ -547,7 +547,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                                     StoreFiles(preparation.EntityToFileSetTable, preparation.FilesetTable, preparation.ModelTable);
                                 }
                             }
-                            //SI-2478 End
+                            //End [File Import]
 
                             preparation.Result = ImportPreparationResult.ImportResult.Success;
                         }
@@ -588,7 +588,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                     ServiceLocator.Manager.Import.FinishImportProcess();
                 }
 
-                // SI-4876 Set the last updated time on the project.
+                // Set the last updated time on the project.
                 if (preparation.Result == ImportPreparationResult.ImportResult.Success && !string.IsNullOrWhiteSpace(preparation.ExternalProjectId))
                 {
                     var utcNow = DateTime.UtcNow;

@@ -271,7 +271,7 @@ namespace Cydaria.HolebaseSI.Manager.InterpretedData
 
                 // To avoid needlessly increasing the versions numbers of the correlation lines, if they haven't changed, we 
                 // need to filter out the correlationlines coming from the UI layer that relate to the alignments for which we 
-                // need to update the versions numbers see RIP-570
+                // need to update the versions numbers
                 var previousCorrelationLines =
                     this.GetInterpretedCorrelationLines(surface.Id)
                         .Where(x => alignmentIds.Contains(x.uui_InterpretedCrossSection));

@@ -177,7 +177,7 @@ namespace Cydaria.HolebaseSI.Manager.Project
             if (proj == null) throw new ProjectManagerException(ProjectManagerException.ErrorType.NullProject, string.Format(ProjectResources.ProjectNotFoundWithID, projectId.ToString()));
             CurrentProject = proj;
 
-            //HBS-15698 - Flag to rebuild db after date issue with postgres fix.
+            //Flag to rebuild db after date issue with postgres fix.
             if (proj["RequiresDbRebuild"] != null && (bool)proj["RequiresDbRebuild"])
             {
 
@@ -607,7 +607,7 @@ namespace Cydaria.HolebaseSI.Manager.Project
             // never true after a removal. -1 is never returned.
             foreach (var item in list.Where(x => x.uui_Project == id))
             {
-                //HBS-15144. Deleting ProjectUser should also purge data.
+                //Deleting ProjectUser should also purge data.
                 ServiceLocator.Persistance.HardDelete(item);
                 result = 1;
             }

@@ -195,10 +195,10 @@ namespace Cydaria.HolebaseSI.Manager.Import.Mapping
                         {
                             outputDataTable = this.Target.Tables[outputGroup.Group];
 
-                            // Add a DataView in so that modifications are reflected in duplicate checking; see bug 32838.
+                            // Add a DataView in so that modifications are reflected in duplicate checking.
                             DataView outputDataView = new DataView(outputDataTable);
 
-                            // Apply the sort, if present; see bug 32780.
+                            // Apply the sort, if present.
                             if (outputDataTable.Rows.Count > 0)
                             { 
                                 string outputTableSort = "";

@@ -262,7 +262,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.pLog
             var urlParamDataMap = $"?datamap={dataMapId.ToString()}";
             var url = $"{PLOG_URL}/fielddata/csv/{plogProjectId.ToString()}{urlParamDataMap}{urlLocations}";
 
-            // AF-615: Add filter on Project Date/Time Modified
+            // Add filter on Project Date/Time Modified
             var currentProject = ServiceLocator.Manager.Project.CurrentProject;
             Guid externalId;
             // The modified filter is applied only when the open project is linked to this same

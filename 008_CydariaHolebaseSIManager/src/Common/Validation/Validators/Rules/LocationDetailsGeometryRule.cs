@@ -9,7 +9,6 @@ using Cydaria.HolebaseSI.Model.Dynamic;
 
 namespace Cydaria.HolebaseSI.Manager.Common.Validation.Validators.Rules
 {
-    // Jira #10812
     // Rule to prevent changing eastings/northings/latitude/longitude all at the same time
     class LocationDetailsGeometryRule : IValidationRule
     {
@@ -33,7 +32,6 @@ namespace Cydaria.HolebaseSI.Manager.Common.Validation.Validators.Rules
                 dynamicModels.Keys.Where(
                     d => d.Type == ModelNames.Location.EntityName))
             {
-                // Jira #10812
                 // Rule to prevent changing eastings/northings/latitude/longitude all at the same time
                 if (location.ChangedProperties.Contains(ModelNames.Location.EASTING) && location.ChangedProperties.Contains(ModelNames.Location.LONGITUDE_NUMERIC) &&
                     location[ModelNames.Location.EASTING] != null && location[ModelNames.Location.LONGITUDE_NUMERIC] != null)
