@@ -56,69 +56,69 @@ namespace Cydaria.HolebaseSI.Manager.Import.Projects
 			}
 			Log.Debug("Mappings input count: ", mappings.Tables.Count);
 			DynamicModel dynamicModel = null;
-			Dictionary<string, Dictionary<string, PropertyDefinition>> dictionary = new Dictionary<string, Dictionary<string, PropertyDefinition>>();
-			Dictionary<string, PropertyDefinition> dictionary2 = new Dictionary<string, PropertyDefinition>();
-			Dictionary<string, HashSet<string>> dictionary3 = new Dictionary<string, HashSet<string>>();
-			Dictionary<string, EntityDefinition> dictionary4 = new Dictionary<string, EntityDefinition>();
-			HashSet<string> hashSet = new HashSet<string>();
-			dictionary2 = new Dictionary<string, PropertyDefinition>();
+			Dictionary<string, Dictionary<string, PropertyDefinition>> propertyTablesByEntity = new Dictionary<string, Dictionary<string, PropertyDefinition>>();
+			Dictionary<string, PropertyDefinition> propertyTable = new Dictionary<string, PropertyDefinition>();
+			Dictionary<string, HashSet<string>> valueTypeMismatches = new Dictionary<string, HashSet<string>>();
+			Dictionary<string, EntityDefinition> entityTable = new Dictionary<string, EntityDefinition>();
+			HashSet<string> pickListFields = new HashSet<string>();
+			propertyTable = new Dictionary<string, PropertyDefinition>();
 			// A table name already in the dictionary would throw, but the dictionary is new here
 			// so the add always succeeds.
-			dictionary4.Add(table.TableName, ServiceLocator.CPM.Model.GetEntity(table.TableName));
-			hashSet.Clear();
-			foreach (PropertyDefinition propertyDefinition in ServiceLocator.CPM.Model.GetPropertiesForEntity(dictionary4[table.TableName]))
+			entityTable.Add(table.TableName, ServiceLocator.CPM.Model.GetEntity(table.TableName));
+			pickListFields.Clear();
+			foreach (PropertyDefinition propertyDefinition in ServiceLocator.CPM.Model.GetPropertiesForEntity(entityTable[table.TableName]))
 			{
-				dictionary2.Add(propertyDefinition.PropertyName, propertyDefinition);
+				propertyTable.Add(propertyDefinition.PropertyName, propertyDefinition);
 				if (propertyDefinition.Type == DataType.PickList)
 				{
-					hashSet.Add(propertyDefinition.PropertyName);
+					pickListFields.Add(propertyDefinition.PropertyName);
 				}
 			}
 			// Easting, Northing and the view-model link are not configured properties, so
 			// definitions are made here; adding them throws if the configuration already defines a
 			// property with the same name.
-			PropertyDefinition item = PropertyDefinition.NewPropertyDecimal(dictionary4[table.TableName], "Easting", 18, 9);
-			PropertyDefinition item2 = PropertyDefinition.NewPropertyDecimal(dictionary4[table.TableName], "Northing", 18, 9);
-			PropertyDefinition item3 = PropertyDefinition.NewPropertyGuid(dictionary4[table.TableName], "ProjectViewModelID");
-			dictionary2.Add(item.PropertyName, item);
-			dictionary2.Add(item2.PropertyName, item2);
-			dictionary2.Add(item3.PropertyName, item3);
+			PropertyDefinition eastingProperty = PropertyDefinition.NewPropertyDecimal(entityTable[table.TableName], "Easting", 18, 9);
+			PropertyDefinition northingProperty = PropertyDefinition.NewPropertyDecimal(entityTable[table.TableName], "Northing", 18, 9);
+			PropertyDefinition viewModelIdProperty = PropertyDefinition.NewPropertyGuid(entityTable[table.TableName], "ProjectViewModelID");
+			propertyTable.Add(eastingProperty.PropertyName, eastingProperty);
+			propertyTable.Add(northingProperty.PropertyName, northingProperty);
+			propertyTable.Add(viewModelIdProperty.PropertyName, viewModelIdProperty);
 			// Picklist columns are filled before rows are read, so StoreValue sees their resolved
 			// values.
-			ServiceLocator.Manager.Import.PopulatePickListFields(table, hashSet);
-			dictionary[table.TableName] = dictionary2;
-			List<DynamicModel> list = new List<DynamicModel>();
+			ServiceLocator.Manager.Import.PopulatePickListFields(table, pickListFields);
+			propertyTablesByEntity[table.TableName] = propertyTable;
+			List<DynamicModel> models = new List<DynamicModel>();
 			foreach (DataRow row in table.Rows)
 			{
 				dynamicModel = new DynamicModel("Project");
 				// Reads Id once so the model has its identifier before any values are set.
 				_ = dynamicModel.Id;
-				list.Add(dynamicModel);
+				models.Add(dynamicModel);
 				// Events stay off while values are copied so each assignment does not raise a
 				// change; they are turned back on at the end of each row.
 				dynamicModel.DisableEvents();
 				dynamicModel.sysActionDesc = "Importer";
 				foreach (DataColumn column in table.Columns)
 				{
-					object obj = row[column.ColumnName];
-					if (dictionary2.ContainsKey(column.ColumnName))
+					object value = row[column.ColumnName];
+					if (propertyTable.ContainsKey(column.ColumnName))
 					{
 						// Blank mapped cells are skipped and leave the model's default value.
-						if (obj != null && obj != DBNull.Value)
+						if (value != null && value != DBNull.Value)
 						{
-							ServiceLocator.Manager.Import.StoreValue(dictionary2, column, obj, dynamicModel, dictionary3, table.TableName, modelValueConverter);
+							ServiceLocator.Manager.Import.StoreValue(propertyTable, column, value, dynamicModel, valueTypeMismatches, table.TableName, modelValueConverter);
 						}
 					}
 					else
 					{
 						// Columns with no property definition are copied as they are, nulls
 						// included.
-						dynamicModel[column.ColumnName] = obj;
+						dynamicModel[column.ColumnName] = value;
 					}
 				}
 				dynamicModel.EnableEvents();
 			}
-			return list;
+			return models;
 		}
 
 		private DataSet CreateDataset()
@@ -153,18 +153,18 @@ namespace Cydaria.HolebaseSI.Manager.Import.Projects
 				inputGroup
 			};
 			inputGroup.OutputGroups.Add(outputGroup);
-			List<OutputGroup> list = new List<OutputGroup>
+			List<OutputGroup> outputGroups = new List<OutputGroup>
 			{
 				outputGroup
 			};
-			Dictionary<string, List<OutputGroup>> dictionary = new Dictionary<string, List<OutputGroup>>
+			Dictionary<string, List<OutputGroup>> outputGroupTable = new Dictionary<string, List<OutputGroup>>
 			{
 				{
 					"Project",
-					list
+					outputGroups
 				}
 			};
-			Mappings mappings = new Mappings(inputs, dictionary);
+			Mappings mappings = new Mappings(inputs, outputGroupTable);
 			EntityDefinition entity = ServiceLocator.CPM.Model.GetEntity("Project");
 			PropertyDefinition[] propertiesForEntity = ServiceLocator.CPM.Model.GetPropertiesForEntity(entity);
 			OutputGroupRow outputGroupRow = new OutputGroupRow(outputGroup);
@@ -183,27 +183,27 @@ namespace Cydaria.HolebaseSI.Manager.Import.Projects
 					outputGroupRow.Fields.Add(outputGroupRowField);
 				}
 			}
-			OutputGroupRowField item = new OutputGroupRowField(outputGroupRow)
+			OutputGroupRowField eastingField = new OutputGroupRowField(outputGroupRow)
 			{
 				Source = "Easting",
 				Destination = "Easting",
 				Mode = OutputGroupRowField.MappingMode.Copy
 			};
-			outputGroupRow.Fields.Add(item);
-			OutputGroupRowField item2 = new OutputGroupRowField(outputGroupRow)
+			outputGroupRow.Fields.Add(eastingField);
+			OutputGroupRowField northingField = new OutputGroupRowField(outputGroupRow)
 			{
 				Source = "Northing",
 				Destination = "Northing",
 				Mode = OutputGroupRowField.MappingMode.Copy
 			};
-			outputGroupRow.Fields.Add(item2);
-			OutputGroupRowField item3 = new OutputGroupRowField(outputGroupRow)
+			outputGroupRow.Fields.Add(northingField);
+			OutputGroupRowField viewModelIdField = new OutputGroupRowField(outputGroupRow)
 			{
 				Source = "ProjectViewModelID",
 				Destination = "ProjectViewModelID",
 				Mode = OutputGroupRowField.MappingMode.Copy
 			};
-			outputGroupRow.Fields.Add(item3);
+			outputGroupRow.Fields.Add(viewModelIdField);
 			outputGroup.Rows.Add(outputGroupRow);
 			return mappings;
 		}
