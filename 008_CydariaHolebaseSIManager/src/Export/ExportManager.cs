@@ -1714,11 +1714,11 @@ namespace Cydaria.HolebaseSI.Manager.Export
                                             {
                                                 // With a condition, the unit comes from the first
                                                 // source row that matches it.
-                                                DataRow row2 = source.Tables[entity].Select(row.Condition).FirstOrDefault();
+                                                DataRow conditionRow = source.Tables[entity].Select(row.Condition).FirstOrDefault();
 
-                                                if (row2 != null && row2[field.UnitSource] != DBNull.Value)
+                                                if (conditionRow != null && conditionRow[field.UnitSource] != DBNull.Value)
                                                 {
-                                                    AddUnit(target, field, row2[field.UnitSource].ToString(), "Undefined");
+                                                    AddUnit(target, field, conditionRow[field.UnitSource].ToString(), "Undefined");
                                                 }
                                             }
                                         }
@@ -2925,7 +2925,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                 {
                     Stopwatch watch = Stopwatch.StartNew();
 
-                    IList results2 = ServiceLocator.DirectSQLManager.List(results.DataCriteria);
+                    IList queryRows = ServiceLocator.DirectSQLManager.List(results.DataCriteria);
 
                     Console.WriteLine("{0} = {1}", entity, watch.ElapsedMilliseconds);
 
@@ -2933,9 +2933,9 @@ namespace Cydaria.HolebaseSI.Manager.Export
                     Dictionary<string, object> dataRow;
                     dataStore = new List<Dictionary<string, object>>();
 
-                    for (int index = 0; index < results2.Count; index++)
+                    for (int index = 0; index < queryRows.Count; index++)
                     {
-                        row = (object[])results2[index];
+                        row = (object[])queryRows[index];
                         dataStore.Add(dataRow = new Dictionary<string, object>());
                         foreach (string key in dictionary.Keys)
                         {

@@ -124,7 +124,7 @@ namespace Cydaria.HolebaseSI.Manager.Grid
                     IEnumerable<PropertyDefinition> propertyDefinitions = ServiceLocator.CPM.Model.GetKeyPropertiesForTree(propertyDefinition, false, false);
                     // Second query fetches key field values with aliased pick lists, so error
                     // messages show readable values rather than stored codes.
-                    Criteria criteria2 = new Criteria(propertyDefinition)
+                    Criteria keyValueCriteria = new Criteria(propertyDefinition)
                     {
                         IncludeDataCriteria = true,
                         IncludeFilteredCountCriteria = false,
@@ -135,10 +135,10 @@ namespace Cydaria.HolebaseSI.Manager.Grid
 
                     foreach (PropertyDefinition pd in propertyDefinitions)
                     {
-                        criteria2.Projections.Add(new Projection(pd, null, null));
+                        keyValueCriteria.Projections.Add(new Projection(pd, null, null));
                     }
 
-                    CriteriaResult<object[]> results = ServiceLocator.Manager.Model.Execute<object[]>(criteria2);
+                    CriteriaResult<object[]> results = ServiceLocator.Manager.Model.Execute<object[]>(keyValueCriteria);
                     // IndexOf gives -1 when no "Id" alias exists; every record is then logged as
                     // missing key fields.
                     int idIndex = Array.IndexOf(results.Aliases, "Id");

@@ -651,12 +651,12 @@ namespace Cydaria.HolebaseSI.Manager.Import
 
                     processor.Process();
 
-                    foreach (DataRow row2 in projectData.Tables["Project"].Rows)
+                    foreach (DataRow projectRow in projectData.Tables["Project"].Rows)
                     {
                         results.Add(new SimpleProjectDetails
                         {
-                            ProjectId = row2["ProjectID"] as string,
-                            ProjectName = row2["ProjectTitle"] as string
+                            ProjectId = projectRow["ProjectID"] as string,
+                            ProjectName = projectRow["ProjectTitle"] as string
                         });
                     }
                     break;

@@ -616,11 +616,11 @@ namespace Cydaria.HolebaseSI.Manager.Import
                         // Only the first Project row supplies the office name. Indexing a missing
                         // column throws ArgumentException, which is logged below rather than
                         // aborting the import.
-                        object value2 = table.Rows[0][ModelNames.Office.EntityName];
+                        object officeNameValue = table.Rows[0][ModelNames.Office.EntityName];
 
-                        if (value2 != DBNull.Value)
+                        if (officeNameValue != DBNull.Value)
                         {
-                            string oName = value2 as string;
+                            string oName = officeNameValue as string;
                             //ensure that the there's a meaningful office
                             if (!String.IsNullOrWhiteSpace(oName))
                             {

@@ -516,9 +516,9 @@ namespace Cydaria.HolebaseSI.Manager.Import
                 {
                     if ((format == SourceFormat.pLog && options.ImportDocuments) || (format == SourceFormat.AGS31 || format == SourceFormat.AGS4 || format == SourceFormat.AGS4_NZ))
                     {
-                        string path2 = GetCSVDocumentsPath(options.FilesPath);
+                        string documentsPath = GetCSVDocumentsPath(options.FilesPath);
 
-                        if (!string.IsNullOrEmpty(path2))
+                        if (!string.IsNullOrEmpty(documentsPath))
                         {
                             bool docsFound = false;
 
@@ -531,7 +531,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                             //The method GetDocumentCounts takes in a ModelTable and ReadResult - both variables that are required in terms of naming
                             //The model table contains a dictionary of document file paths that exist on the file system that exist for specific location in the Location information table
                             //ReadResult contains a dictionary of fileindex (exact same file path as in ModelTable) which justs give an INDEX for the file and it's associated Location ID -> generally unnecessary 
-                            ServiceLocator.Manager.Import.Documents.TryGetEntries(path2, out results, target, options.LocationsToKeep);
+                            ServiceLocator.Manager.Import.Documents.TryGetEntries(documentsPath, out results, target, options.LocationsToKeep);
                             // The scan stops at the first read result that has entries. Errors
                             // from results read earlier are kept, and they make the import return
                             // file errors even when documents were found.
@@ -555,7 +555,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                             {
                                 var entities = GetDocumentToImportEntities(importResult.ModelTable, results);
 
-                                importResult.DocumentsImportLocation = path2;
+                                importResult.DocumentsImportLocation = documentsPath;
                                 importResult.DocumentsToImport = entities;
                                 importResult.DocumentCounts = GetDocumentCounts(importResult.ModelTable, results);
                             }

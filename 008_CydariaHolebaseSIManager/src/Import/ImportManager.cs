@@ -561,12 +561,12 @@ namespace Cydaria.HolebaseSI.Manager.Import
             // that folder afterwards.
             ZipUtil.UnZipFiles(CSVZipFilePath, tempCSVFolder, string.Empty, false);
 
-            var d1 = new DirectoryInfo(tempCSVFolder);
+            var csvFolder = new DirectoryInfo(tempCSVFolder);
 
             // Only .csv files at the top level of the extracted folder are combined; files in
             // subfolders of the archive are not picked up. If the archive holds no CSV files, an
             // empty list is passed to CombineFiles.
-            FileInfo[] allFiles = d1.GetFiles(CSV_FILTER);
+            FileInfo[] allFiles = csvFolder.GetFiles(CSV_FILTER);
 
             var li = new List<string>();
             foreach(var fileInfo in allFiles)

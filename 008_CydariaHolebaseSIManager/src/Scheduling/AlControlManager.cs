@@ -204,12 +204,12 @@ namespace Cydaria.HolebaseSI.Manager.Scheduling
                     throw new AlControlException(AlControlException.ErrorType.Error, "Order ID : " + ret.OrderID + " cannot be converted into a number");
                 }
 
-                OrderStatusResponse ret2 = _webService.SubmitAGS4Order(ags_str, client.Id, LAB_ID, username, password, orderId);
+                OrderStatusResponse orderStatus = _webService.SubmitAGS4Order(ags_str, client.Id, LAB_ID, username, password, orderId);
 
                 // Any non-empty error list skips saving the references.
-                if (ret2.Errors != null && ret2.Errors.Count() > 0)
+                if (orderStatus.Errors != null && orderStatus.Errors.Count() > 0)
                 {
-                    foreach (String error in ret2.Errors)
+                    foreach (String error in orderStatus.Errors)
                     {
                         Log.Error("AlControl order error : " + error);
                         validationErrors.Add(new ValidationError(error));

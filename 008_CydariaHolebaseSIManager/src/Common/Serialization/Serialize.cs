@@ -39,15 +39,15 @@ namespace Cydaria.HolebaseSI.Manager.Common.Serialization
 		/// </summary>
 		public static object BinaryDeSerialze(byte[] bytes)
 		{
-			object o = null;
+			object result = null;
 			using (MemoryStream ms = new MemoryStream())
 			{
 				ms.Write(bytes, 0, bytes.Length);
 				ms.Position = 0;
-				o = _binarySerializer.Deserialize(ms);
+				result = _binarySerializer.Deserialize(ms);
 			}
 
-			return o;
+			return result;
 		}
 
 		public static object BinaryDeSerialze(MemoryStream stream)

@@ -149,12 +149,12 @@ namespace Cydaria.HolebaseSI.Manager.Export.BGS
             UploadProgressChanged(this, new BGSUploadProgressEventArgs(UPLOAD_STAGE_FILE_UPLOAD, BGSExportResources.FileUploadMessage, 0, 4));   // 4 stages: open, upload, get response, close
 
             // POST the file to the URL
-            string response1 = await POST(modifiedUrl, filePath, form);
+            string uploadResponse = await POST(modifiedUrl, filePath, form);
 
             // Notify event listener to update with upload complete
             UploadProgressChanged(this, new BGSUploadProgressEventArgs(UPLOAD_STAGE_FINISHED, BGSExportResources.UploadCompleteMessage, 4, 4));
 
-            return response1;
+            return uploadResponse;
         }
 
         /// <summary>

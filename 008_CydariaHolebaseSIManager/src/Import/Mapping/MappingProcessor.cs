@@ -282,7 +282,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Mapping
                                                 existingRows = outputDataView.FindRows(mergeKeyValues.ToArray());
                                                 if (existingRows.Length > 0)
                                                 {
-                                                    foreach (DataRowView view1 in existingRows)
+                                                    foreach (DataRowView existingRow in existingRows)
                                                     {
                                                         foreach (OutputGroupRowField field in mapping.Fields)
                                                         {
@@ -290,9 +290,9 @@ namespace Cydaria.HolebaseSI.Manager.Import.Mapping
                                                             {
                                                                 // With SafeMerge, a value already present in the
                                                                 // existing row is kept; only DBNull is overwritten.
-                                                                if (!(field.SafeMerge && view1.Row[field.Destination] != DBNull.Value))
+                                                                if (!(field.SafeMerge && existingRow.Row[field.Destination] != DBNull.Value))
                                                                 {
-                                                                    view1.Row[field.Destination] = outputRow[field.Destination];
+                                                                    existingRow.Row[field.Destination] = outputRow[field.Destination];
                                                                 }
                                                             }
                                                         }
@@ -706,13 +706,13 @@ namespace Cydaria.HolebaseSI.Manager.Import.Mapping
                 throw new MappingException(MappingException.Type.ArgumentNull, "dataset");
             }
 
-            int num = 0;
+            int rowCount = 0;
             foreach (DataTable table in dataset.Tables)
             {
-                num += table.Rows.Count;
+                rowCount += table.Rows.Count;
             }
 
-            return num;
+            return rowCount;
         }
 
         /// <summary>

@@ -103,10 +103,10 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation
             // off, y, n, 1 and 0. Any other text leaves converted null and returns false.
             converted = null;
 
-            bool b = false;
-            if (bool.TryParse(value.ToString(), out b))
+            bool parsed = false;
+            if (bool.TryParse(value.ToString(), out parsed))
             {
-                converted = b;
+                converted = parsed;
             }
 
             // Calls ToString on value, so a null value throws before any check.

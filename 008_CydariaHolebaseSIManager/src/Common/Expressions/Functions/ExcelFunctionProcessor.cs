@@ -363,9 +363,9 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions
         static private object And(object[] parameters)
         {
             bool result = false;
-            bool b = false;
+            bool secondValue = false;
 
-            if (bool.TryParse(parameters[0].ToString(), out result) && bool.TryParse(parameters[1].ToString(), out b)) result = result && b;
+            if (bool.TryParse(parameters[0].ToString(), out result) && bool.TryParse(parameters[1].ToString(), out secondValue)) result = result && secondValue;
 
             return result;
         }
@@ -373,9 +373,9 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions
         static private object Or(object[] parameters)
         {
             bool result = false;
-            bool b = false;
+            bool secondValue = false;
 
-            if (bool.TryParse(parameters[0].ToString(), out result) && bool.TryParse(parameters[1].ToString(), out b)) result = result || b;
+            if (bool.TryParse(parameters[0].ToString(), out result) && bool.TryParse(parameters[1].ToString(), out secondValue)) result = result || secondValue;
 
             return result;
         }

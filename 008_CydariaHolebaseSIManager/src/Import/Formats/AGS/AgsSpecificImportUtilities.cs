@@ -453,7 +453,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Formats.AGS
                 // instead of a scan.
                 HashSet<string> itemsToIgnore = new HashSet<string>(ServiceLocator.CPM.PickList.GetPickListsForProperty(propertyDefinition).Select(picklist => picklist.Value.ToLower()));
 
-                object obj = null;
+                object codeCell = null;
                 string pickListCode = null;
                 string pickListValue = null;
 
@@ -466,12 +466,12 @@ namespace Cydaria.HolebaseSI.Manager.Import.Formats.AGS
 
                 foreach (DataRow record in data.Tables["CODE"].Rows)
                 {
-                    if ((obj = record["CODE_CODE"]) == DBNull.Value)
+                    if ((codeCell = record["CODE_CODE"]) == DBNull.Value)
                     {
                         continue;
                     }
 
-                    pickListCode = obj.ToString().Trim();
+                    pickListCode = codeCell.ToString().Trim();
 
                     // ignore empty codes
                     if (string.IsNullOrWhiteSpace(pickListCode))

@@ -69,9 +69,9 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions.Compatibility
 
             // If the table is missing, the indexer returns null. The field check is skipped and
             // isValid is already false, so Select is never reached on a null table.
-            var tab1 = dataset.Tables[table];
+            var lookupTable = dataset.Tables[table];
 
-            if (tab1 != null && !tab1.Columns.Contains(field))
+            if (lookupTable != null && !lookupTable.Columns.Contains(field))
             {
                 Log.Error($"{nameof(LookupValue)}() Table '{table}' does not contain field '{field}.");
                 isValid = false;
@@ -86,7 +86,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions.Compatibility
                     // The condition is passed to DataTable.Select unchanged, so it must use
                     // DataTable expression syntax. A malformed filter throws, and the catch below
                     // turns that into a logged error with a null result.
-                    var rows = tab1.Select(condition);
+                    var rows = lookupTable.Select(condition);
 
                     // A result is returned only when exactly one row matches. Zero matches returns
                     // null silently, and two or more return null with an error logged.
