@@ -270,12 +270,12 @@ namespace Cydaria.HolebaseSI.Manager.IOC
             //we need to clear keys that has a dependency         
             if (key == Guid.Empty)
             {
-                var sqlQuery2 = new DirectSQLQuery(@"
+                var clearDependentKeysQuery = new DirectSQLQuery(@"
                         DELETE FROM SYS_Cache WHERE [Type] = @type AND ([Key] != @defaultKey); 
                     ");
-                sqlQuery2.AddParameter("@defaultKey", Guid.Empty);
-                sqlQuery2.AddParameter("@type", type);
-                ServiceLocator.DirectSQLManager.ExecuteNonQuery(sqlQuery2);
+                clearDependentKeysQuery.AddParameter("@defaultKey", Guid.Empty);
+                clearDependentKeysQuery.AddParameter("@type", type);
+                ServiceLocator.DirectSQLManager.ExecuteNonQuery(clearDependentKeysQuery);
 
                 foreach (var store in _store.Keys.Where(k => k != Guid.Empty).ToList())
                 {
@@ -633,9 +633,9 @@ namespace Cydaria.HolebaseSI.Manager.IOC
                     fileStream.Write(fileData, 0, fileData.Length);
                     fileStream.Position = 0;
 
-                    var setOfByes = Common.ZipUtil.UnzipFileToSteam(fileStream, "data", null);
+                    var unzippedData = Common.ZipUtil.UnzipFileToSteam(fileStream, "data", null);
 
-                    var objectParsedFromDB = (ServiceCachePackage)ServiceLocator.ServiceCache.DeSerialise(setOfByes.ToArray());
+                    var objectParsedFromDB = (ServiceCachePackage)ServiceLocator.ServiceCache.DeSerialise(unzippedData.ToArray());
 
                     Set<IHBPersistance>(objectParsedFromDB.Persistance);
                     Set<ModelCPM>(objectParsedFromDB.Model);
@@ -673,9 +673,9 @@ namespace Cydaria.HolebaseSI.Manager.IOC
                         fileStream.Write(fileData, 0, fileData.Length);
                         fileStream.Position = 0;
 
-                        var setOfByes = Common.ZipUtil.UnzipFileToSteam(fileStream, "data", null);
+                        var unzippedData = Common.ZipUtil.UnzipFileToSteam(fileStream, "data", null);
 
-                        T objectParsedFromDB = (T)Serialize.BinaryDeSerialze(setOfByes);
+                        T objectParsedFromDB = (T)Serialize.BinaryDeSerialze(unzippedData);
 
                         this.Set<T>(objectParsedFromDB);
                     }
@@ -843,16 +843,16 @@ namespace Cydaria.HolebaseSI.Manager.IOC
 
         public void Dispose()
         {
-            foreach (var key1 in _store.Keys)
+            foreach (var key in _store.Keys)
             {
-                foreach (var key2 in _store[key1].Keys)
+                foreach (var typeName in _store[key].Keys)
                 {
-                    var disposable = _store[key1][key2].Obj as IDisposable;
+                    var disposable = _store[key][typeName].Obj as IDisposable;
                     if (disposable != null)
                         disposable.Dispose();
                 }
 
-                _store[key1].Clear();
+                _store[key].Clear();
             }
             _store.Clear();
 

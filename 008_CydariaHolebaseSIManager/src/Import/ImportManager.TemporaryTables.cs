@@ -154,7 +154,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                         {
                             var depthTopField = ServiceLocator.CPM.Model.GetProperty(ModelNames.SampleInformation.EntityName, ModelNames.SampleInformation.DepthTop);
 
-                            var depthTopComparision = "t.DepthTop = s.DepthTop";
+                            var depthTopComparison = "t.DepthTop = s.DepthTop";
                             int precision;
                             // A display format such as "F3" gives precision 3, so depths are
                             // compared as Round(DepthTop, 3) on both sides; any other format keeps
@@ -162,13 +162,13 @@ namespace Cydaria.HolebaseSI.Manager.Import
                             if (Int32.TryParse(depthTopField.DisplayFormat.Substring(1), out precision) &&
                                 depthTopField.DisplayFormat[0] == 'F')
                             {
-                                depthTopComparision = string.Format("Round(t.DepthTop, {0}) = Round(s.DepthTop, {1})", precision, precision);
+                                depthTopComparison = string.Format("Round(t.DepthTop, {0}) = Round(s.DepthTop, {1})", precision, precision);
                             }
 
                             // Existing samples in the project that match more than one import row
                             // on the key fields make matching ambiguous, so they are reported and
                             // the callback stops.
-                            var sampleToImport = GetDuplicateSamplesWithoutIdentifiers(temporaryTableName, depthTopComparision);
+                            var sampleToImport = GetDuplicateSamplesWithoutIdentifiers(temporaryTableName, depthTopComparison);
 
                             if (!sampleToImport.Any())
                             {
@@ -176,7 +176,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                                 // reference, type and location, where null on both sides counts as
                                 // equal; the last clause demands that at least one side has all
                                 // three of depth, reference and type.
-                                string populateWithMisingSampleIdSql = @"
+                                string populateWithMissingSampleIdSql = @"
 update t set t.Id = s.Id, [Updated] = 1 from [{0}] t, [COR_SampleInformation] s
 inner join [COR_LocationDetails] on s.LocationDetails = [COR_LocationDetails].Id
 inner join [COR_Project] on [COR_LocationDetails].Project = [COR_Project].Id
@@ -208,13 +208,13 @@ where t.[Id] is null and  s.[Project] = '{1}' AND s.[sysAction] != 'delete'
             )
         )";
 
-                                populateWithMisingSampleIdSql = string.Format(populateWithMisingSampleIdSql, temporaryTableName, ServiceLocator.Manager.Project.CurrentProjectID.Value.ToString(), depthTopComparision);
-                                ServiceLocator.DirectSQLManager.ExecuteNonQuery(populateWithMisingSampleIdSql);
+                                populateWithMissingSampleIdSql = string.Format(populateWithMissingSampleIdSql, temporaryTableName, ServiceLocator.Manager.Project.CurrentProjectID.Value.ToString(), depthTopComparison);
+                                ServiceLocator.DirectSQLManager.ExecuteNonQuery(populateWithMissingSampleIdSql);
 
                                 // Resets every Updated flag and then flags only rows without a
                                 // SampleID that match an existing sample; this discards the flags
                                 // set by the previous statement.
-                                string populateWithMisingSampleIdSql2 = @"
+                                string flagMissingSampleIdSql = @"
 update [{0}] set [Updated] = 0;
 update t set 
   --  SampleId = [COR_SampleInformation].SampleId,
@@ -226,8 +226,8 @@ left join CPM_PickList [CPM_PickList0] on [Type] = [CPM_PickList0].Id
 where isnull(t.SampleID, '') = '' and s.[Project] = '{1}' AND s.[sysAction] != 'delete'
  AND (({2}) or (t.[DepthTop] is null and s.[DepthTop] is null)) AND (isnull(t.[SampleReference], '') = isnull(s.[SampleReference], '')) AND (isnull(t.[Type], '') = isnull([CPM_PickList0].Value, '')) AND (isnull(t.[LocationID], '') = isnull([COR_LocationDetails].[LocationID], ''));";
 
-                                populateWithMisingSampleIdSql2 = string.Format(populateWithMisingSampleIdSql2, temporaryTableName, ServiceLocator.Manager.Project.CurrentProjectID.Value.ToString(), depthTopComparision);
-                                ServiceLocator.DirectSQLManager.ExecuteNonQuery(populateWithMisingSampleIdSql2);
+                                flagMissingSampleIdSql = string.Format(flagMissingSampleIdSql, temporaryTableName, ServiceLocator.Manager.Project.CurrentProjectID.Value.ToString(), depthTopComparison);
+                                ServiceLocator.DirectSQLManager.ExecuteNonQuery(flagMissingSampleIdSql);
 
                                 // Finds import rows whose key fields match an existing sample but
                                 // carry a different non-empty SampleID; any such pair is reported
@@ -258,7 +258,7 @@ and not (
 and (s.sysAction != 'delete' or s.sysAction is null)
 where S.[Project] = '{1}'";
 
-                                conflictCheckSql = string.Format(conflictCheckSql, temporaryTableName, ServiceLocator.Manager.Project.CurrentProjectID.Value.ToString(), depthTopComparision);
+                                conflictCheckSql = string.Format(conflictCheckSql, temporaryTableName, ServiceLocator.Manager.Project.CurrentProjectID.Value.ToString(), depthTopComparison);
                                 var conflictingSamples = new List<Tuple<string, string>>();
                                 using (var conflictDataReader = ServiceLocator.DirectSQLManager.ExecuteReader(conflictCheckSql))
                                 {
@@ -340,7 +340,7 @@ and (s.sysAction != 'delete' or s.sysAction is null)
 where S.[Project] = '{1}'
 ";
 
-                            differentKeyFieldConflictSql = string.Format(differentKeyFieldConflictSql, temporaryTableName, ServiceLocator.Manager.Project.CurrentProjectID.Value.ToString(), depthTopComparision);
+                            differentKeyFieldConflictSql = string.Format(differentKeyFieldConflictSql, temporaryTableName, ServiceLocator.Manager.Project.CurrentProjectID.Value.ToString(), depthTopComparison);
                             using (var differentKeyFieldConflictDataReader = ServiceLocator.DirectSQLManager.ExecuteReader(differentKeyFieldConflictSql))
                             {
                                 var validationErrorsTable = new Dictionary<DynamicModel, ValidationErrors>();
@@ -460,13 +460,13 @@ and [s].[sysAction] != 'delete';";
         /// samples that have none and match on all four key fields, then runs updateSql again so
         /// the new ids take part in matching.
         /// </summary>
-        private List<SimpleSample> HandleSampleIdentifierIssue(string temporaryTableName, IList<PropertyDefinition> keyFields, string updateSql, string depthTopComparision)
+        private List<SimpleSample> HandleSampleIdentifierIssue(string temporaryTableName, IList<PropertyDefinition> keyFields, string updateSql, string depthTopComparison)
         {
-            var sampleToImport = GetDuplicateSamplesWithoutIdentifiers(temporaryTableName, depthTopComparision);
+            var sampleToImport = GetDuplicateSamplesWithoutIdentifiers(temporaryTableName, depthTopComparison);
 
             if (!sampleToImport.Any())
             {
-                string populateWithMisingSampleIdSql = @"
+                string populateWithMissingSampleIdSql = @"
 update [COR_SampleInformation] set SampleID = [temp].[SampleID]
 from [COR_SampleInformation] [s]
 	inner join [COR_LocationDetails] [l] on [s].[LocationDetails] = [l].[Id]
@@ -474,8 +474,8 @@ from [COR_SampleInformation] [s]
 	inner join [{0}] [temp] on [temp].[DepthTop] = [s].[DepthTop] and [temp].[SampleReference] = [s].[SampleReference] and [temp].[Type] = [pl].[Value] and [temp].[LocationID] = [l].[LocationID]
 where [temp].[Id] is null and [s].[SampleID] is null and [s].[Project] = '{1}' and [s].[sysAction] != 'delete'";
 
-                populateWithMisingSampleIdSql = string.Format(populateWithMisingSampleIdSql, temporaryTableName, ServiceLocator.Manager.Project.CurrentProjectID.Value.ToString());
-                ServiceLocator.DirectSQLManager.ExecuteNonQuery(populateWithMisingSampleIdSql);
+                populateWithMissingSampleIdSql = string.Format(populateWithMissingSampleIdSql, temporaryTableName, ServiceLocator.Manager.Project.CurrentProjectID.Value.ToString());
+                ServiceLocator.DirectSQLManager.ExecuteNonQuery(populateWithMissingSampleIdSql);
 
                 ServiceLocator.DirectSQLManager.ExecuteNonQuery(updateSql);
                 return sampleToImport;
@@ -488,7 +488,7 @@ where [temp].[Id] is null and [s].[SampleID] is null and [s].[Project] = '{1}' a
         /// Returns existing samples that match more than one import row; the SampleReference and
         /// LocationID joins use plain equality, so nulls there never count as duplicates.
         /// </summary>
-        private List<SimpleSample> GetDuplicateSamplesWithoutIdentifiers(string temporaryTableName, string depthTopComparision)
+        private List<SimpleSample> GetDuplicateSamplesWithoutIdentifiers(string temporaryTableName, string depthTopComparison)
         {
             string query = string.Format(@"
 select  [s].[DepthTop], [s].[SampleReference], [pl].[Value] 'Type', [l].[LocationID] 
@@ -506,7 +506,7 @@ group by s.DepthTop, s.SampleReference, l.LocationID, [pl].[Value]
 having count(*) > 1",
                 temporaryTableName,
                 ServiceLocator.Manager.Project.CurrentProjectID.Value.ToString(),
-                depthTopComparision
+                depthTopComparison
             );
 
             var simpleSamples = new List<SimpleSample>();
