@@ -313,7 +313,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
         private void DirectSQLManager_IndexRebuildProgress(object o, PrcoessEventArgs e)
         {
             // Reports rebuild progress as step 4, with PercentComplete out of 100.
-            ImportProgressChanged(this, new ImportProgressChangeEventArgs(4, IMPORT_STEP_FINAL, (long)e.PercentComplete, 100L));
+            ImportProgressChanged(this, new ImportProgressChangeEventArgs(IMPORT_STEP_INDEXING, IMPORT_STEP_FINAL, (long)e.PercentComplete, MAXIMUM_PROGRESS));
         }
 
         private void Snapshot_ProgressFeedback(object o, PrcoessEventArgs e)
@@ -321,7 +321,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
 
             // During a rollback after an error, progress is shown on the error step, not on the
             // normal finalize steps.
-            ImportProgressChanged(this, new ImportProgressChangeEventArgs(_errorOccurred ? ImportManager.IMPORT_STEP_ERROR_ROLLBACK : 0, (int)(_errorOccurred ? ImportManager.IMPORT_STEP_ERROR_ROLLBACK : IMPORT_STEP_FINAL), (long)e.PercentComplete, 100L));
+            ImportProgressChanged(this, new ImportProgressChangeEventArgs(_errorOccurred ? ImportManager.IMPORT_STEP_ERROR_ROLLBACK : IMPORT_STEP_SNAPSHOT, _errorOccurred ? ImportManager.IMPORT_STEP_ERROR_ROLLBACK : IMPORT_STEP_FINAL, (long)e.PercentComplete, MAXIMUM_PROGRESS));
 
         }
 

@@ -352,7 +352,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
 
             // Progress for this step is reported as stage 5 of 8, starting at 0 of the number of
             // model types.
-            ImportProgressChanged(this, new ImportProgressChangeEventArgs(5, 8, 0, modelTypes.Count));
+            ImportProgressChanged(this, new ImportProgressChangeEventArgs(INITIAL_IMPORT_STEP_SYNCHRONISATION, INITIAL_FINAL_STEP, 0, modelTypes.Count));
 
             for(var i=0; i<modelTypes.Count; i++)
             {
@@ -402,7 +402,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                         notSynchronised.Add(key, new List<Guid>(toUpdateInstances[key].Keys));
                     }
 
-                    ImportProgressChanged(this, new ImportProgressChangeEventArgs(5, 8, i + 1, modelTypes.Count));
+                    ImportProgressChanged(this, new ImportProgressChangeEventArgs(INITIAL_IMPORT_STEP_SYNCHRONISATION, INITIAL_FINAL_STEP, i + 1, modelTypes.Count));
                 }
             }
 
@@ -665,7 +665,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                     // Progress is reported as stage 1 of 6. The current value is the 1-based
                     // position of the last item in the chunk just sent, so the first report shows
                     // 1000 of total.
-                    ImportProgressChanged(this, new ImportProgressChangeEventArgs(1, 6, count + 1, total));
+                    ImportProgressChanged(this, new ImportProgressChangeEventArgs(IMPORT_STEP_UPDATING, IMPORT_STEP_FINAL, count + 1, total));
                 }
 
                 count++;
@@ -707,7 +707,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
 
                     // Progress is reported as stage 2 of 6, using the 1-based position of the last
                     // inserted item.
-                    ImportProgressChanged(this, new ImportProgressChangeEventArgs(2, 6, count + 1, total));
+                    ImportProgressChanged(this, new ImportProgressChangeEventArgs(IMPORT_STEP_ADDING, IMPORT_STEP_FINAL, count + 1, total));
                 }
 
                 count++;

@@ -64,7 +64,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
 
             _errorOccurred = false;
 
-            ImportProgressChanged(this, new ImportProgressChangeEventArgs(1, 8));
+            ImportProgressChanged(this, new ImportProgressChangeEventArgs(INITIAL_IMPORT_STEP_STARTING, INITIAL_FINAL_STEP));
 
             //Validate format
             IFormatValidator validator = null;
@@ -157,7 +157,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                 //Pass hook for event handler to avoid need to loop through tables for dynamic entities
                 mappingProcessor.DataRowCreated += GetNewRowEventHandler(importResult.ModelTable);
                 mappingProcessor.MappingProgressChanged += mappingProcessor_MappingProgressChanged;
-                ImportProgressChanged(this, new ImportProgressChangeEventArgs(2, 8));
+                ImportProgressChanged(this, new ImportProgressChangeEventArgs(INITIAL_IMPORT_STEP_MAPPING, INITIAL_FINAL_STEP));
                 mappingProcessor.Process();
 
                 // The AGS unit table is shared across processors, so it is reset after each
@@ -193,7 +193,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                 Dictionary<string, HashSet<Guid>> newItems = null;
                 Dictionary<string, Dictionary<Guid, Guid>> toUpdateItems = null;
 
-                ImportProgressChanged(this, new ImportProgressChangeEventArgs(3, 8));
+                ImportProgressChanged(this, new ImportProgressChangeEventArgs(INITIAL_IMPORT_STEP_CHANGE_DETECTION, INITIAL_FINAL_STEP));
 
                 //Copy units table - before conversion
                 string unitsTableName = CopyUnitsTableFromDataToTarget(data, target);
@@ -209,7 +209,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                 if (importResult.UnitConversionErrors != null &&
                     importResult.UnitConversionErrors.Count > 0)
                 {
-                    ImportProgressChanged(this, new ImportProgressChangeEventArgs(8, 8));
+                    ImportProgressChanged(this, new ImportProgressChangeEventArgs(INITIAL_FINAL_STEP, INITIAL_FINAL_STEP));
                     return importResult;
                 }
 
@@ -287,7 +287,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                     (importResult.FileErrors != null &&
                     importResult.FileErrors.Count > 0))
                 {
-                    ImportProgressChanged(this, new ImportProgressChangeEventArgs(8, 8));
+                    ImportProgressChanged(this, new ImportProgressChangeEventArgs(INITIAL_FINAL_STEP, INITIAL_FINAL_STEP));
                     return importResult;
                 }
 
@@ -370,7 +370,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                 // bail out now
                 if (setupResult.MissingPicklists.Keys.Count > 0)
                 {
-                    ImportProgressChanged(this, new ImportProgressChangeEventArgs(8, 8));
+                    ImportProgressChanged(this, new ImportProgressChangeEventArgs(INITIAL_FINAL_STEP, INITIAL_FINAL_STEP));
                     return importResult;
                 }
 
@@ -417,7 +417,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                     }
                 }
 
-                ImportProgressChanged(this, new ImportProgressChangeEventArgs(6, 8));
+                ImportProgressChanged(this, new ImportProgressChangeEventArgs(INITIAL_IMPORT_STEP_VALIDATION, INITIAL_FINAL_STEP));
 
                 if (importResult.ValidationErrors == null || importResult.ValidationErrors.Count == 0)
                 {
@@ -467,11 +467,11 @@ namespace Cydaria.HolebaseSI.Manager.Import
                 // now.
                 if (importResult.ValidationErrors.Keys.Count > 0)
                 {
-                    ImportProgressChanged(this, new ImportProgressChangeEventArgs(8, 8));
+                    ImportProgressChanged(this, new ImportProgressChangeEventArgs(INITIAL_FINAL_STEP, INITIAL_FINAL_STEP));
                     return importResult;
                 }
 
-                ImportProgressChanged(this, new ImportProgressChangeEventArgs(7, 8));
+                ImportProgressChanged(this, new ImportProgressChangeEventArgs(INITIAL_IMPORT_STEP_PREPARING_FILE_LINKS, INITIAL_FINAL_STEP));
                 Log.Debug("Preparing file sets");
 
                 string projFileSet = String.Empty;
@@ -566,12 +566,12 @@ namespace Cydaria.HolebaseSI.Manager.Import
                 if (docErrors != null && docErrors.Count > 0)
                 {
                     importResult.FileErrors = docErrors;
-                    ImportProgressChanged(this, new ImportProgressChangeEventArgs(8, 8));
+                    ImportProgressChanged(this, new ImportProgressChangeEventArgs(INITIAL_FINAL_STEP, INITIAL_FINAL_STEP));
                     return importResult;
                 }
 
 
-                ImportProgressChanged(this, new ImportProgressChangeEventArgs(8, 8));
+                ImportProgressChanged(this, new ImportProgressChangeEventArgs(INITIAL_FINAL_STEP, INITIAL_FINAL_STEP));
 
                 if (options.ExternalProjectId != null)
                 {

@@ -510,7 +510,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
 
                     #region Model Update Mode
                     Log.Debug("Persisting new items model into database...");
-                    ImportProgressChanged.Invoke(this, new ImportProgressChangeEventArgs(2, 6));
+                    ImportProgressChanged.Invoke(this, new ImportProgressChangeEventArgs(IMPORT_STEP_ADDING, IMPORT_STEP_FINAL));
 
                     // The order is updates first, then new records. Map, reindex and document
                     // steps run only when both succeed, and a failure sets FAIL without a restore,
@@ -522,14 +522,14 @@ namespace Cydaria.HolebaseSI.Manager.Import
                             //Perform the geometry and locations sync
                             if (preparation.ConfigureMap)
                             {
-                                ImportProgressChanged.Invoke(this, new ImportProgressChangeEventArgs(3, 6));
+                                ImportProgressChanged.Invoke(this, new ImportProgressChangeEventArgs(IMPORT_STEP_MAPS, IMPORT_STEP_FINAL));
                                 PerformMapUpdates(toPersist, toUpdate);
                             }
 
                             //Perform reindexing of layers
                             if (ServiceLocator.ProductCode == ProductCode.SpatialImporter || ServiceLocator.ProductCode == ProductCode.MobileDesktop)
                             {
-                                ImportProgressChanged.Invoke(this, new ImportProgressChangeEventArgs(4, 6));
+                                ImportProgressChanged.Invoke(this, new ImportProgressChangeEventArgs(IMPORT_STEP_INDEXING, IMPORT_STEP_FINAL));
                                 PerformReindexing();
                             }
 
@@ -562,14 +562,14 @@ namespace Cydaria.HolebaseSI.Manager.Import
                         preparation.Result = ImportPreparationResult.ImportResult.Error;
                         Log.Error("Could not update the model.");
                     }
-                    ImportProgressChanged.Invoke(this, new ImportProgressChangeEventArgs(6, 6));
+                    ImportProgressChanged.Invoke(this, new ImportProgressChangeEventArgs(IMPORT_STEP_COMPLETED, IMPORT_STEP_FINAL));
                     #endregion
 
                 }
                 catch (HBBaseException ex)
                 {
                     _errorOccurred = true;
-                    ImportProgressChanged.Invoke(this, new ImportProgressChangeEventArgs(IMPORT_STEP_ERROR_CONDITION, 6));
+                    ImportProgressChanged.Invoke(this, new ImportProgressChangeEventArgs(IMPORT_STEP_ERROR_CONDITION, IMPORT_STEP_FINAL));
                     Log.Error("Could not perform the import. Restoring snapshot.", ex);
                     if (snapshot != null)
                     {

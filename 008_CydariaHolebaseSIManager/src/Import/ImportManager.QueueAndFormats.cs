@@ -524,7 +524,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                         // Progress is reported as stage 3 of 8. The total is Tables.Count + 1, so
                         // this stage never reports 100% on its own. For 4 tables the last report
                         // is 4 of 5.
-                        ImportProgressChanged(this, new ImportProgressChangeEventArgs(3, 8, counter + 1, data.Tables.Count + 1));
+                        ImportProgressChanged(this, new ImportProgressChangeEventArgs(INITIAL_IMPORT_STEP_CHANGE_DETECTION, INITIAL_FINAL_STEP, counter + 1, data.Tables.Count + 1));
                     }
                 }
 

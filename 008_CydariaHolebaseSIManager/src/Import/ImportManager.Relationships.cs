@@ -124,7 +124,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
 
                 // Reports step 4 of 8. The total is one more than the table count, so this step
                 // never reports itself as complete.
-                ImportProgressChanged(this, new ImportProgressChangeEventArgs(4,8,(long)(i+1),(long)(mappedDataSet.Tables.Count + 1)));
+                ImportProgressChanged(this, new ImportProgressChangeEventArgs(INITIAL_IMPORT_STEP_CREATE_RELATIONSHIPS,INITIAL_FINAL_STEP,(long)(i+1),(long)(mappedDataSet.Tables.Count + 1)));
             }
         }
 
