@@ -534,10 +534,9 @@ namespace Cydaria.HolebaseSI.Manager.Project
 
         public Guid GetProjectCoordinateSystem(Guid id)
         {
-            var p = ServiceLocator.DirectSQLManager.Load("Project", id);
+            var project = ServiceLocator.DirectSQLManager.Load("Project", id);
             // This throws if the project does not exist, or if it has no coordinate system set.
-            var c = Guid.Parse(p["uui_MapCoordinateSystem"].ToString());
-            return c;
+            return Guid.Parse(project["uui_MapCoordinateSystem"].ToString());
         }
 
         /// <summary>
