@@ -327,13 +327,13 @@ namespace Cydaria.HolebaseSI.Manager.Import
 
             // The handler is attached only for the duration of the rebuild and then detached. That
             // stops later rebuilds from raising this batch's progress events.
-            var h = new ProcessFeedbackHandler(BatchImportIndexingProgress);
-            ServiceLocator.DirectSQLManager.IndexRebuildProgress += h;
+            var indexingProgressHandler = new ProcessFeedbackHandler(BatchImportIndexingProgress);
+            ServiceLocator.DirectSQLManager.IndexRebuildProgress += indexingProgressHandler;
             ServiceLocator.DirectSQLManager.RebuildAllIndexes();
-            ServiceLocator.DirectSQLManager.IndexRebuildProgress -= h;
+            ServiceLocator.DirectSQLManager.IndexRebuildProgress -= indexingProgressHandler;
             // Indexing progress arrives as a percentage out of 100, and this final call reports
             // completion on the same scale.
-            BatchImportProgressChanged(this, new BatchImportProgressChangedEventArgs(100, 100));
+            BatchImportProgressChanged(this, new BatchImportProgressChangedEventArgs(MAXIMUM_PROGRESS, MAXIMUM_PROGRESS));
         }
 
         /// <summary>
@@ -384,7 +384,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
 
         private void BatchImportIndexingProgress(object o, PrcoessEventArgs e)
         {
-            BatchImportProgressChanged(this, new BatchImportProgressChangedEventArgs(e.PercentComplete, 100));
+            BatchImportProgressChanged(this, new BatchImportProgressChangedEventArgs(e.PercentComplete, MAXIMUM_PROGRESS));
         }
 
         /// <summary>

@@ -602,8 +602,8 @@ namespace Cydaria.HolebaseSI.Manager.Import
 
                 if (Directory.Exists(documentPath))
                 {
-                    var f = Directory.GetFiles(documentPath, CSV_FILTER);
-                    if (f.Length > 0)
+                    var csvFiles = Directory.GetFiles(documentPath, CSV_FILTER);
+                    if (csvFiles.Length > 0)
                     {
                         path = documentPath;
                     }

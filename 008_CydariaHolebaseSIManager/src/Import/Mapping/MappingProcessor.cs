@@ -139,7 +139,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Mapping
            
             //setup some progress tracking
             int totalNumberOfRows = this.Mappings.InputGroups.Count;
-            int n = 0;
+            int processedRowCount = 0;
             int totalTask = 0;
             int currentProgress = 0;
             int previousProgress = 0;
@@ -362,11 +362,11 @@ namespace Cydaria.HolebaseSI.Manager.Import.Mapping
                                 }
                                 // Progress counts source rows per output group, matching the first
                                 // pass, so it reaches 100 when all groups are done.
-                                n++;
+                                processedRowCount++;
                                 // Integer truncation; the event fires only when the whole
                                 // percentage changes, for example at most 100 events however many
                                 // rows there are.
-                                currentProgress = (int)(((double)n / totalTask) * 100);
+                                currentProgress = (int)(((double)processedRowCount / totalTask) * MAXIMUM_PROGRESS);
                                 if (currentProgress != previousProgress)
                                 {
                                     previousProgress = currentProgress;
