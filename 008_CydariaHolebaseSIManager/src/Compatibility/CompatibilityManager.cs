@@ -31,9 +31,9 @@ namespace Cydaria.HolebaseSI.Manager.Compatibility
                 // incompatible.
                 DirectSQLQuery q = new DirectSQLQuery("SELECT 1 FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'SYS_Compatibility'");
 
-                Object obj = ServiceLocator.DirectSQLManager.ExecuteScalar(q);
+                Object scalarResult = ServiceLocator.DirectSQLManager.ExecuteScalar(q);
 
-                if (obj != null)
+                if (scalarResult != null)
                 {
                     // The revision part is dropped, so any revision of the same major.minor.build
                     // matches the same row.
@@ -48,10 +48,10 @@ namespace Cydaria.HolebaseSI.Manager.Compatibility
                     q.AddParameter("@product", product.ToString());
                     q.AddParameter("@version", comparisonValue);
 
-                    obj = ServiceLocator.DirectSQLManager.ExecuteScalar(q);
+                    scalarResult = ServiceLocator.DirectSQLManager.ExecuteScalar(q);
 
                     // The cast assumes the count comes back as a 32-bit int.
-                    if ((obj != null) && ((int)obj > 0))
+                    if ((scalarResult != null) && ((int)scalarResult > 0))
                     {
                         isCompatible = true;
                     }
@@ -86,9 +86,9 @@ namespace Cydaria.HolebaseSI.Manager.Compatibility
 
             DirectSQLQuery q = new DirectSQLQuery("SELECT 1 FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'SYS_Compatibility'");
 
-            Object obj = ServiceLocator.DirectSQLManager.ExecuteScalar(q);
+            Object scalarResult = ServiceLocator.DirectSQLManager.ExecuteScalar(q);
 
-            if (obj != null)
+            if (scalarResult != null)
             {
                 q = new DirectSQLQuery("SELECT Version FROM SYS_Compatibility WHERE Product = @product");
                 q.AddParameter("@product", product.ToString());

@@ -2789,7 +2789,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
         private static List<Dictionary<string, object>> RetrieveEntityInstances(string entity, IEnumerable<Guid> locations = null, SearchDefinition searchDefintion = null)
         {
             List<Dictionary<string, object>> dataStore = new List<Dictionary<string, object>>();
-            // Column Tracker - Linked to dictionary. Being referenced throughout query.
+            // Column Tracker - Linked to columnIndexTable. Being referenced throughout query.
             int columnIndex = 0;
 
             // Get the Metadata for the entity type.
@@ -2847,7 +2847,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                     IncludeMainEntityId = false
                 };
 
-                var dictionary = new Dictionary<string, int>();
+                var columnIndexTable = new Dictionary<string, int>();
 
                 foreach (PropertyDefinition property in ServiceLocator.CPM.Model.GetPropertiesForEntity(entityDefinition))
                 {
@@ -2857,7 +2857,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                         // projections get their own result column index.
                         if (criteria.Projections.Add(new Projection(property)))
                         {
-                            dictionary[property.PropertyName] = columnIndex++;
+                            columnIndexTable[property.PropertyName] = columnIndex++;
                         }
                     }
                 }
@@ -2878,13 +2878,13 @@ namespace Cydaria.HolebaseSI.Manager.Export
                 {
                     if (criteria.Projections.Add(new Projection(locationId)))
                     {
-                        dictionary[locationId.PropertyName] = columnIndex++;
+                        columnIndexTable[locationId.PropertyName] = columnIndex++;
                     }
                     else
                     {
                         // If the location id is already projected, the lookup reuses the column
                         // index it already has.
-                        dictionary[locationId.PropertyName] = dictionary[dictionary.Keys.FirstOrDefault(k => k == locationId.PropertyName)];
+                        columnIndexTable[locationId.PropertyName] = columnIndexTable[columnIndexTable.Keys.FirstOrDefault(k => k == locationId.PropertyName)];
                     }
                 }
 
@@ -2895,10 +2895,10 @@ namespace Cydaria.HolebaseSI.Manager.Export
                 // document linking both read that column.
                 if (criteria.Projections.Add(new Projection(entityIdProperty, "OBJECT_ID")))
                 {
-                    dictionary["OBJECT_ID"] = columnIndex++;
+                    columnIndexTable["OBJECT_ID"] = columnIndex++;
                 } else
                 {
-                    dictionary["OBJECT_ID"] = dictionary[dictionary.Keys.FirstOrDefault(k => k == entityIdProperty.PropertyName)];
+                    columnIndexTable["OBJECT_ID"] = columnIndexTable[columnIndexTable.Keys.FirstOrDefault(k => k == entityIdProperty.PropertyName)];
                 }
 
                 // Ordering keys that were not projected are added after the indexed columns. The
@@ -2937,11 +2937,11 @@ namespace Cydaria.HolebaseSI.Manager.Export
                     {
                         row = (object[])queryRows[index];
                         dataStore.Add(dataRow = new Dictionary<string, object>());
-                        foreach (string key in dictionary.Keys)
+                        foreach (string key in columnIndexTable.Keys)
                         {
-                            dataRow[key] = row[dictionary[key]];
+                            dataRow[key] = row[columnIndexTable[key]];
                         }
-                        dataRow["OBJECT_ID"] = row[dictionary["OBJECT_ID"]];
+                        dataRow["OBJECT_ID"] = row[columnIndexTable["OBJECT_ID"]];
                     }
                 }
             }

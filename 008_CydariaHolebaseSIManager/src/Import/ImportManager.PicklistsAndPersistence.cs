@@ -644,7 +644,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
             int count=0;
             int total = updateItems.Count;
 
-            List<DynamicModel> list = new List<DynamicModel>();
+            List<DynamicModel> batch = new List<DynamicModel>();
 
             // Rows are sent in chunks, ordered by Type so each chunk groups rows of one model type
             // together. The counter starts at 1, so the first flush happens when the list holds
@@ -653,12 +653,12 @@ namespace Cydaria.HolebaseSI.Manager.Import
             // of 1000 and 1000, and the final call sends 500.
             foreach(DynamicModel model in updateItems.OrderBy(d => d.Type))
             {
-                list.Add(model);
+                batch.Add(model);
 
                 if (numberOfRecordsUpdated==1000)
                 {
-                    ServiceLocator.DirectSQLManager.Update(list.ToArray());
-                    list.Clear();
+                    ServiceLocator.DirectSQLManager.Update(batch.ToArray());
+                    batch.Clear();
 
                     numberOfRecordsUpdated = 0;
 
@@ -674,7 +674,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
 
             // This sends whatever is left after the last full chunk. When the total is an exact
             // multiple of 1000, or there are no items, the array passed here is empty.
-            ServiceLocator.DirectSQLManager.Update(list.ToArray());
+            ServiceLocator.DirectSQLManager.Update(batch.ToArray());
 
             return true;
         }
@@ -690,19 +690,19 @@ namespace Cydaria.HolebaseSI.Manager.Import
             int numberOfRecordsAdded=1;
             int total = insertItems.Count;
 
-            List<DynamicModel> list = new List<DynamicModel>();
+            List<DynamicModel> batch = new List<DynamicModel>();
 
             // The batching rule is the same as in UpdateModelInsertReplace. The counter starts at
             // 1 so that every flush, the first included, carries 1000 rows. Rows are ordered by
             // Type before insertion.
             foreach (DynamicModel model in insertItems.OrderBy(d => d.Type))
             {
-                list.Add(model);
+                batch.Add(model);
 
                 if (numberOfRecordsAdded==1000)
                 {
-                    ServiceLocator.DirectSQLManager.Insert(list.ToArray());
-                    list.Clear();
+                    ServiceLocator.DirectSQLManager.Insert(batch.ToArray());
+                    batch.Clear();
                     numberOfRecordsAdded = 0;
 
                     // Progress is reported as stage 2 of 6, using the 1-based position of the last
@@ -716,7 +716,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
 
             // This inserts the remainder. The array is empty when the count is a multiple of 1000
             // or when there is nothing to insert.
-            ServiceLocator.DirectSQLManager.Insert(list.ToArray());
+            ServiceLocator.DirectSQLManager.Insert(batch.ToArray());
 
             return true;
         }

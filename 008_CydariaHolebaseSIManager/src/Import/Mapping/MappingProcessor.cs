@@ -173,12 +173,12 @@ namespace Cydaria.HolebaseSI.Manager.Import.Mapping
             Dictionary<string, int> primaryKeyHashCount = new Dictionary<string, int>();
             // Source table names are cached once so the main pass checks membership without asking
             // the DataSet each time.
-            HashSet<string> hashSet = new HashSet<string>(Source.Tables.Cast<DataTable>().Select(dataTable => dataTable.TableName));
+            HashSet<string> sourceTableNames = new HashSet<string>(Source.Tables.Cast<DataTable>().Select(dataTable => dataTable.TableName));
 
             for (int ig = 0; ig < totalNumberOfRows; ig++)
             {
                 inputGroup = this.Mappings.InputGroups[ig];
-                if (hashSet.Contains(inputGroup.Group))
+                if (sourceTableNames.Contains(inputGroup.Group))
                 {
                     tempTable = this.Source.Tables[inputGroup.Group];
                     inputCollection = tempTable.TableName;

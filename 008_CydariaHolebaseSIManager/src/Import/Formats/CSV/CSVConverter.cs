@@ -73,22 +73,22 @@ namespace Cydaria.HolebaseSI.Manager.Import.Formats.CSV
         {
             DataSet destDataSet = null;
             result = new ValidationResult();
-            CsvConverter temp = null;
+            CsvConverter fileConverter = null;
 
             foreach (string source in sourceFiles)
             {
                 // Each file is read on its own with this instance's delimiter and quote settings.
-                temp = new CsvConverter(source, _delimiter, _quoteCharacter);
+                fileConverter = new CsvConverter(source, _delimiter, _quoteCharacter);
 
                 if (destDataSet == null)
                 {
-                    destDataSet = temp.Convert();
+                    destDataSet = fileConverter.Convert();
                 }
                 else
                 {
                     // The first file becomes the destination; each later table is appended by
                     // name.
-                    foreach (DataTable sourceTable in temp.Convert().Tables)
+                    foreach (DataTable sourceTable in fileConverter.Convert().Tables)
                     {
                         DataTable destTable = destDataSet.Tables[sourceTable.TableName];
 
