@@ -71,7 +71,7 @@ namespace Cydaria.HolebaseSI.Manager.Grid
                     TreatPickListAs = TreatPickListAs.Id
                 };
 
-                // 302552 - Does not work with packs where the ID property of any entity is not the Guid field.
+                // Does not work with packs where the ID property of any entity is not the Guid field.
                 if (selectedIds.Count > 0)
                 {
                     // we are updating selected rows so come up with a filter group to limit to these IDs

@@ -780,7 +780,7 @@ namespace Cydaria.HolebaseSI.Manager.Project
 
             ServiceLocator.Persistance.Save(proj);
 
-            //hbs-5495 - if creating project with data (optional flag in dialog), then we need to load config pack
+            //if creating project with data (optional flag in dialog), then we need to load config pack
             if (Convert.ToBoolean(proj["HasData"]))
             {
                 LoadProjectConfigPack(proj);
