@@ -350,11 +350,11 @@ namespace Cydaria.HolebaseSI.Manager.Import
                 {
                     // Overall percent = step fraction plus the share of one step that is done,
                     // e.g. step 2 of 5 at half way gives 40 + (int)(20 * 0.5) = 50.
-                    int progress = (int)(((double)ea.CurrentStep / (double)ea.StepCount) * 100);
+                    int progress = (int)(((double)ea.CurrentStep / (double)ea.StepCount) * MAXIMUM_PROGRESS);
 
                     if (ea.CurrentStepMaximumProgress > 0)
                     {
-                        int stepProgress = (int)((1d / (double)ea.StepCount) * 100);
+                        int stepProgress = (int)((1d / (double)ea.StepCount) * MAXIMUM_PROGRESS);
                         double subStepProgress =
                             ((double)ea.CurrentStepProgress / (double)ea.CurrentStepMaximumProgress);
                         progress += (int)(stepProgress * subStepProgress);

@@ -655,7 +655,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
             {
                 batch.Add(model);
 
-                if (numberOfRecordsUpdated==1000)
+                if (numberOfRecordsUpdated==UPDATE_BATCH_SIZE)
                 {
                     ServiceLocator.DirectSQLManager.Update(batch.ToArray());
                     batch.Clear();
@@ -746,7 +746,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                 // All lists are flattened and saved in batches of 100. Only an
                 // HBPersistanceException is turned into a false result; any other exception
                 // propagates to the caller.
-                ServiceLocator.Persistance.Save(models.ToArray(), 100);
+                ServiceLocator.Persistance.Save(models.ToArray(), PERSIST_BATCH_SIZE);
             }
             catch(HBPersistanceException e)
             {

@@ -333,7 +333,7 @@ namespace Cydaria.HolebaseSI.Manager.Import
                 // Flushes once 100 distinct criteria keys are waiting, so one database round trip
                 // never carries more than 100 queries. Keys that repeat the same parent reuse one
                 // query and only add rows to keyToEntryRowTable.
-                if (queryTable.Keys.Count == 100)
+                if (queryTable.Keys.Count == PARENT_BATCH_SIZE)
                 {
                     PerformParentQueries(queryTable, parentIdTable);
                 }
