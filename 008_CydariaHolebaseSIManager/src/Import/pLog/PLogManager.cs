@@ -586,8 +586,8 @@ namespace Cydaria.HolebaseSI.Manager.Import.pLog
             int count = readStream.Read(read, 0, 256);
             while (count > 0)
             {
-                var result1stReadString = new String(read, 0, count);
-                result.Append(result1stReadString);
+                var chunk = new String(read, 0, count);
+                result.Append(chunk);
                 count = readStream.Read(read, 0, 256);
             }
 
