@@ -563,17 +563,16 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade
         private void PressureMeterTableMappings4()
         {
             var mainTableMapping = _export4;
-            // Despite the name, this holds the version 4 import mapping.
-            var mappingImport31 = _import4;
+            var mappingImport4 = _import4;
 
             var mappingTransfer31 = new Model.ConfigurationPack.XMLMapping.XMLMappingInputDefinition(mainTableMapping, false);
             mappingTransfer31.Group = "PressuremeterResultsGeneral";
             var mappingTransferExport31 = new Model.ConfigurationPack.XMLMapping.XMLMappingOutputDefinition(mainTableMapping, mappingTransfer31, false);
             mappingTransferExport31.Group = "PMTG";
 
-            var mappingTransferImport31 = new Model.ConfigurationPack.XMLMapping.XMLMappingInputDefinition(mappingImport31, false);
+            var mappingTransferImport31 = new Model.ConfigurationPack.XMLMapping.XMLMappingInputDefinition(mappingImport4, false);
             mappingTransferImport31.Group = "PMTG";
-            var mappingTransferExport32 = new Model.ConfigurationPack.XMLMapping.XMLMappingOutputDefinition(mappingImport31, mappingTransferImport31, false);
+            var mappingTransferExport32 = new Model.ConfigurationPack.XMLMapping.XMLMappingOutputDefinition(mappingImport4, mappingTransferImport31, false);
             mappingTransferExport32.Group = "PressuremeterResultsGeneral";
 
             ServiceLocator.CPM.Manager.SetConfigPackId(mappingTransfer31);
@@ -593,9 +592,9 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade
             var mappingTransferExport33 = new Model.ConfigurationPack.XMLMapping.XMLMappingOutputDefinition(mainTableMapping, mappingTransfer32, false);
             mappingTransferExport33.Group = "PMTD";
 
-            var mappingTransferImport32 = new Model.ConfigurationPack.XMLMapping.XMLMappingInputDefinition(mappingImport31, false);
+            var mappingTransferImport32 = new Model.ConfigurationPack.XMLMapping.XMLMappingInputDefinition(mappingImport4, false);
             mappingTransferImport32.Group = "PMTD";
-            var mappingTransferExport34 = new Model.ConfigurationPack.XMLMapping.XMLMappingOutputDefinition(mappingImport31, mappingTransferImport32, false);
+            var mappingTransferExport34 = new Model.ConfigurationPack.XMLMapping.XMLMappingOutputDefinition(mappingImport4, mappingTransferImport32, false);
             mappingTransferExport34.Group = "PressuremeterData";
 
             ServiceLocator.CPM.Manager.SetConfigPackId(mappingTransfer32);
@@ -613,9 +612,9 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade.CustomUpgrade
             var mappingTransferExport35 = new Model.ConfigurationPack.XMLMapping.XMLMappingOutputDefinition(mainTableMapping, mappingTransfer33, false);
             mappingTransferExport35.Group = "PMTL";
 
-            var mappingTransferImport33 = new Model.ConfigurationPack.XMLMapping.XMLMappingInputDefinition(mappingImport31, false);
+            var mappingTransferImport33 = new Model.ConfigurationPack.XMLMapping.XMLMappingInputDefinition(mappingImport4, false);
             mappingTransferImport33.Group = "PMTL";
-            var mappingTransferExport36 = new Model.ConfigurationPack.XMLMapping.XMLMappingOutputDefinition(mappingImport31, mappingTransferImport33, false);
+            var mappingTransferExport36 = new Model.ConfigurationPack.XMLMapping.XMLMappingOutputDefinition(mappingImport4, mappingTransferImport33, false);
             mappingTransferExport36.Group = "PressuremeterResultsIndividualLoops";
 
             ServiceLocator.CPM.Manager.SetConfigPackId(mappingTransfer33);
