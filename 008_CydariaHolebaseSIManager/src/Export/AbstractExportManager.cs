@@ -41,10 +41,10 @@ namespace Cydaria.HolebaseSI.Manager.Export
         public const int EXPORT_STAGE_FINISHED = 6;
 
         /// <summary>
-        /// Despite the name, 1048576 is the number of bytes in one megabyte (1024 × 1024), so
+        /// 1048576 is the number of bytes in one megabyte (1024 × 1024), so
         /// dividing by it yields megabytes.
         /// </summary>
-        public const int BYTES_PER_GB = 1048576;
+        public const int BYTES_PER_MB = 1048576;
 
         /// <summary>
         /// These source format details are declared the same as the ones in manager - however the output variations

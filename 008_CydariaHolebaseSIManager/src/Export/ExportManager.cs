@@ -1983,7 +1983,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
 
             FileInfo unitsMappingsFile = new FileInfo(Path.Combine(directory.FullName, "UnitMappings.csv"));
 
-            using (var fileStream = new BufferedStream(unitsMappingsFile.Open(FileMode.Create, FileAccess.Write, FileShare.None), BYTES_PER_GB))
+            using (var fileStream = new BufferedStream(unitsMappingsFile.Open(FileMode.Create, FileAccess.Write, FileShare.None), BYTES_PER_MB))
             {
                 using (var writer = new StreamWriter(fileStream, Encoding.UTF8))
                 {
@@ -2079,7 +2079,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
             Dictionary<PropertyDefinition, PropertyDefinitionDereferences> dereferenceTable = new Dictionary<PropertyDefinition, PropertyDefinitionDereferences>();
             Dictionary<PropertyDefinition, PropertyDefinitionMetadata> metadataTable = new Dictionary<PropertyDefinition, PropertyDefinitionMetadata>();
 
-            using (var fileStream = new BufferedStream(fileInfo.Open(FileMode.Create, FileAccess.Write, FileShare.None), BYTES_PER_GB))
+            using (var fileStream = new BufferedStream(fileInfo.Open(FileMode.Create, FileAccess.Write, FileShare.None), BYTES_PER_MB))
             {
                 using (var writer = new StreamWriter(fileStream, Encoding.UTF8))
                 {
