@@ -68,11 +68,11 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
         #region Private methods
 
         /// <summary>
-        /// The name is misleading: this returns true when the key has NOT yet been recorded for
+        /// This returns true when the key has NOT yet been recorded for
         /// this config pack, so true means "still to do". The same script key can be recorded once
         /// per config pack.
         /// </summary>
-        protected override bool CheckHistory(string upgradeKey)
+        protected override bool IsUpgradePending(string upgradeKey)
         {
             DetachedCriteria criteria = DetachedCriteria.ForEntityName("UpgradeHistory");
             criteria.Add(Restrictions.Eq("Script", upgradeKey));
@@ -192,7 +192,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             // method returns RequiresUpgrade; otherwise the change is applied and the key is
             // recorded. The key is recorded even when the target entity is absent, so the block
             // never runs again.
-            if (this.CheckHistory("1_30_0_0_TestingScheduleEntityDefinition"))
+            if (this.IsUpgradePending("1_30_0_0_TestingScheduleEntityDefinition"))
             {
                 if (doUpgrade)
                 {
@@ -212,7 +212,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     return UpgradeStatus.UpgradeRequired;
                 }
             }
-            if (this.CheckHistory("GraphSeriesStyleUpgrade"))
+            if (this.IsUpgradePending("GraphSeriesStyleUpgrade"))
             {
                 if (doUpgrade)
                 {
@@ -240,7 +240,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
 
         private UpgradeStatus UpgradeTo_1_30_2_50(bool doUpgrade)
         {
-            if (CheckHistory("Boundary_Condition"))
+            if (IsUpgradePending("Boundary_Condition"))
             {
                 if (doUpgrade)
                 {
@@ -349,7 +349,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
         private UpgradeStatus UpgradeTo_1_32_0_X(bool doUpgrade)
         {
             #region Historic Projects
-            if (CheckHistory("BGS_Historic_Projects"))
+            if (IsUpgradePending("BGS_Historic_Projects"))
             {
                 if (doUpgrade)
                 {
@@ -428,7 +428,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             }
             #endregion
             #region BGS_Loca_Id
-            if (CheckHistory("BGS_Loca_Id"))
+            if (IsUpgradePending("BGS_Loca_Id"))
             {
                 if (doUpgrade)
                 {
@@ -470,7 +470,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             #region BGS_AGS_WMS_Layer
             // On HoleBASEXplore this whole block is skipped and its key is never recorded, so it
             // is checked again on every run.
-            if (CheckHistory("BGS_AGS_WMS_Layer") && (ServiceLocator.ProductCode != ProductCode.HoleBASEXplore))
+            if (IsUpgradePending("BGS_AGS_WMS_Layer") && (ServiceLocator.ProductCode != ProductCode.HoleBASEXplore))
             {
                 if (doUpgrade)
                 {
@@ -531,7 +531,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
 
         private UpgradeStatus UpgradeTo_2_2_0_X(bool doUpgrade)
         {
-            if (CheckHistory("UnitGroups_Component_Import"))
+            if (IsUpgradePending("UnitGroups_Component_Import"))
             {
                 if (doUpgrade)
                 {
@@ -551,7 +551,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
 
         private UpgradeStatus UpgradeTo_1_34_0_X(bool doUpgrade)
         {
-            if (this.CheckHistory("Office_Joint_Venture_XML_Mapping"))
+            if (this.IsUpgradePending("Office_Joint_Venture_XML_Mapping"))
             {
                 // This block has no else branch: on a real run it falls through to the next key
                 // within the same call.
@@ -570,7 +570,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
 
                 SetHistory("Office_Joint_Venture_XML_Mapping");
             }
-            if (CheckHistory("LocationGroupProjectAsParent"))
+            if (IsUpgradePending("LocationGroupProjectAsParent"))
             {
                 if (doUpgrade)
                 {
@@ -596,7 +596,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
         {
             string upgradeKey;
 
-            if (CheckHistory("LatLong_Revert"))
+            if (IsUpgradePending("LatLong_Revert"))
             {
                 if (doUpgrade == false)
                     return UpgradeStatus.UpgradeRequired;
@@ -636,7 +636,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
 
             }
 
-            if (CheckHistory("LatLong_DD"))
+            if (IsUpgradePending("LatLong_DD"))
             {
                 if (doUpgrade == false)
                     return UpgradeStatus.UpgradeRequired;
@@ -705,7 +705,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
 
             // FUNCTIONALITY : - Add concatenated lat and long to MonitoringWellDetails mapping to WLS export mappings
             upgradeKey = "1_36_0_X_pLogMappingUpdate";
-            if (CheckHistory(upgradeKey))
+            if (IsUpgradePending(upgradeKey))
             {
                 if (doUpgrade == false)
                     return UpgradeStatus.UpgradeRequired;
@@ -739,7 +739,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
 
             // I'm concerned the customers have retrieved config packs prior to the previous mapping update. This update ensures that keyid is set correctly
             upgradeKey = "1_36_0_X_longitudeNumericKeyIdUpdate";
-            if (CheckHistory(upgradeKey))
+            if (IsUpgradePending(upgradeKey))
             {
                 if (doUpgrade == false)
                     return UpgradeStatus.UpgradeRequired;
@@ -758,7 +758,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             }
 
             upgradeKey = "Well_Stick_Ups";
-            if (CheckHistory(upgradeKey))
+            if (IsUpgradePending(upgradeKey))
             {
                 if (doUpgrade == false)
                     return UpgradeStatus.UpgradeRequired;
@@ -769,7 +769,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             }
 
             upgradeKey = "Civil_Terms_Boundary_And_Construction_Lines";
-            if (CheckHistory(upgradeKey))
+            if (IsUpgradePending(upgradeKey))
             {
                 if (doUpgrade == false)
                     return UpgradeStatus.UpgradeRequired;
@@ -807,7 +807,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
 
             upgradeKey = "Civil_Layers_Forced_Save";
 
-            if (CheckHistory(upgradeKey))
+            if (IsUpgradePending(upgradeKey))
             {
                 if (doUpgrade == false)
                     return UpgradeStatus.UpgradeRequired;
@@ -838,7 +838,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             }
 
             upgradeKey = "1_36_0_X_DRARILOR_PaperSize_Eradication";
-            if (CheckHistory(upgradeKey))
+            if (IsUpgradePending(upgradeKey))
             {
                 if (doUpgrade == false)
                     return UpgradeStatus.UpgradeRequired;
@@ -851,7 +851,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             }
 
             // Missing legend codes in UK config pack
-            if (CheckHistory("UK_Missing_Legend_Codes"))
+            if (IsUpgradePending("UK_Missing_Legend_Codes"))
             {
                 if (doUpgrade == false)
                     return UpgradeStatus.UpgradeRequired;
@@ -876,7 +876,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             }
 
             // Allow to customise ChemTest Test Schedule Type on config pack level
-            if (CheckHistory("ChemTest_API_CPM"))
+            if (IsUpgradePending("ChemTest_API_CPM"))
             {
                 if (doUpgrade == false)
                     return UpgradeStatus.UpgradeRequired;
@@ -894,14 +894,14 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
         }
 
         /// <summary>
-        /// Despite its name, the parameter receives AGS, Enviro CSV and gINT mappings. A null or
+        /// The parameter receives AGS, Enviro CSV and gINT mappings. A null or
         /// empty list does nothing.
         /// </summary>
-        private void UpdateXMLExportMappingForOffice(EntityDefinition projectDef, IList<XMLMappingDefinition> exportAgsMappings)
+        private void UpdateXMLExportMappingForOffice(EntityDefinition projectDef, IList<XMLMappingDefinition> exportMappings)
         {
-            if (exportAgsMappings != null && exportAgsMappings.Any())
+            if (exportMappings != null && exportMappings.Any())
             {
-                foreach (XMLMappingDefinition mapping in exportAgsMappings)
+                foreach (XMLMappingDefinition mapping in exportMappings)
                 {
                     ServiceLocator.CPM.XMLMapping.Populate(mapping, false);
                     List<XMLMappingFieldDefinition> groupFields = ServiceLocator.CPM.XMLMapping.GetGroupFields(mapping, projectDef);

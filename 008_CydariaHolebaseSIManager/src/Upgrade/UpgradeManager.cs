@@ -153,10 +153,10 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
         }
 
         /// <summary>
-        /// checks if the script with the given key has alreday been run on this data base
+        /// checks if the script with the given key has not yet been run on this data base
         /// </summary>
         /// <param name="upgradeKey"></param>
-        protected override bool CheckHistory(string upgradeKey)
+        protected override bool IsUpgradePending(string upgradeKey)
         {
             // This returns true when the step has NOT yet run. Every caller uses it as a "still to
             // do" test.
@@ -982,7 +982,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
         protected UpgradeStatus UpgradeTo_1_30_0_X(bool doUpgrade)
         {
             //Form name change
-            if (CheckHistory("ProjectFormName_1_30_0_x"))
+            if (IsUpgradePending("ProjectFormName_1_30_0_x"))
             {
                 if (doUpgrade)
                 {
@@ -1012,7 +1012,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             }
 
             //ProjectUser view change
-            if (CheckHistory("ViewProjectUser_1_30_0_x"))
+            if (IsUpgradePending("ViewProjectUser_1_30_0_x"))
             {
                 if (doUpgrade)
                 {
@@ -1027,7 +1027,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             }
 
             //ExternalId
-            if (CheckHistory("ProjectExternalId2"))
+            if (IsUpgradePending("ProjectExternalId2"))
             {
                 if (doUpgrade)
                 {
@@ -1063,7 +1063,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             }
 
             //pLog last updated
-            if (CheckHistory("ProjectpLogLastUpdated2"))
+            if (IsUpgradePending("ProjectpLogLastUpdated2"))
             {
                 if (doUpgrade)
                 {
@@ -1094,7 +1094,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             }
 
             //Assist Help link change
-            if (CheckHistory("Assist Link"))
+            if (IsUpgradePending("Assist Link"))
             {
                 if (doUpgrade)
                 {
@@ -1115,7 +1115,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             }
 
             //Software module User Guide Help links change
-            if (CheckHistory("Userguide Links"))
+            if (IsUpgradePending("Userguide Links"))
             {
                 if (doUpgrade)
                 {
@@ -1143,7 +1143,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
         protected UpgradeStatus UpgradeTo_1_30_2_X(bool doUpgrade)
         {
             //update auth user form configuration
-            if (CheckHistory("AuthUser_Form_1_30_2_X"))
+            if (IsUpgradePending("AuthUser_Form_1_30_2_X"))
             {
                 if (doUpgrade)
                 {
@@ -1287,7 +1287,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             // AuthUser and options are system entities.
             ServiceLocator.ResetToSystemLevel();
 
-            if (CheckHistory("BGS_Provider_Credentials"))
+            if (IsUpgradePending("BGS_Provider_Credentials"))
             {
                 if (doUpgrade)
                 {
@@ -1321,7 +1321,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 }
             }
 
-            if (CheckHistory("GeoMod_Help_Url"))
+            if (IsUpgradePending("GeoMod_Help_Url"))
             {
                 if (doUpgrade)
                 {
@@ -1335,7 +1335,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 }
             }
 
-            if (CheckHistory("PicklistSetPart1"))
+            if (IsUpgradePending("PicklistSetPart1"))
             {
                 if (doUpgrade)
                 {
@@ -1381,7 +1381,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
 
             // The map layer is not added for the Civil 3D extension, and the step stays pending
             // there. If the same database is later upgraded by another product, it still runs.
-            if (ServiceLocator.ProductCode != Model.License.ProductCode.CIVIL3D_EXTENSION && CheckHistory("BGS_AGS_WMS_Layer_Sys"))
+            if (ServiceLocator.ProductCode != Model.License.ProductCode.CIVIL3D_EXTENSION && IsUpgradePending("BGS_AGS_WMS_Layer_Sys"))
             {
                 if (doUpgrade)
                 {
@@ -1409,7 +1409,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             }
 
             //Windows authentication
-            if (CheckHistory("Active_Directory_Authentication"))
+            if (IsUpgradePending("Active_Directory_Authentication"))
             {
                 if (doUpgrade)
                 {
@@ -1482,7 +1482,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
         {
             // This step replaces the free-text Project.Office with an Office entity and migrates
             // each project's text into Office rows.
-            if (CheckHistory("Office_Joint_Venture"))
+            if (IsUpgradePending("Office_Joint_Venture"))
             {
                 if (doUpgrade)
                 {
@@ -1719,7 +1719,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                 }
             }
 
-            if (CheckHistory("Active_Directory_Enhancement"))
+            if (IsUpgradePending("Active_Directory_Enhancement"))
             {
                 if (doUpgrade)
                 {
@@ -1750,7 +1750,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             }
 
             //will only run on SQL2016 SP1 and higher systems
-            if (CheckHistory("SQL2016_CompatibilityLevel"))
+            if (IsUpgradePending("SQL2016_CompatibilityLevel"))
             {
                 if (doUpgrade)
                 {
@@ -1787,7 +1787,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
         /// </summary>
         protected UpgradeStatus UpgradeTo_1_36_0_X(bool doUpgrade)
         {
-            if (CheckHistory("Office_keyId"))
+            if (IsUpgradePending("Office_keyId"))
             {
                 if (doUpgrade)
                 {
@@ -1805,7 +1805,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             }
 
             var addBgsRolesToGroupsUpgradeKey = "AddBgsRolesToGroups_1_36_0_X";
-            if (CheckHistory(addBgsRolesToGroupsUpgradeKey))
+            if (IsUpgradePending(addBgsRolesToGroupsUpgradeKey))
             {
                 if (doUpgrade)
                 {
@@ -1872,7 +1872,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             }
 
             const string TestTypeEntityRolesUpgradeKey = "1_36_0_X_TestTypeEntityRoles";
-            if (CheckHistory(TestTypeEntityRolesUpgradeKey))
+            if (IsUpgradePending(TestTypeEntityRolesUpgradeKey))
             {
                 if (doUpgrade)
                 {
@@ -1894,7 +1894,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             }
 
             const string compatibilityUpgradeKey = "1_36_0_X_Civil_Compatibility_2_22_0_X";
-            if (CheckHistory(compatibilityUpgradeKey))
+            if (IsUpgradePending(compatibilityUpgradeKey))
             {
                 if (doUpgrade)
                 {
@@ -1918,7 +1918,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
         /// </summary>
         protected UpgradeStatus UpgradeTo_2_4_0_X(bool doUpgrade)
         {
-            if (CheckHistory("DocumentsMetadataGridDefinition"))
+            if (IsUpgradePending("DocumentsMetadataGridDefinition"))
             {
                 if (doUpgrade)
                 {
@@ -2013,7 +2013,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
 		private UpgradeStatus UpgradeTo_10_0_0_X(bool doUpgrade)
 		{
 			// Set the user roles to manage office entities
-			if (CheckHistory("10_0_0_X_OfficeEntityRoles"))
+			if (IsUpgradePending("10_0_0_X_OfficeEntityRoles"))
 			{
 				if (doUpgrade)
 				{
@@ -2035,7 +2035,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
 			}
 
 			// Add UserUploaded column to the documents metadata entity
-			if (CheckHistory("10_0_0_X_DocumentsMetadataUpdate"))
+			if (IsUpgradePending("10_0_0_X_DocumentsMetadataUpdate"))
 			{
 				if (doUpgrade)
 				{

@@ -36,7 +36,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
         abstract protected UpgradeStatus VersionSpecificUpgrades(bool doUpgrade);
         abstract protected UpgradeStatus PostUpgradeTasks(bool doUpgrade);
         abstract public List<UpgradeHistory> GetHistory();
-        abstract protected bool CheckHistory(String upgradeKey);
+        abstract protected bool IsUpgradePending(String upgradeKey);
         abstract protected void SetHistory(String upgradeKey, long version);
         abstract protected Dictionary<string, object> GetSQLParameters();
         abstract public Version GetCurrentVersion(bool throwOnNotFound = true);
