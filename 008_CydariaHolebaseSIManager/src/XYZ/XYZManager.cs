@@ -29,13 +29,13 @@ namespace Cydaria.HolebaseSI.Manager.XYZ
 
             // Location Id, the location ID and X/Y are always the first four groupings. The
             // positions in the map below depend on this order.
-            var locationEntity = ServiceLocator.CPM.Model.GetProperty(ModelNames.Location.EntityName, "Id");
+            var locationRecordIdProperty = ServiceLocator.CPM.Model.GetProperty(ModelNames.Location.EntityName, "Id");
             var mainEntityId = ServiceLocator.CPM.Model.GetProperty(mainEntity, "Id");
-            var project = ServiceLocator.CPM.Model.GetProperty(locationEntity, ModelNames.Location.LOCATION_ID);
-            var mainEntityPosition = ServiceLocator.CPM.Model.GetProperty(locationEntity, ModelNames.Location.GROUND_LEVEL);
+            var locationIdProperty = ServiceLocator.CPM.Model.GetProperty(locationRecordIdProperty, ModelNames.Location.LOCATION_ID);
+            var groundLevelProperty = ServiceLocator.CPM.Model.GetProperty(locationRecordIdProperty, ModelNames.Location.GROUND_LEVEL);
 
-            sd.Groupings.Add(new Grouping(locationEntity));
-            sd.Groupings.Add(new Grouping(project));
+            sd.Groupings.Add(new Grouping(locationRecordIdProperty));
+            sd.Groupings.Add(new Grouping(locationIdProperty));
 
 
             // Add X,Y, [Z] in
@@ -46,7 +46,7 @@ namespace Cydaria.HolebaseSI.Manager.XYZ
             if (options.ZColumn != null)
             {
                 sd.Groupings.Add(new Grouping(options.ZColumn));
-                sd.Groupings.Add(new Grouping(mainEntityPosition));
+                sd.Groupings.Add(new Grouping(groundLevelProperty));
             }
 
             // Add the operator value
