@@ -394,9 +394,9 @@ namespace Cydaria.HolebaseSI.Manager.Export
         {
             Log.Debug("Export Project {0} Format {1} Path {2}", projectId, format, path);
            
-            RaiseProgressEvent(EXPORT_STAGE_INITIALISING, 6, 0, 0);
+            RaiseProgressEvent(EXPORT_STAGE_INITIALISING, EXPORT_STAGE_FINISHED, 0, 0);
 
-            RaiseProgressEvent(EXPORT_STAGE_PREPARING, 6, 0, 0);
+            RaiseProgressEvent(EXPORT_STAGE_PREPARING, EXPORT_STAGE_FINISHED, 0, 0);
      
             IList<Guid> locationIds = null;
 
@@ -413,7 +413,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
             string directoryPath = Path.Combine(ServiceLocator.UserTempDataDirectory, "exportCSV" + Guid.NewGuid());
             DirectoryInfo directory = Directory.CreateDirectory(directoryPath);
 
-            RaiseProgressEvent(EXPORT_STAGE_WRITING_FILE, 6, 0, 0);
+            RaiseProgressEvent(EXPORT_STAGE_WRITING_FILE, EXPORT_STAGE_FINISHED, 0, 0);
 
             GetProjectData(projectId,
                            directory, 
@@ -428,7 +428,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
 
             ZipCSVFiles(zipfileInfo, directoryPath);
 
-            RaiseProgressEvent(EXPORT_STAGE_FINISHED, 6, 0, 0);
+            RaiseProgressEvent(EXPORT_STAGE_FINISHED, EXPORT_STAGE_FINISHED, 0, 0);
         }
 
         private async Task ExportAGS(Guid projectId, SourceFormat format, Guid inputMapping, string path, HolebaseSI.Model.Export.TransmissionOptions transmissionOptions, IEnumerable<EntityDefinition> groups = null, IEnumerable<LocationEntry> locations = null,
@@ -440,7 +440,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
 
             Log.Debug("Export Project {0} Format {1} Path {2} Per Location {3}", projectId, format, path, filePerLocation);
 
-            RaiseProgressEvent(EXPORT_STAGE_INITIALISING, 6, 0, 0);
+            RaiseProgressEvent(EXPORT_STAGE_INITIALISING, EXPORT_STAGE_FINISHED, 0, 0);
  
             Mappings mappings = Mappings.Read(map);
 
@@ -468,7 +468,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                 groups = entities;
             }
 
-            RaiseProgressEvent(EXPORT_STAGE_PREPARING, 6, 0, 0);
+            RaiseProgressEvent(EXPORT_STAGE_PREPARING, EXPORT_STAGE_FINISHED, 0, 0);
            
             locationIds = null;
             if (locations != null)
@@ -623,7 +623,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                 // Resume progress events and return.
                 _raiseProgressEvents = true;
 
-                RaiseProgressEvent(EXPORT_STAGE_FINISHED, 6, 0, 0);
+                RaiseProgressEvent(EXPORT_STAGE_FINISHED, EXPORT_STAGE_FINISHED, 0, 0);
                 AgsFunctionProcessor.ResetUnitTable();
                 return;
             }
@@ -658,7 +658,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                 PopulateFile(format, target.Tables[FILE_TABLE], linkedDocuments);
             }
 
-            RaiseProgressEvent(EXPORT_STAGE_RUNNING, 6, 0, 0);
+            RaiseProgressEvent(EXPORT_STAGE_RUNNING, EXPORT_STAGE_FINISHED, 0, 0);
 
             Log.Debug("Preparing for mapping...");
 
@@ -680,7 +680,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
             // Only AGS3 writes PROJ_AGS. For AGS4 the method returns straight away.
             WriteAgsVersion(target.Tables[PROJ_TABLE], format);
 
-            RaiseProgressEvent(EXPORT_STAGE_WRITING_FILE, 6, 0, 0);
+            RaiseProgressEvent(EXPORT_STAGE_WRITING_FILE, EXPORT_STAGE_FINISHED, 0, 0);
 
             Log.Debug("Clearing UNIT table.");
 
@@ -712,7 +712,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
 
             WriteToFile(format, transmissionOptions, path, target);
 
-            RaiseProgressEvent(EXPORT_STAGE_WRITING_REFERENCED_FILES, 6, 0, 0);
+            RaiseProgressEvent(EXPORT_STAGE_WRITING_REFERENCED_FILES, EXPORT_STAGE_FINISHED, 0, 0);
      
             if (exportDocuments)
             {
@@ -721,7 +721,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                 WriteReferencedFiles(Path.GetDirectoryName(path), linkedDocuments);
             }
 
-            RaiseProgressEvent(EXPORT_STAGE_FINISHED, 6, 0, 0);
+            RaiseProgressEvent(EXPORT_STAGE_FINISHED, EXPORT_STAGE_FINISHED, 0, 0);
         }
 
         private DataSet GetProjectData(Guid projectId, SourceFormat format, out Dictionary<DataColumn, Func<object, string>> columnFormatStrings, 
@@ -951,7 +951,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
         // Going to use this to progress on file export
         private void OnMappingProgressChanged(object sender, MappingProgressEventArgs e)
         {
-            RaiseProgressEvent(EXPORT_STAGE_RUNNING, 6, e.CurrentProgress, e.MaximumProgress);
+            RaiseProgressEvent(EXPORT_STAGE_RUNNING, EXPORT_STAGE_FINISHED, e.CurrentProgress, e.MaximumProgress);
         }
 
         private void MergeDocumentTables(Dictionary<string, List<DocumentEntityLinkData>> linkedDocumentTable, Dictionary<string, List<DocumentEntityLinkData>> tempLinkedDocumentTable)
@@ -1941,7 +1941,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                 var info = ProcessCSVGroup(group, locationSessionKey, path);
                 lock (lockObject)
                 {
-                    RaiseProgressEvent(EXPORT_STAGE_WRITING_FILE, 6, ++progress, totalProgress);
+                    RaiseProgressEvent(EXPORT_STAGE_WRITING_FILE, EXPORT_STAGE_FINISHED, ++progress, totalProgress);
                     fileInfos.Add(info);
                 }
             });
@@ -2129,7 +2129,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
             // The total is the key count multiplied by the item count, so it can exceed the number
             // of documents actually downloaded.
             int totalCount = linkedDocuments.Keys.Count * linkedDocuments.Values.Sum(list => list.Count);
-            RaiseProgressEvent(5, 6, 0, totalCount);
+            RaiseProgressEvent(EXPORT_STAGE_WRITING_REFERENCED_FILES, EXPORT_STAGE_FINISHED, 0, totalCount);
             int currentCount = 0;
             bool isOriginalVersionMissing = false;
 
@@ -2152,7 +2152,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
 
                     if (document != null)
                     {
-                        RaiseProgressEvent(5, 6, currentCount, totalCount);
+                        RaiseProgressEvent(EXPORT_STAGE_WRITING_REFERENCED_FILES, EXPORT_STAGE_FINISHED, currentCount, totalCount);
                         ServiceLocator.Manager.Document.DownloadDocumentToDisk(document, filePath, ref isOriginalVersionMissing);
                     }
 

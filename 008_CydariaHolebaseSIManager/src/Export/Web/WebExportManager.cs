@@ -253,13 +253,13 @@ namespace Cydaria.HolebaseSI.Manager.Export.Web
         private async Task<ValidationErrors> WebExport(Cydaria.HoleBASESI.Web.Model.Export.ExportOptions exportOptions, string path)
         {
             // Progress uses six major steps; minor progress stays at zero throughout.
-            RaiseProgressEvent(0, 6, 0, 0);
+            RaiseProgressEvent(EXPORT_STAGE_INITIALISING, EXPORT_STAGE_FINISHED, 0, 0);
 
             ExportOptions options = exportOptions;
             ValidationErrors exportErrors = new ValidationErrors();
             ProjectExporter projectExporter = new ProjectExporter();
 
-            RaiseProgressEvent(1, 6, 0, 0);
+            RaiseProgressEvent(EXPORT_STAGE_PREPARING, EXPORT_STAGE_FINISHED, 0, 0);
 
             //Start 
             QueuedTaskResponse exportResponse = await projectExporter.ExportAsync(ServiceLocator.Manager.Project.CurrentProjectID.Value, options);
@@ -307,7 +307,7 @@ namespace Cydaria.HolebaseSI.Manager.Export.Web
                 Guid doc = new Guid(statusResponse.Details[FIELD_DOCUMENT].ToString());
                 DocumentDownloader downloader = new DocumentDownloader();
 
-                RaiseProgressEvent(4, 6, 0, 0);
+                RaiseProgressEvent(4, EXPORT_STAGE_FINISHED, 0, 0);
 
                 if (!Directory.Exists(ServiceLocator.UserTempDataDirectory))
                 {
@@ -325,7 +325,7 @@ namespace Cydaria.HolebaseSI.Manager.Export.Web
                     fs.Close();
                 }
 
-                RaiseProgressEvent(5, 6, 0, 0);
+                RaiseProgressEvent(5, EXPORT_STAGE_FINISHED, 0, 0);
 
                 string justFilename = Path.GetFileNameWithoutExtension(path);
                 // Multi-file output is unpacked into a folder named after the chosen file, e.g.
@@ -377,7 +377,7 @@ namespace Cydaria.HolebaseSI.Manager.Export.Web
                     }
                 }
 
-                RaiseProgressEvent(6, 6, 0, 0);
+                RaiseProgressEvent(EXPORT_STAGE_FINISHED, EXPORT_STAGE_FINISHED, 0, 0);
             }
 
             // An empty error list is returned as null.
