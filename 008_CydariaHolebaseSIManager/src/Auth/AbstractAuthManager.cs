@@ -1183,10 +1183,10 @@ namespace Cydaria.HolebaseSI.Manager.Auth
             {
                 // Loads through NHibernate persistence rather than direct SQL. The cache and event
                 // are only refreshed when a row is found.
-                var c = NHibernate.Criterion.DetachedCriteria
+                var userCriteria = NHibernate.Criterion.DetachedCriteria
                     .ForEntityName("AuthUser")
                     .Add(NHibernate.Criterion.Restrictions.Eq("Id", this.CurrentUserId));
-                var user = ServiceLocator.Persistance.Load<DynamicModel>(c);
+                var user = ServiceLocator.Persistance.Load<DynamicModel>(userCriteria);
                 if (user != null)
                 {
                     this._userCache[user.Id] = new UserDetails(user);

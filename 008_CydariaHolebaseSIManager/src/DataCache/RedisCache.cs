@@ -152,8 +152,8 @@ namespace Cydaria.HolebaseSI.Manager.DataCache
         public override void AddOrUpdateCacheItem(TData data, TKey key)
         {
             var json = JsonConvert.SerializeObject(key);
-            var byt = Serialize.BinarySerialze(data);
-            _db.HashSet(_key, json, byt);
+            var serializedData = Serialize.BinarySerialze(data);
+            _db.HashSet(_key, json, serializedData);
         }
 
         /// <summary>

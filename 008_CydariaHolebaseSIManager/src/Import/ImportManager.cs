@@ -568,17 +568,17 @@ namespace Cydaria.HolebaseSI.Manager.Import
             // empty list is passed to CombineFiles.
             FileInfo[] allFiles = csvFolder.GetFiles(CSV_FILTER);
 
-            var li = new List<string>();
+            var csvFilePaths = new List<string>();
             foreach(var fileInfo in allFiles)
             {
-                li.Add(fileInfo.FullName);             
+                csvFilePaths.Add(fileInfo.FullName);             
             }
 
             var validationResult = new ValidationResult();
 
             // CombineFiles replaces the ValidationResult created just above, and the result it
             // returns is not passed on to Import.
-            var dataset = csvConverter.CombineFiles(li, out validationResult);
+            var dataset = csvConverter.CombineFiles(csvFilePaths, out validationResult);
             
             // "Combined" is passed as the path because the data is already held in the combined
             // DataSet rather than read from a single file.

@@ -64,21 +64,21 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
         /// and saves only when validation finds no errors. Otherwise nothing is saved and each
         /// error is returned prefixed with the record's key label.
         /// </summary>
-        public ValidationErrors BulkProcessData(SearchDefinition serachDefinition) {
+        public ValidationErrors BulkProcessData(SearchDefinition searchDefinition) {
             ReportBulkProgress("Loading data");
             // Zero limits are set so the search returns the whole result set instead of a page.
-            serachDefinition.MaxResults = 0;
-            serachDefinition.FirstResult = 0;
+            searchDefinition.MaxResults = 0;
+            searchDefinition.FirstResult = 0;
             var output = new ValidationErrors();
             //Is there any plugins ?
-            var execModel = ServiceLocator.CPM.Model.GetEntity(serachDefinition);
+            var execModel = ServiceLocator.CPM.Model.GetEntity(searchDefinition);
             var plugins = ServiceLocator.CPM.Plugin.GetPlugins(execModel);
             if (plugins.Count() > 0) {
                 //Get the values
-                var serach = new Criteria(serachDefinition);
-                var eng = ServiceLocator.Manager.Model.Execute<DynamicModel>(serach);
+                var searchCriteria = new Criteria(searchDefinition);
+                var searchResult = ServiceLocator.Manager.Model.Execute<DynamicModel>(searchCriteria);
                 int count = 0;
-                var datalist = eng.Results.ToList();
+                var datalist = searchResult.Results.ToList();
                 int total = datalist.Count;
                 //Do we need to call BulkUpdates
                 if (plugins.Any(p => p.OnBulkUpdate)) {
@@ -281,7 +281,7 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
         /// instance. Files directly in the plugin folder are not scanned.
         /// </summary>
         public IEnumerable<HBSIPlugin> GetPluginsFromFolder() {
-            var mp = new List<HBSIPlugin>();
+            var plugins = new List<HBSIPlugin>();
             var folders = Directory.GetDirectories(PluginFolder).ToList();
             foreach (var folder in folders) {
                 var dir = Path.Combine(PluginFolder, folder);
@@ -289,11 +289,11 @@ namespace Cydaria.HolebaseSI.Manager.Plugin
                 foreach (var file in files) {
                     var plugin = LoadAssembly(Path.Combine(dir, file));
                     if (plugin != null) {
-                        mp.Add(plugin);
+                        plugins.Add(plugin);
                     }
                 }
             }
-            return mp;
+            return plugins;
         }
 
         private static void AddValidationMessage(IEnumerable<DynamicModel> data, string message) {

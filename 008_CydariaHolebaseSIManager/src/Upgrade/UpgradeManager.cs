@@ -2295,8 +2295,8 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     for (int i = 0; i < views.Length; i++)
                     {
                         //update progress
-                        var pp = (progress++ / progressTarget) * 100;
-                        ServiceLocator.SendFeedback(ValidationMessages.UpgradeResources.UpgradingConfigurationPacks, Convert.ToInt32(pp));
+                        var progressPercent = (progress++ / progressTarget) * 100;
+                        ServiceLocator.SendFeedback(ValidationMessages.UpgradeResources.UpgradingConfigurationPacks, Convert.ToInt32(progressPercent));
 
                         MemoryStream memory = new MemoryStream(ServiceLocator.GetBinaryFromDataProject(views[i]));
                         ServiceLocator.CPM.ComponentImport.Import(memory, false);
@@ -2333,8 +2333,8 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             foreach (ConfigPack configPack in allConfigPacks)
             {
                 //update progress
-                var pp = (progress++ / progressTarget) * 100;
-                ServiceLocator.SendFeedback(ValidationMessages.UpgradeResources.UpgradingConfigurationPacks, Convert.ToInt32(pp));
+                var progressPercent = (progress++ / progressTarget) * 100;
+                ServiceLocator.SendFeedback(ValidationMessages.UpgradeResources.UpgradingConfigurationPacks, Convert.ToInt32(progressPercent));
 
                 //open the config pack
                 ServiceLocator.Reset(false, configPack.Id);

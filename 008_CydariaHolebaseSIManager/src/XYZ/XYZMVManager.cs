@@ -126,17 +126,17 @@ namespace Cydaria.HolebaseSI.Manager.XYZ
 
                 foreach (AggregatedPropertyDefinition apd in options.VColumns)
                 {
-                    var mvg = new Grouping(apd.PropertyDefinition);
+                    var aggregateGrouping = new Grouping(apd.PropertyDefinition);
 
-                    mvg.Aggregate = apd.Function;
+                    aggregateGrouping.Aggregate = apd.Function;
 
-                    criteria.Groupings.Add(mvg);
+                    criteria.Groupings.Add(aggregateGrouping);
 
                     // Pick lists are returned as text for these columns, overriding the Id
                     // setting on the criteria.
                     if (apd.PropertyDefinition.DisplayType == DisplayType.PickList)
                     {
-                        mvg.TreatPickListAs = TreatPickListAs.Value;
+                        aggregateGrouping.TreatPickListAs = TreatPickListAs.Value;
                     }
 
                     // Keys are column positions, in the same order as VColumns, which

@@ -248,13 +248,13 @@ namespace Cydaria.HolebaseSI.Manager.Scheduling.ChemTest
                 {
                     using (var ms = await ServiceLocator.Manager.Document.GetFileDataStreamAsync(docs[0].Id))
                     {
-                        var c = ms.Deserialize<ChemTestCredentials>();
+                        var storedCredentials = ms.Deserialize<ChemTestCredentials>();
 
-                        if (c != null)
+                        if (storedCredentials != null)
                         {
                             // Stored values are encrypted, so they are decrypted here before being
                             // handed back.
-                            credentials = new ChemTestCredentials { Username = CryptoManager.Decrypt(c.Username), Password = CryptoManager.Decrypt(c.Password) };
+                            credentials = new ChemTestCredentials { Username = CryptoManager.Decrypt(storedCredentials.Username), Password = CryptoManager.Decrypt(storedCredentials.Password) };
                         }
                         else
                         {
