@@ -94,21 +94,21 @@ namespace Cydaria.HolebaseSI.Manager.Auth
 
         public bool IsDomainAvailable(string domain)
         {
-            bool isDomainAvailible = false;
+            bool isDomainAvailable = false;
             try
             { 
                 // A domain counts as available if a context for it can be created; no user lookup
                 // is done.
                 using (PrincipalContext context = new PrincipalContext(ContextType.Domain, domain))
                 {
-                    isDomainAvailible = true;
+                    isDomainAvailable = true;
                 }
             }
             catch (Exception)
             {
-                isDomainAvailible = false;
+                isDomainAvailable = false;
             }
-            return isDomainAvailible;
+            return isDomainAvailable;
         }
 
         /// <summary>

@@ -37,7 +37,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
             ScriptValidators.Add(new ConfigPackScriptValidator());
         }
 
-        protected override Version RejectLowerThanVerson
+        protected override Version RejectLowerThanVersion
         {
             get { return new Version(1, 24, 0, 4); }
         }

@@ -61,7 +61,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
         #region Private/Protected Methods
 
         /// <inheritdoc />
-        protected override Version RejectLowerThanVerson
+        protected override Version RejectLowerThanVersion
         {
             get
             {
@@ -369,7 +369,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
         public virtual UpgradeStatus CriticalCheckAndUpgrade()
         {
             Version databaseVersion = GetCurrentVersion(false);
-            if (RejectLowerThanVerson.CompareTo(databaseVersion) > 0)
+            if (RejectLowerThanVersion.CompareTo(databaseVersion) > 0)
             {
                 return UpgradeStatus.NoUpgradeAvalible;
             }

@@ -28,7 +28,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
 
         protected long _codeVersionNum = 0;
 
-        abstract protected Version RejectLowerThanVerson { get; }
+        abstract protected Version RejectLowerThanVersion { get; }
 
         abstract protected string GetScriptResourcePath();
         abstract protected void SetNewVersion(String version);
@@ -215,7 +215,7 @@ namespace Cydaria.HolebaseSI.Manager.Upgrade
                     result = UpgradeStatus.SoftwareOutOfDate;
                 }
             }
-            else if (dbVersionNum < VersionNumberToLong(RejectLowerThanVerson))
+            else if (dbVersionNum < VersionNumberToLong(RejectLowerThanVersion))
             {
                 Log.Error("Database version is too old to upgrade. HB Version : " + codeVersionNum + ", DB Version : " + version);
                 result = UpgradeStatus.NoUpgradeAvalible;

@@ -74,9 +74,9 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions
         /// <summary>
         /// The flag is static, so it changes error logging for every instance, not just this one.
         /// </summary>
-        public ExcelFunctionProcessor(bool logExpections) : this()
+        public ExcelFunctionProcessor(bool logExceptions) : this()
         {
-            _logExpections = logExpections;
+            _logExceptions = logExceptions;
         }
 
         public ExcelFunctionProcessor()
@@ -140,7 +140,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions
         /// Shared by all instances; the last constructor call decides whether errors are logged as
         /// errors or as debug.
         /// </summary>
-        private static bool _logExpections = true;
+        private static bool _logExceptions = true;
 
         private static readonly string[] AVAILABLE_FUNCTIONS =
             new string[] { FUNCTION_CONCATENATE, FUNCTION_TRIM, FUNCTION_TEXT, FUNCTION_VALUE, FUNCTION_MID, FUNCTION_LEFT,
@@ -194,7 +194,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions
         {
             // With a second parameter, every character in it is trimmed from both ends, e.g.
             // trim("--ab-", "-") gives "ab".
-            if (parameters[0] == null) throw new FunctionProcessorException(FunctionProcessorException.Type.ParameterNull, "Trim: Parameter cannot be null.", _logExpections);
+            if (parameters[0] == null) throw new FunctionProcessorException(FunctionProcessorException.Type.ParameterNull, "Trim: Parameter cannot be null.", _logExceptions);
 
             if (parameters.Length == 2)
             {
@@ -238,14 +238,14 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions
                 result = string.Format(string.Format("{{0:{0}}}", parameters[1]), parameters[0]);
             }
             else
-                throw new FunctionProcessorException(FunctionProcessorException.Type.ParameterCount, "Text: Too many parameters", _logExpections);
+                throw new FunctionProcessorException(FunctionProcessorException.Type.ParameterCount, "Text: Too many parameters", _logExceptions);
 
             return result;
         }
 
         static private object Value(object[] parameters)
         {
-            if (parameters[0] == null) throw new FunctionProcessorException(FunctionProcessorException.Type.ParameterNull, "Value: Parameter cannot be null.", _logExpections);
+            if (parameters[0] == null) throw new FunctionProcessorException(FunctionProcessorException.Type.ParameterNull, "Value: Parameter cannot be null.", _logExceptions);
 
             double value = 0.0;
             // Unparseable text yields 0 instead of an error.
@@ -300,7 +300,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions
             string within = CheckIsType<string>(parameters[1]);
             int start = CheckIsType<int>(parameters[2]);
 
-            if (start < 0) throw new FunctionProcessorException(FunctionProcessorException.Type.ParameterOutOfRange, "Find() Index cannot be less than 0", _logExpections);
+            if (start < 0) throw new FunctionProcessorException(FunctionProcessorException.Type.ParameterOutOfRange, "Find() Index cannot be less than 0", _logExceptions);
             // A start at or past the end returns the searched text itself, not an index.
             if (start >= within.Length) return within;
 
@@ -337,7 +337,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions
 
         static private object Not(object[] parameters)
         {
-            if (parameters[0] == null) throw new FunctionProcessorException(FunctionProcessorException.Type.ParameterNull, "Not: Parameter cannot be null.", _logExpections);
+            if (parameters[0] == null) throw new FunctionProcessorException(FunctionProcessorException.Type.ParameterNull, "Not: Parameter cannot be null.", _logExceptions);
 
             bool value = false;
             // Text that is not "true" or "false" gives false.
@@ -351,7 +351,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions
             string input = parameters[0] == null ? string.Empty : parameters[0].ToString();
 
             double value = 0.0;
-            if (!double.TryParse(input, out value)) throw new FunctionProcessorException(FunctionProcessorException.Type.ParameterTypeIncompatible, "Abs() Parameter is not numeric", _logExpections);
+            if (!double.TryParse(input, out value)) throw new FunctionProcessorException(FunctionProcessorException.Type.ParameterTypeIncompatible, "Abs() Parameter is not numeric", _logExceptions);
 
             return Math.Abs(value);
         }
@@ -396,9 +396,9 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions
             bool showCommas = CheckIsType<bool>(parameters[2]);
             double value = 0.0;
 
-            if (!double.TryParse(text, out value)) throw new FunctionProcessorException(FunctionProcessorException.Type.ParameterTypeIncompatible, "Fixed() Parameter is not numeric", _logExpections);
+            if (!double.TryParse(text, out value)) throw new FunctionProcessorException(FunctionProcessorException.Type.ParameterTypeIncompatible, "Fixed() Parameter is not numeric", _logExceptions);
             // Math.Round accepts at most 15 digits, hence the range.
-            if (decimalPlaces < 0 || decimalPlaces > 15) throw new FunctionProcessorException(FunctionProcessorException.Type.ParameterOutOfRange, "Decimal places should be between 0 and 15", _logExpections);
+            if (decimalPlaces < 0 || decimalPlaces > 15) throw new FunctionProcessorException(FunctionProcessorException.Type.ParameterOutOfRange, "Decimal places should be between 0 and 15", _logExceptions);
 
             // Math.Round defaults to banker's rounding, e.g. 2.5 to 0 places gives 2.
             double result = Math.Round(value, decimalPlaces);
@@ -444,10 +444,10 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions
         static private object NumberOrDefault(object[] parameters)
         {
             // The default must be present and numeric even when the first value parses.
-            if (parameters[1] == null) throw new FunctionProcessorException(FunctionProcessorException.Type.ParameterNull, "NumberOrDefault: Default parameter cannot be null.", _logExpections);
+            if (parameters[1] == null) throw new FunctionProcessorException(FunctionProcessorException.Type.ParameterNull, "NumberOrDefault: Default parameter cannot be null.", _logExceptions);
 
             decimal defValue = 0;
-            if (!decimal.TryParse(parameters[1].ToString(), out defValue)) throw new FunctionProcessorException(FunctionProcessorException.Type.ParameterTypeIncompatible, "NumberOrDefault: Default parameter should be numeric.", _logExpections);
+            if (!decimal.TryParse(parameters[1].ToString(), out defValue)) throw new FunctionProcessorException(FunctionProcessorException.Type.ParameterTypeIncompatible, "NumberOrDefault: Default parameter should be numeric.", _logExceptions);
 
             decimal value = defValue;
             if (parameters[0] != null)
