@@ -60,7 +60,7 @@ namespace Cydaria.HolebaseSI.Manager
             IOCInitialiseData initData
             , string configFilePath
             , Guid projectId
-            , ValidationDefinition validationDefintion
+            , ValidationDefinition validationDefinition
             , ref bool cancel
             )
         {
@@ -86,7 +86,7 @@ namespace Cydaria.HolebaseSI.Manager
                 ServiceLocator.Manager.Project.OpenProject(projectId);
                 // This assignment replaces the list, so an entry added after a failed initialise
                 // is lost if the rule check returns.
-                errors = ServiceLocator.Manager.Model.CheckValidationRule(validationDefintion, ref cancel);
+                errors = ServiceLocator.Manager.Model.CheckValidationRule(validationDefinition, ref cancel);
             }
             catch (Exception ex)
             {

@@ -609,12 +609,12 @@ namespace Cydaria.HolebaseSI.Manager.Documents
         /// Link a document to a property in a config where we also want to restrict by value
         /// otherwise if there are multiple documents sharing a common property, the result will be a list of documents instead of a single document
         /// </summary>
-        /// <param name="propertyDefintion">ConfigurationDescriptor</param>
+        /// <param name="propertyDefinition">ConfigurationDescriptor</param>
         /// <param name="value"></param>
         /// <param name="doc">Document</param>
-        public void LinkDocument(IPropertyDefinition propertyDefintion, string value, Document doc)
+        public void LinkDocument(IPropertyDefinition propertyDefinition, string value, Document doc)
         {
-            var link = GetDocumentPropertyLink(propertyDefintion, value, doc.Type);
+            var link = GetDocumentPropertyLink(propertyDefinition, value, doc.Type);
 
             ServiceLocator.CPM.Manager.SetConfigPackId(link);
 
@@ -623,7 +623,7 @@ namespace Cydaria.HolebaseSI.Manager.Documents
             ValidationErrors validationErrors = ServiceLocator.CPM.Manager.ValidateIsUnique(link);
             if (validationErrors.HasValidationErrors)
             {
-                throw new HBValidationFailedException("Error linking document : " + doc.ToString() + ", to property : " + propertyDefintion.ToString() + ", for value " + value, validationErrors);
+                throw new HBValidationFailedException("Error linking document : " + doc.ToString() + ", to property : " + propertyDefinition.ToString() + ", for value " + value, validationErrors);
             }
 
             if (link != null && ServiceLocator.CPM.Manager.CanEdit(link))
@@ -635,15 +635,15 @@ namespace Cydaria.HolebaseSI.Manager.Documents
             {
                 link = new DocumentPropertyLink
                 {
-                    EntityName = propertyDefintion.EntityName,
-                    PropertyName = propertyDefintion.PropertyName,
+                    EntityName = propertyDefinition.EntityName,
+                    PropertyName = propertyDefinition.PropertyName,
                     Value = value,
                     uui_document = doc.Id,
                 };
                 ServiceLocator.Persistance.Save(link);
             }
 
-            var key = Tuple.Create(propertyDefintion, value, doc.Type, ServiceLocator.Manager.Project.CurrentProjectID);
+            var key = Tuple.Create(propertyDefinition, value, doc.Type, ServiceLocator.Manager.Project.CurrentProjectID);
             if (_propertyLinkCache.ContainsKey(key))
             {
                 _propertyLinkCache.Remove(key);

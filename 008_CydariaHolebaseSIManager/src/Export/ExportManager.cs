@@ -1653,9 +1653,9 @@ namespace Cydaria.HolebaseSI.Manager.Export
                                         {
                                             if (string.IsNullOrWhiteSpace(field.UnitSource))
                                             {
-                                                PropertyDefinition defintion = ServiceLocator.CPM.Model.GetProperty(entity, field.Source);
+                                                PropertyDefinition definition = ServiceLocator.CPM.Model.GetProperty(entity, field.Source);
 
-                                                if (defintion != null)
+                                                if (definition != null)
                                                 {
                                                     string unitValue = null;
                                                     string unitDescription = null;
@@ -1663,17 +1663,17 @@ namespace Cydaria.HolebaseSI.Manager.Export
                                                     if (format == SourceFormat.AGS4_NZ || format == SourceFormat.AGS4)
                                                     {
                                                         if (
-                                                            defintion.DisplayType == DisplayType.Date ||
-                                                            defintion.DisplayType == DisplayType.DateTime ||
-                                                            defintion.DisplayType == DisplayType.Time)
+                                                            definition.DisplayType == DisplayType.Date ||
+                                                            definition.DisplayType == DisplayType.DateTime ||
+                                                            definition.DisplayType == DisplayType.Time)
                                                         {
-                                                            if (defintion.DisplayType == DisplayType.Date)
+                                                            if (definition.DisplayType == DisplayType.Date)
                                                             {
                                                                 // Produces "yyyy-mm-dd".
                                                                 unitValue = "yyyy-MM-dd".ToLower();
                                                                 unitDescription = "Date (ISO8601)";
                                                             }
-                                                            else if (defintion.DisplayType == DisplayType.DateTime)
+                                                            else if (definition.DisplayType == DisplayType.DateTime)
                                                             {
                                                                 // Lowercasing also turns the T separator into "t",
                                                                 // so Replace restores it, giving
@@ -1682,7 +1682,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                                                                 unitValue = "yyyy-MM-ddTHH:mm:ss".ToLower().Replace("t", "T");
                                                                 unitDescription = "Date Time (ISO8601)";
                                                             }
-                                                            else if (defintion.DisplayType == DisplayType.Time)
+                                                            else if (definition.DisplayType == DisplayType.Time)
                                                             {
                                                                 // Produces "hh:mm:ss.sss".
                                                                 unitValue = "HH:mm:ss.FFF".Replace(".FFF", ".sss").ToLower();
@@ -1695,7 +1695,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                                                     if (unitValue == null)
                                                     {
                                                         
-                                                        PickList unitDefinition = ServiceLocator.CPM.Unit.GetUnitDefinition(defintion);
+                                                        PickList unitDefinition = ServiceLocator.CPM.Unit.GetUnitDefinition(definition);
 
                                                         if (unitDefinition != null)
                                                         {
@@ -2786,7 +2786,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
             
         }
 
-        private static List<Dictionary<string, object>> RetrieveEntityInstances(string entity, IEnumerable<Guid> locations = null, SearchDefinition searchDefintion = null)
+        private static List<Dictionary<string, object>> RetrieveEntityInstances(string entity, IEnumerable<Guid> locations = null, SearchDefinition searchDefinition = null)
         {
             List<Dictionary<string, object>> dataStore = new List<Dictionary<string, object>>();
             // Column Tracker - Linked to columnIndexTable. Being referenced throughout query.
@@ -2807,16 +2807,16 @@ namespace Cydaria.HolebaseSI.Manager.Export
                     return dataStore;
                 }
 
-                if (searchDefintion == null)
+                if (searchDefinition == null)
                 {
-                    searchDefintion = new SearchDefinition(entityDefinition);
+                    searchDefinition = new SearchDefinition(entityDefinition);
                 }
                 else
                 {
                     // Re-use the provided searchDefinition from the user.
-                    searchDefintion = (SearchDefinition)searchDefintion.Clone();
+                    searchDefinition = (SearchDefinition)searchDefinition.Clone();
                 }
-                searchDefintion.EntityName = entity;
+                searchDefinition.EntityName = entity;
 
                 // Do filtering for locations here:
                 if (locations != null)
@@ -2830,15 +2830,15 @@ namespace Cydaria.HolebaseSI.Manager.Export
                         locationId = ServiceLocator.CPM.Model.GetProperty(locationEntity, Cydaria.HolebaseSI.Manager.Persistance.ModelNames.Location.LOCATION_ID);
                     
                         // Append filters to the user filters. LocationID and LocationId are separate, yet should be ignored for cacading filtering here.
-                        searchDefintion.FilterGroup = new FilterGroup();
+                        searchDefinition.FilterGroup = new FilterGroup();
                         // When a location filter applies, it replaces any filters copied from the
                         // user's search definition.
-                        searchDefintion.FilterGroup.Or = true;
-                        searchDefintion.FilterGroup.Filters.Add(new Filter(ServiceLocator.CPM.Model.GetProperty(locationEntity, "Id"), Operator.In, locations));
+                        searchDefinition.FilterGroup.Or = true;
+                        searchDefinition.FilterGroup.Filters.Add(new Filter(ServiceLocator.CPM.Model.GetProperty(locationEntity, "Id"), Operator.In, locations));
                     }
                 }
 
-                var criteria = new Cydaria.HolebaseSI.Model.Common.Searching.Criteria(searchDefintion)
+                var criteria = new Cydaria.HolebaseSI.Model.Common.Searching.Criteria(searchDefinition)
                 {
                     TreatPickListAs = TreatPickListAs.Id,
                     IncludeDataCriteria = true,
@@ -3053,7 +3053,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
             }
         }
 
-        private static Dictionary<string, List<DocumentEntityLinkData>> PopulateTable(DataTable dataTable, Dictionary<DataColumn, Func<object, string>> formattersTable, IEnumerable<Guid> locations = null, SearchDefinition searchDefintion = null, bool linkDocuments = true)
+        private static Dictionary<string, List<DocumentEntityLinkData>> PopulateTable(DataTable dataTable, Dictionary<DataColumn, Func<object, string>> formattersTable, IEnumerable<Guid> locations = null, SearchDefinition searchDefinition = null, bool linkDocuments = true)
         {
             // This will hold the raw data instead of database rows (faster).
             List<Dictionary<string, object>> dataStore = null;
@@ -3081,7 +3081,7 @@ namespace Cydaria.HolebaseSI.Manager.Export
                         {
                             // PerformBatchQuery clears the batch after each query, so the same
                             // list is reused for the next 500 ids.
-                            PerformBatchQuery(dataTable, dataStore, batch, searchDefintion);
+                            PerformBatchQuery(dataTable, dataStore, batch, searchDefinition);
                         }
                     }
 
@@ -3089,17 +3089,17 @@ namespace Cydaria.HolebaseSI.Manager.Export
                     // ids would never be queried.
                     if (batch.Count > 0)
                     {
-                        PerformBatchQuery(dataTable, dataStore, batch, searchDefintion);
+                        PerformBatchQuery(dataTable, dataStore, batch, searchDefinition);
                    }
                 }
                 else
                 {
-                    dataStore = RetrieveEntityInstances(dataTable.TableName, locations, searchDefintion);
+                    dataStore = RetrieveEntityInstances(dataTable.TableName, locations, searchDefinition);
                 }
             }
             else
             {
-                dataStore = RetrieveEntityInstances(dataTable.TableName, null, searchDefintion);
+                dataStore = RetrieveEntityInstances(dataTable.TableName, null, searchDefinition);
             }
 
             DataRow outputRow = null;
@@ -3253,9 +3253,9 @@ namespace Cydaria.HolebaseSI.Manager.Export
             return links;
         }
 
-        private static void PerformBatchQuery(DataTable dataTable, List<Dictionary<string, object>> resultTables, List<Guid> batch, SearchDefinition searchDefintion)
+        private static void PerformBatchQuery(DataTable dataTable, List<Dictionary<string, object>> resultTables, List<Guid> batch, SearchDefinition searchDefinition)
         {
-            resultTables.AddRange(RetrieveEntityInstances(dataTable.TableName, batch, searchDefintion));
+            resultTables.AddRange(RetrieveEntityInstances(dataTable.TableName, batch, searchDefinition));
             batch.Clear();
         }
 

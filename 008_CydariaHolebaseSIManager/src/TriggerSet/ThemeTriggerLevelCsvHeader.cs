@@ -42,8 +42,8 @@ namespace Cydaria.HolebaseSI.Manager.TriggerSet
         void ITriggerLevelCsvHeader.Set(TriggerLevelDefinition triggerLevelDefinition, string value)
         {
             var themeCode = _triggerLevelCsvContext.ParseDecimal(value);
-            var triggerThemeDefintionUiId = themeCode != null ? new Guid?(_triggerLevelCsvContext.GetTriggerThemeDefinitionId(themeCode.Value)) : default(Guid?);
-            triggerLevelDefinition.uui_TriggerThemeDefinition = triggerThemeDefintionUiId;
+            var triggerThemeDefinitionUiId = themeCode != null ? new Guid?(_triggerLevelCsvContext.GetTriggerThemeDefinitionId(themeCode.Value)) : default(Guid?);
+            triggerLevelDefinition.uui_TriggerThemeDefinition = triggerThemeDefinitionUiId;
         }
     }
 }
