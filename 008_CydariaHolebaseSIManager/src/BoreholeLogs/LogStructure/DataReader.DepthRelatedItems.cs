@@ -30,7 +30,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
         {
             // Keyed by legend value. Each Tuple holds the text to display and the decimal used to
             // sort the legend.
-            Dictionary<string, Tuple<string, decimal>> dictionary = new Dictionary<string, Tuple<string, decimal>>();
+            Dictionary<string, Tuple<string, decimal>> legendValues = new Dictionary<string, Tuple<string, decimal>>();
             // This stays zero when no batch has a ground level row. It is also the value passed on
             // the single-batch path, which never reads a ground level.
             decimal groundLevel = default(decimal);
@@ -50,35 +50,35 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                         {
                             IEnumerator enumerator = list.GetEnumerator();
                             enumerator.MoveNext();
-                            object obj = (enumerator.Current as object[])[_entities[templateItem.GroundLevelEntity].GetPropertyIndex(templateItem.GroundLevelProperty)];
-                            if (obj != null)
+                            object groundLevelValue = (enumerator.Current as object[])[_entities[templateItem.GroundLevelEntity].GetPropertyIndex(templateItem.GroundLevelProperty)];
+                            if (groundLevelValue != null)
                             {
                                 // If the stored value cannot be turned into a decimal,
                                 // Convert.ToDecimal throws, and nothing here catches it.
-                                groundLevel = Convert.ToDecimal(obj);
+                                groundLevel = Convert.ToDecimal(groundLevelValue);
                             }
                         }
-                        AddLegendValues(_batchMakers[j], dictionary, templateItem.ReferenceObject, templateItem.IconText, templateItem.TextField, templateItem.TopDepth, groundLevel);
+                        AddLegendValues(_batchMakers[j], legendValues, templateItem.ReferenceObject, templateItem.IconText, templateItem.TextField, templateItem.TopDepth, groundLevel);
                     }
                 }
             }
             else
             {
-                AddLegendValues(_batchMaker, dictionary, templateItem.ReferenceObject, templateItem.IconText, templateItem.TextField, templateItem.TopDepth, groundLevel);
+                AddLegendValues(_batchMaker, legendValues, templateItem.ReferenceObject, templateItem.IconText, templateItem.TextField, templateItem.TopDepth, groundLevel);
             }
             // A plain Dictionary does not guarantee enumeration order. In practice it keeps
             // insertion order only while no keys are removed, and this copy is built once and
             // never modified, so the descending order is carried into MapImagesForLegend.
-            Dictionary<string, string> dictionary2 = new Dictionary<string, string>();
+            Dictionary<string, string> orderedLegend = new Dictionary<string, string>();
             // Entries are ordered by descending Item2, the value from the legend collection. The
             // result therefore lists the stratigraphy in that order. For example, values 12.5,
             // 10.0 and 7.2 come out in that order. Ties keep their original insertion order,
             // because OrderByDescending is a stable sort.
-            foreach (KeyValuePair<string, Tuple<string, decimal>> item in dictionary.OrderByDescending((KeyValuePair<string, Tuple<string, decimal>> x) => x.Value.Item2))
+            foreach (KeyValuePair<string, Tuple<string, decimal>> item in legendValues.OrderByDescending((KeyValuePair<string, Tuple<string, decimal>> x) => x.Value.Item2))
             {
-                dictionary2.Add(item.Key, item.Value.Item1);
+                orderedLegend.Add(item.Key, item.Value.Item1);
             }
-            return MapImagesForLegend(templateItem.ReferenceObject, templateItem.IconText, dictionary2);
+            return MapImagesForLegend(templateItem.ReferenceObject, templateItem.IconText, orderedLegend);
         }
 
         /// <summary>
@@ -87,7 +87,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
         /// </summary>
         public void MapImages(string entity, string property, List<DepthRelatedItem> items)
         {
-            PropertyDefinition property2 = GetProperty(entity, property);
+            PropertyDefinition propertyDefinition = GetProperty(entity, property);
             BitmapImage bitmapImage = null;
             // A single key object is reused and changed in place for each item. This only works if
             // EntityPropertyValue compares and hashes by content, and if adding it to the
@@ -113,9 +113,9 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                     Document document = null;
                     // Only pick-list backed properties can have images. Every other property type
                     // ends with the missing-image brush.
-                    if (property2.Type == DataType.PickList)
+                    if (propertyDefinition.Type == DataType.PickList)
                     {
-                        Guid? pickListIDFromValue = ServiceLocator.CPM.PickList.GetPickListIDFromValue(property2, item.Legend);
+                        Guid? pickListIDFromValue = ServiceLocator.CPM.PickList.GetPickListIDFromValue(propertyDefinition, item.Legend);
                         if (pickListIDFromValue.HasValue)
                         {
                             document = ServiceLocator.Manager.Document.GetDocument(pickListIDFromValue.Value, "PickList", DocumentType.template_images);
@@ -144,12 +144,12 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
         /// </summary>
         public void MapInstallationSymbols(string entity, string property, List<DepthRelatedItem> items)
         {
-            PropertyDefinition property2 = ServiceLocator.CPM.Model.GetProperty(entity, property);
-            if (property2 != null && property2.Type == DataType.PickList)
+            PropertyDefinition propertyDefinition = ServiceLocator.CPM.Model.GetProperty(entity, property);
+            if (propertyDefinition != null && propertyDefinition.Type == DataType.PickList)
             {
                 foreach (DepthRelatedItem item in items)
                 {
-                    PickList pickListFromValue = ServiceLocator.CPM.PickList.GetPickListFromValue(property2, item.Legend);
+                    PickList pickListFromValue = ServiceLocator.CPM.PickList.GetPickListFromValue(propertyDefinition, item.Legend);
                     if (pickListFromValue != null)
                     {
                         _pointVectorReader.AddPicklist(pickListFromValue);
@@ -212,9 +212,9 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
             }
             // For properties that are not pick-list backed, the raw legend values are collected as
             // keys and left unchanged.
-            foreach (DepthRelatedItem item2 in items)
+            foreach (DepthRelatedItem item in items)
             {
-                _pointVectorReader.PointVectorKeys.Add(item2.Legend);
+                _pointVectorReader.PointVectorKeys.Add(item.Legend);
             }
         }
 
@@ -226,59 +226,59 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
         {
             Log.Debug("[Borehole Logs, DataReader] Getting grouped items for {0}", entity);
             List<DepthRelatedItem> list = null;
-            int propertyInedex = -1;
-            int propertyInedex2 = -1;
-            if (IsValid(entity, topDepthProperty, baseDepthProperty, out propertyInedex, out propertyInedex2))
+            int topDepthPropertyIndex = -1;
+            int baseDepthPropertyIndex = -1;
+            if (IsValid(entity, topDepthProperty, baseDepthProperty, out topDepthPropertyIndex, out baseDepthPropertyIndex))
             {
-                int num = groupedContent.Length;
-                IList list2 = _batchMaker.GetEntity(_entities[entity].EntityIndex) as IList;
-                list = new List<DepthRelatedItem>(list2.Count);
+                int groupCount = groupedContent.Length;
+                IList rows = _batchMaker.GetEntity(_entities[entity].EntityIndex) as IList;
+                list = new List<DepthRelatedItem>(rows.Count);
                 Dictionary<int, Evaluator> evaluators = InitialiseExpressions(groupedContent);
-                TypeAndFormat[] array = new TypeAndFormat[groupedContent.Length];
+                TypeAndFormat[] typesAndFormats = new TypeAndFormat[groupedContent.Length];
                 for (int i = 0; i < groupedContent.Length; i++)
                 {
-                    array[i] = GetFormatAndType(entity, groupedContent[i]?.Property);
+                    typesAndFormats[i] = GetFormatAndType(entity, groupedContent[i]?.Property);
                 }
-                foreach (object[] item2 in list2)
+                foreach (object[] row in rows)
                 {
                     // Rows without a decimal top depth are skipped completely, so the result can
                     // be shorter than the row count.
-                    if (!IsDecimal(item2[propertyInedex]))
+                    if (!IsDecimal(row[topDepthPropertyIndex]))
                     {
                         continue;
                     }
-                    decimal num2 = (decimal)item2[propertyInedex];
+                    decimal topDepth = (decimal)row[topDepthPropertyIndex];
                     // When there is no base depth, the item collapses to a point at the top depth.
-                    decimal num3 = num2;
-                    string format = null;
-                    string format2 = null;
-                    if (baseDepthProperty != null && propertyInedex2 != -1 && item2[propertyInedex2] != null)
+                    decimal baseDepth = topDepth;
+                    string topDepthFormat = null;
+                    string baseDepthFormat = null;
+                    if (baseDepthProperty != null && baseDepthPropertyIndex != -1 && row[baseDepthPropertyIndex] != null)
                     {
-                        num3 = (decimal)item2[propertyInedex2];
-                        format2 = GetProperty(baseDepthProperty).DisplayFormat;
-                        format2 = format2 ?? string.Empty;
+                        baseDepth = (decimal)row[baseDepthPropertyIndex];
+                        baseDepthFormat = GetProperty(baseDepthProperty).DisplayFormat;
+                        baseDepthFormat = baseDepthFormat ?? string.Empty;
                     }
-                    format = GetProperty(topDepthProperty).DisplayFormat;
-                    format = format ?? string.Empty;
+                    topDepthFormat = GetProperty(topDepthProperty).DisplayFormat;
+                    topDepthFormat = topDepthFormat ?? string.Empty;
                     GroupedDepthDataItem groupedDepthDataItem = null;
                     if (centred)
                     {
                         // Midpoint of the range. For example, top 2.0 and base 5.0 give 3.5 for
                         // both ends.
-                        decimal num4 = num2 + (num3 - num2) / 2m;
-                        groupedDepthDataItem = new GroupedDepthDataItem(num4, num4, groupedContent.Length)
+                        decimal midDepth = topDepth + (baseDepth - topDepth) / 2m;
+                        groupedDepthDataItem = new GroupedDepthDataItem(midDepth, midDepth, groupedContent.Length)
                         {
                             Order = order
                         };
                     }
                     else
                     {
-                        groupedDepthDataItem = new GroupedDepthDataItem(num2, num3, groupedContent.Length)
+                        groupedDepthDataItem = new GroupedDepthDataItem(topDepth, baseDepth, groupedContent.Length)
                         {
                             Order = order
                         };
                     }
-                    for (int j = 0; j < num; j++)
+                    for (int j = 0; j < groupCount; j++)
                     {
                         // A null group entry leaves its slot at its default value. This keeps
                         // column positions aligned with groupedContent.
@@ -290,21 +290,21 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                                 // no property. Otherwise the indexer throws KeyNotFoundException.
                                 if (groupedContent[j].Expression != null && evaluators[j] != null)
                                 {
-                                    groupedDepthDataItem.DataItems[j] = (EvaluateExpression(evaluators[j], groupedContent[j].Expression, entity, item2) ?? string.Empty).ToString();
+                                    groupedDepthDataItem.DataItems[j] = (EvaluateExpression(evaluators[j], groupedContent[j].Expression, entity, row) ?? string.Empty).ToString();
                                 }
                                 else
                                 {
                                     // With neither a property nor an expression, the slot shows
                                     // the depths, formatted according to the group's Format.
-                                    groupedDepthDataItem.DataItems[j] = GetDefaultItemContextForGroupedProperties(groupedContent[j].Format, num2, format, num3, format2);
+                                    groupedDepthDataItem.DataItems[j] = GetDefaultItemContextForGroupedProperties(groupedContent[j].Format, topDepth, topDepthFormat, baseDepth, baseDepthFormat);
                                 }
                             }
                             else
                             {
-                                object obj = item2[_entities[entity].GetPropertyIndex(groupedContent[j].Property)];
-                                if (obj != null)
+                                object value = row[_entities[entity].GetPropertyIndex(groupedContent[j].Property)];
+                                if (value != null)
                                 {
-                                    groupedDepthDataItem.DataItems[j] = GetItemContext(obj, array[j], groupedContent[j].Splitters);
+                                    groupedDepthDataItem.DataItems[j] = GetItemContext(value, typesAndFormats[j], groupedContent[j].Splitters);
                                 }
                             }
                         }
@@ -323,24 +323,24 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
         {
             Log.Debug("[Borehole Logs, DataReader] Getting grouped items for {0}", entity);
             List<DepthRelatedItem> list = null;
-            int num = groupedContent.Length;
+            int groupCount = groupedContent.Length;
             if (_shiftIndex < _batchMakerForShifts.Length)
             {
-                IList list2 = _batchMakerForShifts[_shiftIndex].GetEntity(_entities[entity].EntityIndex) as IList;
-                list = new List<DepthRelatedItem>(list2.Count);
+                IList rows = _batchMakerForShifts[_shiftIndex].GetEntity(_entities[entity].EntityIndex) as IList;
+                list = new List<DepthRelatedItem>(rows.Count);
                 Dictionary<int, Evaluator> evaluators = InitialiseExpressions(groupedContent);
-                TypeAndFormat[] array = new TypeAndFormat[groupedContent.Length];
+                TypeAndFormat[] typesAndFormats = new TypeAndFormat[groupedContent.Length];
                 for (int i = 0; i < groupedContent.Length; i++)
                 {
-                    array[i] = GetFormatAndType(entity, groupedContent[i]?.Property);
+                    typesAndFormats[i] = GetFormatAndType(entity, groupedContent[i]?.Property);
                 }
-                foreach (object[] item2 in list2)
+                foreach (object[] row in rows)
                 {
                     GroupedDepthDataItem groupedDepthDataItem = new GroupedDepthDataItem(decimal.Zero, decimal.Zero, groupedContent.Length)
                     {
                         Order = order
                     };
-                    for (int j = 0; j < num; j++)
+                    for (int j = 0; j < groupCount; j++)
                     {
                         if (groupedContent[j] == null)
                         {
@@ -350,7 +350,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                         {
                             if (groupedContent[j].Expression != null && evaluators[j] != null)
                             {
-                                groupedDepthDataItem.DataItems[j] = (EvaluateExpression(evaluators[j], groupedContent[j].Expression, entity, item2) ?? string.Empty).ToString();
+                                groupedDepthDataItem.DataItems[j] = (EvaluateExpression(evaluators[j], groupedContent[j].Expression, entity, row) ?? string.Empty).ToString();
                             }
                             else
                             {
@@ -361,10 +361,10 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                         }
                         else
                         {
-                            object obj = item2[_entities[entity].GetPropertyIndex(groupedContent[j].Property)];
-                            if (obj != null)
+                            object value = row[_entities[entity].GetPropertyIndex(groupedContent[j].Property)];
+                            if (value != null)
                             {
-                                groupedDepthDataItem.DataItems[j] = GetItemContext(obj, array[j], groupedContent[j].Splitters);
+                                groupedDepthDataItem.DataItems[j] = GetItemContext(value, typesAndFormats[j], groupedContent[j].Splitters);
                             }
                         }
                     }
@@ -378,59 +378,57 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
         {
             Log.Debug("[Borehole Logs, DataReader] Getting items for {0}, with top depth: {1} and base depth: {2}", templateItem.ReferenceObject, templateItem.TopDepth, templateItem.BaseDepth);
             List<DepthRelatedItem> list = new List<DepthRelatedItem>();
-            int propertyInedex = -1;
-            int propertyInedex2 = -1;
-            bool flag = false;
+            int topDepthPropertyIndex = -1;
+            int baseDepthPropertyIndex = -1;
+            bool isValid = false;
             // When depths come from expressions, validation is optional. Validation is done on the
             // top property if one is named, otherwise on the base property. In that case the base
             // index goes into the second out slot.
             if (templateItem.IsDepthExpression)
             {
-                flag = true;
+                isValid = true;
                 if (templateItem.TopDepth != null)
                 {
-                    flag = IsValid(templateItem.ReferenceObject, templateItem.TopDepth, templateItem.BaseDepth, out propertyInedex, out propertyInedex2);
+                    isValid = IsValid(templateItem.ReferenceObject, templateItem.TopDepth, templateItem.BaseDepth, out topDepthPropertyIndex, out baseDepthPropertyIndex);
                 }
                 else if (templateItem.BaseDepth != null)
                 {
-                    int propertyInedex3 = -1;
-                    flag = IsValid(templateItem.ReferenceObject, templateItem.BaseDepth, null, out propertyInedex2, out propertyInedex3);
+                    int ignoredPropertyIndex = -1;
+                    isValid = IsValid(templateItem.ReferenceObject, templateItem.BaseDepth, null, out baseDepthPropertyIndex, out ignoredPropertyIndex);
                 }
             }
             else
             {
-                flag = IsValid(templateItem.ReferenceObject, templateItem.TopDepth, templateItem.BaseDepth, out propertyInedex, out propertyInedex2);
+                isValid = IsValid(templateItem.ReferenceObject, templateItem.TopDepth, templateItem.BaseDepth, out topDepthPropertyIndex, out baseDepthPropertyIndex);
             }
-            if (flag)
+            if (isValid)
             {
-                IList list2 = _batchMaker.GetEntity(_entities[templateItem.ReferenceObject].EntityIndex) as IList;
-                list = new List<DepthRelatedItem>(list2.Count);
+                IList rows = _batchMaker.GetEntity(_entities[templateItem.ReferenceObject].EntityIndex) as IList;
+                list = new List<DepthRelatedItem>(rows.Count);
                 if (templateItem.TopDepthExpression != null)
                 {
                     InitialiseExpression(templateItem.TopDepthExpression, _evaluator);
                 }
                 GetFormatAndType(templateItem.ReferenceObject, templateItem.Property);
-                foreach (object[] item in list2)
+                foreach (object[] item in rows)
                 {
                     decimal? alternativeDepth;
-                    decimal? alternativeDepth2;
-                    decimal? @decimal = GetDecimal(templateItem.TopDepthExpression, templateItem.ReferenceObject, item, propertyInedex, out alternativeDepth);
-                    decimal? decimal2 = GetDecimal(templateItem.BaseDepthExpression, templateItem.ReferenceObject, item, propertyInedex2, out alternativeDepth2);
-                    DepthRelatedItem item2;
-                    decimal? num = @decimal;
-                    decimal? num2 = decimal2;
+                    decimal? alternativeBaseDepth;
+                    decimal? topDepth = GetDecimal(templateItem.TopDepthExpression, templateItem.ReferenceObject, item, topDepthPropertyIndex, out alternativeDepth);
+                    decimal? baseDepth = GetDecimal(templateItem.BaseDepthExpression, templateItem.ReferenceObject, item, baseDepthPropertyIndex, out alternativeBaseDepth);
+                    DepthRelatedItem depthRelatedItem;
                     // An expression can return several depths separated by spaces. If the minimum
                     // is deeper than the base, the maximum is used as the top instead.
-                    if ((num.GetValueOrDefault() > num2.GetValueOrDefault()) & (num.HasValue & num2.HasValue) && alternativeDepth.HasValue)
+                    if (topDepth > baseDepth && alternativeDepth.HasValue)
                     {
-                        @decimal = alternativeDepth;
+                        topDepth = alternativeDepth;
                     }
                     // This builder decides which depth combinations produce an item. A null return
                     // means the row is dropped.
-                    item2 = BuildEmptyItemForWaterStrike(@decimal, decimal2);
-                    if (item2 != null)
+                    depthRelatedItem = BuildEmptyItemForWaterStrike(topDepth, baseDepth);
+                    if (depthRelatedItem != null)
                     {
-                        list.Add(item2);
+                        list.Add(depthRelatedItem);
                     }
                 }
                 list.TrimExcess();
@@ -442,71 +440,69 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
         {
             Log.Debug("[Borehole Logs, DataReader] Getting items for {0}, with top depth: {1} and base depth: {2}", templateItem.ReferenceObject, templateItem.TopDepth, templateItem.BaseDepth);
             List<DepthRelatedItem> list = new List<DepthRelatedItem>();
-            int propertyInedex = -1;
-            int propertyInedex2 = -1;
-            bool flag = false;
+            int topDepthPropertyIndex = -1;
+            int baseDepthPropertyIndex = -1;
+            bool isValid = false;
             if (templateItem.IsDepthExpression)
             {
-                flag = true;
+                isValid = true;
                 if (templateItem.TopDepth != null)
                 {
-                    flag = IsValid(templateItem.ReferenceObject, templateItem.TopDepth, templateItem.BaseDepth, out propertyInedex, out propertyInedex2);
+                    isValid = IsValid(templateItem.ReferenceObject, templateItem.TopDepth, templateItem.BaseDepth, out topDepthPropertyIndex, out baseDepthPropertyIndex);
                 }
                 else if (templateItem.BaseDepth != null)
                 {
-                    int propertyInedex3 = -1;
-                    flag = IsValid(templateItem.ReferenceObject, templateItem.BaseDepth, null, out propertyInedex2, out propertyInedex3);
+                    int ignoredPropertyIndex = -1;
+                    isValid = IsValid(templateItem.ReferenceObject, templateItem.BaseDepth, null, out baseDepthPropertyIndex, out ignoredPropertyIndex);
                 }
             }
             else
             {
-                flag = IsValid(templateItem.ReferenceObject, templateItem.TopDepth, templateItem.BaseDepth, out propertyInedex, out propertyInedex2);
+                isValid = IsValid(templateItem.ReferenceObject, templateItem.TopDepth, templateItem.BaseDepth, out topDepthPropertyIndex, out baseDepthPropertyIndex);
             }
-            if (flag)
+            if (isValid)
             {
-                IList list2 = _batchMaker.GetEntity(_entities[templateItem.ReferenceObject].EntityIndex) as IList;
-                list = new List<DepthRelatedItem>(list2.Count);
+                IList rows = _batchMaker.GetEntity(_entities[templateItem.ReferenceObject].EntityIndex) as IList;
+                list = new List<DepthRelatedItem>(rows.Count);
                 if (templateItem.TopDepthExpression != null)
                 {
                     InitialiseExpression(templateItem.TopDepthExpression, _evaluator);
                 }
                 TypeAndFormat typeAndFormat = GetFormatAndType(templateItem.ReferenceObject, templateItem.Property);
-                foreach (object[] item in list2)
+                foreach (object[] item in rows)
                 {
-                    bool flag2 = true;
+                    bool criteriaSatisfied = true;
                     if (templateItem.Links != null)
                     {
                         // Rows are filtered by the link criteria only when the template defines
                         // links.
-                        flag2 = IsCriteriaSatisfied(templateItem.ReferenceObject, item, propertyToValue);
+                        criteriaSatisfied = IsCriteriaSatisfied(templateItem.ReferenceObject, item, propertyToValue);
                     }
-                    if (!flag2)
+                    if (!criteriaSatisfied)
                     {
                         continue;
                     }
                     decimal? alternativeDepth;
-                    decimal? @decimal = GetDecimal(templateItem.TopDepthExpression, templateItem.ReferenceObject, item, propertyInedex, out alternativeDepth);
+                    decimal? topDepth = GetDecimal(templateItem.TopDepthExpression, templateItem.ReferenceObject, item, topDepthPropertyIndex, out alternativeDepth);
                     // Zero-depth items never have a base. The comparison below is always false
                     // because zeroDepth is null, so alternativeDepth is never used here.
                     decimal? zeroDepth = null;
-                    if (!@decimal.HasValue)
+                    if (!topDepth.HasValue)
                     {
                         continue;
                     }
-                    decimal? num = @decimal;
-                    decimal? num2 = zeroDepth;
-                    if ((num.GetValueOrDefault() > num2.GetValueOrDefault()) & (num.HasValue & num2.HasValue) && alternativeDepth.HasValue)
+                    if (topDepth > zeroDepth && alternativeDepth.HasValue)
                     {
-                        @decimal = alternativeDepth;
+                        topDepth = alternativeDepth;
                     }
-                    DepthRelatedItem depthRelatedItem = BuildEmptyItemForZeroDepthItems(@decimal, zeroDepth);
+                    DepthRelatedItem depthRelatedItem = BuildEmptyItemForZeroDepthItems(topDepth, zeroDepth);
                     if (templateItem.Property != null)
                     {
-                        object obj = item[_entities[templateItem.ReferenceObject].GetPropertyIndex(templateItem.Property)];
-                        if (obj != null)
+                        object value = item[_entities[templateItem.ReferenceObject].GetPropertyIndex(templateItem.Property)];
+                        if (value != null)
                         {
-                            depthRelatedItem.LegendSource = obj;
-                            depthRelatedItem.Legend = GetItemContext(obj, typeAndFormat, null);
+                            depthRelatedItem.LegendSource = value;
+                            depthRelatedItem.Legend = GetItemContext(value, typeAndFormat, null);
                         }
                     }
                     else if (templateItem.Expression != null)
@@ -530,41 +526,41 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
         {
             Log.Debug("[Borehole Logs, DataReader] Getting items for {0}, with top depth: {1} and base depth: {2}", templateItem.ReferenceObject, templateItem.TopDepth, templateItem.BaseDepth);
             List<DepthRelatedItem> list = new List<DepthRelatedItem>();
-            int propertyInedex = -1;
-            int propertyInedex2 = -1;
-            bool flag = false;
+            int topDepthPropertyIndex = -1;
+            int baseDepthPropertyIndex = -1;
+            bool isValid = false;
             if (templateItem.IsDepthExpression)
             {
-                flag = true;
+                isValid = true;
                 if (templateItem.TopDepth != null)
                 {
-                    flag = IsValid(templateItem.ReferenceObject, templateItem.TopDepth, templateItem.BaseDepth, out propertyInedex, out propertyInedex2);
+                    isValid = IsValid(templateItem.ReferenceObject, templateItem.TopDepth, templateItem.BaseDepth, out topDepthPropertyIndex, out baseDepthPropertyIndex);
                 }
                 else if (templateItem.BaseDepth != null)
                 {
-                    int propertyInedex3 = -1;
-                    flag = IsValid(templateItem.ReferenceObject, templateItem.BaseDepth, null, out propertyInedex2, out propertyInedex3);
+                    int ignoredPropertyIndex = -1;
+                    isValid = IsValid(templateItem.ReferenceObject, templateItem.BaseDepth, null, out baseDepthPropertyIndex, out ignoredPropertyIndex);
                 }
             }
             else
             {
-                flag = IsValid(templateItem.ReferenceObject, templateItem.TopDepth, templateItem.BaseDepth, out propertyInedex, out propertyInedex2);
+                isValid = IsValid(templateItem.ReferenceObject, templateItem.TopDepth, templateItem.BaseDepth, out topDepthPropertyIndex, out baseDepthPropertyIndex);
             }
-            if (flag)
+            if (isValid)
             {
-                IList list2 = _batchMaker.GetEntity(_entities[templateItem.ReferenceObject].EntityIndex) as IList;
-                list = new List<DepthRelatedItem>(list2.Count);
+                IList rows = _batchMaker.GetEntity(_entities[templateItem.ReferenceObject].EntityIndex) as IList;
+                list = new List<DepthRelatedItem>(rows.Count);
                 if (templateItem.TopDepthExpression != null)
                 {
                     InitialiseExpression(templateItem.TopDepthExpression, _evaluator);
                 }
-                foreach (object[] item in list2)
+                foreach (object[] item in rows)
                 {
                     decimal? alternativeDepth;
-                    decimal? alternativeDepth2;
-                    decimal? @decimal = GetDecimal(templateItem.TopDepthExpression, templateItem.ReferenceObject, item, propertyInedex, out alternativeDepth);
-                    decimal? decimal2 = GetDecimal(templateItem.BaseDepthExpression, templateItem.ReferenceObject, item, propertyInedex2, out alternativeDepth2);
-                    DepthRelatedItem depthRelatedItem = BuildEmptyItemForWaterStrike(@decimal, decimal2);
+                    decimal? alternativeBaseDepth;
+                    decimal? topDepth = GetDecimal(templateItem.TopDepthExpression, templateItem.ReferenceObject, item, topDepthPropertyIndex, out alternativeDepth);
+                    decimal? baseDepth = GetDecimal(templateItem.BaseDepthExpression, templateItem.ReferenceObject, item, baseDepthPropertyIndex, out alternativeBaseDepth);
+                    DepthRelatedItem depthRelatedItem = BuildEmptyItemForWaterStrike(topDepth, baseDepth);
                     if (depthRelatedItem != null)
                     {
                         list.Add(depthRelatedItem);
@@ -579,15 +575,15 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
         /// A column index of -1 means the depth comes from the expression. A column holding a value
         /// that is not a decimal gives null and no alternative depth.
         /// </summary>
-        private decimal? GetDecimal(ExpressionContainer expression, string entity, object[] list, int propertyInedex, out decimal? alternativeDepth)
+        private decimal? GetDecimal(ExpressionContainer expression, string entity, object[] list, int propertyIndex, out decimal? alternativeDepth)
         {
             alternativeDepth = null;
             decimal? result = null;
-            if (propertyInedex > -1)
+            if (propertyIndex > -1)
             {
-                if (list[propertyInedex] is decimal)
+                if (list[propertyIndex] is decimal)
                 {
-                    return (decimal)list[propertyInedex];
+                    return (decimal)list[propertyIndex];
                 }
                 return result;
             }
@@ -598,34 +594,34 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
         {
             alternativeDepth = null;
             decimal? result = null;
-            object obj = EvaluateExpression(_evaluator, expression, entity, list);
-            if (obj is string)
+            object value = EvaluateExpression(_evaluator, expression, entity, list);
+            if (value is string)
             {
                 // Space-separated numbers are parsed with GB culture, and tokens that cannot be
                 // parsed are ignored. For example, "1.5 x 3.0" gives a minimum of 1.5 and a
                 // maximum of 3.0.
-                string[] array = (obj as string).Split(' ');
-                List<decimal> list2 = new List<decimal>();
-                for (int i = 0; i < array.Length; i++)
+                string[] tokens = (value as string).Split(' ');
+                List<decimal> depths = new List<decimal>();
+                for (int i = 0; i < tokens.Length; i++)
                 {
-                    decimal result2 = default(decimal);
-                    if (GBCultureDoubleConverter.TryParse(array[i], out result2))
+                    decimal depth = default(decimal);
+                    if (GBCultureDoubleConverter.TryParse(tokens[i], out depth))
                     {
-                        list2.Add(result2);
+                        depths.Add(depth);
                     }
                 }
-                if (list2.Count > 0)
+                if (depths.Count > 0)
                 {
-                    result = list2.Min();
-                    alternativeDepth = list2.Max();
+                    result = depths.Min();
+                    alternativeDepth = depths.Max();
                 }
             }
-            else if (obj != null)
+            else if (value != null)
             {
                 // Values that cannot be converted give null instead of stopping the log.
                 try
                 {
-                    result = Convert.ToDecimal(obj);
+                    result = Convert.ToDecimal(value);
                 }
                 catch
                 {
@@ -644,11 +640,11 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
         /// </summary>
         public void MergeSortedItems(ref List<DepthRelatedItem> items)
         {
-            for (int num = items.Count - 1; num >= 1; num--)
+            for (int i = items.Count - 1; i >= 1; i--)
             {
-                if (items[num].Legend == items[num - 1].Legend && items[num - 1].Join(items[num]))
+                if (items[i].Legend == items[i - 1].Legend && items[i - 1].Join(items[i]))
                 {
-                    items.RemoveAt(num);
+                    items.RemoveAt(i);
                 }
             }
         }
