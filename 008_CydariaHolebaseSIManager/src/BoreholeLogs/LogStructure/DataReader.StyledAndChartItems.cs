@@ -207,12 +207,12 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 							else if (item.GetType() == typeof(RangeDataItem))
 							{
 								//should already have 'Linewidth' and 'Legend' from style.
-								((RangeDataItem)(object)item).SetDefaultPresentation();
+								((RangeDataItem)item).SetDefaultPresentation();
 							}
 							else if (item.GetType() == typeof(SingleDepthDataItem))
 							{
 								//should already have 'Linewidth' and 'Legend' from style.
-								((SingleDepthDataItem)(object)item).SetDefaultPresentation();
+								((SingleDepthDataItem)item).SetDefaultPresentation();
 							}
 						}
 						// The boundary text is read from the row only when the style names a
@@ -319,15 +319,15 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 
 			int baseDepthPropertyIndex;
 			int topDepthPropertyIndex;
-			int valuePropertyIndex = -1;
+			int themePropertyIndex = -1;
 
-			DataType valueDataType = default(DataType);
+			DataType themeDataType = default(DataType);
 			if (IsValid(
 				entity, topDepthProperty, baseDepthProperty,
 				out topDepthPropertyIndex, out baseDepthPropertyIndex))
 			{
 				int valueIndex = -1;
-				DataType valueDataType2 = default(DataType);
+				DataType valueDataType = default(DataType);
 
 				// The chart proceeds only with a numeric value property or a value expression; a
 				// named value property that is not numeric stops it even when an expression
@@ -336,7 +336,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 				if (string.IsNullOrWhiteSpace(value) == false)
 				{
 					if (IsNumeric(entity, value,
-						out valueIndex, out valueDataType2))
+						out valueIndex, out valueDataType))
 					{
 						moveOn = true;
 					}
@@ -347,7 +347,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 				}
 
 				ThemeBy themeBy = ThemeBy.None;
-				bool thematicPropexists = false;
+				bool themePropertyExists = false;
 
 				if (moveOn && chartItem.Classification != null)
 				{
@@ -357,14 +357,14 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 					// theme property only disables theming.
 					if (themeBy == ThemeBy.NumericProperty)
 					{
-						thematicPropexists =
+						themePropertyExists =
 							IsNumeric(
 								entity,
 								chartItem.Classification.ThemeProperty,
-								out valuePropertyIndex,
-								out valueDataType);
+								out themePropertyIndex,
+								out themeDataType);
 
-						moveOn = thematicPropexists;
+						moveOn = themePropertyExists;
 						if (!moveOn)
 						{
 							Common.Logging.Log.Information("[Borehole Logs, DataReader] BarChart's Themed Property is not numeric. Property: '{0}'", chartItem.Classification.ThemeProperty);
@@ -373,8 +373,8 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 
 					if (themeBy == ThemeBy.TextProperty)
 					{
-						valuePropertyIndex = this._entities[entity].GetPropertyIndex(chartItem.Classification.ThemeProperty);
-						thematicPropexists = valuePropertyIndex > -1;
+						themePropertyIndex = this._entities[entity].GetPropertyIndex(chartItem.Classification.ThemeProperty);
+						themePropertyExists = themePropertyIndex > -1;
 					}
 				}
 
@@ -415,20 +415,20 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 						{
 							// A row whose value cannot be read still produces a bar with value 0,
 							// but that 0 does not take part in min and max.
-							decimal value2 = 0;
+							decimal barValue = 0;
 
 							if (!string.IsNullOrWhiteSpace(value))
 							{
 								object tVal = row[valueIndex];
-								if (TryGetDecimal(tVal, valueDataType2, out value2))
+								if (TryGetDecimal(tVal, valueDataType, out barValue))
 								{
-									if (value2 > max)
+									if (barValue > max)
 									{
-										max = value2;
+										max = barValue;
 									}
-									if (value2 < min)
+									if (barValue < min)
 									{
-										min = value2;
+										min = barValue;
 									}
 								}
 							}
@@ -442,14 +442,14 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 								// else leaves the bar at 0.
 								if (res is decimal || (res is double && double.IsInfinity((double)res) == false && double.IsNaN((double)res) == false) || res is int)
 								{
-									value2 = Convert.ToDecimal(res);
-									if (value2 > max)
+									barValue = Convert.ToDecimal(res);
+									if (barValue > max)
 									{
-										max = value2;
+										max = barValue;
 									}
-									if (value2 < min)
+									if (barValue < min)
 									{
-										min = value2;
+										min = barValue;
 									}
 								}
 							}
@@ -489,7 +489,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 								var scalingItem = new BarChartDataItem(
 									topDepth,
 									(decimal)row[baseDepthPropertyIndex],
-									value2,
+									barValue,
 									labelText)
 								{
 
@@ -500,15 +500,15 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 									switch (themeBy)
 									{
 										case ThemeBy.Value:
-											scalingItem.ThemeValue = Convert.ToDouble(value2);
+											scalingItem.ThemeValue = Convert.ToDouble(barValue);
 											break;
 
 										case ThemeBy.NumericProperty:
 											{
-												if (thematicPropexists == true)
+												if (themePropertyExists == true)
 												{
 													decimal theValue = 0;
-													if (TryGetDecimal(row[valuePropertyIndex], valueDataType, out theValue))
+													if (TryGetDecimal(row[themePropertyIndex], themeDataType, out theValue))
 													{
 														scalingItem.ThemeValue = Convert.ToDouble(theValue);
 													}
@@ -517,9 +517,9 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 											}
 										case ThemeBy.TextProperty:
 											{
-												if (thematicPropexists == true && row[valuePropertyIndex] != null)
+												if (themePropertyExists == true && row[themePropertyIndex] != null)
 												{
-													scalingItem.ThemeTextValue = row[valuePropertyIndex].ToString();
+													scalingItem.ThemeTextValue = row[themePropertyIndex].ToString();
 												}
 												break;
 											}
@@ -623,16 +623,16 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 					}
 					this.InitialiseExpression(expression2, this._evaluator2);
 				}
-				var items2 = GetDoubleGraphSection(collection, entity, x1Index, x1DataType, x2Index, x2DataType, yIndex, format, expression, expression2);
-				if (items2.Count > 0)
+				var sectionItems = GetDoubleGraphSection(collection, entity, x1Index, x1DataType, x2Index, x2DataType, yIndex, format, expression, expression2);
+				if (sectionItems.Count > 0)
 				{
 					// The span is taken from the first and last items in list order, so it follows
 					// the section's ordering rather than a computed minimum and maximum.
-					var connector = new RangeDataItem(Convert.ToDecimal(items2.First().TopDepth), format, Convert.ToDecimal(items2.Last().TopDepth), format)
+					var connector = new RangeDataItem(Convert.ToDecimal(sectionItems.First().TopDepth), format, Convert.ToDecimal(sectionItems.Last().TopDepth), format)
 					{
 						InnerItems = new List<List<DepthRelatedItem>>()
 					};
-					connector.InnerItems.Add(items2);
+					connector.InnerItems.Add(sectionItems);
 
 					items.Add(connector);
 				}
@@ -695,14 +695,14 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 
 					foreach (var group in groups)
 					{
-						var items2 = GetGraphSection(group.ToList(), entity, xIndex, xDataType, yIndex, format, expression);
-						if (items2.Count > 0)
+						var sectionItems = GetGraphSection(group.ToList(), entity, xIndex, xDataType, yIndex, format, expression);
+						if (sectionItems.Count > 0)
 						{
-							var section = new RangeDataItem(Convert.ToDecimal(items2.First().TopDepth), format, Convert.ToDecimal(items2.Last().TopDepth), format)
+							var section = new RangeDataItem(Convert.ToDecimal(sectionItems.First().TopDepth), format, Convert.ToDecimal(sectionItems.Last().TopDepth), format)
 							{
 								InnerItems = new List<List<DepthRelatedItem>>()
 							};
-							section.InnerItems.Add(items2);
+							section.InnerItems.Add(sectionItems);
 
 							items.Add(section);
 						}
@@ -710,14 +710,14 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 				}
 				else
 				{
-					var items2 = GetGraphSection(collection, entity, xIndex, xDataType, yIndex, format, expression);
-					if (items2.Count > 0)
+					var sectionItems = GetGraphSection(collection, entity, xIndex, xDataType, yIndex, format, expression);
+					if (sectionItems.Count > 0)
 					{
-						var section = new RangeDataItem(Convert.ToDecimal(items2.First().TopDepth), format, Convert.ToDecimal(items2.Last().TopDepth), format)
+						var section = new RangeDataItem(Convert.ToDecimal(sectionItems.First().TopDepth), format, Convert.ToDecimal(sectionItems.Last().TopDepth), format)
 						{
 							InnerItems = new List<List<DepthRelatedItem>>()
 						};
-						section.InnerItems.Add(items2);
+						section.InnerItems.Add(sectionItems);
 
 						items.Add(section);
 					}
