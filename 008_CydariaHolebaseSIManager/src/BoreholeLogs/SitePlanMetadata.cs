@@ -141,9 +141,9 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs
             // determine the width and height of 1 percentof the template in inches - this will be used to calculate
             // other dimensions in inches
 
-            _widthOnePrecentInInches = (_pageSetup.LogPrintingArea.Width / 100.0) / 96.0;
+            _widthOnePrecentInInches = (_pageSetup.LogPrintingArea.Width / 100.0) / LogTemplates.LogTemplateConstants.DPI_96;
 
-            _heightOnePrecentInInches = (_pageSetup.LogPrintingArea.Height / 100.0) / 96.0;
+            _heightOnePrecentInInches = (_pageSetup.LogPrintingArea.Height / 100.0) / LogTemplates.LogTemplateConstants.DPI_96;
 
             SetSizeInInched();
         }

@@ -45,7 +45,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogSettings
 			_units = units;
 			// Unit value 0 selects the metric constant and every other unit value the feet
 			// constant.
-			_unitsInOneMilimeter = (int)_units == 0 ? METERS_IN_ONE_MILIMETER : FEETS_IN_ONE_MILIMETER;
+			_unitsInOneMilimeter = _units == TemplateUnit.Metres ? METERS_IN_ONE_MILIMETER : FEETS_IN_ONE_MILIMETER;
 		}
 
 		/// <summary>

@@ -204,7 +204,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
             {
                 // EntityNumber picks the location whose data GetData returns next, so it is set
                 // before any item is read.
-                _dataReader.EntityNumber = (int)i;
+                _dataReader.EntityNumber = i;
 
                 foreach (var item in expressionXPosItems)
                 {

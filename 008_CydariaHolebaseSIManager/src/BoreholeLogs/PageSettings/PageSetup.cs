@@ -126,7 +126,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.PageSettings
             _margin = margin;
             // The configuration size is in inches and is converted to pixels at 96 per inch, e.g.
             // 11.69 inches becomes about 1122 px.
-            Initialise(paperSize.Height * 96, paperSize.Width * 96);
+            Initialise(paperSize.Height * LogTemplates.LogTemplateConstants.DPI_96, paperSize.Width * LogTemplates.LogTemplateConstants.DPI_96);
             SetPrintingArea();
         }
 

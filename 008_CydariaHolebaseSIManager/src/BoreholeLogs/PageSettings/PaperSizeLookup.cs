@@ -56,10 +56,10 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.PageSettings
             foreach (var size in ServiceLocator.CPM.PaperSettings.GetPaperSizes())
             {
                 //Convert sizes from Inches to Pixels...
-                _paperSizes.Add(size.Name, new Tuple<double, double>(size.Height * 96, size.Width * 96));
+                _paperSizes.Add(size.Name, new Tuple<double, double>(size.Height * LogTemplates.LogTemplateConstants.DPI_96, size.Width * LogTemplates.LogTemplateConstants.DPI_96));
                 // Rounds the inches to two places before scaling, e.g. 8.2677 inches becomes 8.27
                 // × 96 = 793.92 px.
-                _legacyPaperSizes.Add(size.Name, new Tuple<double, double>(Math.Round(size.Height, 2) * 96, Math.Round(size.Width, 2) * 96));
+                _legacyPaperSizes.Add(size.Name, new Tuple<double, double>(Math.Round(size.Height, 2) * LogTemplates.LogTemplateConstants.DPI_96, Math.Round(size.Width, 2) * LogTemplates.LogTemplateConstants.DPI_96));
             }
         }
         #endregion

@@ -128,7 +128,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells
                         // Converts 96-per-inch units to 300 dpi pixels, so a width of 96 decodes
                         // to 300 pixels. Only the width is set, so the height follows the aspect
                         // ratio.
-                        image.DecodePixelWidth = (int)Math.Floor(size.Width * (300.0 / 96.0));
+                        image.DecodePixelWidth = (int)Math.Floor(size.Width * LogTemplates.LogTemplateConstants.DPI_300);
                         image.EndInit();
                         // Freezing makes the bitmap read-only so it can be used from other
                         // threads.
