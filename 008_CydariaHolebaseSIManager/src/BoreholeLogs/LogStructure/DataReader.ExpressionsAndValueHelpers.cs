@@ -484,15 +484,15 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 
             return item;
         }
-        private bool IsDecimal(object isDecimal)
+        private bool IsDecimal(object value)
         {
             // Only an exact boxed decimal passes. A boxed double or int with the same value fails
             // and is logged.
-            bool result = (isDecimal != null && isDecimal.GetType() == typeof(decimal));
+            bool result = (value != null && value.GetType() == typeof(decimal));
 
             if (!result)
             {
-                Log.Debug("[Borehole Logs, DataReader] Incorrect data type. Expected decimal - received '{0}'", isDecimal);
+                Log.Debug("[Borehole Logs, DataReader] Incorrect data type. Expected decimal - received '{0}'", value);
             }
             return result;
         }
@@ -632,14 +632,14 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
             }
             return context;
         }
-        private string GetItemContext(object obj, TypeAndFormat typeAndFormat, List<ISplitter> splitters)
+        private string GetItemContext(object value, TypeAndFormat typeAndFormat, List<ISplitter> splitters)
         {
             string itemContext = null;
             // An explicit format takes priority, and splitters are applied only to unformatted
             // values.
             if (string.IsNullOrWhiteSpace(typeAndFormat.Format))
             {
-                itemContext = obj.ToString();
+                itemContext = value.ToString();
 
                 if (splitters != null)
                 {
@@ -648,7 +648,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
             }
             else
             {
-                itemContext = FormattedResult.GetFormattedResult(typeAndFormat.Type, obj, typeAndFormat.Format);
+                itemContext = FormattedResult.GetFormattedResult(typeAndFormat.Type, value, typeAndFormat.Format);
             }
 
             return itemContext;

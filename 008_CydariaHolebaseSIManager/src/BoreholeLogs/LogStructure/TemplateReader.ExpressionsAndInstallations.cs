@@ -182,12 +182,12 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 			{
 				xmlReader.ReadStartElement(XmlTag.LinkedInnerItem.ToString());
 
-				Dictionary<string, string> dictionary = null;
+				Dictionary<string, string> links = null;
 
 				if(xmlReader.IsStartElement(XmlTag.Link.ToString()))
 				{
 					// The dictionary stays null when a LinkedInnerItem has no Link elements.
-					dictionary = new Dictionary<string, string>();
+					links = new Dictionary<string, string>();
 				}
 
 				while (xmlReader.IsStartElement(XmlTag.Link.ToString()))
@@ -208,7 +208,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 
 					xmlReader.ReadEndElement();
 					// Dictionary.Add throws on a duplicate LinkTopItem within one LinkedInnerItem.
-					dictionary.Add(topElement, bottomElement);
+					links.Add(topElement, bottomElement);
 
 				}
 
@@ -223,16 +223,16 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 					{
 						// All inner items of one LinkedInnerItem share this single dictionary
 						// instance.
-						templateItem.Links = dictionary;
+						templateItem.Links = links;
 
-						if (dictionary != null)
+						if (links != null)
 						{
-						    foreach (KeyValuePair<string, string> keyValuePair in dictionary)
+						    foreach (KeyValuePair<string, string> link in links)
 						    {
 							    // The bottom side of each link is a field of the child, so it is
 							    // registered under the child's own reference.
 							    _distinctReferences[templateItem.ReferenceObject].AddProperty(
-								    templateItem.ReferenceObject, keyValuePair.Value, null);
+								    templateItem.ReferenceObject, link.Value, null);
 						    }
                         }
 
