@@ -363,7 +363,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
             return templateItem;
         }
 
-        private TemplateGraphScatterItem GetScatterGrapthItem(XmlReader xmlReader)
+        private TemplateGraphScatterItem GetScatterGraphItem(XmlReader xmlReader)
         {
             PresentationType presentationType = PresentationType.ScatterGraph;
 

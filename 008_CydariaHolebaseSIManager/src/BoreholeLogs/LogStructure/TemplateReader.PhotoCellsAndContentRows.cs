@@ -403,7 +403,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                                     }
                                     else if (xmlReader.IsStartElement(XmlTag.ScatterPlotItem.ToString()))
                                     {
-                                        TemplateGraphScatterItem item = this.GetScatterGrapthItem(xmlReader);
+                                        TemplateGraphScatterItem item = this.GetScatterGraphItem(xmlReader);
                                         item.DataReader = _template.DataReader;
                                         items.Add(item);
 

@@ -583,7 +583,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
         /// <summary>
         /// Uses a double black frame when the template defines no borders.
         /// </summary>
-        public void AddOutterBorder(DrawingContext dc, double drawingWidth, double drawingHeight)
+        public void AddOuterBorder(DrawingContext dc, double drawingWidth, double drawingHeight)
         {
             if (anl.Borders == null)
             {

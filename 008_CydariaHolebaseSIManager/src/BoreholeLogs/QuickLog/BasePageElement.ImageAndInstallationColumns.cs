@@ -149,7 +149,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
                                 // left out. Otherwise the whole rectangle is outlined.
                                 if (!cell.ShowDividerBorderForCombinedLog && (sortedData.NextStageToBeUsed > 0 || !isBordersDrawing))
                                 {
-                                    DrawImageBroderForCombinedLog(dc, sortedData, width, l1, borderPen, l2z, isBordersDrawing, rect, imageBrush);
+                                    DrawImageBorderForCombinedLog(dc, sortedData, width, l1, borderPen, l2z, isBordersDrawing, rect, imageBrush);
                                 }
                                 else
                                 {
@@ -185,7 +185,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
         /// the next or previous section. pensToUse is passed to DrawBorders in the same order it is
         /// filled here, so indexes 1 and 3 stand for the edges that can be dropped.
         /// </summary>
-        private void DrawImageBroderForCombinedLog(
+        private void DrawImageBorderForCombinedLog(
             DrawingContext dc, SingleTypeData sortedData, double width, double from,
             Pen borderPen, double to, bool rangeItemFinished, Rect rect, ImageBrush brush)
         {
@@ -351,21 +351,21 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
                     if (sortedData.NextStageToBeUsed < 1)
                     {
                         bool textNeeded = true;
-                        double textPossition;
+                        double textPosition;
                         if (rowsWillBeRepeatedOnNewPage)
                         {
                             //the text for the current page
-                            textPossition = (Math.Min(item.BaseDepth, _logSetup.CurrentPageDepthInClientUnits) - Math.Max(item.TopDepth, _logSetup.PreviousPageDepthInClientUnits)) / 2;
+                            textPosition = (Math.Min(item.BaseDepth, _logSetup.CurrentPageDepthInClientUnits) - Math.Max(item.TopDepth, _logSetup.PreviousPageDepthInClientUnits)) / 2;
                         }
                         else
                         {
                             //actual text possition for range data items
-                            textPossition = (item.BaseDepth - item.TopDepth) / 2;
+                            textPosition = (item.BaseDepth - item.TopDepth) / 2;
                             // Without repeating, the text is drawn only on the page that contains
                             // the item's midpoint. For example, an item from 8 to 14 m has its
                             // text placed where the 11 m point is, measured from the base, on the
                             // page whose base is beyond 11 m.
-                            textNeeded = l2 > item.BaseDepth - textPossition;
+                            textNeeded = l2 > item.BaseDepth - textPosition;
                         }
                         if (textNeeded)
                         {
@@ -558,7 +558,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
                                     PresentationType.CapSymbol)
                             continue;
 
-                        instrumentsHeight = Math.Max(FindDeepestPossition(singleType), instrumentsHeight);
+                        instrumentsHeight = Math.Max(FindDeepestPosition(singleType), instrumentsHeight);
                     }
                 }
 

@@ -338,7 +338,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
 								continue;
 							// The column is extended down to the deepest inner item. Covers and
 							// caps are drawn elsewhere, so they are left out.
-							installBase = Math.Max(FindDeepestPossition(inner), installBase);
+							installBase = Math.Max(FindDeepestPosition(inner), installBase);
 						}
 					}
 					bool useFull = true;

@@ -132,7 +132,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
         /// returned instead. Items that end above this page are ignored, and zero is returned when
         /// none qualify.
         /// </summary>
-        private double FindDeepestPossition(SingleTypeData sortedData)
+        private double FindDeepestPosition(SingleTypeData sortedData)
         {
             double toDepthInLocalUnits = 0;
             double depthLimit = _logSetup.LimitedByRangeVerticalMeasureAreaInLocalUnits();

@@ -141,7 +141,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
 
             DrawContent(dc, sheetWidthInLocalUnits);
 
-            AddOutterBorder(dc, sheetWidthInLocalUnits, sheetHeightInLocalUnits);
+            AddOuterBorder(dc, sheetWidthInLocalUnits, sheetHeightInLocalUnits);
 
             // Removes the margin transform pushed above; pushes and pops must stay balanced.
             dc.Pop();

@@ -233,7 +233,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
             var logPageWidth = _pageSetup.LogPrintingArea.Width;
 
             // Outer Border
-            AddOutterBorder(dc, logPageWidth, logPageHeight);
+            AddOuterBorder(dc, logPageWidth, logPageHeight);
 
             // Draw header
             AddFramedHeaderRows(dc, logPageWidth);

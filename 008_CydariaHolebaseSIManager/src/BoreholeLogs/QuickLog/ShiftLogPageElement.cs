@@ -114,7 +114,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
             double logWidth = _pageSetup.LogPrintingArea.Width;
 
             //draw border
-            AddOutterBorder(dc, logWidth, logHeight);
+            AddOuterBorder(dc, logWidth, logHeight);
 
             // The pops must happen in reverse order of the pushes: first the transform, then the
             // clip.

@@ -109,7 +109,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
             double bodyWidth = _pageSetup.LogPrintingArea.Width;
             // Content with zero height is skipped but the outer border is still drawn.
             if (_standardTemplate.Content.Height > 0) { DrawContent(dc, bodyWidth); }
-            AddOutterBorder(dc, bodyWidth, bodyHeigth);
+            AddOuterBorder(dc, bodyWidth, bodyHeigth);
             // Two pops undo the translate and the clip, in reverse order of their pushes.
             dc.Pop();
             dc.Pop();

@@ -170,7 +170,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLogs
             double measurableAreaHeight = _pageSetup.LogPrintingArea.Height;
             double measurableAreaWidth = _pageSetup.LogPrintingArea.Width;
 
-            AddOutterBorder(dc, measurableAreaWidth, measurableAreaHeight);
+            AddOuterBorder(dc, measurableAreaWidth, measurableAreaHeight);
             AddFramedHeaderRows(dc, measurableAreaWidth);
 
             //Add scale seperators

@@ -72,7 +72,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLogs
             AddFramedHeaderRows(dc, logWidth);
 
             //draw border
-            AddOutterBorder(dc, logWidth, logHeight);
+            AddOuterBorder(dc, logWidth, logHeight);
 
             // Undoes the margin translation; every push on the drawing context must be matched by
             // one pop.

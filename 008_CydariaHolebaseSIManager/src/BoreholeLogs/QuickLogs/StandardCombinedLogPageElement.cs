@@ -318,7 +318,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLogs
 			double width = _pageSetup.LogPrintingArea.Width;
 
 			// Draw the border
-			AddOutterBorder(dc, width, height);
+			AddOuterBorder(dc, width, height);
 
 			dc.Pop();
 			dc.Pop();
