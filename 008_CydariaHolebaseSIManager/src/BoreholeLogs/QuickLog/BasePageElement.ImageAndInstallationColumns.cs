@@ -20,8 +20,8 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
 
         private void DrawPointSymbolColumn(DrawingContext dc, SingleTypeData sortedData, TemplatePointSymbolItem templateListItem, double width)
         {
-            double l1 = _logSetup.LimitedByRangeVerticalMeasureAreaInLocalUnits();
-            double l2 = _logSetup.LimitedByRangeVerticalMeasureAreaInClientUnits();
+            double pageBottom = _logSetup.LimitedByRangeVerticalMeasureAreaInLocalUnits();
+            double pageBaseDepth = _logSetup.LimitedByRangeVerticalMeasureAreaInClientUnits();
             double prevPageDepth = _logSetup.PreviousPageDepthInClientUnits;
 
             var sizedSymbols = new SizedPointSymbols(templateListItem.DataReader.PointVectorReader,
@@ -55,16 +55,16 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
             // only ever drawn on the page that holds its top depth.
             if (item.TopDepth < _logSetup.PreviousPageDepthInClientUnits) return;
 
-            // l1 is the vertical offset from the top of the page. For example, a 12.5 m item on a
+            // itemTop is the vertical offset from the top of the page. For example, a 12.5 m item on a
             // page that starts at 10 m is placed 2.5 m down, converted to local units through the
             // vertical scale.
-            var l1 = _logSetup.VerticalScale.MetersToLocalUnits(item.TopDepth - depthOfThePreviousPage);
+            var itemTop = _logSetup.VerticalScale.MetersToLocalUnits(item.TopDepth - depthOfThePreviousPage);
             if (item.Legend == null) return;
 
             var sizedSymbol = symbols.GetSizedSymbol(item.Legend);
             if (sizedSymbol == null) return;
 
-            dc.PushTransform(new TranslateTransform(0 + sizedSymbol.XOffset, l1 + sizedSymbol.YOffset));
+            dc.PushTransform(new TranslateTransform(0 + sizedSymbol.XOffset, itemTop + sizedSymbol.YOffset));
             dc.DrawDrawing(sizedSymbol.Drawing);
             DrawBordersForSymbols(dc, templateListItem.Borders, true, sizedSymbol.Drawing);
             dc.Pop();
@@ -77,9 +77,9 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
         private void DrawImageColumn(DrawingContext dc, SingleTypeData sortedData, TemplateContentCell cell, double width, int imageOrder = 0)
         {
             bool isBordersDrawing;
-            double l1 = 0;
-            double l2 = _logSetup.LimitedByRangeVerticalMeasureAreaInLocalUnits();
-            double l3 = _logSetup.LimitedByRangeVerticalMeasureAreaInClientUnits();
+            double itemTop = 0;
+            double pageBottom = _logSetup.LimitedByRangeVerticalMeasureAreaInLocalUnits();
+            double pageBaseDepth = _logSetup.LimitedByRangeVerticalMeasureAreaInClientUnits();
             double prevPageDepth = _logSetup.PreviousPageDepthInClientUnits;
             Pen borderPen = _halfBlackPen;
 
@@ -92,7 +92,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
             RangeDataItem item = null;
             for (var i = sortedData.NextToBeUsed; i < sortedData.Max; i++)
             {
-                double l2z = l2;
+                double itemBottom = pageBottom;
                 isBordersDrawing = false;
                 item = sortedData.DepthRelatedData[i] as RangeDataItem;
                 if (item != null)
@@ -108,22 +108,22 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
                     else
                     {
                         //setting a real topDepth on the page
-                        if (l1 < _logSetup.VerticalScale.MetersToLocalUnits(item.TopDepth - prevPageDepth))
+                        if (itemTop < _logSetup.VerticalScale.MetersToLocalUnits(item.TopDepth - prevPageDepth))
                         {
-                            l1 = _logSetup.VerticalScale.MetersToLocalUnits(item.TopDepth - prevPageDepth);
+                            itemTop = _logSetup.VerticalScale.MetersToLocalUnits(item.TopDepth - prevPageDepth);
                         }
 
                         //checking if the item is finished on the current page
-                        if (l3 >= item.BaseDepth)
+                        if (pageBaseDepth >= item.BaseDepth)
                         {
                             //calculating the real base of the current item
-                            l2z = _logSetup.VerticalScale.MetersToLocalUnits(item.BaseDepth - prevPageDepth);
+                            itemBottom = _logSetup.VerticalScale.MetersToLocalUnits(item.BaseDepth - prevPageDepth);
                             isBordersDrawing = true;
                         }
 
-                        // If the item runs past the page, l2z keeps the value of l2, which is read
+                        // If the item runs past the page, itemBottom keeps the value of pageBottom, which is read
                         // from the local-unit call, so the image is cut at the bottom of the page.
-                        var rect = new Rect(new Point(0, l1), new Point(width, l2z));
+                        var rect = new Rect(new Point(0, itemTop), new Point(width, itemBottom));
                         if (item.ImageBrush != null && rect.Height > 0 && rect.Width > 0)
                         {
                             ImageBrush imageBrush;
@@ -149,7 +149,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
                                 // left out. Otherwise the whole rectangle is outlined.
                                 if (!cell.ShowDividerBorderForCombinedLog && (sortedData.NextStageToBeUsed > 0 || !isBordersDrawing))
                                 {
-                                    DrawImageBorderForCombinedLog(dc, sortedData, width, l1, borderPen, l2z, isBordersDrawing, rect, imageBrush);
+                                    DrawImageBorderForCombinedLog(dc, sortedData, width, itemTop, borderPen, itemBottom, isBordersDrawing, rect, imageBrush);
                                 }
                                 else
                                 {
@@ -254,15 +254,15 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
             var horizontalPadding = cell.TextPresentation.HorizontalTextPadding * _widthOnePrecentInLocalUnits;
             var verticalPadding = cell.TextPresentation.VerticalPadding * _textHeightOnePrecentInLocalUnits;
             var textStyle = new TextStyle(cell.TextPresentation, _textHeightOnePrecentInLocalUnits);
-            var l1 = _logSetup.LimitedByRangeVerticalMeasureAreaInLocalUnits();
-            var l2 = _logSetup.LimitedByRangeVerticalMeasureAreaInClientUnits();
-            var l3 = 0d;
+            var pageBottom = _logSetup.LimitedByRangeVerticalMeasureAreaInLocalUnits();
+            var pageBaseDepth = _logSetup.LimitedByRangeVerticalMeasureAreaInClientUnits();
+            var itemTop = 0d;
             double prevPageDepth = _logSetup.PreviousPageDepthInClientUnits;
             var horizontalTextAlignment = cell.TextPresentation.HorizontalTextAlignment;
             var verticalTextAlignment = cell.TextPresentation.VerticalTextAlignment;
-            var l4 = width;
+            var textWidth = width;
             // Horizontal padding is ignored when it would leave no width for the text.
-            if (2 * horizontalPadding < width) l4 = l4 - 2 * horizontalPadding;
+            if (2 * horizontalPadding < width) textWidth = textWidth - 2 * horizontalPadding;
             Pen cellLeftBorder, cellTopBorder, cellRightBorder, cellBottomBorder;
             cellLeftBorder = cellTopBorder = cellRightBorder = cellBottomBorder = null;
             var borders = sortedData.DepthRelatedData.FirstOrDefault()?.Style?.Borders;
@@ -285,7 +285,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
             bool borderNeeded = false;
             for (var i = sortedData.NextToBeUsed; i < sortedData.Max; i++)
             {
-                double l2z = l1;
+                double itemBottom = pageBottom;
                 bool isBordersDrawing = false;
                 item = sortedData.DepthRelatedData[i] as RangeDataItem;
                 if (item != null)
@@ -293,31 +293,31 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
                     if (item.TopDepth > _logSetup.CurrentPageDepthInClientUnits) break;
 
                     //setting a real topDepth on the page
-                    var l6 = _logSetup.VerticalScale.MetersToLocalUnits(item.TopDepth - prevPageDepth);
-                    // l3 does not move up. An item that starts above the previous item's base
+                    var itemTopOnPage = _logSetup.VerticalScale.MetersToLocalUnits(item.TopDepth - prevPageDepth);
+                    // itemTop does not move up. An item that starts above the previous item's base
                     // keeps the previous base as its top.
-                    if (l3 <= l6)
+                    if (itemTop <= itemTopOnPage)
                     {
-                        l3 = l6;
+                        itemTop = itemTopOnPage;
                         // After an item closed with a geology boundary line, the next item's top
                         // line is skipped so the boundary is not drawn over.
                         if (!borderNeeded)
                         {
                             if (cellTopBorder != null)
                             {
-                                dc.DrawLine(cellTopBorder, new Point(0, l3), new Point(width, l3));
+                                dc.DrawLine(cellTopBorder, new Point(0, itemTop), new Point(width, itemTop));
                             }
                         }
                     }
 
                     //checking if the item is finished on the current page
-                    if (l2 >= item.BaseDepth)
+                    if (pageBaseDepth >= item.BaseDepth)
                     {
                         //calculating the real base of the current item
-                        l2z = _logSetup.VerticalScale.MetersToLocalUnits(item.BaseDepth - prevPageDepth);
-                        // l2z is clamped so the box height is never negative when the base maps
+                        itemBottom = _logSetup.VerticalScale.MetersToLocalUnits(item.BaseDepth - prevPageDepth);
+                        // itemBottom is clamped so the box height is never negative when the base maps
                         // above the running top.
-                        if (l2z < l3) l2z = l3;
+                        if (itemBottom < itemTop) itemBottom = itemTop;
 
                         isBordersDrawing = true;
 
@@ -334,16 +334,16 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
                         {
                             borderNeeded = false;
                         }
-                        dc.DrawLine(boundaryPen, new Point(0, l2z), new Point(width, l2z));
+                        dc.DrawLine(boundaryPen, new Point(0, itemBottom), new Point(width, itemBottom));
                     }
 
                     if (cellLeftBorder != null)
                     {
-                        dc.DrawLine(cellLeftBorder, new Point(0, l3), new Point(0, l2z));
+                        dc.DrawLine(cellLeftBorder, new Point(0, itemTop), new Point(0, itemBottom));
                     }
                     if (cellRightBorder != null)
                     {
-                        dc.DrawLine(cellRightBorder, new Point(width, l3), new Point(width, l2z));
+                        dc.DrawLine(cellRightBorder, new Point(width, itemTop), new Point(width, itemBottom));
                     }
 
                     // NextStageToBeUsed set to 1 marks text that has already been drawn for an
@@ -365,43 +365,43 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
                             // the item's midpoint. For example, an item from 8 to 14 m has its
                             // text placed where the 11 m point is, measured from the base, on the
                             // page whose base is beyond 11 m.
-                            textNeeded = l2 > item.BaseDepth - textPosition;
+                            textNeeded = pageBaseDepth > item.BaseDepth - textPosition;
                         }
                         if (textNeeded)
                         {
-                            double availableHeight = l2z - l3;
+                            double availableHeight = itemBottom - itemTop;
                             // Padding is applied only when the box is more than twice the padding
                             // high. Otherwise the text gets the full height.
                             if (2 * verticalPadding < availableHeight)
                             {
                                 availableHeight = availableHeight - 2 * verticalPadding;
-                                l2z = l2z - verticalPadding;
-                                l3 = l3 + verticalPadding;
+                                itemBottom = itemBottom - verticalPadding;
+                                itemTop = itemTop + verticalPadding;
                             }
 
                             if (rotate)
                             {
                                 FormattedText text = VerticalTextForTextBox(item.Legend, textStyle, cell, availableHeight, width, textStyle.FontSize);
-                                var l11x = AlignRotatedTextHorizontally(horizontalTextAlignment, l4, text.Height, horizontalPadding);
-                                // Rotated text is anchored at the box bottom (l2z) and turned 270
+                                var textX = AlignRotatedTextHorizontally(horizontalTextAlignment, textWidth, text.Height, horizontalPadding);
+                                // Rotated text is anchored at the box bottom (itemBottom) and turned 270
                                 // degrees, so it reads from bottom to top.
-                                AddRotatedText(dc, l11x, l2z, text, 270);
+                                AddRotatedText(dc, textX, itemBottom, text, 270);
                             }
                             else
                             {
-                                FormattedText text = HorizontalTextForTextBox(item.Legend, textStyle, cell, l4, availableHeight, textStyle.FontSize);
-                                var l11 = l3;
+                                FormattedText text = HorizontalTextForTextBox(item.Legend, textStyle, cell, textWidth, availableHeight, textStyle.FontSize);
+                                var textY = itemTop;
                                 switch (verticalTextAlignment)
                                 {
                                     case Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells.VerticalContentAlignment.Centre:
-                                        l11 = l3 + availableHeight / 2 - text.Height / 2;
+                                        textY = itemTop + availableHeight / 2 - text.Height / 2;
                                         break;
                                     case Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells.VerticalContentAlignment.Bottom:
-                                        l11 = l2z - text.Height;
+                                        textY = itemBottom - text.Height;
                                         break;
                                 }
 
-                                dc.DrawText(text, new Point(horizontalPadding, l11));
+                                dc.DrawText(text, new Point(horizontalPadding, textY));
                             }
 
                             sortedData.NextStageToBeUsed = 1;
@@ -532,8 +532,8 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
             double eachItemsWidth = width / (count + 1);
             Point currentPoint = new Point(eachItemsWidth, 0);
 
-            double l2 = _logSetup.LimitedByRangeVerticalMeasureAreaInClientUnits();
-            double l1 = _logSetup.LimitedByRangeVerticalMeasureAreaInLocalUnits();
+            double pageBaseDepth = _logSetup.LimitedByRangeVerticalMeasureAreaInClientUnits();
+            double pageBottom = _logSetup.LimitedByRangeVerticalMeasureAreaInLocalUnits();
             double prevPageDepth = _logSetup.PreviousPageDepthInClientUnits;
 
             List<double> transitions = PipeCoverRanking(sortedData.InnerSingleTypeData);
