@@ -15,7 +15,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 	public class TemplateCell : ITemplateCell
 	{
 		string _cellContent = null;
-		private bool _doNotCash = false;
+		private bool _doNotCache = false;
 
 		public bool IsDynamic { get; set; }
 		public double DynamicAreaStartingPosition { get; set; }
@@ -36,10 +36,10 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 		public TextPresentation TextPresentation { get; set; }
 		public CellBorders Borders { get; set; }
 
-		public bool DoNotCash
+		public bool DoNotCache
 		{
-			get { return _doNotCash; }
-			set { _doNotCash = value; }
+			get { return _doNotCache; }
+			set { _doNotCache = value; }
 		}
 
 		public TemplateCell()
@@ -49,12 +49,12 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 
 		/// <summary>
 		/// Joins the text of all template items and caches the result until the cache is cleared,
-		/// unless DoNotCash is set. With no items the result stays null, so an empty cell is
+		/// unless DoNotCache is set. With no items the result stays null, so an empty cell is
 		/// rebuilt on every call.
 		/// </summary>
 		public string GetContent()
 		{
-            if (_doNotCash == true)
+            if (_doNotCache == true)
             {
                 _cellContent = null;
             }
@@ -150,7 +150,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 		{
 			return new TemplateCell
 			{
-				_doNotCash = _doNotCash,
+				_doNotCache = _doNotCache,
 				Borders = Borders,
 				CellHeight = CellHeight,
 				IsScale = IsScale,

@@ -14,7 +14,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 		public CellBorders Borders { get; set; }
 		public TextPresentation TextPresentation { get; set; }
 
-		public bool DoNotCash { get; set; }
+		public bool DoNotCache { get; set; }
 
 		string _cellContent = null;
 
@@ -28,7 +28,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 		/// </summary>
 		public string GetContent()
 		{
-			if (DoNotCash == true)
+			if (DoNotCache == true)
 			{
 				_cellContent = null;
 			}
@@ -62,7 +62,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 				TextItems = CloneTextItems(),
 				Borders = Borders,
 				TextPresentation = TextPresentation,
-				DoNotCash = DoNotCash,
+				DoNotCache = DoNotCache,
 				Width = Width,
 				CellHeight = CellHeight
 			};

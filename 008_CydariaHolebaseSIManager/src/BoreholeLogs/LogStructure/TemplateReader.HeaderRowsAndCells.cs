@@ -4,13 +4,13 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 	{
 		/// <summary>
 		/// Builds one header item from the element at the reader and consumes that element.
-		/// doNotCash is set for items whose value depends on the page or shift: shift items, page
+		/// doNotCache is set for items whose value depends on the page or shift: shift items, page
 		/// counters, scales and dynamic text. The branches are tested in a fixed order and the
 		/// first match wins. Returns null for a tag it does not recognise.
 		/// </summary>
-		private Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems.ITemplateItem GetTemplateItemForHeaders(System.Xml.XmlReader xmlReader, out bool doNotCash)
+		private Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems.ITemplateItem GetTemplateItemForHeaders(System.Xml.XmlReader xmlReader, out bool doNotCache)
 		{
-			doNotCash = false;
+			doNotCache = false;
 			Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems.ITemplateItem item = null;
 			bool handled = false;
 			if (xmlReader.IsStartElement(Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.XmlEnums.XmlTag.Text.ToString()))
@@ -46,7 +46,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 					Cydaria.HolebaseSI.Manager.BoreholeLogs.Expressions.ExpressionContainer expression = this.GetElementExpression(xmlReader, Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.XmlEnums.XmlTag.ShiftEvaluate.ToString(), referenceObject);
 					item = new Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems.TemplateShiftReferenceItem { DataReader = _template.DataReader, ReferenceObject = referenceObject, Expression = expression };
 					// Shift items vary per shift, so the caller is told not to keep their result.
-					doNotCash = true;
+					doNotCache = true;
 					handled = true;
 				}
 			}
@@ -55,7 +55,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 				if (xmlReader.IsStartElement(Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.XmlEnums.XmlTag.ShiftReference.ToString()))
 				{
 					item = this.GetShiftReferenceTemplateItem(xmlReader);
-					doNotCash = true;
+					doNotCache = true;
 					handled = true;
 				}
 			}
@@ -74,7 +74,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 					// them later.
 					_logSetupItems.Add(item as Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems.ILogSetup);
 					xmlReader.ReadEndElement();
-					doNotCash = true;
+					doNotCache = true;
 					handled = true;
 				}
 			}
@@ -90,7 +90,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 					item = new Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems.TemplateScaleItem { HorizontalScale = horizontalScale, LogSetup = _logSetup };
 					_logSetupItems.Add(item as Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems.ILogSetup);
 					xmlReader.ReadEndElement();
-					doNotCash = true;
+					doNotCache = true;
 					handled = true;
 				}
 			}
@@ -133,7 +133,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 					xmlReader.ReadStartElement(Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.XmlEnums.XmlTag.DynamicText.ToString());
 					item = new Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems.TemplateDynamicTextItem(_template.DataReader, key);
 					xmlReader.ReadEndElement();
-					doNotCash = true;
+					doNotCache = true;
 					handled = true;
 				}
 			}
@@ -268,20 +268,20 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 							cell.TextPresentation = this.GetTextPresentation(xmlReader);
 							xmlReader.ReadStartElement(Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.XmlEnums.XmlTag.CellContent.ToString());
 							System.Collections.Generic.List<Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems.ITemplateItem> templateItems = new System.Collections.Generic.List<Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems.ITemplateItem>();
-							bool doNotCash = false;
+							bool doNotCache = false;
 							// Reads items until the closing CellContent tag. Each call consumes
 							// exactly one child element, including unsupported ones, so the loop
 							// always advances.
 							while (xmlReader.IsStartElement())
 							{
-								bool itemDoNotCash;
-								templateItems.Add(GetTemplateItemForHeaders(xmlReader, out itemDoNotCash));
-								doNotCash = doNotCash || itemDoNotCash;
+								bool itemDoNotCache;
+								templateItems.Add(GetTemplateItemForHeaders(xmlReader, out itemDoNotCache));
+								doNotCache = doNotCache || itemDoNotCache;
 							}
 							xmlReader.ReadEndElement();
 							cell.TemplateItems = templateItems;
 							// The flag stored on the cell is set when any item read sets it.
-							cell.DoNotCash = doNotCash;
+							cell.DoNotCache = doNotCache;
 						}
 					}
 					xmlReader.ReadEndElement();

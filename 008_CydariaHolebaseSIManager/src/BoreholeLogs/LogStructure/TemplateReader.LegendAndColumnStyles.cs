@@ -332,12 +332,12 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                         contentCell.AdditionalColumnLines = new AdditionalColumnLines();
                     }
 
-                    // The doNotCash flag from the header item is not used for column lines. The
+                    // The doNotCache flag from the header item is not used for column lines. The
                     // cast gives null if the item is not a TemplateReferenceItem.
-                    bool doNotCash = false;
+                    bool doNotCache = false;
                     contentCell.AdditionalColumnLines.EndOfBoreholeTextPresentation = this.GetTextPresentation(xmlReader);
                     xmlReader.ReadStartElement(XmlTag.EndOfBoreholeText.ToString());
-                    contentCell.AdditionalColumnLines.EndOfBoreholeItem = this.GetTemplateItemForHeaders(xmlReader, out doNotCash) as TemplateReferenceItem;
+                    contentCell.AdditionalColumnLines.EndOfBoreholeItem = this.GetTemplateItemForHeaders(xmlReader, out doNotCache) as TemplateReferenceItem;
                     xmlReader.ReadEndElement();
                 }
                 else if (xmlReader.IsStartElement(XmlTag.ContinueOnNextSheet.ToString()))
@@ -347,10 +347,10 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                         contentCell.AdditionalColumnLines = new AdditionalColumnLines();
                     }
 
-                    bool doNotCash = false;
+                    bool doNotCache = false;
                     contentCell.AdditionalColumnLines.ContinueOnNextSheetPresentation = this.GetTextPresentation(xmlReader);
                     xmlReader.ReadStartElement(XmlTag.ContinueOnNextSheet.ToString());
-                    contentCell.AdditionalColumnLines.ContinueOnNextSheetItem = this.GetTemplateItemForHeaders(xmlReader, out doNotCash) as TemplateReferenceItem;
+                    contentCell.AdditionalColumnLines.ContinueOnNextSheetItem = this.GetTemplateItemForHeaders(xmlReader, out doNotCache) as TemplateReferenceItem;
                     xmlReader.ReadEndElement();
                 }
                 else
@@ -388,19 +388,19 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 
                 xmlReader.ReadStartElement(XmlTag.CellContent.ToString());
                 List<ITemplateItem> templateItems = new List<ITemplateItem>();
-                bool doNotCash = false;
+                bool doNotCache = false;
                 while (xmlReader.IsStartElement())
                 {
-                    bool itemDoNotCash;
-                    templateItems.Add(this.GetTemplateItemForHeaders(xmlReader, out itemDoNotCash));
-                    doNotCash = doNotCash || itemDoNotCash;
+                    bool itemDoNotCache;
+                    templateItems.Add(this.GetTemplateItemForHeaders(xmlReader, out itemDoNotCache));
+                    doNotCache = doNotCache || itemDoNotCache;
                 }
 
                 xmlReader.ReadEndElement();
                 footerCell.TextItems = templateItems;
-                // DoNotCash is set when any item read sets it. It stays false if CellContent is
+                // DoNotCache is set when any item read sets it. It stays false if CellContent is
                 // empty.
-                footerCell.DoNotCash = doNotCash;
+                footerCell.DoNotCache = doNotCache;
             }
 
             xmlReader.ReadEndElement();

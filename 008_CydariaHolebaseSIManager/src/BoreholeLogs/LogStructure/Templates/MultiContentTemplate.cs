@@ -96,7 +96,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Templates
         protected override void ClearCachedDataContent()
         {
             base.ClearCachedDataContent();
-            ClearCashedContentRows(ContentRows);
+            ClearCachedContentRows(ContentRows);
         }
 
         public override bool Valid(out string errors)
@@ -115,7 +115,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Templates
         /// A column with nested rows is only recursed into; its own Content and Table are ignored
         /// here.
         /// </summary>
-        private void ClearCashedContentRows(List<TemplateContentRow> rows)
+        private void ClearCachedContentRows(List<TemplateContentRow> rows)
         {
             foreach (var contentRow in rows)
             {
@@ -129,7 +129,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Templates
                             column.Table.ClearTableCache();
                     }
                     else
-                        ClearCashedContentRows(column.ContentRows);
+                        ClearCachedContentRows(column.ContentRows);
                 }
             }
         }
