@@ -585,46 +585,46 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
         /// </summary>
         public void AddOuterBorder(DrawingContext dc, double drawingWidth, double drawingHeight)
         {
-            if (anl.Borders == null)
+            if (_baseTemplate.Borders == null)
             {
                 dc.DrawRectangle(null, _doubleBlackPen, new Rect(ZERO_POINT, new Size(drawingWidth, drawingHeight)));
                 return;
             }
-            DrawBorders(dc, anl.Borders, drawingWidth, drawingHeight);
+            DrawBorders(dc, _baseTemplate.Borders, drawingWidth, drawingHeight);
         }
 
         public void AddFramedFooterRows(DrawingContext dc, double drawingWidth)
         {
-            if (!anl.Footer.HideBorder)
+            if (!_baseTemplate.Footer.HideBorder)
             {
                 // A footer without border settings still gets a separating line along its top
                 // edge. A header in the same state gets nothing.
-                if (anl.Footer.Borders == null)
+                if (_baseTemplate.Footer.Borders == null)
                 {
                     dc.DrawLine(_halfBlackPen, ZERO_POINT, new Point(drawingWidth, 0));
                 }
-                else if (anl.Footer.Height > 0)
+                else if (_baseTemplate.Footer.Height > 0)
                 {
                     // Template borders are only drawn for a footer with a positive height.
-                    DrawBorders(dc, anl.Footer.Borders, drawingWidth, HeightInLocalUnits(anl.Footer.Height));
+                    DrawBorders(dc, _baseTemplate.Footer.Borders, drawingWidth, HeightInLocalUnits(_baseTemplate.Footer.Height));
                 }
             }
-            AddHeaderRows(dc, anl.Footer.Rows);
+            AddHeaderRows(dc, _baseTemplate.Footer.Rows);
         }
 
         public void AddFramedHeaderRows(DrawingContext dc, double drawingWidth)
         {
-            if (!anl.Header.HideBorder)
+            if (!_baseTemplate.Header.HideBorder)
             {
-                if (anl.Header.Height > 0)
+                if (_baseTemplate.Header.Height > 0)
                 {
-                    if (anl.Header.Borders != null)
+                    if (_baseTemplate.Header.Borders != null)
                     {
-                        DrawBorders(dc, anl.Header.Borders, drawingWidth, HeightInLocalUnits(anl.Header.Height));
+                        DrawBorders(dc, _baseTemplate.Header.Borders, drawingWidth, HeightInLocalUnits(_baseTemplate.Header.Height));
                     }
                 }
             }
-            AddHeaderRows(dc, anl.Header.Rows);
+            AddHeaderRows(dc, _baseTemplate.Header.Rows);
         }
 
         /// <summary>

@@ -79,7 +79,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
                         // From template version 1.3 upwards the data area starts at the supplied
                         // cell height; older templates place it at the header height minus the row
                         // height.
-                        var yPos = anl.Version >= 1.3 ? currentCellHeight : HeightInLocalUnits(_contextSection.HeaderHeight) - rowHeight;
+                        var yPos = _baseTemplate.Version >= 1.3 ? currentCellHeight : HeightInLocalUnits(_contextSection.HeaderHeight) - rowHeight;
 
                         // start to draw real data pointers
                         dc.PushTransform(new TranslateTransform(0, yPos));
@@ -418,7 +418,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
         private bool ApplyGraphPadding(TemplateContentCell cell, double width, out double paddedWidth,
             out double paddedOffset)
         {
-            if (anl.Version >= 1.4 && cell.TextPresentation != null)
+            if (_baseTemplate.Version >= 1.4 && cell.TextPresentation != null)
             {
                 double padding = WidthInLocalUnits(cell.TextPresentation.HorizontalTextPadding);
                 paddedWidth = width - (2 * padding);
@@ -514,7 +514,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
         {
             // All content is drawn below the page header; the group translation below stacks on
             // top of this one and both are popped in reverse order.
-            dc.PushTransform(new TranslateTransform(0, anl.Header.Height * _heightOnePrecentInLocalUnits));
+            dc.PushTransform(new TranslateTransform(0, _baseTemplate.Header.Height * _heightOnePrecentInLocalUnits));
             if ((_contextSection.Borders != null) && (_contextSection.Height > 0))
             {
                 DrawBorders(dc, _contextSection.Borders, drawingWidth, HeightInLocalUnits(_contextSection.Height));

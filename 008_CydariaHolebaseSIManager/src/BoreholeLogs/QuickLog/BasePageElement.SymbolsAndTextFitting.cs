@@ -87,8 +87,8 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog {
                             // The symbol is resolved once and cached on the legend, so later
                             // passes skip the library lookup.
                             if (legendSymbol.VectorSymbol == null) {
-                                if (this.anl.DataReader.PointVectorReader.PointVectors.ContainsKey(legendSymbol.PointVectorValue)) {
-                                    legendSymbol.VectorSymbol = this.anl.DataReader.PointVectorReader.PointVectors[legendSymbol.PointVectorValue].DrawingGroup.Clone();
+                                if (this._baseTemplate.DataReader.PointVectorReader.PointVectors.ContainsKey(legendSymbol.PointVectorValue)) {
+                                    legendSymbol.VectorSymbol = this._baseTemplate.DataReader.PointVectorReader.PointVectors[legendSymbol.PointVectorValue].DrawingGroup.Clone();
                                 } else {
                                     // A missing symbol is logged and treated as zero width rather
                                     // than failing the estimate.

@@ -276,7 +276,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
                         {
                             if (cell.AdditionalColumnLines.ShowEndOfBoreholeLine)
                             {
-                                penToDrawEndOfBoreholeLine = cell.AdditionalColumnLines.EndOfBoreholeLine == null ? _haldDashPen : cell.AdditionalColumnLines.EndOfBoreholeLine.Pen;
+                                penToDrawEndOfBoreholeLine = cell.AdditionalColumnLines.EndOfBoreholeLine == null ? _halfDashPen : cell.AdditionalColumnLines.EndOfBoreholeLine.Pen;
                             }
                         }
                         // If text ended above the final depth, a straight line is drawn at that

@@ -27,12 +27,12 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
         protected readonly Pen _blackPen;
         protected readonly Pen _halfBlackPen;
         protected readonly Pen _doubleDashPen;
-        private readonly Pen _haldDashPen;
-        private readonly Pen _halfDashPen2;
+        private readonly Pen _halfDashPen;
+        private readonly Pen _halfLongDashPen;
         protected readonly LogMeasurableArea _logSetup;
         protected readonly PageSetup _pageSetup;
         protected readonly ScaleVisual _scaleVisual;
-        protected readonly BaseTemplate anl;
+        protected readonly BaseTemplate _baseTemplate;
         protected readonly DynamicSection _contextSection;
         protected readonly double _widthOnePrecentInLocalUnits;
         protected readonly double _heightOnePrecentInLocalUnits;
@@ -101,17 +101,17 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
             var doubleDashVector = new List<double>(2);
             doubleDashVector.Add(6);
             doubleDashVector.Add(6);
-            _haldDashPen = new Pen(Brushes.Black, .5);
-            _haldDashPen.DashStyle = new DashStyle(doubleDashVector, 0);
-            _haldDashPen.Freeze();
+            _halfDashPen = new Pen(Brushes.Black, .5);
+            _halfDashPen.DashStyle = new DashStyle(doubleDashVector, 0);
+            _halfDashPen.Freeze();
             // DashStyle is given the list at construction, and the pen is frozen before the list
             // is cleared and reused for the next style.
             doubleDashVector.Clear();
             doubleDashVector.Add(12);
             doubleDashVector.Add(6);
-            _halfDashPen2 = new Pen(Brushes.Black, .5);
-            _halfDashPen2.DashStyle = new DashStyle(doubleDashVector, 0);
-            _halfDashPen2.Freeze();
+            _halfLongDashPen = new Pen(Brushes.Black, .5);
+            _halfLongDashPen.DashStyle = new DashStyle(doubleDashVector, 0);
+            _halfLongDashPen.Freeze();
             doubleDashVector.Clear();
             doubleDashVector.Add(2);
             doubleDashVector.Add(2);
@@ -121,12 +121,12 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
             _pageSetup = pageSetup;
             _logSetup = logSettings;
             _scaleVisual = scaleVisual;
-            anl = template;
+            _baseTemplate = template;
             _contextSection = contextSection;
             _widthOnePrecentInLocalUnits = widthOnePrecentInLocalUnits;
             _heightOnePrecentInLocalUnits = heightOnePrecentInLocalUnits;
             // A positive TextRatio in the template takes priority over the text height passed in.
-            _textHeightOnePrecentInLocalUnits = anl.TextRatio > 0 ? anl.TextRatio : textHeightOnePrecentInLocalUnits;
+            _textHeightOnePrecentInLocalUnits = _baseTemplate.TextRatio > 0 ? _baseTemplate.TextRatio : textHeightOnePrecentInLocalUnits;
             if (_contextSection != null)
             {
                 // The footer height is increased by the unused part of the scale area, converted

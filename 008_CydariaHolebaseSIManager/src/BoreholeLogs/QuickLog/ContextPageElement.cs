@@ -105,9 +105,9 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
             // The collection was just created, so this index is always zero; legend children start
             // at this index, and PositionLegends relies on that.
             _scaleToLegendIndex = _internalChildren.Count;
-            if (anl.Content.DataColumns?.Count > 0)
+            if (_baseTemplate.Content.DataColumns?.Count > 0)
             {
-                SetLegends(anl.Content.DataColumns);
+                SetLegends(_baseTemplate.Content.DataColumns);
             }
         }
 
@@ -120,7 +120,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
             {
                 double cellWidth = WidthInLocalUnits(legendOption.CellSize.Width);
                 LegendToScalePageElement legendElement = new LegendToScalePageElement(new PaperSize(HeightInLocalUnits(legendOption.CellSize.CellHeight), cellWidth),
-                    legendOption.CellContent, _pageSetup, _logSetup, anl, anl.Content, _widthOnePrecentInLocalUnits, _heightOnePrecentInLocalUnits, _heightOnePrecentInLocalUnits);
+                    legendOption.CellContent, _pageSetup, _logSetup, _baseTemplate, _baseTemplate.Content, _widthOnePrecentInLocalUnits, _heightOnePrecentInLocalUnits, _heightOnePrecentInLocalUnits);
                 _internalChildren.Add(legendElement);
             }
         }
@@ -128,7 +128,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
         private void PositionLegends()
         {
             if (_legendCells?.Count > 0)
-                PositionLegends(anl.Content.DataColumns);
+                PositionLegends(_baseTemplate.Content.DataColumns);
         }
 
         private void PositionLegends(IEnumerable<TemplateCell> cells)

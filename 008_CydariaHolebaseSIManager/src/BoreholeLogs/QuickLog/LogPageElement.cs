@@ -133,7 +133,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
             AddFramedHeaderRows(dc, sheetWidthInLocalUnits);
 
             // Draw footer
-            dc.PushTransform(new TranslateTransform(0, (100 - anl.Footer.Height) * _heightOnePrecentInLocalUnits));
+            dc.PushTransform(new TranslateTransform(0, (100 - _baseTemplate.Footer.Height) * _heightOnePrecentInLocalUnits));
             AddFramedFooterRows(dc, sheetWidthInLocalUnits);
             // Pops only the footer offset, so the content and border below still use the margin
             // transform.
@@ -156,9 +156,9 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
             // The element is both the visual and logical parent of the legend children.
             _internalChildren = new UIElementCollection(this, this);
             _scaleToLegendIndex = _internalChildren.Count;
-            if (anl.Content.DataColumns?.Count > 0)
+            if (_baseTemplate.Content.DataColumns?.Count > 0)
             {
-                SetLegends(anl.Content.DataColumns);
+                SetLegends(_baseTemplate.Content.DataColumns);
             }
         }
 
@@ -173,7 +173,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
                 // The paper size is given height first and width second, each converted from
                 // template units.
                 LegendToScalePageElementLegacy page = new LegendToScalePageElementLegacy(new PaperSize(HeightInLocalUnits(layout.CellSize.CellHeight), sheetWidthInLocalUnits),
-                    layout.CellContent, _pageSetup, _logSetup, anl, anl.Content, _widthOnePrecentInLocalUnits, _heightOnePrecentInLocalUnits, _heightOnePrecentInLocalUnits);
+                    layout.CellContent, _pageSetup, _logSetup, _baseTemplate, _baseTemplate.Content, _widthOnePrecentInLocalUnits, _heightOnePrecentInLocalUnits, _heightOnePrecentInLocalUnits);
                 _internalChildren.Add(page);
             }
         }
@@ -182,7 +182,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
         {
             if (_legendCells?.Count > 0)
             {
-                PositionLegends(anl.Content.DataColumns);
+                PositionLegends(_baseTemplate.Content.DataColumns);
             }
         }
 
@@ -192,7 +192,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
 
             double left = _pageSetup.Margin.Left;
             // Legends sit below the header, so the header height is added to the top margin.
-            double top = _pageSetup.Margin.Top + HeightInLocalUnits(anl.Header.Height);
+            double top = _pageSetup.Margin.Top + HeightInLocalUnits(_baseTemplate.Header.Height);
 
             foreach (ScaleToLegendPositioningOptions layout in _legendCells)
             {

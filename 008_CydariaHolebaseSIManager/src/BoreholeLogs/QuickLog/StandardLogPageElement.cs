@@ -105,11 +105,11 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
             // All body drawing is moved by the page margin, so content coordinates start at the
             // top-left of the printing area.
             dc.PushTransform(new TranslateTransform(_pageSetup.Margin.Left, _pageSetup.Margin.Top));
-            double bodyHeigth = _pageSetup.LogPrintingArea.Height;
+            double bodyHeight = _pageSetup.LogPrintingArea.Height;
             double bodyWidth = _pageSetup.LogPrintingArea.Width;
             // Content with zero height is skipped but the outer border is still drawn.
             if (_standardTemplate.Content.Height > 0) { DrawContent(dc, bodyWidth); }
-            AddOuterBorder(dc, bodyWidth, bodyHeigth);
+            AddOuterBorder(dc, bodyWidth, bodyHeight);
             // Two pops undo the translate and the clip, in reverse order of their pushes.
             dc.Pop();
             dc.Pop();
@@ -187,7 +187,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
                 double width = WidthInLocalUnits(item.CellSize.Width);
                 // Sizes are given as percentages of the printing area and turned into local units
                 // here.
-                LegendToScalePageElement legend = new LegendToScalePageElement(new PaperSize(HeightInLocalUnits(item.CellSize.CellHeight), width), item.CellContent, _pageSetup, _logSetup, anl, anl.Content, _widthOnePrecentInLocalUnits, _heightOnePrecentInLocalUnits, _heightOnePrecentInLocalUnits);
+                LegendToScalePageElement legend = new LegendToScalePageElement(new PaperSize(HeightInLocalUnits(item.CellSize.CellHeight), width), item.CellContent, _pageSetup, _logSetup, _baseTemplate, _baseTemplate.Content, _widthOnePrecentInLocalUnits, _heightOnePrecentInLocalUnits, _heightOnePrecentInLocalUnits);
                 _internalChildren.Add(legend);
             }
         }

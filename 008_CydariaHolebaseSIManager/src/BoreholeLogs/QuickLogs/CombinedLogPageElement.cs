@@ -179,7 +179,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLogs
                 double scaleHeight = 0;
                 // Separators are measured from the top of the content area, below the page header
                 // and the content header.
-                dc.PushTransform(new TranslateTransform(0, HeightInLocalUnits(anl.Header.Height + anl.Content.HeaderHeight)));
+                dc.PushTransform(new TranslateTransform(0, HeightInLocalUnits(_baseTemplate.Header.Height + _baseTemplate.Content.HeaderHeight)));
                 for (int index = 0; index < _combinedTemplate.RangedTemplatesForThisPage.Count - 1; index++)
                 {
                     if (!_combinedTemplate.RangedTemplatesForThisPage[index].Template.Content.HideBorder)
@@ -201,7 +201,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLogs
             }
 
             // The footer rows start below the header height plus the content height.
-            dc.PushTransform(new TranslateTransform(0, HeightInLocalUnits(anl.Header.Height) + HeightInLocalUnits(anl.Content.Height)));
+            dc.PushTransform(new TranslateTransform(0, HeightInLocalUnits(_baseTemplate.Header.Height) + HeightInLocalUnits(_baseTemplate.Content.Height)));
 
             AddFramedFooterRows(dc, measurableAreaWidth);
 
@@ -216,7 +216,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLogs
         {
             // Sections are placed below the top margin and the page header. The first section's
             // content header is added after it is placed.
-            double measurableAreaHeightOffset = _pageSetup.Margin.Top + HeightInLocalUnits(anl.Header.Height);
+            double measurableAreaHeightOffset = _pageSetup.Margin.Top + HeightInLocalUnits(_baseTemplate.Header.Height);
             double measurableAreaWidthOffset = _pageSetup.Margin.Left;
             for (int index = 0; index < _combinedTemplate.RangedTemplatesForThisPage.Count; index++)
             {

@@ -125,14 +125,14 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLogs
                 // added.
                 if (!drawTopScale && scale.Values != null && scale.Values.Length != 0)
                 {
-                    ScalePageElement scalePageElement = new ScalePageElement(legendColumnWidth, scale.GetScale(), drawTopScale, _pageSetup, _logSetup, anl, anl.Content, _widthOnePrecentInLocalUnits, _heightOnePrecentInLocalUnits, _heightOnePrecentInLocalUnits);
+                    ScalePageElement scalePageElement = new ScalePageElement(legendColumnWidth, scale.GetScale(), drawTopScale, _pageSetup, _logSetup, _baseTemplate, _baseTemplate.Content, _widthOnePrecentInLocalUnits, _heightOnePrecentInLocalUnits, _heightOnePrecentInLocalUnits);
                     _internalChildren.Add(scalePageElement);
                 }
-                LegendPageElement legendPageElement = new LegendPageElement(legendColumnWidth, keyValuePair, _pageSetup, _logSetup, anl, anl.Content, _widthOnePrecentInLocalUnits, _heightOnePrecentInLocalUnits, _heightOnePrecentInLocalUnits);
+                LegendPageElement legendPageElement = new LegendPageElement(legendColumnWidth, keyValuePair, _pageSetup, _logSetup, _baseTemplate, _baseTemplate.Content, _widthOnePrecentInLocalUnits, _heightOnePrecentInLocalUnits, _heightOnePrecentInLocalUnits);
                 _internalChildren.Add(legendPageElement);
                 if (drawTopScale && scale.Values != null && scale.Values.Length != 0)
                 {
-                    ScalePageElement scalePageElement = new ScalePageElement(legendColumnWidth, scale.GetScale(), drawTopScale, _pageSetup, _logSetup, anl, anl.Content, _widthOnePrecentInLocalUnits, _heightOnePrecentInLocalUnits, _heightOnePrecentInLocalUnits);
+                    ScalePageElement scalePageElement = new ScalePageElement(legendColumnWidth, scale.GetScale(), drawTopScale, _pageSetup, _logSetup, _baseTemplate, _baseTemplate.Content, _widthOnePrecentInLocalUnits, _heightOnePrecentInLocalUnits, _heightOnePrecentInLocalUnits);
                     _internalChildren.Add(scalePageElement);
                 }
                 drawTopScale = !drawTopScale;

@@ -351,7 +351,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLogs
 		/// </summary>
 		private void PositionContext()
 		{
-			double y = _pageSetup.Margin.Top + (anl.Header != null ? HeightInLocalUnits(anl.Header.Height) : 0);
+			double y = _pageSetup.Margin.Top + (_baseTemplate.Header != null ? HeightInLocalUnits(_baseTemplate.Header.Height) : 0);
 			double x = _pageSetup.Margin.Left;
 			for (int index = 0; index < _combinedTemplate.RangedTemplatesForThisPage.Count; index++)
 			{

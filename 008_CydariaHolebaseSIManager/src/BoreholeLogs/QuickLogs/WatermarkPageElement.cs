@@ -27,7 +27,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLogs
         protected override void OnRender(DrawingContext drawingContext)
         {
             Log.Debug("[Borehole Logs, Watermark Page] Preparing sheet {0}", _logSetup.SheetIndex);
-            AddWatermark(drawingContext, anl.Watermark);
+            AddWatermark(drawingContext, _baseTemplate.Watermark);
             Log.Debug("[Borehole Logs, Watermark Page] Sheet {0} is ready", _logSetup.SheetIndex);
         }
     }
