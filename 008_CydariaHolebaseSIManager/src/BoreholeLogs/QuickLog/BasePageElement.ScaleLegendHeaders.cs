@@ -64,10 +64,10 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
 
             dc.PushTransform(new TranslateTransform(leftPadding, 0));
 
-            var temp = AddScaleToLegendPaddedHeader(dc, contentCell, cellHeight, contentWidth);
+            var height = AddScaleToLegendPaddedHeader(dc, contentCell, cellHeight, contentWidth);
          
             dc.Pop();
-            return temp;
+            return height;
         }
 
         /// <summary>
@@ -79,10 +79,10 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
 
             dc.PushTransform(new TranslateTransform(leftPadding, 0));
 
-            var temp = AddScaleToLegendPaddedHeader(dc, contentCell, cellHeight, contentWidth);
+            var height = AddScaleToLegendPaddedHeader(dc, contentCell, cellHeight, contentWidth);
 
             dc.Pop();
-            return temp;
+            return height;
         }
 
         private double AddScaleToLegendPaddedHeader(DrawingContext dc, TemplateContentCell contentCell, double cellHeight, double width)

@@ -159,7 +159,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Templates
         {
             errors = null;
             string innerErrors = null;
-            var tmp = _dataReader.ValidateAgainstCurrentConfiguration(_distinctReferences, null, out errors);
+            var isValid = _dataReader.ValidateAgainstCurrentConfiguration(_distinctReferences, null, out errors);
 
             foreach (var subTemplate in ConditionsToLogTemplates)
             {
@@ -172,19 +172,19 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Templates
                     }
                     if(!localRes)
                     {
-                        tmp = localRes;
+                        isValid = localRes;
                     }
                 }
                 else
                 {
-                    tmp = false;
+                    isValid = false;
                     var error = string.Format("'{0}' template cannot be used as a sub-template for '{1}' location type. Only single content templates can be combined.", subTemplate.Value.Name, subTemplate.Key);
                     Log.Error(error);
 
                     errors += string.Format("{0}{1}{0}", Environment.NewLine, error);
                 }
             }
-            return tmp;
+            return isValid;
         }
 
         public double WidthRatio { get; set; }
