@@ -170,16 +170,16 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Scales
         /// </summary>
         private double GetNewValueFor125Scale(double tempMax, int[] pattern, double range =0)
         {
-            double temp = tempMax;
-            double multiplayer = 1;
+            double candidate = tempMax;
+            double multiplier = 1;
 
             if (range == 0)
             {
-                multiplayer = GetMultiplayer(tempMax);
+                multiplier = GetMultiplier(tempMax);
             }
             else
             {
-                multiplayer = GetMultiplayer(range);
+                multiplier = GetMultiplier(range);
             }
 
             bool found = false;
@@ -187,40 +187,40 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Scales
             {
                 for (int i = 0; i < pattern.Length; i++)
                 {
-                    temp = pattern[i] * multiplayer;
-                    if (tempMax <= temp)
+                    candidate = pattern[i] * multiplier;
+                    if (tempMax <= candidate)
                     {
                         found = true;
                         break;
                     }
                 }
                 // When no pattern value fits, the next power of ten is tried.
-                multiplayer = multiplayer * 10;
+                multiplier = multiplier * 10;
             }
 
 
-            return temp;
+            return candidate;
         }
         /// <summary>
         /// Reads the decimal exponent from scientific notation; 370 prints as "4E+002" and gives
         /// 100.
         /// </summary>
-        private double GetMultiplayer(double range)
+        private double GetMultiplier(double range)
         {
-            double multiplayer = 1;
+            double multiplier = 1;
             string startValue = range.ToString("E0");
             int startIndex = startValue.IndexOf("E") + 1;
             int count = Int32.Parse(startValue.Substring(startIndex, startValue.Length - startIndex));
             if (count == -1)
             {
-                multiplayer = 0.1;
+                multiplier = 0.1;
             }
             else
             {
-                multiplayer = Math.Pow(10, count);
+                multiplier = Math.Pow(10, count);
             }
 
-            return multiplayer;
+            return multiplier;
         }
     }
 }
