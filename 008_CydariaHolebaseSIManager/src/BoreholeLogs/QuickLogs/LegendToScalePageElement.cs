@@ -158,22 +158,22 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLogs
                 }
                 if (child is LegendPageElement)
                 {
-                    var child2 = child as LegendPageElement;
+                    var legendElement = child as LegendPageElement;
 
                     double paddingLeft = 0;
                     double paddingBottom = 0;
                     double paddingTop = 0;
                     double paddingRight = 0;
                     // With no padding set, all four sides count as zero.
-                    if (child2.LegendSettings.Padding != null)
+                    if (legendElement.LegendSettings.Padding != null)
                     {
-                        paddingLeft = WidthInLocalUnits(child2.LegendSettings.Padding.Left);
-                        paddingBottom = HeightInLocalUnits(child2.LegendSettings.Padding.Bottom);
-                        paddingTop = HeightInLocalUnits(child2.LegendSettings.Padding.Top);
-                        paddingRight = WidthInLocalUnits(child2.LegendSettings.Padding.Right);
+                        paddingLeft = WidthInLocalUnits(legendElement.LegendSettings.Padding.Left);
+                        paddingBottom = HeightInLocalUnits(legendElement.LegendSettings.Padding.Bottom);
+                        paddingTop = HeightInLocalUnits(legendElement.LegendSettings.Padding.Top);
+                        paddingRight = WidthInLocalUnits(legendElement.LegendSettings.Padding.Right);
                     }
                     double legendColumnWidth = _cellSize.Width - (2 * _xOffset);
-                    HorizontalContentAlignment horizontalAlignment = child2.LegendSettings.HorizontalAlignment;
+                    HorizontalContentAlignment horizontalAlignment = legendElement.LegendSettings.HorizontalAlignment;
                     double availableWidth;
 
                     switch (horizontalAlignment)
@@ -182,13 +182,13 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLogs
                             // The legend is centred within the column less its padding, e.g. a
                             // 96-unit column, no padding and a 40-unit legend gives 96/2 - 40/2 =
                             // 28.
-                            availableWidth = (legendColumnWidth - paddingLeft - paddingRight)/2 - child2.LegendWidth/2;
+                            availableWidth = (legendColumnWidth - paddingLeft - paddingRight)/2 - legendElement.LegendWidth/2;
                             child.Arrange(new Rect(new Point(x + availableWidth, y + paddingTop), child.DesiredSize));
                             break;
                         case HorizontalContentAlignment.Right:
                             // The legend's right edge sits at the column width less the right
                             // padding, e.g. 96 - 40 - 2 = 54.
-                            availableWidth = legendColumnWidth - child2.LegendWidth - paddingRight;
+                            availableWidth = legendColumnWidth - legendElement.LegendWidth - paddingRight;
                             child.Arrange(new Rect(new Point(x + availableWidth, y + paddingTop), child.DesiredSize));
                             break;
                         default:
@@ -196,7 +196,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLogs
                             break;
                     }
                     // Both top and bottom padding count toward the space the legend takes up.
-                    y += child2.LegendHeight + paddingBottom + paddingTop;
+                    y += legendElement.LegendHeight + paddingBottom + paddingTop;
                 }
             }
             LegendHeight = y;

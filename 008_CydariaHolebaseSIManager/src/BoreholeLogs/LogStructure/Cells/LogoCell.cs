@@ -76,13 +76,13 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Cells
 
                         if ((_image.Width > maxWidth) || (_image.Height > maxHeight))
                         {
-                            double hRatio2 = maxWidth / _image.Width;
-                            double vRatio2 = maxHeight / _image.Height;
+                            double widthFitRatio = maxWidth / _image.Width;
+                            double heightFitRatio = maxHeight / _image.Height;
                             // The smaller factor keeps the aspect ratio. For example, 200x100 into
                             // 100x100 gives factors 0.5 and 1, so 100x50.
-                            double ratio2 = (hRatio2 < vRatio2) ? hRatio2 : vRatio2;
-                            size.Width = size.Width * ratio2;
-                            size.Height = size.Height * ratio2;
+                            double fitRatio = (widthFitRatio < heightFitRatio) ? widthFitRatio : heightFitRatio;
+                            size.Width = size.Width * fitRatio;
+                            size.Height = size.Height * fitRatio;
                         }
 
                         // apply cell alignment
