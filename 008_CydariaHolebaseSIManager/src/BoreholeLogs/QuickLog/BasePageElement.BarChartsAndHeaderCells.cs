@@ -37,7 +37,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
 
             for (int i = sortedData.NextToBeUsed; i < sortedData.Max; i++)
             {
-                double r = pageDepth;
+                double runBottom = pageDepth;
                 bool itemFinished = false;
 
                 item = sortedData.DepthRelatedData[i] as RangeDataItem;
@@ -63,12 +63,12 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
                         // the rest of it.
                         if (pageDepthInOriginalUnits >= item.BaseDepth)
                         {
-                            r = _logSetup.VerticalScale.MetersToLocalUnits(item.BaseDepth - previousPageDepth);
+                            runBottom = _logSetup.VerticalScale.MetersToLocalUnits(item.BaseDepth - previousPageDepth);
                             itemFinished = true;
                         }
 
                         double x = i % 2 == 0 ? padding : itemWidth + padding;
-                        Rect rect = new Rect(new Point(x, y), new Point(x + itemWidth, r));
+                        Rect rect = new Rect(new Point(x, y), new Point(x + itemWidth, runBottom));
 
                         dc.DrawRectangle(Brushes.Black, _halfBlackPen, rect);
                     }

@@ -622,12 +622,12 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
                                 todaysStart += verticalOffsetForRotation;
                             }
 
-                            var ft2 = VerticalTextForTextBox(rdi.Legend, style, cell, availableHeight, width, style.FontSize);
+                            var rangeText = VerticalTextForTextBox(rdi.Legend, style, cell, availableHeight, width, style.FontSize);
                             var offsetForRotation = AlignRotatedTextHorizontally(horizontalAlignment, effectiveWidth,
-                                                                                           ft2.Height,
+                                                                                           rangeText.Height,
                                                                                            horizontalPaddingAdjustment);
 
-                            AddRotatedText(dc, offsetForRotation, yOffset, ft2, 270);
+                            AddRotatedText(dc, offsetForRotation, yOffset, rangeText, 270);
                             sortedData.NextStageToBeUsed = 1;
                         }
                     }
