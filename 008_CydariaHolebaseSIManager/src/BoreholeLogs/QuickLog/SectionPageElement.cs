@@ -283,12 +283,12 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
             for (int i = 0; i < numberOfScales; i++)
             {
                 HorizontalScaleData data = _template.Content.HorizontalScale.ValueSets[i];
-                double cellHeigth = HeightInLocalUnits(data.Height);
-                dc.DrawLine(_halfBlackPen, new Point(_scalePositionXForHorizontal, i * cellHeigth), new Point(width, i * cellHeigth));
+                double cellHeight = HeightInLocalUnits(data.Height);
+                dc.DrawLine(_halfBlackPen, new Point(_scalePositionXForHorizontal, i * cellHeight), new Point(width, i * cellHeight));
                 FormattedText ft = GetText(data.Header, new TextStyle(data.HeaderTextPresentation, _textHeightOnePrecentInLocalUnits));
                 double horizontalPadding = WidthInLocalUnits(data.HeaderTextPresentation.HorizontalTextPadding);
                 double verticalPadding = HeightInLocalUnits(data.HeaderTextPresentation.VerticalPadding);
-                dc.DrawText(ft, new Point(_scalePositionXForHorizontal + horizontalPadding, i * cellHeigth + verticalPadding));
+                dc.DrawText(ft, new Point(_scalePositionXForHorizontal + horizontalPadding, i * cellHeight + verticalPadding));
             }
 
             double endingHeight = HeightInLocalUnits(_template.Content.HorizontalScale.Height);
