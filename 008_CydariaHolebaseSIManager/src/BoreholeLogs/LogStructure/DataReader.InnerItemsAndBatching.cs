@@ -38,7 +38,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
             // Each inner template item yields at most one list in item.InnerItems, so the lists
             // follow the order of innerList. A linear point symbol that is neither a cover nor a
             // cap symbol adds nothing.
-            foreach (ITemplateListItem o in innerList)
+            foreach (ITemplateListItem innerTemplateItem in innerList)
             {
                 //Builds dependency criteria
                 Dictionary<string, object> dependencyCheckDictionary = null;
@@ -46,22 +46,22 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                 // the inner item's entity, the value. The resulting dictionary uses inner-side
                 // names and holds the current record's values, so inner rows are filtered to those
                 // matching this record. With no links the dictionary stays null.
-                if (o.Links != null)
+                if (innerTemplateItem.Links != null)
                 {
                     dependencyCheckDictionary = new Dictionary<string, object>();
-                    foreach (KeyValuePair<string, string> keyValuePair in o.Links)
+                    foreach (KeyValuePair<string, string> link in innerTemplateItem.Links)
                     {
                         // Two links with the same target property would make Add throw.
-                        dependencyCheckDictionary.Add(keyValuePair.Value,
-                              list[_entities[entity].GetPropertyIndex(keyValuePair.Key)]);
+                        dependencyCheckDictionary.Add(link.Value,
+                              list[_entities[entity].GetPropertyIndex(link.Key)]);
                     }
                 }
 
                 // This is an exact type match, so subclasses of these template types are not
                 // handled by any branch.
-                if (o.GetType() == typeof(TemplateDepthRelatedItem))
+                if (innerTemplateItem.GetType() == typeof(TemplateDepthRelatedItem))
                 {
-                    TemplateDepthRelatedItem templateDepthRelatedItem = o as TemplateDepthRelatedItem;
+                    TemplateDepthRelatedItem templateDepthRelatedItem = innerTemplateItem as TemplateDepthRelatedItem;
                     if (item.InnerItems == null)
                         item.InnerItems = new List<List<DepthRelatedItem>>();
                     // The argument order differs per item kind. A single-depth item passes its
@@ -72,9 +72,9 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                             templateDepthRelatedItem.BaseDepth, dependencyCheckDictionary, templateDepthRelatedItem)
                     );
                 }
-                else if (o.GetType() == typeof(TemplateSingleDepthRelatedItem))
+                else if (innerTemplateItem.GetType() == typeof(TemplateSingleDepthRelatedItem))
                 {
-                    TemplateSingleDepthRelatedItem templateSingleDepthRelatedItem = o as TemplateSingleDepthRelatedItem;
+                    TemplateSingleDepthRelatedItem templateSingleDepthRelatedItem = innerTemplateItem as TemplateSingleDepthRelatedItem;
                     if (item.InnerItems == null)
                         item.InnerItems = new List<List<DepthRelatedItem>>();
                     item.InnerItems.Add(GetDepthRelatedItems(null,
@@ -84,14 +84,14 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                             templateSingleDepthRelatedItem)
                     );
                 }
-                else if (o.GetType() == typeof(TemplateLinearPointSymbolItem))
+                else if (innerTemplateItem.GetType() == typeof(TemplateLinearPointSymbolItem))
                 {
                     // Only cover and cap symbols are built here, as zero-depth items.
-                    if (o.PresentationType == PresentationType.CoverSymbol ||
-                        o.PresentationType == PresentationType.CapSymbol)
+                    if (innerTemplateItem.PresentationType == PresentationType.CoverSymbol ||
+                        innerTemplateItem.PresentationType == PresentationType.CapSymbol)
                     {
                         TemplateLinearPointSymbolItem templateLinearPointSymbolItem =
-                            o as TemplateLinearPointSymbolItem;
+                            innerTemplateItem as TemplateLinearPointSymbolItem;
                         if (item.InnerItems == null)
                             item.InnerItems = new List<List<DepthRelatedItem>>();
                         var depthRelatedItems =
@@ -271,9 +271,9 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 
             private List<ParentChildLink> _groupedBySets;
 
-            public void Set(List<ParentChildLink> link)
+            public void Set(List<ParentChildLink> links)
             {
-                _groupedBySets = link;
+                _groupedBySets = links;
             }
 
             /// <summary>
@@ -319,21 +319,21 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                             }
                         }
 
-                        foreach (object[] objects in parentEntity)
+                        foreach (object[] parentRow in parentEntity)
                         {
                             //Adds a GUID to the second-to-last element of an object
                             var parentGuid = Guid.NewGuid();
                             // Parent rows carry the link GUID in their second-to-last column, and
                             // child rows carry it in their last column. Both rows need those spare
                             // columns.
-                            var lastElement = objects.Length - 2;
+                            var parentGuidIndex = parentRow.Length - 2;
 
-                            foreach (var objects1 in childEntity)
+                            foreach (var childRow in childEntity)
                             {
                                 var isEqualsForAllProperties = true;
                                 for (int j = 0; j < link.ParentProperties.Count; j++)
                                 {
-                                    if (!objects[link.ParentProperties[j]].Equals(objects1[link.ChildProperties[j]])
+                                    if (!parentRow[link.ParentProperties[j]].Equals(childRow[link.ChildProperties[j]])
                                     )
                                     {
                                         isEqualsForAllProperties = false;
@@ -345,9 +345,9 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                                 {
                                     // A child row matched by several parents keeps the GUID of the
                                     // last matching parent.
-                                    objects[lastElement] = parentGuid;
+                                    parentRow[parentGuidIndex] = parentGuid;
                                     ///works, but links the objects to the "child"
-                                    objects1[objects1.Length - 1] = parentGuid;
+                                    childRow[childRow.Length - 1] = parentGuid;
                                 }
                             }
                         }
