@@ -216,9 +216,9 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                     {
                         case PresentationType.ConnectorBarGraph:
 
-                            foreach (var on in data.Where(x => x.InnerItems != null && x.InnerItems.Count > 0))
+                            foreach (var section in data.Where(x => x.InnerItems != null && x.InnerItems.Count > 0))
                             {
-                                foreach (var innerItems in on.InnerItems)
+                                foreach (var innerItems in section.InnerItems)
                                 {
                                     // On a logarithmic scale, connectors are used only when both
                                     // ends are above zero, because a log axis cannot show zero or
@@ -246,9 +246,9 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                         case PresentationType.Graph:
                         case PresentationType.ScatterGraph:
 
-                            foreach (var on in data.Where(x => x.InnerItems != null && x.InnerItems.Count > 0))
+                            foreach (var section in data.Where(x => x.InnerItems != null && x.InnerItems.Count > 0))
                             {
-                                foreach (var innerItems in on.InnerItems)
+                                foreach (var innerItems in section.InnerItems)
                                 {
                                     // On a logarithmic scale, points at zero or below are left out
                                     // of the range for the same reason.

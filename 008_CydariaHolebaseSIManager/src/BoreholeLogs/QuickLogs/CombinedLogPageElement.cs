@@ -97,11 +97,11 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLogs
                 // e.g. a page from 10 m to 20 m and a base of 25 m gives 20 m.
                 baseValue = rangedTemplate.Base.HasValue ? Math.Min(endingValue, Convert.ToDouble(rangedTemplate.Base)) : endingValue;
                 // The section's end position is its depth span in local units plus the scale area
-                // that lies outside the measured area. svp is found the same way for the full page
+                // that lies outside the measured area. pageMeasurableArea is found the same way for the full page
                 // span.
-                double evp = templateToCopy.LogSetup.VerticalScale.MetersToLocalUnits(baseValue - startingValue) + templateToCopy.LogSetup.TOTAL_SCALE_AREA_AVAILABLE - templateToCopy.LogSetup.VerticalMeasureAreaInLocalUnits;
-                double svp = templateToCopy.LogSetup.VerticalScale.MetersToLocalUnits(endingValue - startingValue) + templateToCopy.LogSetup.TOTAL_SCALE_AREA_AVAILABLE - templateToCopy.LogSetup.VerticalMeasureAreaInLocalUnits;
-                LogMeasurableAreaForCombinedLogs combinedLogSetup = new LogMeasurableAreaForCombinedLogs(rangedTemplate.LogSetup, evp, startingValue, svp);
+                double sectionMeasurableArea = templateToCopy.LogSetup.VerticalScale.MetersToLocalUnits(baseValue - startingValue) + templateToCopy.LogSetup.TOTAL_SCALE_AREA_AVAILABLE - templateToCopy.LogSetup.VerticalMeasureAreaInLocalUnits;
+                double pageMeasurableArea = templateToCopy.LogSetup.VerticalScale.MetersToLocalUnits(endingValue - startingValue) + templateToCopy.LogSetup.TOTAL_SCALE_AREA_AVAILABLE - templateToCopy.LogSetup.VerticalMeasureAreaInLocalUnits;
+                LogMeasurableAreaForCombinedLogs combinedLogSetup = new LogMeasurableAreaForCombinedLogs(rangedTemplate.LogSetup, sectionMeasurableArea, startingValue, pageMeasurableArea);
                 combinedLogSetup.SheetIndex = templateToCopy.LogSetup.SheetIndex;
                 combinedLogSetup.SheetsNumber = rangedTemplate.LogSetup.SheetsNumber;
                 combinedLogSetup.OverWriteStartingValue = startingValue;
