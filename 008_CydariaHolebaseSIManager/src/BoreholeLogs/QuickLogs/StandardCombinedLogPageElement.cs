@@ -172,43 +172,43 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLogs
 		/// </summary>
 		private void SetContext()
 		{
-			ScaleVisual s = null;
+			ScaleVisual scaleVisual = null;
 
-			RangedTemplate r = _combinedTemplate.RangedTemplatesForThisPage[0];
+			RangedTemplate firstRangedTemplate = _combinedTemplate.RangedTemplatesForThisPage[0];
 
 			var previous = Convert.ToDouble(_combinedTemplate.PreviousDistance);
-			var base_ = Convert.ToDouble(_combinedTemplate.Distance);
+			var pageBase = Convert.ToDouble(_combinedTemplate.Distance);
 			double startY;
 			double footerHeight = 0;
 			
-			CombinedLogSection s_ = CombinedLogSection.None;
+			CombinedLogSection section = CombinedLogSection.None;
 
 			for (int i = 0; i < _combinedTemplate.RangedTemplatesForThisPage.Count; i++)
 			{
 				if (_combinedTemplate.RangedTemplatesForThisPage.Count > 1)
 				{
-					s_ = i == 0 ? CombinedLogSection.First : i == _combinedTemplate.RangedTemplatesForThisPage.Count - 1 ? CombinedLogSection.Last : CombinedLogSection.Interim;
+					section = i == 0 ? CombinedLogSection.First : i == _combinedTemplate.RangedTemplatesForThisPage.Count - 1 ? CombinedLogSection.Last : CombinedLogSection.Interim;
 				}
 
-				var rt = _combinedTemplate.RangedTemplatesForThisPage[i];
-				startY = rt.Base != null ? Math.Min(base_, Convert.ToDouble(rt.Base)) : base_;
+				var rangedTemplate = _combinedTemplate.RangedTemplatesForThisPage[i];
+				startY = rangedTemplate.Base != null ? Math.Min(pageBase, Convert.ToDouble(rangedTemplate.Base)) : pageBase;
 				// Associated depth measurable areas.
-				double beginY = r.LogSetup.VerticalScale.MetersToLocalUnits(startY - previous) + r.LogSetup.TOTAL_SCALE_AREA_AVAILABLE - r.LogSetup.VerticalMeasureAreaInLocalUnits;
-				double maxY = r.LogSetup.VerticalScale.MetersToLocalUnits(base_ - previous) + r.LogSetup.TOTAL_SCALE_AREA_AVAILABLE - r.LogSetup.VerticalMeasureAreaInLocalUnits;
+				double beginY = firstRangedTemplate.LogSetup.VerticalScale.MetersToLocalUnits(startY - previous) + firstRangedTemplate.LogSetup.TOTAL_SCALE_AREA_AVAILABLE - firstRangedTemplate.LogSetup.VerticalMeasureAreaInLocalUnits;
+				double maxY = firstRangedTemplate.LogSetup.VerticalScale.MetersToLocalUnits(pageBase - previous) + firstRangedTemplate.LogSetup.TOTAL_SCALE_AREA_AVAILABLE - firstRangedTemplate.LogSetup.VerticalMeasureAreaInLocalUnits;
 
-				LogMeasurableAreaForCombinedLogs ls = new LogMeasurableAreaForCombinedLogs(
-					rt.LogSetup,
+				LogMeasurableAreaForCombinedLogs combinedLogSetup = new LogMeasurableAreaForCombinedLogs(
+					rangedTemplate.LogSetup,
 					beginY,
 					previous,
 					maxY
 				);
 
                 // Set Sheet Indexes to the Combined Log Setup object.
-                ls.SheetIndex = r.LogSetup.SheetIndex;
-				ls.SheetsNumber = rt.LogSetup.SheetsNumber;
-				ls.OverWriteStartingValue = previous;
-				ls.CombinedLogSection = s_;
-				rt.CombinedLogSetup = ls;
+                combinedLogSetup.SheetIndex = firstRangedTemplate.LogSetup.SheetIndex;
+				combinedLogSetup.SheetsNumber = rangedTemplate.LogSetup.SheetsNumber;
+				combinedLogSetup.OverWriteStartingValue = previous;
+				combinedLogSetup.CombinedLogSection = section;
+				rangedTemplate.CombinedLogSetup = combinedLogSetup;
 
 				BasePageElement element = null;
 
@@ -217,10 +217,10 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLogs
 				{
 					element = new ContextPageElement(
 						_pageSetup,
-						ls,
-						s,
-						rt.Template,
-						rt.Template.Content,
+						combinedLogSetup,
+						scaleVisual,
+						rangedTemplate.Template,
+						rangedTemplate.Template.Content,
 						_widthOnePrecentInLocalUnits,
 						_heightOnePrecentInLocalUnits,
 						_heightOnePrecentInLocalUnits
@@ -233,10 +233,10 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLogs
 				{
 					element = new ScaledAreaPageElement(
 						_pageSetup,
-						ls,
-						s,
-						rt.Template,
-						rt.Template.Content,
+						combinedLogSetup,
+						scaleVisual,
+						rangedTemplate.Template,
+						rangedTemplate.Template.Content,
 						_widthOnePrecentInLocalUnits,
 						_heightOnePrecentInLocalUnits,
 						_heightOnePrecentInLocalUnits
@@ -253,7 +253,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLogs
 
 					if (i == 0)
 					{
-						footerHeight = rt.Template.Content.FooterHeight + element.HeightAsPrecentage(rt.LogSetup.TOTAL_SCALE_AREA_AVAILABLE - rt.LogSetup.VerticalMeasureAreaInLocalUnits);
+						footerHeight = rangedTemplate.Template.Content.FooterHeight + element.HeightAsPrecentage(rangedTemplate.LogSetup.TOTAL_SCALE_AREA_AVAILABLE - rangedTemplate.LogSetup.VerticalMeasureAreaInLocalUnits);
 					}
 					else if (i == _combinedTemplate.RangedTemplatesForThisPage.Count - 1)
 					{						
@@ -264,7 +264,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLogs
 
 				_internalChildren.Add(element);
 
-				previous = rt.Base != null ? Convert.ToDouble(rt.Base) : base_;
+				previous = rangedTemplate.Base != null ? Convert.ToDouble(rangedTemplate.Base) : pageBase;
 			}
 		}
 
