@@ -23,11 +23,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.DrawingHelpers
             if (text == null)
             { text = "null"; }
 
-            var typeface = typeFace;
-
-            var formattedText = new FormattedText(text, CultureInfo.CurrentCulture, FlowDirection.LeftToRight, typeface, size, textColour);
-
-            return formattedText;
+            return new FormattedText(text, CultureInfo.CurrentCulture, FlowDirection.LeftToRight, typeFace, size, textColour);
         }
 
         /// <summary>
@@ -38,9 +34,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.DrawingHelpers
             if (string.IsNullOrWhiteSpace(text))
             { return null; }
 
-            var formattedText = GetStyledText(text, textStyle, size, textWidth);
-
-            return formattedText;
+            return GetStyledText(text, textStyle, size, textWidth);
         }
 
         /// <summary>

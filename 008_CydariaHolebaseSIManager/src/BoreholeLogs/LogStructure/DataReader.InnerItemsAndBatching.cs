@@ -260,8 +260,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                 // check comes after the batch has already been run.
                 if (key <= -1)
                 {
-                    IList<object[]> emptyIList = new List<object[]>();
-                    return emptyIList;
+                    return new List<object[]>();
                 }
 
                 return _results[key] as IList<object[]>;

@@ -300,9 +300,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
             }
 
             // Whichever is taller, the text or the key graphic, sets the item height.
-            double currentItemHeight = Math.Max(ftLegend.Height, itemHeight);
-
-            return currentItemHeight;
+            return Math.Max(ftLegend.Height, itemHeight);
         }
 
         private void AddLegendItem(DrawingContext dc, double width, Point origin, IFixedLegend legendRecord, double itemHeight, double keyDescriptionHorizontalMargin, out double printedWidth, out double printedHeight)

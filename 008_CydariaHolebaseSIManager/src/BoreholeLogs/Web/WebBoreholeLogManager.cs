@@ -321,8 +321,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.Web
 
             try
             {
-                var logScales = await systemOptions.GetLogScales();
-                return logScales;
+                return await systemOptions.GetLogScales();
             }
             catch (Exception ex)
             {
@@ -482,9 +481,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.Web
         private async Task<QuicklogDocumentResponse> AttemptQuickLogGenerationAsync(LogOptions logOptions)
         {
             var reportGenerator = new QuickLogGenerator();
-            var reportResponse = await reportGenerator.GenerateAsync(logOptions);
-
-            return reportResponse;
+            return await reportGenerator.GenerateAsync(logOptions);
         }
 
         /// <summary>
