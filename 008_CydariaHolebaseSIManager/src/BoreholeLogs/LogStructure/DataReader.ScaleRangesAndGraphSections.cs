@@ -151,9 +151,9 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
         {
             List<IFixedScale> newScales = new List<IFixedScale>(scales.Count);
 
-            foreach (var s in scales)
+            foreach (var scaledItems in scales)
             {
-                IFixedScale scale = s.Key.GetScale();
+                IFixedScale scale = scaledItems.Key.GetScale();
 
                 bool minHasChanged = false;
                 bool maxHasChanged = false;
@@ -162,9 +162,9 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                 // value is the max and the last is the min. For example, with values 100, 50, 0
                 // and increment -50, min is 0 and max is 100. An increment of zero takes min and
                 // max both from the last value.
-                var min = scale.Metadata.Increment > 0 ? (double)scale.Values.FirstOrDefault() : (double)scale.Values.LastOrDefault();
-                var max = scale.Metadata.Increment < 0 ? (double)scale.Values.FirstOrDefault() : (double)scale.Values.LastOrDefault();
-                MinAndMaxForLogReportsWithExpressions(locations, s.Value,distinctReferences, ref minHasChanged, ref maxHasChanged, ref min, ref max);
+                var min = scale.Metadata.Increment > 0 ? scale.Values.FirstOrDefault() : scale.Values.LastOrDefault();
+                var max = scale.Metadata.Increment < 0 ? scale.Values.FirstOrDefault() : scale.Values.LastOrDefault();
+                MinAndMaxForLogReportsWithExpressions(locations, scaledItems.Value,distinctReferences, ref minHasChanged, ref maxHasChanged, ref min, ref max);
 
                 if (minHasChanged || maxHasChanged)
                 {
