@@ -37,21 +37,21 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 
             // XmlNodeReader starts before the root; the single Read moves it onto the root element
             // so the attribute reads below see the template tag.
-            XmlReader xmlDocument1 = new XmlNodeReader(xmlDocument.Document);
-            xmlDocument1.Read();
-            if (xmlDocument1.IsStartElement(XmlTag.CombinedTemplate.ToString()))
+            XmlReader xmlReader = new XmlNodeReader(xmlDocument.Document);
+            xmlReader.Read();
+            if (xmlReader.IsStartElement(XmlTag.CombinedTemplate.ToString()))
             {
                 // Attributes are read before ReadStartElement, because once the reader moves past
                 // the root its attributes are no longer reachable.
-                combinedTemplate.Version = GetTemplateVersionAttribute(xmlDocument1);
-                combinedTemplate.DefaultTemplateSettings = GetDefaultTemplateSettings(xmlDocument1);
+                combinedTemplate.Version = GetTemplateVersionAttribute(xmlReader);
+                combinedTemplate.DefaultTemplateSettings = GetDefaultTemplateSettings(xmlReader);
 
-                combinedTemplate.PageMargins = new PageMargin(xmlDocument1.GetAttribute(XmlTemplateAttribute.Margins.ToString()), xmlDocument1.GetAttribute(XmlTemplateAttribute.MarginUnits.ToString()));
+                combinedTemplate.PageMargins = new PageMargin(xmlReader.GetAttribute(XmlTemplateAttribute.Margins.ToString()), xmlReader.GetAttribute(XmlTemplateAttribute.MarginUnits.ToString()));
 
-                xmlDocument1.ReadStartElement(XmlTag.CombinedTemplate.ToString());
-                xmlDocument1.ReadStartElement(XmlTag.Name.ToString());
-                combinedTemplate.Name = xmlDocument1.ReadString();
-                xmlDocument1.ReadEndElement();
+                xmlReader.ReadStartElement(XmlTag.CombinedTemplate.ToString());
+                xmlReader.ReadStartElement(XmlTag.Name.ToString());
+                combinedTemplate.Name = xmlReader.ReadString();
+                xmlReader.ReadEndElement();
 
                 var referenceKeyValuePairs = new List<KeyValuePair<string, BaseTemplate>>();
 
@@ -59,18 +59,18 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 
                 // Conditions must sit directly after Name and before SwitchItem; the loop stops at
                 // the first element that is not a Condition.
-                while (xmlDocument1.IsStartElement(XmlTag.Condition.ToString()))
+                while (xmlReader.IsStartElement(XmlTag.Condition.ToString()))
                 {
-                    xmlDocument1.ReadStartElement(XmlTag.Condition.ToString());
+                    xmlReader.ReadStartElement(XmlTag.Condition.ToString());
 
-                    xmlDocument1.ReadStartElement(XmlTag.Value.ToString());
-                    var conditionValue = xmlDocument1.ReadString();
-                    xmlDocument1.ReadEndElement();
+                    xmlReader.ReadStartElement(XmlTag.Value.ToString());
+                    var conditionValue = xmlReader.ReadString();
+                    xmlReader.ReadEndElement();
 
-                    if (xmlDocument1.IsStartElement(XmlTag.ReferenceTemplate.ToString()))
+                    if (xmlReader.IsStartElement(XmlTag.ReferenceTemplate.ToString()))
                     {
-                        xmlDocument1.ReadStartElement(XmlTag.ReferenceTemplate.ToString());
-                        var subTemplateName = xmlDocument1.ReadString();
+                        xmlReader.ReadStartElement(XmlTag.ReferenceTemplate.ToString());
+                        var subTemplateName = xmlReader.ReadString();
 
                         // Sub-templates are matched by exact, case-sensitive document name; the
                         // first match wins if names repeat.
@@ -89,32 +89,32 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 
                         // This end tag is consumed whether or not the reference resolved, so the
                         // reader stays aligned for the next condition.
-                        xmlDocument1.ReadEndElement();
+                        xmlReader.ReadEndElement();
                     }
 
-                    xmlDocument1.ReadEndElement();
+                    xmlReader.ReadEndElement();
                 }
 
                 combinedTemplate.ConditionsToXmlTemplates = xmlKeyValuePairs;
                 combinedTemplate.ConditionsToLogTemplates = referenceKeyValuePairs;
 
-                if (xmlDocument1.IsStartElement(XmlTag.SwitchItem.ToString()))
+                if (xmlReader.IsStartElement(XmlTag.SwitchItem.ToString()))
                 {
-                    var splitter = xmlDocument1.GetAttribute(XmlTemplateAttribute.Splitter.ToString());
+                    var splitter = xmlReader.GetAttribute(XmlTemplateAttribute.Splitter.ToString());
 
-                    xmlDocument1.ReadStartElement(XmlTag.SwitchItem.ToString());
+                    xmlReader.ReadStartElement(XmlTag.SwitchItem.ToString());
 
                     // The switch item gets the same dictionary passed by ref, so the depth
                     // properties it registers appear in the combined template's references.
-                    combinedTemplate.SwitchTemplateItem = GetSwitchTemplateItem(xmlDocument1, combinedTemplate.DataReader, splitter, ref distinctReferences);
+                    combinedTemplate.SwitchTemplateItem = GetSwitchTemplateItem(xmlReader, combinedTemplate.DataReader, splitter, ref distinctReferences);
 
-                    xmlDocument1.ReadEndElement();
+                    xmlReader.ReadEndElement();
                 }
 
                 Log.Debug("[Combined Logs, Template Reader] Template object generated");
             }
 
-            xmlDocument1.Close();
+            xmlReader.Close();
 
             return combinedTemplate;
         }
@@ -131,38 +131,38 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 
             Log.Debug("[Standard Combined Logs, Template Reader] Reading combined log xml template named as '{0}'", xmlDocument.DocumentName);
 
-            XmlReader xmlDocument1 = new XmlNodeReader(xmlDocument.Document);
-            xmlDocument1.Read();
-            if (xmlDocument1.IsStartElement(XmlTag.StandardCombinedTemplate.ToString()))
+            XmlReader xmlReader = new XmlNodeReader(xmlDocument.Document);
+            xmlReader.Read();
+            if (xmlReader.IsStartElement(XmlTag.StandardCombinedTemplate.ToString()))
             {
-                combinedTemplate.Version = GetTemplateVersionAttribute(xmlDocument1);
-                combinedTemplate.DefaultTemplateSettings = GetDefaultTemplateSettings(xmlDocument1);
+                combinedTemplate.Version = GetTemplateVersionAttribute(xmlReader);
+                combinedTemplate.DefaultTemplateSettings = GetDefaultTemplateSettings(xmlReader);
 
-                combinedTemplate.PageMargins = new PageMargin(xmlDocument1.GetAttribute(XmlTemplateAttribute.Margins.ToString()), xmlDocument1.GetAttribute(XmlTemplateAttribute.MarginUnits.ToString()));
+                combinedTemplate.PageMargins = new PageMargin(xmlReader.GetAttribute(XmlTemplateAttribute.Margins.ToString()), xmlReader.GetAttribute(XmlTemplateAttribute.MarginUnits.ToString()));
 
-                xmlDocument1.ReadStartElement(XmlTag.StandardCombinedTemplate.ToString());
-                xmlDocument1.ReadStartElement(XmlTag.Name.ToString());
-                combinedTemplate.Name = xmlDocument1.ReadString();
-                xmlDocument1.ReadEndElement();
+                xmlReader.ReadStartElement(XmlTag.StandardCombinedTemplate.ToString());
+                xmlReader.ReadStartElement(XmlTag.Name.ToString());
+                combinedTemplate.Name = xmlReader.ReadString();
+                xmlReader.ReadEndElement();
 
                 var referenceKeyValuePairs = new List<KeyValuePair<string, BaseTemplate>>();
                 var xmlKeyValuePairs = new List<KeyValuePair<string, XmlTemplateDocuments>>();
 
-                while (xmlDocument1.IsStartElement(XmlTag.Condition.ToString()))
+                while (xmlReader.IsStartElement(XmlTag.Condition.ToString()))
                 {
-                    xmlDocument1.ReadStartElement(XmlTag.Condition.ToString());
+                    xmlReader.ReadStartElement(XmlTag.Condition.ToString());
 
-                    xmlDocument1.ReadStartElement(XmlTag.Value.ToString());
-                    var conditionValue = xmlDocument1.ReadString();
-                    xmlDocument1.ReadEndElement();
+                    xmlReader.ReadStartElement(XmlTag.Value.ToString());
+                    var conditionValue = xmlReader.ReadString();
+                    xmlReader.ReadEndElement();
 
-                    if (xmlDocument1.IsStartElement(XmlTag.ReferenceTemplate.ToString()))
+                    if (xmlReader.IsStartElement(XmlTag.ReferenceTemplate.ToString()))
                     {
-                        xmlDocument1.ReadStartElement(XmlTag.ReferenceTemplate.ToString());
-                        var subTemplateName = xmlDocument1.ReadString();
+                        xmlReader.ReadStartElement(XmlTag.ReferenceTemplate.ToString());
+                        var subTemplateName = xmlReader.ReadString();
                         // Here the reference end tag is read before the lookup, unlike the
                         // combined reader, so an optional ReferenceStripSet can follow it.
-                        xmlDocument1.ReadEndElement();
+                        xmlReader.ReadEndElement();
 
                         var associatedTemplate = allTemplates.FirstOrDefault(x => x.DocumentName.Equals(subTemplateName));
 
@@ -180,43 +180,43 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
                             // A strip set is only read into the template when the reference
                             // resolved; if the template is missing, a ReferenceStripSet element
                             // is skipped so the Condition end-tag read below still lines up.
-                            if (xmlDocument1.IsStartElement(XmlTag.ReferenceStripSet.ToString()))
+                            if (xmlReader.IsStartElement(XmlTag.ReferenceStripSet.ToString()))
                             { 
-                                xmlDocument1.ReadStartElement(XmlTag.ReferenceStripSet.ToString());
-                                var stripSetName = xmlDocument1.ReadString();
-                                xmlDocument1.ReadEndElement();
+                                xmlReader.ReadStartElement(XmlTag.ReferenceStripSet.ToString());
+                                var stripSetName = xmlReader.ReadString();
+                                xmlReader.ReadEndElement();
                                 // The strip set name is set after the pair was added; this works
                                 // because the list holds the same object.
                                 xmlTemplate.StripSetName = stripSetName;
                             }
                         }
-                        else if (xmlDocument1.IsStartElement(XmlTag.ReferenceStripSet.ToString()))
+                        else if (xmlReader.IsStartElement(XmlTag.ReferenceStripSet.ToString()))
                         {
-                            xmlDocument1.Skip();
+                            xmlReader.Skip();
                         }
                     }
 
-                    xmlDocument1.ReadEndElement();
+                    xmlReader.ReadEndElement();
                 }
 
                 combinedTemplate.ConditionsToXmlTemplates = xmlKeyValuePairs;
                 combinedTemplate.ConditionsToLogTemplates = referenceKeyValuePairs;
 
-                if (xmlDocument1.IsStartElement(XmlTag.SwitchItem.ToString()))
+                if (xmlReader.IsStartElement(XmlTag.SwitchItem.ToString()))
                 {
-                    var splitter = xmlDocument1.GetAttribute(XmlTemplateAttribute.Splitter.ToString());
+                    var splitter = xmlReader.GetAttribute(XmlTemplateAttribute.Splitter.ToString());
 
-                    xmlDocument1.ReadStartElement(XmlTag.SwitchItem.ToString());
+                    xmlReader.ReadStartElement(XmlTag.SwitchItem.ToString());
 
-                    combinedTemplate.SwitchTemplateItem = GetSwitchTemplateItem(xmlDocument1, combinedTemplate.DataReader, splitter, ref distinctReferences);
+                    combinedTemplate.SwitchTemplateItem = GetSwitchTemplateItem(xmlReader, combinedTemplate.DataReader, splitter, ref distinctReferences);
 
-                    xmlDocument1.ReadEndElement();
+                    xmlReader.ReadEndElement();
                 }
 
                 Log.Debug("[Standard Combined Logs, Template Reader] Template object generated");
             }
 
-            xmlDocument1.Close();
+            xmlReader.Close();
 
             return combinedTemplate;
         }
@@ -242,13 +242,13 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
         /// </summary>
         private static bool IsTemplateOfType(XmlDocument xmlDocument, string type)
         {
-            XmlReader xmlDocument1 = new XmlNodeReader(xmlDocument);
-            xmlDocument1.Read();
+            XmlReader xmlReader = new XmlNodeReader(xmlDocument);
+            xmlReader.Read();
 
             // Only the root element is checked; on a false result the reader is left unclosed.
-            if (xmlDocument1.IsStartElement(type))
+            if (xmlReader.IsStartElement(type))
             {
-                xmlDocument1.Close();
+                xmlReader.Close();
                 return true;
             }
 
@@ -263,27 +263,27 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
             // Any root that matches none of the known tags gives Other.
             var logTemplateType = LogTemplateType.Other;
 
-            XmlReader xmlDocument1 = new XmlNodeReader(xmlDocument);
-            xmlDocument1.Read();
+            XmlReader xmlReader = new XmlNodeReader(xmlDocument);
+            xmlReader.Read();
 
-            if (xmlDocument1.IsStartElement(XmlTag.StandardTemplate.ToString()))
+            if (xmlReader.IsStartElement(XmlTag.StandardTemplate.ToString()))
             {
                 logTemplateType = LogTemplateType.StandardTemplate;
             }
-            else if (xmlDocument1.IsStartElement(XmlTag.StandardCombinedTemplate.ToString()))
+            else if (xmlReader.IsStartElement(XmlTag.StandardCombinedTemplate.ToString()))
             {
                 logTemplateType = LogTemplateType.StandardCombinedTemplate;
             }
-            else if (xmlDocument1.IsStartElement(XmlTag.SimpleShiftTemplate.ToString()))
+            else if (xmlReader.IsStartElement(XmlTag.SimpleShiftTemplate.ToString()))
             {
                 logTemplateType = LogTemplateType.SimpleShiftTemplate;
             }
-            else if (xmlDocument1.IsStartElement(XmlTag.CombinedTemplate.ToString()))
+            else if (xmlReader.IsStartElement(XmlTag.CombinedTemplate.ToString()))
             {
                 logTemplateType = LogTemplateType.CombinedTemplate;
             }
 
-            xmlDocument1.Close();
+            xmlReader.Close();
 
             return logTemplateType;
         }

@@ -229,10 +229,10 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
             // With Evaluate true the element is read as an expression, and the plain value stays
             // null. Otherwise the element text is the position field and is registered as a needed
             // property. Exactly one of the return value and the expression is set.
-            bool evalutate = false;
-            this.GetBooleanAttribute(xmlReader, XmlTemplateAttribute.Evaluate, out evalutate);
+            bool evaluate = false;
+            this.GetBooleanAttribute(xmlReader, XmlTemplateAttribute.Evaluate, out evaluate);
 
-            if (evalutate)
+            if (evaluate)
             {
                 expression = this.GetElementExpression(xmlReader, element.ToString(), referenceObject);
             }

@@ -49,15 +49,15 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
         contentCell.DataVerticalAlignment = vAlign;
       }
 
-      string cont = xmlReader[XmlTemplateAttribute.ContinuedOnNextSheetText.ToString()];
+      string continuedText = xmlReader[XmlTemplateAttribute.ContinuedOnNextSheetText.ToString()];
       string end = xmlReader[XmlTemplateAttribute.EndOfBoreholeText.ToString()];
 
       // Either text alone creates the line settings. The other text stays null.
-      if (!string.IsNullOrWhiteSpace(cont) || !string.IsNullOrWhiteSpace(end))
+      if (!string.IsNullOrWhiteSpace(continuedText) || !string.IsNullOrWhiteSpace(end))
       {
         contentCell.AdditionalColumnLines = new AdditionalColumnLines
         {
-          ContinuedOnNextSheetText = cont,
+          ContinuedOnNextSheetText = continuedText,
           EndOfBoreholeText = end
         };
       }
@@ -414,16 +414,16 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
     private static double GetTemplateVersionAttribute(XmlReader xmlReader)
     {
       // Returns 0 when the attribute is absent or does not parse.
-      double verionNumber = 0d;
+      double versionNumber = 0d;
 
       var attribValue = xmlReader[XmlTemplateAttribute.Version.ToString()];
 
       if (attribValue != null)
       {
-        var success = GBCultureDoubleConverter.TryParse(attribValue, out verionNumber);
+        var success = GBCultureDoubleConverter.TryParse(attribValue, out versionNumber);
       }
 
-      return verionNumber;
+      return versionNumber;
     }
 
     private static DefaultTemplateSettings GetDefaultTemplateSettings(XmlReader xmlReader)
@@ -592,7 +592,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
     public static ReportTemplate GetReportTemplate(XmlDocument xmlDocument, string templateName, Func<LogMeasurableArea> logSetup, IEnumerable<XmlTemplateDocument> allTemplates)
     {
       Dictionary<string, EntityLookup> tablesLookup = new Dictionary<string, EntityLookup>();
-      ReportTemplate rT = new ReportTemplate();
+      ReportTemplate reportTemplate = new ReportTemplate();
 
       Log.Debug("[Report Logs, Template Reader] Reading log report xml template named as '{0}'", templateName);
 
@@ -607,7 +607,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 
         // Name must come straight after the opening tag. ReadStartElement throws if it does not.
         xmlReader.ReadStartElement(XmlTag.Name.ToString());
-        rT.Name = xmlReader.ReadString();
+        reportTemplate.Name = xmlReader.ReadString();
         xmlReader.ReadEndElement();
 
         // References are read in order until the next element is not a reference template. A name
@@ -625,7 +625,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
             // A new reader is used for each sub-template so that their parsed state stays
             // separate.
             TemplateReader reader = new TemplateReader();
-            rT.Templates.Add(reader.GetTemplate(subTemplate.Document, subTemplate.DocumentName, logSetup));
+            reportTemplate.Templates.Add(reader.GetTemplate(subTemplate.Document, subTemplate.DocumentName, logSetup));
           }
 
           xmlReader.ReadEndElement();
@@ -638,7 +638,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 
       Log.Debug("[Report Logs, Template Reader] Template object generated");
 
-      return rT;
+      return reportTemplate;
     }
   }
 }

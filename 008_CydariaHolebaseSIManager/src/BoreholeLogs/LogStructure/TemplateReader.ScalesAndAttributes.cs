@@ -503,13 +503,13 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
         private double GetNumericAttribute(XmlReader xmlReader, XmlTemplateAttribute attribute, double defaultValue = 0)
         {
             double value = defaultValue;
-            string test = xmlReader[attribute.ToString()];
-            if (test != null)
+            string attributeText = xmlReader[attribute.ToString()];
+            if (attributeText != null)
             {
                 double newValue;
                 // Numbers are parsed with GB culture rules, so "2.5" reads as 2.5. Text that fails
                 // to parse leaves the default in place.
-                if (GBCultureDoubleConverter.TryParse(test, out newValue))
+                if (GBCultureDoubleConverter.TryParse(attributeText, out newValue))
                 {
                     value = newValue;
                 }
