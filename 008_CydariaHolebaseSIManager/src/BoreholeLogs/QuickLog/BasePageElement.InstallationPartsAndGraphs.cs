@@ -494,14 +494,14 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
 				var start = item.FixedScale.GetScale().Values[0];
 				var finish = item.FixedScale.GetScale().Values.Last();
 				// The span of the scale. When the ends have opposite signs it is the sum of their
-				// sizes, so -10 to 30 gives 40. With the same sign it is their difference. width1
+				// sizes, so -10 to 30 gives 40. With the same sign it is their difference. xRatio
 				// is the local units per scale unit, made negative when the axis runs backwards.
 				var length = Math.Sign(finish) == Math.Sign(start) ? Math.Abs(finish - start) : Math.Abs(finish) + Math.Abs(start);
-				var width1 = width / length;
+				var xRatio = width / length;
 				//need to plot backwards then
 				if (finish < start)
 				{
-					width1 *= -1;
+					xRatio *= -1;
 				}
 				var pen = (item.Legend as FixedLegendLine).Line.Pen;
 				var clip = new RectangleGeometry(new Rect(new Point(0, 0), new Point(width, _logSetup.VerticalMeasureAreaInLocalUnits)));
@@ -519,7 +519,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
 				{
 					if (fixedScale is FixedScale)
 					{
-						lines.Add(GetPoints(sortedData, width1, currentInterval));
+						lines.Add(GetPoints(sortedData, xRatio, currentInterval));
 					}
 					else if (fixedScale is LogarithmicFixedScale)
 					{
@@ -529,7 +529,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
 				}
 				else if (fixedScale is FixedScale)
 				{
-					lines = GetPointsWithGaps(sortedData, width1, currentInterval, gap);
+					lines = GetPointsWithGaps(sortedData, xRatio, currentInterval, gap);
 				}
 				else if (fixedScale is LogarithmicFixedScale)
 				{
@@ -555,10 +555,10 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
 					bool pop = false;
 					if (scaleType == FixedScaleType.Linear)
 					{
-						// Linear points are in scale units times width1, so shifting by
-						// -start*width1 puts the start value at x = 0. Logarithmic points are
+						// Linear points are in scale units times xRatio, so shifting by
+						// -start*xRatio puts the start value at x = 0. Logarithmic points are
 						// already placed across the width and need no shift.
-						dc.PushTransform(new TranslateTransform(-start * width1, 0));
+						dc.PushTransform(new TranslateTransform(-start * xRatio, 0));
 						pop = true;
 					}
 					dc.DrawGeometry(null, pen, geometry);
@@ -579,11 +579,11 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
 				var start = item.FixedScale.GetScale().Values[0];
 				var finish = item.FixedScale.GetScale().Values.Last();
 				var length = Math.Sign(finish) == Math.Sign(start) ? Math.Abs(finish - start) : Math.Abs(finish) + Math.Abs(start);
-				var width1 = width / length;
+				var xRatio = width / length;
 				//need to plot backwards then
 				if (finish < start)
 				{
-					width1 *= -1;
+					xRatio *= -1;
 				}
 				var pen = (item.Legend as FixedLegendLine).Line.Pen;
 				var clip = new RectangleGeometry(new Rect(new Point(0, 0), new Point(width, _logSetup.VerticalMeasureAreaInLocalUnits)));
@@ -595,7 +595,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
 				FixedScaleType scaleType = FixedScaleType.Linear;
 				if (fixedScale is FixedScale)
 				{
-					points = GetOnlyVisiblePointsDoubleX(sortedData, width1, currentInterval);
+					points = GetOnlyVisiblePointsDoubleX(sortedData, xRatio, currentInterval);
 				}
 				else if (fixedScale is LogarithmicFixedScale)
 				{
@@ -607,7 +607,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
 					bool pop = false;
 					if (scaleType == FixedScaleType.Linear)
 					{
-						dc.PushTransform(new TranslateTransform(-start * width1, 0));
+						dc.PushTransform(new TranslateTransform(-start * xRatio, 0));
 						pop = true;
 					}
 					foreach(var point in points)

@@ -667,13 +667,13 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
             // Print numbers
             if (scale.ShowNumbers)
             {
-                int start1 = 0;
+                int firstIndex = 0;
                 // Hiding the extremities skips the first and last labels but keeps their markers.
                 // It applies only when there are at least two labels.
                 int end = scale.FormattedValues.Length;
                 if ((scale.HideExtremityValues == true) && (end > 1))
                 {
-                    start1++;
+                    firstIndex++;
                     end--;
                 }
                 // Numbers use their own translation, while the markers take height as a parameter,
@@ -681,11 +681,11 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.QuickLog
                 dc.PushTransform(new TranslateTransform(0, height));
                 if (scale.DataTextPresentation.Rotate)
                 {
-                    height += PrintRotatedHorizontalScaleNumbers(dc, scale, start, gapBetweenMarkers, numbersTextStyle, start1, end, firstScale);
+                    height += PrintRotatedHorizontalScaleNumbers(dc, scale, start, gapBetweenMarkers, numbersTextStyle, firstIndex, end, firstScale);
                 }
                 else
                 {
-                    height += PrintHorizontalScaleNumbers(dc, scale, start, gapBetweenMarkers, numbersTextStyle, start1, end);
+                    height += PrintHorizontalScaleNumbers(dc, scale, start, gapBetweenMarkers, numbersTextStyle, firstIndex, end);
                 }
                 dc.Pop();
             }
