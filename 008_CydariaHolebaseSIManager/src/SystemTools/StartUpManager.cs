@@ -383,10 +383,10 @@ namespace Cydaria.HolebaseSI.Manager.SystemTools
         }
 
         /// <summary>
-        /// Despite the name, this returns the stored DatabaseId. It returns "New DB" when SYS_About
+        /// Returns the stored DatabaseId. It returns "New DB" when SYS_About
         /// is missing and an empty string when no DatabaseId row exists.
         /// </summary>
-        public string GetDatabaseVersion()
+        public string GetStoredDatabaseId()
         {
             if (ServiceLocator.DirectSQLManager.DoesExistInDatabase("SYS_About"))
             {

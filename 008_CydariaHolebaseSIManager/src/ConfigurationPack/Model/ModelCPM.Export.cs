@@ -247,9 +247,9 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Model
             XmlNode configPackElement = dataElement.AppendChild(doc.CreateElement("ConfigPack"));
             configPackElement.Attributes.Append(configPackElement.OwnerDocument.CreateAttribute("Name")).Value = ConfigPack.Name;
             configPackElement.Attributes.Append(configPackElement.OwnerDocument.CreateAttribute("Version")).Value = ConfigPack.HBSIVersion;
-            // DatabaseID is taken from the database version reported at start-up, not from the
+            // DatabaseID is taken from the DatabaseId stored in the database, not from the
             // config pack.
-            configPackElement.Attributes.Append(configPackElement.OwnerDocument.CreateAttribute("DatabaseID")).Value = ServiceLocator.System.StartUp.GetDatabaseVersion();
+            configPackElement.Attributes.Append(configPackElement.OwnerDocument.CreateAttribute("DatabaseID")).Value = ServiceLocator.System.StartUp.GetStoredDatabaseId();
 
             XmlNode EntitiesElement = dataElement.AppendChild(doc.CreateElement("Entities"));
 
