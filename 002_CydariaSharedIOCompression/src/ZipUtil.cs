@@ -393,7 +393,7 @@ namespace Cydaria.Shared.IO.Compression
 
         }
 
-        public static MemoryStream UnzipFileToSteam(string zipFilePath, string unzipFileName, string password)
+        public static MemoryStream UnzipFileToStream(string zipFilePath, string unzipFileName, string password)
         {
             MemoryStream outputStream = new MemoryStream();
 
@@ -421,7 +421,7 @@ namespace Cydaria.Shared.IO.Compression
             return outputStream;
         }
 
-        public static MemoryStream UnzipFileToSteam(Stream zipStream, string unzipFileName, string password)
+        public static MemoryStream UnzipFileToStream(Stream zipStream, string unzipFileName, string password)
         {
             // just in case
             zipStream.Position = 0;

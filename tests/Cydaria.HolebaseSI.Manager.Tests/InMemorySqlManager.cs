@@ -428,7 +428,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         {
             var mapping = new XmlDocument();
             using (Stream stream = ServiceLocator.GetResourceStream("default.hbp"))
-            using (MemoryStream data = ZipUtil.UnzipFileToSteam(stream, XMLMappingType.ImportAGS4 + "_Default.xml", "h0lebaseData"))
+            using (MemoryStream data = ZipUtil.UnzipFileToStream(stream, XMLMappingType.ImportAGS4 + "_Default.xml", "h0lebaseData"))
             {
                 data.Position = 0;
                 mapping.Load(data);

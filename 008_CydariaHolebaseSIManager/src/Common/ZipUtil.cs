@@ -279,7 +279,7 @@ namespace Cydaria.HolebaseSI.Manager.Common
 				File.Delete(zipFilePath);
 		}
 
-		public static MemoryStream UnzipFileToSteam(string zipFilePath, string unzipFileName, string password)
+		public static MemoryStream UnzipFileToStream(string zipFilePath, string unzipFileName, string password)
 		{
 			MemoryStream resultStream = new MemoryStream();
 			using (ZipFile zip = Ionic.Zip.ZipFile.Read(zipFilePath))
@@ -301,7 +301,7 @@ namespace Cydaria.HolebaseSI.Manager.Common
 			return resultStream;
 		}
 
-		public static MemoryStream UnzipFileToSteam(System.IO.Stream zipStream, string unzipFileName, string password)
+		public static MemoryStream UnzipFileToStream(System.IO.Stream zipStream, string unzipFileName, string password)
 		{
 			bool isTempStream = false;
 			if (!zipStream.CanSeek)

@@ -633,7 +633,7 @@ namespace Cydaria.HolebaseSI.Manager.IOC
                     fileStream.Write(fileData, 0, fileData.Length);
                     fileStream.Position = 0;
 
-                    var unzippedData = Common.ZipUtil.UnzipFileToSteam(fileStream, "data", null);
+                    var unzippedData = Common.ZipUtil.UnzipFileToStream(fileStream, "data", null);
 
                     var objectParsedFromDB = (ServiceCachePackage)ServiceLocator.ServiceCache.DeSerialise(unzippedData.ToArray());
 
@@ -673,7 +673,7 @@ namespace Cydaria.HolebaseSI.Manager.IOC
                         fileStream.Write(fileData, 0, fileData.Length);
                         fileStream.Position = 0;
 
-                        var unzippedData = Common.ZipUtil.UnzipFileToSteam(fileStream, "data", null);
+                        var unzippedData = Common.ZipUtil.UnzipFileToStream(fileStream, "data", null);
 
                         T objectParsedFromDB = (T)Serialize.BinaryDeSerialze(unzippedData);
 

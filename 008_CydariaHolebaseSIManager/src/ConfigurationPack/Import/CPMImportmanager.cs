@@ -152,7 +152,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
                     // extracted or logged.
                     if (knownType != null)
                     {
-                        System.IO.MemoryStream entityData = Common.ZipUtil.UnzipFileToSteam(package.PackageData, filename, "h0lebaseData");
+                        System.IO.MemoryStream entityData = Common.ZipUtil.UnzipFileToStream(package.PackageData, filename, "h0lebaseData");
 
                         // The CPMEntity check comes before the Entity check, so a type assignable
                         // to both is read as a list of CPMEntity.

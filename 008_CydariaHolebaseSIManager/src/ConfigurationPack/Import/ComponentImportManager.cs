@@ -109,7 +109,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
                         {
                             throw new ConfigImportException(ConfigImportException.ErrorType.InvalidTypeCode, "No import for type code : " + item.TypeCode);
                         }
-                        ImportDocument(details, item, ZipUtil.UnzipFileToSteam(stream, item.FileName, PASSWORD).ToArray());
+                        ImportDocument(details, item, ZipUtil.UnzipFileToStream(stream, item.FileName, PASSWORD).ToArray());
                         break;
                 }
             }
@@ -158,7 +158,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import
             }
 
             XmlDocument document = new XmlDocument { XmlResolver = null };
-            using (IO::MemoryStream data = ZipUtil.UnzipFileToSteam(stream, fileName, PASSWORD))
+            using (IO::MemoryStream data = ZipUtil.UnzipFileToStream(stream, fileName, PASSWORD))
             {
                 data.Position = 0;
                 try

@@ -53,7 +53,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
             {
                 Document importDocument = (Document)Item.Item;
                 // Read the document content from the package
-                var ms = ZipUtil.UnzipFileToSteam(package.PackageData, importDocument.KeyId.ToString(), "h0lebaseData");
+                var ms = ZipUtil.UnzipFileToStream(package.PackageData, importDocument.KeyId.ToString(), "h0lebaseData");
                 // Position is reset before use, although ToArray returns the whole buffer whatever
                 // the position.
                 ms.Position = 0;
