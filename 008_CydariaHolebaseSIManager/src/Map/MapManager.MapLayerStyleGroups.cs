@@ -203,19 +203,19 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
         private static IEnumerable<Tuple<PickList, Document, Document>> GetPointImageMapLayerStyleGroupDocuments(PropertyDefinition propertyDefinition)
         {
-            List<Tuple<PickList, Document, Document>> list = new List<Tuple<PickList, Document, Document>>();
+            List<Tuple<PickList, Document, Document>> pickListDocuments = new List<Tuple<PickList, Document, Document>>();
 
             PickListGroupDefinition pickListGroupDefinition = ServiceLocator.CPM.PickList.GetGroupDefinition(propertyDefinition);
 
             // The pick list group image falls back to the default map point, and the pick list
             // image below falls back to the group image, giving a three-level fallback for each
             // value.
-            Document document = ServiceLocator.Manager.Document.GetDocument(pickListGroupDefinition.Id, "PickListGroupDefinition", DocumentType.mapImages) ?? ServiceLocator.Manager.Document.GetDocument("DefaultPoint", DocumentType.PointMarker);
-            Document document2 = ServiceLocator.Manager.Document.GetDocument(pickListGroupDefinition.Id, "PickListGroupDefinition", DocumentType.mapImagesSelected) ?? ServiceLocator.Manager.Document.GetDocument("SelectedDefaultPoint", DocumentType.PointMarker);
+            Document groupDocument = ServiceLocator.Manager.Document.GetDocument(pickListGroupDefinition.Id, "PickListGroupDefinition", DocumentType.mapImages) ?? ServiceLocator.Manager.Document.GetDocument("DefaultPoint", DocumentType.PointMarker);
+            Document selectedGroupDocument = ServiceLocator.Manager.Document.GetDocument(pickListGroupDefinition.Id, "PickListGroupDefinition", DocumentType.mapImagesSelected) ?? ServiceLocator.Manager.Document.GetDocument("SelectedDefaultPoint", DocumentType.PointMarker);
 
             // The first entry has no pick list and stands for features whose value is null or has
             // no matching pick list.
-            list.Add(new Tuple<PickList, Document, Document>(null, document, document2));
+            pickListDocuments.Add(new Tuple<PickList, Document, Document>(null, groupDocument, selectedGroupDocument));
 
             List<string> distinctValues = ServiceLocator.Manager.Model.GetDistinctValuesForProperty(propertyDefinition);
 
@@ -238,13 +238,13 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
             foreach (PickList pickList in pickLists)
             {
-                Document document3 = ServiceLocator.Manager.Document.GetDocument(pickList.Id, "PickList", DocumentType.mapImages) ?? document;
-                Document document4 = ServiceLocator.Manager.Document.GetDocument(pickList.Id, "PickList", DocumentType.mapImagesSelected) ?? document2;
+                Document pickListDocument = ServiceLocator.Manager.Document.GetDocument(pickList.Id, "PickList", DocumentType.mapImages) ?? groupDocument;
+                Document selectedPickListDocument = ServiceLocator.Manager.Document.GetDocument(pickList.Id, "PickList", DocumentType.mapImagesSelected) ?? selectedGroupDocument;
 
-                list.Add(new Tuple<PickList, Document, Document>(pickList, document3, document4));
+                pickListDocuments.Add(new Tuple<PickList, Document, Document>(pickList, pickListDocument, selectedPickListDocument));
             }
 
-            return list;
+            return pickListDocuments;
         }
         
         /// <summary>

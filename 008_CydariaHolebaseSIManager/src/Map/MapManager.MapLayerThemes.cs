@@ -43,20 +43,20 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
 
             //Itearating the list of tuple
-            foreach (Tuple<PickList, Document, Document> pickListDocumentAccesstor in pickListDocumentAndDocuments)
+            foreach (Tuple<PickList, Document, Document> pickListAndDocuments in pickListDocumentAndDocuments)
             {
                 //Adding a custom geo image for each document not yet added
-                if (pickListDocumentAccesstor.Item2 != null && !customGeoImages.ContainsKey(pickListDocumentAccesstor.Item2.Id))
+                if (pickListAndDocuments.Item2 != null && !customGeoImages.ContainsKey(pickListAndDocuments.Item2.Id))
                 {
-                    CustomGeoImage geoImage = new CustomGeoImage(pickListDocumentAccesstor.Item2);
-                    customGeoImages.Add(pickListDocumentAccesstor.Item2.Id, geoImage);
+                    CustomGeoImage geoImage = new CustomGeoImage(pickListAndDocuments.Item2);
+                    customGeoImages.Add(pickListAndDocuments.Item2.Id, geoImage);
                 }
                 // The third tuple item is checked on its own, so an entry with only one of its two
                 // documents still contributes that image.
-                if (pickListDocumentAccesstor.Item3 != null && !customGeoImages.ContainsKey(pickListDocumentAccesstor.Item3.Id))
+                if (pickListAndDocuments.Item3 != null && !customGeoImages.ContainsKey(pickListAndDocuments.Item3.Id))
                 {
-                    CustomGeoImage geoImage = new CustomGeoImage(pickListDocumentAccesstor.Item3);
-                    customGeoImages.Add(pickListDocumentAccesstor.Item3.Id, geoImage);
+                    CustomGeoImage geoImage = new CustomGeoImage(pickListAndDocuments.Item3);
+                    customGeoImages.Add(pickListAndDocuments.Item3.Id, geoImage);
                 }
             }
 

@@ -424,11 +424,11 @@ namespace Cydaria.HolebaseSI.Manager.Map
         {
             // A missing bound becomes int.MinValue or int.MaxValue, which makes that side of the
             // range open.
-            int? nullable = minimum == null ? new int?() : new int?((int)minimum.GetValueOrDefault());
-            min = nullable.GetValueOrDefault(int.MinValue);
+            int? zoomLevelValue = minimum == null ? new int?() : new int?((int)minimum.GetValueOrDefault());
+            min = zoomLevelValue.GetValueOrDefault(int.MinValue);
 
-            nullable = maximum == null ? new int?() : new int?((int)maximum.GetValueOrDefault());
-            max = nullable.GetValueOrDefault(int.MaxValue);
+            zoomLevelValue = maximum == null ? new int?() : new int?((int)maximum.GetValueOrDefault());
+            max = zoomLevelValue.GetValueOrDefault(int.MaxValue);
         }
 
         public bool IsInRange(MapZoomLevel? mapZoomLevel, MapZoomLevel? minimum, MapZoomLevel? maximum)
