@@ -319,10 +319,10 @@ namespace Cydaria.HolebaseSI.Manager.Map {
                     bingMapRestApiLocation.Address.Neighborhood = (string)xAddress.Element(xmlNamespace + "Neighborhood");
                     bingMapRestApiLocation.Address.PostalCode = (string)xAddress.Element(xmlNamespace + "PostalCode");
                     XElement xBoundingBox = xLocation.Element(xmlNamespace + "BoundingBox");
-                    double southLatitude = (double)(double)xBoundingBox.Element(xmlNamespace + "SouthLatitude");
-                    double westLongitude = (double)(double)xBoundingBox.Element(xmlNamespace + "WestLongitude");
-                    double northLatitude = (double)(double)xBoundingBox.Element(xmlNamespace + "NorthLatitude");
-                    double eastLongitude = (double)(double)xBoundingBox.Element(xmlNamespace + "EastLongitude");
+                    double southLatitude = (double)xBoundingBox.Element(xmlNamespace + "SouthLatitude");
+                    double westLongitude = (double)xBoundingBox.Element(xmlNamespace + "WestLongitude");
+                    double northLatitude = (double)xBoundingBox.Element(xmlNamespace + "NorthLatitude");
+                    double eastLongitude = (double)xBoundingBox.Element(xmlNamespace + "EastLongitude");
                     // RectangleShape takes upper-left then lower-right, so west/north is the
                     // top-left corner and east/south the bottom-right.
                     bingMapRestApiLocation.BoundingBox = new RectangleShape(westLongitude, northLatitude, eastLongitude, southLatitude);
@@ -336,8 +336,8 @@ namespace Cydaria.HolebaseSI.Manager.Map {
                         BingMapRestApiGeocodePoint bingMapRestApiGeocodePoint = new BingMapRestApiGeocodePoint();
                         XElement xCalculationMethod = xGeocodePoint.Element(xmlNamespace + "CalculationMethod");
                         bingMapRestApiGeocodePoint.CalculationMethod = (BingMapRestApiCalculationMethod)Enum.Parse(typeof(BingMapRestApiCalculationMethod), (string)xCalculationMethod);
-                        double latitude = (double)(double)xGeocodePoint.Element(xmlNamespace + "Latitude");
-                        double longitude = (double)(double)xGeocodePoint.Element(xmlNamespace + "Longitude");
+                        double latitude = (double)xGeocodePoint.Element(xmlNamespace + "Latitude");
+                        double longitude = (double)xGeocodePoint.Element(xmlNamespace + "Longitude");
                         // PointShape is x then y, so longitude comes first even though the
                         // response lists latitude first.
                         bingMapRestApiGeocodePoint.Point = new PointShape(longitude, latitude);
@@ -349,9 +349,9 @@ namespace Cydaria.HolebaseSI.Manager.Map {
                     bingMapRestApiLocation.Name = (string)xName;
                     XElement xPoint = xLocation.Element(xmlNamespace + "Point");
                     {
-                        double latitude = (double)(double)xPoint.Element(xmlNamespace + "Latitude");
+                        double latitude = (double)xPoint.Element(xmlNamespace + "Latitude");
                         {
-                            double longitude = (double)(double)xPoint.Element(xmlNamespace + "Longitude");
+                            double longitude = (double)xPoint.Element(xmlNamespace + "Longitude");
                             bingMapRestApiLocation.Point = new PointShape(longitude, latitude);
                             // A location is added only after every required element has parsed, so
                             // a bad entry aborts the whole response rather than being skipped.
