@@ -42,9 +42,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
             // Labels pass no tooltip theme, unlike lines and points.
             MapLayerStyleGroup mapLayerStyleGroup = CreateMapLayerStyleGroup(theCustomStyle.Name, mapLayerStylePair, new[] { mapLayerStylePair }, null);
 
-            ICollection<MapLayerStyleGroup> mapLayerStyleGroups = new[] { mapLayerStyleGroup };
-
-            return mapLayerStyleGroups;
+            return new[] { mapLayerStyleGroup };
         }
         internal static ICollection<MapLayerStyleGroup> GetLineMapLayerStyleGroups(LineMapLayerTheme lineMapLayerTheme, IMapLayerThemeMapLayerDefinition iMapLayerThemeMapLayerDefinition, MapLayerPropertyProjectionSet mapLayerPropertyProjectionSet)
         {
@@ -62,9 +60,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
             MapLayerStyleGroup mapLayerStyleGroup = CreateMapLayerStyleGroup(theCustomStyle.Name, mapLayerStylePair, new[] { mapLayerStylePair }, lineMapLayerTheme.uui_ToolTipMapLayerTheme);
 
-            ICollection<MapLayerStyleGroup> mapLayerStyleGroups = new[] { mapLayerStyleGroup };
-
-            return mapLayerStyleGroups;
+            return new[] { mapLayerStyleGroup };
         }
 
         internal static ICollection<MapLayerStyleGroup> GetMapLayerStyleGroups(DxfDatasetMapLayerDefinition dxfDatasetMapLayerDefinition, MapLayerPropertyProjectionSet mapLayerPropertyProjectionSet, ICollection<MapLayerTheme> mapLayerThemes)
@@ -76,9 +72,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
         {
             MapLayerPropertyProjectionSet mapLayerPropertyProjectionSet = new MapLayerPropertyProjectionSet();
 
-            ICollection<MapLayerStyleGroup> mapLayerStyleGroups = MapLayerStyleGroupMapLayerThemeVisitor.Visit(mapLayerThemes, null, mapLayerPropertyProjectionSet);
-
-            return mapLayerStyleGroups;
+            return MapLayerStyleGroupMapLayerThemeVisitor.Visit(mapLayerThemes, null, mapLayerPropertyProjectionSet);
         }
 
         internal static ICollection<MapLayerStyleGroup> GetMapLayerStyleGroups(LocationCentroidSqlMapLayerDefinition locationCentroidSqlMapLayerDefinition, MapLayerPropertyProjectionSet mapLayerPropertyProjectionSet, ICollection<MapLayerTheme> mapLayerThemes)

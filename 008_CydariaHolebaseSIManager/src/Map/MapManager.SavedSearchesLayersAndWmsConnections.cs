@@ -64,9 +64,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
                                                  .SetProjection(Projections.Max("Order"));
             // The next order is one past the highest legend group order among this project's saved
             // search layers in the current config pack. For example, a maximum of 5 gives 6.
-            Decimal nextOrder = ServiceLocator.Persistance.Load<Decimal>(maxOrderCriteria) + Decimal.One;
-
-            return nextOrder;
+            return ServiceLocator.Persistance.Load<Decimal>(maxOrderCriteria) + Decimal.One;
         }
 
         /// <summary>

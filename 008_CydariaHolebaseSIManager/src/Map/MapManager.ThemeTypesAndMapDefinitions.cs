@@ -107,15 +107,13 @@ namespace Cydaria.HolebaseSI.Manager.Map
         {
             // Every WMS-based layer shares this single set, in which only the fifth flag, the one
             // the dataset overload ties to tooltips, is on.
-            MapLayerThemeTypes result = new MapLayerThemeTypes(false, false, false, false, true, false);
-            return result;
+            return new MapLayerThemeTypes(false, false, false, false, true, false);
         }
 
         internal static MapLayerThemeTypes GetMapLayerThemeTypes(BingMapLayerDefinition bingMapLayerDefinition)
         {
             // Bing layers support no theme kind at all.
-            MapLayerThemeTypes result = new MapLayerThemeTypes(false, false, false, false, false, false);
-            return result;
+            return new MapLayerThemeTypes(false, false, false, false, false, false);
         }
 
         internal static MapLayerThemeTypes GetMapLayerThemeTypes(DxfDatasetMapLayerDefinition dxfDatasetMapLayerDefinition)
@@ -137,38 +135,32 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
         internal static MapLayerThemeTypes GetMapLayerThemeTypes(LocationCentroidSqlMapLayerDefinition locationCentroidSqlMapLayerDefinition)
         {
-            MapLayerThemeTypes result = new MapLayerThemeTypes(false, true, false, true, true, false);
-            return result;
+            return new MapLayerThemeTypes(false, true, false, true, true, false);
         }
 
         internal static MapLayerThemeTypes GetMapLayerThemeTypes(LocationGroupBoundsSqlMapLayerDefinition locationGroupBoundsSqlMapLayerDefinition)
         {
-            MapLayerThemeTypes result = new MapLayerThemeTypes(true, true, false, false, true, true);
-            return result;
+            return new MapLayerThemeTypes(true, true, false, false, true, true);
         }
 
         internal static MapLayerThemeTypes GetMapLayerThemeTypes(LocationGroupCentroidSqlMapLayerDefinition locationGroupCentroidSqlMapLayerDefinition)
         {
-            MapLayerThemeTypes result = new MapLayerThemeTypes(false, true, false, true, true, true);
-            return result;
+            return new MapLayerThemeTypes(false, true, false, true, true, true);
         }
 
         internal static MapLayerThemeTypes GetMapLayerThemeTypes(ProjectBoundsSqlMapLayerDefinition projectBoundsSqlMapLayerDefinition)
         {
-            MapLayerThemeTypes result = new MapLayerThemeTypes(true, true, false, false, true, false);
-            return result;
+            return new MapLayerThemeTypes(true, true, false, false, true, false);
         }
 
         internal static MapLayerThemeTypes GetMapLayerThemeTypes(ProjectCentroidSqlMapLayerDefinition projectCentroidSqlMapLayerDefinition)
         {
-            MapLayerThemeTypes result = new MapLayerThemeTypes(false, true, false, true, true, false);
-            return result;
+            return new MapLayerThemeTypes(false, true, false, true, true, false);
         }
 
         internal static MapLayerThemeTypes GetMapLayerThemeTypes(SavedSearchCentroidSqlMapLayerDefinition savedSearchCentroidSqlMapLayerDefinition)
         {
-            MapLayerThemeTypes result = new MapLayerThemeTypes(false, true, false, true, true, false);
-            return result;
+            return new MapLayerThemeTypes(false, true, false, true, true, false);
         }
 
         internal static MapLayerThemeTypes GetMapLayerThemeTypes(ShpDatasetMapLayerDefinition shpDatasetMapLayerDefinition)
@@ -212,20 +204,17 @@ namespace Cydaria.HolebaseSI.Manager.Map
                     boundsGeometry = true;
                 }
             }
-            MapLayerThemeTypes result = new MapLayerThemeTypes(boundsGeometry, true, lineGeometry, pointGeometry, tooltip, false);
-            return result;
+            return new MapLayerThemeTypes(boundsGeometry, true, lineGeometry, pointGeometry, tooltip, false);
         }
 
         internal static MapLayerThemeTypes GetMapLayerThemeTypes(UserDefinedWmsMapLayerDefinition userDefinedWmsMapLayerDefinition)
         {
-            MapLayerThemeTypes result = GetIWmsMapLayerDefinitionMapLayerThemeTypes(userDefinedWmsMapLayerDefinition);
-            return result;
+            return GetIWmsMapLayerDefinitionMapLayerThemeTypes(userDefinedWmsMapLayerDefinition);
         }
 
         internal static MapLayerThemeTypes GetMapLayerThemeTypes(WmsMapLayerDefinition wmsMapLayerDefinition)
         {
-            MapLayerThemeTypes result = GetIWmsMapLayerDefinitionMapLayerThemeTypes(wmsMapLayerDefinition);
-            return result;
+            return GetIWmsMapLayerDefinitionMapLayerThemeTypes(wmsMapLayerDefinition);
         }
 
         /// <summary>
@@ -296,8 +285,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
         {
             // A zoom scale of zero counts as unset, as does any missing coordinate. Callers only
             // copy view values when all three are present and the scale is non-zero.
-            bool result = mapDefinition.InitialLatitude.HasValue && mapDefinition.InitialLongitude.HasValue && mapDefinition.InitialZoomScale.HasValue && mapDefinition.InitialZoomScale.Value != 0;
-            return result;
+            return mapDefinition.InitialLatitude.HasValue && mapDefinition.InitialLongitude.HasValue && mapDefinition.InitialZoomScale.HasValue && mapDefinition.InitialZoomScale.Value != 0;
         }
 
         public void LoadCurrentMapDefinition(out MapDefinition mapDefinition)
