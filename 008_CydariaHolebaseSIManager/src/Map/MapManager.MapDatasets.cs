@@ -569,11 +569,11 @@ namespace Cydaria.HolebaseSI.Manager.Map
         {
             WmsMapLayerCache.ClearCacheDirectory(wmsConnection.IWmsMapLayerDefinition);
         }
-        private static MapDatasetMapLayerCache GetMapLayerCache(IDatasetMapLayerDefinition iDatasetMapLayerDefinition, MapDatasetIndex mapDatsetIndex)
+        private static MapDatasetMapLayerCache GetMapLayerCache(IDatasetMapLayerDefinition iDatasetMapLayerDefinition, MapDatasetIndex mapDatasetIndex)
         {
             // A null IsCached counts as not cached, and then no cache object is returned.
             return iDatasetMapLayerDefinition.IsCached ?? false
-                 ? new MapDatasetMapLayerCache(iDatasetMapLayerDefinition, mapDatsetIndex)
+                 ? new MapDatasetMapLayerCache(iDatasetMapLayerDefinition, mapDatasetIndex)
                  : null;
         }
         #endregion

@@ -175,7 +175,7 @@ namespace Cydaria.HolebaseSI.Manager.Map {
             get { return MAXIMUM_MAP_SELECTION; }
         }
 
-        public String RootTablAlias {
+        public String RootTableAlias {
             get { return ROOT_TABLE_ALIAS; }
         }
 
