@@ -128,17 +128,17 @@ namespace Cydaria.HolebaseSI.Manager.Map
                         Criteria criteria = GetMapLayerPropertyValueQuery(iMapLayerThemeMapLayerDefinition, property, key.MapLayerPropertyParameters.Aggregate);
                         // The Id filter is ANDed with any existing filter group, nested as a child
                         // group, so the original filtering is kept unchanged.
-                        FilterGroup rancidFilterGroup = new FilterGroup { And = true };
+                        FilterGroup placeholderFilterGroup = new FilterGroup { And = true };
                         PropertyDefinition propertyDefinition = ServiceLocator.CPM.Model.GetProperty(property.RootEntityDefinition, "Id");
-                        Guid rancidValue = Guid.Empty;
-                        rancidFilterGroup.Filters.Add(new Filter(propertyDefinition, Operator.NotEquals, rancidValue));
+                        Guid placeholderId = Guid.Empty;
+                        placeholderFilterGroup.Filters.Add(new Filter(propertyDefinition, Operator.NotEquals, placeholderId));
                         
                         if (criteria.SearchDefinition.FilterGroup != null)
                         {
-                            rancidFilterGroup.FilterGroups.Add(criteria.SearchDefinition.FilterGroup);
+                            placeholderFilterGroup.FilterGroups.Add(criteria.SearchDefinition.FilterGroup);
                         }
                         
-                        criteria.SearchDefinition.FilterGroup = rancidFilterGroup;
+                        criteria.SearchDefinition.FilterGroup = placeholderFilterGroup;
                         
                         // The filter on Id <> Guid.Empty exists only so the built SQL contains a
                         // known literal; replacing that literal with T.[Id] turns the standalone
@@ -149,23 +149,23 @@ namespace Cydaria.HolebaseSI.Manager.Map
                         // quoted and in the default "D" format; if the rendering differs, the
                         // Replace finds nothing and the subquery stays uncorrelated, comparing Id
                         // with the empty Guid on every row.
-                        string rancidSearchString = string.Format(CultureInfo.InvariantCulture, "'{0}'", rancidValue);
+                        string placeholderIdLiteral = string.Format(CultureInfo.InvariantCulture, "'{0}'", placeholderId);
                         
                         // Only the second argument is used, so ROOT_TABLE_ALIAS is ignored and the
                         // outer table must be aliased T; the result is always "T.[Id]".
-                        string rancidMapLayerPropertyName = string.Format(CultureInfo.InvariantCulture, "T.[{1}]", ROOT_TABLE_ALIAS, "Id");
+                        string outerIdColumn = string.Format(CultureInfo.InvariantCulture, "T.[{1}]", ROOT_TABLE_ALIAS, "Id");
                         
                         // Replace hits every occurrence of the literal, so any other filter in the
                         // criteria that compares against the empty Guid would also be rewritten to
                         // the outer Id.
-                        estimatedExecuteSQL = estimatedExecuteSQL.Replace(rancidSearchString, rancidMapLayerPropertyName);
+                        estimatedExecuteSQL = estimatedExecuteSQL.Replace(placeholderIdLiteral, outerIdColumn);
                         
                         // Each projection becomes "(subquery) AS [alias]", where the alias is the
                         // value stored in the projection set, so the caller can append it to a
                         // select list by name.
-                        string theMapLayerPropertyProjection = string.Format(CultureInfo.InvariantCulture, "({0}) AS [{1}]", estimatedExecuteSQL, value);
+                        string subqueryProjection = string.Format(CultureInfo.InvariantCulture, "({0}) AS [{1}]", estimatedExecuteSQL, value);
                         
-                        mapLayerPropertyProjections.Add(theMapLayerPropertyProjection);
+                        mapLayerPropertyProjections.Add(subqueryProjection);
                     }
                 }
 
