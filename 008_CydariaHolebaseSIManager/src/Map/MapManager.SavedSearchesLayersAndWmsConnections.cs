@@ -19,7 +19,6 @@ namespace Cydaria.HolebaseSI.Manager.Map
     using System.Linq;
     using System.Threading;
     using System.Threading.Tasks;
-    using Manager = Cydaria.HolebaseSI.Manager.Map.ThinkGeo;
     using Resource = Cydaria.HoleBASESI.CoreResources.UI.Map.MapResources;
 
     /// <summary>
@@ -196,13 +195,13 @@ namespace Cydaria.HolebaseSI.Manager.Map
         /// </summary>
         /// <param name="bingMapLayerMetadata">the <see cref="BingMapLayerMetadata"/> to use</param>
         /// <returns>a new BING map layer</returns>
-        public Manager.BingMapLayer GetBingMapLayer(BingMapLayerMetadata bingMapLayerMetadata)
+        public ThinkGeo.BingMapLayer GetBingMapLayer(BingMapLayerMetadata bingMapLayerMetadata)
         {
             // Only the first call builds the layer. Later calls return the same instance, and
             // their `bingMapLayerMetadata` is ignored, including InitiallyVisible.
             if (BING_MAP_LAYER == null)
             {
-                Manager.BingMapLayer bingMapLayer = new Manager.BingMapLayer();
+                ThinkGeo.BingMapLayer bingMapLayer = new ThinkGeo.BingMapLayer();
                 bingMapLayer.DrawingExceptionMode = DrawingExceptionMode.DrawException;
                 bingMapLayer.IsVisible = bingMapLayerMetadata.InitiallyVisible;
                 bingMapLayer.Name = Resource.BingLayerName;
@@ -267,9 +266,9 @@ namespace Cydaria.HolebaseSI.Manager.Map
         /// </summary>
         /// <param name="sqlMapLayerMetadata">the <see cref="SqlMapLayerMetadata"/> to use</param>
         /// <returns>a new Sql Feature Layer</returns>
-        public Manager.SqlFeatureLayer GetSqlFeatureLayer(SqlMapLayerMetadata sqlMapLayerMetadata)
+        public ThinkGeo.SqlFeatureLayer GetSqlFeatureLayer(SqlMapLayerMetadata sqlMapLayerMetadata)
         {
-            Manager.SqlFeatureLayer sqlFeatureLayer = new Manager.SqlFeatureLayer();
+            ThinkGeo.SqlFeatureLayer sqlFeatureLayer = new ThinkGeo.SqlFeatureLayer();
             sqlFeatureLayer.DatabaseConnection = ServiceLocator.Manager.Map.GetConnectionString(sqlMapLayerMetadata.ISqlMapLayerDefinition);
             sqlFeatureLayer.IsVisible = sqlMapLayerMetadata.InitiallyVisible;
             sqlFeatureLayer.Name = sqlMapLayerMetadata.ISqlMapLayerDefinition.Name;
@@ -310,7 +309,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
                 }
             }
 
-            Manager.CustomWmsRasterLayer wmsRasterLayer = new Manager.CustomWmsRasterLayer(wmsMapLayerMetadatum);
+            ThinkGeo.CustomWmsRasterLayer wmsRasterLayer = new ThinkGeo.CustomWmsRasterLayer(wmsMapLayerMetadatum);
             wmsRasterLayer.AxisOrder = WmsAxisOrder.LatitudeLongitude;
             wmsRasterLayer.Credentials = wmsMapLayerMetadatum.WmsMapLayerMetadata.ICredentials;
             wmsRasterLayer.IsTransparent = true;
