@@ -63,25 +63,25 @@ namespace Cydaria.HolebaseSI.Manager.Map
         /// </summary>
         public GeographyUnitConstraints GetGeographyUnitConstraints(GeographyUnit geographyUnit)
         {
-            GeographyUnitConstraints rv;
+            GeographyUnitConstraints geographyUnitConstraints;
 
             switch (geographyUnit)
             {
                 case GeographyUnit.DecimalDegree:
-                    rv = new GeographyUnitConstraints(3, 4, 180, -180, 90, -90);
+                    geographyUnitConstraints = new GeographyUnitConstraints(3, 4, 180, -180, 90, -90);
                     break;
                 case GeographyUnit.Feet:
-                    rv = new GeographyUnitConstraints(6, 2, null, null, null, null);
+                    geographyUnitConstraints = new GeographyUnitConstraints(6, 2, null, null, null, null);
                     break;
                 case GeographyUnit.Meter:
-                    rv = new GeographyUnitConstraints(6, 2, null, null, null, null);
+                    geographyUnitConstraints = new GeographyUnitConstraints(6, 2, null, null, null, null);
                     break;
                 case GeographyUnit.Unknown:
                 default:
                     throw new NotImplementedException();
             }
 
-            return rv;
+            return geographyUnitConstraints;
         }
 
         /// <summary>
@@ -170,14 +170,14 @@ namespace Cydaria.HolebaseSI.Manager.Map
         /// </summary>
         static SqlGeometry GetGeometryFromCoordinates(decimal? x, decimal? y)
         {
-            SqlGeometry rv = null;
+            SqlGeometry sqlGeometry = null;
 
             if (x != null && y != null)
             {
-                rv = new PointShape((double)x.Value, (double)y.Value).ToSqlGeometry(0);
+                sqlGeometry = new PointShape((double)x.Value, (double)y.Value).ToSqlGeometry(0);
             }
 
-            return rv;
+            return sqlGeometry;
         }
 
         public MapCoordinateSystem GetProjectMapCoordinateSystem(Guid projectId)
@@ -256,7 +256,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
                 throw new NotImplementedException();
             }
 
-            BaseShape rv = null;
+            BaseShape baseShape = null;
 
             SQLCriteria sQLCriteria = SQLCriteria.ForEntity(entityName, entityName);
             sQLCriteria.AddWhere(entityName + ".Id", id, true);
@@ -265,10 +265,10 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
             if (wellKnownData != null)
             {
-                rv = BaseShape.CreateShapeFromWellKnownData(wellKnownData);
+                baseShape = BaseShape.CreateShapeFromWellKnownData(wellKnownData);
             }
 
-            return rv;
+            return baseShape;
         }
 
         /// <summary>
@@ -276,10 +276,10 @@ namespace Cydaria.HolebaseSI.Manager.Map
         /// </summary>
         public SqlGeometryType GetSqlGeometryType(string sqlGeometryTypeString)
         {
-            SqlGeometryType rv;
-            Enum.TryParse<SqlGeometryType>(sqlGeometryTypeString, out rv);
+            SqlGeometryType sqlGeometryType;
+            Enum.TryParse<SqlGeometryType>(sqlGeometryTypeString, out sqlGeometryType);
 
-            return rv;
+            return sqlGeometryType;
         }
 
         public void RebuildLocationDetailsSpatialIndex(Guid projectId)
@@ -312,19 +312,19 @@ namespace Cydaria.HolebaseSI.Manager.Map
         /// </summary>
         static RebuildSpatialIndexesParameter RebuildSpatialIndexesAsync(object state)
         {
-            RebuildSpatialIndexesParameter rv = state as RebuildSpatialIndexesParameter;
+            RebuildSpatialIndexesParameter parameter = state as RebuildSpatialIndexesParameter;
 
-            rv.CancellationToken.ThrowIfCancellationRequested();
+            parameter.CancellationToken.ThrowIfCancellationRequested();
 
-            DirectSQLQuery directSQLQuery = Scripts.GetUpdateSpatialIndexesTight(rv.GeometryProperty);
+            DirectSQLQuery directSQLQuery = Scripts.GetUpdateSpatialIndexesTight(parameter.GeometryProperty);
 
-            rv.CancellationToken.ThrowIfCancellationRequested();
+            parameter.CancellationToken.ThrowIfCancellationRequested();
 
             ServiceLocator.DirectSQLManager.ExecuteNonQuery(directSQLQuery);
 
-            rv.CancellationToken.ThrowIfCancellationRequested();
+            parameter.CancellationToken.ThrowIfCancellationRequested();
 
-            return rv;
+            return parameter;
         }
 
         void RebuildSpatialIndexesBegin(GeometryProperty geometryProperty)
@@ -480,49 +480,49 @@ namespace Cydaria.HolebaseSI.Manager.Map
         /// </summary>
         public bool UpdateLocationDetailsCentroid(Guid locationId, PointShape pointShape, MapCoordinateSystem mapCoordinateSystem)
         {
-            bool rv;
-            DynamicModel loacationDetails = ServiceLocator.DirectSQLManager.Load(ModelNames.Location.EntityName, locationId);
-            Guid projectId = loacationDetails.Get<Guid>(ModelNames.PROJECT_ID_PROPERTY_NAME);
+            bool converted;
+            DynamicModel locationDetails = ServiceLocator.DirectSQLManager.Load(ModelNames.Location.EntityName, locationId);
+            Guid projectId = locationDetails.Get<Guid>(ModelNames.PROJECT_ID_PROPERTY_NAME);
             MapCoordinateSystem projectMapCoordinateSystem = GetProjectMapCoordinateSystem(projectId);
 
             PointShape convertedPointShape;
 
-            // Assignment inside the condition: rv holds the conversion result, which is also the
+            // Assignment inside the condition: converted holds the conversion result, which is also the
             // method's return value.
-            if (rv = Convert(pointShape, mapCoordinateSystem, projectMapCoordinateSystem, out convertedPointShape))
+            if (converted = Convert(pointShape, mapCoordinateSystem, projectMapCoordinateSystem, out convertedPointShape))
             {
-                loacationDetails.Set<decimal>(ModelNames.Location.EASTING, (decimal)convertedPointShape.X);
-                loacationDetails.Set<decimal>(ModelNames.Location.NORTHING, (decimal)convertedPointShape.Y);
-                UpdateLocationDetailsCentroid(loacationDetails);
+                locationDetails.Set<decimal>(ModelNames.Location.EASTING, (decimal)convertedPointShape.X);
+                locationDetails.Set<decimal>(ModelNames.Location.NORTHING, (decimal)convertedPointShape.Y);
+                UpdateLocationDetailsCentroid(locationDetails);
 
-                loacationDetails.sysActionDesc = SYS_ACTION_DESC;
-                ServiceLocator.DirectSQLManager.Update(loacationDetails);
+                locationDetails.sysActionDesc = SYS_ACTION_DESC;
+                ServiceLocator.DirectSQLManager.Update(locationDetails);
 
                 // we need to update the long and lat points of the project when centroid are updated
                 TryUpdateProjectBoundsAndCentroid(projectId);
             }
 
-            return rv;
+            return converted;
         }
 
         public bool UpdateLocationGroupBounds(Guid locationGroupId, BaseShape baseShape, MapCoordinateSystem mapCoordinateSystem)
         {
-            bool rv;
+            bool updated;
             Guid projectId = ServiceLocator.Persistance.Load<DynamicModel>("LocationGroup", locationGroupId).Get<Guid>(ModelNames.PROJECT_ID_PROPERTY_NAME);
             EntityDefinition updateEntity = ServiceLocator.CPM.Model.GetEntity("LocationGroup");
 
             try
             {
                 UpdateGeometries(projectId, updateEntity, locationGroupId, baseShape, mapCoordinateSystem, true);
-                rv = true;
+                updated = true;
             }
             catch (Exception exception)
             {
-                rv = false;
+                updated = false;
                 Log.Error("Error updating location group bounds", exception);
             }
 
-            return rv;
+            return updated;
         }
 
         /// <summary>
@@ -531,7 +531,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
         /// </summary>
         public bool UpdateProjectBounds(Guid projectId, BaseShape baseShape, MapCoordinateSystem providedIn)
         {
-            bool rv;
+            bool updated;
             EntityDefinition updateEntity = ServiceLocator.CPM.Model.GetEntity("Project");
 
             try
@@ -539,15 +539,15 @@ namespace Cydaria.HolebaseSI.Manager.Map
                 UpdateGeometries(projectId, updateEntity, projectId, baseShape, providedIn, true);
                 // This will check if we have to update bounds and centroid for the project
                 TryUpdateProjectBoundsAndCentroid(projectId);
-                rv = true;
+                updated = true;
             }
             catch (Exception exception)
             {
-                rv = false;
+                updated = false;
                 Log.Error("Error updating location group bounds", exception);
             }
 
-            return rv;
+            return updated;
         }
 
         /// <summary>
@@ -555,24 +555,24 @@ namespace Cydaria.HolebaseSI.Manager.Map
         /// </summary>
         public bool UpdateProjectCentroid(Guid projectId)
         {
-            bool rv = false;
+            bool updated = false;
             DynamicModel project = ServiceLocator.Manager.Project.GetProject(projectId);
             if (project != null)
             {
-                decimal? Longitude = project.Get<decimal?>("Longitude");
-                decimal? Latitude = project.Get<decimal?>("Latitude");
-                if (Latitude != null && Longitude != null)
+                decimal? longitude = project.Get<decimal?>("Longitude");
+                decimal? latitude = project.Get<decimal?>("Latitude");
+                if (latitude != null && longitude != null)
                 {
-                    PointShape pointShape = new PointShape((double)Longitude, (double)Latitude);
-                    rv = UpdateProjectCentroid(projectId, pointShape, ServiceLocator.Manager.Map.GetLongLatMapCoordinateSystem());
+                    PointShape pointShape = new PointShape((double)longitude, (double)latitude);
+                    updated = UpdateProjectCentroid(projectId, pointShape, ServiceLocator.Manager.Map.GetLongLatMapCoordinateSystem());
                 }
                 else
                 {
                     TryUpdateProjectBoundsAndCentroid(projectId);
-                    rv = true;
+                    updated = true;
                 }
             }
-            return rv;
+            return updated;
         }
 
         /// <summary>
@@ -581,22 +581,22 @@ namespace Cydaria.HolebaseSI.Manager.Map
         /// </summary>
         public bool UpdateProjectCentroid(Guid projectId, PointShape pointShape, MapCoordinateSystem providedIn)
         {
-            bool rv;
+            bool updated;
             EntityDefinition updateEntity = ServiceLocator.CPM.Model.GetEntity("Project");
 
             try
             {
                 UpdateGeometries(projectId, updateEntity, projectId, pointShape, providedIn, false);
                 UpdateProjectLongLatFromLongLatCentroid(projectId);
-                rv = true;
+                updated = true;
             }
             catch (Exception exception)
             {
-                rv = false;
+                updated = false;
                 Log.Error("Error updating location group bounds", exception);
             }
 
-            return rv;
+            return updated;
         }
 
         void UpdateProjectLongLatFromLongLatCentroid(Guid projectId)
@@ -616,18 +616,18 @@ namespace Cydaria.HolebaseSI.Manager.Map
         /// </summary>
         static GeoHatchStyle? GetGeoHatchStyle(HatchStyle hatchStyle)
         {
-            GeoHatchStyle? rv;
+            GeoHatchStyle? geoHatchStyle;
             GeoHatchStyle actualValue;
 
             if (Enum.TryParse<GeoHatchStyle>(hatchStyle.ToString(), out actualValue))
             {
-                rv = actualValue;
+                geoHatchStyle = actualValue;
             }
             else
             {
-                rv = null;
+                geoHatchStyle = null;
             }
-            return rv;
+            return geoHatchStyle;
         }
         #endregion
         #endregion
