@@ -552,7 +552,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
             // The Id property of Location is used as the single grouping, so the saved search
             // yields one row per location.
-            PropertyDefinition idPropertyDefintion = ServiceLocator.CPM.Model.GetProperty(ModelNames.Location.EntityName, "Id");
+            PropertyDefinition idPropertyDefinition = ServiceLocator.CPM.Model.GetProperty(ModelNames.Location.EntityName, "Id");
 
             SearchDefinition searchDefinition = GetMapLayerSearchDefinition(mapLayerMetadataAsyncParameter.IMapLayerDefinition);
             if (searchDefinition != null)
@@ -562,7 +562,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
                 // Server.
                 searchDefinition.FirstResult = 0;
                 searchDefinition.Groupings.Clear();
-                searchDefinition.Groupings.Add(new Grouping(idPropertyDefintion));
+                searchDefinition.Groupings.Add(new Grouping(idPropertyDefinition));
                 searchDefinition.MaxResults = 0;
                 searchDefinition.Orderings.Clear();
 

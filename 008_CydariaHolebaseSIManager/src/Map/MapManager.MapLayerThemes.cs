@@ -127,7 +127,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
         /// </summary>
         public AreaMapLayerTheme CreateAreaMapLayerTheme(IMapLayerThemeMapLayerDefinition iMapLayerThemeMapLayerDefinition)
         {
-            var el = new AreaMapLayerTheme
+            var areaMapLayerTheme = new AreaMapLayerTheme
             {
                 Colour = THE_COLOUR_BLACK,
                 HatchStyle = HatchStyle.Solid,
@@ -140,7 +140,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
                 OutlineSizeUnit = null,
                 uui_MapLayerDefinition = iMapLayerThemeMapLayerDefinition.Id
             };
-            return el;
+            return areaMapLayerTheme;
         }
 
         /// <summary>
@@ -148,7 +148,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
         /// </summary>
         public AreaMapLayerTheme CreateProjectBoundsAreaMapLayerTheme(IMapLayerThemeMapLayerDefinition iMapLayerThemeMapLayerDefinition)
         {
-            var el = new AreaMapLayerTheme
+            var areaMapLayerTheme = new AreaMapLayerTheme
             {
                 Colour = THE_COLOUR_BLACK,
                 HatchStyle = HatchStyle.Solid,
@@ -162,7 +162,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
                 OutlineSizeUnit = null,
                 uui_MapLayerDefinition = iMapLayerThemeMapLayerDefinition.Id
             };
-            return el;
+            return areaMapLayerTheme;
         }
 
         /// <summary>
@@ -171,7 +171,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
         /// </summary>
         public LabelMapLayerTheme CreateLabelMapLayerTheme(IMapLayerThemeMapLayerDefinition iMapLayerThemeMapLayerDefinition)
         {
-            var el = new LabelMapLayerTheme
+            var labelMapLayerTheme = new LabelMapLayerTheme
             {
                 Colour = THE_COLOUR_BLACK,
                 Entity = GetMapLayerEntityName(iMapLayerThemeMapLayerDefinition),
@@ -186,12 +186,12 @@ namespace Cydaria.HolebaseSI.Manager.Map
                 SizeUnit = DistanceUnit.Meter,
                 uui_MapLayerDefinition = iMapLayerThemeMapLayerDefinition.Id
             };
-            return el;
+            return labelMapLayerTheme;
         }
 
         public LineMapLayerTheme CreateLineMapLayerTheme(IMapLayerThemeMapLayerDefinition iMapLayerThemeMapLayerDefinition)
         {
-            var el = new LineMapLayerTheme
+            var lineMapLayerTheme = new LineMapLayerTheme
             {
                 Cap = DrawingLineCap.Flat,
                 Colour = THE_COLOUR_BLACK,
@@ -202,7 +202,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
                 SizeUnit = null,
                 uui_MapLayerDefinition = iMapLayerThemeMapLayerDefinition.Id
             };
-            return el;
+            return lineMapLayerTheme;
         }
 
         /// <summary>
@@ -210,7 +210,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
         /// </summary>
         public PointMapLayerTheme CreatePointMapLayerTheme(IMapLayerThemeMapLayerDefinition iMapLayerThemeMapLayerDefinition)
         {
-            var el = new PointMapLayerTheme
+            var pointMapLayerTheme = new PointMapLayerTheme
             {
                 Colour = THE_COLOUR_BLACK,
                 Offset = 0,
@@ -230,7 +230,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
                 SymbolType = PointSymbolType.Circle,
                 uui_MapLayerDefinition = iMapLayerThemeMapLayerDefinition.Id
             };
-            return el;
+            return pointMapLayerTheme;
         }
 
         /// <summary>
