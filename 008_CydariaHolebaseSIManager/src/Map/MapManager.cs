@@ -84,7 +84,7 @@ namespace Cydaria.HolebaseSI.Manager.Map {
 
         private static readonly String BRITISH_NATIONAL_GRID_CRS = "SR-ORG:6971";
 
-        public String[] AlternativeBingCrsss {
+        public String[] AlternativeBingCrss {
             get { return ALTERNATIVE_BING_CRSS; }
         }
 
