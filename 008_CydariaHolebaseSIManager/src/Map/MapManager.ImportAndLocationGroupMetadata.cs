@@ -29,7 +29,7 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using x = Cydaria.HoleBASESI.GDAL;
+using Gdal = Cydaria.HoleBASESI.GDAL;
 
 #endregion
 
@@ -137,9 +137,9 @@ namespace Cydaria.HolebaseSI.Manager.Map
         /// Reader settings for DXF files. Only the layer and text attributes are read, alongside
         /// the geometry, id, rotation and style columns.
         /// </summary>
-        internal static x.OgrDataReaderParameter GetOgrDataReaderParameter(DxfOgrFileImport dxfOgrFileImport)
+        internal static Gdal.OgrDataReaderParameter GetOgrDataReaderParameter(DxfOgrFileImport dxfOgrFileImport)
         {
-            x.OgrDataReaderParameter ogrDataReaderParameter = new x.OgrDataReaderParameter();
+            Gdal.OgrDataReaderParameter ogrDataReaderParameter = new Gdal.OgrDataReaderParameter();
 
             ogrDataReaderParameter.Fields = new string[] { LAYER_COLUMN_NAME, TEXT_COLUMN_NAME };
             ogrDataReaderParameter.FileInfo = dxfOgrFileImport.FileInfo;
@@ -159,8 +159,8 @@ namespace Cydaria.HolebaseSI.Manager.Map
         /// Reader settings for shapefiles. Attribute columns get a suffix so they cannot clash with
         /// the fixed id and geometry column names.
         /// </summary>
-        internal static x.OgrDataReaderParameter GetOgrDataReaderParameter(ShpOgrFileImport shpOgrFileImport) =>
-            new x.OgrDataReaderParameter
+        internal static Gdal.OgrDataReaderParameter GetOgrDataReaderParameter(ShpOgrFileImport shpOgrFileImport) =>
+            new Gdal.OgrDataReaderParameter
             {
                 ColumnNameSuffix = SHP_TABLE_COLUMN_SUFFIX,
                 FileInfo = shpOgrFileImport.FileInfo,
