@@ -214,9 +214,7 @@ namespace Cydaria.HolebaseSI.Manager.Map.WMS.Providers
 
             return Task.Factory.StartNew<IEnumerable<WmsProviderBGSProject>>(() =>
             {
-                var returnObject = GetBGSLayers(username, password);
-
-                return returnObject;
+                return GetBGSLayers(username, password);
             });
 
         }
@@ -256,20 +254,20 @@ namespace Cydaria.HolebaseSI.Manager.Map.WMS.Providers
         {
             var output = new StringBuilder();
 
-            var response = Encoding.GetEncoding("utf-8");
+            var encoding = Encoding.GetEncoding("utf-8");
 
-            var sr = new StreamReader(responseStream, response);
-            char[] cbuf = new char[256];
+            var reader = new StreamReader(responseStream, encoding);
+            char[] buffer = new char[256];
 
-            int readBytes = sr.Read(cbuf, 0, 256);
+            int readBytes = reader.Read(buffer, 0, 256);
             while (readBytes > 0)
             {
-                var str = new String(cbuf, 0, readBytes);
-                output.Append(str);
-                readBytes = sr.Read(cbuf, 0, 256);
+                var chunk = new String(buffer, 0, readBytes);
+                output.Append(chunk);
+                readBytes = reader.Read(buffer, 0, 256);
             }
             
-            sr.Close();
+            reader.Close();
 
             return output.ToString();
         }
