@@ -49,9 +49,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
         {
             // There is one subfolder per map type under the configured root. It is named with the
             // invariant culture so the path does not vary with the machine locale.
-            var directory = new DirectoryInfo(Path.Combine(ServiceLocator.CPM.Map.BingMapTileCacheDirectory, bingMapsMapType.ToString(CultureInfo.InvariantCulture)));
-
-            return directory;
+            return new DirectoryInfo(Path.Combine(ServiceLocator.CPM.Map.BingMapTileCacheDirectory, bingMapsMapType.ToString(CultureInfo.InvariantCulture)));
         }
 
 

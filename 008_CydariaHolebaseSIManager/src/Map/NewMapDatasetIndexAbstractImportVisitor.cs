@@ -22,8 +22,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
         {
             NewMapDatasetIndexAbstractImportVisitor visitor = new NewMapDatasetIndexAbstractImportVisitor();
             abstractImport.Accept(visitor);
-            MapDatasetIndex mapDatasetIndex = visitor._mapDatasetIndex;
-            return mapDatasetIndex;
+            return visitor._mapDatasetIndex;
         }
 
         public void Visit(DxfOgrFileImport dxfOgrFileImport)

@@ -58,8 +58,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
         public static DirectSQLQuery GetCreateStandardSpatialIndexes()
         {
             string tempTablePrefix;
-            DirectSQLQuery query = new DirectSQLQuery(LoadManifestResource("CreateStandardSpatialIndexes", out tempTablePrefix));
-            return query;
+            return new DirectSQLQuery(LoadManifestResource("CreateStandardSpatialIndexes", out tempTablePrefix));
         }
 
         /// <summary>
@@ -546,8 +545,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
                     throw new NotImplementedException();
             }
 
-            DirectSQLQuery query = GetUpdateSpatialIndexesTight(tableName, column);
-            return query;
+            return GetUpdateSpatialIndexesTight(tableName, column);
         }
 
         /// <summary>

@@ -59,8 +59,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
             // The uui_Project column fills the Project property, so the two names differ here.
             sqlCrit.Projections.Add(new SQLProjection("uui_Project", "Project"));
 
-            var sectionLines = ServiceLocator.DirectSQLManager.List<SectionLine>(sqlCrit);
-            return sectionLines;
+            return ServiceLocator.DirectSQLManager.List<SectionLine>(sqlCrit);
         }
 
         public SectionLine GetSectionLine(Guid id)
@@ -86,8 +85,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
             sqlCrit.Projections.Add(new SQLProjection(ModelNames.GetPropertyName<SectionLine>(x => x.Direction), ModelNames.GetPropertyName<SectionLine>(x => x.Direction)));
             sqlCrit.Projections.Add(new SQLProjection("uui_Project", "Project"));
 
-            var sectionLine = ServiceLocator.DirectSQLManager.Load<SectionLine>(sqlCrit);
-            return sectionLine;
+            return ServiceLocator.DirectSQLManager.Load<SectionLine>(sqlCrit);
         }
 
         public void SaveSectionLine(SectionLine sectionLine)

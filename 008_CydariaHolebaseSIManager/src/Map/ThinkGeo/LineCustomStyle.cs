@@ -186,8 +186,7 @@ namespace Cydaria.HolebaseSI.Manager.Map.ThinkGeo
         {
             // The buffer uses the same size and unit as the drawn pen, so hit areas follow the
             // line's thickness.
-            AreaBaseShape areaBaseShape = feature.GetShape().BufferStandard(_centrePenSize, _centrePenSizeDistanceUnit, mapParameters, BufferCapType.Round);
-            return areaBaseShape;
+            return feature.GetShape().BufferStandard(_centrePenSize, _centrePenSizeDistanceUnit, mapParameters, BufferCapType.Round);
         }
 
         /// <summary>

@@ -339,13 +339,11 @@ namespace Cydaria.HolebaseSI.Manager.Map.ThinkGeo
                 // pass back and forth between the two.
                 if (_sectionLineCustomStyle.GetOuterPenSize(feature) <= 0.0f)
                 {
-                    var buffer= _lineCustomStyle.GetBuffer(feature, mapParameters);
-                    return buffer;
+                    return _lineCustomStyle.GetBuffer(feature, mapParameters);
                 }
                 _sectionLineCustomStyle.GetOuterPenSizeDistanceUnit(feature);
                 var baseShape= feature.GetShape();
-                var buffer1= _sectionLineCustomStyle.GetBuffer(baseShape, mapParameters);
-                return buffer1;
+                return _sectionLineCustomStyle.GetBuffer(baseShape, mapParameters);
             }
 
             public bool IsVisible(Feature feature)

@@ -364,8 +364,7 @@ namespace Cydaria.HolebaseSI.Manager.Map.ThinkGeo
             byte[] wkbGeometry = targetShape.GetWellKnownBinary();
             query.AddParameter("@geometry", wkbGeometry);
 
-            var results = GetFeatures(sqlTemplate, query, returningColumnNames);
-            return results;
+            return GetFeatures(sqlTemplate, query, returningColumnNames);
         }
         #endregion Protected Methods
 
