@@ -109,15 +109,15 @@ namespace Cydaria.HolebaseSI.Manager.Map.DataReaders
 
         public override bool Read()
         {
-            bool ret = false;
+            bool hasRow = false;
 
             // Once closed, the reader reports no more rows.
             if (!_isClosed && _iEnumerator != null)
             {
-                ret = _iEnumerator.MoveNext();
+                hasRow = _iEnumerator.MoveNext();
             }
 
-            return ret;
+            return hasRow;
         }
 
         #endregion

@@ -306,12 +306,12 @@ namespace Cydaria.HolebaseSI.Manager.Map.Import
         /// </summary>
         private ImportStepResult CreateColumnConversionDataReader()
         {
-            var convertTos = ServiceLocator.Manager.Map.GetCoordinateConversionProjectionsToLongLatAndBing(_mapCoordinateSystem, GeometryColumnSuffix.Geometry);
+            var conversionProjections = ServiceLocator.Manager.Map.GetCoordinateConversionProjectionsToLongLatAndBing(_mapCoordinateSystem, GeometryColumnSuffix.Geometry);
 
             _coordinateConversionDataReader = new DataReaders.CoordinateConversionDataReader(
                 _iOgrDataReader,
                 _iOgrDataReader.GeometryColumnIndex,
-                convertTos);
+                conversionProjections);
 
             return ImportStepResult.Success();
         }

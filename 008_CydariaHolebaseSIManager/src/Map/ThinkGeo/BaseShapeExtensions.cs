@@ -72,11 +72,11 @@ namespace Cydaria.HolebaseSI.Manager.Map.ThinkGeo
         {
             // Geometry collections are flattened recursively so nested collections also yield
             // their leaf shapes; any other shape yields just itself.
-            var gcs = baseShape as GeometryCollectionShape; // NOTE: GeometryCollectionShape only one that deviates from standard
-            if (gcs == null)
+            var geometryCollectionShape = baseShape as GeometryCollectionShape; // NOTE: GeometryCollectionShape only one that deviates from standard
+            if (geometryCollectionShape == null)
                 yield return baseShape;
             else
-                foreach (var childBaseShape in gcs.Shapes)
+                foreach (var childBaseShape in geometryCollectionShape.Shapes)
                     foreach (var intersectionShape in childBaseShape.GetIntersectionShapes())
                         yield return intersectionShape;
 

@@ -15,8 +15,8 @@ namespace Cydaria.HolebaseSI.Manager.Map.ThinkGeo
 
 			// The stream is read-only over the stored bytes. A null document fails at the Id read
 			// above, before any data is retrieved.
-			var mem = new MemoryStream( ServiceLocator.Manager.Document.RetrieveData( document ), false );
-			_geoImage = new GeoImage( mem );
+			var memoryStream = new MemoryStream( ServiceLocator.Manager.Document.RetrieveData( document ), false );
+			_geoImage = new GeoImage( memoryStream );
 			// Size is cached at construction, so Height and Width stay valid after Dispose has
 			// released the image.
 			_height = _geoImage.GetHeight();

@@ -75,11 +75,11 @@ namespace Cydaria.HolebaseSI.Manager.Map.ThinkGeo
 				return true;
 			}
 
-			var fields1 = GetEqualityFields();
-			var fields2 = other.GetEqualityFields();
+			var fields = GetEqualityFields();
+			var otherFields = other.GetEqualityFields();
 			// Order matters and the concrete type is not compared, so two different subclasses
 			// that yield the same fields are equal.
-			return fields1.SequenceEqual( fields2 );
+			return fields.SequenceEqual( otherFields );
 		}
 
 		public abstract AreaBaseShape GetBuffer( BaseShape baseShape, MapParameters mapParameters );
