@@ -244,7 +244,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
 		/// <summary>
 		/// Text properties get substring and affix matching in addition to equality.
 		/// </summary>
-		private static IEnumerable<MapLayerThemeConditionType> GetStringNumberMapLayerThemeConditionTypes()
+		private static IEnumerable<MapLayerThemeConditionType> GetStringMapLayerThemeConditionTypes()
 		{
 			yield return MapLayerThemeConditionType.Contains;
 			yield return MapLayerThemeConditionType.EndsWith;
@@ -400,7 +400,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
 		
 		internal static IEnumerable<MapLayerThemeConditionType> GetMapLayerThemeConditionTypes(StringMapLayerPropertyType stringMapLayerPropertyType, NoneMapLayerPropertyAggregate noneMapLayerPropertyAggregate)
 		{
-			return GetStringNumberMapLayerThemeConditionTypes();
+			return GetStringMapLayerThemeConditionTypes();
 		}
 		
 		internal static IEnumerable<MapLayerThemeConditionType> GetMapLayerThemeConditionTypes(StringMapLayerPropertyType stringMapLayerPropertyType, SumMapLayerPropertyAggregate sumMapLayerPropertyAggregate)
