@@ -139,7 +139,7 @@ namespace Cydaria.HolebaseSI.Manager.Map.ThinkGeo
             Collection<SimpleCandidate> labelsInThisLayer, Collection<SimpleCandidate> labelsInAllLayers)
         {
             var geoFont = _textStyle.Font;
-            string x = geoFont.FontName;
+            string fontName = geoFont.FontName;
             // The resized font is written back into the shared text style, so the next draw starts
             // from it.
             var distance = (float)mapParameters.ConvertToScreenDistance(this);
