@@ -265,7 +265,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
             return bitmap;
         }
 
-        static DefaultMapLayerThemes GetDefaultDefaultMapLayerThemes()
+        static DefaultMapLayerThemes GetEmptyDefaultMapLayerThemes()
         {
             // Layer kinds with nothing to derive themes from get an empty set of themes and
             // conditions.
@@ -274,7 +274,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
         internal static DefaultMapLayerThemes GetDefaultMapLayerThemes(BingMapLayerDefinition bingMapLayerDefinition)
         {
-            return GetDefaultDefaultMapLayerThemes();
+            return GetEmptyDefaultMapLayerThemes();
         }
 
         internal static DefaultMapLayerThemes GetDefaultMapLayerThemes(DxfDatasetMapLayerDefinition dxfDatasetMapLayerDefinition)
@@ -356,7 +356,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
         internal static DefaultMapLayerThemes GetDefaultMapLayerThemes(LocationCentroidSqlMapLayerDefinition locationCentroidSqlMapLayerDefinition)
         {
-            return GetDefaultDefaultMapLayerThemes();
+            return GetEmptyDefaultMapLayerThemes();
         }
 
         internal static DefaultMapLayerThemes GetDefaultMapLayerThemes(LocationGroupBoundsSqlMapLayerDefinition locationGroupBoundsSqlMapLayerDefinition)
@@ -382,12 +382,12 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
         internal static DefaultMapLayerThemes GetDefaultMapLayerThemes(ProjectBoundsSqlMapLayerDefinition projectBoundsSqlMapLayerDefinition)
         {
-            return GetDefaultDefaultMapLayerThemes();
+            return GetEmptyDefaultMapLayerThemes();
         }
 
         internal static DefaultMapLayerThemes GetDefaultMapLayerThemes(ProjectCentroidSqlMapLayerDefinition projectCentroidSqlMapLayerDefinition)
         {
-            return GetDefaultDefaultMapLayerThemes();
+            return GetEmptyDefaultMapLayerThemes();
         }
 
         internal static DefaultMapLayerThemes GetDefaultMapLayerThemes(SavedSearchCentroidSqlMapLayerDefinition savedSearchCentroidSqlMapLayerDefinition)
@@ -436,12 +436,12 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
         internal static DefaultMapLayerThemes GetDefaultMapLayerThemes(UserDefinedWmsMapLayerDefinition userDefinedWmsMapLayerDefinition)
         {
-            return GetDefaultDefaultMapLayerThemes();
+            return GetEmptyDefaultMapLayerThemes();
         }
 
         internal static DefaultMapLayerThemes GetDefaultMapLayerThemes(WmsMapLayerDefinition wmsMapLayerDefinition)
         {
-            return GetDefaultDefaultMapLayerThemes();
+            return GetEmptyDefaultMapLayerThemes();
         }
     }
 }
