@@ -235,7 +235,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
             }
             // A style that returns no buffer cannot hit, so a null shape simply moves on to the
             // next style.
-            if (baseShape != null && baseShape.IntsersectsSafe(feature.GetShape()))
+            if (baseShape != null && baseShape.IntersectsSafe(feature.GetShape()))
             {
               yield return feature;
               // Stop after the first matching style so each feature is yielded at most once, even

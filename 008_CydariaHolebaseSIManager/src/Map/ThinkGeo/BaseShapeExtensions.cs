@@ -89,7 +89,7 @@ namespace Cydaria.HolebaseSI.Manager.Map.ThinkGeo
         /// <returns>
         /// <c>true</c> if this instance intersects the specified base shape; otherwise, <c>false</c>.
         /// </returns>
-        public static bool IntsersectsSafe(this BaseShape baseShape, BaseShape otherBaseShape)
+        public static bool IntersectsSafe(this BaseShape baseShape, BaseShape otherBaseShape)
         {
             // These sequences are lazy, so the inner sequence is walked again for every outer
             // shape; the cost is the product of both leaf counts.

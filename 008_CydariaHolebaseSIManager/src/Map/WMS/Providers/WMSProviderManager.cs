@@ -23,7 +23,7 @@ namespace Cydaria.HolebaseSI.Manager.Map.WMS.Providers
     public static class WMSProviderManager
     {
 
-        public static string GetBGSPRoviderURL()
+        public static string GetBGSProviderURL()
         {
             string BGSProviderMapURL = ServiceLocator.CPM.Option.GetOption(OptionKey.WMSProviderBGSServiceURL, true); 
 
@@ -209,7 +209,7 @@ namespace Cydaria.HolebaseSI.Manager.Map.WMS.Providers
         /// Runs the blocking web call on a task; exceptions surface when the task is awaited or its
         /// result read.
         /// </summary>
-        public static Task<IEnumerable<WmsProviderBGSProject>> GetBGSLayersASync(string username, string password)
+        public static Task<IEnumerable<WmsProviderBGSProject>> GetBGSLayersAsync(string username, string password)
         {
 
             return Task.Factory.StartNew<IEnumerable<WmsProviderBGSProject>>(() =>
