@@ -297,14 +297,14 @@ namespace Cydaria.HolebaseSI.Manager.Map
             {
                 // Only the audit date column is projected, restricted to this id and the current
                 // configuration pack, so at most one value is expected back.
-                DetachedCriteria dc = DetachedCriteria.For<MapLayerTheme>()
+                DetachedCriteria sysDateCriteria = DetachedCriteria.For<MapLayerTheme>()
                     .Add(Restrictions.IdEq(mapLayerTheme.Id))
                     .Add(ServiceLocator.CPM.Manager.GetConfigPackFilterCriteria())
                     .SetProjection(Projections.Property(ModelNames.Audit.SysDate));
 
                 // SingleOrDefault throws if the query returns more than one row, and gives null
                 // when none match.
-                DateTime? sysDate = ServiceLocator.Persistance.List<DateTime?>(dc).SingleOrDefault();
+                DateTime? sysDate = ServiceLocator.Persistance.List<DateTime?>(sysDateCriteria).SingleOrDefault();
 
                 // A stored theme counts as out of date only when its row still exists and its
                 // audit date differs from the one loaded. A deleted row (null date) or a theme
