@@ -327,13 +327,13 @@ namespace Cydaria.HolebaseSI.Manager.Map
             // With no aggregate, the query groups and orders by the property, so each row is one
             // distinct value in ascending order.
             SQLCriteria sqlCriteria = GetMapLayerPropertyConstraintsCriteria(iMapLayerThemeMapLayerDefinition, propertyDefinitionMapLayerProperty, null);
-            IList<object[]> tResult = (IList<object[]>)ServiceLocator.DirectSQLManager.List(sqlCriteria);
-            IList<object> values = new List<object>(tResult.Count);
+            IList<object[]> rows = (IList<object[]>)ServiceLocator.DirectSQLManager.List(sqlCriteria);
+            IList<object> values = new List<object>(rows.Count);
 
-            foreach (object[] item in tResult)
+            foreach (object[] row in rows)
             {
                 // Each row is an object array, and the value sits in the first column.
-                values.Add(item[0]);
+                values.Add(row[0]);
             }
 
             return new DistinctValuesMapLayerPropertyConstraints(values);
@@ -458,10 +458,10 @@ namespace Cydaria.HolebaseSI.Manager.Map
             SQLCriteria sqlCriteria = GetMapLayerPropertyConstraintsCriteria(iMapLayerThemeMapLayerDefinition, propertyDefinitionMapLayerProperty, mapLayerPropertyAggregate);
             // Each row holds a single value. It is either a distinct property value, or one
             // group's aggregate when an aggregate is set.
-            IList<object> tResult = (IList<object>)ServiceLocator.DirectSQLManager.List(sqlCriteria);
+            IList<object> rows = (IList<object>)ServiceLocator.DirectSQLManager.List(sqlCriteria);
 
             // No results.
-            if (tResult.Count == 0)
+            if (rows.Count == 0)
             {
                 maximum = null;
                 minimum = null;
@@ -470,7 +470,7 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
             // Null rows are dropped before conversion. A value that cannot be converted to T
             // throws here. For example, rows {3, null, 7} as long give results [3, 7].
-            List<T> results = tResult.Where(value => value != null).Select(value => (T)System.Convert.ChangeType(value, typeof(T))).ToList();
+            List<T> results = rows.Where(value => value != null).Select(value => (T)System.Convert.ChangeType(value, typeof(T))).ToList();
 
             // If every row was null, both bounds stay null, just as when there are no rows at all.
             if (results.Count == 0)
