@@ -109,11 +109,11 @@ namespace Cydaria.HolebaseSI.Manager.Map {
                     // "IMAGE/GIF", keeping the server's own spelling.
                     var mapFormatPreference = new[] {"image/png", "image/png8", "image/png24", "image/png32", "image/tiff", "image/gif", "image/bmp", "image/jpeg"};
                     string mapFormat = null;
-                    foreach (var s in mapFormatPreference)
+                    foreach (var preferredFormat in mapFormatPreference)
                     {
                         foreach (var format in wmsCapabilities.MapFormats)
                         {
-                            if (format.Equals(s, StringComparison.OrdinalIgnoreCase))
+                            if (format.Equals(preferredFormat, StringComparison.OrdinalIgnoreCase))
                             {
                                 mapFormat = format;
                                 break;
