@@ -8,7 +8,7 @@ namespace Cydaria.HolebaseSI.Manager.Common
 	{
 		private static string PRIVATE_KEY = "<RSAKeyValue><Modulus>jI4EGpIbzYfk3bfjU10Tu6NHdpR9epKdwggeVALkLlfGFgG05X4ZJyoKuSTlYvXRrKgQTxHg9U2MmLO+aFq8Ix1HbvkaEhD/040SITK6Im8fvBEeH+GBiN22W1FTxTW2ID/0xIuictz6Qk34vLfv4sdcD5mXZwPlN0JUxCPvneCzk1r8LPkMmwn9JJuata8fYk8lTejCAUh0BB/Y858DPTSGZsFT+7bI0llOyJGXnfeJjX9cIvMbWM3+qZikfw5NhtmaXUDJ4PMdxwPCb8TR4GCvsVs8ImPp+zYdqMlUBc/mG7Sbv2pSmw2rPXJvA0UHnQOGxIZ9nr67Rt7i6uf8YQ==</Modulus><Exponent>AQAB</Exponent><P>xW0l4QQT+4bvNvZA4itT+4vC011RfYk+QsLpNBQEFJ78I3+7J3LlH+41xPejXb8zqOrnWEG5gUWi5vhIdaKJ5biXMUoAtT38fteBNo35skwl4E81rrYyuopCe059Az2RYcGHi3z3W3od1D/uR7B+mTFlsDeS6IZ7DcoPdz0jkZM=</P><Q>tkFgjWdq2YEtworvmbHGkyA7q8x0p2u1mhnwAiIO2gxWENa1HjZYABxTtrsoOJVZbK8V5VUeSUR7xz1HJG2+ysNJ0n9ShIDuBmfXEnCizJ+YK48GEd7jDY0+g/0ySdWwzZSLPbQoNG4nEdh2zhnHVzGiTvBOnVutsdyFtUYAgrs=</Q><DP>ov9GcszHIrd48MvHLfPP1rLBG3jEOv0ApmX9271a0Ruh2D0w65T0jrRBOGmsO04M/L1UW42H9q7jnAYI7PZRG5SXX15Vz01qFd8fE0eMjCRKcTN0gtZyc4iK8vsOQ4qlaSw7GHMIVkIwNnjB5fZVz2z1I9P+OnQtTGky86NKpnk=</DP><DQ>lPQVrzvIbf9PoOHgNOLAglojqqMs6+/xugJcz8F6FedjJ9vypsCPZ3e/S2bm1mfpcBQgdw/78rGP4CRK0pEHD7xPx0Pb8wNUhdO0SRPZWhdNTLxVn6FkPB0l7MWwpfuJxlsS+dkVytQEBme9oXAcJT0hhBaOibj12pl6hc6yeCU=</DQ><InverseQ>Een1Uyh+ibTgDki7KbkH7gbm8tRNUcGXkU4GusBP9pBOl/GNwFLFEA9jfXxaKRVQVAR7uCU+NQAi+JXfNyDuVlA9t2qbvHII/1rq1bEOduty2aRPrBwujyVLXAyR1Fzq5ecWJvAch6S4SYKOlYzc0iWbsi/b2zVwyGYmzCBmSa4=</InverseQ><D>X3ng48O4SycymkHdk7U4QE+rras0iVyq+TDWmS7VnX1WO4CxRusfXvE6E4Yyo8Rjx6rqWSvF6hvhk6EViIGKJzguW/2ubfNKNIQxeoeg1N8zaWcfVXyzpyskQme+Rco0izempxRLJ0dgYEXi3x77Pss5iAdHR1zoCV9vgUT/8fe9Wh3gpTrGIXIK9KlBbNGOc6nZEdbJY6TagH2E8skC+A4KvLayyeeGdSSBONsl6J79YL5UzcuIWr3QIuI5SgHGqbsvXhETxWqdYhtjBTDlGPSZ4EIUhWo7rxhLJecWLRGCxEEmbC3wj829zWuB3iu5tVNdTVTqTBp9sOYhl98F+Q==</D></RSAKeyValue>";
 		private static int CHUNK_SIZE = 40;
-		private static string SEPERATOR = "!$£";
+		private static string SEPARATOR = "!$£";
 
 		public static string Encrypt(string plainData)
 		{
@@ -38,10 +38,10 @@ namespace Cydaria.HolebaseSI.Manager.Common
 					}
 					string tempEncryptedChunk = EncryptChunk(plainData.Substring(i * CHUNK_SIZE, chunkLength), provider);
 					result.Append(tempEncryptedChunk);
-					result.Append(SEPERATOR);
+					result.Append(SEPARATOR);
 				}
 
-				result.Remove(result.Length - SEPERATOR.Length, SEPERATOR.Length);
+				result.Remove(result.Length - SEPARATOR.Length, SEPARATOR.Length);
 
 			}
 			return result.ToString();
@@ -67,7 +67,7 @@ namespace Cydaria.HolebaseSI.Manager.Common
 
 				encryptedText = encryptedText.Remove(0, 5);
 
-				string[] chunks = encryptedText.Split(new string[] { SEPERATOR }, StringSplitOptions.RemoveEmptyEntries);
+				string[] chunks = encryptedText.Split(new string[] { SEPARATOR }, StringSplitOptions.RemoveEmptyEntries);
 
 				foreach (string chunk in chunks)
 				{
