@@ -160,7 +160,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
         /// donor's id. In both cases IdHistoryLookup is then keyed by the new id. When the ids
         /// already match, nothing changes.
         /// </summary>
-        public static void ResetId(CPMImportPackage package, CPMEntity entity, CPMEntity donerObject = null)
+        public static void ResetId(CPMImportPackage package, CPMEntity entity, CPMEntity donorObject = null)
         {
             // we have 3 scenario
             // the entity is the donorObject
@@ -168,11 +168,11 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
             // the entity has not got an existing object in (e.g brand new insert)
 
             //if the id of the entity is not equal to the id of the doner object we must store the previous object.
-            if ((donerObject != null && entity.Id != donerObject.Id) || donerObject == null)
+            if ((donorObject != null && entity.Id != donorObject.Id) || donorObject == null)
             {
-                if (donerObject != null)
+                if (donorObject != null)
                 {
-                    entity.ResetId(donerObject);
+                    entity.ResetId(donorObject);
                 }
                 else
                 {
