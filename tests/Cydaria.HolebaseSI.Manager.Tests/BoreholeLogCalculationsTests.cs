@@ -27,6 +27,17 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             Assert.Equal(new double[] { -300, -150, 0, 150, 300 }, scale.GetScale().Values);
         }
 
+        // A logarithmic scale of 1 to 1000, widened to 0.1 to 10000, meets data from 0.005 to
+        // 200000: the extra steps are counted from its own ends again, giving 0.001 to 1000000.
+        [Fact]
+        public void LogarithmicScaleWidenedTwiceCoversAllItsData()
+        {
+            var scale = new LogarithmicFixedScale(new FixedScaleMetadata(1, 10, 3, true), null);
+            scale.Update(0.5, 5000);
+            scale.Update(0.005, 200000);
+            Assert.Equal(new double[] { 0.001, 0.01, 0.1, 1, 10, 100, 1000, 10000, 100000, 1000000 }, scale.GetScale().Values);
+        }
+
         // Average of a column whose rows are all empty.
         [Fact]
         public void AverageOfEmptyValuesIsNull()

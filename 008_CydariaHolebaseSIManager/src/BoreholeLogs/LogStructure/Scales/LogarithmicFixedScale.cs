@@ -50,11 +50,10 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Scales
             bool fromMinToMax = Metadata.Increment > 1;
             decimal startAtValue = Metadata.StartAt;
             int minExtraCount = 0, maxExtraCount = 0;
-            // Measures against the current dynamic scale when one exists, so repeated updates only
-            // ever widen the range.
-            var scale = GetScale();
-            double originalMin = fromMinToMax ? scale.Values.First() : scale.Values.Last();
-            double originalMax = fromMinToMax ? scale.Values.Last() : scale.Values.First();
+            // Measures against this scale's own values and not the dynamic scale, as the metadata
+            // counts the extra steps of each side from the original ends.
+            double originalMin = fromMinToMax ? Values.First() : Values.Last();
+            double originalMax = fromMinToMax ? Values.Last() : Values.First();
             UpdateLogarithmicScale(Metadata, fromMinToMax, originalMin,
                 originalMax, tempMin, tempMax, ref minExtraCount, ref maxExtraCount, ref startAtValue);
 
