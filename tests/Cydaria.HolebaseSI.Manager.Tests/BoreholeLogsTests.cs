@@ -1,8 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Xml;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogSettings;
+using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure;
+using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Legend;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Scales;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.Splitters;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.TemplateTools;
@@ -133,6 +137,22 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             Assert.Equal(new double[] { 1, 10, 100, 1000 }, logarithmic.Values);
             logarithmic.Update(0.05, 5000);
             Assert.Equal(new double[] { 0.01, 0.1, 1, 10, 100, 1000, 10000 }, logarithmic.GetScale().Values);
+        }
+
+        // A scale widened for the last range goes back to its template extent when a cell whose
+        // scales all have legend settings gets a new range. GetContent's records hold WPF brushes,
+        // which Mono lacks, so the reset that it runs first is called directly.
+        [Fact]
+        public void ANewRangeDropsTheScalesWidenedForTheLastOne()
+        {
+            var scale = new FixedScale(new FixedScaleMetadata(0, 10, 5, false), "0");
+            var cell = new TemplateContentCell();
+            cell.ScaleToLegends.Add(new KeyValuePair<IFixedScale, LegendKey>(scale, new LegendKey()));
+            scale.Update(-5, 120);
+
+            typeof(TemplateContentCell).GetMethod("ResetDynamicScales", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cell, null);
+
+            Assert.Same(scale, scale.GetScale());
         }
 
         [Fact]

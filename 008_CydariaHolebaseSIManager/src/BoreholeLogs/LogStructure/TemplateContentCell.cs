@@ -275,7 +275,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure
 
         private void ResetDynamicScales()
         {
-            if (this.ScaleToLegendsLegacy.Count > 0)
+            if (this.ScaleToLegendsLegacy.Count > 0 || this.ScaleToLegends.Count > 0)
             {
                 for (int i = 0; i < this.ScaleToLegendsLegacy.Count; i++)
                 {
