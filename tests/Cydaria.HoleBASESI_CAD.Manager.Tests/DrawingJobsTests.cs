@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
@@ -9,6 +11,7 @@ using Cydaria.HoleBASESI_CAD.Manager.ACADObject;
 using Cydaria.HoleBASESI_CAD.Manager.COGOPoints;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
 using Cydaria.HoleBASESI_CAD.Manager.ExtendedTransactions;
+using Cydaria.HoleBASESI_CAD.Manager.ExtensionDictionary;
 using Cydaria.HoleBASESI_CAD.Manager.Fences;
 using Cydaria.HoleBASESI_CAD.Manager.GeotechnicalLayers;
 using Cydaria.HoleBASESI_CAD.Manager.Locations;
@@ -154,6 +157,61 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Tests
                 StratumId = new StratumSurfaceId { StratumId = stratumId, IsTop = isTop }
             };
             return new ExistingStratumSurface { StratumId = group.StratumId, SurfaceId = XYZManager.CreateSurface(group, values), SurfaceName = name };
+        }
+
+        // A drawing of an older release holds each master point's location as binary chunks,
+        // which the upgrade moves into the data contract record. A record holding any other type
+        // stops the upgrade before that type is built.
+        [Fact]
+        public void UpgradeReadsTheBinaryLocationOfAnOlderDrawingAndNoOtherType()
+        {
+            var point = PlaceLocations(Borehole("BH1", 100, 200)).Single();
+            var older = Borehole("BH1", 100, 200, (0, 2, "CLAY"));
+            older.CadDefId = Guid.NewGuid();
+            older.InclinationAndOrientations.Add(new HBSI.InclinationAndOrientation { LocationId = older.Id, Top = 0, Base = 2, Inclination = 80, Orientation = 10 });
+
+            StoreOlderBinaryRecord(point.CogoPointId, older);
+            COGOPointsManager.UpdatedPre2_8_0_8();
+
+            using (var transaction = DocumentManager.Database.TransactionManager.StartTransaction())
+            {
+                var upgraded = COGOPointsManager.GetLocationFromExtensionDictionary(transaction.GetObject(point.CogoPointId, OpenMode.ForRead), transaction);
+                Assert.Equal((older.Id, older.CadDefId, "CLAY", 80m), (upgraded.Id, upgraded.CadDefId, upgraded.Geologies.Single().Type, upgraded.Inclination.Value));
+            }
+
+            StoreOlderBinaryRecord(point.CogoPointId, new BuiltWhenRead());
+            Assert.Throws<SerializationException>(() => COGOPointsManager.UpdatedPre2_8_0_8());
+            Assert.False(BuiltWhenRead.Built);
+        }
+
+        [Serializable]
+        private sealed class BuiltWhenRead
+        {
+            public static bool Built;
+
+            [OnDeserialized]
+            private void Read(StreamingContext context) => Built = true;
+        }
+
+        // As the older release wrote it: the formatter's bytes, naming an older version of the
+        // model assembly, in chunks of 127 under group code 310.
+        private static void StoreOlderBinaryRecord(ObjectId pointId, object model)
+        {
+            var stream = new MemoryStream();
+            new BinaryFormatter().Serialize(stream, model);
+            var latin1 = System.Text.Encoding.GetEncoding(28591);
+            var bytes = latin1.GetBytes(latin1.GetString(stream.ToArray()).Replace("Model, Version=1.0.0.0", "Model, Version=2.8.0.7"));
+            var chunks = Enumerable.Range(0, (bytes.Length + 126) / 127).Select(i =>
+            {
+                var chunk = new byte[127];
+                Array.Copy(bytes, i * 127, chunk, 0, Math.Min(127, bytes.Length - i * 127));
+                return new TypedValue(310, chunk);
+            });
+            using (var transaction = DocumentManager.Database.TransactionManager.StartTransaction())
+            {
+                ExtensionDictionaryManager.AddXRecord("CYTEZA_Location_Model_Group", transaction.GetObject(pointId, OpenMode.ForRead), ExtensionDictionaryManager.CreateXRecord(chunks), transaction);
+                transaction.Commit();
+            }
         }
 
         // A drawing without a saved radius gets the default of 7.

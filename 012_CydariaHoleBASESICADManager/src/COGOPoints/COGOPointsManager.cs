@@ -23,7 +23,9 @@ using System.Data.SqlTypes;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Text.RegularExpressions;
 
 namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
 {
@@ -1565,7 +1567,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
         /// Reads a location from the given serialised bytes.
         /// </summary>
         /// <param name="buffer"> serialised location bytes. </param>
-        /// <returns> The location, or null if the bytes hold no location. </returns>
+        /// <returns> The location, or null if the bytes hold no location. Bytes naming a type that is not part of a location throw. </returns>
         private static Cydaria.HoleBASESI_CAD.Model.HBSIEntities.Location BinaryDeserialize(byte[] buffer)
         {
             Cydaria.HoleBASESI_CAD.Model.HBSIEntities.Location location = null;
@@ -1576,7 +1578,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
                 memoryStream = new MemoryStream(buffer);
                 memoryStream.Position = 0;
 
-                var formatter = new BinaryFormatter();
+                var formatter = new BinaryFormatter { Binder = new LocationBinder() };
                 var deserialised = formatter.Deserialize(memoryStream);
 
                 if (deserialised != null)
@@ -1590,6 +1592,39 @@ namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
             }
 
             return location;
+        }
+
+        /// <summary>
+        /// Lets through only the types that BinarySerialize writes a location with, whichever
+        /// version of their assembly wrote them; the formatter then loads them as before. Any other
+        /// type stops the read with a SerializationException.
+        /// </summary>
+        private sealed class LocationBinder : SerializationBinder
+        {
+            private static readonly Type[] LocationTypes =
+            {
+                typeof(Cydaria.HoleBASESI_CAD.Model.HBSIEntities.Location),
+                typeof(Cydaria.HoleBASESI_CAD.Model.HBSIEntities.Geology),
+                typeof(Cydaria.HoleBASESI_CAD.Model.HBSIEntities.InclinationAndOrientation),
+                typeof(List<Cydaria.HoleBASESI_CAD.Model.HBSIEntities.Geology>),
+                typeof(List<Cydaria.HoleBASESI_CAD.Model.HBSIEntities.InclinationAndOrientation>),
+                typeof(Guid)
+            };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                var name = WithoutVersion(typeName + ", " + assemblyName);
+                if (!LocationTypes.Any(type => WithoutVersion(type.AssemblyQualifiedName) == name))
+                {
+                    throw new SerializationException(string.Format("The type '{0}, {1}' is not part of a location.", typeName, assemblyName));
+                }
+                return null;
+            }
+
+            private static string WithoutVersion(string name)
+            {
+                return Regex.Replace(name, @", (Version|Culture|PublicKeyToken)=[^,\]]*", string.Empty);
+            }
         }
         #endregion
 
