@@ -1662,6 +1662,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
             var locationGroup = GetMasterGroup(MasterGroupType.Locations, transaction);
             if (locationGroup != null)
             {
+                locationGroup.UpgradeOpen();
                 if (locationGroup.PointStyleId != style.PointStyle)
                 {
                     locationGroup.PointStyleId = style.PointStyle;
@@ -1670,6 +1671,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
                 {
                     locationGroup.PointLabelStyleId = style.LabelStyle;
                 }
+                locationGroup.DowngradeOpen();
             }
         }
 
