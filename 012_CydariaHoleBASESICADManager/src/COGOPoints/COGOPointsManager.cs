@@ -640,7 +640,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
                 if (locationIds.Length > 0)
                 {
                     var surfaceId = TinSurface.Create(Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Database, name);
-                    var groundSurface = t.GetObject(surfaceId, OpenMode.ForRead) as TinSurface;
+                    var groundSurface = t.GetObject(surfaceId, OpenMode.ForWrite) as TinSurface;
 
                     var groundPoints = new Point3dCollection();
                     for (int j = 0; j < locationIds.Length; j++)
