@@ -352,7 +352,7 @@ namespace Cydaria.HolebaseSI.Manager.Grid
 				{
 					Criteria criteria = GetGridCriteria(iGridDefinition, new SearchDefinition(iGridDefinition), TreatPickListAs.Id);
 					PropertyDefinition idProperty = ServiceLocator.CPM.Model.GetProperty(iGridDefinition, "Id");
-					if (criteria.Projections.FirstOrDefault(p => p.EntityName != idProperty.EntityName && p.PropertyName != idProperty.PropertyName) == null)
+					if (criteria.Projections.FirstOrDefault(p => p.EntityName == idProperty.EntityName && p.PropertyName == idProperty.PropertyName) == null)
 					{
 						criteria.Projections.Add(new Projection(idProperty));
 					}
