@@ -40,5 +40,16 @@ namespace Cydaria.HolebaseSI.Model.Tests
             Assert.Empty(toolTips.ValuesToRemove);
             Assert.Empty(toolTips.ValuesToAdd);
         }
+
+        // A timespan field's CLR type, long, is taken back as a timespan.
+        [Fact]
+        public void TimespanFieldsClrType_IsTakenBack()
+        {
+            var field = new PropertyDefinition(new EntityDefinition("Location"), "Duration") { NHibernateType = "timespan" };
+
+            field.CLRType = field.CLRType;
+
+            Assert.Equal("timespan", field.NHibernateType);
+        }
     }
 }

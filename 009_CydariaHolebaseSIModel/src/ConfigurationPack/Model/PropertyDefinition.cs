@@ -268,9 +268,8 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Model
 				}
 				return type;
 			}
-			// Matches on the CLR short name, so typeof(int) arrives as "int32" and typeof(bool) as
-			// "boolean". typeof(long) is named "int64", not "long", so it reaches the default and
-			// throws.
+			// Matches on the CLR short name, so typeof(int) arrives as "int32", typeof(bool) as
+			// "boolean" and typeof(long) as "int64".
 			set
 			{
 				switch (value.Name.ToLower())
@@ -283,6 +282,7 @@ namespace Cydaria.HolebaseSI.Model.ConfigurationPack.Model
 						NHibernateType = value.Name.ToLower();
 						break;
 					case "long":
+					case "int64":
 						NHibernateType = "timespan";
 						break;
 					case "int32":
