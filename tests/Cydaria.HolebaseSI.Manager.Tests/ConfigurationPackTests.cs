@@ -7,11 +7,13 @@ using System.Text;
 using Cydaria.HolebaseSI.Manager.Common;
 using Cydaria.HolebaseSI.Manager.Common.DataContract;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
+using Cydaria.HolebaseSI.Manager.DTO;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Picklist;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping;
 using Cydaria.HolebaseSI.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.CivilStyle;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Geology;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Import;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
@@ -165,6 +167,15 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         {
             var geology = ServiceLocator.CPM.Geology;
             Assert.Equal(new[] { 0.5, 1, 1.5, 2 }, new[] { LineWeight.Thin, LineWeight.Double, LineWeight.Medium, LineWeight.Thick }.Select(geology.GetLineThickness));
+        }
+
+        // The palette's last index, 255, is white like index 7
+        [Fact]
+        public void AHatchOfTheLastPaletteIndexConverts()
+        {
+            var colour = DTOConverter.ToDTO(new GeotechnicalHatch { Name = "Made ground", Colour = 255 }).Colour;
+
+            Assert.Equal(new[] { 255, 255, 255 }, new[] { colour.R, colour.G, colour.B });
         }
     }
 }

@@ -914,9 +914,7 @@ namespace Cydaria.HolebaseSI.Manager.DTO
         /// </summary>
         private static ColourARGB GetColourFromCADIndex(int colour)
         {
-            // Values from 1 to 255 are palette indexes. The lookup table only has keys 1 to 254,
-            // so index 255 reaches the dictionary indexer and throws KeyNotFoundException. The
-            // ToDTO for GeotechnicalHatch catches it, logs it and rethrows it.
+            // Values from 1 to 255 are palette indexes, each a key of the lookup table.
             if (colour > 0 && colour < 256)
             {
                 return IndexedColours[colour];
@@ -1190,7 +1188,8 @@ namespace Cydaria.HolebaseSI.Manager.DTO
                 { 251, new ColourARGB(91, 91, 91) },
                 { 252, new ColourARGB(132, 132, 132) },
                 { 253, new ColourARGB(173, 173, 173) },
-                { 254, new ColourARGB(214, 214, 214) }
+                { 254, new ColourARGB(214, 214, 214) },
+                { 255, new ColourARGB(255, 255, 255) }
             };
             
             return colourMap;
