@@ -6,6 +6,7 @@ using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Grid;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Import;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Tree;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.TriggerSet;
 using Cydaria.HolebaseSI.Model.Dynamic;
 using Xunit;
@@ -90,6 +91,28 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             package.Items.Add(new CPMImportPackageItem(Reference(project, new EntityDefinition("Client", "Client")), type));
 
             Assert.Equal(2, CPMModelImportFunctions.ImportProperties(package).Count);
+        }
+
+        // A group's node moved to another folder is listed under that folder only
+        // (TreeCPM.SetTreeNodeForEntity)
+        [Fact]
+        public void AGroupsNodeMovedToAnotherFolderIsListedThereOnly()
+        {
+            var sql = new InMemorySqlManager();
+            StartRecording(sql, audit: false);
+            var sample = new EntityDefinition("Sample", "Sample");
+            sql.Add(new EntityDefinition("Project", "Project"), sample);
+            ReadModel();
+            var field = new TreeNodeDefinition { Title = "Field", NodeType = TreeNodeDefinition.NodeTypes.folder };
+            var laboratory = new TreeNodeDefinition { Title = "Laboratory", NodeType = TreeNodeDefinition.NodeTypes.folder };
+            sql.Add(field, laboratory, new TreeNodeDefinition { Title = "Sample", NodeType = TreeNodeDefinition.NodeTypes.grid, EntityName = "Sample", ParentId = field.Id });
+            var tree = ServiceLocator.CPM.Tree;
+            tree.Init();
+
+            tree.SetTreeNodeForEntity(laboratory, sample);
+
+            Assert.Empty(tree.GetChildNodes(field));
+            Assert.Equal(new[] { "Sample" }, tree.GetChildNodes(laboratory).Select(n => n.EntityName));
         }
 
         private static PropertyDefinition Reference(EntityDefinition from, EntityDefinition to)

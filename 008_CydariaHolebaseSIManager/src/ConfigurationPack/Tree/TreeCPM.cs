@@ -535,6 +535,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Tree
             {
                 //We need to move it to the new folder/parent
 
+                nodeDef.ParentNode?.ChildrenNodes.Remove(nodeDef);
                 nodeDef.ParentNode = folderNode;
 
                 nodeDef.NodeDef.ParentId = folderNodeDef.Id;
@@ -544,6 +545,8 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Tree
                 // folder's children.
                 nodeDef.NodeDef.Order = GetOrder(nodeDef.NodeDef);
                 ServiceLocator.Persistance.Update(nodeDef.NodeDef);
+
+                folderNode.ChildrenNodes.Add(nodeDef);
             }
         }
 
