@@ -151,7 +151,7 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Parameters
                         {
                             // The pending record is written inside the transaction so the ancestor
                             // lookup sees its current state; the rollback afterwards discards it.
-                            if (_data.sysAction == SysAction.delete || _data.sysAction == SysAction.insert)
+                            if (_data.sysAction == SysAction.delete || _data.sysAction == SysAction.hardDelete)
                             {
                                 ServiceLocator.DirectSQLManager.Delete(transaction.Transaction, _data);
                             }
