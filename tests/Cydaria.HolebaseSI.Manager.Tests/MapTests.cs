@@ -41,6 +41,18 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             }
         }
 
+        // A count of a text column is a whole number: the aggregate asked for chooses the
+        // constraints, not the one the condition was saved with
+        [Fact]
+        public void ConstraintsFollowTheAggregateAskedFor()
+        {
+            using (var mapManager = new MapManager())
+            {
+                var constraints = mapManager.GetMapLayerPropertyConstraints(null, TextColumn(), MapLayerPropertyAggregate.Count, new GreaterThanMapLayerThemeCondition());
+                Assert.IsType<NaturalNumberMapLayerPropertyConstraints>(constraints);
+            }
+        }
+
         [Fact]
         public void RangeStyleShowsAreasFromItsMinimumUpToItsMaximum()
         {

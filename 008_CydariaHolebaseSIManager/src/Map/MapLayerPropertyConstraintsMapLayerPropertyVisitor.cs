@@ -24,9 +24,9 @@ namespace Cydaria.HolebaseSI.Manager.Map
         /// </summary>
         public static MapLayerPropertyConstraints Visit(IMapLayerThemeMapLayerDefinition iMapLayerThemeMapLayerDefinition, MapLayerProperty mapLayerProperty, MapLayerPropertyAggregate? mapLayerPropertyAggregate, MapLayerThemeCondition mapLayerThemeCondition)
         {
-            // The aggregate used for dispatch is the one carried by the condition, resolved by
-            // MapManager into its IMapLayerPropertyAggregate form.
-            var iMapLayerPropertyAggregate = MapManager.GetIMapLayerPropertyAggregate(mapLayerThemeCondition.Aggregate);
+            // The aggregate used for dispatch is the one passed in, resolved by MapManager into its
+            // IMapLayerPropertyAggregate form.
+            var iMapLayerPropertyAggregate = MapManager.GetIMapLayerPropertyAggregate(mapLayerPropertyAggregate);
 #pragma warning disable SA1117 // Parameters must be on same line or all on separate lines
             // Every stage receives the same five inputs. Only the argument being dispatched on
             // changes type from one stage to the next, so adding a field to Parameters means also
@@ -172,8 +172,8 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
 			/// <summary>
 			/// Moves from aggregate dispatch to condition dispatch. It accepts on
-			/// MapLayerThemeCondition, which is the same object whose Aggregate chose the aggregate
-			/// at the outer Visit.
+			/// MapLayerThemeCondition; the aggregate was chosen at the outer Visit from the
+			/// aggregate passed there.
 			/// </summary>
 			protected void VisitMapLayerPropertyAggregate<
 				#region Generic Arguments
