@@ -204,13 +204,14 @@ namespace Cydaria.HolebaseSI.Manager.Import.Documents
                 foreach (string projectId in projectIds)
                 {
                     // Each project is opened only while its rows are linked, and the finally block
-                    // closes it even if linking throws.
+                    // closes it even if linking throws. Linking renames the key columns of the
+                    // table it is given, so each project gets its own copy.
                     if ((project = ServiceLocator.Manager.Project.GetProject(projectId)) != null)
                     {
                         try
                         {
                             ServiceLocator.Manager.Project.OpenProject(project.Id);
-                            DoDocumentLinking(path, validationErrors, csvTable, entity, foundInstances, missingInstances, projectId);
+                            DoDocumentLinking(path, validationErrors, csvTable.Copy(), entity, foundInstances, missingInstances, projectId);
                         }
                         finally
                         {
