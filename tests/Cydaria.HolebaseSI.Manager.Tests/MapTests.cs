@@ -3,13 +3,18 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
+using Cydaria.HolebaseSI.Manager.Documents;
+using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Map;
 using Cydaria.HolebaseSI.Manager.Map.ThinkGeo;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Map;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.PickListGroup;
 using Cydaria.HolebaseSI.Model.Map;
 using Cydaria.HolebaseSI.Model.Map.Wms.V130;
 using ThinkGeo.MapSuite.Core;
 using Xunit;
+using static Cydaria.HolebaseSI.Manager.Tests.InMemoryModel;
 
 namespace Cydaria.HolebaseSI.Manager.Tests
 {
@@ -51,6 +56,44 @@ namespace Cydaria.HolebaseSI.Manager.Tests
                 var constraints = mapManager.GetMapLayerPropertyConstraints(null, TextColumn(), MapLayerPropertyAggregate.Count, new GreaterThanMapLayerThemeCondition());
                 Assert.IsType<NaturalNumberMapLayerPropertyConstraints>(constraints);
             }
+        }
+
+        // Two icon themes of one layer, on different pick-list properties, each read the values in
+        // use of their own property
+        [Fact]
+        public void EachIconThemeReadsItsOwnPropertysValues()
+        {
+            var sql = new InMemorySqlManager();
+            var persistance = StartRecording(sql, audit: false);
+            var location = new EntityDefinition("LocationDetails", "Location");
+            sql.Add(new EntityDefinition("Project", "Project"), location);
+            sql.Add(new PropertyDefinition(location, "uui_LocationType") { Type = DataType.PickList, DisplayType = DisplayType.PickList },
+                new PropertyDefinition(location, "uui_Contractor") { Type = DataType.PickList, DisplayType = DisplayType.PickList });
+            ReadModel();
+            var types = new PickListGroupDefinition("Types");
+            var contractors = new PickListGroupDefinition("Contractors");
+            sql.Add(types, contractors);
+            sql.Add(new PickListDefinition("LocationDetails", "LocationType", types), new PickListDefinition("LocationDetails", "Contractor", contractors));
+
+            var layer = new LocationCentroidSqlMapLayerDefinition();
+            persistance.Save(layer);
+
+            // The icons' links are read from the session's database, which holds none; the
+            // documents' own store is not opened
+            ServiceLocator.Manager.Document = new DocumentsManager();
+            using (var mapManager = new MapManager())
+            {
+                System.Collections.Generic.IEnumerable<string> projections;
+                mapManager.GetMapLayerStyleGroups(layer, new MapLayerTheme[]
+                {
+                    new PointMapLayerTheme { Name = "Type", Property = "uui_LocationType", Size = 8, uui_MapLayerDefinition = layer.Id },
+                    new PointMapLayerTheme { Name = "Contractor", Property = "uui_Contractor", Size = 8, uui_MapLayerDefinition = layer.Id }
+                }, out projections);
+            }
+            ServiceLocator.Manager.Document = null;
+
+            Assert.Contains(sql.Statements, s => s.StartsWith("SELECT DISTINCT [dbo].[COR_LocationDetails].[LocationType] AS "));
+            Assert.Contains(sql.Statements, s => s.StartsWith("SELECT DISTINCT [dbo].[COR_LocationDetails].[Contractor] AS "));
         }
 
         [Fact]

@@ -254,7 +254,8 @@ namespace Cydaria.HolebaseSI.Manager.Map
             MapLayerThemeCondition mapLayerThemeCondition;
             ServiceLocator.CPM.Map.LoadMapLayerThemeCondition(pointMapLayerTheme, out mapLayerThemeCondition);
 
-            // The values and documents come from the shared map theme cache, filled on first use.
+            // The values and documents come from the shared map theme cache, filled on first use
+            // for this property.
             foreach (Tuple<PickList, Document, Document> tuple in GetValueAndDocuments(propertyDefinition))
             {
                 PickList pickList = tuple.Item1;
@@ -464,13 +465,16 @@ namespace Cydaria.HolebaseSI.Manager.Map
 
         #region Auxiliary Methods
 
+        private static PropertyDefinition _mapThemeCachePropertyDefinition;
+
         private static IEnumerable<Tuple<PickList, Document, Document>> GetValueAndDocuments(PropertyDefinition propertyDefinition)
         {
-            // The cache is filled once from the first property asked for; later calls for other
-            // properties get the same cached list.
-            if (_mapThemeCache == null)
+            // The cache is filled from the property asked for, and filled again when a later call
+            // asks for another property.
+            if (_mapThemeCache == null || !Equals(_mapThemeCachePropertyDefinition, propertyDefinition))
             {
                 InitialiseMapThemeCache(propertyDefinition);
+                _mapThemeCachePropertyDefinition = propertyDefinition;
             }
 
             return _mapThemeCache.ValueAndDocuments;
