@@ -1,10 +1,22 @@
+using System;
 using Cydaria.HolebaseSI.Manager.Common;
+using Cydaria.HolebaseSI.Manager.IOC;
+using Cydaria.HolebaseSI.Manager.Upgrade;
+using Cydaria.HolebaseSI.Model.Auth;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
+using Cydaria.HolebaseSI.Model.Dynamic;
 using Xunit;
+using static Cydaria.HolebaseSI.Manager.Tests.InMemoryModel;
 
 namespace Cydaria.HolebaseSI.Manager.Tests
 {
     public class AuthTests
     {
+        public AuthTests()
+        {
+            Start.Initialise();
+        }
+
         [Fact]
         public void CryptoManagerRoundTripsTextLongerThanOneChunk()
         {
@@ -26,6 +38,57 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             Assert.Equal(hash, CryptoManager.EncryptUsersPassword("admin", "secret"));
             Assert.NotEqual(hash, CryptoManager.EncryptUsersPassword("admin", "Secret"));
             Assert.Matches("^[0-9A-F]{64}$", hash);
+        }
+
+        // A user flagged for Windows authentication is refused a password sign-in, while a
+        // password user whose flag was never set (null) signs in (AbstractAuthManager.TryLogin)
+        [Fact]
+        public void PasswordSignInRefusesAWindowsUserAndTakesAUserWithoutTheFlag()
+        {
+            var sql = new InMemorySqlManager();
+            StartRecording(sql, audit: false);
+            var project = new EntityDefinition("Project", "Project");
+            var user = new EntityDefinition("AuthUser", "User");
+            sql.Add(project, user);
+            sql.Add(
+                Key(PropertyDefinition.NewPropertyString(project, "ProjectID", 50, DisplayType.ShortText)),
+                PropertyDefinition.NewPropertyString(user, "Username", 255, DisplayType.ShortText),
+                PropertyDefinition.NewPropertyString(user, "Password", 255, DisplayType.ShortText),
+                PropertyDefinition.NewPropertyBoolean(user, "WindowsAuthentication"));
+            ReadModel();
+            sql.Add(User("ada", true), User("bob", null));
+            var previous = ServiceLocator.Manager.Upgrade;
+            ServiceLocator.Manager.Upgrade = new UpgradedDatabase();
+            try
+            {
+                Assert.Equal(LoginStatus.NotStandardUser, ServiceLocator.Manager.Auth.TryLogin("ada", "secret"));
+                Assert.Equal(LoginStatus.LoginSuccess, ServiceLocator.Manager.Auth.TryLogin("bob", "secret"));
+                ServiceLocator.Manager.Auth.Logout().Wait();
+            }
+            finally
+            {
+                ServiceLocator.Manager.Upgrade = previous;
+            }
+        }
+
+        private static DynamicModel User(string username, bool? windowsAuthentication)
+        {
+            var user = new DynamicModel("AuthUser", Guid.NewGuid());
+            user["Username"] = username;
+            user["Password"] = CryptoManager.EncryptUsersPassword(username, "secret");
+            user["WindowsAuthentication"] = windowsAuthentication;
+            return user;
+        }
+
+        /// <summary>
+        /// A database whose recorded version is one that has the Windows authentication columns.
+        /// </summary>
+        private sealed class UpgradedDatabase : UpgradeManager
+        {
+            public UpgradedDatabase()
+            {
+                _databaseVersionNum = VersionNumberToLong(new Version(2, 2, 0, 0));
+            }
         }
     }
 }

@@ -774,14 +774,15 @@ namespace Cydaria.HolebaseSI.Manager.Auth
                     bool hasPasswordAndSecurityGroups = false;
 
                     // The WindowsAuthentication column is only read when the database is at
-                    // version 1.32 or later. Before that, windowsAuthentication stays false and an
-                    // Active Directory login ends at WindowsAuthenticationNotAllowed.
-                    if (isActiveDirectory && ServiceLocator.Manager.Upgrade.GetCurrentVersion().CompareTo(new Version(1, 32, 0, 0)) >= 0)
+                    // version 1.32 or later, on either path; a null flag reads as false. Before
+                    // that, windowsAuthentication stays false and an Active Directory login ends
+                    // at NotActiveDirectoryUser.
+                    if (ServiceLocator.Manager.Upgrade.GetCurrentVersion().CompareTo(new Version(1, 32, 0, 0)) >= 0)
                     {
-                        windowsAuthentication = user.Get<bool>("WindowsAuthentication");
+                        windowsAuthentication = user.Get<bool?>("WindowsAuthentication") == true;
                         // The group membership check applies only when an Active Directory group
                         // is configured.
-                        hasPasswordAndSecurityGroups = !string.IsNullOrWhiteSpace(ServiceLocator.Manager.ActiveDirectory.ActiveDirectoryGroup);
+                        hasPasswordAndSecurityGroups = isActiveDirectory && !string.IsNullOrWhiteSpace(ServiceLocator.Manager.ActiveDirectory.ActiveDirectoryGroup);
                     }
 
                     // The order of these checks decides which status is reported. Inactive comes
