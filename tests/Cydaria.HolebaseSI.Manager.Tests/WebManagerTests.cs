@@ -1,10 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Security;
+using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
 using System.Threading.Tasks;
 using Cydaria.HolebaseSI.Manager.Auth;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
+using Cydaria.HolebaseSI.Manager.Common.Serialization;
 using Cydaria.HolebaseSI.Manager.IOC;
+using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model.Auth;
 using Cydaria.HolebaseSI.Model.BoreholeLogs;
 using Cydaria.HolebaseSI.Model.Dynamic;
@@ -12,6 +18,7 @@ using Cydaria.HolebaseSI.Model.Persistance;
 using Cydaria.HolebaseSI.Model.SystemConfiguration;
 using Cydaria.HoleBASESI.Web.Model.ConfigurationPack;
 using Cydaria.HoleBASESI.Web.Model.Reporting;
+using LZ4Sharp;
 using WebService;
 using Xunit;
 using MappingType = Cydaria.HolebaseSI.Model.ConfigurationPack.XMLMapping.XMLMappingType;
@@ -159,6 +166,51 @@ namespace Cydaria.HolebaseSI.Manager.Tests
 
             Assert.True(await ServiceLocator.Manager.Token.LogoutAsync(token));
             Assert.False(await ServiceLocator.Manager.Token.LogoutAsync(token));
+        }
+
+        /// <summary>
+        /// A self-signed certificate for the socket server's name (password "x"), whose root is
+        /// only not installed here, as HBDBConnectionWeb.ValidateServerCertificate accepts.
+        /// </summary>
+        private const string SOCKET_CERTIFICATE = "MIIF9gIBAzCCBbwGCSqGSIb3DQEHAaCCBa0EggWpMIIFpTCCAn8GCSqGSIb3DQEHBqCCAnAwggJsAgEAMIICZQYJKoZIhvcNAQcBMBwGCiqGSIb3DQEMAQMwDgQIGtKJ8DjJA6ICAggAgIICOBZoT6XuZ98VLCYKCxv21qjcLKNe8S580Hp4ESPeEVlKzuihQRJE17aqA1rqeq7VXSeoBjNlJIigoCdO2+tB7eWzkMWZ4tifGjt6XmWBVRhlDVpm5I+mxpsp42HU1DiSFN8ViGL+bICuyL1GPkqiI5b1/G85Itq88Wrcqx6X4Doq34at+azshiUkBzEoSK2LFfwNHJzpRBiMksU3y8iSeM4zsOnvwyDdB0B2yTRMmwUMVmh2fDl4tI6uhEGI8ZVcfOhPPuhaAaYtqR1pDrY/5n/mbSXCVltHrhkxpb1kMfRRKBORo7UVsNiAb6i0DEDUiQQB0/aiNMRgBgUAj/BrFcVOGzWvl99MVxUAxyO6xi68c6DmVy7DWuxQAlBOdaxIL6z5TSrleuEvHNsg0gJAj0eV5pNtMOcteFK/Ip4eJeeVTtdXnKp1g33Qi89Uf660yvmwkbvU/7ZvvFKzbGdKZRZhpjz40/eJmn/l1CSVlfGAI22VhWiNT2C4GxOZWA6bnuA4wHnb/TAEQw71F/JCOKdek+lIV43l1tv6QoEi1xqI8np1AFngJ/CoyBsSlNX/n1Tl4hJAopskXRYr39qIGZe3OAJ33d+LJfDCsnLMlFfA0POf5vN8dh4oPrhDG2EKAyEY/yRFPZ5p6kFNDwg+3hlEX8EclQb/Nh1yLLpwpzKEOpFbJe5jn7JnsaY/wPZ1FhIYj1ysxZPatflC/8gZe4A2WFOitkGpOQfNZ+oR//dwZ8nUBNnzPTcwggMeBgkqhkiG9w0BBwGgggMPBIIDCzCCAwcwggMDBgsqhkiG9w0BDAoBAqCCAqYwggKiMBwGCiqGSIb3DQEMAQMwDgQIOXr/qhJZ1xECAggABIICgBRxE1l6nw2waFvnGW+5Wh+WwfwYZxcgFT1F0p5KXd3voxi5foIuLqFOG5f5G39ZpVIDlbbXlo0EKdchAeLS3hSMLcvRp5izLspoljE5BbvIg309vuxEBm5yBnjqP3LalgpsTG1wKW1zsYGwGEj5pXYcpEihJ1sPxhLJizz8qnXENM6DgIqN1Qha/7p3JsnVRIifSvt4kHyMzBz2zc1JQ95YHMWYUCcRaVPTgUMWevSTLXWnU0gLriZI05y8HJky349pN6LyS1taeMF3L8eGw0gQsGMlfVd37VuUDbHVG82gV01c8Ddx2pPCP3b7dYOYAopkn5u/u24BLT/xei+xaLguEr1yCCLsChtvv2Ti6rPlff1CNwoege+Syo9or04ELr2HAcE/ehyrQDgJpN1LDovfQskZ2WDfqVshFf3u5l1QdcRKi36/3DUCy4nsWDK+C0aDr1LTXpcy7pZWoCbnNbrBE2Ro72nyhRTgxlqkYMTDilPbf26DTHy++5dKZ0j0yvkaQQxpc3o06U1gy1ZNYd3hAqT9okaIOZDQEcdC7J07je2Czyjig4kkLMo9NRHGA4qConaN9tvcVIr4lXxjQmgI0g8sX3UjGr2o3BwWaopFQpIkM94GSj8QhwWHA1LKs7fiRzF1V699J/npXOJACFp5T7P3KJ75xbihySiBb+h00DTutNp13QZdo1ur/BUTBUEwR/t/qBneGX0XmiAf5fQIzr+m+6yKbdzLjWz0ARg5G2sh11Tofgw5tNAijiBSaIYfANqq2jpcWvWeAUoWgcw/8r3yIzLsyz+C6U6ShusNYQwBhN4wIl53ASWV0zgIVoe/SUu/8C8srv9+EW/HWMMxSjAjBgkqhkiG9w0BCRQxFh4UAEgAQgBTAEkAUwBvAGMAawBlAHQwIwYJKoZIhvcNAQkVMRYEFBCba0aq4UrrTWTxRv/IJtdCh5UhMDEwITAJBgUrDgMCGgUABBQTD8G1gOop1X/SylnfMTWj1B4u5wQITq9OA16xoEkCAggA";
+
+        // The socket server answers the connect request with the database's name
+        // (DirectSocketSQLManager.TestConnection, HBDBConnectionWeb.Open)
+        [Fact]
+        public void SocketConnection_ThatOpensTestsOk()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            ServiceLocator.GlobalConfiguration.SetConfiguration("CLOUD_SOCKET_URL", "127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port, true);
+            var server = Task.Run(() =>
+            {
+                using (var client = listener.AcceptTcpClient())
+                using (var stream = new SslStream(client.GetStream()))
+                {
+                    stream.AuthenticateAsServer(new X509Certificate2(Convert.FromBase64String(SOCKET_CERTIFICATE), "x"));
+                    Func<int, byte[]> read = count =>
+                    {
+                        var data = new byte[count];
+                        for (int done = 0, got; done < count; done += got)
+                        {
+                            if ((got = stream.Read(data, done, count - done)) == 0)
+                            {
+                                throw new IOException("The client closed the connection");
+                            }
+                        }
+                        return data;
+                    };
+                    read(BitConverter.ToInt32(read(8), 0));
+                    byte[] answer = LZ4CompressorFactory.CreateNew().Compress(Serialize.BinarySerialze("HB"));
+                    stream.Write(BitConverter.GetBytes(answer.Length), 0, 4);
+                    stream.Write(BitConverter.GetBytes(1), 0, 4);
+                    stream.Write(answer, 0, answer.Length);
+                }
+            });
+
+            Assert.Equal(DatabaseConnectionStatus.Ok, new DirectSocketSQLManager(_connection).TestConnection().Status);
+            server.Wait();
+            listener.Stop();
         }
 
         [Fact]

@@ -182,7 +182,7 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
         public override HolebaseSI.Model.Persistance.DatabaseConnectionStatusDetails TestConnection()
         {
 
-            Model.Persistance.DatabaseConnectionStatusDetails dbstatus = new Model.Persistance.DatabaseConnectionStatusDetails(Model.Persistance.DatabaseConnectionStatus.IncorrectSQLVersion);
+            Model.Persistance.DatabaseConnectionStatusDetails dbstatus = new Model.Persistance.DatabaseConnectionStatusDetails(Model.Persistance.DatabaseConnectionStatus.Ok);
 
             try
             {
