@@ -43,29 +43,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             string view = sql.Statements.First(s => s.StartsWith("CREATE VIEW [GridView_Location_"));
             Assert.Contains(" AS [LocationDetails_uui_LocationType]", view);
             Assert.Contains(" AS [LocationDetails_str_LocationType]", view);
-        }
-
-        // A grid whose columns are all its own entity's already projects its Id once
-        [Fact]
-        public void AGridsViewHoldsItsIdColumnOnce()
-        {
-            var sql = new InMemorySqlManager();
-            StartRecording(sql, audit: false);
-            var project = new EntityDefinition("Project", "Project");
-            var location = new EntityDefinition("LocationDetails", "Location Details");
-            sql.Add(project, location);
-            var locationId = Key(PropertyDefinition.NewPropertyString(location, "LocationID", 50, DisplayType.ShortText));
-            sql.Add(Link(project, "LocationDetails", location, isCollection: true), Link(location, "uui_Project", project, isCollection: false), locationId);
-            ReadModel();
-            var grid = new GridDefinition("Location") { EntityName = "LocationDetails" };
-            sql.Add(grid);
-            sql.Add(new GridColumnDefinition(locationId) { uui_GridDefinition = grid.Id });
-            ServiceLocator.CPM.Grid.Load("Location", out IGridDefinition loaded);
-
-            Record.Exception(() => ServiceLocator.Manager.Grid.GetGridData(loaded, new SearchDefinition(loaded)));
-
-            // a second Id projection would sit in the view under another alias
-            string view = sql.Statements.First(s => s.StartsWith("CREATE VIEW [GridView_Location_"));
+            // its columns are all its own entity's, so the Id it already projects isn't added again
             Assert.Single(Regex.Matches(view, @"\.\[Id\] AS ").Cast<object>());
         }
     }
