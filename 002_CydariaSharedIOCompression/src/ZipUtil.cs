@@ -35,7 +35,7 @@ namespace Cydaria.Shared.IO.Compression
         {
             // get the file list
             string[] filenames = GenerateFileList(inputFolderPath);
-            ZipFiles(filenames, outputPathAndFile, password, compressionLevel);
+            ZipFiles(filenames, outputPathAndFile, password, compressionLevel, inputFolderPath);
         }
 
         /// <summary>
@@ -51,7 +51,8 @@ namespace Cydaria.Shared.IO.Compression
         /// Zip a list of files
         /// </summary>
         /// <param name="filesToZip">array of files to zip</param>
-        public void ZipFiles(string[] filesToZip, string outputPathAndFile, string password, int compressionLevel)
+        /// <param name="rootFolder">folder the files lie in; when given, entries keep their paths relative to it</param>
+        public void ZipFiles(string[] filesToZip, string outputPathAndFile, string password, int compressionLevel, string rootFolder = null)
         {
             // lets firstly check all files exist
             foreach (string f in filesToZip)
@@ -73,10 +74,11 @@ namespace Cydaria.Shared.IO.Compression
                 {
                     FileInfo fileInfo = new FileInfo(f);
                     FileStream fs = File.OpenRead(f);
-                    // Entries are keyed by bare file name, so the folder structure is flattened.
-                    // Two files with the same name in different subfolders make Add throw an
+                    // Entries are keyed by the path relative to the root folder when one is given,
+                    // so a zipped folder keeps its structure; otherwise by bare file name. Two
+                    // listed files with the same bare name then make Add throw an
                     // ArgumentException, and the streams already opened are not closed.
-                    filesAndStreams.Add(fileInfo.Name, fs);
+                    filesAndStreams.Add(rootFolder == null ? fileInfo.Name : f.Substring(rootFolder.Length).TrimStart('\\', '/'), fs);
                 }
             }
 

@@ -50,5 +50,23 @@ namespace Cydaria.Shared.IO.Compression.Tests
 
             Assert.Equal(new[] { "a.txt" }, ZipUtil.ListFiles(zip, null));
         }
+
+        [Fact]
+        public void FolderIsZippedWithItsSubfolderPaths()
+        {
+            var input = Path.Combine(_folder, "input");
+            Directory.CreateDirectory(Path.Combine(input, "BH1"));
+            Directory.CreateDirectory(Path.Combine(input, "BH2"));
+            File.WriteAllText(Path.Combine(input, "BH1", "log.txt"), "clay");
+            File.WriteAllText(Path.Combine(input, "BH2", "log.txt"), "sand");
+            var zip = Path.Combine(_folder, "out.zip");
+
+            new ZipUtil().ZipFiles(input, zip, null);
+            var output = Path.Combine(_folder, "unzipped");
+            ZipUtil.UnZipFiles(zip, output, null, false);
+
+            Assert.Equal("clay", File.ReadAllText(Path.Combine(output, "BH1", "log.txt")));
+            Assert.Equal("sand", File.ReadAllText(Path.Combine(output, "BH2", "log.txt")));
+        }
     }
 }
