@@ -181,5 +181,22 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             Assert.Equal("|", tran["TRAN_DLIM"]);
             Assert.Equal(new[] { "10.00", "12.50" }, written.Tables["LOCA"].Rows.Cast<DataRow>().Select(r => (string)r["LOCA_FDEP"]));
         }
+
+        [Fact]
+        public void ZippedFolderKeepsItsSubfolderPaths()
+        {
+            string input = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(input, "BH1"));
+            Directory.CreateDirectory(Path.Combine(input, "BH2"));
+            File.WriteAllText(Path.Combine(input, "BH1", "data.csv"), "clay");
+            File.WriteAllText(Path.Combine(input, "BH2", "data.csv"), "sand");
+            string zip = input + ".zip", output = input + "-out";
+
+            new Common.ZipUtil().ZipFiles(input, zip, null);
+            Common.ZipUtil.UnZipFiles(zip, output, null, false);
+
+            Assert.Equal("clay", File.ReadAllText(Path.Combine(output, "BH1", "data.csv")));
+            Assert.Equal("sand", File.ReadAllText(Path.Combine(output, "BH2", "data.csv")));
+        }
     }
 }

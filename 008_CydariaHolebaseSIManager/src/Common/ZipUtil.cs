@@ -17,7 +17,7 @@ namespace Cydaria.HolebaseSI.Manager.Common
 		public void ZipFiles(string inputFolderPath, string outputPathAndFile, string password, int compressionLevel)
 		{
 			string[] filenames = GenerateFileList(inputFolderPath); //generate file list
-			ZipFiles(filenames, outputPathAndFile, password, compressionLevel);
+			ZipFiles(filenames, outputPathAndFile, password, compressionLevel, inputFolderPath);
 		}
 
 		public void ZipFiles(string[] filesToZip, string outputPathAndFile, string password)
@@ -25,7 +25,7 @@ namespace Cydaria.HolebaseSI.Manager.Common
 			ZipFiles(filesToZip, outputPathAndFile, password, 5);
 		}
 
-		public void ZipFiles(string[] filesToZip, string outputPathAndFile, string password, int compressionLevel)
+		public void ZipFiles(string[] filesToZip, string outputPathAndFile, string password, int compressionLevel, string rootFolder = null)
 		{
 			foreach (string file in filesToZip)
 			{
@@ -42,7 +42,7 @@ namespace Cydaria.HolebaseSI.Manager.Common
 				{
 					FileInfo fi = new FileInfo(file);
 					FileStream fs = File.OpenRead(file);
-					filesToZipStreams.Add(fi.Name, fs);
+					filesToZipStreams.Add(rootFolder == null ? fi.Name : file.Substring(rootFolder.Length).TrimStart('\\', '/'), fs); //keep paths relative to the root folder when one is given
 				}
 			}
 
