@@ -1506,10 +1506,10 @@ namespace Cydaria.AGS
 
                 if (currentRow["DICT_STAT"] != DBNull.Value)
                 {
-                    // KEY and REQUIRED headings are both appended to the group's primary key.
+                    // KEY headings are appended to the group's primary key; REQUIRED headings are
+                    // listed in REQUIRED_FIELDS so that blank values in them are reported.
                     // Example: key [LOCA_ID] plus a KEY heading LOCA_X gives [LOCA_ID, LOCA_X].
-                    if (((string)currentRow["DICT_STAT"]).Equals("KEY", StringComparison.CurrentCultureIgnoreCase)
-                        || ((string)currentRow["DICT_STAT"]).Equals("REQUIRED", StringComparison.CurrentCultureIgnoreCase))
+                    if (((string)currentRow["DICT_STAT"]).Equals("KEY", StringComparison.CurrentCultureIgnoreCase))
                     {
                         try
                         {

@@ -70,5 +70,22 @@ namespace Cydaria.AGS.Tests
             Assert.Equal(32, error.MessageNumber);
             Assert.Contains("[LOCA_ID:BH2]", error.ExtraMessage);
         }
+
+        [Fact]
+        public void BlankValueUnderARequiredDictHeadingIsAnError()
+        {
+            string path = AgsText.Write(AgsText.Definitions()
+                .Concat(AgsText.Group("DICT", "DICT_TYPE,DICT_GRP,DICT_HDNG,DICT_STAT,DICT_DTYP,DICT_DESC,DICT_UNIT,DICT_EXMP,DICT_PGRP", ",,,,,,,,", "PA,X,X,PA,PT,X,PU,X,X",
+                    "GROUP,WELL,,,,Well readings,,,LOCA", "HEADING,WELL,LOCA_ID,KEY,ID,Location,,,", "HEADING,WELL,WELL_DPTH,KEY,2DP,Depth to water,m,,",
+                    "HEADING,WELL,WELL_REM,REQUIRED,X,Remarks,,,"))
+                .Concat(AgsText.Loca("BH1,CP,10.00"))
+                .Concat(AgsText.Group("WELL", "LOCA_ID,WELL_DPTH,WELL_REM", ",m,", "ID,2DP,X", "BH1,3.40,Dry", "BH1,1.10,")));
+
+            AGSAnalyser analyser = AgsText.Store(path);
+
+            Information error = Assert.Single(analyser.ReturnErrors("site"));
+            Assert.Equal(70, error.MessageNumber);
+            Assert.Equal("WELL", error.GroupName);
+        }
     }
 }
