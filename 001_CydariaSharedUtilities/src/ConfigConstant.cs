@@ -5,7 +5,7 @@ namespace Cydaria.Shared.Utilities
         #region Constants
 
         public const string DATABASE_CONNECTION_STRING = "databaseConnectionString";
-        public const string INSTALLATION_PATH = "databaseConnectionString";
+        public const string INSTALLATION_PATH = "installationPath";
         public const string DOCUMENT_PATH = "";
 
         #endregion

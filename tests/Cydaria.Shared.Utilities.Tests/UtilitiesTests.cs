@@ -48,6 +48,18 @@ namespace Cydaria.Shared.Utilities.Tests
         }
 
         [Fact]
+        public void InstallationPathIsReadFromItsOwnSetting()
+        {
+            var file = Path.Combine(TempFolder(), "app.config");
+            File.WriteAllText(file, "<configuration><appSettings>" +
+                "<add key=\"databaseConnectionString\" value=\"Server=db\" />" +
+                "<add key=\"installationPath\" value=\"C:\\Cydaria\" />" +
+                "</appSettings></configuration>");
+
+            Assert.Equal("C:\\Cydaria", new ConfigurationReader(file).GetConfiguration(ConfigConstant.INSTALLATION_PATH));
+        }
+
+        [Fact]
         public void CryptoManagerDecryptsWhatItEncrypted()
         {
             var plain = "a connection string longer than one forty-character chunk: £€ and more";
