@@ -264,23 +264,6 @@ namespace Cydaria.HolebaseSI.Manager.Grid
 			try
 			{
 				result = DoGetGridData(iGridDefinition, criteria);
-
-				// Conversion happens in place, column by column, matched on result alias. Columns
-				// with no converter keep their stored units. It is skipped entirely unless the
-				// mode is Display and converters are supplied.
-				if (unitsMode == UnitsMode.Secondary && unitConvertersByAlias != null)
-				{
-					for (int j = 0; j < result.Aliases.Length; j++)
-					{
-						if (unitConvertersByAlias.TryGetValue(result.Aliases[j], out UnitValueConverter uvc))
-						{
-							foreach (object[] objects in result.Results)
-							{
-								objects[j] = uvc.ConvertToSecondaryUnits(objects[j]);
-							}
-						}
-					}
-				}
 			}
 			catch (Exception e)
 			{
@@ -297,6 +280,23 @@ namespace Cydaria.HolebaseSI.Manager.Grid
 				else
 				{
 					throw e;
+				}
+			}
+
+			// Conversion happens in place, column by column, matched on result alias. Columns
+			// with no converter keep their stored units. It is skipped entirely unless the
+			// mode is Display and converters are supplied. A retried fetch is converted too.
+			if (unitsMode == UnitsMode.Secondary && unitConvertersByAlias != null)
+			{
+				for (int j = 0; j < result.Aliases.Length; j++)
+				{
+					if (unitConvertersByAlias.TryGetValue(result.Aliases[j], out UnitValueConverter uvc))
+					{
+						foreach (object[] objects in result.Results)
+						{
+							objects[j] = uvc.ConvertToSecondaryUnits(objects[j]);
+						}
+					}
 				}
 			}
 
