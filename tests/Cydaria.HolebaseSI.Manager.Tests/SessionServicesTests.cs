@@ -53,6 +53,19 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             Assert.Equal("HB2", ((DatabaseConnectionSQL)connections.GetDatabaseConnection("Cloud")).Database);
         }
 
+        // A connection saved in memory is listed with the saved ones, and is not written to the
+        // config file (DatabaseConnectionManager.SaveInMemoryDatabaseConnection)
+        [Fact]
+        public void AConnectionSavedInMemoryIsListed()
+        {
+            var connections = ServiceLocator.Manager.DatabaseConnection;
+            connections.SaveDatabaseConnection(new DatabaseConnectionSQL("Site", "localhost", "HB", "hb", "secret", true));
+            connections.SaveInMemoryDatabaseConnection(new DatabaseConnectionSQL("Local", "localhost", "HB2", "hb", "secret", false));
+
+            Assert.Equal(new[] { "Site", "Local" }, connections.GetDatabaseConnectionNames());
+            Assert.DoesNotContain("Local", File.ReadAllText(ServiceLocator.DefaultConfigPath));
+        }
+
         // Tasks are listed from a time on, and a pending task has no results yet (TaskManager)
         [Fact]
         public void TasksAreListedFromATimeAndAPendingTaskHasNoResults()

@@ -197,8 +197,9 @@ namespace Cydaria.HolebaseSI.Manager.SystemConfiguration
                 existingConnections = existingConnections + "|" + connection.Name;
             }
 
-            // These values are set only through SetInMemoryConfiguration, and DATABASE_CONNECTIONS
-            // is not written in this method.
+            // The name list and these values are set only through SetInMemoryConfiguration.
+            ServiceLocator.GlobalConfiguration.SetInMemoryConfiguration("DATABASE_CONNECTIONS", existingConnections);
+
             ServiceLocator.GlobalConfiguration.SetInMemoryConfiguration(
                 connection.Name + "|DATABASE_NAME",
                 connection.Database);
