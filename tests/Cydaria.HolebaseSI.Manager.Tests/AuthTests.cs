@@ -1,10 +1,15 @@
 using System;
+using System.Threading.Tasks;
+using Cydaria.HolebaseSI.Manager.Auth;
 using Cydaria.HolebaseSI.Manager.Common;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Manager.Upgrade;
 using Cydaria.HolebaseSI.Model.Auth;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.Dynamic;
+using Cydaria.HolebaseSI.Model.Persistance;
+using Cydaria.HolebaseSI.Model.SystemConfiguration;
+using WebService;
 using Xunit;
 using static Cydaria.HolebaseSI.Manager.Tests.InMemoryModel;
 
@@ -68,6 +73,38 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             finally
             {
                 ServiceLocator.Manager.Upgrade = previous;
+            }
+        }
+
+        // A web sign-in whose user has no row in the database is refused, as a password sign-in
+        // is (AbstractAuthManager.OAuthLogin)
+        [Fact]
+        public async Task WebSignInRefusesAUserWithNoRowHere()
+        {
+            var sql = new InMemorySqlManager();
+            StartRecording(sql, audit: false);
+            var project = new EntityDefinition("Project", "Project");
+            var user = new EntityDefinition("AuthUser", "User");
+            sql.Add(project, user);
+            sql.Add(
+                Key(PropertyDefinition.NewPropertyString(project, "ProjectID", 50, DisplayType.ShortText)),
+                PropertyDefinition.NewPropertyString(user, "Username", 255, DisplayType.ShortText));
+            ReadModel();
+            var connection = new DatabaseConnectionWeb("Cloud", "acme", TargetDatabase.Main);
+            using (var server = new WebServiceStandIn())
+            {
+                server.AddUser("ada", "secret", "acme");
+                ServiceLocator.GlobalConfiguration.SetConfiguration("CLOUD_AUTH_URL", server.Url, true);
+                ServiceLocator.GlobalConfiguration.SetConfiguration("CLOUD_API_URL", server.Url, true);
+                Assert.Equal(TokenManager.AuthorisationResult.Successful, await ServiceLocator.Manager.Token.LoginAsync("ada", "secret", connection));
+                try
+                {
+                    Assert.Equal(LoginStatus.IncorrectUsernameOrPassword, await ServiceLocator.Manager.Auth.OAuthLogin("ada", false, connection));
+                }
+                finally
+                {
+                    ServiceLocator.Manager.Token.DeleteToken("ada", connection);
+                }
             }
         }
 

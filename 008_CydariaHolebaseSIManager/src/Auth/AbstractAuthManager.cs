@@ -683,6 +683,13 @@ namespace Cydaria.HolebaseSI.Manager.Auth
                 var userId = result.User.Id.Value;
                 var user = this.GetUserById(userId);
 
+                // A web user with no local user row, or a soft-deleted one, is refused as the
+                // password sign-in refuses a user it can't find.
+                if (user == null)
+                {
+                    return LoginStatus.IncorrectUsernameOrPassword;
+                }
+
                 if (!this.UserIsActive(user))
                 {
                     return LoginStatus.LoginIsInactive;
