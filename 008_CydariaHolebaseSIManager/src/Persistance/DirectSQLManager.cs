@@ -228,6 +228,12 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                 {
                     //an invalid session sql exception can occur due to problems with transactions causing the connection to become broken
                     //if we get an error reconnect to the database and try again.
+                    // A command without a transaction reaches the server only when no transaction
+                    // or reader holds the connection, so the old connection is closed first.
+                    if (query.Transaction == null)
+                    {
+                        _dataBaseConnection.Close();
+                    }
                     ConnectToDatabase();
                     _currentReader = ExecuteReaderInternal(query, commandBehaviour);
                     return _currentReader;
@@ -266,6 +272,8 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                     {
                         //an invalid session sql exception can occur due to problems with transactions causing the connection to become broken
                         //if we get an error reconnect to the database and try again.
+                        // No transaction or reader holds the old connection here, so it is closed first.
+                        _dataBaseConnection.Close();
                         ConnectToDatabase();
                         return ExecuteNonQueryInternal(query);
                     }
@@ -310,6 +318,12 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                 {
                     //an invalid session sql exception can occur due to problems with transactions causing the connection to become broken
                     //if we get an error reconnect to the database and try again.
+                    // A command without a transaction reaches the server only when no transaction
+                    // or reader holds the connection, so the old connection is closed first.
+                    if (query.Transaction == null)
+                    {
+                        _dataBaseConnection.Close();
+                    }
                     ConnectToDatabase();
                     return ExecuteScalarInternal(query);
                 }
@@ -778,6 +792,9 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
             {
                 //an invalid session sql exception can occur due to problems with transactions causing the connection to become broken
                 //if we get an error reconnect to the database and try again.
+                // A pending transaction or open reader would have failed otherwise, so the old
+                // connection is closed first.
+                _dataBaseConnection.Close();
                 ConnectToDatabase();
                 return _dataBaseConnection.BeginTransaction();
             }
@@ -869,7 +886,8 @@ namespace Cydaria.HolebaseSI.Manager.Persistance
                     Cydaria.HolebaseSI.Manager.Common.Logging.Log.Information("Direct SQL Manager Connecting To Database : " + _connectionDetails.Database + " as user : " + _connectionDetails.Username, System.Array.Empty<object>());
                 }
 
-                // The connection is replaced without closing the previous one.
+                // The connection is replaced without closing the previous one, which a transaction
+                // may still be using; the retries close it first where none can be.
                 _dataBaseConnection = new SqlConnection(_databaseConnectionString);
                 _dataBaseConnection.Open();
             }
