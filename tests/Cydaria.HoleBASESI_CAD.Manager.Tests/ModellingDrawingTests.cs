@@ -100,6 +100,23 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Tests
             }
         }
 
+        [Fact]
+        public void LineStringTextIsWrittenAsStandardText()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var points = new Point3dCollection(new[] { new Point3d(0.5, 1, 2.25), new Point3d(10, 10.5, 3) });
+
+                Assert.Equal(points.Cast<Point3d>(), WellKnownTextManager.GetPointsFromWKTLineString(WellKnownTextManager.CreateWKTLineString(points)).Cast<Point3d>());
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
         // A feature line of the site that stops short of the modelled one, at another level, gets
         // a vertical grip where its extension crosses the modelled line.
         [Fact]

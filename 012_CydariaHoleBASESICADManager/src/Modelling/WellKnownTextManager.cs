@@ -74,7 +74,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
 
         /// <summary>
         /// Returns null for null or fewer than two points; always writes X Y Z triples in the
-        /// current culture's number format.
+        /// invariant number format, as the readers above parse them.
         /// </summary>
         public static string CreateWKTLineString(Point3dCollection points)
         {
@@ -86,7 +86,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
                 sb = sb.Append("LINESTRING(");
                 foreach (Point3d point in points)
                 {
-                    sb.Append($"{point.X} {point.Y} {point.Z},");
+                    sb.Append(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2},", point.X, point.Y, point.Z));
                 }
                 // Drops the trailing comma left by the last point.
                 sb = sb.Remove(sb.Length - 1, 1);
