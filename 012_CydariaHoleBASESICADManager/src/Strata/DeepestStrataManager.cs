@@ -181,7 +181,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strata
                     using (Transaction transaction = HostApplicationServices.WorkingDatabase.TransactionManager.StartTransaction())
                     {
                         StrataGroupMetadata groupSymbolMetadata = StrataManager.GetStratumPointGroup(surfaceId, transaction);
-                        string name = groupSymbolMetadata.GetName();
+                        string name = groupSymbolMetadata?.GetName();
 
                         if (groupSymbolMetadata != null)
                         {
