@@ -93,8 +93,8 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strata
 
             List<ObjectIdToDbId> currentBottomGeologyPoints = GetBaseGeologyPoints(surfaceId);
             // The comparison is order-sensitive, so the same ids in a different order still count
-            // as a change and are saved again.
-            List<Guid> currentBottomGeology = ObjectIdToDbId.GetDBIds(currentBottomGeologyPoints);
+            // as a change and are saved again. Nothing saved yet compares as an empty list.
+            List<Guid> currentBottomGeology = ObjectIdToDbId.GetDBIds(currentBottomGeologyPoints ?? new List<ObjectIdToDbId>());
 
             if (!currentBottomGeology.SequenceEqual(newBottomGeology))
             {
