@@ -217,9 +217,9 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strata
                         {
                             using (Transaction transaction = HostApplicationServices.WorkingDatabase.TransactionManager.StartTransaction())
                             {
-                                // Uses the point group read in the earlier transaction; the write
-                                // relies on that object still being usable here.
-                                currentUpToDatePointGroup.AddObjectAndDbIdsToExtensionDictionary(bottomGeologyPoints, HBSI_BASE_GEOL_OBJECT_ID_XREF, HBSI_BASE_GEOL_DB_ID_XREF, transaction);
+                                // The point group read in the earlier transaction is closed now,
+                                // so it is opened again in this one for the write.
+                                (transaction.GetObject(pointGroupObjectId, OpenMode.ForWrite) as PointGroup).AddObjectAndDbIdsToExtensionDictionary(bottomGeologyPoints, HBSI_BASE_GEOL_OBJECT_ID_XREF, HBSI_BASE_GEOL_DB_ID_XREF, transaction);
                                 transaction.Commit();
                             }
                         }
