@@ -351,6 +351,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Locations
                     UpdatePointUDPs(point, acadLocation, udps, transaction);
 
                     strataPropertySet = ShowLocation(point, acadLocation, drawingOptions, transaction);
+                    drawingOptions.AddLocation(acadLocation.Location.LocationId);
                 }
 
                 // A null strata list adds nothing, because property sets are created per stratum
@@ -363,6 +364,9 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Locations
 
                 UpdatePointStyle(point, acadLocation, planPointStyle, transaction);
             }
+
+            // The strips queued while the locations were shown are drawn now.
+            drawingOptions.Dispose();
 
             // Missing hatches are collected while sticks are drawn and are created afterwards in
             // their own transaction.
