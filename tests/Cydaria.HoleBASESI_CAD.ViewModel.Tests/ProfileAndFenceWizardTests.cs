@@ -4,6 +4,7 @@ using System.Linq;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
+using Autodesk.Civil.ApplicationServices;
 using Autodesk.Civil.DatabaseServices;
 using Cydaria.HolebaseSI.Model.Common.Searching;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
@@ -11,13 +12,16 @@ using Cydaria.HolebaseSI.Model.XYZ;
 using Cydaria.HoleBASESI_CAD.Manager.COGOPoints;
 using Cydaria.HoleBASESI_CAD.Manager.Document;
 using Cydaria.HoleBASESI_CAD.Manager.ExtendedTransactions;
+using Cydaria.HoleBASESI_CAD.Manager.Modelling;
 using Cydaria.HoleBASESI_CAD.Manager.Profiles;
 using Cydaria.HoleBASESI_CAD.Manager.XYZ;
 using Cydaria.HoleBASESI_CAD.Manager.Strata;
 using Cydaria.HoleBASESI_CAD.Model.XYZ;
 using Cydaria.HoleBASESI_CAD.ViewModel.Fences;
+using Cydaria.HoleBASESI_CAD.ViewModel.Modelling;
 using Cydaria.HoleBASESI_CAD.ViewModel.Profile;
 using Cydaria.HoleBASESI_CAD.ViewModel.Profile.Wizard;
+using Cydaria.HoleBASESI_CAD.ViewModel.ServiceInterfaces;
 using Cydaria.HoleBASESI_CAD.Manager.Tests;
 using Xunit;
 
@@ -84,6 +88,46 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Tests
 				Assert.Empty(manager.Fences);
 				Assert.False(manager.RebuildCommand.CanExecute(null));
 			}
+		}
+
+		// The user hatched the band between two profiles of their own, which carry no stratum
+		// metadata; entering and leaving edit mode leaves that hatch area in the view.
+		[Fact]
+		public void EditModeKeepsAHatchAreaItCannotRebuild()
+		{
+			var top = StratumSurface(Guid.NewGuid(), "CLAY - Top", true, 47);
+			var bottom = StratumSurface(Guid.NewGuid(), "CLAY - Base", false, 44);
+			var alignmentId = Alignment("BH1 - BH2");
+			var styles = CivilApplication.ActiveDocument.Styles;
+			var viewId = ProfileView.Create(alignmentId, new Point3d(0, -100, 0), "Section A", styles.ProfileViewBandSetStyles.First(), styles.ProfileViewStyles.First());
+			using (var transaction = DocumentManager.Database.TransactionManager.StartTransaction())
+			{
+				var topProfile = Autodesk.Civil.DatabaseServices.Profile.CreateFromSurface("Own top", alignmentId, top, ObjectId.Null, styles.ProfileStyles.First(), ObjectId.Null);
+				var baseProfile = Autodesk.Civil.DatabaseServices.Profile.CreateFromSurface("Own base", alignmentId, bottom, ObjectId.Null, styles.ProfileStyles.First(), ObjectId.Null);
+				((ProfileView)transaction.GetObject(viewId, OpenMode.ForWrite)).HatchAreas.Add("Own fill", topProfile, baseProfile, styles.ShapeStyles.First());
+				transaction.Commit();
+			}
+
+			using (var modelling = new ProfileViewModelling2ViewModel(new PaletteTests.Host(), new Section(viewId)))
+			{
+				Assert.NotNull(modelling.SectionProfileModel);
+			}
+
+			using (var transaction = DocumentManager.Database.TransactionManager.StartTransaction())
+			{
+				Assert.Equal(new[] { "Own fill" }, ((ProfileView)transaction.GetObject(viewId, OpenMode.ForRead)).HatchAreas.Select(x => x.Name));
+			}
+		}
+
+		private sealed class Section : IProfileViewModellingPaletteManager
+		{
+			private readonly SectionProfileModel2 _model;
+
+			public Section(ObjectId viewId) => _model = new SectionProfileModel2 { ProfileViewId = viewId };
+
+			public ISectionProfileModel GetSectionProfileModel() => _model;
+			public void SectionEditMode(ISectionProfileModel sectionProfile) { }
+			public void ExitSectionEditMode() { }
 		}
 
 		internal static ObjectId Alignment(string name)

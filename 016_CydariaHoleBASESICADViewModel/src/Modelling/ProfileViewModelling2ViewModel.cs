@@ -1671,14 +1671,16 @@ namespace Cydaria.HoleBASESI_CAD.ViewModel.Modelling
                         }
                     }
 
-                    // Every hatch area is removed, not only the ones rebuilt above. Areas with
-                    // fewer than two criteria, no shape style or no cross section are dropped here
-                    // and are never re-added, because RestoreModeHatching only restores what is in
-                    // _hatchAreas. The loop runs backwards so each removal leaves the indices
-                    // still to be visited unchanged.
+                    // Only the hatch areas rebuilt above are removed, because RestoreModeHatching
+                    // only restores what is in _hatchAreas. Areas with fewer than two criteria, no
+                    // shape style or no cross section stay as they are. The loop runs backwards so
+                    // each removal leaves the indices still to be visited unchanged.
                     for (Int32 i = pv.HatchAreas.Count - 1; i >= 0; i--)
                     {
-                        pv.HatchAreas.Remove(pv.HatchAreas[i].Name);
+                        if (_hatchAreas.Exists(x => x.OrigialName == pv.HatchAreas[i].Name))
+                        {
+                            pv.HatchAreas.Remove(pv.HatchAreas[i].Name);
+                        }
                     }
 
                     foreach (ModelledHatchAreaOptions hatchArea in _hatchAreas)
