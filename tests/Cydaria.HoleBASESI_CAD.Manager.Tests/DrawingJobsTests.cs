@@ -214,6 +214,22 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Tests
             }
         }
 
+        // The drawing holds a point group of the plan strip group's name but no record of it,
+        // as after the group was brought in from another drawing: the plan strips get a new group.
+        [Fact]
+        public void PlanStripGroupIsMadeBesideAGroupOfTheSameName()
+        {
+            var existing = COGOPointsManager.PointGroups.Add("CYTEZA_Plan_Strips_Point_Group");
+
+            var groupId = ProfileManager.EnsurePlanStripsGroup(new PlanStripsGroupMetadata("CYTEZA_Plan_Strips_Point_Group", "CYTEZA_Plan_Strips", DateTime.Now, Guid.NewGuid(), Guid.NewGuid()));
+
+            Assert.NotEqual(existing, groupId);
+            using (var transaction = DocumentManager.Database.TransactionManager.StartTransaction())
+            {
+                Assert.Equal(groupId, DocumentManager.GetPlanStripsGroupId(transaction));
+            }
+        }
+
         // A drawing without a saved radius gets the default of 7.
         [Fact]
         public void StickRadiusSavedInTheDrawingIsRestored()

@@ -683,7 +683,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
         {
             var pointGroupId = ObjectId.Null;
 
-            GetNewNameForPointGroup(metadata.GetName());
+            ResolvePointGroupName(metadata);
 
             pointGroupId = CreateHBSIPointGroup(metadata, transaction, "Geotechnical_Plan_Strip");
 
