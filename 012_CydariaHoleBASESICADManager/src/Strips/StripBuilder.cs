@@ -1330,7 +1330,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
                     // An item's own x offset only moves the bar start when it is greater than Min.
                     if (templateBarChart.HasXOffset && barchartitem.XOffset > templateBarChart.Min.Value)
                     {
-                        xOffsetBar1 = (barchartitem.XOffset + templateBarChart.Min.Value) / valuesRange * width;
+                        xOffsetBar1 = (barchartitem.XOffset - templateBarChart.Min.Value) / valuesRange * width;
                     }
 
                     double barTop = barchartitem.TopDepth * _verticalExaggeration;
