@@ -2,9 +2,11 @@ using System;
 using System.IO;
 using System.Linq;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions;
+using Cydaria.HolebaseSI.Manager.ConfigurationPack.LogReportProfiles;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Grid;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Import;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.LogReportProfiles;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Tree;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.TriggerSet;
@@ -113,6 +115,17 @@ namespace Cydaria.HolebaseSI.Manager.Tests
 
             Assert.Empty(tree.GetChildNodes(field));
             Assert.Equal(new[] { "Sample" }, tree.GetChildNodes(laboratory).Select(n => n.EntityName));
+        }
+
+        // A report profile's delete that fails at the database is reported, not passed as done
+        // (LogReportProfilesCPM.DeleteReportProfile)
+        [Fact]
+        public void AReportProfileDeleteThatFailsIsReported()
+        {
+            StartPersistance();
+
+            // no database is connected
+            Assert.Throws<LogReportProfileException>(() => ServiceLocator.CPM.LogReportProfiles.DeleteReportProfile(new LogReportProfile()));
         }
 
         private static PropertyDefinition Reference(EntityDefinition from, EntityDefinition to)

@@ -141,9 +141,9 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.LogReportProfiles
 			}
 			catch (Exception ex)
 			{
-				// Delete failures are logged and swallowed, so callers never see an exception from
-				// this method.
+				// Delete failures are logged and reported to the caller as FailedToDelete.
 				Log.Error(String.Format("Failed to delete report profile, where id is {0}.", deletingProfile.Id), ex);
+				throw new LogReportProfileException(LogReportProfileException.ErrorType.FailedToDelete, ex.ToString());
 			}
 		}
 		
