@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Xml;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItems;
 using Cydaria.HolebaseSI.Manager.BoreholeLogs.LogStructure.TemplateItemStyles;
@@ -67,6 +69,30 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             xml.Load(path);
             File.Delete(path);
             Assert.Equal("10", xml.SelectSingleNode("BoreholeTemplate/Header/@Height").Value);
+        }
+
+        // Fractional sizes are read and written with a dot where the regional settings use a comma.
+        [Fact]
+        public void FractionalCellSizesKeepTheirDotUnderACommaCulture()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, "<BoreholeTemplate><Header><Row><Column><CellContent FontSize='2.5' Padding='1'/></Column></Row></Header>" +
+                "<Content/><Footer/></BoreholeTemplate>");
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                new TemplateCellSizeEditor().RecalculateCellSizes(path);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            var xml = new XmlDocument();
+            xml.Load(path);
+            File.Delete(path);
+            Assert.Equal("3.5", xml.SelectSingleNode("BoreholeTemplate/Header/@Height").Value);
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 
 namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.TemplateTools
@@ -40,9 +41,9 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.TemplateTools
                 XmlNode tableSectionNode = _xmlDoc.SelectSingleNode("BoreholeTemplate/" + nodeName);
                 double height = UpdateRows(tableSectionNode.SelectNodes("Row"));
 
-                // ToString uses the current culture, so the decimal separator written depends on
-                // regional settings.
-                attribute.Value = height.ToString();
+                // Written with the invariant culture, so the decimal separator is always a dot,
+                // whatever the regional settings.
+                attribute.Value = height.ToString(CultureInfo.InvariantCulture);
                 tableSectionNode.Attributes.Append(attribute);
 
             }
@@ -52,7 +53,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.TemplateTools
             XmlNode mainSectionNode = _xmlDoc.SelectSingleNode("BoreholeTemplate/Content");
             double mainSectionHeight = UpdateColumns(mainSectionNode.SelectNodes("Column"));
 
-            mainSectionHeightAttribute.Value = mainSectionHeight.ToString();
+            mainSectionHeightAttribute.Value = mainSectionHeight.ToString(CultureInfo.InvariantCulture);
             mainSectionNode.Attributes.Append(mainSectionHeightAttribute);
 
             _xmlDoc.Save(filePath);
@@ -70,7 +71,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.TemplateTools
                 var rowHeight = UpdateColumns(row.SelectNodes("Column"));
                 totalHeight += rowHeight;
                 XmlAttribute attribute = _xmlDoc.CreateAttribute("Height");
-                attribute.Value = rowHeight.ToString();
+                attribute.Value = rowHeight.ToString(CultureInfo.InvariantCulture);
                 row.Attributes.Append(attribute);
             }
 
@@ -99,16 +100,17 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.TemplateTools
 
                 foreach (XmlNode cellContent in column.SelectNodes("CellContent"))
                 {
-                    // A CellContent without FontSize or Padding throws. Unparsable values count as
-                    // 0 because TryParse fails and leaves 0.
+                    // A CellContent without FontSize or Padding throws. Values are read with the
+                    // invariant culture; unparsable values count as 0 because TryParse fails and
+                    // leaves 0.
                     string fontHeight = cellContent.Attributes["FontSize"].InnerText;
                     string padding = cellContent.Attributes["Padding"].InnerText;
 
                     double height = 0;
-                    double.TryParse(fontHeight, out height);
+                    double.TryParse(fontHeight, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out height);
 
                     double pad = 0;
-                    double.TryParse(padding, out pad);
+                    double.TryParse(padding, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out pad);
 
                     rowHeight += height + pad;
                 }
@@ -124,7 +126,7 @@ namespace Cydaria.HolebaseSI.Manager.BoreholeLogs.TemplateTools
                 XmlAttribute attribute = _xmlDoc.CreateAttribute("Height");
                 // Each column's own height is written here, while the return value is the maximum
                 // across all columns.
-                attribute.Value = rowHeight.ToString();
+                attribute.Value = rowHeight.ToString(CultureInfo.InvariantCulture);
                 column.Attributes.Append(attribute);
             }
 
