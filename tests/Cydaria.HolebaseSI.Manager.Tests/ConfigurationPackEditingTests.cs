@@ -117,6 +117,24 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             Assert.Equal(new[] { "Sample" }, tree.GetChildNodes(laboratory).Select(n => n.EntityName));
         }
 
+        // The saved searches and reports folders, both at the top of the tree, are found by name
+        // (TreeCPM.GetReportFolderNode)
+        [Fact]
+        public void TheTopSavedSearchesAndReportsFoldersAreFoundByName()
+        {
+            var sql = new InMemorySqlManager();
+            StartRecording(sql, audit: false);
+            sql.Add(new EntityDefinition("Project", "Project"));
+            ReadModel();
+            var reports = new TreeNodeDefinition { Title = "Reports", NodeType = TreeNodeDefinition.NodeTypes.folder };
+            var searches = new TreeNodeDefinition { Title = "Saved Searches", NodeType = TreeNodeDefinition.NodeTypes.folder };
+            sql.Add(reports, searches);
+            var tree = ServiceLocator.CPM.Tree;
+            tree.Init();
+
+            Assert.Equal(new Guid?[] { reports.Id, searches.Id }, new[] { "Reports", "Saved Searches" }.Select(n => tree.GetReportFolderNode(n)?.Id));
+        }
+
         // A report profile's delete that fails at the database is reported, not passed as done
         // (LogReportProfilesCPM.DeleteReportProfile)
         [Fact]

@@ -224,14 +224,14 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Tree
         /// <returns> The report folder as a Folder object</returns>
         public TreeNodeDefinition GetReportFolderNode(string folderName)
         {
-            // Unlike the parameterless overload, this looks one level down, for a folder directly
-            // under a folder titled Reports.
+            // Matches a root folder of that name, or a folder directly under a folder titled
+            // Reports.
             var node = _nodes.Find(n =>
                                        n.NodeDef.NodeType == TreeNodeDefinition.NodeTypes.folder &&
                                        n.NodeDef.Title == folderName &&
-                                       n.ParentNode != null &&
+                                       (n.ParentNode == null ||
                                        n.ParentNode.NodeDef.NodeType == TreeNodeDefinition.NodeTypes.folder &&
-                                       n.ParentNode.NodeDef.Title == REPORTS_FOLDER_NAME);
+                                       n.ParentNode.NodeDef.Title == REPORTS_FOLDER_NAME));
 
             return node != null ? node.NodeDef : null;
         }
