@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
@@ -6,15 +7,23 @@ using System.Linq;
 using System.Xml;
 using Cydaria.AGS;
 using Cydaria.HolebaseSI.Manager.Export;
+using Cydaria.HolebaseSI.Manager.Import.Documents;
 using Cydaria.HolebaseSI.Manager.Import.Formats.AGS;
 using Cydaria.HolebaseSI.Manager.Import.Mapping;
 using Cydaria.HolebaseSI.Manager.Import.UnitConversion;
 using Cydaria.HolebaseSI.Manager.Import.Validation.AGS;
 using Cydaria.HolebaseSI.Manager.Import.Validation.CSV;
+using Cydaria.HolebaseSI.Manager.IOC;
+using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.PickListGroup;
+using Cydaria.HolebaseSI.Model.Dynamic;
 using Cydaria.HolebaseSI.Model.Import;
 using Cydaria.HolebaseSI.Model.Import.Validation;
+using Cydaria.HolebaseSI.Model.Persistance;
+using Cydaria.HolebaseSI.Model.SystemConfiguration;
 using Xunit;
+using static Cydaria.HolebaseSI.Manager.Tests.InMemoryModel;
 
 namespace Cydaria.HolebaseSI.Manager.Tests
 {
@@ -150,6 +159,85 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             Assert.True(converter.TryConvertToModelType(depth, "NA", out value));
             Assert.Null(value);
             Assert.False(converter.TryConvertToModelType(depth, "deep", out value));
+        }
+
+        // A documents file none of whose rows is found among the stored records is not valid: each
+        // row is reported missing (DocumentsImportManager.TryGetEntries, against the database)
+        [Fact]
+        public void ADocumentsFileWhoseRowsMatchNothingStoredIsNotValid()
+        {
+            var sql = new InMemorySqlManager();
+            StartRecording(sql, audit: false);
+            var project = new EntityDefinition("Project", "Project");
+            var location = new EntityDefinition("LocationDetails", "Location");
+            sql.Add(project, location);
+            sql.Add(Key(PropertyDefinition.NewPropertyString(project, "ProjectID", 50, DisplayType.ShortText, "Project ID")),
+                Link(location, "uui_Project", project, isCollection: false),
+                Key(PropertyDefinition.NewPropertyString(location, "LocationID", 50, DisplayType.ShortText)));
+            // the documents' category and status pick lists
+            var documents = new PickListGroupDefinition("Documents");
+            sql.Add(documents);
+            sql.Add(new PickListDefinition("DocumentMetaData", "Category", documents), new PickListDefinition("DocumentMetaData", "Status", documents));
+            ReadModel();
+            ServiceLocator.DirectSQLManager = new NoStoredMatchSql(sql);
+            Func<DynamicModel> current = ServiceLocator.Manager.Project.GetCurrentProject;
+            ServiceLocator.Manager.Project.GetCurrentProject = () => new DynamicModel("Project", Guid.NewGuid()) { ["ProjectID"] = "P1", ["uui_ConfigPack"] = Guid.NewGuid() };
+            try
+            {
+                string path = Write("LocationDetails.csv", new[] { "LocationID,Name,Category,Status,Path", "BH1,Log,Report,Final,log.pdf" });
+                bool valid = new DocumentsImportManager().TryGetEntries(path, out _, out var entries, out var missing);
+
+                Assert.False(valid);
+                Assert.Empty(entries);
+                Assert.Equal("BH1", Assert.Single(Assert.Single(missing).KeyFields).Value);
+            }
+            finally
+            {
+                ServiceLocator.Manager.Project.GetCurrentProject = current;
+            }
+        }
+
+        /// <summary>
+        /// The in-memory database, where the rows an import puts into a temporary table are matched
+        /// to no stored record (the ids read back from it are none).
+        /// </summary>
+        private sealed class NoStoredMatchSql : DirectSQLManagerBase
+        {
+            private readonly InMemorySqlManager _sql;
+
+            public NoStoredMatchSql(InMemorySqlManager sql)
+            {
+                _sql = sql;
+            }
+
+            public override IDataReader ExecuteReader(DirectSQLQuery query, CommandBehavior? commandBehaviour)
+            {
+                if (!query.Sql.StartsWith("select Id, SourceId from "))
+                {
+                    return _sql.ExecuteReader(query, commandBehaviour);
+                }
+                var table = new DataTable();
+                table.Columns.Add("Id", typeof(Guid));
+                table.Columns.Add("SourceId", typeof(Guid));
+                return table.CreateDataReader();
+            }
+
+            public override int ExecuteNonQuery(DirectSQLQuery query) => _sql.ExecuteNonQuery(query);
+            protected override int ExecuteNonQueries(DirectSQLQuery[] queries) => queries.Sum(ExecuteNonQuery);
+            public override object ExecuteScalar(DirectSQLQuery query) => _sql.ExecuteScalar(query);
+            public override IList List(SQLCriteria[] detachedCriterias) => _sql.List(detachedCriterias);
+            public override IDbConnection DBConnection => null;
+            public override bool HasConnection => true;
+            public override string DatabaseName => _sql.DatabaseName;
+            public override DatabaseConnection DatabaseConnection => null;
+            public override DatabaseConnectionStatusDetails TestConnection() => _sql.TestConnection();
+            public override void ConnectToDatabase() { }
+            public override void Dispose() { }
+            public override void ExecuteBulkCopy(DirectSqlBulkCopy directSqlBulkCopy, IDbTransaction transaction) { }
+            public override DirectSQLManager GetMasterDatabase(string username = null, string password = null) => null;
+            public override void LinkUserToDatabase(string databaseName, string username) { }
+            public override void CreateDatabase(string databaseName) { }
+            public override void CreateDatabaseUser(string databaseName, string username, string password) { }
         }
 
         [Fact]

@@ -328,9 +328,10 @@ namespace Cydaria.HolebaseSI.Manager.Import.Documents
                     sourceInstanceTable = ServiceLocator.Manager.Import.GetSourceIdTable(tempTableName);
                 }
 
-                // If no row matched any stored instance, nothing below runs. Rows are then neither
-                // reported as missing nor checked for picklists or files.
-                if (sourceInstanceTable.Count > 0)
+                // Against an alternate target, if no row matched any stored instance, nothing below
+                // runs. Otherwise every row is checked, so rows that match nothing are reported as
+                // missing.
+                if (sourceInstanceTable.Count > 0 || target == null)
                 {
                     Guid instanceId = Guid.Empty;
                     HolebaseSI.Model.Import.Files.DocumentEntry tempEntry = null;
