@@ -1,7 +1,10 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Xml;
+using Cydaria.HolebaseSI.Manager.Import.Mapping;
 using Cydaria.HolebaseSI.Manager.Import.Validation;
+using Cydaria.HolebaseSI.Manager.Import.Validation.AGS;
 using Cydaria.HolebaseSI.Manager.Import.Validation.CSV;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
@@ -58,6 +61,22 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             object value;
 
             Assert.False(new CsvModelValueConverter().TryConvertToModelType(duration, "soon", out value));
+        }
+
+        // A yes/no field in an AGS file holding text that is neither yes nor no is refused, as a bad
+        // number is, while a blank one is still taken as no value
+        [Fact]
+        public void AnAgsYesNoValueThatIsNeitherIsRefused()
+        {
+            PropertyDefinition dry = PropertyDefinition.NewPropertyBoolean(new EntityDefinition("LocationDetails"), "Dry");
+            var data = new DataSet();
+            data.Tables.Add("UNITS_STORE");
+            var converter = new AgsModelValueConverter(data, new Mappings());
+            object value;
+
+            Assert.False(converter.TryConvertToModelType(dry, "maybe", out value));
+            Assert.True(converter.TryConvertToModelType(dry, "", out value));
+            Assert.Null(value);
         }
     }
 }

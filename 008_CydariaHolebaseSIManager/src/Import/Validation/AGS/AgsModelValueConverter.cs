@@ -325,8 +325,8 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation.AGS
         /// <returns></returns>
         protected override bool TryConvertToBoolean(PropertyDefinition propertyDefinition, object value, out bool? converted)
         {
-            // Always returns true. An unrecognised or null value therefore counts as a successful
-            // conversion to null rather than a failure.
+            // A null or blank value is a successful conversion to null; any other unrecognised
+            // text fails, as it does in the other type conversions.
             converted = new bool?();
 
             if (value != null)
@@ -344,7 +344,7 @@ namespace Cydaria.HolebaseSI.Manager.Import.Validation.AGS
                     converted = true;
                 }
             }
-            return true;
+            return converted != null || string.IsNullOrWhiteSpace(value as string);
         }
     }
 }
