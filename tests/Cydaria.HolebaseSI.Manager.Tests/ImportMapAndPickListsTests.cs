@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using Cydaria.HolebaseSI.Manager.Common.Expressions.Functions;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions;
 using Cydaria.HolebaseSI.Manager.Import;
 using Cydaria.HolebaseSI.Manager.IOC;
@@ -38,6 +39,17 @@ namespace Cydaria.HolebaseSI.Manager.Tests
 
             Assert.Contains("Round([strata].[DepthTop], 2) = Round([COR_StratumDetails].[DepthTop], 2)", update);
             Assert.Contains("isnull([strata].[LocationID], '') = isnull([COR_LocationDetails].[LocationID], '')", update);
+        }
+
+        // A mapping's getdeterminandreverse gives total sulphate (SO4) for TDS tested as SOLID_TOT,
+        // and dissolved solids (DISS) for TDS tested otherwise
+        [Fact]
+        public void TotalSulphateIsFoundInReverseByItsTestType()
+        {
+            var functions = new AgsFunctionProcessor(null);
+
+            Assert.Equal("SO4", functions.GetDeterminandReverse(new object[] { "TDS", "SOLID_TOT" }));
+            Assert.Equal("DISS", functions.GetDeterminandReverse(new object[] { "TDS", "WATER" }));
         }
 
         // The import asks whether a property has a pick list before it adds an entry (ExistsFor); a

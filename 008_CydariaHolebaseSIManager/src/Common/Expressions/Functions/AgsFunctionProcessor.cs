@@ -151,7 +151,8 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions
         /// Rows are searched in order and the first match wins. Several rows share a type or a
         /// result, so the order decides the answer. In reverse, WS with SOLID_21WAT hits the first
         /// SO4 row before the SOLID_WAT row. Keep specific test-type rows ahead of any catch-all
-        /// row for the same type.
+        /// row for the same type, in either direction: TDS with SOLID_TOT reaches the SO4 row
+        /// before the DISS row.
         /// </summary>
         private static readonly string[][] DETERMINAND_MAPPING = new string[][]
         {
@@ -164,12 +165,12 @@ namespace Cydaria.HolebaseSI.Manager.Common.Expressions.Functions
             new string[] { "COS", ANY, ANY, "CO2" },
             new string[] { "IGNIS", ANY, ANY, "LOI" },
             new string[] { "OMS", ANY, ANY, "OGM" },
-            new string[] { "DISS", ANY, ANY, "TDS" },
             new string[] { "REPTW", ANY, ANY, "REDOX" },
             new string[] { "SO4", "SOLID_21WAT", "SOLID_21WAT", "WS" },
             new string[] { "SO4", "SOLID_ACID", "SOLID_ACID", "AS" },
             new string[] { "SO4", "SOLID_WAT", "SOLID_21WAT", "WS" },
-            new string[] { "SO4", "SOLID_TOT", "SOLID_TOT", "TDS" }
+            new string[] { "SO4", "SOLID_TOT", "SOLID_TOT", "TDS" },
+            new string[] { "DISS", ANY, ANY, "TDS" }
         };
 
         private const char FORMAT_DELIMITER = ',';
