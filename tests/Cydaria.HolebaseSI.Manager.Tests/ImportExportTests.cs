@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
@@ -14,14 +13,11 @@ using Cydaria.HolebaseSI.Manager.Import.UnitConversion;
 using Cydaria.HolebaseSI.Manager.Import.Validation.AGS;
 using Cydaria.HolebaseSI.Manager.Import.Validation.CSV;
 using Cydaria.HolebaseSI.Manager.IOC;
-using Cydaria.HolebaseSI.Manager.Persistance;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.PickListGroup;
 using Cydaria.HolebaseSI.Model.Dynamic;
 using Cydaria.HolebaseSI.Model.Import;
 using Cydaria.HolebaseSI.Model.Import.Validation;
-using Cydaria.HolebaseSI.Model.Persistance;
-using Cydaria.HolebaseSI.Model.SystemConfiguration;
 using Xunit;
 using static Cydaria.HolebaseSI.Manager.Tests.InMemoryModel;
 
@@ -179,7 +175,6 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             sql.Add(documents);
             sql.Add(new PickListDefinition("DocumentMetaData", "Category", documents), new PickListDefinition("DocumentMetaData", "Status", documents));
             ReadModel();
-            ServiceLocator.DirectSQLManager = new NoStoredMatchSql(sql);
             Func<DynamicModel> current = ServiceLocator.Manager.Project.GetCurrentProject;
             ServiceLocator.Manager.Project.GetCurrentProject = () => new DynamicModel("Project", Guid.NewGuid()) { ["ProjectID"] = "P1", ["uui_ConfigPack"] = Guid.NewGuid() };
             try
@@ -195,49 +190,6 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             {
                 ServiceLocator.Manager.Project.GetCurrentProject = current;
             }
-        }
-
-        /// <summary>
-        /// The in-memory database, where the rows an import puts into a temporary table are matched
-        /// to no stored record (the ids read back from it are none).
-        /// </summary>
-        private sealed class NoStoredMatchSql : DirectSQLManagerBase
-        {
-            private readonly InMemorySqlManager _sql;
-
-            public NoStoredMatchSql(InMemorySqlManager sql)
-            {
-                _sql = sql;
-            }
-
-            public override IDataReader ExecuteReader(DirectSQLQuery query, CommandBehavior? commandBehaviour)
-            {
-                if (!query.Sql.StartsWith("select Id, SourceId from "))
-                {
-                    return _sql.ExecuteReader(query, commandBehaviour);
-                }
-                var table = new DataTable();
-                table.Columns.Add("Id", typeof(Guid));
-                table.Columns.Add("SourceId", typeof(Guid));
-                return table.CreateDataReader();
-            }
-
-            public override int ExecuteNonQuery(DirectSQLQuery query) => _sql.ExecuteNonQuery(query);
-            protected override int ExecuteNonQueries(DirectSQLQuery[] queries) => queries.Sum(ExecuteNonQuery);
-            public override object ExecuteScalar(DirectSQLQuery query) => _sql.ExecuteScalar(query);
-            public override IList List(SQLCriteria[] detachedCriterias) => _sql.List(detachedCriterias);
-            public override IDbConnection DBConnection => null;
-            public override bool HasConnection => true;
-            public override string DatabaseName => _sql.DatabaseName;
-            public override DatabaseConnection DatabaseConnection => null;
-            public override DatabaseConnectionStatusDetails TestConnection() => _sql.TestConnection();
-            public override void ConnectToDatabase() { }
-            public override void Dispose() { }
-            public override void ExecuteBulkCopy(DirectSqlBulkCopy directSqlBulkCopy, IDbTransaction transaction) { }
-            public override DirectSQLManager GetMasterDatabase(string username = null, string password = null) => null;
-            public override void LinkUserToDatabase(string databaseName, string username) { }
-            public override void CreateDatabase(string databaseName) { }
-            public override void CreateDatabaseUser(string databaseName, string username, string password) { }
         }
 
         [Fact]

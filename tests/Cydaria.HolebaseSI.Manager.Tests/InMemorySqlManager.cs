@@ -33,7 +33,8 @@ namespace Cydaria.HolebaseSI.Manager.Tests
     /// enums as their names) that meet the conditions "[alias.]Column = @parameter" its WHERE joins
     /// by AND, on that table or on a table inner-joined to it by "alias.Column = table.Id"; its
     /// other conditions are not read. The server's time is read as this machine's, a MAX as over no
-    /// rows (NULL); other queries read nothing, and other statements are recorded and change nothing.
+    /// rows (NULL), a select of plain columns from elsewhere as those columns with no rows; other
+    /// queries read nothing, and other statements are recorded and change nothing.
     /// </summary>
     public sealed class InMemorySqlManager : DirectSQLManagerBase
     {
@@ -89,6 +90,13 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             {
                 table.Columns.Add("Max", typeof(object));
                 table.Rows.Add(DBNull.Value);
+            }
+            else if (Regex.Match(query.Sql, @"^\s*select\s+(\w+(?:\s*,\s*\w+)*)\s+from\s", RegexOptions.IgnoreCase) is var selected && selected.Success)
+            {
+                foreach (var column in selected.Groups[1].Value.Split(','))
+                {
+                    table.Columns.Add(column.Trim(), typeof(object));
+                }
             }
             return table.CreateDataReader();
         }
