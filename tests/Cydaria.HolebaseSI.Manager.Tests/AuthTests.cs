@@ -50,18 +50,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         [Fact]
         public void PasswordSignInRefusesAWindowsUserAndTakesAUserWithoutTheFlag()
         {
-            var sql = new InMemorySqlManager();
-            StartRecording(sql, audit: false);
-            var project = new EntityDefinition("Project", "Project");
-            var user = new EntityDefinition("AuthUser", "User");
-            sql.Add(project, user);
-            sql.Add(
-                Key(PropertyDefinition.NewPropertyString(project, "ProjectID", 50, DisplayType.ShortText)),
-                PropertyDefinition.NewPropertyString(user, "Username", 255, DisplayType.ShortText),
-                PropertyDefinition.NewPropertyString(user, "Password", 255, DisplayType.ShortText),
-                PropertyDefinition.NewPropertyBoolean(user, "WindowsAuthentication"));
-            ReadModel();
-            sql.Add(User("ada", true), User("bob", null));
+            StartUsers().Add(User("ada", true), User("bob", null));
             var previous = ServiceLocator.Manager.Upgrade;
             ServiceLocator.Manager.Upgrade = new UpgradedDatabase();
             try
@@ -81,15 +70,7 @@ namespace Cydaria.HolebaseSI.Manager.Tests
         [Fact]
         public async Task WebSignInRefusesAUserWithNoRowHere()
         {
-            var sql = new InMemorySqlManager();
-            StartRecording(sql, audit: false);
-            var project = new EntityDefinition("Project", "Project");
-            var user = new EntityDefinition("AuthUser", "User");
-            sql.Add(project, user);
-            sql.Add(
-                Key(PropertyDefinition.NewPropertyString(project, "ProjectID", 50, DisplayType.ShortText)),
-                PropertyDefinition.NewPropertyString(user, "Username", 255, DisplayType.ShortText));
-            ReadModel();
+            StartUsers();
             var connection = new DatabaseConnectionWeb("Cloud", "acme", TargetDatabase.Main);
             using (var server = new WebServiceStandIn())
             {
@@ -106,6 +87,26 @@ namespace Cydaria.HolebaseSI.Manager.Tests
                     ServiceLocator.Manager.Token.DeleteToken("ada", connection);
                 }
             }
+        }
+
+        /// <summary>
+        /// The in-memory database with the project and user tables (username, password and the
+        /// Windows authentication flag) and no rows yet.
+        /// </summary>
+        private static InMemorySqlManager StartUsers()
+        {
+            var sql = new InMemorySqlManager();
+            StartRecording(sql, audit: false);
+            var project = new EntityDefinition("Project", "Project");
+            var user = new EntityDefinition("AuthUser", "User");
+            sql.Add(project, user);
+            sql.Add(
+                Key(PropertyDefinition.NewPropertyString(project, "ProjectID", 50, DisplayType.ShortText)),
+                PropertyDefinition.NewPropertyString(user, "Username", 255, DisplayType.ShortText),
+                PropertyDefinition.NewPropertyString(user, "Password", 255, DisplayType.ShortText),
+                PropertyDefinition.NewPropertyBoolean(user, "WindowsAuthentication"));
+            ReadModel();
+            return sql;
         }
 
         private static DynamicModel User(string username, bool? windowsAuthentication)
