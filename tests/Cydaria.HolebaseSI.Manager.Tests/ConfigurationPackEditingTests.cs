@@ -95,6 +95,24 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             Assert.Equal(2, CPMModelImportFunctions.ImportProperties(package).Count);
         }
 
+        // A pack's report template whose document is not in the pack is reported, and its profile
+        // and templates are left as they were (CPMReportProfileImportFunctions.ImportProfiles)
+        [Fact]
+        public void AReportTemplateWhoseDocumentIsNotInThePackIsReported()
+        {
+            var sql = new InMemorySqlManager();
+            StartRecording(sql, audit: false);
+            sql.Add(new EntityDefinition("Project", "Project"));
+            ReadModel();
+            var profile = new LogReportProfile { Name = "Logs" };
+            var package = new CPMImportPackage(new MemoryStream(), new string[0]);
+            package.Items.Add(new CPMImportPackageItem(profile, new CPMEntityImportType(typeof(LogReportProfile), "Report Profile", true)));
+            package.Items.Add(new CPMImportPackageItem(new LogReportTemplate { uui_LogReportProfile = profile.Id, uui_Document = Guid.NewGuid() }, new CPMEntityImportType(typeof(LogReportTemplate), "Report Template", true)));
+
+            Assert.Single(CPMReportProfileImportFunctions.ImportProfiles(package));
+            Assert.DoesNotContain(sql.Statements, s => s.StartsWith("INSERT", StringComparison.OrdinalIgnoreCase));
+        }
+
         // A group's node moved to another folder is listed under that folder only
         // (TreeCPM.SetTreeNodeForEntity)
         [Fact]

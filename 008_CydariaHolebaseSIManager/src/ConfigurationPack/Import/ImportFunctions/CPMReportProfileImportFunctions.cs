@@ -144,7 +144,8 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
                         reportTemplate.uui_LogReportProfile = logReport.Id;
 
                         // A template whose document or location type is missing from
-                        // IdHistoryLookup is skipped without any error.
+                        // IdHistoryLookup is reported, so the profile and its templates are not
+                        // saved or deleted.
                         if (package.IdHistoryLookup.ContainsKey(reportTemplate.uui_Document))
                         {
                             var document = (Document)package.IdHistoryLookup[reportTemplate.uui_Document];
@@ -180,6 +181,14 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions
                                 // Added whatever the template's validation returned.
                                 validTemplates.Add(reportTemplate);
                             }
+                            else
+                            {
+                                overallValidationErrorsForSingleItem.Add(new ValidationError("Could not find location type for a template of report profile : " + logReport.Name + ", in the package"));
+                            }
+                        }
+                        else
+                        {
+                            overallValidationErrorsForSingleItem.Add(new ValidationError("Could not find document for a template of report profile : " + logReport.Name + ", in the package"));
                         }
                     }
 
