@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Cydaria.HolebaseSI.Manager.ConfigurationPack.Import.ImportFunctions;
@@ -8,6 +9,7 @@ using Cydaria.HolebaseSI.Model.ConfigurationPack.Grid;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Import;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.LogReportProfiles;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.QuickList;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Tree;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.TriggerSet;
 using Cydaria.HolebaseSI.Model.Dynamic;
@@ -162,6 +164,17 @@ namespace Cydaria.HolebaseSI.Manager.Tests
 
             // no database is connected
             Assert.Throws<LogReportProfileException>(() => ServiceLocator.CPM.LogReportProfiles.DeleteReportProfile(new LogReportProfile()));
+        }
+
+        // A quick list group's save that fails at the database is reported, not passed as done
+        // (QuickListCPM.AddQuickListGroup)
+        [Fact]
+        public void AQuickListGroupSaveThatFailsIsReported()
+        {
+            StartPersistance();
+
+            // no database is connected
+            Assert.ThrowsAny<Exception>(() => ServiceLocator.CPM.QuickList.AddQuickListGroup(new QuickListGroupDefinition { Name = "Soils" }, new List<QuickListGroupLinkDefinition>()));
         }
 
         private static PropertyDefinition Reference(EntityDefinition from, EntityDefinition to)

@@ -31,8 +31,8 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.QuickList
     {
 
         /// <summary>
-        /// Saves the group first, then each link. Errors are logged and not rethrown, so the caller
-        /// gets no exception when a save fails.
+        /// Saves the group first, then each link. Errors are logged and rethrown, so the caller
+        /// knows when a save fails.
         /// </summary>
         public void AddQuickListGroup(QuickListGroupDefinition listGroupDefinition , List<QuickListGroupLinkDefinition> quickListGroupLinkDefinition)
         {
@@ -48,6 +48,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.QuickList
             catch (Exception ex)
             {
                 Log.Error("Error Adding QuickList "  + quickListGroupLinkDefinition , ex);
+                throw;
             }
         }
 
@@ -84,7 +85,7 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.QuickList
             catch (Exception ex)
             {
                 Log.Error("Error Updating QuickList: " + quickListGroupLinkDefinition, ex);
-                // Unlike AddQuickListGroup, failures here are rethrown after logging.
+                // As in AddQuickListGroup, failures here are rethrown after logging.
                 throw;
             }
         }
