@@ -4,6 +4,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Xml;
 using Cydaria.HolebaseSI.Manager.Common;
 using Cydaria.HolebaseSI.Manager.Common.DataContract;
 using Cydaria.HolebaseSI.Manager.Common.Exceptions;
@@ -22,6 +23,7 @@ using Cydaria.HolebaseSI.Model.ConfigurationPack.TriggerSet;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Units;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.XMLMapping;
 using Xunit;
+using static Cydaria.HolebaseSI.Manager.Tests.InMemoryModel;
 
 namespace Cydaria.HolebaseSI.Manager.Tests
 {
@@ -111,6 +113,41 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             Assert.True(mappings.IsAGSType(XMLMappingType.ImportAGS4));
             Assert.False(mappings.IsAGSType(XMLMappingType.ImportCSV));
             Assert.Throws<XMLMappingCPMException>(() => mappings.GetTypeGroup(0));
+        }
+
+        // A sample's own pick list key (stored as uui_Type, mapped as Type) keeps its field when the
+        // sample's parent key fields are rebuilt
+        [Fact]
+        public void RebuildingParentKeyFieldsKeepsTheEntitysOwnPickListKey()
+        {
+            var sql = new InMemorySqlManager();
+            StartRecording(sql, audit: false);
+            var project = new EntityDefinition("Project", "Project");
+            var location = new EntityDefinition("LocationDetails", "Location");
+            var sample = new EntityDefinition("SampleInformation", "Sample");
+            sql.Add(project, location, sample);
+            sql.Add(
+                Key(PropertyDefinition.NewPropertyString(project, "ProjectID", 50, DisplayType.ShortText)),
+                Link(location, "uui_Project", project, isCollection: false),
+                Key(PropertyDefinition.NewPropertyString(location, "LocationID", 50, DisplayType.ShortText)),
+                Link(sample, "uui_LocationDetails", location, isCollection: false),
+                Key(PropertyDefinition.NewPropertyString(sample, "SampleReference", 50, DisplayType.ShortText)),
+                Key(PropertyDefinition.NewPropertyPickList(sample, "uui_Type")));
+            ReadModel();
+            var xml = new XmlDocument();
+            xml.LoadXml("<mapping><input group=\"LOCA\"><output group=\"LocationDetails\"><row>"
+                + "<field mode=\"Copy\" source=\"LOCA_ID\" destination=\"LocationID\" key=\"true\"/></row></output></input>"
+                + "<input group=\"SAMP\"><output group=\"SampleInformation\"><row>"
+                + "<field mode=\"Copy\" source=\"LOCA_ID\" destination=\"LocationID\" key=\"true\"/>"
+                + "<field mode=\"Copy\" source=\"SAMP_REF\" destination=\"SampleReference\" key=\"true\"/>"
+                + "<field mode=\"Copy\" source=\"SAMP_TYPE\" destination=\"Type\" key=\"true\"/>"
+                + "</row></output></input></mapping>");
+            var mapping = new XMLMappingDefinition { Populated = true, Type = XMLMappingType.ImportCSV };
+            ServiceLocator.CPM.XMLMapping.XMLToCPM(mapping, xml);
+
+            ServiceLocator.CPM.XMLMapping.RebuildParentKeyFields(mapping, ServiceLocator.CPM.Model.GetEntity("SampleInformation"));
+
+            Assert.Equal(new[] { "LocationID", "SampleReference", "Type" }, mapping.FieldMappings.Where(f => f.Parent.Parent.Parent.Group == "SAMP").Select(f => f.Destination).OrderBy(d => d));
         }
 
         [Fact]

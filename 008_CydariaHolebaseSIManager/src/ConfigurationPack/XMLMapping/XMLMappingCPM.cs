@@ -1895,10 +1895,8 @@ namespace Cydaria.HolebaseSI.Manager.ConfigurationPack.XMLMapping
                 bool isKeyField = false;
                 foreach (PropertyDefinition keyDef in keyProps)
                 {
-                    // This compares the raw PropertyName with the trimmed stored name, so keys
-                    // whose names carry an id prefix never match and are always queued for
-                    // removal.
-                    if (keyDef.PropertyName == destinationProp)
+                    // The stored name is trimmed of the id prefix, so the key's name is trimmed too.
+                    if (ModelCPM.RemoveIdPrefixFromPropertyName (keyDef.PropertyName) == destinationProp)
                     {
                         isKeyField = true;
                     }
