@@ -157,10 +157,9 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             Assert.False(converter.TryConvertToModelType(depth, "deep", out value));
         }
 
-        // A documents file none of whose rows is found among the stored records is not valid: each
-        // row is reported missing (DocumentsImportManager.TryGetEntries, against the database)
-        [Fact]
-        public void ADocumentsFileWhoseRowsMatchNothingStoredIsNotValid()
+        // Sets up a project with locations and the documents' pick lists, then runs the test with
+        // project P1 open (DocumentsImportManager.TryGetEntries, against the database)
+        private static void WithDocumentsProject(Action test)
         {
             var sql = new InMemorySqlManager();
             StartRecording(sql, audit: false);
@@ -179,17 +178,43 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             ServiceLocator.Manager.Project.GetCurrentProject = () => new DynamicModel("Project", Guid.NewGuid()) { ["ProjectID"] = "P1", ["uui_ConfigPack"] = Guid.NewGuid() };
             try
             {
+                test();
+            }
+            finally
+            {
+                ServiceLocator.Manager.Project.GetCurrentProject = current;
+            }
+        }
+
+        // A documents file none of whose rows is found among the stored records is not valid: each
+        // row is reported missing
+        [Fact]
+        public void ADocumentsFileWhoseRowsMatchNothingStoredIsNotValid()
+        {
+            WithDocumentsProject(() =>
+            {
                 string path = Write("LocationDetails.csv", new[] { "LocationID,Name,Category,Status,Path", "BH1,Log,Report,Final,log.pdf" });
                 bool valid = new DocumentsImportManager().TryGetEntries(path, out _, out var entries, out var missing);
 
                 Assert.False(valid);
                 Assert.Empty(entries);
                 Assert.Equal("BH1", Assert.Single(Assert.Single(missing).KeyFields).Value);
-            }
-            finally
+            });
+        }
+
+        // Location ids given for a file with no LocationID column, such as the project's own
+        // documents, filter nothing: its rows are still checked
+        [Fact]
+        public void ADocumentsFileWithNoLocationColumnIsCheckedWhenLocationIdsAreGiven()
+        {
+            WithDocumentsProject(() =>
             {
-                ServiceLocator.Manager.Project.GetCurrentProject = current;
-            }
+                string path = Write("Project.csv", new[] { "Project ID,Name,Category,Status,Path", "P1,Brief,Report,Final,brief.pdf" });
+                new DocumentsImportManager().TryGetEntries(path, out var errors, out _, out var missing, locationIDs: new[] { "BH1" });
+
+                Assert.Single(missing);
+                Assert.DoesNotContain(errors, e => e.Message.StartsWith("Unknown error"));
+            });
         }
 
         [Fact]

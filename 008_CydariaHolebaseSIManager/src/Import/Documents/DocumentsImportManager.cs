@@ -353,9 +353,9 @@ namespace Cydaria.HolebaseSI.Manager.Import.Documents
 
                     foreach (DataRow row in rows)
                     {
-                        // Row filtering by location applies only when a set of ids is supplied.
-                        // With no set, every row is kept.
-                        if (locationIDs != null && row[COLUMN_LOCATION_ID] != null)
+                        // Row filtering by location applies only when a set of ids is supplied
+                        // and the file has a LocationID column. Otherwise every row is kept.
+                        if (locationIDs != null && row.Table.Columns.Contains(COLUMN_LOCATION_ID))
                         {
                             //if we have supplied ids, the only instances we should be bothered with are the ones belonging to these ids'
                             string id = GetRowValue(row, COLUMN_LOCATION_ID);
