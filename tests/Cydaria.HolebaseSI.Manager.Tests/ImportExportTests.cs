@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Xml;
 using Cydaria.AGS;
 using Cydaria.HolebaseSI.Manager.Export;
@@ -15,6 +16,7 @@ using Cydaria.HolebaseSI.Manager.Import.Validation.CSV;
 using Cydaria.HolebaseSI.Manager.IOC;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.Model;
 using Cydaria.HolebaseSI.Model.ConfigurationPack.PickListGroup;
+using Cydaria.HolebaseSI.Model.ConfigurationPack.XMLMapping;
 using Cydaria.HolebaseSI.Model.Dynamic;
 using Cydaria.HolebaseSI.Model.Import;
 using Cydaria.HolebaseSI.Model.Import.Validation;
@@ -245,6 +247,46 @@ namespace Cydaria.HolebaseSI.Manager.Tests
             Assert.Equal("4.0", tran["TRAN_AGS"]);
             Assert.Equal("|", tran["TRAN_DLIM"]);
             Assert.Equal(new[] { "10.00", "12.50" }, written.Tables["LOCA"].Rows.Cast<DataRow>().Select(r => (string)r["LOCA_FDEP"]));
+        }
+
+        // Data read beforehand and handed to the export (ExportManager.Export) is written to one AGS
+        // file, typed by its columns' properties
+        [Fact]
+        public async Task PrereadDataIsExportedWithItsTypes()
+        {
+            var sql = new InMemorySqlManager();
+            RecordingPersistance persistance = StartRecording(sql, audit: false);
+            var project = new EntityDefinition("Project", "Project");
+            var location = new EntityDefinition("LocationDetails", "Location");
+            PropertyDefinition depth = PropertyDefinition.NewPropertyDecimal(location, "FinalDepth", 10, 3);
+            depth.DisplayFormat = "F3";
+            sql.Add(project, location);
+            sql.Add(Key(PropertyDefinition.NewPropertyString(project, "ProjectID", 50, DisplayType.ShortText)),
+                Link(location, "uui_Project", project, isCollection: false),
+                Key(PropertyDefinition.NewPropertyString(location, "LocationID", 50, DisplayType.ShortText)), depth);
+            ReadModel();
+            var xml = new XmlDocument();
+            xml.LoadXml("<mapping><input group=\"LocationDetails\"><output group=\"LOCA\"><row>"
+                + "<field mode=\"Copy\" source=\"LocationID\" destination=\"LOCA_ID\" key=\"true\"/>"
+                + "<field mode=\"Copy\" source=\"FinalDepth\" destination=\"LOCA_FDEP\"/>"
+                + "</row></output></input></mapping>");
+            var mapping = new XMLMappingDefinition { Populated = true };
+            ServiceLocator.CPM.XMLMapping.XMLToCPM(mapping, xml);
+            persistance.Save(mapping);
+            var preread = new DataSet();
+            DataTable locations = preread.Tables.Add("LocationDetails");
+            locations.Columns.Add("LocationID");
+            locations.Columns.Add("FinalDepth");
+            locations.Rows.Add("BH1", "10.500");
+            string output = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".ags");
+
+            await new ExportManager().Export(Guid.NewGuid(), SourceFormat.AGS4, mapping.Id, output, null, prereadSource: preread);
+
+            string[] lines = File.ReadAllLines(output);
+            int loca = Array.IndexOf(lines, "\"GROUP\",\"LOCA\"");
+            int column = Array.IndexOf(lines[loca + 1].Split(','), "\"LOCA_FDEP\"");
+            Assert.Equal("\"3DP\"", lines[loca + 3].Split(',')[column]);
+            Assert.Equal("\"10.500\"", lines[loca + 4].Split(',')[column]);
         }
 
         [Fact]

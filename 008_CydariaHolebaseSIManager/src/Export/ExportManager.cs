@@ -637,6 +637,14 @@ namespace Cydaria.HolebaseSI.Manager.Export
             else
             {
                 modelData = prereadSource;
+
+                // A caller's own preread data comes without formats or linked documents: the
+                // formats are read from its columns' properties, and no documents go with it.
+                if (formatTable == null)
+                {
+                    ModifyFormattableColumns(prereadSource.Clone(), format, new AgsFormatTable(AgsFormatTable.AgsVersion.Ags31), out formatTable, out _);
+                    linkedDocuments = new Dictionary<string, List<DocumentEntityLinkData>>();
+                }
             }
 
             Log.Debug("Getting dataset for the target format {0}", format);
