@@ -61,5 +61,21 @@ namespace Cydaria.AGS.Tests
             Assert.Equal("KEY", top.Status);
             Assert.Equal("m", top.Unit);
         }
+
+        // Renaming a group in one version of the dictionary moves that version's headers to the new
+        // name and leaves the same group's headers in other versions where they were
+        [Fact]
+        public void GroupRenamedInOneVersionKeepsTheHeadersOfOtherVersions()
+        {
+            var dictionary = new Dict { Version = Dict.VersionType.v4 };
+            int version3Headers = new Dict { Version = Dict.VersionType.v3_1 }.ReturnHeaders("GEOL").Length;
+
+            dictionary.EditGroup("GEOL", "STRA", "Strata", "LOCA");
+
+            Assert.Contains(dictionary.ReturnHeaders("STRA"), h => h.Heading == "GEOL_TOP");
+            dictionary.Version = Dict.VersionType.v3_1;
+            Assert.Equal(version3Headers, dictionary.ReturnHeaders("GEOL").Length);
+            Assert.NotEqual(0, version3Headers);
+        }
     }
 }

@@ -173,9 +173,9 @@ namespace Cydaria.AGS.dictionary
                 dataRow[0]["CONT"] = newContents;
                 dataRow[0]["PARE"] = newParentGroup;
 
-                // Headers are matched by group name in every version, not just the current one, so
-                // renaming a group in one version also moves headers belonging to other versions.
-                DataRow[] headers = _dataSet.Tables["HEADERS"].Select("GRPN = '" + groupName + "'");
+                // Only headers of the group in the current version follow the new name, so the
+                // same group in other versions keeps its headers.
+                DataRow[] headers = _dataSet.Tables["HEADERS"].Select("GRPN = '" + groupName + "' AND VERS LIKE '%" + _versionType[(int)_version] + "%'");
                 foreach (DataRow item in headers)
                 {
                     item["GRPN"] = newName;
