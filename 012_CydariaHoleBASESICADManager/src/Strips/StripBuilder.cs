@@ -189,7 +189,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
         public StripBuilder CloneBuilder() => new StripBuilder
         {
             _verticalExaggeration = _verticalExaggeration,
-            _realExaggeration = _verticalExaggeration,
+            _realExaggeration = _realExaggeration,
             _template = new RepetativeTemplate(_template.DistinctReferences) { Content = _template.Content },
             _valid = _valid
         };
