@@ -2800,7 +2800,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Strips
                             var pointsCollections = new List<Point3dCollection>();
                             var currentPointCollection = new Point3dCollection();
                             // The first point starts the run only if it lies within the extents.
-                            if (pointsCollection[0].X <= maxExtent)
+                            if (pointsCollection.Count > 0 && pointsCollection[0].X <= maxExtent)
                             {
                                 if (pointsCollection[0].X >= minExtent)
                                 {
