@@ -54,6 +54,16 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Tests
             }
         }
 
+        // A drawing where no locations were placed has no master location group: the ground
+        // surface command makes no surface and gives its name, and the upgrade of older models
+        // has nothing to move.
+        [Fact]
+        public void DrawingWithoutMasterLocationGroupGivesGroundSurfaceName()
+        {
+            Assert.Equal(Resources.UI.Modelling.BoundariesViewOld.GroundSurfacesLabel, COGOPointsManager.CreateGroundLevelSurface());
+            COGOPointsManager.UpdatedPre2_8_0_8();
+        }
+
         /// <summary>
         /// Projects of locations with their inclination and strata, read from the in-memory database
         /// by the configuration pack's own loading and mapped as Reset maps it; returns the strata's

@@ -107,7 +107,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
             {
                 var locationIds = GetMasterPointNumbers(MasterGroupType.Locations, t);
 
-                for (int j = 0; j < locationIds.Length; j++)
+                for (int j = 0; locationIds != null && j < locationIds.Length; j++)
                 {
                     var pointId = Points.GetPointByPointNumber(locationIds[j]);
 
@@ -637,7 +637,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.COGOPoints
             {
                 var locationIds = GetMasterPointNumbers(MasterGroupType.Locations, t);
 
-                if (locationIds.Length > 0)
+                if (locationIds != null && locationIds.Length > 0)
                 {
                     var surfaceId = TinSurface.Create(Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Database, name);
                     var groundSurface = t.GetObject(surfaceId, OpenMode.ForWrite) as TinSurface;
