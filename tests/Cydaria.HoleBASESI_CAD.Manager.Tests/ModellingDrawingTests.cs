@@ -144,5 +144,36 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Tests
 
             Assert.Equal(40, Assert.Single(grips.VerticalPoints).X, 6);
         }
+
+        // Points drawn wholly before the modelled line are joined to it along the profile's PVIs
+        // in the gap; the points handed in stay as they were, for the second feature line and
+        // the crossing lines to read.
+        [Fact]
+        public void PointsBeforeTheModelledLineStayAsGiven()
+        {
+            ObjectId alignmentId, surfaceId;
+            using (var transaction = new NestedAcadTransaction())
+            {
+                var polyline = new Polyline();
+                polyline.AddVertexAt(0, new Point2d(0, 50), 0, 0, 0);
+                polyline.AddVertexAt(1, new Point2d(100, 50), 0, 0, 0);
+                alignmentId = ProfileManager.CreateAlignment(transaction.Save(polyline), "A", true);
+                surfaceId = TinSurface.Create(DocumentManager.Database, "Ground");
+                ((TinSurface)transaction.GetObject(surfaceId, OpenMode.ForWrite)).AddVertices(new Point3dCollection(new[] { new Point3d(0, 0, 10), new Point3d(100, 0, 10), new Point3d(0, 100, 10), new Point3d(100, 100, 10) }));
+            }
+            Profile.CreateFromSurface("Ground", alignmentId, surfaceId, ObjectId.Null, ObjectId.Null, ObjectId.Null);
+            var viewId = ProfileView.Create(alignmentId, new Point3d(0, -100, 0), "Section A", ObjectId.Null, ObjectId.Null);
+            using (var model = new SectionProfileModel2 { ProfileViewId = viewId })
+            {
+                model.Edit(viewId);
+                var line = model.ReplaceModellingLine(new List<FeatureLineVertex> { new FeatureLineVertex(Point3d.Origin, 60, 8), new FeatureLineVertex(Point3d.Origin, 90, 8) }, model.SectionLines.Single(), surfaceId, false);
+                var points = new List<FeatureLineVertex> { new FeatureLineVertex(Point3d.Origin, 10, 6), new FeatureLineVertex(Point3d.Origin, 20, 6) };
+                var given = points.ToList();
+
+                model.ReplaceModellingLine(points, line, surfaceId, false);
+
+                Assert.Equal(given, points);
+            }
+        }
     }
 }

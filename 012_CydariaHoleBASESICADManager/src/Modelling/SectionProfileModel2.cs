@@ -575,8 +575,8 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
         /// <summary>
         /// Compares the new vertex range with the feature line's current station range, rounded to
         /// 3 decimals (12.3456 becomes 12.346). ExtendedStart or ExtendedEnd is set when the new
-        /// range goes past that end. MiddleSegment refers to the caller's newPoints list, so the
-        /// AddRange calls below also grow that list.
+        /// range goes past that end. Where profile PVIs are added, MiddleSegment is a list of its
+        /// own, so the caller's newPoints list is left as it was.
         /// </summary>
         private FeatureLineEdits BuildFeatureLineEdits(List<FeatureLineVertex> newPoints, Alignment alignment, FeatureLine featureLine, Autodesk.Civil.DatabaseServices.Profile profile)
         {
@@ -615,7 +615,7 @@ namespace Cydaria.HoleBASESI_CAD.Manager.Modelling
             // so the bridging section follows the profile.
             if (roundedStartStation > featureLineEdits.End.StationElevation.RoundedStation)
             {
-                featureLineEdits.MiddleSegment = newPoints;
+                featureLineEdits.MiddleSegment = new List<FeatureLineVertex>(newPoints);
                 var pviPoints = GetPVIsWithinSegment(profile, featureLineEdits.End.StationElevation.Station, startStation);
                 featureLineEdits.MiddleSegment.AddRange(pviPoints);
             }
